@@ -1,0 +1,546 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+internal sealed partial class CampaignMapScreen : GameComponentBase
+{
+	private static ZX.GUI.ZXWindow CreateMissionWindow(ZX.ZXMission a)
+	{
+		// Special missions skip the full briefing and show only a message box. One specific ID
+		// gets a positive sound and an image.
+		if (a.MissionType == ZX.ZXMissionType.Special)
+		{
+			if (a.ID == StringTable.Lookup(-474423179))
+			{
+				return MessageBoxes.CreateMessageWindow(new ZX.Editor.ZXWindowMessage(a.Name, a.Description, ZX.ZXCustomEventSoundType.Positive, ImageCatalog.ImageGroupThree2.GetImageId2159982815282905875().ToString()));
+			}
+			return MessageBoxes.CreateMessageWindow(new ZX.Editor.ZXWindowMessage(a.Name, a.Description, ZX.ZXCustomEventSoundType.Informative, null));
+		}
+		string title = a.Name;
+		string description = StringTable.Lookup(-474371483) + a.Description.Trim();
+		// Swarm missions replace the title and description with a text built around the total
+		// number of infected.
+		if (a.MissionType == ZX.ZXMissionType.Swarm)
+		{
+			title = GameComponentBase.LookupText(StringTable.Lookup(-474379164));
+			string text = StringTable.Lookup(-474371483) + GameComponentBase.LookupText(StringTable.Lookup(-474415821));
+			int totalSwarmInfected = a.TotalSwarmInfected;
+			description = string.Format(text, totalSwarmInfected.ToString(StringTable.Lookup(-474441409)));
+		}
+		ZX.GUI.ZXWindow zXWindow = new ZX.GUI.ZXWindow(title, ZX.GUI.ZXWindow.TWindowType.MessageBox);
+		DXVision.DXObject_ProjectClip dXObject_ProjectClip = ClipCatalog.ClipGroup10.GetClip16().GetDXObject(DXVision.DXScene.ScreenVirtualRatio, 0);
+		zXWindow.AddObject(dXObject_ProjectClip);
+		dXObject_ProjectClip.TopRight = DXVision.DXExtensions_Point.Add(zXWindow.OContent.TopLeft, -DXVision.DXScene.Unit * 34f, 0f);
+		// A Z close to the int maximum keeps the level badge drawn above the other window content.
+		dXObject_ProjectClip.Z = 2147483547;
+		dXObject_ProjectClip.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, GameComponentBase.LookupText(StringTable.Lookup(-474415835)), GameComponentBase.LookupText(StringTable.Lookup(-474416419)) + StringTable.Lookup(-474441242) + GameComponentBase.LookupText(StringTable.Lookup(-474415835)) + string.Format(StringTable.Lookup(-474415391), (object)a.Level), a.LevelAsStringSymbols);
+		dXObject_ProjectClip.Brightness = 0.95f;
+		for (int i = 1; i <= 5; i++)
+		{
+			DXVision.DXObject dXObject = dXObject_ProjectClip[StringTable.Lookup(-474416396) + i];
+			dXObject.Contrast = 1f;
+			dXObject.Saturation = 1f;
+			dXObject[StringTable.Lookup(-474366570)].HueRotation = -120f;
+			// Stars above the mission level are dimmed and lose their second part. For example,
+			// level 3 dims stars 4 and 5.
+			if (i > a.Level)
+			{
+				dXObject[StringTable.Lookup(-474366570)].Contrast = 0.3f;
+				dXObject[StringTable.Lookup(-474366570)].Saturation = 0.5f;
+				dXObject[StringTable.Lookup(-474367299)].Visible = false;
+			}
+		}
+		if (a.CurrentState.Completed)
+		{
+			zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer43(), GameComponentBase.LookupText(StringTable.Lookup(-474421791)), 0f).ColorHue = System.Drawing.Color.YellowGreen;
+			zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer40(), GameComponentBase.LookupText(StringTable.Lookup(-474415649)) + StringTable.Lookup(-474387228) + a.CurrentState.FinalScore, DXVision.DXScene.Unit * 5f);
+			// Completed missions show a completion label and the final score before the rewards.
+			zXWindow.vop(DXVision.DXScene.Unit * 20f);
+		}
+		DXVision.DXObject_ProjectClip dXObject_ProjectClip2 = ClipCatalog.ClipGroup10.GetClip18().GetDXObject(DXVision.DXScene.ScreenVirtualRatio, 0);
+		DXVision.DXTextObject dXTextObject = dXObject_ProjectClip2[StringTable.Lookup(-474416410)] as DXVision.DXTextObject;
+		DXVision.DXTextObject dXTextObject2 = dXObject_ProjectClip2[StringTable.Lookup(-474416491)] as DXVision.DXTextObject;
+		int num = a.EmpirePointsReward + a.BonusItemsPointsEmpire;
+		int num2 = a.ResearchPointsReward + a.BonusItemsPointsResearch;
+		// The rewards row is added only when empire and research rewards together are above zero.
+		if (num + num2 > 0)
+		{
+			ZX.ZXHelp obj = new ZX.ZXHelp(ZX.ZXAlignment.Bottom, GameComponentBase.LookupText(StringTable.Lookup(-474443549)), (a.EmpirePointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + a.EmpirePointsReward), null, null);
+			ZX.ZXHelp obj2 = new ZX.ZXHelp(ZX.ZXAlignment.Bottom, GameComponentBase.LookupText(StringTable.Lookup(-474443613)), (a.ResearchPointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + a.ResearchPointsReward), null, null);
+			dXTextObject.Tag = obj;
+			dXTextObject2.Tag = obj2;
+			if (a.CurrentState.Completed)
+			{
+				// A completed mission shows the base reward plus the bonus points actually taken.
+				// Otherwise it shows everything that can still be earned.
+				int num3 = a.EmpirePointsReward + a.CurrentState.EmpirePointsTaken;
+				int num4 = a.ResearchPointsReward + a.CurrentState.ResearchPointsTaken;
+				dXTextObject.Text = num3.ToString();
+				dXTextObject2.Text = num4.ToString();
+			}
+			else
+			{
+				dXTextObject.Text = num.ToString();
+				dXTextObject2.Text = num2.ToString();
+			}
+			// A marker on the number flags that part of the reward comes from bonus items. The
+			// tooltip text depends on whether those points were already earned.
+			if (a.BonusItemsPointsEmpire > 0)
+			{
+				dXTextObject.Text += StringTable.Lookup(-474404968);
+				if (a.CurrentState.Completed)
+				{
+					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), (object)a.BonusItemsPointsEmpire);
+				}
+				else
+				{
+					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), (object)a.BonusItemsPointsEmpire);
+				}
+			}
+			if (a.BonusItemsPointsResearch > 0)
+			{
+				dXTextObject2.Text += StringTable.Lookup(-474404968);
+				if (a.CurrentState.Completed)
+				{
+					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), (object)a.BonusItemsPointsResearch);
+				}
+				else
+				{
+					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), (object)a.BonusItemsPointsResearch);
+				}
+			}
+			zXWindow.von(dXObject_ProjectClip2, DXVision.DXScene.Unit * 0f);
+		}
+		if (a.MissionType == ZX.ZXMissionType.Swarm && a.DefaultLevelEvents.Count > 0)
+		{
+			zXWindow.voo(DXVision.DXScene.Unit * 0f);
+			int totalSwarmInfected = a.TotalSwarmInfected;
+			zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer43(), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416621)), totalSwarmInfected.ToString(StringTable.Lookup(-474441409))), DXVision.DXScene.Unit * 10f).HueRotation = -20f;
+			zXWindow.voo(DXVision.DXScene.Unit * 10f);
+			List<(ZX.Entities.Zombie, int)> list = new List<(ZX.Entities.Zombie, int)>();
+			List<ZX.GameSystems.ZXLevelEvent> levelEvents = a.DefaultLevelEventsForCurrentDifficutly;
+			// Templates are ordered by power ascending, so the icons run from the weakest enemy to
+			// the strongest.
+			IEnumerator<ZX.Entities.Zombie> enumerator = GameMain.GetInstance().EntitiesOfTemplates.OfType<ZX.Entities.Zombie>().OrderBy(new Func<ZX.Entities.Zombie, int>(CachedDelegates.Shared.GetZombiePower)).GetEnumerator();
+			try
+			{
+				while (enumerator.MoveNext())
+				{
+					ZombieSpawnCounter counter = new ZombieSpawnCounter();
+					counter.Zombie = enumerator.Current;
+					// A type's count is summed over all level events for the current difficulty.
+					// Only types that spawn at least once get an icon.
+					int item = DXVision.DXLinq.SumFast(levelEvents, new Func<ZX.GameSystems.ZXLevelEvent, int>(counter.CountZombieSpawns));
+					if (item > 0)
+					{
+						list.Add((counter.Zombie, item));
+					}
+				}
+			}
+			finally
+			{
+				if (enumerator != null)
+				{
+					enumerator.Dispose();
+				}
+			}
+			float num5 = DXVision.DXScene.Unit * 5f;
+			float num6 = DXVision.DXScene.Unit * 80f;
+			// Past 7 enemy types, each extra type shrinks the icon size by 8 units and the spacing
+			// by 0.7 units, so the row keeps its width. For example, 10 types give 80 - 24 = 56
+			// units per icon and 5 - 2.1 = 2.9 units of spacing.
+			if (list.Count > 7)
+			{
+				num6 -= (float)(list.Count - 7) * DXVision.DXScene.Unit * 8f;
+				num5 -= (float)(list.Count - 7) * DXVision.DXScene.Unit * 0.7f;
+			}
+			DXVision.GUI.DXGridLayout dXGridLayout = DXVision.GUI.DXGridLayout.NewHorizontalFlowLayout(num6, 0, true);
+			dXGridLayout.DefaultCellSpacing = new System.Drawing.SizeF(num5, 0f);
+			DXVision.DXTextRenderer dXTextRenderer = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone();
+			dXTextRenderer.Scale(0.9f);
+			foreach (var (zombie, num7) in list)
+			{
+				DXVision.DXObject dXObject2 = new DXVision.DXObject(zombie.__n75ee4ecef769a281a2c5384d());
+				dXObject2.MaxDimension = num6;
+				dXObject2.BlendMode = DXVision.DXObject.TBlendMode.Blend;
+				DXVision.DXTextRenderer dXTextRenderer2 = dXTextRenderer;
+				int num8 = num7;
+				// The spawn count is drawn as text over the bottom centre of each enemy icon.
+				DXVision.DXTextObject dXTextObject3 = dXTextRenderer2.CreateObject(num8.ToString(StringTable.Lookup(-474441409)), DXVision.DXScene.Unit * 50f);
+				dXObject2.AddObject(dXTextObject3);
+				dXTextObject3.BottomCenter = dXObject2.InnerBottomCenter;
+				dXTextObject3.PixelVisibilityMode = DXVision.DXObject.TPixelVisibilityMode.Fractional;
+				dXGridLayout.AddCol(dXObject2);
+				DXVision.DXObject dXObject3 = dXObject2;
+				object obj3 = new ZX.ZXHelp(ZX.ZXAlignment.Bottom, zombie.GetDefaultParams().Name, zombie.GetDefaultParams().Description, GameComponentBase.LookupText(StringTable.Lookup(-474416636)) + StringTable.Lookup(-474414566) + num7);
+				dXObject3.Tag = obj3;
+			}
+			// The layout is updated before it is added and centred, so its size is known when
+			// CenterX is set.
+			dXGridLayout.Update();
+			zXWindow.von(dXGridLayout, DXVision.DXScene.Unit * 10f);
+			dXGridLayout.CenterX = zXWindow.OContent.InnerCenter.X;
+		}
+		zXWindow.voo(DXVision.DXScene.Unit * 10f);
+		{
+			DXVision.DXTextRenderer dXTextRenderer3 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer23().Clone();
+			dXTextRenderer3.TextAlign = System.Drawing.ContentAlignment.TopLeft;
+
+			DXVision.DXTextObject v = zXWindow.vom(dXTextRenderer3, description, DXVision.DXScene.Unit * 20f);
+			v.ColorHue = System.Drawing.Color.White;
+
+			// Descriptions 110 units or taller are moved into a scroll panel 120 units high, so
+			// the window does not grow without limit.
+			if (v.Height >= DXVision.DXScene.Unit * 110f)
+			{
+				ScrollPanelHelper.WrapInScrollPanel(v, zXWindow.OContent.Width, DXVision.DXScene.Unit * 120f);
+			}
+
+			// Only map conditions that carry modifiers are listed.
+			List<ZX.ZXMapCondition> list2 = a.MapConditions.Where(new Func<ZX.ZXMapCondition, bool>(CachedDelegates.Shared.HasMods)).ToList();
+			if (list2.Count > 0)
+			{
+				DXVision.DXTextRenderer dXTextRenderer4 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+				dXTextRenderer4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+				dXTextRenderer4.GlowSize = 0f;
+				zXWindow.voo(DXVision.DXScene.Unit * 10f);
+				DXVision.DXObject conditionsHeader = (DXVision.DXObject)zXWindow.vom(dXTextRenderer4, GameComponentBase.LookupText(StringTable.Lookup(-474416592)), DXVision.DXScene.Unit * 10f);
+				conditionsHeader.ColorHue = System.Drawing.Color.Beige;
+				conditionsHeader.Opacity = 1f;
+				zXWindow.vop(DXVision.DXScene.Unit * 5f);
+				foreach (ZX.ZXMapCondition mapCondition in list2)
+				{
+					DXVision.DXObject conditionLine = (DXVision.DXObject)zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer23(), CachedLookupKeyTwo + mapCondition.Name + StringTable.Lookup(-474416599), 0f);
+					conditionLine.ColorHue = System.Drawing.Color.Beige;
+					conditionLine.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, mapCondition.Name, DXVision.DXLinq.ToFullString(mapCondition.Mods, (ZX.ZXParameterModificator la) => StringTable.Lookup(-474368846) + la.Description.Replace(StringTable.Lookup(-474368637), StringTable.Lookup(-474421494)), StringTable.Lookup(-474387215), string.Empty, string.Empty));
+				}
+			}
+
+			AddGoalsSection(zXWindow, a, false);
+
+			// Defeat conditions are dropped once the mission is completed.
+			if (!a.CurrentState.Completed)
+			{
+				AddDefeatConditionsSection(zXWindow, a);
+			}
+
+			int num9 = a.CurrentState.NTimesFailed;
+			if (num9 > 0)
+			{
+				DXVision.DXTextRenderer dXTextRenderer5 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(1.2f);
+				dXTextRenderer5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+				DXVision.DXTextObject dXTextObject4 = dXTextRenderer5.CreateObject(StringTable.Lookup(-474421900) + num9, DXVision.DXScene.Unit * 10f);
+				dXTextObject4.Width = DXVision.DXScene.Unit * 50f;
+				dXTextObject4.Right = zXWindow.OContent.Width;
+				dXTextObject4.ColorHue = System.Drawing.Color.OrangeRed;
+				dXTextObject4.Tag = new ZX.ZXHelp(ZX.ZXAlignment.Top, GameComponentBase.LookupText(StringTable.Lookup(-474416166)), GameComponentBase.LookupText(StringTable.Lookup(-474416188)));
+				zXWindow.OContent.AddObject(dXTextObject4);
+				dXTextObject4.BottomRight = zXWindow.OContent.InnerBottomRight;
+				// The failure counter is placed near the top of the content area, not in the
+				// normal flow of lines.
+				dXTextObject4.Bottom = zXWindow.ContentY + DXVision.DXScene.Unit * 15f;
+			}
+
+			return zXWindow;
+		}
+	}
+
+	/// <summary>
+	/// c marks the tactic goal as met. The in-game goals window passes true and the map window
+	/// passes false.
+	/// </summary>
+	private static void AddGoalsSection(ZX.GUI.ZXWindow a, ZX.ZXMission b, bool c)
+	{
+		DXVision.DXTextRenderer dXTextRenderer = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+		dXTextRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		dXTextRenderer.GlowSize = 0f;
+		a.voo(DXVision.DXScene.Unit * 10f);
+		DXVision.DXObject dXObject = (DXVision.DXObject)a.vom(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416134)), DXVision.DXScene.Unit * 10f);
+		dXObject.ColorHue = System.Drawing.Color.LightGreen;
+		dXObject.Opacity = 0.6f;
+		a.vop(DXVision.DXScene.Unit * 5f);
+		// Once the mission is completed and not being played, every goal below is shown as met,
+		// whatever its own flag says.
+		bool flag = b.CurrentState.Completed && !b.IsPlaying;
+		List<(string, object)> list = new List<(string, object)>();
+		if (b.GoalAllInfectedKilled)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416238)), b.CompletedGoalAllInfectedKilled || flag));
+		}
+		if (b.GoalColonists > 0)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474445093)) + StringTable.Lookup(-474414566) + b.GoalColonists, b.CompleteGoalColonists || flag));
+		}
+		if (b.GoalDaysAlive > 0)
+		{
+			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416206)), b.GoalDaysAlive), b.CompletedGoalDaysAlive || flag));
+		}
+		if (b.GoalGold > 0)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416223)) + StringTable.Lookup(-474414566) + b.GoalGold, b.CompletedGoalGold || flag));
+		}
+		if (b.GoalWood > 0)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416294)) + StringTable.Lookup(-474414566) + b.GoalWood, b.CompletedGoalWood || flag));
+		}
+		if (b.GoalStone > 0)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416305)) + StringTable.Lookup(-474414566) + b.GoalStone, b.CompletedGoalStone || flag));
+		}
+		if (b.GoalIron > 0)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416287)) + StringTable.Lookup(-474414566) + b.GoalIron, b.CompletedGoalIron || flag));
+		}
+		if (b.GoalOil > 0)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416358)) + StringTable.Lookup(-474414566) + b.GoalOil, b.CompletedGoalOil || flag));
+		}
+		if (b.GoalResistAllSwarms)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416370)), b.CompletedGoalResistAllSwarms || flag));
+		}
+		if (b.GoalDoomVillagesDestroyed)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416348)), b.CompletedGoalDoomVillagesDestroyed || flag));
+		}
+		foreach (KeyValuePair<ZX.Entities.ZXEntity, int> goalEntity in b.GetTakenEntities())
+		{
+			if (goalEntity.Key is ZX.Entities.MissionArtifact)
+			{
+				// Mission artifacts get their display name and description overwritten on the
+				// default params before listing. This changes the shared params object, not a copy
+				// made here.
+				goalEntity.Key.GetDefaultParams().Name = GameComponentBase.LookupText(StringTable.Lookup(-474372849));
+				goalEntity.Key.GetDefaultParams().Description = GameComponentBase.LookupText(StringTable.Lookup(-474372827));
+			}
+			// A count of one omits the number and shows only the entity name.
+			if (goalEntity.Value == 1)
+			{
+				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416959)) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, b.IsGoalEntityMet(goalEntity.Key) || flag));
+			}
+			else
+			{
+				list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416900)), goalEntity.Value) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, b.IsGoalEntityMet(goalEntity.Key) || flag));
+			}
+		}
+		// A tactic goal counts as met when the caller passes c as true, or when the mission is
+		// completed and not being played.
+		if (b.MissionType == ZX.ZXMissionType.Tactic)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), c || (!b.IsPlaying && b.CurrentState.Completed)));
+		}
+		if (b.BonusItemsPointsEmpire > 0)
+		{
+			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417011)), b.BonusItemsPointsEmpire), b.FactorBonusEmpirePointsTaken));
+		}
+		if (b.BonusItemsPointsResearch > 0)
+		{
+			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416987)), b.BonusItemsPointsResearch), (object)b.FactorBonusResearchPointsTaken));
+		}
+		// Structures and units get their own prefixes. Any other entity uses the plain
+		// count-and-name format.
+		foreach (KeyValuePair<ZX.Entities.ZXEntity, int> goalEntity2 in b.GoalEntities)
+		{
+			if (goalEntity2.Key is ZX.Entities.Structure)
+			{
+				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417088)) + string.Format(StringTable.Lookup(-474417026), (object)goalEntity2.Value, (object)goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
+			}
+			else if (goalEntity2.Key is ZX.Entities.Unit)
+			{
+				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417044)) + string.Format(StringTable.Lookup(-474417026), (object)goalEntity2.Value, (object)goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
+			}
+			else
+			{
+				list.Add((string.Format(StringTable.Lookup(-474417152), (object)goalEntity2.Value, (object)goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
+			}
+		}
+		foreach (var item in list)
+		{
+			string text = CachedLookupKeyTwo;
+			// Item2 is either a bool or a float. A float is a fraction of bonus points taken: 1 or
+			// more counts as done, and anything lower is shown as a percentage instead of a mark.
+			if (item.Item2.Equals(true))
+			{
+				text = CachedLookupKeyOne;
+			}
+			else if (item.Item2 is float)
+			{
+				if ((float)item.Item2 >= 1f)
+				{
+					text = CachedLookupKeyOne;
+				}
+				else
+				{
+					text = StringTable.Lookup(-474371483) + TextHelper.FormatPercent((float)item.Item2) + StringTable.Lookup(-474374969);
+				}
+			}
+			string text2 = StringTable.Lookup(-474403713);
+			// The closing suffix is added only when the line does not already end with it, so it
+			// never appears twice.
+			if (!item.Item1.EndsWith(StringTable.Lookup(-474403713)))
+			{
+				text2 = StringTable.Lookup(-474403713);
+			}
+			else
+			{
+				text2 = string.Empty;
+			}
+			(a.vom(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.LightGreen;
+		}
+	}
+
+	private static void AddDefeatConditionsSection(ZX.GUI.ZXWindow a, ZX.ZXMission b)
+	{
+		DXVision.DXTextRenderer dXTextRenderer = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+		dXTextRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		dXTextRenderer.GlowSize = 0f;
+		List<(string, bool)> list = new List<(string, bool)>();
+		// The day limit is listed only for normal missions with a positive MaxTime.
+		if (b.MaxTime > 0 && b.MissionType == ZX.ZXMissionType.Normal)
+		{
+			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417101)), b.MaxTime), b.FailedByMaxDaysLimit));
+		}
+		if (b.MissionType == ZX.ZXMissionType.Normal)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417115)), b.FailedByCommandCenterInfected));
+		}
+		if (b.MissionType == ZX.ZXMissionType.Swarm)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416698)), b.FailedByOutpostInfected));
+		}
+		if (b.MissionType == ZX.ZXMissionType.Tactic)
+		{
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), b.FailedByHeroDead));
+		}
+		// The header is added after the list is built. Completed missions never reach this method.
+		DXVision.DXObject dXObject = (DXVision.DXObject)a.vom(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416647)), DXVision.DXScene.Unit * 10f);
+		dXObject.ColorHue = System.Drawing.Color.Orange;
+		dXObject.Opacity = 0.6f;
+		a.vop(DXVision.DXScene.Unit * 5f);
+		foreach (var item in list)
+		{
+			string text = CachedLookupKeyTwo;
+			if (item.Item2)
+			{
+				text = CachedLookupKeyThree;
+			}
+			string text2 = StringTable.Lookup(-474403713);
+			if (!item.Item1.EndsWith(StringTable.Lookup(-474403713)))
+			{
+				text2 = StringTable.Lookup(-474403713);
+			}
+			else
+			{
+				text2 = string.Empty;
+			}
+			(a.vom(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.Orange;
+		}
+	}
+
+	internal static void ShowCurrentMissionWindow()
+	{
+		ZX.GUI.ZXWindow zXWindow = CreateMissionWindow(ZX.ZXMission.Current());
+		ZX.GUI.ZXButtonSteam continueButton = zXWindow.voq(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416752)), null, DXVision.DXKeys.Enter, -30);
+		// Escape is bound as well, so either key just closes the window and returns to the
+		// mission.
+		continueButton.Keys.Add(DXVision.DXKeys.Escape);
+		continueButton.Activated += delegate
+		{
+			zXWindow.vox(null);
+		};
+		zXWindow.voq(ZX.GUI.ZXWindow.TButtonPosition.Left, GameComponentBase.LookupText(StringTable.Lookup(-474416757)), new ZX.ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474421455)), GameComponentBase.LookupText(StringTable.Lookup(-474416716))), DXVision.DXKeys.None, -120).Activated += delegate
+		{
+			MessageBoxes.CreateChoiceWindow(GameComponentBase.LookupText(StringTable.Lookup(-474421455)), GameComponentBase.LookupText(StringTable.Lookup(-474421467)), delegate
+			{
+				// Restarting counts as another play. The counter is raised before the modal
+				// screens close and the bridge action restarts the mission.
+				ZX.ZXMission.Current().CurrentState.NTimesPlayed++;
+				DXVision.GUI.DXModalScreen.CloseAll();
+				GameMain.GetInstance().InvokeBridgeAction(true, delegate
+				{
+				});
+			}, null);
+		};
+		zXWindow.voy(null, ZX.ZXWindowAnimationType.Blend);
+	}
+
+	internal static void ShowMissionGoalsWindow()
+	{
+		ZX.GUI.ZXWindow zXWindow = new ZX.GUI.ZXWindow(GameComponentBase.LookupText(StringTable.Lookup(-474416724)), ZX.GUI.ZXWindow.TWindowType.MessageBox);
+		zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer24(), GameComponentBase.LookupText(StringTable.Lookup(-474416824)), DXVision.DXScene.Unit * 5f);
+		// The goals shown here are for the mission being played now, with the tactic goal marked
+		// as met.
+		AddGoalsSection(zXWindow, ZX.ZXMission.Current(), true);
+		zXWindow.vos(null, ZX.GUI.ZXWindow.TButtonPosition.Center);
+		zXWindow.voy(null, ZX.ZXWindowAnimationType.Blend);
+	}
+
+	private void OnMissionObjectClick(DXVision.DXObject a)
+	{
+		MissionButtonHandlers handlers = new MissionButtonHandlers();
+		handlers.Owner = this;
+		handlers.Object = a;
+		if (!isMissionSelectionEnabled)
+		{
+			return;
+		}
+		handlers.Mission9 = (handlers.Object as OMission).Mission;
+		// The difficulty picker is shown once per campaign, on the first normal mission clicked.
+		// The flag is set before showing it, and the same click handler runs again after a choice
+		// is made.
+		if (handlers.Mission9.MissionType == ZX.ZXMissionType.Normal && !ZX.ZXCampaignState.CurrentCampaignState().DifficultyWindowDisplayed)
+		{
+			ZX.ZXCampaignState.CurrentCampaignState().DifficultyWindowDisplayed = true;
+			ShowDifficultyPicker(new Action(handlers.OnObjectClick));
+			return;
+		}
+		// In demo override mode the mission is completed at once with all bonus points granted,
+		// and the map is rebuilt without opening a window.
+		if (GameMain.isDemoOverride)
+		{
+			handlers.Mission9.CurrentState.EmpirePointsTaken = handlers.Mission9.BonusItemsPointsEmpire;
+			handlers.Mission9.CurrentState.ResearchPointsTaken = handlers.Mission9.BonusItemsPointsResearch;
+			ZX.ZXCampaignState.CurrentCampaignState().CompleteMission(handlers.Mission9);
+			BuildWorldMap();
+			return;
+		}
+		// The last mission stays locked until every other normal mission is completed. Until then
+		// only an info box appears.
+		if (handlers.Mission9.IsLastMission && !ZX.ZXCampaign.GetCurrent().Missions.Where((ZX.ZXMission d) => d.MissionType == ZX.ZXMissionType.Normal && !d.IsLastMission).All((ZX.ZXMission e) => e.CurrentState.Completed))
+		{
+			MessageBoxes.CreateInfoWindow(handlers.Mission9.Name, GameComponentBase.LookupText(StringTable.Lookup(-474416793)), null);
+			return;
+		}
+		handlers.Window = CreateMissionWindow(handlers.Mission9);
+		bool flag = false;
+		handlers.Callback = new Action(handlers.OnStartClick);
+		// Completed missions get a replay button. Others get a start button, enabled only when the
+		// campaign state reports the mission as available.
+		if (handlers.Mission9.CurrentState.Completed && !flag)
+		{
+			handlers.Window.vor(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
+			handlers.Window.voq(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), new ZX.ZXHelp(ZX.ZXAlignment.Top, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), GameComponentBase.LookupText(StringTable.Lookup(-474416883))), DXVision.DXKeys.Enter, -120).Activated += handlers.ReplayMission;
+		}
+		else
+		{
+			handlers.Window.vor(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
+			ZX.GUI.ZXButtonSteam zXButtonSteam = handlers.Window.voq(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416859)), null, DXVision.DXKeys.Enter, -30);
+			zXButtonSteam.Activated += handlers.OnMissionClick;
+			zXButtonSteam.Enabled = flag || ZX.ZXCampaignState.CurrentCampaignState().IsMissionAvailable(handlers.Mission9);
+		}
+		handlers.Window.voy(null, ZX.ZXWindowAnimationType.Blend);
+	}
+
+	/// <summary>
+	/// Removes the research from the recently unlocked set, then does the same for all its
+	/// descendants recursively.
+	/// </summary>
+	private void RemoveRecentlyUnlockedResearch(string a)
+	{
+		ZX.ZXCampaignState.CurrentCampaignState().IDResearchsRecentUnlocked.Remove(a);
+		foreach (ZX.ZXResearch child in ZX.ZXResearch.ResearchById[a].Children)
+		{
+			RemoveRecentlyUnlockedResearch(child.ID);
+		}
+	}
+}

@@ -1,0 +1,386 @@
+using DXVision;
+using System.Collections.Generic;
+using System.Drawing;
+using System;
+using ZX;
+using System.Linq;
+using ZX.Entities;
+using ZX.GUI;
+
+internal sealed partial class CampaignMapScreen : GameComponentBase
+{
+  private void DeferCenterOnFrame()
+  {
+    DXGame.Current.InvokeOnStartFrame(new Action(CampaignMapScreen.CachedDelegates.Shared.ShowMissionsTutorial));
+  }
+
+  private void DeferScaleOnFrame()
+  {
+    DXGame.Current.InvokeOnStartFrame(new Action(CampaignMapScreen.CachedDelegates.Shared.ShowResearchTutorial));
+  }
+
+  private void DeferRecenterOnFrame()
+  {
+    DXGame.Current.InvokeOnStartFrame(new Action(CampaignMapScreen.CachedDelegates.Shared.ShowIntroWindow));
+  }
+
+  /// <summary>
+  /// Zooms the map so a region b wide (in map coordinates) around point a fills the map's width.
+  /// When d is 0 the zoom is applied at once; otherwise it is animated for d milliseconds. When d
+  /// is null the length comes from the travel distance. c runs when the zoom is done, or
+  /// immediately in the demo override, where the map is left untouched.
+  /// </summary>
+  private void ZoomIntoObject(PointF a, float b, Action c, int? d)
+  {
+    CampaignMapScreen.AnimationHandlers handlers = new CampaignMapScreen.AnimationHandlers();
+    handlers.Callback = c;
+    handlers.Owner = this;
+    if (GameMain.isDemoOverride)
+    {
+      Action action = handlers.Callback;
+      if (action != null)
+        action();
+      return;
+    }
+    this.DisplayScale = ((DXObject) this.mapClip).ScalingXY;
+    // For an immediate zoom the scale is mapClip.Width / b. For example, a width of 2000 and a b
+    // of 500 give a scale of 4, which ClampMapToParent then cuts to 3 (6 in the demo override).
+    if (d.HasValue && d.Value == 0)
+    {
+      float num1 = ((DXObject) this.mapClip).Width / b;
+      ((DXObject) this.mapClip).ScalingXY = num1;
+      this.DisplayScale = num1;
+      // This shifts the map so that point a lands on the parent's center. The offset (parent
+      // center minus a) is measured in unscaled map units, so it is multiplied by the new scale.
+      PointF pointF = ((DXObject) this.mapClip).ObjectPointToObjectPoint(((DXObject) this.mapClip).Parent, ((DXObject) this.mapClip).Parent.Center);
+      PointF point = ((DXObject) this.mapClip).Center.Add(pointF.Minus(a).Multiply(num1));
+      ((DXObject) this.mapClip).Center = point;
+      Action action1 = handlers.Callback;
+      if (action1 != null)
+        action1();
+    }
+    else
+    {
+      // The target scale is set only briefly so that the parent's center can be converted at that
+      // scale. The old scale is then restored, so the animation starts from where the map is now.
+      float scalingXy = ((DXObject) this.mapClip).ScalingXY;
+      float num2 = ((DXObject) this.mapClip).Width / b;
+      ((DXObject) this.mapClip).ScalingXY = num2;
+      PointF objectPoint = ((DXObject) this.mapClip).ObjectPointToObjectPoint(((DXObject) this.mapClip).Parent, ((DXObject) this.mapClip).Parent.Center);
+      PointF pointF1 = ((DXObject) this.mapClip).Center.Add(objectPoint.Minus(a).Multiply(num2));
+      ((DXObject) this.mapClip).ScalingXY = scalingXy;
+      ((DXObject) this.mapClip).Animation = new DXAnimation();
+      // The duration is the travel distance in scene units, limited to 600..2000 ms. A 100-unit
+      // move still takes 600 ms, and a 5000-unit move takes 2000 ms.
+      if (!d.HasValue)
+        d = new int?((int) DXMath.Limit(600f, pointF1.DistanceTo(((DXObject) this.mapClip).Center) / DXScene.Unit, 2000f));
+      DXTransition dxTransition = ((DXObject) this.mapClip).Animation.NewClip(false, false).NewTransition(d.Value, 1f, true);
+      dxTransition.RangeCenter = new DXRange<PointF?>(new PointF?(((DXObject) this.mapClip).Center), new PointF?(pointF1));
+      dxTransition.RangeScalingXY = new DXRange<float?>(new float?(scalingXy), new float?(num2));
+      DXAnimation animation1 = ((DXObject) this.mapClip).Animation;
+      // The handlers are added to the new animation's delegates rather than replacing them, so the
+      // callback fires when the animation finishes.
+      animation1.OnFinished = (DXAnimation.Delegate_OnAnimationFinished) System.Delegate.Combine(animation1.OnFinished, new DXAnimation.Delegate_OnAnimationFinished(handlers.OnAnimationEnd));
+      DXAnimation animation3 = ((DXObject) this.mapClip).Animation;
+      animation3.OnAdvance = (Action<DXObject, DXObjectState, double>) System.Delegate.Combine(animation3.OnAdvance, new Action<DXObject, DXObjectState, double>(handlers.OnStateChanged));
+    }
+    // On the animated path this clamps the map's current, pre-animation state, not the target of
+    // the transition.
+    this.ClampMapToParent();
+  }
+
+  /// <summary>
+  /// Keeps the scale within 1..3 (1..6 in the demo override) and moves the map so that its edges
+  /// never leave a gap inside the parent frame. Left and top are checked before right and bottom,
+  /// so when the map is smaller than the frame the bottom-right correction is applied last.
+  /// </summary>
+  private void ClampMapToParent()
+  {
+    this.DisplayScale = DXMath.Limit(1f, this.DisplayScale, GameMain.isDemoOverride ? 6f : 3f);
+    ((DXObject) this.mapClip).ScalingXY = DXMath.Limit(1f, ((DXObject) this.mapClip).ScalingXY, GameMain.isDemoOverride ? 6f : 3f);
+    PointF point1 = ((DXObject) this.mapClip).Parent.ObjectPointToObjectPoint((DXObject) this.mapClip, ((DXObject) this.mapClip).InnerTopLeft);
+    PointF point2 = ((DXObject) this.mapClip).Parent.ObjectPointToObjectPoint((DXObject) this.mapClip, ((DXObject) this.mapClip).InnerBottomRight);
+    float width = ((DXObject) this.mapClip).Parent.Width;
+    float height = ((DXObject) this.mapClip).Parent.Height;
+    if ((double) point1.X > 0.0)
+      ((DXObject) this.mapClip).X -= point1.X;
+    if ((double) point1.Y > 0.0)
+      ((DXObject) this.mapClip).Y -= point1.Y;
+    if ((double) point2.X < (double) width)
+      ((DXObject) this.mapClip).X += width - point2.X;
+    // The early return only skips the bottom shift, because it is the last step.
+    if ((double) point2.Y >= (double) height)
+      return;
+    ((DXObject) this.mapClip).Y += height - point2.Y;
+  }
+
+  /// <summary>
+  /// Redraws the path curves between each mission on the map and the missions it unlocks, replacing
+  /// any curves drawn before for that mission.
+  /// </summary>
+  private void RebuildMissionLinks()
+  {
+    CampaignMapScreen.MissionLinkContext context;
+    foreach (CampaignMapScreen.OMission omission in this.missionList)
+      omission.RefreshAppearance();
+    // Waypoint markers are read from the world map clip at the viewport size. Their IDs encode the
+    // source mission, the target mission and an order segment.
+    DXObject_ProjectClip dxObjectProjectClip = ZXCampaign.GetCurrent().ClipWorldMap.GetDXObject(new SizeF?(this.viewportArea.Size), 0);
+    foreach (ZXMission zxMission1 in ZXCampaign.GetCurrent().Missions)
+    {
+      context = new CampaignMapScreen.MissionLinkContext();
+      context.Mission8 = zxMission1;
+      OMission omission1 = this.FindMission(context.Mission8);
+      if (omission1 != null)
+      {
+        // Old curves for this mission are taken off the map and out of linkCurves before new ones
+        // are built, so calling this again does not stack duplicate paths.
+        foreach (DXObject oldCurve in this.linkCurves.Where<DXObject>(new Func<DXObject, bool>(context.IsMissionObject)))
+          oldCurve.RemoveFromParent();
+        this.linkCurves.RemoveAll(new Predicate<DXObject>(context.IsMissionObjectCheck));
+        foreach (ZXMission unlocked in context.Mission8.MissionsToUnlock)
+        {
+          CampaignMapScreen.IdPrefixFilter filter = new CampaignMapScreen.IdPrefixFilter();
+          // The unlocked mission's anchor is a world map object with the same ID, or else its
+          // marker on the map. Links with neither are skipped.
+          DXObject dxObject = ((DXObject) dxObjectProjectClip).ObjectByID(unlocked.ID) ?? (DXObject) this.FindMission(unlocked);
+          if (dxObject == null)
+            continue;
+          filter.FirstPrefix = $"ZXMission_{context.Mission8.ID}_Connection_{unlocked.ID}_";
+          filter.SecondPrefix = $"ZXMission_{context.Mission8.ID}_LinkDreamPath_{unlocked.ID}";
+          // Waypoints are sorted by their ID segment so the curve passes through them in the
+          // authored order.
+          List<DXObject> list = ((IEnumerable<DXObject>) ((DXObject) dxObjectProjectClip).Children).Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefix)).OrderBy<DXObject, string>(new Func<DXObject, string>(CampaignMapScreen.CachedDelegates.Shared.GetIdSegment)).ToList<DXObject>();
+          if (list.Count != 0)
+          {
+            // If the first waypoint's ID starts with the source mission's ID, the path runs from
+            // the source to the unlocked mission; otherwise the endpoints are swapped. Each
+            // endpoint sits 10 units above the marker's bottom center.
+            bool flag = list[0].ID.StartsWith(omission1.ID);
+            List<PointF> pointFList = new List<PointF>(10);
+            if (flag)
+              pointFList.Add(omission1.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
+            else
+              pointFList.Add(dxObject.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
+            pointFList.AddRange(list.Select<DXObject, PointF>(new Func<DXObject, PointF>(CampaignMapScreen.CachedDelegates.Shared.GetCenter)));
+            if (!flag)
+              pointFList.Add(omission1.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
+            else
+              pointFList.Add(dxObject.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
+            DXObject curve = DXHelper_Curve.CreateCurve(pointFList, 28, DXScene.ScreenVirtualUnit * 5f * 1.1f, ImageCatalog.ImageGroupTwo2.GetImage2746861934254010969(), 0.5f);
+            foreach (DXObject child in curve.Children)
+            {
+              // A link is shown as a finished path only when both ends are completed. Otherwise it
+              // is drawn as small, faded black markers, re-centered after resizing so they stay on
+              // the curve.
+              if (ZXCampaignState.CurrentCampaignState().IsMissionCompleted(context.Mission8) && ZXCampaignState.CurrentCampaignState().IsMissionCompleted(unlocked))
+              {
+                ImageCatalog.ImageGroupTwo2.GetGalleryImage7750625106027550757().SetImageFor(child);
+                child.ImageArea = new RectangleF?();
+                child.ImageAreaFactor = new RectangleF?();
+                child.ColorHue = Color.White;
+                child.Brightness = 1.2f;
+                child.Height = DXScene.ScreenVirtualUnit * 5f * 0.8f;
+              }
+              else
+              {
+                ImageCatalog.ImageGroupOne2.GetGalleryImage6335228834032318038().SetImageFor(child);
+                child.ColorHue = Color.Black;
+                child.Opacity = 0.75f;
+                PointF bc = child.Center;
+                child.Size = SizeF.Empty.Set(DXScene.ScreenVirtualUnit * 1.8f);
+                child.Center = bc;
+                child.ImageStyle = DXObjectState.TImageStyle.Fit;
+              }
+            }
+            curve.Tag = (object) unlocked;
+            curve.ID = context.Mission8.ID + "/" + unlocked.ID;
+            // The large base keeps curves above other map content, and adding Y makes lower curves
+            // draw over higher ones.
+            curve.Z = 2147453647 + (int) curve.Y;
+            ((DXObject) this.mapClip).AddObject(curve);
+            this.linkCurves.Add(curve);
+            // The waypoint markers used for the curve are removed so they do not appear as
+            // separate objects. Matching leftovers on the map clip are removed too.
+            foreach (DXObject dxObject1 in list)
+              dxObject1.RemoveFromParent();
+            foreach (DXObject dxObject1 in ((IEnumerable<DXObject>) ((DXObject) this.mapClip).Children).Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefixCheck)).OrderBy<DXObject, string>((Func<DXObject, string>) (a => a.ID)).ToList<DXObject>())
+              dxObject1.RemoveFromParent();
+          }
+        }
+      }
+    }
+  }
+
+  /// <summary>
+  /// Records the outcome of the current mission and shows the victory (a true) or defeat window.
+  /// Closing the window runs ClearReplay, which holds b. The play count goes up on both outcomes.
+  /// </summary>
+  internal static void ShowMissionResult(bool a, Action b)
+  {
+    CampaignMapScreen.ReplayClearHandler replayClearHandler = new CampaignMapScreen.ReplayClearHandler();
+    replayClearHandler.Callback = b;
+    string str1 = (string) null;
+    string str2 = (string) null;
+    ZXMissionState currentState1 = ZXMission.Current().CurrentState;
+    int nTimesPlayed = currentState1.NTimesPlayed;
+    currentState1.NTimesPlayed = nTimesPlayed + 1;
+    if (a)
+    {
+      // On a replay the mission is only flagged as completed and remembered as the last one
+      // played. CompleteMission and loading from the level state run only on the first clear.
+      if (!ZXCampaignState.CurrentCampaignState().ReplayingMission)
+      {
+        ZXCampaignState.CurrentCampaignState()?.IDResearchsRecentUnlocked?.Clear();
+        ZXCampaignState.CurrentCampaignState()?.HeroPerksTakenNow?.Clear();
+        ZXCampaignState.CurrentCampaignState().CompleteMission(ZXMission.Current());
+        ZXMissionState.GetCurrentMissionState().LoadFromLevelState(ZXLevelState.GetCurrent());
+      }
+      else
+      {
+        ZXMission.Current().CurrentState.Completed = true;
+        ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(ZXMission.Current());
+      }
+      // The kills statistic is only raised, never lowered, so a weaker replay keeps the best
+      // value.
+      SteamIntegration.SetStatIfHigher(SteamIntegration.TStats.TotalInfectedKilled, ZXMissionState.GetCurrentMissionState().StatsNTotalInfectedDead);
+      // The campaign score is sent only when the campaign is completed by a non-replay clear.
+      if (ZXCampaignState.CurrentCampaignState().Completed && !ZXCampaignState.CurrentCampaignState().ReplayingMission)
+      {
+        SteamIntegration.SetStatValue(SteamIntegration.TStats.MaxCampaignScore, ZXCampaignState.CurrentCampaignState().Score);
+        CampaignMapScreen.RegisterScreenHandler();
+      }
+      SteamIntegration.RefreshOverlay();
+      // Swarm and Tactical missions have their own texts. Every other type uses the special texts
+      // with the mission name.
+      if (ZXMission.Current().MissionType == ZXMissionType.Swarm)
+      {
+        str1 = LookupText("ZXMission_Victory");
+        str2 = LookupText("ZXMission_LoadingScreen_LoadNextMission");
+      }
+      else if (ZXMission.Current().MissionType == ZXMissionType.Tactical)
+      {
+        str1 = LookupText("ZXMission_VictoryTactical");
+        str2 = LookupText("ZXMission_LoadingScreen_LoadNextMissionTactical");
+      }
+      else
+      {
+        str1 = LookupText("ZXMission_VictorySpecial");
+        str2 = string.Format(LookupText("ZXMission_LoadingScreen_LoadNextMissionSpecial"), (object) ZXMission.Current().Name);
+      }
+    }
+    else
+    {
+      str1 = LookupText("ZXMission_Defeat");
+      str2 = LookupText("ZXMission_LoadingScreen_LoadNextMissionAfterDefeat");
+    }
+    ZXWindow window = new ZXWindow(str1, ZXWindow.TWindowType.MessageBox);
+    window.AddText(GameProjects.TextRenderers.GetTextRenderer24(), str2, 0f);
+    if (a)
+      CampaignMapScreen.AddMissionSummary(window, ZXMission.Current(), true);
+    else
+      CampaignMapScreen.AddDefeatSummary(window, ZXMission.Current());
+    if (a)
+    {
+      DXTextRenderer dxTextRenderer1 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+      dxTextRenderer1.TextAlign = ContentAlignment.MiddleLeft;
+      dxTextRenderer1.GlowSize = 0.0f;
+      window.AddSeparator(DXScene.Unit * 10f);
+      DXObject dxObject = (DXObject) window.AddText(dxTextRenderer1, LookupText("ZXMission_VictoryConditions"), DXScene.Unit * 10f);
+      dxObject.ColorHue = Color.LightGreen;
+      dxObject.Opacity = 0.6f;
+      window.AddSpace(DXScene.Unit * 5f);
+      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.CachedLookupKeyTwo + LookupText("ZXMission_RewardsScoreBase") + StringTable.Lookup(-474414566) + (object) ZXMissionState.GetCurrentMissionState().ScoreBase, 0f)).ColorHue = Color.LightGreen;
+      // The failure penalty line appears only after at least one failure and shows the share of
+      // score kept (1 − penalty factor).
+      if (ZXMissionState.GetCurrentMissionState().NTimesFailed > 0)
+        ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.CachedLookupKeyThree + (object) ZXMissionState.GetCurrentMissionState().NTimesFailed + StringTable.Lookup(-474387228) + LookupText(StringTable.Lookup(-474416126)) + StringTable.Lookup(-474416116) + TextHelper.FormatPercent(1f - ZXMissionState.GetCurrentMissionState().PenalizationFactorPerFails) + StringTable.Lookup(-474403729), 0f)).ColorHue = Color.DarkOrange;
+      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.CachedLookupKeyTwo + LookupText("ZXMission_RewardsScoreDifficulty") + StringTable.Lookup(-474414566) + TextHelper.ToDisplayName(ZXMissionState.GetCurrentMissionState().DifficultyType), 0f)).ColorHue = Color.LightGreen;
+      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.CachedLookupKeyTwo + LookupText("ZXMission_RewardsScoreDifficultyFactor") + StringTable.Lookup(-474414566) + TextHelper.FormatPercent(ZXMissionState.GetCurrentMissionState().Difficulty.ScoreFactor), 0f)).ColorHue = Color.LightGreen;
+      window.AddText(GameProjects.TextRenderers.GetTextRenderer43(), LookupText("ZXMission_ScorePoints"), DXScene.Unit * 5f);
+      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer45(), ZXMissionState.GetCurrentMissionState().FinalScore.ToString("N0"), DXScene.Unit * 10f)).ColorHue = Color.Gold;
+    }
+    window.AddCloseButton(new Action(replayClearHandler.ClearReplay), ZXWindow.TButtonPosition.Center);
+    window.Show(null, ZXWindowAnimationType.Blend);
+  }
+
+  /// <summary>
+  /// Shows the end-of-campaign summary in two columns. Column 0 holds score, missions and colonies;
+  /// column 1 holds units created per human template. The totals follow below. a runs on close.
+  /// </summary>
+  internal static void ShowCampaignStats(Action a)
+  {
+    CampaignMapScreen.LabelCloner labelCloner = new CampaignMapScreen.LabelCloner();
+    ZXWindow window = new ZXWindow(LookupText("ZXMission_VictoryTitleCampaign"), ZXWindow.TWindowType.MessageBox);
+    window.AddCloseButton(a, ZXWindow.TButtonPosition.Center);
+    DXTextRenderer dxTextRenderer1 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer43().Clone();
+    dxTextRenderer1.GlowSize = 0.0f;
+    DXTextRenderer dxTextRenderer2 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer44().Clone();
+    dxTextRenderer2.Scale(0.75f);
+    dxTextRenderer2.ColorText = Color.YellowGreen;
+    dxTextRenderer2.TextDrawing = DXTextRenderer.TTypeOfTextDrawing.Normal;
+    dxTextRenderer2.GlowOpacity = 0.05f;
+    labelCloner.Renderer = (DXTextRenderer) dxTextRenderer2.Clone();
+    labelCloner.Renderer.TextAlign = ContentAlignment.MiddleRight;
+    labelCloner.Renderer.ColorText = Color.White;
+    dxTextRenderer1.TextAlign = ContentAlignment.MiddleLeft;
+    dxTextRenderer2.TextAlign = ContentAlignment.MiddleLeft;
+    float num1 = DXScene.Unit * 14f;
+    float height = DXScene.Unit * 4f;
+    window.SetColumns(2);
+    // Each call adds the value as a right-aligned clone of the label, using the white renderer
+    // stored in labelCloner.
+    Action<DXTextObject, string> setValue = new Action<DXTextObject, string>(labelCloner.CloneLabel);
+    window.AddColumnText(0, dxTextRenderer1, LookupText("ZXMission_VictoryTitleScore"), num1);
+    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryAmount"), height * 2f), ZXCampaignState.CurrentCampaignState().Score.ToString("N0"));
+    // The finished percentage counts only non-Special missions in the denominator. For example, 12
+    // finished out of 16 such missions shows 75%.
+    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleMissionsFinished"), height), ZXCampaignState.CurrentCampaignState().NMissionsFinished.ToString() + StringTable.Lookup(-474412778) + TextHelper.FormatPercent((float) ZXCampaignState.CurrentCampaignState().NMissionsFinished / (float) ZXCampaign.GetCurrent().Missions.Count<ZXMission>((Func<ZXMission, bool>) (o => o.MissionType != ZXMissionType.Special))) + StringTable.Lookup(-474403729));
+    window.AddColumnText(0, dxTextRenderer1, LookupText("ZXMission_VictoryTitleColoniesBuilt"), num1);
+    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText(StringTable.Lookup(-474415742)), height * 2f), ZXCampaign.GetCurrent().NColoniesBuilt.ToString());
+    int num8 = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), (Func<ZXMissionState, int>) (p => p.StatsColonyPopulation));
+    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleColoniesPopulation"), height), num8.ToString("N0"));
+    int num11 = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), (Func<ZXMissionState, int>) (z => z.StatsNColonistsDead));
+    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleColonistsLost"), height), num11.ToString("N0"));
+    int num14 = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), new Func<ZXMissionState, int>(CampaignMapScreen.CachedDelegates.Shared.GetColonistsInfected));
+    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleCreaturesLost"), height), num14.ToString("N0"));
+    int num17 = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), (Func<ZXMissionState, int>) (@as => @as.StatsNTotalSoldiersCreated));
+    string str10 = num17.ToString("N0");
+    window.AddColumnText(1, dxTextRenderer1, LookupText(StringTable.Lookup(-474415751)), num1);
+    setValue(window.AddColumnText(1, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleCreaturesKilled"), height * 2f), str10);
+    Dictionary<DXEntityTemplate, int> dictionary = new Dictionary<DXEntityTemplate, int>();
+    // Creation counts are merged across all mission states by template. Only templates whose
+    // entity is a Human are listed.
+    foreach (ZXMissionState missionState in ZXMissionState.GetAllMissionStates())
+    {
+      foreach (KeyValuePair<ulong, int> keyValuePair in missionState.StatsNEntitesCreatedPerTemplate)
+      {
+        DXEntityTemplate key = DXProject.Current.EntityTemplateFromID(keyValuePair.Key);
+        if (key.Entity is Human)
+        {
+          if (!dictionary.ContainsKey(key))
+            dictionary.Add(key, 0);
+          dictionary[key] += keyValuePair.Value;
+        }
+      }
+    }
+    bool first = true;
+    foreach (KeyValuePair<DXEntityTemplate, int> entry in dictionary)
+    {
+      // The first entry gets double spacing to separate it from the column heading, matching the
+      // first rows of column 0.
+      setValue(window.AddColumnText(1, dxTextRenderer2, " " + GameMain.GetInstance().GetEntityDefaults(entry.Key).Name, (first ? 2f : 1f) * height), entry.Value.ToString("N0"));
+      first = false;
+    }
+    window.AddSeparator(num1);
+    int infectedDead = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), new Func<ZXMissionState, int>(CampaignMapScreen.CachedDelegates.Shared.GetTotalInfectedDead));
+    setValue(window.AddText(dxTextRenderer1, LookupText(StringTable.Lookup(-474415851)), num1 * 0.8f), infectedDead.ToString("N0"));
+    window.AddSeparator(num1);
+    DXTextRenderer dxTextRenderer8 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer43().Clone();
+    DXTextRenderer dxTextRenderer9 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer46().Clone();
+    dxTextRenderer9.Scale(1.5f);
+    window.AddText(dxTextRenderer8, LookupText("ZXMission_VictoryAmount"), num1 * 0.8f);
+    ((DXObject) window.AddText(dxTextRenderer9, ZXCampaignState.CurrentCampaignState().Score.ToString("N0"), height * 1.5f)).ColorHue = Color.YellowGreen;
+    window.Show(null, ZXWindowAnimationType.Blend);
+  }
+}

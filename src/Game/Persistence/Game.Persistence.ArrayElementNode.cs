@@ -1,0 +1,79 @@
+using System;
+
+namespace Game.Persistence
+{
+	/// <summary>
+	/// Node for one element of an array, addressed by a full index vector.
+	/// </summary>
+	sealed class ArrayElementNode : ValueNode
+	{
+		public ArrayElementNode()
+		{
+		}
+
+		public Array Target { get; set; }
+
+		public int[] Indices { get; set; }
+
+		public override object Element
+		{
+			get
+			{
+				// Indices must have one entry per array dimension, each in range, or GetValue
+				// throws.
+				return Target.GetValue(Indices);
+			}
+			set
+			{
+				Target.SetValue(value, Indices);
+			}
+		}
+
+		public override IValue Clone()
+		{
+			var copy = new ArrayElementNode();
+			copy.Target = this.Target;
+			// The index array is shared, not copied, so changing it later moves both nodes.
+			copy.Indices = this.Indices;
+			copy.Parent = this.Parent;
+			// Target and Indices are set first because setting Element writes through them into
+			// the array.
+			copy.Element = this.Element;
+
+			return copy;
+		}
+
+		public override int Code
+		{
+			get
+			{
+				return 2;
+			}
+		}
+
+		public override IValue AssignFrom(IValue source)
+		{
+			// The source value is written into the current target before the code check and before
+			// Target and Indices are replaced.
+			this.Element = source.Value;
+			int opcode = source.Code;
+			if (opcode == 2)
+			{
+				var other = (ArrayElementNode)source;
+				Target = other.Target;
+				this.Indices = other.Indices;
+				this.Parent = other.Parent;
+			}
+			else {
+				throw new ArgumentOutOfRangeException();
+			}
+			return this;
+		}
+
+		public override bool IsSameElement(ValueNode source)
+		{
+			var other = (ArrayElementNode)source;
+			return this.Target == other.Target && ArrayUtil.amg(this.Indices, other.Indices);
+		}
+	}
+}

@@ -1,0 +1,186 @@
+using DXVision;
+using System.Collections.Generic;
+using System.Linq;
+using ZX;
+
+internal static partial class KeyBindings
+{
+    private static List<DXKeys> emptyKeys = new List<DXKeys>();
+
+    private static Dictionary<ZXKeyboardCommand, List<DXKeys>> activeBindings = null;
+
+    private static Dictionary<ZXKeyboardCommand, List<DXKeys>> standardBindings = null;
+
+    private static Dictionary<ZXKeyboardCommand, List<DXKeys>> wasdBindings = null;
+
+    private static ZXKeyboardLayoutType layoutType = ZXKeyboardLayoutType.Standard;
+
+    public static ZXKeyboardLayoutType GetLayoutType()
+    {
+        return layoutType;
+    }
+
+    private static void SetLayoutType(ZXKeyboardLayoutType a)
+    {
+        layoutType = a;
+    }
+
+    private static List<DXKeys> ToKeyList(DXKeys[] a)
+    {
+        return a.ToList();
+    }
+
+    public static Dictionary<ZXKeyboardCommand, List<DXKeys>> BuildWasdBindings()
+    {
+        // Starts from the standard set and overrides only camera, attack and stop. Each camera
+        // direction keeps its arrow key next to WASD.
+        Dictionary<ZXKeyboardCommand, List<DXKeys>> bindings = llu();
+        bindings[ZXKeyboardCommand.CameraDown] = ToKeyList(new DXKeys[2]
+        {
+            DXKeys.S,
+            DXKeys.Down
+        });
+        bindings[ZXKeyboardCommand.CameraUp] = ToKeyList(new DXKeys[2]
+        {
+            DXKeys.W,
+            DXKeys.Up
+        });
+        bindings[ZXKeyboardCommand.CameraLeft] = ToKeyList(new DXKeys[2]
+        {
+            DXKeys.A,
+            DXKeys.Left
+        });
+        bindings[ZXKeyboardCommand.CameraRight] = ToKeyList(new DXKeys[2]
+        {
+            DXKeys.D,
+            DXKeys.Right
+        });
+        bindings[ZXKeyboardCommand.CommandAttack] = ToKeyList(new DXKeys[1]
+        {
+            DXKeys.Q
+        });
+        bindings[ZXKeyboardCommand.CommandStop] = ToKeyList(new DXKeys[1]
+        {
+            DXKeys.Z
+        });
+        return bindings;
+    }
+
+    public static void ResetBinding(ZXKeyboardCommand a)
+    {
+        // Copies the standard list so later edits to the custom set cannot change the standard
+        // defaults.
+        ZXGameConfiguration.GetInstance().GetKeyBindings()[a] = standardBindings[a].ToList();
+    }
+
+    public static void ClearBinding(ZXKeyboardCommand a)
+    {
+        ZXGameConfiguration.GetInstance().GetKeyBindings()[a] = new List<DXKeys>();
+    }
+
+    public static void AddBinding(ZXKeyboardCommand a, DXKeys b)
+    {
+        // Assumes the custom set holds the command. Reload fills missing commands from the
+        // standard set first, so call it before this.
+        DXLinq.AddIfNotPresent(ZXGameConfiguration.GetInstance().GetKeyBindings()[a], b);
+    }
+
+    /// <summary>
+    /// The standard and WASD sets are built once and shared. Custom bindings live in the
+    /// configuration and are returned to callers by reference.
+    /// </summary>
+    public static void Reload()
+    {
+        SetLayoutType(ZXGameConfiguration.GetInstance().KeyboardLayout);
+        if (standardBindings == null)
+        {
+            standardBindings = llu();
+        }
+        if (wasdBindings == null)
+        {
+            wasdBindings = BuildWasdBindings();
+        }
+        if (GetLayoutType() == ZXKeyboardLayoutType.Standard)
+        {
+            activeBindings = standardBindings;
+        }
+        else if (GetLayoutType() == ZXKeyboardLayoutType.CameraWASD)
+        {
+            activeBindings = wasdBindings;
+        }
+        else
+        {
+            // An unknown layout keeps the previous active set, or none at all on the first load.
+            if (GetLayoutType() != ZXKeyboardLayoutType.Custom)
+            {
+                return;
+            }
+            if (ZXGameConfiguration.GetInstance().GetKeyBindings() == null)
+            {
+                ZXGameConfiguration.GetInstance().SetKeyBindings(llu());
+            }
+            else
+            {
+                // Fills commands missing from saved custom bindings with the standard keys. The
+                // lists are shared with the standard set, so they are not copied.
+                var missing = standardBindings.Where((KeyValuePair<ZXKeyboardCommand, List<DXKeys>> a) => !ZXGameConfiguration.GetInstance().GetKeyBindings().ContainsKey(a.Key));
+                foreach (KeyValuePair<ZXKeyboardCommand, List<DXKeys>> item in missing)
+                {
+                    ZXGameConfiguration.GetInstance().GetKeyBindings().Add(item.Key, item.Value);
+                }
+            }
+            activeBindings = ZXGameConfiguration.GetInstance().GetKeyBindings();
+        }
+    }
+
+    public static DXKeys GetPrimaryKey(ZXKeyboardCommand a)
+    {
+        // These lookups expect Reload to have run. Only IsPressed loads the bindings itself when
+        // they are missing.
+        if (activeBindings.TryGetValue(a, out var value))
+        {
+            if (value.Count == 0)
+            {
+                // A command with no keys yields None, just like one that has no entry.
+                return DXKeys.None;
+            }
+            return value[0];
+        }
+        return DXKeys.None;
+    }
+
+    public static List<DXKeys> GetKeys(ZXKeyboardCommand a)
+    {
+        if (activeBindings.TryGetValue(a, out var value))
+        {
+            return value;
+        }
+        // A shared empty list is returned, so callers must not add to it.
+        return emptyKeys;
+    }
+
+    public static bool IsPressed(ZXKeyboardCommand a)
+    {
+        if (activeBindings == null)
+        {
+            Reload();
+        }
+        if (!activeBindings.TryGetValue(a, out var value))
+        {
+            return false;
+        }
+        for (int i = 0; i < value.Count; i++)
+        {
+            if (DXInputState.Current.IsKeyPressed(value[i], false))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public static bool IsBoundTo(DXKeys a, ZXKeyboardCommand b)
+    {
+        return GetKeys(b).Contains(a);
+    }
+}

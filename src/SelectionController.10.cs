@@ -1,0 +1,718 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Drawing;
+
+using DXVision;
+using DXVision.GUI;
+
+using ZX;
+using ZX.Commands;
+using ZX.Components;
+using ZX.Editor;
+using ZX.Entities;
+using ZX.GameSystems;
+using ZX.GUI;
+
+internal sealed partial class SelectionController : GameComponentBase {
+    #region Methods
+
+    public void AssignMoveTargets(List<DXEntity> a, ZXCommand b, PointF c) {
+        EntityDistanceSum l = new EntityDistanceSum();
+        l.Origin = c;
+        l.Entities = a;
+        this.ComputeScale(l.Entities.Count);
+
+        DXEntity g;
+        ZXEntity h;
+        #region Find nearest entity
+
+        PointF f = l.Origin;
+
+        {
+            AssignmentContext k = new AssignmentContext();
+            k.Owner = l;
+            k.Scale = 0.5f;
+
+            float i = float.MaxValue;
+
+            // Each selected entity gets one slot from the grid points near (0,0), so N entities
+            // use the N nearest points; the slots are ordered farthest-first by summed distance,
+            // so the outer slots are taken first.
+            foreach (PointF m in DXExtensions_Rectangle.NearPoints(new Point(0, 0), true)
+                .Take(k.Owner.Entities.Count)
+                .Select(k.ToWorldPoint)
+                .OrderByDescending(k.Owner.SumDistance).ToList()) {
+
+                CandidateTarget e = new CandidateTarget();
+                e.Center = m;
+                // The entity nearest this slot is taken from the list and removed, so no entity is
+                // given two slots and the list is empty once the loop ends.
+                g = DXLinq.MinBy(k.Owner.Entities, e.EntityDistance);
+
+                k.Owner.Entities.Remove(g);
+
+                // This cast is not null-checked, so every entity passed in must be a ZXEntity.
+                ZXEntity r = g as ZXEntity;
+                // Entities that cannot travel still use up a slot and leave the list, but they are
+                // given no command.
+                if (r.GetDefaultParams().CanTravel) {
+                    r.GetCommandable().SetCommand(b);
+                    // Auto foliage cutting is turned on only for a Travel order when the rally
+                    // path holds exactly one point.
+                    if (b is Travel && r.GetComponent<CRallyPoint>()?.Path?.Count == 1) {
+                        r.GetBehaviour().SetAutoFoliageCutEnabled(true);
+                    }
+
+                    // A slot on a blocked cell falls back to the shared origin, and the nearest
+                    // free spot is then looked for from there.
+                    if (!DXWorldGrid.IsCellAvailable(DXWorldGrid.CellFromPoint(e.Center))) {
+                        e.Center = k.Owner.Origin;
+                    }
+
+                    // The lookup can find no free position within range; then the unit keeps its
+                    // new command but its travel destination is not changed.
+                    PointF? n = DXWorldGrid.GetNearestAvailablePositionNearToDestiny(g.GetComponent<CMovable>().GetRadiusCells(), g.Cell, e.Center, 100, true);
+                    if (n.HasValue) {
+                        e.Center = n.Value;
+
+                        // The current travel is stopped and the entity target cleared before the
+                        // new position is set, so the unit heads for the point and does not follow
+                        // an old target.
+                        r.GetCommandable().TravelM.Stop();
+                        r.GetCommandable().TravelM.DestinyPos = e.Center;
+                        r.GetCommandable().TravelM.DestinyTarget.Entity = null;
+
+                        // Squared distance is enough for comparing; the marker goes on the reached
+                        // slot closest to the click, or stays on the click point if no slot got a
+                        // free position.
+                        float j = e.Center.Distance2To(k.Owner.Origin);
+                        if (j < i) {
+                            f = e.Center;
+                            i = j;
+                        }
+                    }
+                }
+            }
+        }
+        #endregion
+
+        // The marker takes the colour of the active command, or green when no command is active.
+        this.ShowTargetIndicator(f, activeCommand != null ? activeCommand.TargetIndicatorColor : ZXCommandTargetIndicatorColor.Green, 1f);
+
+        // Only the top selected entity speaks, so a group order plays one voice line and not one
+        // per unit.
+        h = CSelectable.GetTopSelectedEntity();
+        if (h != null && h.GetDefaultParams().SoundsOnCommandGeneric != null) {
+            if (h is Unit) {
+                SoundManager.Instance.PlayUnitVoice(h.GetDefaultParams().SoundsOnCommandGeneric);
+            } else {
+                SoundManager.Instance.PlayUniqueSoundFromList(ZXSoundCategory.UnitVoices, ZXUniqueSoundType.EntityVoice, h.GetDefaultParams().SoundsOnCommandGeneric);
+            }
+        }
+    }
+    public void ShowTargetIndicator(PointF a, ZXCommandTargetIndicatorColor b, float c) {
+        if (!base.Enabled) {
+            return;
+        }
+
+        // In demo mode no marker is drawn.
+        if (!GameMain.isDemoOverride) {
+            ((DXObject)this.panelTooltip).Center = a;
+
+            this.panelTooltip.StartScript(0, false, 2f, false, 0);
+
+            // Colours other than green and red keep the hue of the last marker.
+            if (b == ZXCommandTargetIndicatorColor.Green) {
+                ((DXObject)this.panelTooltip).ColorHue = Color.LimeGreen;
+            } else if (b == ZXCommandTargetIndicatorColor.Red) {
+                ((DXObject)this.panelTooltip).ColorHue = Color.Red;
+            }
+
+            ((DXObject)this.panelTooltip).ScalingXY = c;
+        }
+    }
+    public void IssueCommandToSelected(ZXCommand a, PointF b) {
+        // Only selected objects that are both movable and commandable are passed on; the list is
+        // copied first, so later changes to the selection do not touch it.
+        List<DXEntity> c = CSelectable.SelectedObjects.ToList().Where(DelegateCache.Instance.HasMovableCommandable).Select<CSelectable, DXEntity>(d => d.Entity).ToList();
+        this.AssignMoveTargets(c, a, b);
+    }
+    public void ShowMessage(string a, Color b, int c) {
+        if (!base.Enabled) {
+            return;
+        }
+
+        // Asking for the same text while it is already showing does nothing, so the fade is not
+        // restarted every frame.
+        if (this.labelEnergy.Text == a && ((DXObject)this.labelEnergy).Visible && ((DXObject)this.labelEnergy).Opacity > 0f) {
+            return;
+        }
+
+        ((DXObject)this.labelEnergy).Visible = true;
+        ((DXObject)this.labelEnergy).ColorHue = b;
+        ((DXObject)this.labelEnergy).Animation.Clips.Clear();
+        this.labelEnergy.Text = a;
+        this.labelEnergy.TextRenderer.ColorBackground = null;
+
+        // The background frame is built once, on first use, and reused afterwards; any existing
+        // child counts as the frame.
+        if (((DXObject)this.labelEnergy).Children.Count() == 0) {
+            DXSmartFrame d = new DXSmartFrame(ImageCatalog.ImageGroupTwo2.GetImage5947445704165372801());
+            ((DXObject)d).State.Anchors = DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom;
+
+            ((DXObject)d).SetSizeReScalingChildren(DXExtensions_Size.Set(new SizeF(), DXScene.Unit * 20f));
+            ((DXObject)d).State.SetCurrentAreaForAnchorChilds();
+
+            ((DXObject)d).Opacity = 0.7f;
+            ((DXObject)d).Size = ((DXObject)this.labelEnergy).Size;
+
+            ((DXObject)this.labelEnergy).AddObject(d);
+
+            ((DXObject)d).DrawBeforeParent = true;
+        }
+
+        // Zero or a negative duration shows the text at full opacity and adds no fade, so it stays
+        // up until HideMessage.
+        if (c <= 0) {
+            // Instant
+            ((DXObject)this.labelEnergy).Opacity = 1;
+            return;
+        }
+
+        // Fade in over 100 ms, hold for c ms, then fade out by reversing the first step; c = 3000
+        // gives 100 + 3000 + 100 ms in all.
+        DXClip e = ((DXObject)this.labelEnergy).Animation.NewClip(false, false);
+        e.NewTransition(100).RangeOpacity = new DXRange<float?>(0, 1);
+        e.NewTransition(c);
+
+        e.Transitions.Add(e.Transitions[0].GetInverse());
+    }
+    public void HideMessage() {
+        if (!base.Enabled) {
+            return;
+        }
+
+        ((DXObject)this.labelEnergy).Visible = false;
+    }
+
+    /// <summary>
+    /// To show a message, simply specify <see cref="System.Action"/> = null;
+    /// </summary>
+    public void ShowNotification(string a, Color b, DXProjectImage c, Action d) {
+        // The context is filled before the Enabled check so the callback can be captured; when
+        // disabled, nothing is queued.
+        MessageContext h = new MessageContext();
+        h.Text = a;
+        h.Callback = d;
+        if (!base.Enabled) {
+            return;
+        }
+
+        // The queue is locked because notifications can come from delayed and start-of-frame
+        // callbacks.
+        lock (this.messageQueue) {
+            #region Search for previous message
+
+            // Duplicate text is not queued again; the counter badge on the existing entry goes up
+            // by one instead.
+            DXObject e = this.messageQueue.messages.FirstOrDefault(h.MatchesText);
+            if (e != null) {
+                // Can be a repeated message
+                DXTextObject f = (DXTextObject)e[StringTable.Lookup(-474367319)];
+                ((DXObject)f).Visible = true;
+                ((DXObject)f).Tag = (int)((DXObject)f).Tag + 1;
+                // The counter starts at 1 and is hidden, so the first repeat shows "2".
+                f.Text = ((DXObject)f).Tag.ToString();
+
+                this.messageQueue.Update();
+                return;
+            }
+
+            #endregion
+
+            // The colour is brightened by 30% before use, so brightness 0.5 becomes 0.65.
+            b = DXExtensions_Color.SetBrightness(b, b.GetBrightness() * 1.3f);
+
+            DXObject_ProjectClip g = ClipCatalog.ClipGroup10.GetClip11().GetDXObject(DXScene.ScreenVirtualRatio, 0);
+            // With no image the notification cannot be clicked, even when a callback is given.
+            if (c != null) {
+                e = g[StringTable.Lookup(-474367312)];
+                c.SetImageFor(e);
+                e.ImageAreaFactor = null;
+                // The icon is made square, with its height set to its width.
+                e.Size = DXExtensions_Size.Set(new SizeF(), e.Width);
+
+                if (h.Callback != null) {
+                    e.MouseClickInteractionEnabled = true;
+                    e.MouseLeftDown += h.InvokeCallback;
+
+                    e.MouseEnter += DelegateCache.Instance.SetContrastHigh3;
+                    e.MouseLeave += DelegateCache.Instance.ResetContrast4;
+                }
+            }
+
+            DXTextObject i = (DXTextObject)g[StringTable.Lookup(-474373475)];
+            i.Text = h.Text;
+            ((DXObject)i).ColorHue = b;
+            i.AdjustMode = DXTextAdjustMode.Hyphen;
+
+            // New entries start with a hidden counter of 1, and the repeat branch above counts up
+            // from that.
+            DXObject j = g[StringTable.Lookup(-474367319)];
+            j.Visible = false;
+            j.Tag = 1;
+
+            this.messageQueue.EnqueueMessage(g);
+            this.messageQueue.Update();
+        }
+    }
+    public void ShowPointNotification(Point? a, string b, Color c, DXProjectImage d) {
+        CameraCentering e = new CameraCentering();
+        e.Owner = this;
+        e.Cell = a;
+        // With no cell the notification is only shown and cannot be clicked.
+        if (!e.Cell.HasValue) {
+            this.ShowNotification(b, c, d, null);
+        } else {
+            this.ShowNotification(b, c, d, e.CenterOnCell);
+        }
+    }
+    public void ShowEntityNotification(DXEntity a, string b, Color c, DXProjectImage d) {
+        EntityNotifyContext e = new EntityNotifyContext();
+        e.Owner = this;
+        e.Entity = a;
+        if (e.Entity == null) {
+            this.ShowNotification(b, c, d, null);
+        } else {
+            this.ShowNotification(b, c, d, e.CenterAndSelect);
+        }
+    }
+    public void ShowDelayedNotification(Point a, string b, DXProjectImage c, int d) {
+        DelayedNotifyContext e = new DelayedNotifyContext();
+        e.Owner = this;
+        e.Position = a;
+        e.Label = b;
+        e.Image = c;
+        e.Flags = d;
+        // The context is built before the Enabled check; when disabled, nothing is scheduled.
+        if (!base.Enabled) {
+            return;
+        }
+
+        // Display runs at the start of the next frame, not inside this call.
+        DXGame.Current.InvokeOnStartFrame(e.Display);
+    }
+
+    public void ShowEntityInfoWindow(ZXEntity a) {
+        EntityInfoContext p = new EntityInfoContext();
+
+        #region Build window
+
+        // Default params must be loaded before Description and Name are read below.
+        a.EnsureDefaultParams();
+
+        ZXWindow b = new ZXWindow(StringTable.Lookup(-474429144), ZXWindow.TWindowType.MessageBox);
+        b.DefaultButtonAdd(null, ZXWindow.TButtonPosition.Center);
+
+        SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Interface, StringTable.Lookup(-474429757), false);
+
+        DXObject_ProjectClip d = ClipCatalog.ClipGroup10.GetClip65().GetDXObject(DXScene.ScreenVirtualRatio, 0);
+        b.OContent.AddObject(d);
+
+        d.ChangeObjectText(StringTable.Lookup(-474366543), a.GetDefaultParams().Description);
+
+        d.ChangeObjectText(StringTable.Lookup(-474429707), (a is Wonder ? ((Wonder)a).WonderBonusText : null));
+        d.ChangeObjectText(StringTable.Lookup(-474444347), a.GetDefaultParams().Name);
+
+        p.Prefix = a.GetType().Name;
+
+        // Parts of the clip are chosen by an id prefix equal to the entity's type name; when none
+        // match, the window is never shown.
+        List<DXObject> d2 = d.DescendantsZAscending.Where(p.HasIdPrefix).ToList();
+        if (d2.Count == 0) {
+            return;
+        }
+
+        d[StringTable.Lookup(-474370488)].Visible = (p.Prefix == StringTable.Lookup(-474370488));
+        d[StringTable.Lookup(-474370378)].Visible = (p.Prefix == StringTable.Lookup(-474370378));
+        d[StringTable.Lookup(-474370399)].Visible = (p.Prefix == StringTable.Lookup(-474370399));
+        d[StringTable.Lookup(-474370474)].Visible = (p.Prefix == StringTable.Lookup(-474370474));
+
+        // These three parts share one prefix test, so they show or hide together.
+        d[StringTable.Lookup(-474429722)].Visible = (p.Prefix == StringTable.Lookup(-474368974));
+        d[StringTable.Lookup(-474429793)].Visible = (p.Prefix == StringTable.Lookup(-474368974));
+        d[StringTable.Lookup(-474429772)].Visible = (p.Prefix == StringTable.Lookup(-474368974));
+
+        d[StringTable.Lookup(-474370540)].Visible = (p.Prefix == StringTable.Lookup(-474370540));
+
+        foreach (DXObject d3 in d2) {
+            d3.Animation.NewClip(false, false).NewTransition(2000).RangeOpacity = new DXRange<float?>(0, 1);
+        }
+
+        d[StringTable.Lookup(-474417512)].Animation.NewClip(false, false).NewTransition(2000).RangeOpacity = new DXRange<float?>(0, 1);
+        d[StringTable.Lookup(-474429779)].Animation.NewClip(false, false).NewTransition(2000).RangeOpacity = new DXRange<float?>(0, 1);
+        #endregion
+
+        b.Show(null, ZXWindowAnimationType.Blend);
+    }
+    public void ShowWindowMessage(ZXWindowMessage a, Point? b) {
+        if (b.HasValue) {
+            this.CenterCameraOn(b.Value, 20);
+        }
+
+        MessageBoxes.CreateInfoWindow(a.Title, a.Text, null);
+    }
+    public void CenterCameraOn(Point a, int b = 20) {
+        base.Scene.SetCameraCenter(DXWorldGrid.ScenePointFromWorldCell(a), b);
+    }
+    private bool ProcessLevelEvents() {
+        if (DXGame.Current.Paused) {
+            // No level event actions while paused
+            return true;
+        }
+
+        // Events are read by index from the live list and the count is checked each pass, so
+        // events added during the loop are reached in the same pass.
+        for (int a = 0; a < ZXLevelState.GetCurrent().LevelEvents.Count; a++) {
+            LevelEventContext b = new LevelEventContext();
+            b.Owner = this;
+            b.LevelEvent = ZXLevelState.GetCurrent().LevelEvents[a];
+
+            #region Notification
+
+            // Events are initialised lazily on the first pass that reaches them.
+            if (!b.LevelEvent.Created) {
+                b.LevelEvent.Initialize();
+            }
+
+            if (b.LevelEvent.ShouldNotifyNow) {
+                b.LevelEvent.NotifyPlayer();
+
+                DXGame.Current.InvokeOnStartFrame(b.ShowEventMessage);
+
+                if (b.LevelEvent.ShowCountdown) {
+                    // Only one event per time can show a countdown
+                    this.activeLevelEvent = b.LevelEvent;
+                }
+            }
+
+            // An event still being notified with a countdown takes back the countdown slot if
+            // another event took it.
+            if (b.LevelEvent.IsCurrentlyBeingNotified && b.LevelEvent.ShowCountdown && this.activeLevelEvent != b.LevelEvent) {
+                this.activeLevelEvent = b.LevelEvent;
+            }
+
+            #endregion
+
+            if (b.LevelEvent.ShouldTriggerNow) {
+                ScriptRunner c = new ScriptRunner();
+                c.Owner = b;
+                c.Owner.LevelEvent.TriggerEvent();
+                // TriggerEvent runs now, but the script itself runs at the start of the next frame
+                // and ends the level through this callback.
+                c.Callback = c.Owner.HandleLevelEnd;
+
+                DXGame.Current.InvokeOnStartFrame(c.RunScript);
+
+                // Returning false after a won or lost event stops the later events in the list
+                // from firing this pass.
+                if (c.Owner.LevelEvent.GameOver || c.Owner.LevelEvent.GameWon) {
+                    // Ends level, no more triggers in this level
+                    return false;
+                }
+            }
+        }
+
+        return true;
+    }
+
+    public void EndLevel(bool a) {
+        SoundManager.Instance.StopAmbience(3000);
+        // When no script is active, the level's won or lost script runs first and this method
+        // returns; the end screen path below runs only while a script is active.
+        if (a && ZXScript.ActiveScript == null) {
+            ZXLevelExtension.GetCurrent().ScriptOnGameWon.Run(this.EnableGridViewWithHint);
+            return;
+        }
+        if (!a && ZXScript.ActiveScript == null) {
+            ZXLevelExtension.GetCurrent().ScriptOnGameLost.Run(this.DisableGridViewWithHint);
+            return;
+        }
+        // This flag guards against running the end twice, for example when a win and a loss arrive
+        // close together; only the first caller goes on.
+        lock (this) {
+            if (ShowDebugInfo) {
+                return;
+            }
+            ShowDebugInfo = true;
+        }
+        if (a) {
+            ZXLevelState.GetCurrent().EndStatus = ZXLevelEndStatusType.Won;
+        } else {
+            ZXLevelState.GetCurrent().EndStatus = ZXLevelEndStatusType.Lost;
+        }
+        // Without a campaign the game is a survival or custom game and goes to the survival
+        // screen.
+        if (ZXCampaign.GetCurrent() == null) {
+            this.ShowSurvivalEnd(a, true);
+            return;
+        }
+        // A lost tactic mission first zooms the camera onto the hero, at most 10 units wide, locks
+        // input and plays at half speed for 2 s before showing defeat.
+        if (!a && ZXMission.Current().MissionType == ZXMissionType.Tactic) {
+            ShowDebugInfo = true;
+            DXGame.Current.InvokeOnStartFrame(delegate() {
+                RectangleF CameraArea = base.Scene.CameraArea;
+                CameraArea.Size = DXExtensions_Size.SetMaxDimension(CameraArea.Size, 10f);
+                CameraArea = DXExtensions_Rectangle.SetCenter(CameraArea, Hero.FindHero().SceneObject.Center);
+                this.ConstrainCameraArea(CameraArea);
+                ((DXObject)this.bottomPanel).Visible = false;
+                DXGame.Current.InputEnabled = false;
+                // The game is unpaused so the slow-motion scene keeps moving while input is off.
+                DXGame.Current.Paused = false;
+                DXGame.Current.GameSpeed = 0.5;
+                DXHelper_Task.ExecuteWithDelay(2000, delegate {
+                    this.ShowEndScreen(false, true);
+                });
+            });
+        } else {
+            this.ShowEndScreen(a, true);
+        }
+    }
+    public void ShowEndScreen(bool a, bool b) {
+        EndScreenContext c = new EndScreenContext();
+        c.Owner = this;
+        c.Replay = a;
+        // Pausing and clearing the selection come first, so no order can be given behind the end
+        // screen.
+        DXGame.Current.Paused = true;
+        CSelectable.ClearAllSelections();
+        if (b) {
+            SoundManager.Instance.StopAllAudio(3000);
+            if (c.Replay) {
+                SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicVictory(), false);
+            } else {
+                SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicDefeat(), false);
+            }
+            // Defeat blurs and fades out the colour over 10 s, then for 5 s, then holds it for
+            // 2000 s; the replay-or-exit step fires after 5 s while input stays off.
+            if (!c.Replay) {
+                blurAnimation = new DXAnimation();
+                DXTransition dxtransition = blurAnimation.NewClip(false, false).NewTransition(10000, -2f, false);
+                dxtransition.RangeBlur = new DXRange<float?>(0.005f);
+                dxtransition.RangeSaturation = new DXRange<float?>(0f);
+                dxtransition = (DXTransition)dxtransition.Clone();
+                dxtransition.Duration = 5000;
+                blurAnimation.Clips[0].Transitions.Add(dxtransition);
+                dxtransition = (DXTransition)dxtransition.Clone();
+                dxtransition.Duration = 2000000;
+                blurAnimation.Clips[0].Transitions.Add(dxtransition);
+                DXHelper_Task.ExecuteWithDelay(5000, c.ReplayOnFinish);
+                ((DXObject)this.bottomPanel).Visible = false;
+                DXGame.Current.InputEnabled = false;
+                return;
+            }
+            DXHelper_Task.ExecuteWithDelay(1000, c.ReplayOnCancel);
+            return;
+        }
+        // Without audio the mission result is shown at once with input back on.
+        DXGame.Current.InputEnabled = true;
+        CampaignMapScreen.ShowMissionResult(c.Replay, c.PlayCampaignVideo);
+    }
+    public void ShowSurvivalEnd(bool a, bool b) {
+        SurvivalEndContext c = new SurvivalEndContext();
+        c.Owner = this;
+        c.Flag = a;
+        // Save files are deleted before anything else, so the finished survival game cannot be
+        // loaded again.
+        GameMain.GetInstance().DeleteSaveFiles(ZXGameState.GetCurrent().Name);
+        DXGame.Current.Paused = true;
+        CSelectable.ClearAllSelections();
+        if (b) {
+            SoundManager.Instance.StopAllAudio(3000);
+            if (c.Flag) {
+                SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicVictory(), false);
+            } else {
+                SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicDefeat(), false);
+            }
+            // A loss with audio turns the screen red and blurred and returns here through
+            // ApplyFlag after 1 s; the results window is built on that later call.
+            if (!c.Flag) {
+                blurAnimation = new DXAnimation();
+                DXTransition dxtransition = blurAnimation.NewClip(false, false).NewTransition(10000, -2f, false);
+                dxtransition.RangeBlur = new DXRange<float?>(0.01f);
+                dxtransition.RangeHue = new DXRange<Color?>(Color.Red);
+                dxtransition = (DXTransition)dxtransition.Clone();
+                dxtransition.Duration = 2000000;
+                blurAnimation.Clips[0].Transitions.Add(dxtransition);
+                DXHelper_Task.ExecuteWithDelay(1000, c.ApplyFlag);
+                ((DXObject)this.bottomPanel).Visible = false;
+                DXGame.Current.InputEnabled = false;
+                return;
+            }
+        }
+        ZXWindow zxwindow = new ZXWindow(LookupText(StringTable.Lookup(-474429874)), ZXWindow.TWindowType.BigWindow);
+        if (c.Flag) {
+            zxwindow.Title = LookupText(StringTable.Lookup(-474429826));
+            zxwindow.Show(DelegateCache.Instance.EnableInput, ZXWindowAnimationType.Blend);
+            ((DXObject)this.bottomPanel).Visible = false;
+            blurAnimation = new DXAnimation();
+            DXTransition dxtransition = blurAnimation.NewClip(false, false).NewTransition(10000, -2f, false);
+            dxtransition.RangeBlur = new DXRange<float?>(0.01f);
+            dxtransition.RangeSaturation = new DXRange<float?>(0f);
+            dxtransition = (DXTransition)dxtransition.Clone();
+            dxtransition.Duration = 2000000;
+            blurAnimation.Clips[0].Transitions.Add(dxtransition);
+        } else {
+            zxwindow.Show(delegate() {
+                DXGame.Current.InputEnabled = true;
+            }, ZXWindowAnimationType.FromBottomSlow);
+            ((DXObject)zxwindow).Children.FirstOrDefault<DXObject>().Image = null;
+        }
+        DXObject_ProjectClip dxobject_ProjectClip = ClipCatalog.ClipGroup10.GetClip50().GetDXObject(DXScene.ScreenVirtualRatio, 0);
+        ((DXObject)dxobject_ProjectClip).Clip = true;
+        zxwindow.OContent.AddObject(dxobject_ProjectClip);
+        ((DXObject)dxobject_ProjectClip).Center = zxwindow.OContent.InnerCenter;
+        DXButton dxbutton = zxwindow.AddButton(ZXWindow.TButtonPosition.Center, LookupText(StringTable.Lookup(-474429847)), null, DXKeys.Enter, 0);
+        dxbutton.Activated += DelegateCache.Instance.ShowDialogThenReset;
+        // Old saves can lack survival params; defaults are made so the score factor and score
+        // below can be read.
+        if (ZXGameState.GetCurrent().SurvivalModeParams == null) {
+            ZXGameState.GetCurrent().SurvivalModeParams = new ZXRandomLevelParams();
+        }
+        int days = ZXLevelState.GetCurrent().ColonyDays;
+        if (c.Flag) {
+            zxwindow.Title = LookupText(StringTable.Lookup(-474429826));
+            ((DXObject)dxobject_ProjectClip)[StringTable.Lookup(-474417512)].ColorHue = Color.YellowGreen;
+            dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474366588), LookupText(StringTable.Lookup(-474429924)));
+            dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429897), string.Format(LookupText(StringTable.Lookup(-474429909)), days));
+        } else {
+            zxwindow.Title = LookupText(StringTable.Lookup(-474429497));
+            ((DXObject)dxobject_ProjectClip)[StringTable.Lookup(-474417512)].ColorHue = Color.Orange;
+            dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474366588), LookupText(StringTable.Lookup(-474429449)));
+            dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429897), string.Format(LookupText(StringTable.Lookup(-474429909)), days));
+        }
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429549), ZXLevelState.GetCurrent().MaxColonists.ToString());
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429559), ZXLevelState.GetCurrent().NZombiesDead.ToString());
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429532), ZXLevelState.GetCurrent().NSoldiersDead.ToString());
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429603), ZXLevelState.GetCurrent().NColonistsInfected.ToString());
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429569), TextHelper.FormatPercent(ZXGameState.GetCurrent().SurvivalModeParams.ScoreFactor));
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474422940), LookupText(StringTable.Lookup(-474429673)));
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429692), LookupText(StringTable.Lookup(-474429662)));
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474430245), LookupText(StringTable.Lookup(-474430218)));
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474430228), LookupText(StringTable.Lookup(-474430331)));
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474430275), LookupText(StringTable.Lookup(-474415780)));
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474430369), LookupText(StringTable.Lookup(-474430387)));
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474430366), LookupText(StringTable.Lookup(-474416072)));
+        // The score depends on the win flag and the score factor; the same value is shown and
+        // uploaded.
+        int num = ZXGameState.GetCurrent().SurvivalModeParams.CalculateScore(ZXGameState.GetCurrent(), c.Flag);
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474422764), num.ToString(StringTable.Lookup(-474441409)));
+        c.SurvivalResult = new ZXSurvivalGameFinished();
+        c.SurvivalResult.Won = c.Flag;
+        c.SurvivalResult.Name = ZXGameState.GetCurrent().Name;
+        c.SurvivalResult.Score = num;
+        c.SurvivalResult.NDaysSurviving = days;
+        c.SurvivalResult.InfectedDead = ZXLevelState.GetCurrent().NZombiesDead;
+        c.SurvivalResult.ColonistsInfected = ZXLevelState.GetCurrent().NColonistsInfected;
+        c.SurvivalResult.MaxColonists = ZXLevelState.GetCurrent().MaxColonists;
+        c.SurvivalResult.ScoreFactor = ZXGameState.GetCurrent().SurvivalModeParams.ScoreFactor;
+        c.SurvivalResult.Params = ZXGameState.GetCurrent().SurvivalModeParams;
+        // Steam errors are logged and kept so they do not stop the local account update below;
+        // with a debugger attached they are thrown.
+        try {
+            if (ZXGameState.GetCurrent().GameMode == ZXGameMode.Survival) {
+                SteamIntegration.SetOverlayPaused(c.Flag);
+                SteamIntegration.SaveProgress();
+            }
+            if (ZXGameState.GetCurrent().ChallengeType == ZXGameChallengeType.CommunityChallenge) {
+                // A game with the HUD flag in a community challenge is flagged before the score is
+                // sent.
+                if (ZXGameState.GetCurrent()?.HUD ?? false) {
+                    SteamIntegration.SetBanned(true);
+                }
+                SteamIntegration.ShouldShowTip(c.SurvivalResult.Params.GetTheme().ScoreFactor, c.SurvivalResult.Score);
+                // The score goes straight to the chosen leaderboard when its name matches the
+                // challenge; otherwise the board is created and ReportScore uploads once it is
+                // ready.
+                if (ZXGameState.GetCurrent().ChallengeID == SteamIntegration.selectedLeaderboard.Name) {
+                    // Extra data sent with the score: days survived, then 1 for a win and 0 for a
+                    // loss.
+                    SteamIntegration.selectedLeaderboard.UploadScore(c.SurvivalResult.Score, new int[]
+                    {
+                        c.SurvivalResult.NDaysSurviving,
+                        c.SurvivalResult.Won ? 1 : 0
+                    }, DelegateCache.Instance.OnAlertClosed);
+                } else {
+                    SteamIntegration.Leaderboard.Create(ZXGameState.GetCurrent().ChallengeID, c.ReportScore);
+                }
+            }
+        } catch (Exception x) when (!DXGame.IsDebuggerAttached) {
+            DXLog.Write(StringTable.Lookup(-474430438), x, StringTable.Lookup(-474430460), StringTable.Lookup(-474417822), 6642);
+        }
+        try {
+            if (ZXGameState.GetCurrent().GameMode == ZXGameMode.Survival) {
+                ZXGameAccount.GetCurrent().RecordSurvivalGame(c.SurvivalResult);
+            } else {
+                // Outside survival mode the totals are added by hand; the result is not recorded
+                // as a survival game.
+                ZXGameAccount.GetCurrent().TotalZombiesDead += (ulong)c.SurvivalResult.InfectedDead;
+                ZXGameAccount.GetCurrent().TotalColonistsInfected += (ulong)c.SurvivalResult.ColonistsInfected;
+                ZXGameAccount.GetCurrent().MaxColonyPopulation = Math.Max(c.SurvivalResult.MaxColonists, ZXGameAccount.GetCurrent().MaxColonyPopulation);
+                GameMain.GetInstance().SaveGameAccount(true, true);
+            }
+            GameMain.GetInstance().SaveGameAccount(false, true);
+        } catch (Exception x2) when (!DXGame.IsDebuggerAttached) {
+            DXLog.Write(StringTable.Lookup(-474430438), x2, StringTable.Lookup(-474430460), StringTable.Lookup(-474417822), 6663);
+        }
+    }
+
+    private void HandleGameLost() {
+        this.EndLevel(false);
+    }
+    private void HandleGameWon() {
+        this.EndLevel(true);
+    }
+
+    private bool IsUnitUnderPointer(DXEntity a) {
+        if (a is Unit && ((Unit)a).GetLife().IsAlive && a.SceneObject != null && a.Width <= 1f) {
+            RectangleF scaleFromReferencePoint = a.SceneObject._PixelArea;
+            // The hit box is widened 2.4 times and made 2 times taller around the sprite, so small
+            // units are easier to click.
+            scaleFromReferencePoint = DXExtensions_Rectangle.Scale(scaleFromReferencePoint, 2.4f, 2f, true);
+
+            return scaleFromReferencePoint.Contains(this.lastMousePoint);
+        }
+        return false;
+    }
+
+    private void OnLevelStartAnimationEnded(DXAnimation a) {
+        Action callbackAfter = this.StartLevel;
+        // StartLevel runs before the start script, so the pause state and input are set before the
+        // script can change them.
+        callbackAfter.Invoke();
+
+        // Level created!
+        ZXLevelExtension.GetCurrent().ScriptOnGameStart.Run(null);
+    }
+    private void StartLevel() {
+        DXGame.Current.Paused = ZXLevelExtension.GetCurrent().StartNewLevelPaused;
+        ((DXObject)this.bottomPanel).Opacity = 1f;
+        DXGame.Current.InputEnabled = true;
+
+        GameMain.GetInstance().PopWaitCursor();
+        this.PlaySelectedSound();
+    }
+    private bool IsTemplateOnCell(DXEntityTemplate a) {
+        return DXWorldGrid.IsAnyEntityOfTemplateAtCell(SpawnPoint, a);
+    }
+
+    private bool IsReferenceEntity(DXEntity a) {
+        // Positions within 0.1 of the cursor count as a match, so small float differences do not
+        // stop it.
+        return a.Template == TemplateCatalog.TemplateGroup10.GetTemplate10051() && DXExtensions_Point.InRange(a.Position, cursorWorldPosition, 0.1f);
+    }
+
+    #endregion
+}

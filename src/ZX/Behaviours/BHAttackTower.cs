@@ -1,0 +1,25 @@
+using DXVision;
+using MathSpecials;
+using System.Windows.Forms;
+using ZX.Commands;
+using ZX.DXCommands;
+using ZX.Entities;
+using ZX.Players;
+
+namespace ZX.Behaviours
+{
+    /// <summary>
+    /// Attack tower behaviour uses only the shared disabled-or-wait tree.
+    /// </summary>
+    sealed class BHAttackTower : ZXBehaviour
+    {
+
+        public override DXNode<BData> Root
+        {
+            get
+            {
+                return ZXBehaviour.DisabledOrWaitNode;
+            }
+        }
+    }
+}

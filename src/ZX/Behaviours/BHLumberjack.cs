@@ -1,0 +1,27 @@
+using MathSpecials;
+using System.Drawing;
+using ZX.Commands;
+using DrawingPoint = System.Drawing.Point;
+using ZX.Entities;
+using ZX.AIData;
+using DXVision;
+
+namespace ZX.Behaviours
+{
+    /// <summary>
+    /// Lumberjacks use the shared tertiary work selector, which is shared, not a copy.
+    /// </summary>
+    sealed class BHLumberjack : ZXBehaviour
+    {
+
+        public override DXVision.DXNode<BData> Root
+        {
+            get
+            {
+                return ZXBehaviour.TertiaryWorkSelectorNode;
+            }
+        }
+
+
+    }
+}

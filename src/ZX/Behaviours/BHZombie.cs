@@ -1,0 +1,29 @@
+using MathSpecials;
+using System.Drawing;
+using ZX.Commands;
+using ZX.Entities;
+using DrawingPoint = System.Drawing.Point;
+using ZX.Map;
+using ZX.AIData;
+using AStarDataNamespace;
+using DXVision;
+using ZX.Commands.ZombieGiant_;
+using ZX.DXCommands;
+
+namespace ZX.Behaviours
+{
+    /// <summary>
+    /// Zombies use the shared root behaviour tree. Any edit to that node applies to every behaviour
+    /// that returns it.
+    /// </summary>
+    sealed class BHZombie : ZXBehaviour
+    {
+        public override DXVision.DXNode<BData> Root
+        {
+            get
+            {
+                return ZXBehaviour.RootBehaviour;
+            }
+        }
+    }
+}

@@ -1,0 +1,351 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using DXVision;
+using ZX.Entities;
+using ZX.Components;
+
+namespace ZX.Commands
+{
+	/// <summary>
+	/// [ Type<Build> ]
+	/// </summary>
+	sealed class Build : CreateEntityCommand
+	{
+		// :: Constructor ::
+
+		public Build(Type typeOfBuilding) { EntityType = typeOfBuilding; }
+		/// <summary>
+		/// Returns the first Build command registered for the type, or null when none exists.
+		/// </summary>
+		public static Build FindByType(Type typeOfBuilding) { return GameMain.GetInstance().Commands.OfType<Build>().FirstOrDefault(b => b.EntityType == typeOfBuilding); }
+
+		// :: Properties :: 
+
+		public override bool MultipleUses { get { return Entity.GetDefaultParams().MaxInstances == 0; } }
+
+		string _name;
+		int _cellsSize;
+		/// <summary>
+		/// The name is cached after the first call; when there is no entity, a fixed lookup is
+		/// cached in its place.
+		/// </summary>
+		public override string GetTitle(ZXEntity e) { if (EntityType == null) return base.GetTitle(e); if (_name == null) { if (Entity == null) _name = StringTable.Lookup(-474412269); else _name = Entity.GetDefaultParams().Name; } return _name; }
+		public override string GetDescription(ZXEntity e) { return string.Format(Translate(StringTable.Lookup(-474412263)), Entity.GetDefaultParams().Name); }
+		public override ZXHelp GetHelp(ZXEntity e)
+		{
+			var result = base.GetHelp(e);
+
+			if (!string.IsNullOrEmpty(Entity.GetDefaultParams().Name))
+				result.Title = Entity.GetDefaultParams().Name;
+
+			if (!string.IsNullOrEmpty(Entity.GetDefaultParams().Description))
+				result.Description = Entity.GetDefaultParams().Description;
+
+			// When the instance limit is reached, a limit of one gets its own message and larger
+			// limits show the number.
+			if (AllInstancesAlreadyBuilt)
+			{
+				if (Entity.GetDefaultParams().MaxInstances == 1)
+					result.Error = Translate(StringTable.Lookup(-474412275));
+				else
+					result.Error = string.Format(Translate(StringTable.Lookup(-474412241)), Entity.GetDefaultParams().MaxInstances);
+			}
+
+			string features = this.Entity.FeaturesDescription;
+			if (!string.IsNullOrEmpty(features))
+			{
+				result.ExtraTitle = Translate(StringTable.Lookup(-474412853));
+				result.ExtraDescription = features;
+			}
+
+			return result;
+		}
+
+		/// <summary>
+		/// A BuildingTarget of zero means no target is picked; otherwise the player picks a cell
+		/// area.
+		/// </summary>
+		public override ZXTypeOfCommandTarget TargetType { get { return Entity.GetDefaultParams().BuildingTarget == 0 ? ZXTypeOfCommandTarget.None : ZXTypeOfCommandTarget.CellArea; } }
+		public override int TargetSize
+		{
+			get
+			{
+				if (EntityType == null)
+					return 0;
+
+				// The width is cached once and only when it is still zero, yet the value returned
+				// always comes from the base class.
+				if (_cellsSize == 0)
+					_cellsSize = Entity.CellSize.Width;
+				return base.TargetSize;
+			}
+		}
+
+		public static ZXEntity PlaceBuilding(ZXEntity assigned, ZXCommandTarget cmdTargetGiven, Type types, bool isBonus, bool isPreview, DXEntityTemplate customTemplate)
+		{
+			// The telescope is not placed as a new entity: it marks the command centre and
+			// restarts that centre's build progress from zero.
+			if (types == typeof(TheGreatTelescope))
+			{
+				(assigned as Entities.CommandCenter).TelescopeEnabled = true;
+				assigned.RemoveComponent<CBuildable>();
+				CBuildable buildable2 = assigned.AddComponent<CBuildable>();
+				buildable2.BuildMode = ZXBuildMode.Building;
+				buildable2.BuildingFactor = 0.0f;
+				return null;
+			}
+
+			// If anything is found in the target area, placement stops here. A destroyable entity
+			// is destroyed at the start of the next frame and placement is tried again then; any
+			// other entity simply blocks it.
+			foreach (var e in DXVision.DXWorldGrid.EntitiesAtCellArea(cmdTargetGiven.GetTargetCellArea(), 2048))
+			{
+				if (e is ZXEntity)
+				{
+					if ((e as ZXEntity).GetDefaultParams().CanBeDestroyed)
+					{
+						DXGame.Current.InvokeOnStartFrame(() =>
+						{
+							if (e != null)
+							{
+								FindFirstCommand<Destroy>().Execute(e as ZXEntity, default(ZXCommandTarget));
+								e.RemoveFromScene();
+							}
+							PlaceBuilding(assigned, cmdTargetGiven, types, isBonus, isPreview, customTemplate);
+						});
+						return null;
+					}
+					return null;
+				}
+			}
+
+			DXEntityTemplate template2 = GameMain.GetInstance().GetTemplateFromEntityType(types);
+			if (customTemplate != null)
+				template2 = customTemplate;
+
+			ZXEntity zXUnit2 = (ZXEntity)template2.CreateInstance();
+			zXUnit2.Relation = ZXRelationshipType.Friend;
+			zXUnit2.Team = ZXTeamType.Player;
+			zXUnit2.RemoveComponent<CBuildable>();
+
+			// A preview gets no CBuildable, so it never enters the building state.
+			bool canBuild = !isPreview;
+
+			if (canBuild)
+			{
+				CBuildable cBuildable2 = zXUnit2.AddComponent<CBuildable>();
+				cBuildable2.BuildMode = ZXBuildMode.Building;
+				cBuildable2.BuildingFactor = 0.0f;
+				cBuildable2.IsBonus = isBonus;
+				if (zXUnit2 is Entities.Structure)
+					(zXUnit2 as Entities.Structure).IsBeingBuilt = true;
+			}
+
+			// When the sizes differ, only the target's corner is used and the building keeps its
+			// own width and height.
+			if (zXUnit2.CellArea.Size.GetSurfaceArea() != cmdTargetGiven.GetTargetCellArea().Size.GetSurfaceArea())
+				zXUnit2.CellArea = new Rectangle(cmdTargetGiven.GetTargetCellArea().X, cmdTargetGiven.GetTargetCellArea().Y, zXUnit2.CellArea.Width, zXUnit2.CellArea.Height);
+			else
+				zXUnit2.CellArea = cmdTargetGiven.GetTargetCellArea();
+
+			// Check cells are NOT occupied for the building:
+			zXUnit2.EnsureDefaultParams();
+			var area = zXUnit2.CellArea;
+			// Every covered cell must accept the building; one rejected cell plays a click and
+			// places nothing.
+			for (int x = area.Left; x < area.Right; x++)
+			{
+				for (int y = area.Top; y < area.Bottom; y++)
+				{
+					if (!zXUnit2.CanBePlacedAt(x, y))
+					{
+						SoundManager.Instance.PlayInterfaceClick();
+						return null;
+					}
+				}
+			}
+
+			assigned.GetCommandable().commandTarget.TargetEntity = (DXEntityRef<ZXEntity>)zXUnit2;
+
+			(zXUnit2 as Entities.Structure).RefreshEnabledState();
+			zXUnit2.CreateSceneObject();
+			SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Effects, zXUnit2.GetDefaultParams().SoundsOnCreation);
+			SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Effects, zXUnit2.GetDefaultParams().SoundsOnSelected);
+			if (!isBonus)
+			{
+				// Bonus buildings are free; all others pay their cost here, before they are added
+				// to the scene.
+				ZXLevelState.GetCurrent().RemoveResourcesDueConstruction(zXUnit2);
+			}
+
+			// Adding to the scene waits until the next frame starts.
+			DXGame.Current.InvokeOnStartFrame(() =>
+			{
+				zXUnit2.AddToScene();
+
+				if (!isPreview)
+				{
+					// Real placements start at zero life.
+					if (zXUnit2.GetLife() != null)
+						zXUnit2.GetLife().Life = 0;
+				}
+
+				DXClip clip = zXUnit2.SceneObject.Animation.NewClip(false);
+				DXTransition trans = clip.NewTransition(200, -1);
+				// The building drops one unit from above while fading in over 200, using its scene
+				// object's current opacity as the end value.
+				trans.RangeCenter = new DXRange<PointF?>(zXUnit2.SceneObject.Center.Add(0, -1), zXUnit2.SceneObject.Center);
+				trans.RangeOpacity = new DXRange<float?>(0, zXUnit2.SceneObject.Opacity);
+				// Shadows and extra parts follow every animation step so they stay aligned while
+				// the building moves.
+				clip.OnAdvance += (x, y, z) =>
+				{
+					DXGame.Current.InvokeOnStartFrame(() =>
+					{
+						zXUnit2.GetComponent<CShadow>()?.UpdateShadow();
+						zXUnit2.GetComponent<CShadowOnClip>()?.UpdateShadowTransforms();
+
+						(zXUnit2 as Entities.Tower)?.UpdateSlotObjectArea();
+						(zXUnit2 as Entities.Gate)?.Open();
+					});
+				};
+				clip.OnFinished += (x) =>
+				{
+					DXGame.Current.InvokeOnStartFrame(() =>
+					{
+						zXUnit2.GetComponent<CShadow>()?.UpdateShadow();
+						zXUnit2.GetComponent<CShadowOnClip>()?.UpdateShadowTransforms();
+
+						zXUnit2.GetComponent<CWall>()?.RefreshPieces();
+
+						(zXUnit2 as Entities.Tower)?.UpdateSlotObjectArea();
+						(zXUnit2 as Entities.Gate)?.Open();
+
+						// The clip is cleared after the final refresh, once the walls have rebuilt
+						// their pieces.
+						clip.Clear();
+					});
+				};
+			});
+
+			return zXUnit2;
+		}
+		protected override void OnExecute(ZXEntity e, ZXCommandTarget cmdTargetGiven)
+		{
+			PlaceBuilding(e, cmdTargetGiven, EntityType, false, false, null);
+		}
+		public override bool IsBuildingComplete(ZXEntity t)
+		{
+			var assigned = t.GetCommandable()?.Target.TargetEntity.Entity;
+			if (assigned == null)
+			{
+				// With no target entity left, the build counts as complete.
+				return true;
+			}
+			else
+			{
+				var cBuildable = assigned.GetComponent<CBuildable>();
+				if (cBuildable == null)
+					return false;
+
+				return cBuildable.BuildingFactor >= 1.0f;
+			}
+		}
+		protected override void CancelBuild(ZXEntity e)
+		{
+			ZXResourcesCost cost = ValueOf_ResourcesCost(e).Value;
+			// The refund is the full cost scaled by the entity's return factor.
+			cost.ScaleBy(e.GetDefaultParams().FactorResourcesReturn);
+			ZXLevelState.GetCurrent().IncreaseResources(cost);
+			e.GetCommandable().Target.TargetEntity.Entity.Dispose();
+		}
+		public override ZXResourcesCost? ValueOf_ResourcesCost(ZXEntity e) { return ZXResourcesCost.FromType(EntityType); }
+		public override ZXCommandProgessType ProgressType { get { return ZXCommandProgessType.Inmediate; } }
+
+		/// <summary>
+		/// A MaxInstances of zero means no limit.
+		/// </summary>
+		public bool AllInstancesAlreadyBuilt { get { return Entity.GetDefaultParams().MaxInstances > 0 && GameMain.GetInstance().EntitiesOfType(((object)Entity).GetType()).Count() >= Entity.GetDefaultParams().MaxInstances; } }
+
+		public override bool Validate_CanBeExecutedAt(ZXEntity e)
+		{
+
+			if (AllInstancesAlreadyBuilt)
+			{
+				errorMessage = GetOutOfRangeMessage();
+				return false;
+			}
+
+			// The population needed grows with the number already built: with a requisite of 5 and
+			// two existing, 5 × 3 = 15 is needed.
+			var colonistsRequisite = Entity.GetDefaultParams().MinColonistsRequisite * (1 + GameMain.GetInstance().EntitiesOfType(((object)Entity).GetType()).Count());
+			if (colonistsRequisite > ZXLevelState.GetCurrent().PopulationMax())
+			{
+				errorMessage = string.Format(GetNoSpaceMessage(), colonistsRequisite);
+				return false;
+			}
+
+			if (!CanAffordProduction(Entity))
+				return false;
+
+			if (Entity.GetDefaultParams().BuildingRequisite != null)
+			{
+				// The requisite building must exist and be enabled; a disabled copy does not
+				// count.
+				if (!GameMain.GetInstance().EntitiesOfType(Entity.GetDefaultParams().BuildingRequisite).Any(it => (it as ZXEntity).Enabled))
+				{
+					errorMessage = string.Format(Translate(StringTable.Lookup(-474412806)), GameMain.GetInstance().GetEntityDefaultsByType(Entity.GetDefaultParams().BuildingRequisite).Name);
+					return false;
+				}
+			}
+
+			// The base checks run last, after the build-specific messages have been set.
+			if (!base.Validate_CanBeExecutedAt(e))
+				return false;
+
+			return true;
+		}
+		public override bool Cancelable { get { return true; } }
+
+		protected override void CompleteExecution(ZXEntity e)
+		{
+			base.CompleteExecution(e);
+
+			(e as Structure).IsBeingBuilt = true;
+			(e as Structure).RefreshEnabledState();
+
+			MapAlertService.GetInstance().NotifyConstructionCompleted(e);
+		}
+
+		public override bool CanStart(ZXEntity e)
+		{
+			if (!base.CanStart(e))
+				return false;
+
+			// Do not allow to build more if the entity has reached its maximum instances alive:
+			if (Entity.GetDefaultParams().MaxInstances > 0 && GameMain.GetInstance().EntitiesOfType(EntityType).Count() >= Entity.GetDefaultParams().MaxInstances)
+				return false;
+
+			if (Entity is TheGreatTelescope)
+			{
+				if ((e as Entities.CommandCenter)?.TelescopeEnabled == true)
+					return false;
+			}
+
+			var campaign = ZXCampaign.GetCurrent();
+			if (campaign != null && !ZXGameState.GetCurrent().CampaignState.CanBuild(EntityType))
+				return false;
+
+			return true;
+		}
+
+		public override int PanelPosition { get { return Entity.GetDefaultParams().PanelPosition; } }
+
+		public override string GetTargetHint(ZXEntity e) { return Translate(StringTable.Lookup(-474412921)); }
+		public override DXProjectImage GetMinimapImage(ZXEntity e)
+		{
+			return Entity.GetDisplayImage();
+		}
+	}
+}

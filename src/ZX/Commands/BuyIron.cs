@@ -1,0 +1,55 @@
+using System;
+using System.Linq;
+using DXVision;
+using ZX.Entities;
+using ZX.Components;
+
+namespace ZX.Commands
+{
+	/// <summary>
+	/// [ Type<BuyIron> ]
+	/// </summary>
+	sealed class BuyIron : BuyCommand
+	{
+		// :: Constructor ::
+
+		public BuyIron()
+		{
+		}
+
+		// :: Properties ::
+
+		public override int Order { get { return 3; } }
+
+		public override ZXTypeOfCommandTarget TargetType { get { return ZXTypeOfCommandTarget.None; } }
+		public override ZXCommandProgessType ProgressType { get { return ZXCommandProgessType.Inmediate; } }
+
+		public override string GetTitle(ZXEntity e) { return Translate(StringTable.Lookup(-474412865)); }
+		/// <summary>
+		/// A purchase is always 5 units at the iron price times 5, rounded; at 2.3 it costs 12
+		/// gold. The description shows this same rounded figure.
+		/// </summary>
+		public override string GetDescription(ZXEntity e) { return string.Format(Translate(StringTable.Lookup(-474412882)), 5, (int)Math.Round(ZXLevelState.GetCurrent().GetIronPrice() * 5f)); }
+
+		protected override void OnExecute(ZXEntity e, ZXCommandTarget cmdTargetGiven)
+		{
+			ZXLevelState.GetCurrent().IncreaseIron(5);
+			// The gold is worked out again here with the same formula, so the cost matches the
+			// validated figure only if the price is unchanged in between.
+			ZXLevelState.GetCurrent().IncreaseGold(-(int)Math.Round(ZXLevelState.GetCurrent().GetIronPrice() * 5f)); // It's negative because we're buying (paying resources for them).
+		}
+
+		public override bool Validate_CanBeExecutedAt(ZXEntity e)
+		{
+			if (!base.Validate_CanBeExecutedAt(e))
+				return false;
+
+			// Gold must cover the rounded cost, and iron must be below the limit; the 5 added may
+			// take it past the limit.
+			return (ZXLevelState.GetCurrent().Gold >= (int)Math.Round(ZXLevelState.GetCurrent().GetIronPrice() * 5f)) && (ZXLevelState.GetCurrent().Iron < ZXLevelState.GetCurrent().GetResourceLimit());
+		}
+
+		public override int PanelPosition { get { return 3; } }
+		public override DXProjectImage GetMinimapImage(ZXEntity e) { return ImageCatalog.ImageCatalogPartA.GetGalleryImage5971517487790781807(); }
+	}
+}

@@ -1,0 +1,19 @@
+using System.Drawing.Imaging;
+
+
+using DXVision;
+
+using ZX.Entities;
+
+namespace ZX.Commands
+{
+    /// <summary>
+    /// A command with no behaviour of its own.
+    /// </summary>
+    sealed class ExecutorAttack : ZXCommand
+    {
+        public ExecutorAttack()
+            : base()
+        { }
+    }
+}

@@ -1,0 +1,165 @@
+using System.Collections.Generic;
+using System.Linq;
+using DXVision;
+
+using ZX.Components;
+using ZX.Entities;
+
+namespace ZX.Commands
+{
+    /// <summary>
+    /// Unloads every garrisoned unit next to the holder, nearest the target, and sends them to
+    /// attack or move.
+    /// </summary>
+    sealed class ExtractAllUnitsFromHolder : ZXCommand
+    {
+        public ExtractAllUnitsFromHolder()
+            : base()
+        { }
+
+        public override ZXTypeOfCommandTarget TargetType
+        {
+            get
+            {
+                return ZXTypeOfCommandTarget.Position;
+            }
+        }
+
+        public override ZXCommandProgessType ProgressType
+        {
+            get
+            {
+                return ZXCommandProgessType.Inmediate;
+            }
+        }
+
+        protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
+        {	
+			CUnitsHolder unitHolders = a.GetComponent<CUnitsHolder>();
+
+            // If the list's contents change during ejection, that change affects the order loop
+            // below.
+            List<DXEntity> unitsInside = unitHolders.UnitsInside;
+            
+			if (unitsInside.Count == 0)
+				return;
+			
+			// Recolocamos los soldados dentro de los puntos de desembarco
+			for (int i = 0; i < a.GetDefaultParams().MaxUnitsInside; i++)
+			{
+				Unit unit = unitHolders.GetSlotEntity(i) as Unit;
+
+				if (unit != null)
+				{
+					unitHolders.EjectSlot(i, true);
+
+					var cell = DXWorldGrid.GetNearestAvailableCellAroundAreaNearToDestiny(
+						1,
+						a.CellArea,
+						DXWorldGrid.CellFromPoint_Center(b.Position));
+
+					if (cell != null)
+						unit.Cell = cell.Value;
+				}
+			}
+
+            // A hostile target entity is attacked; any other target, or an empty position, becomes
+            // a move.
+            foreach (var unit in unitsInside)
+            {
+                Unit unitInside = unit as Unit;
+
+                if (unit != null)
+                {
+                    var bTargetEntity = b.EntityRef.Entity;
+                    if (bTargetEntity != null && bTargetEntity.IsHostileNature(unitInside))
+					{
+                        unitInside.GetCommandable().SetCurrentCommand(FindFirstCommand<Attack>());
+                        unitInside.GetCommandable().CurrentTarget = b;
+                        unitInside.GetCommandable().GetCurrentCommand().Execute(unitInside, b);
+					}
+					else
+					{
+					    unitInside.GetCommandable().SetCurrentCommand(FindFirstCommand<Travel>());
+                        unitInside.GetCommandable().CurrentTarget = b;
+                        unitInside.GetCommandable().GetCurrentCommand().Execute(unitInside, b);
+                    }
+                }
+            }
+        }
+
+        public override bool CanExecute(ZXEntity a)
+        {
+            var unitsHolder = a?.GetComponent<CUnitsHolder>();
+
+            if (unitsHolder == null)
+                return false;
+
+            // An empty holder reports the population message.
+            if (!unitsHolder.HasUnits)
+            {
+                errorMessage = GetPopulationMessage();
+                return false;
+            }
+
+			return true;
+        }
+
+        public override bool CanStart(ZXEntity a)
+        {
+			return true;
+        }
+
+        public override string GetTitle(ZXEntity a)
+        {
+            return Translate(StringTable.Lookup(-474413066));
+        }
+
+        public override string GetDescription(ZXEntity a)
+        {
+            return Translate(StringTable.Lookup(-474413079));
+        }
+
+        public override int Order
+        {
+            get
+            {
+                return 1;
+            }
+        }
+
+        public override bool CanBeQueued
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public override int PanelPosition
+        {
+            get
+            {
+                return 1;
+            }
+        }
+
+        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        {
+            return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage38();
+        }
+
+        public override string GetTargetHint(ZXEntity a)
+        {
+            return Translate(StringTable.Lookup(-474413179));
+        }
+
+        public override bool AvailableForMultipleInstances
+        {
+            get
+            {
+                return true;
+            }
+        }
+    }
+}

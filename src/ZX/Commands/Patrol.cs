@@ -1,0 +1,141 @@
+using System.Linq;
+using DXVision;
+
+using ZX.Components;
+using ZX.Entities;
+
+namespace ZX.Commands
+{
+    /// <summary>
+    /// Sends the entity back and forth along a rally path and stays active until cancelled.
+    /// </summary>
+    sealed class Patrol : ZXCommand
+    {
+        public Patrol()
+            : base()
+        {
+        }
+
+        public override bool KeepTargetingWhileKeyPressed
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public override string GetDescription(ZXEntity a)
+        {
+            return Translate(StringTable.Lookup(-474413996));
+        }
+
+        public override string GetTitle(ZXEntity a)
+        {
+            return Translate(StringTable.Lookup(-474414004));
+        }
+
+        public override ZXTypeOfCommandTarget TargetType
+        {
+            get
+            {
+                return ZXTypeOfCommandTarget.DistributedPosition;
+            }
+        }
+
+        public override ZXCommandProgessType ProgressType
+        {
+            get
+            {
+                return ZXCommandProgessType.Continuos;
+            }
+        }
+
+        protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
+        {
+            // The current position is recorded as the starting point of the patrol.
+            a.GetCommandable().CurrentTarget.StartPosition = a.Position;
+
+            CRallyPoint rallyPoint = a.AddComponent<CRallyPoint>();
+            
+			// Holding Shift on an existing patrol adds a waypoint; otherwise the path restarts as
+			// a two-point route from here to the target.
+			if (rallyPoint.Path.Count > 0 && rallyPoint.Mode == CRallyPoint.TMode.Patrol && DXInputState.Current.IsKeyPressed(DXKeys.Shift))
+			{
+                rallyPoint.AddPoint(b.Position);
+			}
+			else
+			{
+				rallyPoint.Mode = CRallyPoint.TMode.Patrol;
+                rallyPoint.Path.Clear();
+
+				rallyPoint.AddPoint(a.Position);
+                rallyPoint.AddPoint(b.Position);
+                
+			}
+        }
+
+        public override ZXKeyboardCommand KeyboardCommand
+        {
+            get
+            {
+                return ZXKeyboardCommand.CommandPatrol;
+            }
+        }
+
+        public override int Order
+        {
+            get
+            {
+                return 5;
+            }
+        }
+
+        public override bool CanTargetOnMiniMap
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+		public override bool CanExecute(ZXEntity a)
+        {
+			return true;
+        }
+
+        /// <summary>
+        /// Cancelling completes the execution and clears the path so the entity stops patrolling.
+        /// </summary>
+        protected override void CancelBuild(ZXEntity a)
+        {
+            base.CompleteExecution(a);
+
+            var rallyPoint = a.GetComponent<CRallyPoint>();
+
+            rallyPoint?.ClearPath();
+        }
+
+        public override bool CanStart(ZXEntity a)
+        {
+            return true;
+        }
+
+        public override int PanelPosition
+        {
+            get
+            {
+                return 7;
+            }
+        }
+
+        public override string GetTargetHint(ZXEntity a)
+        {
+            return Translate(StringTable.Lookup(-474413984));
+        }
+
+        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        {
+            return ImageCatalog.ImageCatalogPartA.GetGalleryImage585363073039490444();
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using DXVision;
+using ZX.WorldStuff;
+using ZX.Entities;
+using ZX.GUIObjects;
+
+namespace ZX.Commands
+{
+	/// <summary>
+	/// Production command that resumes by returning true from IsResumeMode.
+	/// </summary>
+	sealed class ResumeProduction : ModifyProduction
+	{
+		#region Construct
+
+		public ResumeProduction()
+		{
+			
+		}
+
+		#endregion
+
+		#region Overrides. Metodos
+
+		protected override bool IsResumeMode()
+		{
+			return true;
+		}
+
+		#endregion
+	}
+}

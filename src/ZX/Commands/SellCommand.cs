@@ -1,0 +1,23 @@
+using DXVision;
+
+
+using ZX.WorldStuff;
+using ZX.Entities;
+using ZX.GUIObjects;
+using ZX.Components;
+
+namespace ZX.Commands
+{
+	/// <summary>
+	/// Base type for the resource-for-gold trades.
+	/// </summary>
+	abstract class SellCommand : TradeCommand
+	{
+		#region Construct
+
+		protected SellCommand()
+		{}
+		#endregion
+               
+	}
+}

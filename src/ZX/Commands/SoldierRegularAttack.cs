@@ -1,0 +1,12 @@
+namespace ZX.Commands
+{
+    /// <summary>
+    /// Command with no overrides; all behaviour comes from ZXCommand.
+    /// </summary>
+    sealed class SoldierRegularAttack : ZXCommand
+    {
+        public SoldierRegularAttack()
+        {
+        }
+    }
+}

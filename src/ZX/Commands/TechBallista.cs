@@ -1,0 +1,19 @@
+using ZX.WorldStuff;
+using ZX.Entities;
+using ZX.GUIObjects;
+
+namespace ZX.Commands
+{
+    /// <summary>
+    /// Technology with no overrides; all behaviour comes from Technology.
+    /// </summary>
+    sealed class TechBallista : Technology
+	{
+		#region Construct
+
+		public TechBallista()
+		{}
+
+		#endregion
+	}
+}

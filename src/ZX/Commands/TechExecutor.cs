@@ -1,0 +1,17 @@
+using ZX.WorldStuff;
+using ZX.Entities;
+using ZX.GUIObjects;
+
+namespace ZX.Commands
+{
+    /// <summary>
+    /// Technology with no overrides; all behaviour comes from Technology.
+    /// </summary>
+    sealed class TechExecutor : Technology
+	{
+		#region Construct
+		public TechExecutor()
+		{}
+		#endregion
+	}
+}

@@ -1,0 +1,20 @@
+using ZX.WorldStuff;
+using ZX.Entities;
+using ZX.GUIObjects;
+
+
+namespace ZX.Commands
+{
+    /// <summary>
+    /// Technology with no overrides; all behaviour comes from Technology.
+    /// </summary>
+    sealed class TechFarms : Technology
+	{
+		#region Construct
+
+		public TechFarms()
+		{}
+
+		#endregion
+	}
+}

@@ -1,0 +1,19 @@
+using ZX.Entities;
+using ZX.WorldStuff;
+using ZX.GUIObjects;
+
+namespace ZX.Commands
+{
+    /// <summary>
+    /// Technology with no overrides; all behaviour comes from Technology.
+    /// </summary>
+    sealed class TechStoneWall : Technology
+	{
+		#region Construct
+
+		public TechStoneWall()
+		{}
+
+		#endregion
+	}
+}

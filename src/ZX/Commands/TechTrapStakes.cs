@@ -1,0 +1,18 @@
+using ZX.WorldStuff;
+using ZX.Entities;
+using ZX.GUIObjects;
+
+namespace ZX.Commands
+{
+    /// <summary>
+    /// Technology with no overrides; all behaviour comes from Technology.
+    /// </summary>
+    sealed class TechTrapStakes : Technology
+	{
+		#region Construct
+		public TechTrapStakes()
+		{ }
+
+		#endregion
+	}
+}

@@ -1,0 +1,71 @@
+using DXVision;
+using System; using System.Collections.Generic;using System.Linq;using System.Text;using System.Threading.Tasks;using System.Drawing;using ZX.Entities;using ZX.Components;
+namespace ZX.Commands
+{
+    abstract class UseItem : ZXCommand
+    {
+        protected UseItem()
+        {
+            
+        }
+    }
+    sealed class UseItem_Grenade : ZXCommand
+    {
+        public UseItem_Grenade()
+        {
+        }
+
+        public override ZXKeyboardCommand KeyboardCommand => ZXKeyboardCommand.CommandThrowGrenade;
+
+        public override bool CanStart(ZXEntity a)
+        {
+            // Only heroes may throw, and only while the mission holds at least one grenade; with
+            // no mission state the count is taken as zero.
+            return (a is Hero) && ((ZXMissionState.GetCurrentMissionState()?.NGrenades ?? 0) > 0);
+        }
+        
+        public override int PanelPosition => 9;
+
+        public override bool UseCustomCountValue => true;
+
+        public override int GetCountValue(ZXEntity a)
+        {
+            return ZXMissionState.GetCurrentMissionState().NGrenades;
+        }
+
+        protected override void OnExecute(ZXEntity a, ZXCommandTarget target)
+        {
+            base.OnExecute(a, target);
+            // Hands off to ThrowGrenade with the same target, and that command is the one that
+            // reduces the grenade stock.
+            a.GetCommandable().SetCurrentCommand(ZXCommand.FindFirstCommand<ThrowGrenade>());
+            a.GetCommandable().Target = target;
+        }
+
+        protected override void PerformAction(ZXEntity a, ZXCommandTarget target)
+        {
+            base.PerformAction(a, target);
+            ZXCommand.FindFirstCommand<ThrowGrenade>().Perform(a, target);
+        }
+
+        public override string GetTitle(ZXEntity a)
+        {
+            return Translate(StringTable.Lookup(-474414150));
+        }
+
+        public override string GetDescription(ZXEntity a)
+        {
+            return Translate(StringTable.Lookup(-474414454));
+        }
+
+        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        {
+            {
+                return ImageCatalog.ImageCatalogPartA.GetGalleryImage942751837545377515();
+            }
+        }
+        public override ZXCommandProgessType ProgressType => ZXCommandProgessType.Inmediate;
+
+        public override ZXTypeOfCommandTarget TargetType => ZXTypeOfCommandTarget.EntityOrPosition;
+    }
+}

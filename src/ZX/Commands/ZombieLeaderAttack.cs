@@ -1,0 +1,15 @@
+#region using
+using DXVision;
+using static DXVision.DX;
+using static ZX.ZXMath;
+#endregion
+
+namespace ZX.Commands
+{
+    /// <summary>
+    /// Has no members of its own; all behaviour comes from ZXCommand.
+    /// </summary>
+    class ZombieLeaderAttack : ZXCommand
+    {
+    }
+}

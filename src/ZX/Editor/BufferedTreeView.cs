@@ -1,0 +1,26 @@
+namespace ZX.Editor
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using System.Windows.Forms;
+
+    internal sealed class BufferedTreeView : TreeView
+    {
+        [DllImport("user32.dll", EntryPoint="SendMessage")]
+        private static extern IntPtr SendMessage(IntPtr p, int msg, IntPtr wParam, IntPtr lParam);
+
+        public BufferedTreeView()
+        {
+        }
+
+        /// <summary>
+        /// Sets the native style once the window handle exists, before base handlers run. It is
+        /// meant to keep the tree from flickering.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs a)
+        {
+            SendMessage(this.Handle, 0x113c, (IntPtr) 4, (IntPtr) 4);
+            base.OnHandleCreated(a);
+        }
+    }
+}

@@ -1,0 +1,825 @@
+using DXPlatform_Desktop;
+using DXVision;
+using DXVision.Serialization;
+using Steamworks;
+using SWF = System.Windows.Forms;
+using IO = System.IO;
+using SD = System.Drawing;
+using ZX.Entities;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+using ZX.GameSystems;
+
+namespace ZX.Editor
+{
+    #region class FMain ***************************************************************************
+    public sealed partial class FMain : SWF::Form
+    {
+        // Global property -
+        public static FMain Instance;
+        private FWait waitDialog = new FWait();
+        internal MainGame Editor;
+        internal SWF.Form editorControl;
+        internal DXPlatform_DirectX platform;
+        internal DXProject Project;
+        private object defaultAttackArea;
+        internal string projectPath;
+        private static bool projectModified;
+        private Bitmap defaultPreviewImage = new Bitmap(Resources.EmptyPreview);
+        internal ZXModFileProject ProjectFile;
+        internal GameMain EditorEvents;
+        private ZXEditorConfiguration editorConfiguration;
+        private float pixelsPerInch;
+        private List<ZXMapThemeType> Themes = DXHelper_Enum.GetValues<ZXMapThemeType>().ToList();
+        private List<ZXModFileCustomLevel.TDifficulty> difficulties;
+        private List<ZXModFileCustomLevel.TInfectedPopulation> infectedPopulations;
+        private DXObject BrushObject = new DXObject("EntityUnderCursor");
+        private DXObject brushObject = new DXObject("Mouse Position Preview", new DXImage(DXHelper_Image.RectBitmap(new Size(10, 10), Color.FromArgb(32, Color.Blue), Color.Blue)));
+        private DXEntity copiedEntity;
+        private List<DXLevelEditorPainter> Painters;
+        private Point lastPaintCell;
+        private List<DXProjectCategory> categories;
+        private List<DXEntityTemplate> entityTemplates;
+        private List<DXEntity> entities;
+        private int tabSwitchCount;
+        private bool isUpdatingLevelEvents;
+        private ZXLevelEvent copiedLevelEvent;
+        private string lastFileName;
+        private PropertyInfo[] scriptProperties;
+        private MethodInfo[] scriptMethods;
+        private Font boldFont;
+        private Font regularFont;
+        private CallResult<CreateItemResult_t> createItemCallResult = new CallResult<CreateItemResult_t>(null);
+        private CallResult<SubmitItemUpdateResult_t> submitItemCallResult = new CallResult<SubmitItemUpdateResult_t>(null);
+
+        // Controls -
+        private System.ComponentModel.IContainer components;
+        private SWF::TabControl mainTabs;
+        private SWF::TabPage mapTab;
+        private SWF::TabPage steamTab;
+        private SWF::TabControl MapModeTabs;
+        private SWF::TabPage SettingsTab;
+        private SWF::TabPage PropertiesTab;
+        private SWF::TabPage paintTab;
+        private SWF::MenuStrip mainMenu;
+        private SWF::ToolStripMenuItem fileMenuItem;
+        private SWF::ToolStripMenuItem newMenuItem;
+        private SWF::ToolStripMenuItem SaveMenuItem;
+        private SWF::ToolStripSeparator fileSeparator1;
+        private SWF::ToolStripMenuItem openMenuItem;
+        private SWF::ToolStripMenuItem closeMenuItem;
+        private SWF::ToolStripSeparator fileSeparator2;
+        private SWF::ToolStripMenuItem RevertMenuItem;
+        private SWF::ToolStripMenuItem SaveAsMenuItem;
+        private SWF::GroupBox themeGroup;
+        private SWF::Label themeLabel;
+        private SWF::ComboBox ThemeComboBox;
+        private SWF::Panel EntityPanel;
+        private SWF::Panel painterPanel;
+        private SWF::Label pencilLabel;
+        private SWF::DataGridView PencilGrid;
+        private SWF::Label paintersLabel;
+        private SWF::CheckedListBox PainterList;
+        private SWF::DataGridViewImageColumn pencilImageColumn;
+        private SWF::DataGridViewTextBoxColumn pencilNameColumn;
+        private SWF::CheckBox gridVisibleCheck;
+        private SWF::Panel TemplatePanel;
+        private SWF::Label cellLabel;
+        private SWF::ComboBox TemplateComboBox;
+        private SWF::ComboBox CategoryComboBox;
+        private SWF::Label templateLabel;
+        private SWF::Label categoryLabel;
+        private SWF::Label templateHintLabel;
+        internal MyToolTip toolTip;
+        private SWF::GroupBox filterGroup;
+        private SWF::RadioButton ShowFilteredRadio;
+        private SWF::RadioButton ShowAllRadio;
+        private SWF::ListBox EntityList;
+        private SWF::ContextMenuStrip EntityMenu;
+        private SWF::ToolStripMenuItem PropertiesMenuItem;
+        private SWF::ToolStripMenuItem DeleteMenuItem;
+        private SWF::ToolStripSeparator entityMenuSeparator1;
+        private SWF::ToolStripMenuItem copyMenuItem;
+        private SWF::ToolStripSeparator entityMenuSeparator2;
+        private SWF::ToolStripMenuItem pasteMenuItem;
+        private SWF::Button addEntityButton;
+        private SWF::ListBox entityList;
+        private SWF::Label entitiesLabel;
+        private SWF::Label entitiesHintLabel;
+        private SWF::Button removeEntityButton;
+        private SWF::Button moveEntityButton;
+        private SWF::GroupBox projectGroup;
+        private SWF::Label descriptionLabel;
+        private SWF::TextBox projectDescriptionBox;
+        private SWF::Label nameLabel;
+        private SWF::Label nameHintLabel;
+        private SWF::TextBox FileNameBox;
+        private SWF::Label fileNameLabel;
+        private SWF::TabPage brushTab;
+        private SWF::TabControl brushTabs;
+        private SWF::TabPage brushTab1;
+        private SWF::TabPage brushTab2;
+        private SWF::TabPage brushTab3;
+        private SWF::Label brushHelpLabel1;
+        private SWF::Label brushHelpLabel2;
+        private SWF::Label brushHelpLabel3;
+        private SWF::Label brushHelpLabel4;
+        private SWF::Label brushHelpLabel5;
+        private SWF::Label brushHelpLabel6;
+        private SWF::Label BrushSizeLabel;
+        private SWF::Label brushSizeCaption;
+        private SWF::TrackBar BrushSizeTrack;
+        private SWF::RadioButton CircleRadio;
+        private SWF::RadioButton SquareRadio;
+        private SWF::Label brushHelpLabel7;
+        private SWF::Label brushHelpLabel8;
+        private SWF::Label brushHelpLabel9;
+        private SWF::Label brushHelpLabel10;
+        private SWF::Label brushHelpLabel11;
+        private SWF::Label brushHelpLabel12;
+        private SWF::TabPage customTab;
+        private SWF::GroupBox steamGroup;
+        private SWF::Label steamStatusLabel;
+        private SWF::Label visibilityLabel;
+        private SWF::ComboBox visibilityBox;
+        private SWF::Button SaveButton;
+        private SWF::Label steamHintLabel;
+        private SWF::Button clearButton;
+        private SWF::GroupBox previewGroup;
+        private SWF::Label previewLabel;
+        private SWF::PictureBox previewPictureBox;
+        private SWF::ToolStripMenuItem toolsMenuItem;
+        private SWF::ToolStripMenuItem ShowInExplorerMenuItem;
+        private SWF::Timer refreshTimer;
+        private SWF::TextBox authorNameBox;
+        private SWF::Label authorLabel;
+        private SWF::Label startScriptLabel;
+        private ControlScript startScriptControl;
+        private SWF::ToolStripMenuItem helpMenuItem;
+        private SWF::ToolStripMenuItem aboutMenuItem;
+        private SWF::TabControl eventTabs;
+        private SWF::TabPage scriptTab;
+        private SWF::Label wonScriptLabel;
+        private SWF::Label lostScriptLabel;
+        private SWF::TabPage eventsTab;
+        private ControlScript scriptEditor;
+        private ControlScript lostScriptControl;
+        private ControlScript endScriptControl;
+        private SWF::Label mapModeCaption;
+        private SWF::RadioButton CompactModeRadio;
+        private SWF::Label mapModeLabel;
+        private SWF::RadioButton proceduralRadio;
+        private ZXPropertyGrid eventPropertyGrid;
+        private SWF::Label eventPropertiesLabel;
+        private SWF::Label ProjectPathLabel;
+        private SWF::Label projectPathCaption;
+        private SWF::ToolStripMenuItem editMenuItem;
+        private SWF::ToolStripMenuItem RecentFilesMenuItem;
+        private SWF::ToolStripSeparator fileSeparator3;
+        private SWF::ComboBox difficultyBox;
+        private SWF::Label difficultyLabel;
+        private SWF::Label difficultyHintLabel;
+        private SWF::TabPage WelcomeTab;
+        private SWF::Label welcomeLabel;
+        private SWF::ComboBox infectedBox;
+        private SWF::Label infectedLabel;
+        private SWF::ToolStripMenuItem settingsMenuItem;
+        private SWF::CheckBox entitiesVisibleCheck;
+        private SWF::TabPage scriptHelpTab;
+        private SWF::GroupBox symbolsGroup;
+        private SWF::Label symbolsLabel;
+        private SWF::Label symbolsHintLabel;
+        private SWF::ListBox symbolList;
+        private SWF::Label symbolsCaption;
+        private SWF::GroupBox variablesGroup;
+        private SWF::Label variablesLabel;
+        private SWF::Button addVariableButton;
+        private SWF::Label variablesHintLabel;
+        private SWF::Button removeVariableButton;
+        private SWF::ListBox variableList;
+        private SWF::Label helpLabel;
+        private SWF::RichTextBox helpTextBox;
+        private SWF::Label helpCaption;
+        private SWF::Label keywordsCaption;
+        private SWF::GroupBox keywordsGroup;
+        private SWF::Label keywordsLabel;
+        private SWF::Label keywordsHintLabel;
+        private SWF::ListBox keywordList;
+        private SWF::Label commandLabel;
+        private SWF::Label commandHintLabel;
+        private SWF::Button insertKeywordButton;
+        private SWF::Button insertSymbolButton;
+        private SWF::TabPage commandTab;
+        private SWF::Panel commandPanel;
+        private SWF::Label commandCaption;
+        private SWF::Label commandPropertiesLabel;
+        private SWF::Label commandPropertiesHint;
+        private ZXPropertyGrid commandPropertyGrid;
+
+        public FMain()
+        {
+            // When cheats are not allowed the form is left uninitialized, so OnShown, OnClosing
+            // and LoadProject repeat this check before they touch any control.
+            if (GameMain.IsCheatAllowed() == false) return;
+
+            InitializeComponent();
+            mainMenu.Font = this.Font;
+            Instance = this;
+            platform = new DXPlatform_DirectX();
+            platform.PreLoadLibraries();
+            DXLog.Write("TAB.DisableBackendResourceManaging set to " + true.ToString());
+            if(SteamIntegration.IsPlatformSupported(platform) == false) Environment.Exit(0);
+            DXLog.Write("FMain Started .................................................................");
+            CloseProject();
+            DXGame.IsInDesigner = true;
+            MapModeTabs.SelectedIndex = 0;
+        }
+
+        static FMain() { }
+
+        // Events -
+
+        protected override void OnShown(EventArgs a)
+        {
+            if (GameMain.IsCheatAllowed() == false) return;
+
+            try
+            {
+                base.OnShown(a);
+                // The wait cursor stays on through the whole setup. The finally block turns it off
+                // even if loading throws.
+                UseWaitCursor = true;
+                DXPhysicWorld.Enabled = false;
+
+                // Increase the pool size to margin limiting our editor to create large levels
+                DXPool.Enabled = false;
+                // Disabling the pool and raising both limits to 50000 lets large levels be built
+                // without hitting the item caps.
+                DXPool.MaxItems = 50000;
+                DXEntityPool.MaxItems = 50000;
+
+                this.Text = "The Editor. Copyright(c) 2019 Welrero Software. All Rights Reserved. Beta 1.0.8.21";
+                // Run the render and add it into the viewer panel.
+                SWF::Application.DoEvents(); // Wait a frame to make sure the previous elements are correctly resized
+
+                Editor = new MainGame();
+                // The game runs as a native window. Its handle is wrapped as a Form and hosted
+                // inside the entity panel.
+                editorControl = (Form)Form.FromHandle(Editor.RunAsControl(platform));
+                EntityPanel.Controls.Add(editorControl);
+                editorControl.Dock = DockStyle.Fill;
+                editorControl.BackColor = Color.Red;
+                editorControl.BringToFront();
+                editorControl.Show();
+                
+                // Entities keep a fixed size and rotation in the editor. Structures are rotated
+                // only with the Tab key.
+                Editor.AllowEntitiesResizingWhenEditing = false;
+                Editor.AllowEntitiesRotationWhenEditing = false;
+                Editor.EditorMinDimensionForObjectsWhenResizing = 0.5f;
+
+                // Add the mouse events
+                editorControl.MouseMove += OnEditorMouseMove;
+                Editor.EditObjectChanged += OnEditObjectChanged;
+                editorControl.MouseDown += OnEditorMouseDown;
+                editorControl.MouseUp += (e, b) => { var ISDRAG = Editor.IsMouseDragging; };
+                editorControl.KeyUp += OnEditorKeyUp;
+                editorControl.DoubleClick += OnEditorDoubleClick;
+                
+                // Update the parallax background and the grid visibility
+                Scene.EventPreRender += UpdateEditorVisibility;
+
+                defaultAttackArea = ZXTargetAttackAreaType.Arc120;
+                Project = DXProject.LoadFromFile(Resources.ProjectFile);
+                EditorEvents = new GameMain();
+                // The project must be assigned before the languages and game data load.
+                EditorEvents.CurrentProject = Project;
+
+                SteamIntegration.ClearSessionCallbacks();
+                EditorEvents.Configuration.Language = DXLanguageType.English;
+                EditorEvents.LoadLanguages(false);
+                EditorEvents.InitializeGameData();
+                // The editor game becomes current only after the game data has been initialized.
+                DXGame.Current = Editor;
+                ZXMapTheme.RefreshThemes(true);
+
+                // Do some basic initialization
+                ThemeComboBox.Items.Clear();
+                ThemeComboBox.Items.Add(ZXLanguageDefaultText_MapOriginal.Database[1000]);
+                ThemeComboBox.Items.AddRange(Themes.Where(x => x != ZXMapThemeType.Original).Select(y => Themes.IndexOf(y) + " " + ZXLanguageDefaultText_MapOriginal.Database[9000 + Themes.IndexOf(y)]).ToArray());
+                // Index 0 is the entry added just above. Index 1 is the first theme that is not
+                // Original.
+                ThemeComboBox.SelectedIndex = 1;
+
+                difficulties = DXHelper_Enum.GetValues<ZXModFileCustomLevel.TDifficulty>().ToList();
+                difficultyBox.Items.AddRange(difficulties.Select(x => x.ToString()).ToArray());
+
+                infectedPopulations = DXHelper_Enum.GetValues<ZXModFileCustomLevel.TInfectedPopulation>().ToList();
+                infectedBox.Items.AddRange(infectedPopulations.Select(x => x.ToString()).ToArray());
+
+                // Painters and categories must exist before ClearEditors and the project loaders
+                // use them.
+                LoadPainters();
+                LoadCategories();
+                ClearEditors();
+                LoadScriptSymbols();
+                // Hooking runs last, so none of the combo filling above flags the project as
+                // modified.
+                HookEditorEvents(this);
+                UiResources.InitializeStyles();
+            }
+            finally
+            {
+                UseWaitCursor = false;
+            }
+        }
+
+        protected override void OnClosing(System.ComponentModel.CancelEventArgs a)
+        {
+            if (GameMain.IsCheatAllowed() == false) return;
+
+            // Closing is cancelled when the user keeps unsaved changes.
+            if (ConfirmDiscardChanges() == false)
+            {
+                a.Cancel = true;
+                return;
+            }
+
+            base.OnClosing(a);
+            // Errors while disposing the game are swallowed, so the window still closes.
+            try { Editor.Dispose(); }
+            catch { }
+        }
+
+
+        /// <summary>
+        /// Hook the change events of every control to flag the project as modified.
+        /// </summary>
+        internal static void HookEditorEvents(SWF::Control a)
+        {
+            // Recurses through the whole control tree. The script editor button and the menus are
+            // skipped, so opening them does not flag the project as modified.
+            if (a == null || a.Name == "btnScriptEditor" || a is MenuStrip || a is ToolStripDropDownMenu) return;
+
+            EnableDoubleBuffer(a);
+            // Every text edit, button click, checkbox toggle, combo selection and group box click
+            // marks the project as modified, even when the value does not really change.
+            if (a is TextBox) (a as TextBox).TextChanged += OnEditorValueChanged;
+            if (a is Button) (a as Button).Click += OnEditorValueChanged;
+            if (a is CheckBox) (a as CheckBox).CheckedChanged += OnEditorValueChanged;
+            if (a is ComboBox) (a as ComboBox).SelectedIndexChanged += OnEditorValueChanged;
+            if (a is GroupBox) (a as GroupBox).Click += OnEditorValueChanged;
+
+            foreach (var c in a.Controls) HookEditorEvents(c as SWF::Control);
+        }
+
+        private static void OnEditorValueChanged(object a, EventArgs b)
+        {
+            // Change events that fire before Instance is assigned in the constructor do not reach
+            // ProjectModified.
+            if (Instance == null) return;
+            ProjectModified = true;
+        }
+
+        // Methods -
+
+        public static void EnableDoubleBuffer(SWF::Control a)
+        {
+            // DoubleBuffered is a protected property of Control, so it can only be set through
+            // reflection. Double buffering cuts flicker while the render and the panels repaint.
+            typeof(SWF::Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(a, true, null);
+        }
+
+        private void RunOnStaThread(Action a)
+        {
+            // Windows Forms work needs a single-threaded apartment, so the thread is set to STA
+            // before it starts.
+            Thread b = new Thread(new ThreadStart(() =>
+            {
+                waitDialog.Visible = false;
+                Show();
+
+                // Do the method
+                SWF::Application.DoEvents();
+                a();
+
+                defaultPreviewImage.Dispose();
+                defaultPreviewImage = new Bitmap(1, 1);
+
+                // If the window handle is already gone, BeginInvoke cannot be called, so the
+                // method stops here.
+                if (IsHandleCreated == false) return;
+                BeginInvoke(new Action(() =>
+                {
+                    SWF::Application.DoEvents();
+                    TopLevel = false;
+                    Owner = waitDialog.Owner = null;
+                    waitDialog.Visible = true;
+                    SWF::Application.DoEvents();
+                    SWF::Application.DoEvents();
+                    Close();
+                }));
+            }));
+            b.SetApartmentState(ApartmentState.STA);
+            b.Start();
+        }
+
+        private void OnNewProjectClicked(object a, EventArgs b)
+        {
+            if (ConfirmDiscardChanges() == false) return;
+
+            // Create a new project and scene
+            CloseProject();
+            ProjectModified = true;
+
+            // Initialize the project
+            var qp = new ZXModFileProject();
+            var qe = new ZXModFileCustomLevel();
+            qp.ModFile = qe;
+            // A new project starts with the default preview until the user picks another one.
+            qp.ModFile.PreviewImage = defaultPreviewImage;
+
+            // Add the map border generators to the level
+            qe.Level.Entities.AddRange(LevelGenerator.CreateMapBorderGenerators(qe.Level));
+            LoadProject(qp);
+        }
+
+        private void OnOpenProjectClicked(object a, EventArgs b)
+        {
+            if (ConfirmDiscardChanges() == false) return;
+
+            var tt = new SWF::OpenFileDialog();
+            tt.CheckFileExists = true;
+            tt.CheckPathExists = true;
+            tt.RestoreDirectory = true;
+            tt.Title = "Select a map to open";
+            tt.InitialDirectory = GameMain.GetCacheFolder();
+            // The filter takes the form "description|*extension", built from the project
+            // extension.
+            tt.Filter = "The eD Camapign Editor Modified File v9" + EditorEvents.ProjectExtension + "|*" + EditorEvents.ProjectExtension;
+            if (tt.ShowDialog() == SWF::DialogResult.OK) OpenProject(tt.FileName);
+        }
+
+        private string SanitizeFileName(string a)
+        {
+            // Every character that is invalid in a file name is removed. A name made only of such
+            // characters becomes empty.
+            foreach (var val in IO.Path.GetInvalidFileNameChars())
+                a = a.Replace(val.ToString(), string.Empty);
+            return a;
+        }
+        private void ShowErrorMessage(string a, string b)
+        {
+            MessageBox.Show(this, b, a, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+        private void ShowErrorMessage(string a, string b, Exception c)
+        {
+            MessageBox.Show(this, b + " : " + c.Message, a, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+        private void ShowInfoMessage(string a, string b)
+        {
+            MessageBox.Show(this, b, a, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+        private bool ConfirmYesNo(string a, string b)
+        {
+            return MessageBox.Show(this, b, a, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == SWF::DialogResult.Yes;
+        }
+        /// <summary>
+        /// Yes returns true, No returns false, and Cancel or closing the box returns null.
+        /// </summary>
+        private bool? ConfirmYesNoCancel(string a, string b)
+        {
+            var tt = MessageBox.Show(this, b, a, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (tt == SWF::DialogResult.Yes) return true;
+            if (tt == SWF::DialogResult.No) return false;
+            return null;
+        }
+        
+        internal sealed class ZXEditorConfiguration
+        {
+        }
+
+        /// <summary>
+        /// Each property in this chain is null when no project is loaded, or when the mod file is
+        /// not a custom level.
+        /// </summary>
+        internal ZXModFileCustomLevel CustomLevel => ProjectFile?.ModFile as ZXModFileCustomLevel;
+        internal DXLevel Level => CustomLevel?.Level;
+        internal ZXLevelExtension LevelExtension => Level?.Extension as ZXLevelExtension;
+        internal ZXMapDrawer MapDrawer => LevelExtension?.MapDrawer;
+        DXScene Scene => DXScene.Current;
+        PointF MouseWorldPosition
+        {
+            get
+            {
+                var tam = DXHelper_Mouse.ViewerPosition;
+                // With no scene object, the raw viewer position in pixels is returned instead of a
+                // world point.
+                if (Level?.CurrentSceneObject == null) return tam;
+                var taa = Level.CurrentSceneObject.IsometricBottom.PixelPointToObjectPoint(tam);
+                // While G is held, the position snaps to the center of the cell under the mouse.
+                if (DXInputState.Current.IsKeyPressed(DXKeys.G)) taa = DXWorldGrid.PointFromCell_Center(DXWorldGrid.CellFromPoint(taa));
+                return taa;
+            }
+        }
+        Point MouseCell => DXWorldGrid.CellFromPoint(MouseWorldPosition);
+
+        public static bool ProjectModified
+        {
+            get { return projectModified; }
+            set
+            {
+                projectModified = value;
+                // Every assignment refreshes the window title, including assignments that set the
+                // same value again.
+                if (Instance != null) Instance.UpdateTitle();
+            }
+        }
+        ZXEditorConfiguration EditorConfiguration
+        {
+            get
+            {
+                string tt = IO.Path.Combine(GameMain.GetSaveRootFolder(), "Configuration.dd");
+                // The configuration is read once and cached. An unreadable file falls back to
+                // defaults, and a missing file is created. Write failures are ignored, so the
+                // editor still runs without a writable save folder.
+                if (editorConfiguration == null)
+                {
+                    // Create a new configuration file
+                    if (IO.File.Exists(tt) == false)
+                    {
+                        editorConfiguration = new ZXEditorConfiguration();
+                        try { SharpSerializer.SerializeToFileXML(editorConfiguration, tt); } catch { }
+                    }
+                    else
+                    {
+                        // Load the existing one
+                        try { editorConfiguration = (ZXEditorConfiguration)SharpSerializer.DeserializeFromFileXML(tt); }
+                        catch { editorConfiguration = new ZXEditorConfiguration(); }
+                    }
+                }
+                return editorConfiguration;
+            }
+        }
+        void SaveEditorConfiguration()
+        {
+            try
+            {
+                string tt = IO.Path.Combine(GameMain.GetSaveRootFolder(), "Configuration.dd");
+                // If nothing has been loaded yet, default values are written, so this never saves
+                // a null.
+                if (editorConfiguration == null) editorConfiguration = new ZXEditorConfiguration();
+                SharpSerializer.SerializeToFileXML(editorConfiguration, tt);
+            }
+            catch { }
+        }
+        public float PixelsPerInch
+        {
+            get
+            {
+                // Zero means the value has not been computed yet. The result is cached after the
+                // first call.
+                if (pixelsPerInch == 0)
+                {
+                    var tt = CreateGraphics();
+                    // The value is a ratio to 72 points per inch. For example, a 96 DPI screen
+                    // gives 96 / 72 ≈ 1.333.
+                    pixelsPerInch = tt.DpiX / 72f;
+                    tt.Dispose();
+                }
+                return pixelsPerInch;
+            }
+        }
+
+        #region Project management
+        bool ApplyFormToProject()
+        {
+            // A project must be loaded before this runs, and the difficulty and infected combos
+            // must each have a selection. A SelectedIndex of -1 cannot index the lists.
+            CustomLevel.ProjectAuthorName = authorNameBox.Text.Trim();
+            CustomLevel.ProjectName = FileNameBox.Text.Trim();
+            CustomLevel.ProjectDescription = projectDescriptionBox.Text;
+            // The combo index is cast straight to the enum, so the visibility items must follow
+            // the enum order.
+            ProjectFile.SteamVisibility = (ZXModFileProject.TSteamVisibility)visibilityBox.SelectedIndex;
+            ProjectFile.ModFile.PreviewImage = previewPictureBox.BackgroundImage as SD.Bitmap;
+            // The difficulty and infected lists hold the enum values in the same order as the
+            // combo items, so the selected index maps directly to a value.
+            CustomLevel.Difficulty = difficulties[difficultyBox.SelectedIndex];
+            CustomLevel.InfectedPopulation = infectedPopulations[infectedBox.SelectedIndex];
+            LevelExtension.ForceRandomGeneration = CompactModeRadio.Checked;
+
+            return true;
+        }
+        void LoadProject(ZXModFileProject a)
+        {
+            try
+            {
+                if (GameMain.IsCheatAllowed() == false) return;
+                ProjectFile = a;
+                DXLevel.Current = Level;
+                mainTabs.Visible = true;
+
+
+                // Load the project information
+                FileNameBox.Text = CustomLevel.ProjectName;
+                projectDescriptionBox.Text = CustomLevel.ProjectDescription;
+                visibilityBox.SelectedIndex = (int)ProjectFile.SteamVisibility;
+                // Projects saved without a preview get the shared default bitmap, so the picture
+                // box always has an image.
+                if (ProjectFile.ModFile.PreviewImage == null) ProjectFile.ModFile.PreviewImage = defaultPreviewImage;
+                previewPictureBox.BackgroundImage = ProjectFile.ModFile.PreviewImage;
+
+                // Read the difficulty and the population
+                difficultyBox.SelectedIndex = difficulties.IndexOf(CustomLevel.Difficulty);
+                infectedBox.SelectedIndex = infectedPopulations.IndexOf(CustomLevel.InfectedPopulation);
+                CompactModeRadio.Checked = LevelExtension.ForceRandomGeneration;
+                proceduralRadio.Checked = LevelExtension.ForceRandomGeneration == false;
+
+                UpdatePanelLayout();
+
+                // Keep only the first command center
+                var tt = Level.Entities.OfType<CommandCenter>().ToList();
+                int i = -1;
+                foreach (var te in tt) { i++; if (i != 0) CustomLevel.Level.Entities.Remove(te); }
+
+                // Load the author box
+                authorNameBox.Enabled = false;
+                authorNameBox.Text = SteamIntegration.GetBuildVersion();
+
+                // Load the lua script inside the interface
+                startScriptControl.LoadScript(LevelExtension.ScriptOnGameStart);
+                lostScriptControl.LoadScript(LevelExtension.ScriptOnGameWon);
+                endScriptControl.LoadScript(LevelExtension.ScriptOnGameLost);
+
+                // Update the window title
+                Text = "ZX The Editor - " + (projectPath == null ? "Untitled" : IO.Path.GetFileNameWithoutExtension(projectPath));
+                UpdateSteamStatus();
+
+                // Load the scene
+                Level.Entities.RemoveAll(x => x is CommandCenter);
+                Scene.Clear(false);
+                // The old scene is cleared first, so the level's scene object is the only map
+                // shown. The camera then centers on it.
+                var tw = CustomLevel.Level.CreateSceneObject();
+                tw.AddToScene();
+                // Editing is turned on only after the scene object has been added.
+                Editor.Editable = true;
+                Scene.CameraCenter = tw.Center;
+                MapModeTabs.SelectedIndex = 0;
+
+                // Load the other controls
+                ThemeComboBox.SelectedIndex = Themes.IndexOf(LevelExtension.MapDrawer.ThemeType);
+                RefreshScene();
+
+                SelectedEntity = null;
+                RefreshEntityList();
+
+                // Load the level events
+                RefreshLevelEvents();
+
+                // Load the user variables
+                RefreshUserVariables();
+                // This is cleared only after all the controls are filled. Filling them fires the
+                // hooked change events, and those would otherwise leave a freshly loaded project
+                // flagged as modified.
+                ProjectModified = false;
+                UpdateMenus();
+                ShowCommandCenterCommand();
+            }
+            finally
+            {
+                UseWaitCursor = false;
+            }
+        }
+
+        private void OnEditorDoubleClick(object a, EventArgs b)
+        {
+            if (MapModeEntities && EntityUnderMouse != null)
+            {
+                SelectedEntity = EntityUnderMouse;
+
+                // Select the category of object
+                SelectedCategory = categories.First(c => c.EntityTemplates.Contains(SelectedEntity.Template));
+                SelectedTemplate = SelectedEntity.Template;
+            }
+        }
+        private void UpdateEditorVisibility()
+        {
+            var tt = DXScene.Current.ObjectByID("ParallaxBackground_Image");
+            if (tt != null && tt is DXObject) (tt as DXObject).Visible = entitiesVisibleCheck.Checked && MapModeEntities;
+            if (DXIsometricGridObject.Current != null) DXIsometricGridObject.Current.GridVisible = gridVisibleCheck.Checked;
+        }
+        private void OnEditorMouseMove(object a, MouseEventArgs b)
+        {
+            cellLabel.Text = string.Format("Cell {0}, {1}", MouseCell.X, MouseCell.Y);
+            // The preview square follows the cell under the mouse and is hidden while in painter
+            // mode.
+            brushObject.Location = MouseCell;
+
+            // Important : This allow the Focus() of the viewer
+            editorControl.Focus();
+
+            if (MapModePainter)
+            {
+                PositionBrush();
+                // Holding the left button while moving paints continuously.
+                if (b.Button == SWF::MouseButtons.Left) PaintAtMouse();
+
+                brushObject.Visible = false;
+                return;
+            }
+            brushObject.Visible = true;
+
+            // Add the helper to the map
+            if (brushObject.Scene == null)
+            {
+                brushObject.RemoveFromParent();
+                brushObject.RemoveFromScene();
+                Level.CurrentSceneObject.IsometricMiddle.AddObject(brushObject);
+                brushObject.Size = new SD::SizeF(1, 1);
+                // A Z value near Int32.MaxValue draws the preview above almost every other object.
+                brushObject.Z = Int32.MaxValue - 100;
+            }
+
+            // Delete the object under the mouse
+            if (b.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Menu))
+                DeleteEntity(EntityUnderMouse);
+
+            if (b.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Control))
+                DXHelper_Task.ExecuteOnlyAfterTime(() => UpdateMouseHover(), 200);
+        }
+        private void OnEditorMouseDown(object a, MouseEventArgs b)
+        {
+            // Any left click flags the project as modified, even when nothing changes.
+            if (b.Button == SWF::MouseButtons.Left)
+                ProjectModified = true;
+
+            if (MapModeEntities)
+            {
+                // Create a new entity under the mouse
+                if (b.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Control))
+                    CreateEntityAt(MouseWorldPosition);
+
+                // Delete the object under the mouse
+                if (b.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Menu))
+                    DeleteEntity(EntityUnderMouse);
+            }
+            else OnEditorMouseMove(a, b);
+
+            if (MapModeEntities && b.Button == SWF::MouseButtons.Right)
+            {
+                    // A second right click closes the open menu instead of reopening it.
+                    if (EntityMenu.Visible)
+                    {
+                        EntityMenu.Close();
+                        return;
+                    }
+                    var tt = EntityUnderMouse;
+                    if (tt != null)
+                    {
+                        // The entity is selected first, so the menu commands act on the entity
+                        // that was clicked.
+                        SelectedEntity = tt;
+                        EntityMenu.Show(editorControl, b.Location);
+                    }
+            }
+        }
+        private void OnEditorKeyUp(object a, KeyEventArgs b)
+        {
+            if (MapModeEntities)
+            {
+                // Copy the selected entity
+                if (b.KeyCode == SWF::Keys.C && b.Control && SelectedEntity != null)
+                    copiedEntity = SelectedEntity;
+
+                // Paste a clone of the copied entity under the mouse
+                if (b.KeyCode == SWF::Keys.V && b.Control && copiedEntity != null && !(copiedEntity is CommandCenter))
+                {
+                    var tt = (DXEntity)copiedEntity.Clone();
+                    tt.Position = MouseWorldPosition;
+                    AddEntity(tt);
+                }
+
+                // Delete the selected entity
+                if (b.KeyCode == SWF::Keys.Delete || b.KeyCode == SWF::Keys.Back)
+                    DeleteEntity(SelectedEntity);
+
+                // Rotate the selected structure
+                if (b.KeyCode == SWF::Keys.Tab && SelectedEntity is Structure)
+                {
+                    var td = SelectedEntity as Structure;
+                    td.IsRotated = !td.IsRotated;
+                }
+            }
+        }
+        #endregion
+    }
+    #endregion
+}

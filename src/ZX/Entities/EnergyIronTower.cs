@@ -1,0 +1,11 @@
+using DXVision;
+
+namespace ZX.Entities
+{
+	internal sealed class EnergyIronTower : Building
+	{
+		public EnergyIronTower()
+		{
+		}
+	}
+}

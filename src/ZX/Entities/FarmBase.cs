@@ -1,0 +1,13 @@
+using DXVision;
+
+namespace ZX.Entities
+{
+	internal abstract class FarmBase : Building
+	{
+		protected FarmBase()
+		{
+		}
+
+		public override bool HasFloor => false;
+	}
+}

@@ -1,0 +1,14 @@
+using ZX.Entities;
+
+namespace ZX.Entities
+{
+     /// <summary>
+     /// Portable weapon machine with no extra behaviour.
+     /// </summary>
+     sealed class MachineFire : MachineWeaponPortable
+    {
+        public MachineFire()
+        {
+        }
+    }
+}

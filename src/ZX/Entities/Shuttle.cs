@@ -1,0 +1,10 @@
+namespace ZX.Entities
+{
+    /// <summary>
+    /// A building with no behaviour beyond its base class.
+    /// </summary>
+    internal sealed class Shuttle : Building
+    {
+        public Shuttle() { }
+    }
+}

@@ -1,0 +1,31 @@
+using ZX.Components;
+
+namespace ZX.Entities
+{
+    sealed class TrapStakes : Trap
+    {
+        public TrapStakes()
+        {
+        }
+
+        /// <summary>
+        /// Same rule as the blade trap but with 5 damage per zombie; one life point is spent per
+        /// hit.
+        /// </summary>
+        protected override bool OnUnitTriggered(Unit a)
+        {
+            if (a is Zombie)
+            {
+                (a as Zombie).GetLife().Damage(5, true, ZXDamageType.None);
+                GetLife().Damage(1, true, ZXDamageType.None);
+
+                if (GetLife().IsAlive)
+                    return true;
+
+                return false;
+            }
+
+            return true;
+        }
+    }
+}

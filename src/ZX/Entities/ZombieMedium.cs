@@ -1,0 +1,25 @@
+using DXVision;
+using ZX.GraphicObjects;
+
+namespace ZX.Entities
+{
+    /// <summary>
+    /// Shared base for the medium variants, with delay factor 8.
+    /// </summary>
+    abstract class ZombieMedium : Zombie
+    {
+        #region Methods
+        #region Constructors
+        protected ZombieMedium()
+        {
+        }
+        #endregion
+        #region Protected Methods
+        public override int FactorDelayPathFindingPerformace
+        {
+            get { return 8; }
+        }
+        #endregion  
+        #endregion
+    }
+}

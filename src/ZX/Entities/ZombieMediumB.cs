@@ -1,0 +1,19 @@
+using ZX.Components;
+using ZX.GraphicObjects;
+
+namespace ZX.Entities
+{
+    /// <summary>
+    /// Adds nothing to ZombieMedium.
+    /// </summary>
+    sealed class ZombieMediumB : ZombieMedium
+    {
+        #region Methods
+        #region Constructors
+        public ZombieMediumB()
+        {
+        }
+        #endregion
+        #endregion
+    }
+}

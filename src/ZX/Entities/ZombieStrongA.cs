@@ -1,0 +1,19 @@
+using ZX.Components;
+using ZX.GraphicObjects;
+
+namespace ZX.Entities
+{
+    /// <summary>
+    /// Adds nothing to ZombieStrong.
+    /// </summary>
+    sealed class ZombieStrongA : ZombieStrong
+    {
+        #region Methods
+        #region Constructors
+        public ZombieStrongA()
+        {
+        }
+        #endregion        
+        #endregion
+    }
+}

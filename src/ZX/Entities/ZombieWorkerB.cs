@@ -1,0 +1,19 @@
+using ZX.Components;
+using ZX.GraphicObjects;
+
+namespace ZX.Entities
+{
+    /// <summary>
+    /// Uses every Zombie default without change.
+    /// </summary>
+    sealed class ZombieWorkerB : Zombie
+    {
+        #region Methods
+        #region Constructors
+        public ZombieWorkerB()
+        {
+        }
+        #endregion     
+        #endregion
+    }
+}

@@ -1,0 +1,16 @@
+namespace ZX
+{
+	/// <summary>
+	/// Byte-backed; None is 0, themes follow in declaration order.
+	/// </summary>
+	public enum ZXMapThemeType : byte
+	{
+		None,
+		BR,
+		TM,
+		AL,
+		DS,
+		FA,
+		VO
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZX
+{
+	/// <summary>
+	/// Single member, so its value is 0 and also the default.
+	/// </summary>
+	public enum ZXMiniMapIndicatorIcon
+	{
+		Swarn
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZX
+{
+	/// <summary>
+	/// Byte-backed with only None, whose value is 0.
+	/// </summary>
+	public enum ZXTargetEffectType : byte
+	{
+		None
+	}
+}

@@ -1,0 +1,12 @@
+namespace ZX
+{
+	/// <summary>
+	/// Event is 0 and the default value.
+	/// </summary>
+	public enum ZXUniqueSoundType
+	{
+		Event,
+		EntityVoice,
+		Building
+	}
+}
