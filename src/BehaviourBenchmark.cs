@@ -29,7 +29,7 @@ internal static class BehaviourBenchmark {
                     // Returns Running until Count reaches IMax; with IMax 5 that is five Running
                     // ticks, then Success.
                     if (data.Count >= data.IMax)
-                        return DXVision.IARes.Success;
+                        return DXVision.IARes.Succeeded;
                     ++data.Count;
                     return DXVision.IARes.Running;
                 }),
@@ -84,7 +84,7 @@ internal static class BehaviourBenchmark {
 
             internal DXVision.IARes ReturnSuccess(BehaviourBenchmark.MyData a)
             {
-                return DXVision.IARes.Success;
+                return DXVision.IARes.Succeeded;
             }
 
             internal void DoNothing(BehaviourBenchmark.MyData a)
@@ -93,7 +93,7 @@ internal static class BehaviourBenchmark {
 
             internal DXVision.IARes AlwaysSucceed(BehaviourBenchmark.MyData a)
             {
-                return DXVision.IARes.Success;
+                return DXVision.IARes.Succeeded;
             }
 
             internal void NoOpInit(BehaviourBenchmark.MyData a)

@@ -35,7 +35,7 @@ namespace Game.Persistence
 			copy.Target = this.Target;
 			// The index array is shared, not copied, so changing it later moves both nodes.
 			copy.Indices = this.Indices;
-			copy.Parent = this.Parent;
+			copy.Owner = this.Owner;
 			// Target and Indices are set first because setting Element writes through them into
 			// the array.
 			copy.Element = this.Element;
@@ -43,7 +43,7 @@ namespace Game.Persistence
 			return copy;
 		}
 
-		public override int Code
+		public override int Tag
 		{
 			get
 			{
@@ -51,18 +51,18 @@ namespace Game.Persistence
 			}
 		}
 
-		public override IValue AssignFrom(IValue source)
+		public override IValue CopyFrom(IValue source)
 		{
 			// The source value is written into the current target before the code check and before
 			// Target and Indices are replaced.
 			this.Element = source.Value;
-			int opcode = source.Code;
+			int opcode = source.Tag;
 			if (opcode == 2)
 			{
 				var other = (ArrayElementNode)source;
 				Target = other.Target;
 				this.Indices = other.Indices;
-				this.Parent = other.Parent;
+				this.Owner = other.Owner;
 			}
 			else {
 				throw new ArgumentOutOfRangeException();
@@ -70,7 +70,7 @@ namespace Game.Persistence
 			return this;
 		}
 
-		public override bool IsSameElement(ValueNode source)
+		public override bool RefersToSame(ValueNode source)
 		{
 			var other = (ArrayElementNode)source;
 			return this.Target == other.Target && ArrayUtil.amg(this.Indices, other.Indices);

@@ -48,7 +48,7 @@ namespace Game.Persistence
 			}
 		}
 
-		public override int Code
+		public override int Tag
 		{
 			get
 			{

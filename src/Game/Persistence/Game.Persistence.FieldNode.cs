@@ -30,7 +30,7 @@ namespace Game.Persistence
 		public FieldInfo Field { get; private set; }
 		public GraphItem Parent { get; private set; }
 
-		public override int Code
+		public override int Tag
 		{
 			get
 			{
@@ -38,12 +38,12 @@ namespace Game.Persistence
 			}
 		}
 
-		public override IValue AssignFrom(IValue source)
+		public override IValue CopyFrom(IValue source)
 		{
 			// The content is copied before the code check, so a mismatched source still overwrites
 			// it before the throw.
 			base.Value = source.Value;
-			int opcode = source.Code;
+			int opcode = source.Tag;
 			if (opcode == 15)
 			{
 				var other = (FieldNode)source;

@@ -22,7 +22,7 @@ namespace Game.Persistence
 			}
 		}
 
-		public override int Code
+		public override int Tag
 		{
 			get
 			{

@@ -1,0 +1,10 @@
+// Stand-in for the DXVision engine: the result of a behaviour-tree node.
+namespace DXVision
+{
+    public enum IARes
+    {
+        Failed,
+        Succeeded,
+        Running
+    }
+}
