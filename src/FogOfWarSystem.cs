@@ -110,7 +110,7 @@ internal sealed class FogOfWarSystem : GameComponentBase
     private void PropagateEnergy()
     {
         // Update energy depots
-        var start = ZX.ZXLevelState.xid().CurrentCommandCenterCell.Value;
+        var start = ZX.ZXLevelState.GetCurrent().CurrentCommandCenterCell.Value;
         // Starts the flood from the current command centre cell; openCells is a stack, so the fill
         // is depth-first.
         openCells.Add(start);
@@ -121,7 +121,7 @@ internal sealed class FogOfWarSystem : GameComponentBase
         _temp.Add(GameMain.GetInstance().EntitiesOfType<CommandCenter>().First());
         _iTemp = 0;
         var depots = GameMain.GetInstance().ComponentsOfType<CEnergyTransferer>().ToList();
-        var map = ZX.ZXLevelState.xid().xio();
+        var map = ZX.ZXLevelState.GetCurrent().TerrainResourceCells;
         while (openCells.Count > 0)
         {
             var cell = openCells[openCells.Count - 1];
@@ -215,7 +215,7 @@ internal sealed class FogOfWarSystem : GameComponentBase
             {
                 for (int y = 0; y < DXLevel.Current.NCells; y++) //Vertical
                 {
-                    ZXTerrainResourceType resource = ZX.ZXLevelState.xid().xio()[x, y];
+                    ZXTerrainResourceType resource = ZX.ZXLevelState.GetCurrent().TerrainResourceCells[x, y];
                     if (energyMap[x, y] > 0)
                     {
                         if (resource == ZXTerrainResourceType.Sea || resource == ZXTerrainResourceType.Mountain)
@@ -566,7 +566,7 @@ internal sealed class FogOfWarSystem : GameComponentBase
         bool hide = ZXLevelExtension.GetCurrent().HideEnemiesIfNotWatched;
         foreach (var entity2 in DXGame.Current.EntitiesOfType<ZXEntity>())
         {
-            if (ZXLevelState.xid().ShowFullMap || IsVisible(entity2.Cell))
+            if (ZXLevelState.GetCurrent().ShowFullMap || IsVisible(entity2.Cell))
             {
                 if (entity2.Enabled && entity2.CurrentMinimapColor != null)
                 {
@@ -593,7 +593,7 @@ internal sealed class FogOfWarSystem : GameComponentBase
 
     public void UpdateShadows()
     {
-        if (ZX.ZXLevelState.xid().ShowFullMap || !FogEnabled)
+        if (ZX.ZXLevelState.GetCurrent().ShowFullMap || !FogEnabled)
         {
             for (int i = 0; i < shadowBack.Length; i++)
             {
@@ -615,7 +615,7 @@ internal sealed class FogOfWarSystem : GameComponentBase
             {
                 if (e.Enabled)
                 {
-                    if (ZX.Team.team1 == e.Team)
+                    if (ZXTeamType.Player == e.Team)
                     {
                         RevealArea(cMapWatcher.Entity.Cell, cMapWatcher.Params.WatchRange + e.RangeBonus + ZXLevelExtension.GetCurrent().ExtraBonusWatchRadius, cMapWatcher.Params.WatchThroughOpaque);
                     }
@@ -641,7 +641,7 @@ internal sealed class FogOfWarSystem : GameComponentBase
             // This swap runs before the back buffer is refilled, so shadowMap keeps the last full
             // reveal pass while the other array is reset for the next one.
             shadowBack = Interlocked.Exchange(ref shadowMap, shadowBack);
-            if (ZX.ZXLevelState.xid().ShowFullMap || !FogEnabled)
+            if (ZX.ZXLevelState.GetCurrent().ShowFullMap || !FogEnabled)
             {
                 for (int i = 0; i < shadowBack.Length; i++)
                 {
@@ -695,7 +695,7 @@ internal sealed class FogOfWarSystem : GameComponentBase
 
         internal void ApplyCell(int cellX, int cellY)
         {
-            var resource = ZXLevelState.xid().xio()[cellX, cellY];
+            var resource = ZXLevelState.GetCurrent().TerrainResourceCells[cellX, cellY];
             switch (resource)
             {
                 case ZXTerrainResourceType.Sea:

@@ -80,7 +80,7 @@ internal sealed class MapAlertService : GameComponentBase
 	public bool NotifyBuildingInfected(ZXEntity entity)
 	{
 		ZXMapEventType eventType = ZXMapEventType.None;
-		if (entity.Team == ZXTeam.Heroes)
+		if (entity.Team == ZXTeamType.Player)
 		{
 			eventType = ZXMapEventType.BuildingsInfected;
 		}
@@ -207,7 +207,7 @@ internal sealed class MapAlertService : GameComponentBase
 		// Non-hero entities, and heroes that are not Human, Building or Structure, keep None.
 		// ShouldRaiseEvent then refuses the alert, and no sound plays because played stays 0.
 		ZXMapEventType eventType = ZXMapEventType.None;
-		if (entity.Team == ZXTeam.Heroes)
+		if (entity.Team == ZXTeamType.Player)
 		{
 			if (entity is Human)
 			{
@@ -287,7 +287,7 @@ internal sealed class MapAlertService : GameComponentBase
 				telescope.Template = TemplateCatalog.TemplateGroup10.GetTemplate10044();
 				SelectionController.GetInstance().ShowEntityInfoWindow(telescope);
 			}
-			SelectionController.GetInstance().ShowPointNotification(new Point?(entity.Cell), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438272)), name), Color.YellowGreen, entity.GetIcon());
+			SelectionController.GetInstance().ShowPointNotification(new Point?(entity.Cell), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438272)), name), Color.YellowGreen, entity.GetPortraitImage());
 			SoundManager.Instance.PlayNotification(ZXNotificationType.BuildingCompeted, null);
 			return true;
 		}
@@ -295,7 +295,7 @@ internal sealed class MapAlertService : GameComponentBase
 		{
 			return false;
 		}
-		SelectionController.GetInstance().ShowPointNotification(new Point?(entity.Cell), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438214)), entity.GetDefaultParams().Name), Color.YellowGreen, entity.GetIcon());
+		SelectionController.GetInstance().ShowPointNotification(new Point?(entity.Cell), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438214)), entity.GetDefaultParams().Name), Color.YellowGreen, entity.GetPortraitImage());
 		return true;
 	}
 
@@ -313,23 +313,23 @@ internal sealed class MapAlertService : GameComponentBase
 			DXEntity entityFromType = GameMain.GetInstance().GetEntityFromType(type);
 			if (entityFromType is Building)
 			{
-				SelectionController.GetInstance().ShowPointNotification(ZXLevelState.GetCurrent().CurrentCommandCenterCell, string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438232)), (entityFromType as Building).GetDefaultParams().Name), Color.Wheat, (entityFromType as ZXEntity).GetIcon());
+				SelectionController.GetInstance().ShowPointNotification(ZXLevelState.GetCurrent().CurrentCommandCenterCell, string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438232)), (entityFromType as Building).GetDefaultParams().Name), Color.Wheat, (entityFromType as ZXEntity).GetPortraitImage());
 				SoundManager.Instance.PlayNotification(ZXNotificationType.NewBuildingsAvailable, null);
 			}
 			else if (entityFromType is Structure)
 			{
-				SelectionController.GetInstance().ShowPointNotification(ZXLevelState.GetCurrent().CurrentCommandCenterCell, string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438331)), (entityFromType as Structure).GetDefaultParams().Name), Color.Wheat, (entityFromType as ZXEntity).GetIcon());
+				SelectionController.GetInstance().ShowPointNotification(ZXLevelState.GetCurrent().CurrentCommandCenterCell, string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438331)), (entityFromType as Structure).GetDefaultParams().Name), Color.Wheat, (entityFromType as ZXEntity).GetPortraitImage());
 				SoundManager.Instance.PlayNotification(ZXNotificationType.NewBuildingsAvailable, null);
 			}
 			if (entityFromType is Unit)
 			{
-				SelectionController.GetInstance().ShowPointNotification(ZXLevelState.GetCurrent().CurrentCommandCenterCell, string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438297)), (entityFromType as Unit).GetDefaultParams().Name), Color.Wheat, (entityFromType as ZXEntity).GetIcon());
+				SelectionController.GetInstance().ShowPointNotification(ZXLevelState.GetCurrent().CurrentCommandCenterCell, string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438297)), (entityFromType as Unit).GetDefaultParams().Name), Color.Wheat, (entityFromType as ZXEntity).GetPortraitImage());
 				SoundManager.Instance.PlayNotification(ZXNotificationType.NewUnitsAvailable, null);
 			}
 		}
 		if (entity != null)
 		{
-			SelectionController.GetInstance().ShowPointNotification(new Point?((entity != null) ? entity.Cell : default(Point)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438372)), command.GetTitle(null)), Color.YellowGreen, entity.GetIcon());
+			SelectionController.GetInstance().ShowPointNotification(new Point?((entity != null) ? entity.Cell : default(Point)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474438372)), command.GetTitle(null)), Color.YellowGreen, entity.GetPortraitImage());
 		}
 		// Always returns false, even after notifications were shown.
 		return false;

@@ -1143,7 +1143,7 @@ internal sealed partial class SelectionController : GameComponentBase
             // The title shows the signed total, or nothing when b is zero. The description gives
             // the signed total with current and maximum wood, and the body is trimmed so no blank
             // line trails the last entry.
-            return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387207)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(b), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(b), ZXLevelState.GetCurrent().Wood, ZXLevelState.GetCurrent().GetMaxWood()), c.ToString()
+            return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387207)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(b), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(b), ZXLevelState.GetCurrent().Wood, ZXLevelState.GetCurrent().GetResourcesStorage()), c.ToString()
                 .Trim(new char[] {'\r', '\n'}), null, null, Owner.HelpPlaceArmy);
         }
     }

@@ -259,14 +259,14 @@ internal sealed partial class SelectionController : GameComponentBase
       // GameOver is checked first, so an event flagged both lost and won ends as Lost.
       if (this.LevelEvent.GameOver)
       {
-        ZXLevelState.xid().EndStatus = ZXLevelEndStatusType.Lost;
+        ZXLevelState.GetCurrent().EndStatus = ZXLevelEndStatusType.Lost;
         // Grid view changes are deferred to the start of the next frame rather than applied
         // mid-frame.
         DXGame.Current.InvokeOnStartFrame(new Action(this.Owner.DisableGridView));
       }
       else if (this.LevelEvent.GameWon)
       {
-        ZXLevelState.xid().EndStatus = ZXLevelEndStatusType.Won;
+        ZXLevelState.GetCurrent().EndStatus = ZXLevelEndStatusType.Won;
         DXGame.Current.InvokeOnStartFrame(new Action(this.Owner.EnableGridView));
       }
     }

@@ -27,7 +27,7 @@ internal sealed partial class SelectionController : GameComponentBase {
     activeLevelEvent = null;
     // Entities with ID 0 are removed before anything else reads the entity list.
     a.Entities.RemoveAll(or => or.ID == 0);
-    ZXLevelState.xig(false);
+    ZXLevelState.SetStarted(false);
     ZXDefaultParams.ResetAllParams();
     if (ZXCampaign.GetCurrent() == null) {
       // Map modifiers apply only outside a campaign. Mayor modifiers below apply in every case,
@@ -36,8 +36,8 @@ internal sealed partial class SelectionController : GameComponentBase {
     }
     DXGame.Current.InvokeOnStartFrame(d.AddStartingUnitTypes);
     Game.ClearEntities();
-    if (ZXLevelState.xid() == null) ZXLevelState.xie(new ZXLevelState());
-    foreach (ZXMayor yco in ZXLevelState.xid().Mayors) ZXDefaultParams.ApplyModificators(yco.Mods);
+    if (ZXLevelState.GetCurrent() == null) ZXLevelState.SetCurrent(new ZXLevelState());
+    foreach (ZXMayor yco in ZXLevelState.GetCurrent().Mayors) ZXDefaultParams.ApplyModificators(yco.Mods);
     if (DXLevel.Current != null) DXLevel.Current.UnLoadData();
     {
       // w is true only when a different level object is passed. Reloading the same level skips
@@ -64,9 +64,9 @@ internal sealed partial class SelectionController : GameComponentBase {
       // If the saved state belongs to another mission, this is a fresh start and the level state
       // is seeded from the level itself. Otherwise saved entities are restored on top of the
       // level's own entities.
-      if (ZXLevelState.xid().IDCurrentMission != a.ID) {
+      if (ZXLevelState.GetCurrent().IDCurrentMission != a.ID) {
         gridObject = level.CreateSceneObject();
-        ZXLevelState.xid().xke(a);
+        ZXLevelState.GetCurrent().StartLevel(a);
       } else {
         if (DXLevel.Current == null) DXLevel.Current = a;
         // Entities that carry CSalvable are dropped before the saved entities are restored.
@@ -76,11 +76,11 @@ internal sealed partial class SelectionController : GameComponentBase {
         // These IDs are collected first, so a saved entity whose ID is already present keeps its
         // current scene object and is not created a second time.
         var cache = DXLinq.ToHashSet(DXLevel.Current.Entities.Select(DelegateCache.Instance.GetEntityId));
-        foreach (var or in ZXLevelState.xid().LevelEntities.Values) {
+        foreach (var or in ZXLevelState.GetCurrent().LevelEntities.Values) {
           if (!cache.Contains(or.ID)) DXLevel.Current.CreateEntitySceneObject(or);
         }
         cache.Clear();
-        foreach (var kvp in ZXLevelState.xid().LevelFastSerializedEntities) {
+        foreach (var kvp in ZXLevelState.GetCurrent().LevelFastSerializedEntities) {
           var template = DXProject.Current.EntityTemplateFromID(kvp.Key);
           // A template ID with no matching template in the project is silently skipped, together
           // with all entities saved under it.
@@ -103,7 +103,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         }
         // Each fast-serialized list is cleared once it has been restored. A later reload of the
         // same mission therefore does not create these entities again.
-        ZXLevelState.xid().LevelFastSerializedEntities.Clear();
+        ZXLevelState.GetCurrent().LevelFastSerializedEntities.Clear();
       }
       gridObject.BaseAbove.Z = 100000000;
       // BodyMasks holds one entry per 8x8 block of cells, so a 256-cell map gives a 32x32 array.
@@ -425,8 +425,8 @@ internal sealed partial class SelectionController : GameComponentBase {
         ZXMapTheme.CurrentTheme().ApplyFadedLook(energyMapOverlay);
         // Persistent scene objects with no finishing clips are removed before the remaining ones
         // are re-added to the new grid.
-        ZXLevelState.xid().LevelPersistentSceneObjects.RemoveAll(DelegateCache.Instance.HasNoFinishingClips);
-        foreach (var ycm in ZXLevelState.xid().LevelPersistentSceneObjects) ycm.AddToIsometricLayer(gridObject);
+        ZXLevelState.GetCurrent().LevelPersistentSceneObjects.RemoveAll(DelegateCache.Instance.HasNoFinishingClips);
+        foreach (var ycm in ZXLevelState.GetCurrent().LevelPersistentSceneObjects) ycm.AddToIsometricLayer(gridObject);
         DXEntity u = null;
         // b4 is 0, so this placement loop never runs. Because of that, u is never dereferenced
         // while it is still null.

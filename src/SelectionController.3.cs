@@ -6,13 +6,8 @@ using DXVision;
 using ZX;
 using ZX.Entities;
 using ZX.Commands;
-using ZX.Items;
-using ZX.Items.FramesSets;
-using ZX.Cultures;
 using ZX.Sounds;
 using ZX.Languages;
-using ZX.Actions;
-using ZX.Conditions;
 using ZX.GameSystems;
 using ZX.GUI;
 using ZX.Components;
@@ -123,7 +118,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 ZXCommand commandGranted = current3.CommandGranted;
                 if (commandGranted != null)
                 {
-                    ZXLevelState.GetCurrent().SetCommandEnabled(commandGranted, true);
+                    ZXLevelState.GetCurrent().SetCommandUsed(commandGranted, true);
                 }
             }
             ZXBonusItemCategory.DistributeBonusItems(this.level, ZXMission.Current().BonusItemsPointsEmpire, ZXMission.Current().BonusItemsPointsResearch);

@@ -29,7 +29,7 @@ internal sealed partial class SelectionController : GameComponentBase
 		{
 			RefreshSelectionPanel();
 			RefreshArmyCounts();
-			ZXLevelState.xid().xkj();
+			ZXLevelState.GetCurrent().RefreshResourceStats();
 			UpdateResourceTexts();
 		}
 		else if (!GameMain.GetInstance().IsLoading)
@@ -38,7 +38,7 @@ internal sealed partial class SelectionController : GameComponentBase
 			{
 				return;
 			}
-			if (ZXLevelState.xid() == null)
+			if (ZXLevelState.GetCurrent() == null)
 			{
 				return;
 			}
@@ -171,11 +171,11 @@ internal sealed partial class SelectionController : GameComponentBase
 			{
 				DXGame.Current.CameraScaleFactorClipping = defaultCameraClip;
 			}
-			if (ZXLevelState.xid().LevelPersistentSceneObjects.Count > 0)
+			if (ZXLevelState.GetCurrent().LevelPersistentSceneObjects.Count > 0)
 			{
-				ZXLevelState.xid().LevelPersistentSceneObjects.RemoveAll((OSalvableObject a) => a.Scene == null);
+				ZXLevelState.GetCurrent().LevelPersistentSceneObjects.RemoveAll((OSalvableObject a) => a.Scene == null);
 			}
-			ZXLevelState.xid().xkj();
+			ZXLevelState.GetCurrent().RefreshResourceStats();
 			energyMapOverlay.Visible = (IsInBuildingMode || KeyBindings.IsPressed(ZXKeyboardCommand.DisplayEnergyMap) || (((CSelectable.GetFirstSelectedEntity()?.GetDefaultParams().EnergyTransferRadius ?? 0) > 0) && !IsCommandCenterSelected()));
 			ZXMapTheme.CurrentTheme().ApplyFadedLook(energyMapOverlay);
 			lastMousePoint = DXHelper_Mouse.ViewerPosition;
@@ -358,7 +358,7 @@ internal sealed partial class SelectionController : GameComponentBase
 			// The panel is refreshed every frame, whether or not the check above already did so.
 			RefreshCommandPanel();
 			UpdateResourceTexts();
-			if (ZXLevelState.xid().ShowFullMap)
+			if (ZXLevelState.GetCurrent().ShowFullMap)
 			{
 				DXSystem.Get<FogOfWarSystem>().ShadowEnabled = false;
 				DXSystem.Get<FogOfWarSystem>().FogEnabled = false;
@@ -371,14 +371,14 @@ internal sealed partial class SelectionController : GameComponentBase
 			fogOverlay.Location = new PointF(-0.7f, -0.7f);
 			if (ZXLevelExtension.GetCurrent().TimeInDaysAndHours)
 			{
-				int colonyDays = ZXLevelState.xid().ColonyDays;
-				int colonyHourOfDay = ZXLevelState.xid().ColonyHourOfDay;
+				int colonyDays = ZXLevelState.GetCurrent().ColonyDays;
+				int colonyHourOfDay = ZXLevelState.GetCurrent().ColonyHourOfDay;
 				dayText.Text = string.Format(StringTable.Lookup(-474407041), colonyDays.ToString(StringTable.Lookup(-474373832)));
 				hourText.Text = string.Format(StringTable.Lookup(-474407041), colonyHourOfDay.ToString(StringTable.Lookup(-474443395)));
 			}
 			else
 			{
-				int num2 = ZXLevelState.xid().GameTimeInSeconds;
+				int num2 = ZXLevelState.GetCurrent().GameTimeInSeconds;
 				// Without day and hour time, the two counters show game minutes and the leftover
 				// seconds. Example: 125 s shows 2 and 5.
 				dayText.Text = string.Format(StringTable.Lookup(-474407041), (num2 / 60).ToString(StringTable.Lookup(-474373832)));
@@ -470,7 +470,7 @@ internal sealed partial class SelectionController : GameComponentBase
 			return;
 		}
 		// The hint stays hidden for the first two colony hours.
-		if (ZXLevelState.xid().ColonyHours < 2)
+		if (ZXLevelState.GetCurrent().ColonyHours < 2)
 		{
 			eventHintPanel.Visible = false;
 			return;
@@ -482,7 +482,7 @@ internal sealed partial class SelectionController : GameComponentBase
 			eventHintPanel.BottomRight = miniMap.BottomLeft.Add(0f - DXScene.Unit * 5f, 0f - DXScene.Unit * 5f);
 		}
 		// Of the upcoming swarm events, the one with the fewest days comes first.
-		ZXLevelEvent zXLevelEvent = ZXLevelState.xid().LevelEvents.Where(DelegateCache.Instance.IsUpcomingSwarm).OrderBy(DelegateCache.Instance.GetEventDays).FirstOrDefault();
+		ZXLevelEvent zXLevelEvent = ZXLevelState.GetCurrent().LevelEvents.Where(DelegateCache.Instance.IsUpcomingSwarm).OrderBy(DelegateCache.Instance.GetEventDays).FirstOrDefault();
 		if (zXLevelEvent == null)
 		{
 			eventHintPanel.Visible = false;
@@ -504,39 +504,39 @@ internal sealed partial class SelectionController : GameComponentBase
 
 	public void UpdateResourceTexts()
 	{
-		int num = ZXLevelState.xid().xjc();
+		int num = ZXLevelState.GetCurrent().GetResourcesStorage();
 		System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-		int num2 = ZXLevelState.xid().xjm();
-		ZXLevelState.xid().xjf();
+		int num2 = ZXLevelState.GetCurrent().GetWorkersAvailable();
+		ZXLevelState.GetCurrent().GetWorkersTotal();
 		stringBuilder.Append(num2);
 		resourceCountTextA.Text = stringBuilder.ToString();
 		stringBuilder.Clear();
 		// Negative values are drawn orange-red, positive ones light green and zero white; the same
 		// rule applies to the three texts below.
 		resourceCountTextA.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
-		num2 = ZXLevelState.xid().xjl();
-		ZXLevelState.xid().xje();
+		num2 = ZXLevelState.GetCurrent().GetFoodSurplus();
+		ZXLevelState.GetCurrent().GetFoodProduction();
 		stringBuilder.Append(num2);
 		resourceCountTextB.Text = stringBuilder.ToString();
 		stringBuilder.Clear();
 		resourceCountTextB.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
-		num2 = ZXLevelState.xid().xjg();
+		num2 = ZXLevelState.GetCurrent().GetColonists();
 		stringBuilder.Append(num2);
 		resourceCountTextC.Text = stringBuilder.ToString();
 		resourceCountTextC.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
 		stringBuilder.Clear();
-		num2 = ZXLevelState.xid().xjn();
-		ZXLevelState.xid().xjh();
+		num2 = ZXLevelState.GetCurrent().GetEnergySurplus();
+		ZXLevelState.GetCurrent().GetEnergyProduction();
 		stringBuilder.Append(num2);
 		resourceCountTextD.Text = stringBuilder.ToString();
 		resourceCountTextD.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
 		stringBuilder.Clear();
 		// Wood, stone, iron and oil share one storage limit; gold uses its own total storage.
-		CounterDisplay.UpdateCounter(panelBuild, ZXLevelState.xid().Wood, num, ZXLevelState.xid().WoodProduction);
-		CounterDisplay.UpdateCounter(panelUnits, ZXLevelState.xid().Stone, num, ZXLevelState.xid().StoneProduction);
-		CounterDisplay.UpdateCounter(ironPanel, ZXLevelState.xid().Iron, num, ZXLevelState.xid().IronProduction);
-		CounterDisplay.UpdateCounter(oilPanel, ZXLevelState.xid().Oil, num, ZXLevelState.xid().OilProduction);
-		CounterDisplay.UpdateCounter(goldPanel, ZXLevelState.xid().Gold, ZXLevelState.xid().TotalGoldStorage, ZXLevelState.xid().GoldProduction);
+		CounterDisplay.UpdateCounter(panelBuild, ZXLevelState.GetCurrent().Wood, num, ZXLevelState.GetCurrent().WoodProduction);
+		CounterDisplay.UpdateCounter(panelUnits, ZXLevelState.GetCurrent().Stone, num, ZXLevelState.GetCurrent().StoneProduction);
+		CounterDisplay.UpdateCounter(ironPanel, ZXLevelState.GetCurrent().Iron, num, ZXLevelState.GetCurrent().IronProduction);
+		CounterDisplay.UpdateCounter(oilPanel, ZXLevelState.GetCurrent().Oil, num, ZXLevelState.GetCurrent().OilProduction);
+		CounterDisplay.UpdateCounter(goldPanel, ZXLevelState.GetCurrent().Gold, ZXLevelState.GetCurrent().TotalGoldStorage, ZXLevelState.GetCurrent().GoldProduction);
 	}
 
 	public override bool OnMouseWheel(float a)

@@ -513,13 +513,13 @@ sealed partial class SelectionController : GameComponentBase
 		}
 		if (DXInputState.Current.IsKeyPressed(DXKeys.D0))
 		{
-			ZXGameState.GetCurrent().LevelState.SetWinConditionLevel(TemplateCatalog.TemplateGroup10.GetTemplate10004(), 1);
-			ZXGameState.GetCurrent().LevelState.SetWinConditionLevel(TemplateCatalog.TemplateGroup10.GetTemplate10054(), 1);
-			ZXGameState.GetCurrent().LevelState.SetWinConditionLevel(TemplateCatalog.TemplateGroup10.GetTemplate10052(), 1);
-			ZXGameState.GetCurrent().LevelState.SetWinConditionLevel(TemplateCatalog.TemplateGroup10.GetTemplate10014(), 1);
-			ZXGameState.GetCurrent().LevelState.SetWinConditionLevel(TemplateCatalog.TemplateGroup18.GetTemplate18008(), 1);
-			ZXGameState.GetCurrent().LevelState.SetWinConditionLevel(TemplateCatalog.TemplateGroup18.GetTemplate18009(), 1);
-			ZXGameState.GetCurrent().LevelState.SetWinConditionLevel(TemplateCatalog.TemplateGroup18.GetTemplate18005(), 1);
+			ZXGameState.GetCurrent().LevelState.AddAvailableEntity(TemplateCatalog.TemplateGroup10.GetTemplate10004(), 1);
+			ZXGameState.GetCurrent().LevelState.AddAvailableEntity(TemplateCatalog.TemplateGroup10.GetTemplate10054(), 1);
+			ZXGameState.GetCurrent().LevelState.AddAvailableEntity(TemplateCatalog.TemplateGroup10.GetTemplate10052(), 1);
+			ZXGameState.GetCurrent().LevelState.AddAvailableEntity(TemplateCatalog.TemplateGroup10.GetTemplate10014(), 1);
+			ZXGameState.GetCurrent().LevelState.AddAvailableEntity(TemplateCatalog.TemplateGroup18.GetTemplate18008(), 1);
+			ZXGameState.GetCurrent().LevelState.AddAvailableEntity(TemplateCatalog.TemplateGroup18.GetTemplate18009(), 1);
+			ZXGameState.GetCurrent().LevelState.AddAvailableEntity(TemplateCatalog.TemplateGroup18.GetTemplate18005(), 1);
 			return true;
 		}
 		if (DXMouseState.Current.LeftButtonPressed &&
@@ -638,7 +638,7 @@ sealed partial class SelectionController : GameComponentBase
 			Text = Text + "Cell:" + SpawnPoint.X.ToString("000") + ", " + SpawnPoint.Y.ToString("000") + "\r\n";
 
 			Text = Text + "Grid: " + TerrainResourceMap.GetCurrent()[SpawnPoint.X, SpawnPoint.Y].ToString();
-			Text += ", NCELLS :" + (ZXLevelState.GetCurrent().GetNCellCount(SpawnPoint));
+			Text += ", NCELLS :" + (ZXLevelState.GetCurrent().GetActivityAt(SpawnPoint.X, SpawnPoint.Y));
 
 			Text = Text + "\r\nVisibV: " + DXWorldGrid.VisibleCells[SpawnPoint.X, SpawnPoint.Y].ToString();
 

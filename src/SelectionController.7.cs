@@ -84,7 +84,7 @@ internal sealed partial class SelectionController : GameComponentBase
             Game.Paused = !Game.Paused;
             SoundManager.Instance.PlayPauseStateSound();
 
-            ZXLevelState.GetCurrent().GameMessageGameStateChanged();
+            ZXLevelState.GetCurrent().RefreshPauseState();
         }
 
         if (KeyBindings.IsBoundTo(key, ZXKeyboardCommand.CommandCenter) == true)
@@ -207,10 +207,10 @@ internal sealed partial class SelectionController : GameComponentBase
                     commandCenterDefaultParams.WorkersSupply += 1000;
                     ZXLevelState.GetCurrent().AddInitialResources();
                     ZXLevelState.GetCurrent().SetAmmo(1000);
-                    ZXLevelState.GetCurrent().SetFood(1000);
-                    ZXLevelState.GetCurrent().SetEnergy(1000);
-                    ZXLevelState.GetCurrent().SetWorkers(1000);
-                    ZXLevelState.GetCurrent().SetBox(50000);
+                    ZXLevelState.GetCurrent().AddFood(1000);
+                    ZXLevelState.GetCurrent().AddEnergy(1000);
+                    ZXLevelState.GetCurrent().AddWorkers(1000);
+                    ZXLevelState.GetCurrent().AddGold(50000);
 
                     ShowMessage("GameMesssageCheat1", Color.Lime, 2000);
                 }
@@ -266,7 +266,7 @@ internal sealed partial class SelectionController : GameComponentBase
                     }
                     else if (key == DXKeys.Back && DXInputState.Current.IsKeyPressed(DXKeys.Control) == true)
                     {
-                        ZXLevelState.GetCurrent().SpawnEnemies(SpawnPoint, 10000000);
+                        ZXLevelState.GetCurrent().SpawnZombiesOutOfView(SpawnPoint, 10000000);
                     }
                 }
             }
@@ -373,7 +373,7 @@ internal sealed partial class SelectionController : GameComponentBase
             // steps.
             var tiles = new Size((int)Math.Ceiling(FSImage / (float)DXScreenParameters.Current.RenderArea.Width), (int)Math.Ceiling(FSImage / (float)DXScreenParameters.Current.RenderArea.Height));
 
-            DXPlatform.Current.GetRenderer();
+            DXVision.DXPlatform.Current.GetRenderer();
 
             // Four black slabs of 10000 units are placed on each side of the playable area at a
             // near-top Z so nothing outside the map shows in the picture; all are removed after

@@ -22,7 +22,7 @@ internal sealed partial class SelectionController : GameComponentBase
         {
             CellButtonHandler handler = new CellButtonHandler();
             handler.Owner = this;
-            handler.Members = ZXLevelState.GetCurrent().GetControlGroups()[index];
+            handler.Members = ZXLevelState.GetCurrent().GetPlayerSelectionGroups()[index];
             DXObject_ProjectClip button = (DXObject_ProjectClip)groupPanel[string.Format(StringTable.Lookup(-474429185) + (index + 1).ToString())];
             button.ChangeObjectText(StringTable.Lookup(-474366556), (index + 1).ToString());
             button.MouseClickInteractionEnabled = true;

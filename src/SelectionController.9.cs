@@ -317,7 +317,7 @@ internal sealed partial class SelectionController : GameComponentBase
                             slot.Saturation = 1f;
                             primary.GetCommandable().GetCurrentCommand().GetMinimapImage(primary)?.SetImageFor(slot);
                             slotHelp.Description = LookupText(StringTable.Lookup(-474429068));
-                            if(ZXLevelState.GetInstance().AllUnitsVeteran)
+                            if(ZXLevelState.GetCurrent().AllUnitsVeteran)
                             {
                                 if((((primary.GetCommandable().GetCurrentCommand() as Train)?.Entity as Human)?.CanBeVeteran) == true)
                                 {
@@ -433,7 +433,7 @@ internal sealed partial class SelectionController : GameComponentBase
                     button.Enabled = command.CanExecute(CommandCenter);
                     if(command is EntityBonusCreation bonusCreation)
                     {
-                        button.Count = ZXLevelState.GetInstance().CountBonusEntities(bonusCreation.EntityTemplate);
+                        button.Count = ZXLevelState.GetCurrent().GetBonusUses(bonusCreation.EntityTemplate);
                         button.ShowCount = true;
                     }
                     else if(command.UseCustomCountValue)
@@ -477,7 +477,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
                     // Destroy is hidden for groups of several units, except in swarm deployment
                     // mode.
-                    if(entity is Unit && command is Destroy && CSelectable.SelectedObjects.Count > 1 && !ZXLevelState.GetInstance().InCampaignSwarmMissionDeploymentMode)
+                    if(entity is Unit && command is Destroy && CSelectable.SelectedObjects.Count > 1 && !ZXLevelState.GetCurrent().InCampaignSwarmMissionDeploymentMode)
                     {
                         continue;
                     }

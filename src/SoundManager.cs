@@ -752,7 +752,7 @@ internal sealed class SoundManager : GameComponentBase {
         return soundId;
     }
     public int StartAmbience(int fadeMs) {
-        if (ZXLevelState.Current() == null) {
+        if (ZXLevelState.GetCurrent() == null) {
             return 0;
         }
         string path = GetSoundPath(ZXSoundCategory.Ambient, ZXMapTheme.CurrentTheme().AmbientSound);

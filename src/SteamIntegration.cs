@@ -536,15 +536,15 @@ internal static class SteamIntegration
         return (string)CallBridge.anl().pjf(CallBridge.ann(), "j5T%U]&qZ+", null);
     }
 
-    public static bool IsPlatformSupported(DXPlatform platform)
+    public static bool IsPlatformSupported(DXVision.DXPlatform platform)
     {
         switch (platform)
         {
-            case DXPlatform.Windows: return true;
-            case DXPlatform.Android: return true;
-            case DXPlatform.Linux: return true;
-            case DXPlatform.Mac: return true;
-            case DXPlatform.Web: return true;
+            case DXVision.DXPlatform.Windows: return true;
+            case DXVision.DXPlatform.Android: return true;
+            case DXVision.DXPlatform.Linux: return true;
+            case DXVision.DXPlatform.Mac: return true;
+            case DXVision.DXPlatform.Web: return true;
             default: return false;
         }
     }

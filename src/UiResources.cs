@@ -101,7 +101,7 @@ internal static class UiResources
         // The cursor size is 26 virtual units, rounded. For example, a virtual unit of 1.5 gives
         // 39 by 39, which is over 32 and takes the file-loaded branch.
         Size szCursor = Size.Round(new SizeF(DXScene.ScreenVirtualUnit, DXScene.ScreenVirtualUnit).Scale(26f));
-        IDXNativeCursorManager cursorManager = DXPlatform.Current.GetCursorManager();
+        IDXNativeCursorManager cursorManager = DXVision.DXPlatform.Current.GetCursorManager();
         string text = StringTable.Lookup(-474369073);
         // Above 32 pixels, cursors are loaded from files with a fractional hotspot. At or below
         // 32, they are built from bitmaps at the exact size, with the hotspot converted to pixels.

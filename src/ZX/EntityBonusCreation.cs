@@ -42,7 +42,7 @@ namespace ZX
             {
                 get
                 {
-                    return ZXLevelState.Current().GetBonusTemplate(NSlot);
+                    return ZXLevelState.GetCurrent().GetBonusTemplate(NSlot);
                 }
             }
 
@@ -69,7 +69,7 @@ namespace ZX
                         Entity != null &&
                         Entity is Structure &&
                         Entity.GetDefaultParams().MaxInstances == 0 &&
-                        ZXLevelState.Current().GetBonusUses(EntityTemplate) > 0;
+                        ZXLevelState.GetCurrent().GetBonusUses(EntityTemplate) > 0;
                 }
             }
 
@@ -174,7 +174,7 @@ namespace ZX
                 if (EntityTemplate == null)
                     return null;
 
-                return (EntityTemplate.Entity as ZXEntity).GetIcon(); ;
+                return (EntityTemplate.Entity as ZXEntity).GetPortraitImage(); ;
             }
 
             protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
@@ -190,7 +190,7 @@ namespace ZX
 
                     // Once a single use is left, the command state is reset so the placement
                     // cursor is not kept after this placement.
-                    if (ZXLevelState.Current().GetBonusUses(EntityTemplate) == 1)
+                    if (ZXLevelState.GetCurrent().GetBonusUses(EntityTemplate) == 1)
                         SelectionController.GetInstance().ResetCommandState();
                 }
                 else if (entity is Unit)
@@ -200,7 +200,7 @@ namespace ZX
                     // The unit appears 3 cells below or to the right of the command center, chosen
                     // at random, then moves to the nearest free cell; if none is found it keeps
                     // the offset cell.
-                    unit.Cell = ZXLevelState.Current().CurrentCommandCenterCell.Value;
+                    unit.Cell = ZXLevelState.GetCurrent().CurrentCommandCenterCell.Value;
 
                     if (DXRandom.Global.NextBool())
                         unit.CellY += 3;
@@ -214,7 +214,7 @@ namespace ZX
 
                     SoundManager.Instance.PlayUniqueSoundFromList(ZXSoundCategory.UnitVoices, ZXUniqueSoundType.EntityVoice, unit.GetDefaultParams().SoundsOnCreation);
 
-                    if (ZXLevelState.Current().AllUnitsVeteran)
+                    if (ZXLevelState.GetCurrent().AllUnitsVeteran)
                     {
                         // Veteran status is granted only when the template entity is a Human that
                         // can be a veteran.
@@ -226,7 +226,7 @@ namespace ZX
                 }
 
                 // One use is consumed for both structures and units, after placement.
-                ZXLevelState.Current().ConsumeBonus(EntityTemplate);
+                ZXLevelState.GetCurrent().ConsumeBonus(EntityTemplate);
             }
 
             public override ZXTypeOfCommandTarget TargetType
@@ -264,7 +264,7 @@ namespace ZX
                 }
             }
 
-            public override ZXResourcesCost? GetCost(ZXEntity a)
+            public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
             {
                 ZXEntity entity = this.Entity;
 

@@ -27,6 +27,7 @@ namespace ZX
         Building = 0x2000,
         Structure = Building | Door | Wall,
         Lava = 0x4000,
+        InfectedGround = 0x8000,
     }
 
     /// <summary>
@@ -68,6 +69,12 @@ namespace ZX
         Inflamable = 0x10000000,
         Explotable = 0x20000000,
         Pickable = 0x40000000,
+        Deffensive = 0x40000,
+        NeutralJoinable = 0x80000,
+        /// <summary>
+        /// The only bit of a dead entity's body.
+        /// </summary>
+        Wreckage = 0x800000,
     }
 
     public enum ZXColonistType
@@ -123,6 +130,24 @@ namespace ZX
         ExtraRight = 14,
         ExtraBottom = 15,
         Cross = 16,
+        // The pieces ZXMapDrawer lays; the theme looks up templates named after each value.
+        Base = 17,
+        CurvedBaseLeft = 18,
+        CurvedBaseRight = 19,
+        CurvedBaseLeftInverted = 20,
+        CurvedBaseRightInverted = 21,
+        Length = 22,
+        Width = 23,
+        WidthRight = 24,
+        WidthLeft = 25,
+        CornerDownLeft = 26,
+        CornerDownRight = 27,
+        CornerUpLeft = 28,
+        CornerUpRight = 29,
+        AngleInverseRight = 30,
+        AngleInverseLeft = 31,
+        RoundedAngleInverseLeft = 32,
+        RoundedAngleInverseRight = 33,
     }
 
     public enum ZXAnimationType

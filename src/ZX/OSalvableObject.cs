@@ -39,7 +39,7 @@ namespace ZX
         {
             base.OnSceneAdded();
 
-            ZXLevelState.xid().LevelPersistentSceneObjects.Add(this);
+            ZXLevelState.GetCurrent().LevelPersistentSceneObjects.Add(this);
 
             // Zero means no gallery image; the object keeps whatever it was drawn with.
             if (IDProjectImage != 0)
@@ -54,7 +54,7 @@ namespace ZX
 
             // Null-conditional because removal can run after the level state is already gone,
             // unlike the add path.
-            ZXLevelState.xid()?.LevelPersistentSceneObjects?.Remove(this);
+            ZXLevelState.GetCurrent()?.LevelPersistentSceneObjects?.Remove(this);
         }
 
         /// <summary>

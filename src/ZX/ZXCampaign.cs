@@ -133,7 +133,7 @@ namespace ZX
             set { missions = value; }
         }
 
-        public ZXCampaignState CurrentState => ZXLevelState.xid() == null ? null : ZXCampaignState.CurrentCampaignState();
+        public ZXCampaignState CurrentState => ZXLevelState.GetCurrent() == null ? null : ZXCampaignState.CurrentCampaignState();
 
         #endregion
 

@@ -294,10 +294,10 @@ namespace ZX
         {
             get
             {
-                // The year moves on by one for each completed Main mission; with 3 done it reads
+                // The year moves on by one for each completed Colony mission; with 3 done it reads
                 // 2263.
                 return 2260 + ZXCampaign.GetCurrent().Missions
-                    .Count(m => m.MissionType == ZXMissionType.Main && m.CurrentState.Completed);
+                    .Count(m => m.MissionType == ZXMissionType.Colony && m.CurrentState.Completed);
             }
         }
         public int Score

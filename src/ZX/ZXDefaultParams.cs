@@ -5,13 +5,15 @@ using System.Reflection;
 using DXVision;
 using ZX.Commands;
 using ZX.Entities;
-using ZX.Utils;
 
 namespace ZX
 {
     /// <summary>Contenedor de comandos y componentes con sus parámetros predeterminados, que se fijan directamente desde el constructor.</summary>
     internal abstract class ZXDefaultParams
     {
+        /// <summary>Nombre de la tabla de definiciones (y de textos) con una fila por entidad.</summary>
+        public const string WordEntity = "Entities";
+
         /// <summary>Contenedor de parámetros predeterminados para todos los comandos y componentes existentes en el proyecto.</summary>
         private static List<ZXDefaultParams> defaultParams = new List<ZXDefaultParams>();
 

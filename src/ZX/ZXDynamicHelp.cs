@@ -1,5 +1,4 @@
 using System;
-using ZX.Utils;
 
 namespace ZX
 {

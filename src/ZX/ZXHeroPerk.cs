@@ -82,7 +82,7 @@ namespace ZX
             get
             {
                 var help = new ZXHelp();
-                help.Alignment = ZXAlignment.Down;
+                help.Alignment = ZXAlignment.BottomCenter;
                 help.Title = Name + StringTable.Lookup(-474387228) + TextHelper.ToRoman(Level);
                 foreach (var item in Mods)
                     if (item.ShowDescription) help.ExtraTitle += StringTable.Lookup(-474440954) + item.Description + StringTable.Lookup(-474387215);

@@ -11,6 +11,10 @@ namespace ZX
 		AL,
 		DS,
 		FA,
-		VO
+		VO,
+		/// <summary>
+		/// Not a theme: the map drawer keeps its last concrete theme.
+		/// </summary>
+		Random
 	}
 }

@@ -366,11 +366,11 @@ namespace ZX
             {
                 Level.CreatePlayerEntity(KeyValuePair.Key, KeyValuePair.Value);
             }
-            ZXLevelState.GetCurrent().ExtraGold(ExtraGold);
-            ZXLevelState.GetCurrent().ExtraStone(ExtraStone);
-            ZXLevelState.GetCurrent().ExtraWood(ExtraWood);
-            ZXLevelState.GetCurrent().ExtraIron(ExtraIron);
-            ZXLevelState.GetCurrent().ExtraOil(ExtraOil);
+            ZXLevelState.GetCurrent().AddGold(ExtraGold);
+            ZXLevelState.GetCurrent().AddStone(ExtraStone);
+            ZXLevelState.GetCurrent().AddWood(ExtraWood);
+            ZXLevelState.GetCurrent().AddIron(ExtraIron);
+            ZXLevelState.GetCurrent().AddOil(ExtraOil);
             ZXDefaultParams.ApplyModificators(Mods);
         }
     }

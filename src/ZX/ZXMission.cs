@@ -713,7 +713,7 @@ namespace ZX
             {
                 // A goal of 0 means the goal is not used and counts as met. The resource goals
                 // below follow the same rule.
-                return IsPlaying && (this.GoalColonists == 0 || ZXLevelState.Current().GetColonists() >= this.GoalColonists);
+                return IsPlaying && (this.GoalColonists == 0 || ZXLevelState.GetCurrent().GetColonists() >= this.GoalColonists);
             }
         }
         /// <summary>
@@ -723,7 +723,7 @@ namespace ZX
         {
             get
             {
-                return IsPlaying && (GoalDaysAlive == 0 || ZXLevelState.Current().ColonyDays >= GoalDaysAlive);
+                return IsPlaying && (GoalDaysAlive == 0 || ZXLevelState.GetCurrent().ColonyDays >= GoalDaysAlive);
             }
         }
         /// <summary>
@@ -733,7 +733,7 @@ namespace ZX
         {
             get
             {
-                return IsPlaying && (GoalGold == 0 || ZXLevelState.Current().GoldGeneratedByCommandCenter >= GoalGold);
+                return IsPlaying && (GoalGold == 0 || ZXLevelState.GetCurrent().GoldGeneratedByCommandCenter >= GoalGold);
             }
         }
         /// <summary>
@@ -743,7 +743,7 @@ namespace ZX
         {
             get
             {
-                return IsPlaying && (GoalWood == 0 || ZXLevelState.Current().WoodProduction >= GoalWood);
+                return IsPlaying && (GoalWood == 0 || ZXLevelState.GetCurrent().WoodProduction >= GoalWood);
             }
         }
         /// <summary>
@@ -753,7 +753,7 @@ namespace ZX
         {
             get
             {
-                return IsPlaying && (GoalStone == 0 || ZXLevelState.Current().StoneProduction >= GoalStone);
+                return IsPlaying && (GoalStone == 0 || ZXLevelState.GetCurrent().StoneProduction >= GoalStone);
             }
         }
         /// <summary>
@@ -763,7 +763,7 @@ namespace ZX
         {
             get
             {
-                return IsPlaying && (GoalIron == 0 || ZXLevelState.Current().IronProduction >= GoalIron);
+                return IsPlaying && (GoalIron == 0 || ZXLevelState.GetCurrent().IronProduction >= GoalIron);
             }
         }
         /// <summary>
@@ -773,7 +773,7 @@ namespace ZX
         {
             get
             {
-                return IsPlaying && (GoalOil == 0 || ZXLevelState.Current().OilProduction >= GoalOil);
+                return IsPlaying && (GoalOil == 0 || ZXLevelState.GetCurrent().OilProduction >= GoalOil);
             }
         }
         /// <summary>
@@ -821,7 +821,7 @@ namespace ZX
                         // Each event that notifies the player has to be finished and at least 2
                         // game hours past its start time, and no swarm indicator may be left on
                         // the minimap.
-                        return ZXLevelState.Current().LevelEvents.Where(a => a.AutoNotifyPlayer).All(a => a.Finished && ZXLevelState.Current().ColonyHours >= a.GameTimeH + 2) && Enumerable.OfType<ZXMiniMapIndicatorInfectedSwarn>(ZXLevelState.Current().MiniMapIndicators).Count() == 0;
+                        return ZXLevelState.GetCurrent().LevelEvents.Where(a => a.AutoNotifyPlayer).All(a => a.Finished && ZXLevelState.GetCurrent().ColonyHours >= a.GameTimeH + 2) && Enumerable.OfType<ZXMiniMapIndicatorInfectedSwarn>(ZXLevelState.GetCurrent().MiniMapIndicators).Count() == 0;
                     }
                     return true;
                 }
@@ -859,7 +859,7 @@ namespace ZX
                 {
                     if (GetTakenEntities().Count != 0)
                     {
-                        return GetTakenEntities().All(a => ZXLevelState.Current().GetEntitiesTakenCount(a.Key.Template) >= a.Value);
+                        return GetTakenEntities().All(a => ZXLevelState.GetCurrent().GetEntitiesTakenCount(a.Key.Template) >= a.Value);
                     }
                     return true;
                 }
@@ -874,7 +874,7 @@ namespace ZX
         public bool IsGoalEntityMet(ZXEntity entity)
         {
             // False for an entity that is not in the taken-entities goal.
-            return IsPlaying && GetTakenEntities().ContainsKey(entity) && ZXLevelState.Current().GetEntitiesTakenCount(entity.Template) >= GetTakenEntities()[entity];
+            return IsPlaying && GetTakenEntities().ContainsKey(entity) && ZXLevelState.GetCurrent().GetEntitiesTakenCount(entity.Template) >= GetTakenEntities()[entity];
         }
         /// <summary>
         /// Max number of research points required for winning extra achievement in current mission
@@ -937,7 +937,7 @@ namespace ZX
             get
             {
                 // A MaxTime of 0 or less turns the time limit off.
-                return IsPlaying && (MaxTime > 0 && ZXLevelState.Current().ColonyDays >= MaxTime);
+                return IsPlaying && (MaxTime > 0 && ZXLevelState.GetCurrent().ColonyDays >= MaxTime);
             }
         }
         /// <summary>
@@ -951,7 +951,7 @@ namespace ZX
                 // Colony, outpost for Swarm, hero for Tactic.
                 if (IsPlaying && MissionType == ZXMissionType.Colony)
                 {
-                    return EntityOfTypeMayBeDestroyedOrInfectedForMission(ZXLevelState.Current()?.CurrentCommandCenter);
+                    return EntityOfTypeMayBeDestroyedOrInfectedForMission(ZXLevelState.GetCurrent()?.CurrentCommandCenter);
                 }
                 return false;
             }

@@ -266,7 +266,7 @@ namespace ZX
             this.StatsNColonistsInfected = levelState.NColonistsInfected;
             // The other values are read from properties, but population comes from this method
             // call.
-            this.StatsColonyPopulation = levelState.xjg();
+            this.StatsColonyPopulation = levelState.GetColonists();
             this.StatsNColonistsDead = levelState.NColonistsDead;
             // The dictionaries are assigned, not copied into new ones. Later changes on the level
             // state's dictionaries show up here, and the reverse is also true.

@@ -400,7 +400,7 @@ namespace ZX
                 // share one image), then the modifier chosen by amd, then a default image.
                 if (Entities.Count > 0)
                 {
-                    return (GameMain.GetInstance().GetEntityFromType(Entities.First()) as ZXEntity).__n75ee4ecef769a281a2c5384d();
+                    return (GameMain.GetInstance().GetEntityFromType(Entities.First()) as ZXEntity).GetPortraitImage();
                 }
                 else if (TrainBonusGold > 0)
                 {
@@ -561,7 +561,7 @@ namespace ZX
             {
                 // Only the template bonus is granted here; resource bonuses are not applied by
                 // this method.
-                ZXLevelState.xid().xiq(TrainBonusTemplate, 1);
+                ZXLevelState.GetCurrent().AddAvailableEntity(TrainBonusTemplate, 1);
             }
         }
 

@@ -11,7 +11,7 @@ namespace DXVision
         /// <summary>Game time in milliseconds, as the behaviour trees' waits count it.</summary>
         internal static int Now
         {
-            get { return Environment.TickCount; }
+            get { return DXGame.Current != null ? DXGame.Current.GameTimeInt : Environment.TickCount; }
         }
     }
 }

@@ -1,9 +1,7 @@
-using MathSpecials;
 using System;
 using System.Drawing;
 using ZX.Commands;
 using ZX.Entities;
-using ZX.Entities.ZombieGiant_;
 using DXVision;
 
 namespace ZX.Behaviours
@@ -150,7 +148,7 @@ namespace ZX.Behaviours
             entity = null;
             StandPosition = null;
             TargetEntity.Entity = null;
-            ActionTarget.Empty();
+            ActionTarget.Reset();
             TargetPosition = null;
             CellActivity = null;
             ActionPrepared = false;

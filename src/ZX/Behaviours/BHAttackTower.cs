@@ -1,10 +1,7 @@
 using DXVision;
-using MathSpecials;
 using System.Windows.Forms;
 using ZX.Commands;
-using ZX.DXCommands;
 using ZX.Entities;
-using ZX.Players;
 
 namespace ZX.Behaviours
 {

@@ -1,7 +1,5 @@
-using MathSpecials;
 using ZX.Commands;
 using ZX.Entities;
-using ZX.Map;
 
 namespace ZX.Behaviours
 {

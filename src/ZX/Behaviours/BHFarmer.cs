@@ -1,11 +1,7 @@
 using DXVision;
-using MathSpecials;
 using System.Drawing;
-using ZX.AIData;
 using ZX.Commands;
-using ZX.DXCommands;
 using ZX.Entities;
-using ZX.UI;
 using DrawingPoint = System.Drawing.Point;
 
 namespace ZX.Behaviours

@@ -1,11 +1,8 @@
-using MathSpecials;
 using System.Drawing;
 using ZX.Commands;
 using DrawingPoint = System.Drawing.Point;
 using ZX.Entities;
-using ZX.AIData;
 using DXVision;
-using ZX.DXCommands;
 
 namespace ZX.Behaviours
 {

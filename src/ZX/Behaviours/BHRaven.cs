@@ -1,14 +1,8 @@
-using MathSpecials;
 using System.Drawing;
 using ZX.Commands;
 using System.Collections.Concurrent;
 using DrawingPoint = System.Drawing.Point;
-using ZX.Map;
-using ZX.Settings;
-using AStarDataNamespace;
-using ZX.Entities.Raven_;
 using DXVision;
-using ZX.DXCommands;
 
 namespace ZX.Behaviours
 {

@@ -1,9 +1,7 @@
-using MathSpecials;
 using System.Drawing;
 using ZX.Commands;
 using DrawingPoint = System.Drawing.Point;
 using ZX.Entities;
-using ZX.AIData;
 using DXVision;
 
 namespace ZX.Behaviours

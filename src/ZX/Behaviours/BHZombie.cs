@@ -1,14 +1,8 @@
-using MathSpecials;
 using System.Drawing;
 using ZX.Commands;
 using ZX.Entities;
 using DrawingPoint = System.Drawing.Point;
-using ZX.Map;
-using ZX.AIData;
-using AStarDataNamespace;
 using DXVision;
-using ZX.Commands.ZombieGiant_;
-using ZX.DXCommands;
 
 namespace ZX.Behaviours
 {

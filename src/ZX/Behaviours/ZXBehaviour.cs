@@ -46,8 +46,8 @@ namespace ZX.Behaviours
                     // Each axis gets a random sign times a distance between MinRoamingDistance and
                     // MaxRoamingDistance + 1. For example, with min 2 and max 4 the offset on each
                     // axis is about ±2 to ±5 units.
-                    var newX = GlobalRandom.NextSign() * GlobalRandom.NextFloat(mu.GetEntity().GetDefaultParams().MinRoamingDistance, mu.GetEntity().GetDefaultParams().MaxRoamingDistance + 1f);
-                    var newY = GlobalRandom.NextSign() * GlobalRandom.NextFloat(mu.GetEntity().GetDefaultParams().MinRoamingDistance, mu.GetEntity().GetDefaultParams().MaxRoamingDistance + 1f);
+                    var newX = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(mu.GetEntity().GetDefaultParams().MinRoamingDistance, mu.GetEntity().GetDefaultParams().MaxRoamingDistance + 1f);
+                    var newY = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(mu.GetEntity().GetDefaultParams().MinRoamingDistance, mu.GetEntity().GetDefaultParams().MaxRoamingDistance + 1f);
 
                     var target = DXExtensions_Point.Add(mu.GetEntity().Position, newX, newY);
 
@@ -62,7 +62,7 @@ namespace ZX.Behaviours
                         // already inside it.
                         if (unit != null && unit.CellsAwayCommandCenterWhenRoaming > 0)
                         {
-                            var CommandCenter = ZXLevelState.xid().CurrentCommandCenterCell;
+                            var CommandCenter = ZXLevelState.GetCurrent().CurrentCommandCenterCell;
                             if (CommandCenter != null)
                                 if (!DXExtensions_Point.InRange(mu.GetEntity().Cell, CommandCenter.Value, unit.CellsAwayCommandCenterWhenRoaming) &&
                                     DXExtensions_Point.InRange(npoint, CommandCenter.Value, unit.CellsAwayCommandCenterWhenRoaming))
@@ -112,13 +112,13 @@ namespace ZX.Behaviours
         {
             // A missing commandable counts as not stopped, so this node never throws for entities
             // without commands.
-            if (mu.GetEntity().GetCommandable() == null || !(mu.GetEntity().GetCommandable().rnf() is Stop)) return IARes.Failed;
+            if (mu.GetEntity().GetCommandable() == null || !(mu.GetEntity().GetCommandable().GetCurrentCommand() is Stop)) return IARes.Failed;
             return IARes.Succeeded;
         });
 
         private static DXNode<BData> UpdateCommandsState = New(StringTable.Lookup(-474406509), (mu) =>
         {
-            if (mu.GetEntity().GetCommandable() != null) mu.GetEntity().GetCommandable().rnh();
+            if (mu.GetEntity().GetCommandable() != null) mu.GetEntity().GetCommandable().IssueNextOrder();
             return IARes.Succeeded;
         });
 
@@ -126,15 +126,15 @@ namespace ZX.Behaviours
         /// The Check*ing command-type nodes below assume a commandable exists. They are only safe
         /// after CheckHasCommands has succeeded, as in CommandSequence.
         /// </summary>
-        private static DXNode<BData> CheckIsThrowing = New(StringTable.Lookup(-474406517), (mu) => mu.GetEntity().GetCommandable().rnf() is Throw ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsInteracting = New(StringTable.Lookup(-474406467), (mu) => mu.GetEntity().GetCommandable().rnf() is Interact ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsThrowing = New(StringTable.Lookup(-474406517), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Throw ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsInteracting = New(StringTable.Lookup(-474406467), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Interact ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> CheckIsTraveling = New(StringTable.Lookup(-474406566), (mu) => mu.GetEntity().GetCommandable().rnf() is Travel ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsPatrolling = New(StringTable.Lookup(-474406579), (mu) => mu.GetEntity().GetCommandable().rnf() is Patrol ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsAttacking = New(StringTable.Lookup(-474406556), (mu) => mu.GetEntity().GetCommandable().rnf() is Attack ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsHolding = New(StringTable.Lookup(-474406625), (mu) => mu.GetEntity().GetCommandable().rnf() is Hold ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsChasing = New(StringTable.Lookup(-474406608), (mu) => mu.GetEntity().GetCommandable().rnf() is Chase ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsPlacingCarried = New(StringTable.Lookup(-474406614), (mu) => mu.GetEntity().GetCommandable().rnf() is ZX.Commands.PlaceCarriedObject ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsTraveling = New(StringTable.Lookup(-474406566), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Travel ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsPatrolling = New(StringTable.Lookup(-474406579), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Patrol ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsAttacking = New(StringTable.Lookup(-474406556), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Attack ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsHolding = New(StringTable.Lookup(-474406625), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Hold ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsChasing = New(StringTable.Lookup(-474406608), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Chase ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsPlacingCarried = New(StringTable.Lookup(-474406614), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is ZX.Commands.PlaceCarriedObject ? IARes.Succeeded : IARes.Failed);
 
         private static DXNode<BData> CheckAttacksCommandCenter = New(StringTable.Lookup(-474399031), (mu) =>
         {
@@ -160,13 +160,13 @@ namespace ZX.Behaviours
         {
             // Overwrites TargetEntity with the command's target. It fails when that target entity
             // is null, which lets callers fall back to a position target.
-            mu.TargetEntity = mu.GetEntity().GetCommandable().Target.rhd;
+            mu.TargetEntity = mu.GetEntity().GetCommandable().Target.TargetEntity;
             return mu.TargetEntity.Entity != null ? IARes.Succeeded : IARes.Failed;
         });
 
         private static DXNode<BData> GetTargetPosition = New(StringTable.Lookup(-474399114), (mu) =>
         {
-            mu.TargetPosition = mu.GetEntity().GetCommandable().Target.rhe;
+            mu.TargetPosition = mu.GetEntity().GetCommandable().Target.TargetPosition;
             return IARes.Succeeded;
         });
 
@@ -176,9 +176,9 @@ namespace ZX.Behaviours
             {
                 // The movable is re-targeted only when the command's position has changed. This
                 // avoids resetting the path every tick.
-                if (mu.TargetPosition == null || mu.TargetPosition != mu.GetEntity().GetCommandable().Target.rhe)
+                if (mu.TargetPosition == null || mu.TargetPosition != mu.GetEntity().GetCommandable().Target.TargetPosition)
                 {
-                    mu.TargetPosition = mu.GetEntity().GetCommandable().Target.rhe;
+                    mu.TargetPosition = mu.GetEntity().GetCommandable().Target.TargetPosition;
                     mu.GetEntity().GetMovable().TargetPosition = mu.TargetPosition;
                     return IARes.Succeeded;
                 }
@@ -221,22 +221,22 @@ namespace ZX.Behaviours
             return mu.TargetPosition != null ? IARes.Succeeded : IARes.Failed;
         });
 
-        private static DXNode<BData> GetLastChaseTargetPosition = New(StringTable.Lookup(-474398856), (mu) => { mu.TargetPosition = mu.GetEntity().GetCommandable().Target.rhg; return IARes.Succeeded; });
+        private static DXNode<BData> GetLastChaseTargetPosition = New(StringTable.Lookup(-474398856), (mu) => { mu.TargetPosition = mu.GetEntity().GetCommandable().Target.TargetOrigin; return IARes.Succeeded; });
 
-        private static DXNode<BData> AnimationNone = New(StringTable.Lookup(-474398957), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.None, 1000, true, false, false), true); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationRun = New(StringTable.Lookup(-474398966), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Run, mu.GetEntity().GetDefaultParams().TimeAniRun, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationFly = New(StringTable.Lookup(-474398916), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Fly, mu.GetEntity().GetDefaultParams().TimeAniFly, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationPrepareFly = New(StringTable.Lookup(-474399530), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.PrepareFly, mu.GetEntity().GetDefaultParams().TimeAniPrepareFly, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareFly; return IARes.Succeeded; });
-        private static DXNode<BData> AnimationLand = New(StringTable.Lookup(-474399501), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.PrepareFly, mu.GetEntity().GetDefaultParams().TimeAniPrepareFly, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareFly; return IARes.Succeeded; });
-        private static DXNode<BData> AnimationWalk = New(StringTable.Lookup(-474399598), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Walk; mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Walk, mu.GetEntity().GetDefaultParams().TimeAniWalk, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationNone = New(StringTable.Lookup(-474398957), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.None, 1000, true, false, false), true); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationRun = New(StringTable.Lookup(-474398966), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Run, mu.GetEntity().GetDefaultParams().TimeAniRun, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationFly = New(StringTable.Lookup(-474398916), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Fly, mu.GetEntity().GetDefaultParams().TimeAniFly, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationPrepareFly = New(StringTable.Lookup(-474399530), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareFly, mu.GetEntity().GetDefaultParams().TimeAniPrepareFly, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareFly; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationLand = New(StringTable.Lookup(-474399501), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareFly, mu.GetEntity().GetDefaultParams().TimeAniPrepareFly, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareFly; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationWalk = New(StringTable.Lookup(-474399598), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Walk; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Walk, mu.GetEntity().GetDefaultParams().TimeAniWalk, true, false, false), false); return IARes.Succeeded; });
         /// <summary>
         /// Fast walking plays the walk animation in half the walk time, so the legs match the
         /// higher speed.
         /// </summary>
-        private static DXNode<BData> AnimationRunFast = New(StringTable.Lookup(-474399611), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.WalkFast; mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.WalkFast, mu.GetEntity().GetDefaultParams().TimeAniWalk / 2, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationWalkCarry = New(StringTable.Lookup(-474399584), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Walk; mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.WalkCarry, mu.GetEntity().GetDefaultParams().TimeAniWalk, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationThrow = New(StringTable.Lookup(-474399652), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Throw, mu.GetEntity().GetDefaultParams().TimeAniThrow, false, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationInteract = New(StringTable.Lookup(-474399628), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Interact, mu.GetEntity().GetDefaultParams().TimeAniInteract, false, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationRunFast = New(StringTable.Lookup(-474399611), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.WalkFast; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.WalkFast, mu.GetEntity().GetDefaultParams().TimeAniWalk / 2, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationWalkCarry = New(StringTable.Lookup(-474399584), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Walk; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.WalkCarry, mu.GetEntity().GetDefaultParams().TimeAniWalk, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationThrow = New(StringTable.Lookup(-474399652), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Throw, mu.GetEntity().GetDefaultParams().TimeAniThrow, false, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationInteract = New(StringTable.Lookup(-474399628), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Interact, mu.GetEntity().GetDefaultParams().TimeAniInteract, false, false, false), false); return IARes.Succeeded; });
         /// <summary>
         /// The throw is split at 30% and 70% of TimeAniThrow, and the projectile is performed
         /// between the two waits. For example, with a 1000 ms throw it is released after 300 ms and
@@ -257,7 +257,7 @@ namespace ZX.Behaviours
             // WaitDuration keeps whatever value it had before.
             if (mu.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Normal)
             {
-                mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Normal, mu.GetEntity().GetDefaultParams().TimeAniNormal, true, false, mu.GetEntity().GetDefaultParams().ReverseAniNormal), false);
+                mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Normal, mu.GetEntity().GetDefaultParams().TimeAniNormal, true, false, mu.GetEntity().GetDefaultParams().ReverseAniNormal), false);
                 mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniNormal;
             }
             return IARes.Succeeded;
@@ -267,39 +267,39 @@ namespace ZX.Behaviours
         /// The huge duration keeps the normal pose effectively frozen while a carrying human stands
         /// still.
         /// </summary>
-        private static DXNode<BData> AnimationNormal = New(StringTable.Lookup(-474399344), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Normal, 100000000, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationSpecial = New(StringTable.Lookup(-474399355), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Special, mu.GetEntity().GetDefaultParams().TimeAniSpecial, false, false, mu.GetEntity().GetDefaultParams().ReverseAniSpecial), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniSpecial; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationNormal = New(StringTable.Lookup(-474399344), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Normal, 100000000, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationSpecial = New(StringTable.Lookup(-474399355), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Special, mu.GetEntity().GetDefaultParams().TimeAniSpecial, false, false, mu.GetEntity().GetDefaultParams().ReverseAniSpecial), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniSpecial; return IARes.Succeeded; });
 
-        private static DXNode<BData> AnimationJump = New(StringTable.Lookup(-474399325), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Jump, mu.GetEntity().GetDefaultParams().TimeAniJump, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniJump; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationJump = New(StringTable.Lookup(-474399325), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Jump, mu.GetEntity().GetDefaultParams().TimeAniJump, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniJump; return IARes.Succeeded; });
 
         /// <summary>
         /// The die animation starts only once, so re-entering DeathSequence each tick does not
         /// restart it. The wait is still set every time.
         /// </summary>
-        private static DXNode<BData> AnimationDie = New(StringTable.Lookup(-474399398), (mu) => { if (mu.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Die) mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Die, mu.GetEntity().GetDefaultParams().TimeAniDie, false, false, false), false); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniDie; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationDie = New(StringTable.Lookup(-474399398), (mu) => { if (mu.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Die) mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Die, mu.GetEntity().GetDefaultParams().TimeAniDie, false, false, false), false); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniDie; return IARes.Succeeded; });
 
         private static DXNode<BData> ActionCut = New(StringTable.Lookup(-474399412), (mu) =>
         {
-            mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Cut, mu.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true);
+            mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Cut, mu.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true);
             mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork;
-            CActivitySound.rix(mu.GetEntity(), ZXAnimationType.Cut, StringTable.Lookup(-474406755), mu.GetEntity().GetDefaultParams().TimeAniWork);
+            CActivitySound.StartOn(mu.GetEntity(), ZXAnimationType.Cut, StringTable.Lookup(-474406755), mu.GetEntity().GetDefaultParams().TimeAniWork);
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> PrepareAnimationCut = New(StringTable.Lookup(-474399386), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.PrepareCut, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
+        private static DXNode<BData> PrepareAnimationCut = New(StringTable.Lookup(-474399386), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareCut, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
         /// <summary>
         /// The finishing animation runs for the prepare time, but the wait uses the work time. The
         /// same pattern appears in ActionHarvest and ActionPreparePick.
         /// </summary>
-        private static DXNode<BData> FinishAnimationCut = New(StringTable.Lookup(-474399485), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.PrepareCut, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> FinishAnimationCut = New(StringTable.Lookup(-474399485), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareCut, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
 
-        private static DXNode<BData> Action2Harvest = New(StringTable.Lookup(-474399454), (mu) => { CActivitySound.rix(mu.GetEntity(), ZXAnimationType.Harvest, StringTable.Lookup(-474406734), mu.GetEntity().GetDefaultParams().TimeAniWork); mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Harvest, mu.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
-        private static DXNode<BData> PrepareAnimationHarvest = New(StringTable.Lookup(-474400040), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.PrepareHarvest, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
-        private static DXNode<BData> ActionHarvest = New(StringTable.Lookup(-474400007), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.PrepareHarvest, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> Action2Harvest = New(StringTable.Lookup(-474399454), (mu) => { CActivitySound.StartOn(mu.GetEntity(), ZXAnimationType.Harvest, StringTable.Lookup(-474406734), mu.GetEntity().GetDefaultParams().TimeAniWork); mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Harvest, mu.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> PrepareAnimationHarvest = New(StringTable.Lookup(-474400040), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareHarvest, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
+        private static DXNode<BData> ActionHarvest = New(StringTable.Lookup(-474400007), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareHarvest, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
 
-        private static DXNode<BData> PrepareAnimationPick = New(StringTable.Lookup(-474400100), (mu) => { CActivitySound.rix(mu.GetEntity(), ZXAnimationType.Pick, StringTable.Lookup(-474406745), mu.GetEntity().GetDefaultParams().TimeAniWork); mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.Pick, mu.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
-        private static DXNode<BData> StartAnimationPick = New(StringTable.Lookup(-474400073), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.PreparePick, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
-        private static DXNode<BData> ActionPreparePick = New(StringTable.Lookup(-474400175), (mu) => { mu.GetEntity().GetSprite().slu(new SpriteAnimation(ZXAnimationType.PreparePick, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> PrepareAnimationPick = New(StringTable.Lookup(-474400100), (mu) => { CActivitySound.StartOn(mu.GetEntity(), ZXAnimationType.Pick, StringTable.Lookup(-474406745), mu.GetEntity().GetDefaultParams().TimeAniWork); mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Pick, mu.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> StartAnimationPick = New(StringTable.Lookup(-474400073), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PreparePick, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
+        private static DXNode<BData> ActionPreparePick = New(StringTable.Lookup(-474400175), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PreparePick, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
 
         private static DXNode<BData> DropCarriedObject = New(StringTable.Lookup(-474400143), (mu) =>
         {
@@ -316,7 +316,7 @@ namespace ZX.Behaviours
             // The drop runs at the start of the next frame instead of inside the behaviour tick.
             // It uses the cell captured now, which is the target position's cell or the human's
             // own cell when there is no target.
-            DXGame.Current.InvokeOnStartFrame(() => human.CCarriedObject?.rmm(targetcell));
+            DXGame.Current.InvokeOnStartFrame(() => human.CCarriedObject?.DropCarriedObject(targetcell));
 
             mu.TargetEntity.Entity = null;
             return IARes.Succeeded;
@@ -397,11 +397,11 @@ namespace ZX.Behaviours
             if (stat.TimeLoopAction > 0)
             {
                 if (mu.GetEntity().GetSprite().CurrentAnimationType != stat.AniAction)
-                    mu.GetEntity().GetSprite().slu(new SpriteAnimation(stat.AniAction, stat.TimeLoopAction, true, false, stat.AniActionReverse), true);
+                    mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(stat.AniAction, stat.TimeLoopAction, true, false, stat.AniActionReverse), true);
             }
             else
             {
-                mu.GetEntity().GetSprite().slu(new SpriteAnimation(stat.AniAction, actionT, false, false, stat.AniActionReverse), true);
+                mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(stat.AniAction, actionT, false, false, stat.AniActionReverse), true);
             }
             return IARes.Succeeded;
         });
@@ -417,7 +417,7 @@ namespace ZX.Behaviours
             ZXCommandDefaultParams stat = mu.GetCommand().GetDefaultParams();
 
             mu.WaitDuration = stat.TimeLoad;
-            mu.GetEntity().GetSprite().slu(new SpriteAnimation(stat.AniLoad, stat.TimeLoad, false, false, false), true);
+            mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(stat.AniLoad, stat.TimeLoad, false, false, false), true);
 
             return IARes.Succeeded;
         });
@@ -428,7 +428,7 @@ namespace ZX.Behaviours
 
             mu.WaitDuration = stat.TimeUnload;
             // Unloading plays the load animation again, reversed when UnLoadReverse is set.
-            mu.GetEntity().GetSprite()?.slu(new SpriteAnimation(stat.AniLoad, stat.TimeUnload, false, stat.UnLoadReverse, false), true);
+            mu.GetEntity().GetSprite()?.PlayAnimation(new SpriteAnimation(stat.AniLoad, stat.TimeUnload, false, stat.UnLoadReverse, false), true);
 
             return IARes.Succeeded;
         });
@@ -535,7 +535,7 @@ namespace ZX.Behaviours
         {
             // Jumping counts only for entities that can jump and are currently playing the jump
             // animation.
-            if (!mu.GetEntity().GetDefaultParams().CanJump || mu.GetEntity().GetSprite().sld.Action != ZXAnimationType.Jump)
+            if (!mu.GetEntity().GetDefaultParams().CanJump || mu.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Jump)
                 return IARes.Failed;
             return IARes.Succeeded;
         });
@@ -601,8 +601,8 @@ namespace ZX.Behaviours
         private static DXNode<BData> StopMovement = New(StringTable.Lookup(-474400593), (mu) => { mu.GetEntity().GetMovable()?.DisableMovement(); return IARes.Succeeded; });
         private static DXNode<BData> ResumeMovement = New(StringTable.Lookup(-474400701), (mu) => { mu.GetEntity().GetMovable()?.EnableMovement(); return IARes.Succeeded; });
 
-        private static DXNode<BData> ClearReUseTarget = New(StringTable.Lookup(-474400652), (mu) => { mu.GetEntity().GetEntityWatcher().rpl(false); return IARes.Succeeded; });
-        private static DXNode<BData> SetReUseTarget = New(StringTable.Lookup(-474400749), (mu) => { mu.GetEntity().GetEntityWatcher().rpl(true); return IARes.Succeeded; });
+        private static DXNode<BData> ClearReUseTarget = New(StringTable.Lookup(-474400652), (mu) => { mu.GetEntity().GetEntityWatcher().RefreshTarget(false); return IARes.Succeeded; });
+        private static DXNode<BData> SetReUseTarget = New(StringTable.Lookup(-474400749), (mu) => { mu.GetEntity().GetEntityWatcher().RefreshTarget(true); return IARes.Succeeded; });
 
         private static DXNode<BData> CheckReUseTargetEntity = New(StringTable.Lookup(-474400715), (mu) =>
         {
@@ -611,7 +611,7 @@ namespace ZX.Behaviours
                 // Takes the watcher's found target when there is one. Otherwise it remembers where
                 // the current enemy was last seen, alive or without life, so GetLastEnemyPosition
                 // can chase there.
-                var target = mu.GetEntity().GetEntityWatcher().rpk();
+                var target = mu.GetEntity().GetEntityWatcher().ResolveTarget();
 
                 if (target != null)
                 {
@@ -642,7 +642,7 @@ namespace ZX.Behaviours
             }
         });
 
-        private static DXNode<BData> PlaceReUseTarget = New(StringTable.Lookup(-474400721), (mu) => { mu.GetEntity().GetEntityWatcher().rpj(); mu.TargetEntity = (ZXEntity)null; return IARes.Succeeded; });
+        private static DXNode<BData> PlaceReUseTarget = New(StringTable.Lookup(-474400721), (mu) => { mu.GetEntity().GetEntityWatcher().ClearTarget(); mu.TargetEntity = (ZXEntity)null; return IARes.Succeeded; });
 
         /// <summary>
         /// Succeeds when the entity's own cell is not available for the given mask, meaning it
@@ -742,7 +742,7 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> GetChaseTargetPosition = New(StringTable.Lookup(-474400510), mu =>
         {
-            ZXBodyMask mask = (ZXBodyMask)mu.GetEntity().GetEntityWatcher().rpc;
+            ZXBodyMask mask = (ZXBodyMask)mu.GetEntity().GetEntityWatcher().HostileMask;
             Point cell = mu.GetEntity().Cell;
 
             try
@@ -751,12 +751,12 @@ namespace ZX.Behaviours
                 // chasing. Any error falls back to the entity's own cell.
                 if (mu.GetEntity().Team == 0)
                 {
-                    List<ZXEntity> group = ZXLevelState.xid().xij().FirstOrDefault(g => g.Contains(mu.GetEntity()));
+                    List<ZXEntity> group = ZXLevelState.GetCurrent().GetPlayerSelectionGroups().FirstOrDefault(g => g.Contains(mu.GetEntity()));
                     if (group != null)
                     {
                         foreach (ZXEntity member in group)
                         {
-                            if (member.GetCommandable().rnf() is Chase)
+                            if (member.GetCommandable().GetCurrentCommand() is Chase)
                             {
                                 cell = member.Cell;
                                 break;
@@ -770,7 +770,7 @@ namespace ZX.Behaviours
                 cell = mu.GetEntity().Cell;
             }
 
-            Point? picked = SelectionController.GetInstance().PickCellNearPoint(cell, (ZXBodyMask)mu.GetEntity().GetEntityWatcher().rpc);
+            Point? picked = SelectionController.GetInstance().PickCellNearPoint(cell, (ZXBodyMask)mu.GetEntity().GetEntityWatcher().HostileMask);
             if (picked == null)
             {
                 mu.TargetPosition = null;
@@ -879,21 +879,21 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> DisableExtraAttack = New(StringTable.Lookup(-474401249), (mu) => { mu.GetEntity().UseExtraAttack = false; return IARes.Succeeded; });
 
-        private static DXNode<BData> GetCommandTargetToAttack = New(StringTable.Lookup(-474401228), (mu) => { mu.ActionTarget.rhd = mu.TargetEntity; mu.SetCommand(mu.GetEntity().CurrentAttackCommand); if (mu.GetCommand() == null) return IARes.Failed; return IARes.Succeeded; });
+        private static DXNode<BData> GetCommandTargetToAttack = New(StringTable.Lookup(-474401228), (mu) => { mu.ActionTarget.TargetEntity = mu.TargetEntity; mu.SetCommand(mu.GetEntity().CurrentAttackCommand); if (mu.GetCommand() == null) return IARes.Failed; return IARes.Succeeded; });
 
         private static DXNode<BData> UpdateCellActivity = New(StringTable.Lookup(-474401234), (mu) =>
         {
             Point? cell = mu.GetEntity().FindWeightedActivityCell();
             // When no weighted activity cell is found, the previous cell is kept as long as its
             // activity count is still above 0.
-            if (!cell.HasValue && mu.CellActivity.HasValue && ZXLevelState.xid().xli(mu.CellActivity.Value) > 0)
+            if (!cell.HasValue && mu.CellActivity.HasValue && ZXLevelState.GetCurrent().GetActivityAt(mu.CellActivity.Value.X, mu.CellActivity.Value.Y) > 0)
                 return IARes.Succeeded;
 
             mu.CellActivity = cell;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> SetInfectedDestiny = New(StringTable.Lookup(-474400825), (mu) => { mu.TargetPosition = (PointF)ZXLevelState.xid().DefaultCellInfectedDestiny; return IARes.Succeeded; });
+        private static DXNode<BData> SetInfectedDestiny = New(StringTable.Lookup(-474400825), (mu) => { mu.TargetPosition = (PointF)ZXLevelState.GetCurrent().DefaultCellInfectedDestiny; return IARes.Succeeded; });
 
         private static DXNode<BData> GetCellActivityPosition = New(StringTable.Lookup(-474400791), (mu) =>
         {
@@ -906,7 +906,7 @@ namespace ZX.Behaviours
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> SetDefaultInfectedDestiny = New(StringTable.Lookup(-474400885), (mu) => { mu.TargetPosition = (PointF)ZXLevelState.xid().DefaultCellInfectedDestiny; return IARes.Succeeded; });
+        private static DXNode<BData> SetDefaultInfectedDestiny = New(StringTable.Lookup(-474400885), (mu) => { mu.TargetPosition = (PointF)ZXLevelState.GetCurrent().DefaultCellInfectedDestiny; return IARes.Succeeded; });
 
         private static DXNode<BData> GetEnemyCommandCenter = New(StringTable.Lookup(-474400854), (mu) => {
             mu.TargetEntity.Entity = SelectionController.GetInstance().CurrentCommandCenter;
@@ -1265,13 +1265,13 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> ExecuteCurrentCommand = New(StringTable.Lookup(-474402686), (mu) =>
         {
-            mu.GetEntity().GetCommandable().rnf().Execute(mu.GetEntity(), mu.GetEntity().GetCommandable().Target);
+            mu.GetEntity().GetCommandable().GetCurrentCommand().Execute(mu.GetEntity(), mu.GetEntity().GetCommandable().Target);
             return IARes.Succeeded;
         });
 
         private static DXNode<BData> PerformCurrentCommand = New(StringTable.Lookup(-474402635), (mu) =>
         {
-            mu.GetEntity().GetCommandable().rnf().Perform(mu.GetEntity(), mu.GetEntity().GetCommandable().Target);
+            mu.GetEntity().GetCommandable().GetCurrentCommand().Perform(mu.GetEntity(), mu.GetEntity().GetCommandable().Target);
             return IARes.Succeeded;
         });
 
@@ -1513,7 +1513,7 @@ namespace ZX.Behaviours
         {
             var cBird = mu.GetEntity().GetComponent<CBird>();
 
-            cBird?.rjs();
+            cBird?.TakeOff();
 
             return (cBird != null) ? IARes.Succeeded : IARes.Failed;
         });
@@ -1522,12 +1522,12 @@ namespace ZX.Behaviours
         {
             var cBird = mu.GetEntity().GetComponent<CBird>();
 
-            cBird?.rjt();
+            cBird?.Land();
 
             return (cBird != null) ? IARes.Succeeded : IARes.Failed;
         });
 
-        public static DXNode<BData> BirdTargetPositionNode = New(StringTable.Lookup(-474411960), (mu) => { var cBird = mu.GetEntity().GetComponent<CBird>(); mu.TargetPosition = cBird?.rjq(); return (mu.TargetPosition != null) ? IARes.Succeeded : IARes.Failed; });
+        public static DXNode<BData> BirdTargetPositionNode = New(StringTable.Lookup(-474411960), (mu) => { var cBird = mu.GetEntity().GetComponent<CBird>(); mu.TargetPosition = cBird?.NextPathPoint(); return (mu.TargetPosition != null) ? IARes.Succeeded : IARes.Failed; });
 
         public static DXNode<BData> BirdSequenceNode = New(StringTable.Lookup(-474411930), PlaceReUseTarget & BirdFlightNode &
             ParallelSequence(AnimationPrepareFly & Wait() & AnimationFly, UntilFail(FullSequence(BirdTargetPositionNode, MoveToTarget))) &
@@ -1611,8 +1611,8 @@ namespace ZX.Behaviours
                     // Up to 100 tries at a random offset between min and max + 1 on each axis. The
                     // target cell must exist, be available and be playable. Otherwise
                     // TargetPosition is null.
-                    var newX = GlobalRandom.NextSign() * GlobalRandom.NextFloat(cMin, cMax + 1f);
-                    var newY = GlobalRandom.NextSign() * GlobalRandom.NextFloat(cMin, cMax + 1f);
+                    var newX = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(cMin, cMax + 1f);
+                    var newY = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(cMin, cMax + 1f);
                     var target = DXExtensions_Point.Add(mu.GetEntity().Position, newX, newY);
 
                     if (DXWorldGrid.ExistCell(Point.Truncate(target)) &&
@@ -1637,7 +1637,7 @@ namespace ZX.Behaviours
             {
                 // Turns by a random ±min to ±max degrees from the current angle. For example,
                 // FloatAngle(40, 80) gives a turn of 40 to 80 degrees either way.
-                var newAngle = GlobalRandom.NextSign() * GlobalRandom.Next(cMin, cMax + 1);
+                var newAngle = DXRandom.Global.NextSign() * DXRandom.Global.Next(cMin, cMax + 1);
                 mu.TargetAngle = mu.GetEntity().Angle + newAngle;
             }, null);
         }
@@ -1646,7 +1646,7 @@ namespace ZX.Behaviours
         {
             return New(StringTable.Lookup(-474412393), null, mu =>
             {
-                CActivitySound.rix(mu.GetEntity(), ZXAnimationType.Run, mu.GetEntity().GetType().Name + StringTable.Lookup(-474406765), 100000000);
+                CActivitySound.StartOn(mu.GetEntity(), ZXAnimationType.Run, mu.GetEntity().GetType().Name + StringTable.Lookup(-474406765), 100000000);
             }, null);
         }
 
@@ -1684,7 +1684,7 @@ namespace ZX.Behaviours
                     // always succeeds either way.
                     if (value == 0 || mu.GetEntity().GetDefaultParams().ExtraAttackCommand != null || mu.GetEntity().IsIAFrameModule(myTimeFrameCommand * value * mu.GetEntity().GetDefaultParams().EntityWatchInterval))
                     {
-                        mu.GetEntity().GetEntityWatcher().rpl(reuseTarget);
+                        mu.GetEntity().GetEntityWatcher().RefreshTarget(reuseTarget);
                     }
 
                     return IARes.Succeeded;

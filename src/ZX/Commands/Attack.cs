@@ -63,7 +63,7 @@ namespace ZX.Commands
 		public override ZXKeyboardCommand KeyboardCommand { get { return ZXKeyboardCommand.CommandAttack; } }
 
 		public override bool CanTargetOnMiniMap { get { return true; } }
-		public override bool Validate_CanBeExecutedAt(ZXEntity e) { return true; }
+		public override bool CanExecute(ZXEntity e) { return true; }
 		public override bool CanStart(ZXEntity e) { return true; }
 
 		public override int PanelPosition { get { return 6; } }

@@ -35,7 +35,7 @@ namespace ZX.Commands
 		/// </summary>
 		public override string GetTitle(ZXEntity e) { return StringTable.Lookup(-474403737) + Translate(StringTable.Lookup(-474412188)) + StringTable.Lookup(-474403729); }
 
-		public override bool Validate_CanBeExecutedAt(ZXEntity e) { return true; }
+		public override bool CanExecute(ZXEntity e) { return true; }
 
 		public override int Order { get { return 0; } }
 

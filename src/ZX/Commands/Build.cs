@@ -99,7 +99,7 @@ namespace ZX.Commands
 			// If anything is found in the target area, placement stops here. A destroyable entity
 			// is destroyed at the start of the next frame and placement is tried again then; any
 			// other entity simply blocks it.
-			foreach (var e in DXVision.DXWorldGrid.EntitiesAtCellArea(cmdTargetGiven.GetTargetCellArea(), 2048))
+			foreach (var e in DXVision.DXWorldGrid.EntitiesAtCellArea(cmdTargetGiven.GetRoundedBounds(), 2048))
 			{
 				if (e is ZXEntity)
 				{
@@ -144,10 +144,10 @@ namespace ZX.Commands
 
 			// When the sizes differ, only the target's corner is used and the building keeps its
 			// own width and height.
-			if (zXUnit2.CellArea.Size.GetSurfaceArea() != cmdTargetGiven.GetTargetCellArea().Size.GetSurfaceArea())
-				zXUnit2.CellArea = new Rectangle(cmdTargetGiven.GetTargetCellArea().X, cmdTargetGiven.GetTargetCellArea().Y, zXUnit2.CellArea.Width, zXUnit2.CellArea.Height);
+			if (zXUnit2.CellArea.Size.GetSurfaceArea() != cmdTargetGiven.GetRoundedBounds().Size.GetSurfaceArea())
+				zXUnit2.CellArea = new Rectangle(cmdTargetGiven.GetRoundedBounds().X, cmdTargetGiven.GetRoundedBounds().Y, zXUnit2.CellArea.Width, zXUnit2.CellArea.Height);
 			else
-				zXUnit2.CellArea = cmdTargetGiven.GetTargetCellArea();
+				zXUnit2.CellArea = cmdTargetGiven.GetRoundedBounds();
 
 			// Check cells are NOT occupied for the building:
 			zXUnit2.EnsureDefaultParams();
@@ -207,7 +207,7 @@ namespace ZX.Commands
 						zXUnit2.GetComponent<CShadowOnClip>()?.UpdateShadowTransforms();
 
 						(zXUnit2 as Entities.Tower)?.UpdateSlotObjectArea();
-						(zXUnit2 as Entities.Gate)?.Open();
+						(zXUnit2 as Entities.Gate)?.RefreshStatus();
 					});
 				};
 				clip.OnFinished += (x) =>
@@ -220,7 +220,7 @@ namespace ZX.Commands
 						zXUnit2.GetComponent<CWall>()?.RefreshPieces();
 
 						(zXUnit2 as Entities.Tower)?.UpdateSlotObjectArea();
-						(zXUnit2 as Entities.Gate)?.Open();
+						(zXUnit2 as Entities.Gate)?.RefreshStatus();
 
 						// The clip is cleared after the final refresh, once the walls have rebuilt
 						// their pieces.
@@ -257,10 +257,10 @@ namespace ZX.Commands
 			ZXResourcesCost cost = ValueOf_ResourcesCost(e).Value;
 			// The refund is the full cost scaled by the entity's return factor.
 			cost.ScaleBy(e.GetDefaultParams().FactorResourcesReturn);
-			ZXLevelState.GetCurrent().IncreaseResources(cost);
+			ZXLevelState.GetCurrent().ReturnResources(cost);
 			e.GetCommandable().Target.TargetEntity.Entity.Dispose();
 		}
-		public override ZXResourcesCost? ValueOf_ResourcesCost(ZXEntity e) { return ZXResourcesCost.FromType(EntityType); }
+		public ZXResourcesCost? ValueOf_ResourcesCost(ZXEntity e) { return ZXResourcesCost.FromType(EntityType); }
 		public override ZXCommandProgessType ProgressType { get { return ZXCommandProgessType.Inmediate; } }
 
 		/// <summary>
@@ -268,7 +268,7 @@ namespace ZX.Commands
 		/// </summary>
 		public bool AllInstancesAlreadyBuilt { get { return Entity.GetDefaultParams().MaxInstances > 0 && GameMain.GetInstance().EntitiesOfType(((object)Entity).GetType()).Count() >= Entity.GetDefaultParams().MaxInstances; } }
 
-		public override bool Validate_CanBeExecutedAt(ZXEntity e)
+		public override bool CanExecute(ZXEntity e)
 		{
 
 			if (AllInstancesAlreadyBuilt)
@@ -301,7 +301,7 @@ namespace ZX.Commands
 			}
 
 			// The base checks run last, after the build-specific messages have been set.
-			if (!base.Validate_CanBeExecutedAt(e))
+			if (!base.CanExecute(e))
 				return false;
 
 			return true;
@@ -334,7 +334,7 @@ namespace ZX.Commands
 			}
 
 			var campaign = ZXCampaign.GetCurrent();
-			if (campaign != null && !ZXGameState.GetCurrent().CampaignState.CanBuild(EntityType))
+			if (campaign != null && !ZXGameState.GetCurrent().CampaignState.IsEntityAvailable(EntityType))
 				return false;
 
 			return true;

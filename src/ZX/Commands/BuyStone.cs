@@ -33,20 +33,20 @@ namespace ZX.Commands
 
 		protected override void OnExecute(ZXEntity e, ZXCommandTarget cmdTargetGiven)
 		{
-			ZXLevelState.GetCurrent().IncreaseStone(5);
+			ZXLevelState.GetCurrent().AddStone(5);
 			// The gold is worked out again here with the same formula, so the cost matches the
 			// validated figure only if the price is unchanged in between.
-			ZXLevelState.GetCurrent().IncreaseGold(-(int)Math.Round(ZXLevelState.GetCurrent().GetStonePrice() * 5f)); // It's negative because we're buying (paying resources for them).
+			ZXLevelState.GetCurrent().AddGold(-(int)Math.Round(ZXLevelState.GetCurrent().GetStonePrice() * 5f)); // It's negative because we're buying (paying resources for them).
 		}
 
-		public override bool Validate_CanBeExecutedAt(ZXEntity e)
+		public override bool CanExecute(ZXEntity e)
 		{
-			if (!base.Validate_CanBeExecutedAt(e))
+			if (!base.CanExecute(e))
 				return false;
 
 			// Gold must cover the rounded cost, and stone must be below the limit; the 5 added may
 			// take it past the limit.
-			return (ZXLevelState.GetCurrent().Gold >= (int)Math.Round(ZXLevelState.GetCurrent().GetStonePrice() * 5f)) && (ZXLevelState.GetCurrent().Stone < ZXLevelState.GetCurrent().GetResourceLimit());
+			return (ZXLevelState.GetCurrent().Gold >= (int)Math.Round(ZXLevelState.GetCurrent().GetStonePrice() * 5f)) && (ZXLevelState.GetCurrent().Stone < ZXLevelState.GetCurrent().GetResourcesStorage());
 		}
 
 		public override int PanelPosition { get { return 2; } }

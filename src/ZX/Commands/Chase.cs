@@ -15,7 +15,7 @@ namespace ZX.Commands
         {
         }
 
-        public override bool CanAfford(ZXEntity a)
+        public override bool CanExecute(ZXEntity a)
         {
             return true;
         }

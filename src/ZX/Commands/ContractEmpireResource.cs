@@ -73,7 +73,7 @@ namespace ZX.Commands
             {
                 // The button stays in place for repeated placing only when the entity has no
                 // instance limit and the player can still pay.
-                return Entity!=null && Entity.GetDefaultParams().MaxInstances == 0 && CanAfford(null);
+                return Entity!=null && Entity.GetDefaultParams().MaxInstances == 0 && CanExecute(null);
             }
         }
 
@@ -132,7 +132,7 @@ namespace ZX.Commands
             return true;
         }
 
-        public override bool CanAfford(ZXEntity a)
+        public override bool CanExecute(ZXEntity a)
         {
             if (EntityTemplate == null || Entity == null)
                 return false;
@@ -198,7 +198,7 @@ namespace ZX.Commands
                 Build.PlaceBuilding(sender, target, entity.GetType(), true, true, EntityTemplate);
                 // A structure can be placed several times in a row. Once points run short, the
                 // command state is reset so no more placements are attempted.
-                if (!CanAfford(sender))
+                if (!CanExecute(sender))
                     SelectionController.GetInstance().ResetCommandState();
             }
             else if (entity is Unit)
@@ -228,7 +228,7 @@ namespace ZX.Commands
                 }
                 unit.InvokeAddToScene();
             }
-            // The charge comes after the placement, using the same cost that CanAfford checked.
+            // The charge comes after the placement, using the same cost that CanExecute checked.
             ZXMissionState.GetCurrentMissionState().EmpirePointsUsed += Entity.GetDefaultParams().EmpirePointsCost;
         }
         #endregion
@@ -266,7 +266,7 @@ namespace ZX.Commands
         #endregion
 
         #region Cost
-        public override ZXResourcesCost? GetCost(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
         {
             // A null cost means no regular resources are charged. Payment is in empire points.
             return null;

@@ -110,12 +110,12 @@ namespace ZX.Commands
             return true;
         }
 
-        public override bool CanAfford(ZXEntity a)
+        public override bool CanExecute(ZXEntity a)
         {
             if (EntityTemplate == null || Entity == null)
                 return false;
             // The base affordability check still has to pass on top of having a template.
-            if (!base.CanAfford(a))
+            if (!base.CanExecute(a))
                 return false;
             return true;
         }
@@ -193,7 +193,7 @@ namespace ZX.Commands
                 {
                     var c = unit.GetComponent<CCommandable>();
                     c.SetCurrentCommand(FindFirstCommand<Travel>());
-                    c.commandTarget.Position = r.GetNextWaypoint().Value;
+                    c.commandTarget.TargetPosition = r.GetNextWaypoint().Value;
 
                     var cr = unit.AddComponent<CRallyPoint>();
                     cr.ClearPath();
@@ -217,7 +217,7 @@ namespace ZX.Commands
         #endregion
 
         #region Cost
-        public override ZXResourcesCost? GetCost(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
         {
             if (Entity == null)
                 return null;

@@ -65,7 +65,7 @@ namespace ZX.Commands
                 return false;
             // When the entity lists a command as a prerequisite, that upgrade must be available on
             // the level first.
-            if (Entity.GetDefaultParams().CommandRequisite != null && !ZXLevelState.GetCurrent().CanUpgradeSpell(GameMain.GetInstance().FindCommandByType(Entity.GetDefaultParams().CommandRequisite)))
+            if (Entity.GetDefaultParams().CommandRequisite != null && !ZXLevelState.GetCurrent().IsCommandUsed(GameMain.GetInstance().FindCommandByType(Entity.GetDefaultParams().CommandRequisite)))
                 return false;
             return true;
         }

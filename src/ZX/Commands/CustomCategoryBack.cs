@@ -68,7 +68,7 @@ namespace ZX.Commands
             return StringTable.Lookup(-474403737) + Translate(StringTable.Lookup(-474412188)) + StringTable.Lookup(-474403729);
         }
 
-        public override bool CanAfford(ZXEntity a)
+        public override bool CanExecute(ZXEntity a)
         {
             return true;
         }

@@ -41,7 +41,7 @@ namespace ZX.Commands
         public override bool CanStart(ZXEntity a)
         {
             if (ZXMission.Current()?.MissionType == ZXMissionType.Swarm)
-                return ZXLevelState.Current().InCampaignSwarmMissionDeploymentMode;
+                return ZXLevelState.GetCurrent().InCampaignSwarmMissionDeploymentMode;
 
             if (ZXMission.Current()?.MissionType == ZXMissionType.Tactic)
                 return false;
@@ -65,7 +65,7 @@ namespace ZX.Commands
 
             if (unitTarget != null)
             {
-                if (ZXLevelState.Current().InCampaignSwarmMissionDeploymentMode)
+                if (ZXLevelState.GetCurrent().InCampaignSwarmMissionDeploymentMode)
                     return true;
 
                 Type dismissAtEntityType = unitTarget.DismissAtEntityType;
@@ -135,7 +135,7 @@ namespace ZX.Commands
             // cost of 100 wood returns 50 wood.
             costInResources.ScaleBy(a.GetDefaultParams().FactorResourcesReturn);
 
-            ZXLevelState.Current().AddResources(costInResources);
+            ZXLevelState.GetCurrent().ReturnResources(costInResources);
 
             // The death message goes out before Dispose so listeners still see a live entity.
             a.SendMessage(ZXMessage.EntityDeadMessage);
@@ -159,7 +159,7 @@ namespace ZX.Commands
                 SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Effects, a.GetDefaultParams().SoundsOnDestroy);
             }
 
-            if (ZXLevelState.Current().InCampaignSwarmMissionDeploymentMode)
+            if (ZXLevelState.GetCurrent().InCampaignSwarmMissionDeploymentMode)
                 ZXMissionState.GetCurrentMissionState().EmpirePointsUsed -= a.GetDefaultParams().EmpirePointsCost;
         }
 

@@ -56,7 +56,7 @@ namespace ZX.Commands
 					var cell = DXWorldGrid.GetNearestAvailableCellAroundAreaNearToDestiny(
 						1,
 						a.CellArea,
-						DXWorldGrid.CellFromPoint_Center(b.Position));
+						DXWorldGrid.CellFromPoint_Center(b.TargetPosition));
 
 					if (cell != null)
 						unit.Cell = cell.Value;
@@ -71,17 +71,17 @@ namespace ZX.Commands
 
                 if (unit != null)
                 {
-                    var bTargetEntity = b.EntityRef.Entity;
+                    var bTargetEntity = b.TargetEntity.Entity;
                     if (bTargetEntity != null && bTargetEntity.IsHostileNature(unitInside))
 					{
                         unitInside.GetCommandable().SetCurrentCommand(FindFirstCommand<Attack>());
-                        unitInside.GetCommandable().CurrentTarget = b;
+                        unitInside.GetCommandable().Target = b;
                         unitInside.GetCommandable().GetCurrentCommand().Execute(unitInside, b);
 					}
 					else
 					{
 					    unitInside.GetCommandable().SetCurrentCommand(FindFirstCommand<Travel>());
-                        unitInside.GetCommandable().CurrentTarget = b;
+                        unitInside.GetCommandable().Target = b;
                         unitInside.GetCommandable().GetCurrentCommand().Execute(unitInside, b);
                     }
                 }

@@ -60,23 +60,23 @@ namespace ZX.Commands
             var cell = DXWorldGrid.GetNearestAvailableCellAroundAreaNearToDestiny(
                 1,
                 a.CellArea,
-                DXWorldGrid.CellFromPoint_Center(b.Position));
+                DXWorldGrid.CellFromPoint_Center(b.TargetPosition));
 
             if (cell != null)
                 targetUnit.Cell = cell.Value;
 
-            var bTargetEntity = b.EntityRef.Entity;
+            var bTargetEntity = b.TargetEntity.Entity;
 
             if (bTargetEntity != null && bTargetEntity.IsHostileNature(targetUnit))
             {
                 targetUnit.GetCommandable().SetCurrentCommand(FindFirstCommand<Attack>());
-                targetUnit.GetCommandable().CurrentTarget = b;
+                targetUnit.GetCommandable().Target = b;
                 targetUnit.GetCommandable().GetCurrentCommand().Execute(targetUnit, b);
             }
             else
             {                
                 targetUnit.GetCommandable().SetCurrentCommand(FindFirstCommand<Travel>());
-                targetUnit.GetCommandable().CurrentTarget = b;
+                targetUnit.GetCommandable().Target = b;
                 targetUnit.GetCommandable().GetCurrentCommand().Execute(targetUnit, b);
             }
 

@@ -56,7 +56,7 @@ namespace ZX.Commands
         /// Resuming shows the energy, workers and food the building needs again; pausing has no
         /// cost.
         /// </summary>
-        public override ZXResourcesCost? GetCost(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
         {
             Building building = a as Building;
 

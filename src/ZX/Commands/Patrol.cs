@@ -53,7 +53,7 @@ namespace ZX.Commands
         protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
         {
             // The current position is recorded as the starting point of the patrol.
-            a.GetCommandable().CurrentTarget.StartPosition = a.Position;
+            a.GetCommandable().commandTarget.TargetOrigin = a.Position;
 
             CRallyPoint rallyPoint = a.AddComponent<CRallyPoint>();
             
@@ -61,15 +61,15 @@ namespace ZX.Commands
 			// a two-point route from here to the target.
 			if (rallyPoint.Path.Count > 0 && rallyPoint.Mode == CRallyPoint.TMode.Patrol && DXInputState.Current.IsKeyPressed(DXKeys.Shift))
 			{
-                rallyPoint.AddPoint(b.Position);
+                rallyPoint.AddPoint(b.TargetPosition, -1);
 			}
 			else
 			{
 				rallyPoint.Mode = CRallyPoint.TMode.Patrol;
                 rallyPoint.Path.Clear();
 
-				rallyPoint.AddPoint(a.Position);
-                rallyPoint.AddPoint(b.Position);
+				rallyPoint.AddPoint(a.Position, -1);
+                rallyPoint.AddPoint(b.TargetPosition, -1);
                 
 			}
         }

@@ -5,9 +5,7 @@ using System.Drawing;
 using DXVision;
 
 
-using ZX.WorldStuff;
 using ZX.Entities;
-using ZX.GUIObjects;
 
 namespace ZX.Commands
 {
@@ -110,7 +108,7 @@ namespace ZX.Commands
 
 		#region Overrides. Metodos
 
-		public override bool IsEnabled(ZXEntity entity)
+		public override bool CanExecute(ZXEntity entity)
 		{
 			return true;
 		}

@@ -1,7 +1,5 @@
 using DXVision;
-using ZX.WorldStuff;
 using ZX.Entities;
-using ZX.GUIObjects;
 using ZX.Components;
 
 namespace ZX.Commands

@@ -4,9 +4,7 @@ using System.Linq;
 using DXVision;
 
 
-using ZX.WorldStuff;
 using ZX.Entities;
-using ZX.GUIObjects;
 using ZX.Components;
 
 namespace ZX.Commands
@@ -31,9 +29,9 @@ namespace ZX.Commands
 		/// Checks run in order: a running progressive command blocks queueing, then power and
 		/// nearby enemies for structures.
 		/// </summary>
-		public override bool IsEnabled(ZXEntity entity)
+		public override bool CanExecute(ZXEntity entity)
 		{
-			if(!base.IsEnabled(entity))
+			if(!base.CanExecute(entity))
 				return false;
 
 			ZXCommand command = entity.GetCommandable().GetCurrentCommand();
@@ -155,7 +153,7 @@ namespace ZX.Commands
             return b.BuildingFactor;
         }
 
-        public override string GetProgressDescription(ZXEntity entity)
+        public override string GetProgressText(ZXEntity entity)
         {
             return string.Format(Translate("InfectedReparation_Desc"), entity.GetDefaultParams().Name);
         }
@@ -242,7 +240,7 @@ namespace ZX.Commands
         /// Non-infected repairs cost no food, energy or workers; all costs scale with missing life
         /// plus 5%, capped at 1.
         /// </summary>
-        public override Nullable<ZXResourcesCost> GetCost(ZXEntity entity)
+        public override Nullable<ZXResourcesCost> GetResourcesCostOfCommand(ZXEntity entity)
 		{
 			var cost = ZXResourcesCost.FromEntity(entity);
 

@@ -3,9 +3,7 @@ using System;
 using DXVision;
 
 
-using ZX.WorldStuff;
 using ZX.Entities;
-using ZX.GUIObjects;
 using ZX.Components;
 
 namespace ZX.Commands
@@ -50,18 +48,18 @@ namespace ZX.Commands
 		}
 
 		/// <summary>
-		/// Runs at once with no checks; IsEnabled requires at least 5 iron so the stock does not go
+		/// Runs at once with no checks; CanExecute requires at least 5 iron so the stock does not go
 		/// negative.
 		/// </summary>
 		protected override void OnExecute(ZXEntity entity, ZXCommandTarget target)
 		{
-			ZXLevelState.GetCurrent().ModifyIron(-5);
-			ZXLevelState.GetCurrent().ModifyGold((int)Math.Round(ZXLevelState.GetCurrent().GetIronPriceFactor() * 5));
+			ZXLevelState.GetCurrent().AddIron(-5);
+			ZXLevelState.GetCurrent().AddGold((int)Math.Round(ZXLevelState.GetCurrent().GetIronPriceFactor() * 5));
 		}
 
-		public override bool IsEnabled(ZXEntity entity)
+		public override bool CanExecute(ZXEntity entity)
 		{
-			if(!base.IsEnabled(entity))
+			if(!base.CanExecute(entity))
 				return false;
 
 			return ZXLevelState.GetCurrent().Iron >= 5;

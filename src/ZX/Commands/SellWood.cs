@@ -2,9 +2,7 @@ using System;
 using DXVision;
 
 
-using ZX.WorldStuff;
 using ZX.Entities;
-using ZX.GUIObjects;
 using ZX.Components;
 
 namespace ZX.Commands
@@ -42,17 +40,17 @@ namespace ZX.Commands
 		}
 
 		/// <summary>
-		/// Runs at once with no checks; IsEnabled requires at least 5 wood before this is offered.
+		/// Runs at once with no checks; CanExecute requires at least 5 wood before this is offered.
 		/// </summary>
 		protected override void OnExecute(ZXEntity entity, ZXCommandTarget target)
 		{
-			ZXLevelState.GetCurrent().ModifyWood(-5);
-			ZXLevelState.GetCurrent().ModifyGold((int)Math.Round(ZXLevelState.GetCurrent().GetWoodPriceFactor() * 5));
+			ZXLevelState.GetCurrent().AddWood(-5);
+			ZXLevelState.GetCurrent().AddGold((int)Math.Round(ZXLevelState.GetCurrent().GetWoodPriceFactor() * 5));
 		}
 
-		public override bool IsEnabled(ZXEntity entity)
+		public override bool CanExecute(ZXEntity entity)
 		{
-			if(!base.IsEnabled(entity))
+			if(!base.CanExecute(entity))
 				return false;
 
 			return ZXLevelState.GetCurrent().Wood >= 5;

@@ -2,7 +2,6 @@ using DXVision;
 
 using ZX.Entities;
 using ZX.Components;
-using ZX.GUIObjects;
 
 namespace ZX.Commands
 {
@@ -46,7 +45,7 @@ namespace ZX.Commands
 
 		}
 
-		public override bool IsEnabled(ZXEntity entity)
+		public override bool CanExecute(ZXEntity entity)
 		{
 			return true;
 		}
@@ -72,7 +71,7 @@ namespace ZX.Commands
 			// replacing the path.
 			if (entity.GetComponent<CRallyPoint>().Path.Count > 0 && DXInputState.Current.IsKeyPressed(DXKeys.Shift,false))
 			{
-				entity.GetComponent<CRallyPoint>().AddPoint(target.Position, -1);
+				entity.GetComponent<CRallyPoint>().AddPoint(target.TargetPosition, -1);
 				return;
 			}
 			// Otherwise the path is rebuilt from the building's own position to the target, so it
@@ -81,7 +80,7 @@ namespace ZX.Commands
 			rally.Mode = CRallyPoint.TMode.RallyPoint;
 			rally.Path.Clear();
 			rally.AddPoint(entity.Position,-1);
-			rally.AddPoint(target.Position,-1);   
+			rally.AddPoint(target.TargetPosition,-1);   
 		}
 
 		public override int PanelPosition

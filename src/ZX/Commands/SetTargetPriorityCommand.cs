@@ -72,7 +72,7 @@ namespace ZX.Commands
 			}
 		}
 
-		public override bool IsEnabled(ZXEntity entity)
+		public override bool CanExecute(ZXEntity entity)
 		{
 			return true;
 		}

@@ -1,9 +1,7 @@
 using DXVision;
 
 
-using ZX.WorldStuff;
 using ZX.Entities;
-using ZX.GUIObjects;
 using ZX.Components;
 
 namespace ZX.Commands

@@ -1,9 +1,7 @@
 using DXVision;
 
 
-using ZX.WorldStuff;
 using ZX.Entities;
-using ZX.GUIObjects;
 
 namespace ZX.Commands
 {
@@ -50,7 +48,7 @@ namespace ZX.Commands
 			return true;
 		}
 
-		public override bool  IsEnabled(ZXEntity entity)
+		public override bool  CanExecute(ZXEntity entity)
 		{
 			return true;
 		}

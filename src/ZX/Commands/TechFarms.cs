@@ -1,6 +1,4 @@
-using ZX.WorldStuff;
 using ZX.Entities;
-using ZX.GUIObjects;
 
 
 namespace ZX.Commands

@@ -1,6 +1,4 @@
 using ZX.Entities;
-using ZX.WorldStuff;
-using ZX.GUIObjects;
 
 namespace ZX.Commands
 {

@@ -1,8 +1,6 @@
 using System.Linq;
 using DXVision;
-using ZX.WorldStuff;
 using ZX.Entities;
-using ZX.GUIObjects;
 
 namespace ZX.Commands
 {

@@ -22,7 +22,7 @@ namespace ZX.Commands
         public static void ApplyAll()
         {
             foreach (var c in GameMain.GetInstance().Commands.OfType<Technology>())
-                ZXLevelState.Current.SetEntityAvailability(c, true);
+                ZXLevelState.GetCurrent().SetCommandUsed(c, true);
         }
 
         protected override void OnExecute(ZXEntity a, ZXCommandTarget target)
@@ -53,7 +53,7 @@ namespace ZX.Commands
         public override bool CanBeQueued =>
             false;
 
-        public override string GetStatusText(ZXEntity a) =>
+        public override string GetProgressText(ZXEntity a) =>
             string.Format(Translate(StringTable.Lookup(-474414338)), GetTitle(a));
 
         public override DXProjectImage GetMinimapImage(ZXEntity a)
@@ -64,9 +64,9 @@ namespace ZX.Commands
             return null;
         }
 
-        public override void OnCommandOrderCanceled(ZXEntity a)
+        public override void OnCommandCanceled(ZXEntity a)
         {
-            base.OnCommandOrderCanceled(a);
+            base.OnCommandCanceled(a);
         }
 
         public override bool CanStart(ZXEntity a)

@@ -66,9 +66,9 @@ namespace ZX.Commands
 
         public override bool CanBeQueued => false;
 
-        public override bool EntityCanExecuteCommand(ZXEntity a)
+        public override bool CanExecute(ZXEntity a)
         {
-            return base.EntityCanExecuteCommand(a);
+            return base.CanExecute(a);
         }
     }
     sealed class Train : CreateEntityCommand
@@ -94,7 +94,7 @@ namespace ZX.Commands
             {
                 // Veteran wording is used only when the level makes all units veteran and the
                 // entity is a Human that can be veteran.
-                if (ZXLevelState.Current.AllUnitsVeteran && ((Entity as Human)?.CanBeVeteran ?? false))
+                if (ZXLevelState.GetCurrent().AllUnitsVeteran && ((Entity as Human)?.CanBeVeteran ?? false))
                     _GetCommandTextDescription = string.Format(Translate(StringTable.Lookup(-474414403)), Entity.GetDefaultParams().Name + StringTable.Lookup(-474412778) + Translate(StringTable.Lookup(-474412769)) + StringTable.Lookup(-474403729));
                 else
                     _GetCommandTextDescription = string.Format(Translate(StringTable.Lookup(-474414403)), Entity.GetDefaultParams().Name);
@@ -144,7 +144,7 @@ namespace ZX.Commands
             builder.BuildingFactor += 33.333332f / (entity.GetDefaultParams().BuildingTime * 1000f);
         }
 
-        public override void OnCommandOrderCanceled(ZXEntity a)
+        public override void OnCommandCanceled(ZXEntity a)
         {
             RefundCosts();
         }
@@ -173,7 +173,7 @@ namespace ZX.Commands
                 else
                     newInstance.Position = a.Position;
                 newInstance.InvokeAddToScene(null);
-                ZXLevelState.Current.RegisterEntityBuilding(newInstance);
+                ZXLevelState.GetCurrent().OnNewUnit(newInstance);
 
                 var rpCreator = a.GetComponent<CRallyPoint>();
                 if (rpCreator != null)
@@ -185,7 +185,7 @@ namespace ZX.Commands
                     {
                         var b = newInstance.GetComponent<CCommandable>();
                         b.SetCurrentCommand(ZXCommand.FindFirstCommand<Travel>());
-                        b.commandTarget.Position = rpCreator.GetNextWaypoint().Value;
+                        b.commandTarget.TargetPosition = rpCreator.GetNextWaypoint().Value;
                         var rpCreated = newInstance.AddComponent<CRallyPoint>();
                         rpCreated.ClearPath();
                         rpCreated.AddPoint(newInstance.Position, -1);
@@ -196,7 +196,7 @@ namespace ZX.Commands
                 // The builder is removed only after spawning, because IsBuildingComplete and
                 // GetProgressFactor read it.
                 a.RemoveComponent<CBuilder>();
-                if (ZXLevelState.Current.AllUnitsVeteran && ((newInstance as Human)?.CanBeVeteran ?? false))
+                if (ZXLevelState.GetCurrent().AllUnitsVeteran && ((newInstance as Human)?.CanBeVeteran ?? false))
                     newInstance.IsVeteran = true;
                 SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.UnitVoices, newInstance.GetDefaultParams().SoundsOnCreation);
 
@@ -220,7 +220,7 @@ namespace ZX.Commands
             return b.BuildingFactor;
         }
 
-        public override string GetStatusText(ZXEntity a) =>
+        public override string GetProgressText(ZXEntity a) =>
             string.Format(Translate(StringTable.Lookup(-474414512)), Entity.GetDefaultParams().Name);
 
         protected override void CancelBuild(ZXEntity a)
@@ -228,12 +228,12 @@ namespace ZX.Commands
             // Reserving and then freeing the full cost returns the resources that were held for
             // this order.
             ReserveCosts();
-            ZXResourcesCost cost = GetCommandExecutionCost(a).Value;
-            ZXLevelState.Current.FreeResources(cost);
+            ZXResourcesCost cost = GetResourcesCostOfCommand(a).Value;
+            ZXLevelState.GetCurrent().ReturnResources(cost);
             a.RemoveComponent<CBuilder>();
         }
 
-        public override ZXResourcesCost? GetCommandExecutionCost(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
         {
             return ZXResourcesCost.FromType(EntityType);
         }
@@ -245,7 +245,7 @@ namespace ZX.Commands
         public override ZXHelp GetHelp(ZXEntity a)
         {
             ZXHelp q = base.GetHelp(a);
-            if (ZXLevelState.Current.GetFreeLabor() < 0)
+            if (ZXLevelState.GetCurrent().GetWorkersAvailable() < 0)
                 q.Error = Translate(StringTable.Lookup(-474414518));
             if (Entity.GetDefaultParams().OilGen < 0)
                 q.ExtraDescription += Translate(StringTable.Lookup(-474414491))
@@ -268,41 +268,41 @@ namespace ZX.Commands
         {
             var template = Entity.GetDefaultParams();
             if (template.FoodNeeded > 0)
-                ZXLevelState.Current.FreeFoodDedication(template.FoodNeeded);
+                ZXLevelState.GetCurrent().AddFood(template.FoodNeeded);
             if (template.EnergyNeeded > 0)
-                ZXLevelState.Current.FreeEnergyDedication(template.EnergyNeeded);
+                ZXLevelState.GetCurrent().AddEnergy(template.EnergyNeeded);
             if (template.WorkersNeeded > 0)
-                ZXLevelState.Current.FreeLaborDedication(template.WorkersNeeded);
+                ZXLevelState.GetCurrent().AddWorkers(template.WorkersNeeded);
 
             // A negative generation value means a cost, so its negation is the amount returned.
             if (template.OilGen < 0)
-                ZXLevelState.Current.FreeOil(-template.OilGen);
+                ZXLevelState.GetCurrent().AddOil(-template.OilGen);
             if (template.IronGen < 0)
-                ZXLevelState.Current.FreeIron(-template.IronGen);
+                ZXLevelState.GetCurrent().AddIron(-template.IronGen);
             if (template.WoodGen < 0)
-                ZXLevelState.Current.FreeWood(-template.WoodGen);
+                ZXLevelState.GetCurrent().AddWood(-template.WoodGen);
             if (template.StoneGen < 0)
-                ZXLevelState.Current.FreeStone(-template.StoneGen);
+                ZXLevelState.GetCurrent().AddStone(-template.StoneGen);
         }
 
         public void ReserveCosts()
         {
             var template = Entity.GetDefaultParams();
             if (template.FoodNeeded > 0)
-                ZXLevelState.Current.FreeFoodDedication(-template.FoodNeeded);
+                ZXLevelState.GetCurrent().AddFood(-template.FoodNeeded);
             if (template.EnergyNeeded > 0)
-                ZXLevelState.Current.FreeEnergyDedication(-template.EnergyNeeded);
+                ZXLevelState.GetCurrent().AddEnergy(-template.EnergyNeeded);
             if (template.WorkersNeeded > 0)
-                ZXLevelState.Current.FreeLaborDedication(-template.WorkersNeeded);
+                ZXLevelState.GetCurrent().AddWorkers(-template.WorkersNeeded);
 
             if (template.OilGen < 0)
-                ZXLevelState.Current.FreeOil(template.OilGen);
+                ZXLevelState.GetCurrent().AddOil(template.OilGen);
             if (template.IronGen < 0)
-                ZXLevelState.Current.FreeIron(template.IronGen);
+                ZXLevelState.GetCurrent().AddIron(template.IronGen);
             if (template.WoodGen < 0)
-                ZXLevelState.Current.FreeWood(template.WoodGen);
+                ZXLevelState.GetCurrent().AddWood(template.WoodGen);
             if (template.StoneGen < 0)
-                ZXLevelState.Current.FreeStone(template.StoneGen);
+                ZXLevelState.GetCurrent().AddStone(template.StoneGen);
         }
 
         public override int PanelPosition =>
@@ -315,13 +315,13 @@ namespace ZX.Commands
             }
         }
 
-        public override bool EntityCanExecuteCommand(ZXEntity a)
+        public override bool CanExecute(ZXEntity a)
         {
             // Checked before the base rules so that an unaffordable unit is rejected first.
             if (!CanAffordProduction(Entity))
                 return false;
 
-            if (base.EntityCanExecuteCommand(a) == false)
+            if (base.CanExecute(a) == false)
                 return false;
 
             return true;

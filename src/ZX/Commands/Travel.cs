@@ -28,7 +28,7 @@ namespace ZX.Commands
 
         public override bool CanStart(ZXEntity a) => true;
 
-        public override bool EntityCanExecuteCommand(ZXEntity a) => true;
+        public override bool CanExecute(ZXEntity a) => true;
 
         public override int PanelPosition => 1;
 
@@ -52,7 +52,7 @@ namespace ZX.Commands
             // where the unit stands.
             if(poModeRally.Path.Count == 1)
                 poModeRally.AddPoint(a.Position, 0);
-            poModeRally.AddPoint(target.Position, -1);
+            poModeRally.AddPoint(target.TargetPosition, -1);
         }
 
         protected override void CompleteExecution(ZXEntity a)

@@ -19,11 +19,11 @@ namespace ZX.Commands
         public override bool CanStart(ZXEntity a)
         {
             // The command center can never be undone through CanStart, even though
-            // EntityCanExecuteCommand still lists the command for it.
+            // CanExecute still lists the command for it.
             return CanBeUndone(a) && !(a is CommandCenter);
         }
 
-        public override bool EntityCanExecuteCommand(ZXEntity a)
+        public override bool CanExecute(ZXEntity a)
         {
             return CanBeUndone(a);
         }
@@ -49,14 +49,14 @@ namespace ZX.Commands
                 // A bonus placement returns its technology bonus instead of any resources.
                 if (componentBuildable?.IsBonus ?? false)
                 {
-                    ZXLevelState.Current.AddTechnologyBonus(a.Template, 1);
+                    ZXLevelState.GetCurrent().AddAvailableEntity(a.Template, 1);
                     a.Dispose();
                     return;
                 }
             }
             // An ordinary placement hands back its full cost.
             var cost = ZXResourcesCost.FromEntity(a);
-            ZXLevelState.Current.FreeResources(cost);
+            ZXLevelState.GetCurrent().ReturnResources(cost);
             a.Dispose();
         }
 
@@ -78,7 +78,7 @@ namespace ZX.Commands
 
         public override int PanelPosition => 5;
 
-        public override string GetStatusText(ZXEntity entity)
+        public override string GetProgressText(ZXEntity entity)
         {
             return string.Format(Translate(StringTable.Lookup(-474414088)), entity.GetDefaultParams().Name);
         }

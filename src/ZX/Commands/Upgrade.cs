@@ -41,7 +41,7 @@ namespace ZX.Commands
 
         public override ZXCommandProgessType ProgressType => ZXCommandProgessType.Progressive;
 
-        public override ZXResourcesCost? GetCommandExecutionCost(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
         {
             // The upgrade costs only the difference between the target type and the current
             // entity.
@@ -50,7 +50,7 @@ namespace ZX.Commands
 
         protected override void OnExecute(ZXEntity a, ZXCommandTarget target)
         {
-            var newResourcesCost = GetCommandExecutionCost(a).Value;
+            var newResourcesCost = GetResourcesCostOfCommand(a).Value;
             // The difference is set aside at the start, then removed on completion or handed back
             // on cancel.
             AddResources(newResourcesCost);
@@ -81,14 +81,14 @@ namespace ZX.Commands
             return c.BuildingFactor;
         }
 
-        public override string GetStatusText(ZXEntity entity) =>
+        public override string GetProgressText(ZXEntity entity) =>
             string.Format(Translate(StringTable.Lookup(-474414204)), Entity.GetDefaultParams().Name);
 
         protected override void CompleteExecution(ZXEntity a)
         {
             base.CompleteExecution(a);
 
-            var neededCost = GetCommandExecutionCost(a).Value;
+            var neededCost = GetResourcesCostOfCommand(a).Value;
             RemoveResources(neededCost);
 
             {
@@ -118,10 +118,10 @@ namespace ZX.Commands
 
         protected override void CancelBuild(ZXEntity a)
         {
-            ZXResourcesCost resourcesCost = GetCommandExecutionCost(a).Value;
+            ZXResourcesCost resourcesCost = GetResourcesCostOfCommand(a).Value;
             // Only the FactorResourcesReturn share of the difference is freed on cancel.
             resourcesCost.ScaleBy(a.GetDefaultParams().FactorResourcesReturn);
-            ZXLevelState.Current.FreeResources(resourcesCost);
+            ZXLevelState.GetCurrent().ReturnResources(resourcesCost);
             a.GetComponent<CBuildable>().CompleteConstruction();
             a.RemoveComponent<CBuildable>();
             RemoveResources(resourcesCost);
@@ -151,9 +151,9 @@ namespace ZX.Commands
         public override int PanelPosition =>
             5;
 
-        public override bool EntityCanExecuteCommand(ZXEntity a)
+        public override bool CanExecute(ZXEntity a)
         {
-            if (!base.EntityCanExecuteCommand(a))
+            if (!base.CanExecute(a))
                 return false;
 
             Structure structure = a as Structure;

@@ -28,7 +28,7 @@ namespace ZX.Commands
 
         public override bool UseCustomCountValue => true;
 
-        public override int GetCountValue(ZXEntity a)
+        public override int GetCustomCountValue(ZXEntity a)
         {
             return ZXMissionState.GetCurrentMissionState().NGrenades;
         }

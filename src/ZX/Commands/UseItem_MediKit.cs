@@ -53,7 +53,7 @@ namespace ZX.Commands
                         // 10000 is meant as far above any unit's missing health, so one kit fills
                         // every wounded unit in a single call; a smaller amount could leave
                         // heavily damaged units only partly healed.
-                        unit.GetLife().Heal(10000);
+                        unit.GetLife().AddHealing(10000);
                         found = true;
                     }
                 }
@@ -100,7 +100,7 @@ namespace ZX.Commands
         {
             return Translate("Restore the health of all humans (MEDIKIT)");
         }
-        public override bool IsEnabled(ZXEntity entity)
+        public override bool CanExecute(ZXEntity entity)
         {
             // This uses the same alive-and-damaged test as OnExecute, so the button is enabled
             // exactly when executing would heal someone and spend a kit.

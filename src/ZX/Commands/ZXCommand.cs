@@ -274,6 +274,12 @@ namespace ZX.Commands
     {
     }
 
+    public virtual void OnCommandOrderCompleted(ZXEntity entExecuter)
+    {
+    }
+
+    public virtual string GetProgressText(ZXEntity entExecuter) => GetTitle(entExecuter);
+
     public virtual bool Cancelable => GetDefaultParams().BuildingTime > 0;
 
     public void CancelBuilding(ZXEntity entExecuter, bool issueNextOrder)
@@ -396,7 +402,7 @@ namespace ZX.Commands
           return;
         if (GetDefaultParams().Activity > 0)
           ZXLevelState.GetCurrent().AddActivity(entExecuter.Cell, GetDefaultParams().Activity);
-        ZXEntity entity1 = target.TargetRef.Entity;
+        ZXEntity entity1 = target.TargetEntity.Entity;
         // With no target entity and an empty cell there is nothing to aim at. Activity has already
         // been added by this point.
         if (entity1 == null && target.GetCell().IsEmpty)
@@ -423,10 +429,10 @@ namespace ZX.Commands
           if (shotEffect != null)
             shotEffect.Start();
         }
-        if (GetDefaultParams().ProyectileType != ZXProjectileType.InmediateBullet)
+        if (GetDefaultParams().ProyectileType != ZXProyectileType.None)
         {
           PointF position = entExecuter.Position;
-          PointF pointF = entity1 == null ? target.Position : entity1.Position;
+          PointF pointF = entity1 == null ? target.TargetPosition : entity1.Position;
           // The projectile is only spawned when the aim point is set and lies within ActionRange
           // plus a margin of 5. Otherwise the shot is dropped without damage.
           if (pointF.IsEmpty || !position.InRange(pointF, GetDefaultParams().ActionRange + 5f))
@@ -482,7 +488,7 @@ namespace ZX.Commands
               projectile.Destiny = pointF;
           }
           else
-            projectile.Destiny = target.Position;
+            projectile.Destiny = target.TargetPosition;
           // A destination nearer than MinTargetDistance is pushed out along the same direction to
           // exactly that distance. If the destination equals the origin, the distance is zero and
           // the direction becomes NaN.
@@ -499,7 +505,7 @@ namespace ZX.Commands
           DXGame.Current.InvokeOnStartFrame(() => projectile.AddToScene(null));
         }
         else
-          ApplyDamage(entExecuter, entity1, entity1.Position);
+          ApplyDamage(entExecuter, entity1, entity1 == null ? target.TargetPosition : entity1.Position);
       }
       catch when (!DXGame.IsDebuggerAttached)
       {
@@ -594,7 +600,7 @@ namespace ZX.Commands
             if ((target as Building).Infected)
               return;
             (target as Building).AddComponent<CInfected>();
-            executer.GetEntityWatcher().SetWatching(false);
+            executer.GetEntityWatcher()?.ClearTarget();
           });
         // Ignition is a roll: BurnFactor is the probability, from 0 to 1, for living targets that
         // can take fire damage.
@@ -791,6 +797,12 @@ namespace ZX.Commands
       return true;
     }
 
+    /// <summary>
+    /// Whether the command can be used now (the button is enabled). Overrides set errorMessage
+    /// when they refuse, which GetHelp shows.
+    /// </summary>
+    public virtual bool CanExecute(ZXEntity entExecuter) => CheckPlayerOnlyVisibleCondicionsToUseTheCommand(entExecuter);
+
     public virtual bool CanStart(ZXEntity entExecuter)
     {
       if (GetDefaultParams() == null)
@@ -913,7 +925,7 @@ namespace ZX.Commands
         help.ExtraDescription = entitiesProvidedDescription;
       // The error comes from the player-visible checks, which can also issue the next order when
       // the queue is full.
-      help.Error = !CheckPlayerOnlyVisibleCondicionsToUseTheCommand(executer) ? errorMessage : null;
+      help.Error = !CanExecute(executer) ? errorMessage : null;
       return help;
     }
 

@@ -133,6 +133,14 @@ namespace ZX.Commands
             TargetEntity = (ZX.Entities.ZXEntity)null;
         }
 
+        /// <summary>
+        /// Empties the target: no entity, and position, size and origin back to default.
+        /// </summary>
+        public void Reset()
+        {
+            this = new ZXCommandTarget();
+        }
+
         #endregion Extensions
     }
 
@@ -185,17 +193,17 @@ namespace ZX.Commands
             return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage07();
         }
 
-        public override ZXResourcesCost? ResourcesCost(ZXEntity oZXEntity)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity oZXEntity)
         {
             return Info.ResourcesCost;
         }
 
-        public override bool IsEnabled(ZXEntity oZXEntity)
+        public override bool CanExecute(ZXEntity oZXEntity)
         {
-            if (base.IsEnabled(oZXEntity) == false) return false;
+            if (base.CanExecute(oZXEntity) == false) return false;
             // The base check runs first so that its own error message is kept. errorMessage is
             // only overwritten when the designer condition fails.
-            if (ZXCompiler.FIsSentenceTrue(Info.EnableCondition_ZXCode) == false)
+            if (ZXCompiler.EvaluateConditionString(Info.EnableCondition_ZXCode) == false)
             {
                 errorMessage = Info.TextWhenNotEnabled;
                 return false;
@@ -207,8 +215,8 @@ namespace ZX.Commands
         public override bool CanStart(ZXEntity oZXEntity)
         {
             if (base.CanStart(oZXEntity) == false) return false;
-            // Unlike IsEnabled, a false visibility condition sets no error message.
-            if (ZXCompiler.FIsSentenceTrue(Info.VisibleCondition_ZXCode) == false) return false;
+            // Unlike CanExecute, a false visibility condition sets no error message.
+            if (ZXCompiler.EvaluateConditionString(Info.VisibleCondition_ZXCode) == false) return false;
 
             return true;
         }
@@ -216,9 +224,9 @@ namespace ZX.Commands
         protected override void OnExecute(ZXEntity oZXEntity, ZXCommandTarget oInfo)
         {
             base.OnExecute(oZXEntity, oInfo);
-            // The script runs after the base handling and is called with null, so it gets neither
-            // the entity nor the target.
-            Info.Script.Exec(null);
+            // The script runs after the base handling. It gets neither the entity nor the target,
+            // and nothing is called when it finishes.
+            Info.Script.Execute(null);
         }
 
         // UseCustomCountValue
@@ -228,7 +236,7 @@ namespace ZX.Commands
             get { return string.IsNullOrWhiteSpace(Info.CounterExpression_ZXCode) == false; }
         }
 
-        public override int FCustomCount(ZXEntity oZXEntity)
+        public override int GetCustomCountValue(ZXEntity oZXEntity)
         {
             return ZXCompiler.EvaluateInt(Info.CounterExpression_ZXCode);
         }

@@ -1,7 +1,6 @@
 #region using
 using DXVision;
 using static DXVision.DX;
-using static ZX.ZXMath;
 #endregion
 
 namespace ZX.Commands

@@ -120,7 +120,7 @@ namespace ZX.Components
 						transition.DeltaCenter = new PointF(0, -1);
 						Entity.AddComponent(new DXComponentAnimation(animation, DXComponentAnimation.ActionOnFinishType.Remove));
 						Entity.RemoveComponent<CShadow>();
-						ZXLevelState.xid().xka(Entity);
+						ZXLevelState.GetCurrent().RemoveEntity(Entity);
 					}
 				}
 				ZXComponentMessage.ShowMessage(Entity, bonusCategory.GetPointsDescription(BonusPointType), 0.5f);

@@ -13,7 +13,7 @@ namespace ZX.Components
 	internal sealed class CBuildable : ZXComponent
 	{
 		private ZX.GUI.OEntityMeter _Meter;
-		private ZXBuildMode _BuildMode = ZXBuildMode.Self;
+		private ZXBuildMode _BuildMode = ZXBuildMode.Building;
 		private bool _IsBonus = false;
 		private bool _BuildFinished;
 
@@ -56,7 +56,7 @@ namespace ZX.Components
 
 			// Self-built structures are flagged as under construction as soon as they are
 			// attached.
-			if (BuildMode == ZXBuildMode.Self) (Entity as Structure).IsBeingBuilt = true;
+			if (BuildMode == ZXBuildMode.Building) (Entity as Structure).IsBeingBuilt = true;
 		}
 		protected override void OnInitInstance()
 		{
@@ -68,11 +68,11 @@ namespace ZX.Components
 		{
 			if (_BuildingFactor < 1)
 			{
-				if (BuildMode == ZXBuildMode.Self) (Entity as Structure).IsBeingBuilt = true;
+				if (BuildMode == ZXBuildMode.Building) (Entity as Structure).IsBeingBuilt = true;
 
 				// A factor of exactly 0 marks the first tick of a new construction: life starts at
 				// 20% and the other 80% is regenerated while building.
-				if (BuildingFactor == 0 && BuildMode == ZXBuildMode.Self)
+				if (BuildingFactor == 0 && BuildMode == ZXBuildMode.Building)
 				{
 					// building creation is started
 					var life = Entity.GetComponent<CLife>();
@@ -88,7 +88,7 @@ namespace ZX.Components
 				BuildingFactor += factorDelta;
 
 				// life
-				if (BuildMode == ZXBuildMode.Self)
+				if (BuildMode == ZXBuildMode.Building)
 				{
 					var life = Entity.GetComponent<CLife>();
 					if (life != null)
@@ -164,7 +164,7 @@ namespace ZX.Components
 					// Outside the selection game system the completion alert is skipped, and the
 					// return also skips restoring the visuals and removing the component.
 					if (!(GameMain.GetInstance().CurrentGameSystem is SelectionController)) return;
-					if (BuildMode == ZXBuildMode.Self)
+					if (BuildMode == ZXBuildMode.Building)
 					{
 						MapAlertService.GetInstance().NotifyConstructionCompleted(e as ZXEntity);
 					}

@@ -93,7 +93,7 @@ namespace ZX.Components
 			_ShadowObject.Y += 0.35f;
 			_ShadowObject.X += 0.22f;
 			_ShadowObject.ScalingXY = 1.2f;
-			_ShadowObject.ApplyShearXFromBottom(CShadow.sje());
+			_ShadowObject.ApplyShearXFromBottom(CShadow.GetShearFactor());
 
 			_SceneObject.AddObject(_ShadowObject);
 		}

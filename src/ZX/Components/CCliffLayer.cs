@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DXVision;
 using System.Drawing;
-using SmartPropertyGrid;
 using System.ComponentModel;
 using System.Drawing.Design;
 using ZX.Entities;

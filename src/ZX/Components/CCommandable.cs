@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DXVision;
-using SmartPropertyGrid;
 using System.ComponentModel;
 using ZX.Commands;
 using ZX.Entities;
@@ -20,7 +19,8 @@ namespace ZX.Components
         internal ZXCommandTarget commandTarget;
 
         /// <summary>
-        /// Returned for every entity not on Team1, so all of them share this one list instance.
+        /// Returned for every entity not on the player team, so all of them share this one list
+        /// instance.
         /// </summary>
         public static List<ZXCommand> sharedCommands = new List<ZXCommand>();
         private static List<ZXCommand> outOfBoundsZoneCommands = null;
@@ -213,9 +213,8 @@ namespace ZX.Components
                 }
                 ZXCommand temp = OrdersQueued[position].GetCommand();
                 ZXCommandTarget target = OrdersQueued[position].Target;
-                // A cancelled order's cost is refunded against its target entity before it leaves
-                // the queue.
-                temp.RefundCost(target.Target.Entity);
+                // A cancelled order's cost is refunded to the executer before it leaves the queue.
+                temp.RefundCost(this.Entity as ZXEntity);
                 this.OrdersQueued.RemoveAt(position);
             }
         }
@@ -224,7 +223,7 @@ namespace ZX.Components
         {
             get
             {
-                if((this.Entity as ZXEntity).Team != Team.Team1)
+                if((this.Entity as ZXEntity).Team != ZXTeamType.Player)
                 {
                     return sharedCommands;
                 }
@@ -414,6 +413,22 @@ namespace ZX.Components
             if(this.GetCurrentCommand() != null && this.GetCurrentCommand().Cancelable)
             {
                 this.GetCurrentCommand().CancelBuilding(this.Entity as ZXEntity, true);
+            }
+        }
+        /// <summary>
+        /// Drops every order: the queue is cleared, a cancelable current command is cancelled
+        /// with its refund, and the entity falls back to Stop or to no command.
+        /// </summary>
+        public void CancelCommands()
+        {
+            this.ClearQueuedOrders();
+            if(this.GetCurrentCommand() != null && this.GetCurrentCommand().Cancelable)
+            {
+                this.CancelCurrentCommand();
+            }
+            else
+            {
+                this.IssueNextOrder();
             }
         }
         public void ClearQueuedOrders()

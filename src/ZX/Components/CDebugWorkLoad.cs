@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using DXVision;
-using SmartPropertyGrid;
 using System.ComponentModel;
 
 namespace ZX.Components

@@ -166,7 +166,7 @@ namespace ZX.Components
 
             Point originCell = base.Entity.Cell;
 
-            if (owner.TargetPriority == ZXTargetPriorityType.Any)
+            if (owner.TargetPriority == ZXTargetPriorityType.Nearest)
             {
                 if (minDistance > 0)
                 {

@@ -146,8 +146,8 @@ namespace ZX.Components
             // daily and command center waves.
             if (NUnitsGenerated >= Params.InfectionNestMaxUnits * Configuration.InfectedFactor) return;
 
-            int nCurrHour = ZXLevelState.Get().ColonyHours;
-            int nCurrDay = ZXLevelState.Get().ColonyDays;
+            int nCurrHour = ZXLevelState.GetCurrent().ColonyHours;
+            int nCurrDay = ZXLevelState.GetCurrent().ColonyDays;
 
             // Every 60 IA frames, a half-size group is sent toward a weighted activity cell, if
             // one is found.
@@ -186,7 +186,7 @@ namespace ZX.Components
             }
 
             //  Day generation of infected for the Command Center.
-            if (ZXLevelState.Get().HasCommandCenter
+            if (ZXLevelState.GetCurrent().HasCommandCenter
                 && nCurrDay >= 20
                 && nCurrDay > _LastDayInfectedToCommandCenter
                 && (nCurrDay + Entity.HashCode) % 5 == 0)
@@ -370,7 +370,7 @@ namespace ZX.Components
             if (InfectionSmokeRef.Entity != null)
             {
                 DXEntityPool.Free(InfectionSmokeRef.Entity);
-                InfectionSmokeRef.Entity = null;
+                InfectionSmokeRef = (DXEntity)null;
             }
         }
     }

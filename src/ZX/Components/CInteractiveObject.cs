@@ -155,16 +155,16 @@ namespace ZX.Components
                     // interaction.
                     if (unitStep is Unit
                         && unitStep.GetBehaviour() != null && unitStep.GetBehaviour().Behaviour.Data.TargetEntity.Entity == Entity &&
-                        !(unitStep.GetCommandable()?.GetCommand() is Attack))
+                        !(unitStep.GetCommandable()?.GetCurrentCommand() is Attack))
                     {
                         // Cleared now so the next scan does not trigger again, and again at frame
                         // start in case a command was re-set in between.
                         unitStep.GetBehaviour().Behaviour.Data.TargetEntity.Entity = null;
-                        unitStep.GetCommandable().CleanAllCommands();
+                        unitStep.GetCommandable().CancelCommands();
                         DXGame.Current.InvokeOnStartFrame(() =>
                         {
                             unitStep.GetBehaviour().Behaviour.Data.TargetEntity.Entity = null;
-                            unitStep.GetCommandable().CleanAllCommands();
+                            unitStep.GetCommandable().CancelCommands();
                             // With one interaction per group, every army unit heading to this
                             // object is also stopped, so a group triggers it only once.
                             if (GetTemplateConfiguration().JustOneInteractionPerGroup)
@@ -173,7 +173,7 @@ namespace ZX.Components
                                     if (hu.GetBehaviour().Behaviour.Data.TargetEntity.Entity == Entity)
                                     {
                                         hu.GetBehaviour().Behaviour.Data.TargetEntity.Entity = null;
-                                        hu.GetCommandable().CleanAllCommands();
+                                        hu.GetCommandable().CancelCommands();
                                     }
                                 }
 

@@ -268,7 +268,7 @@ namespace ZX.Components
 
 
                 // Dead units are kept in the scene with movement and collisions turned off. Every
-                // other entity is disposed.
+                // other entity is disposed, after what it leaves behind is spawned below.
                 if (e is Unit)
                 {
                     CMovable cMovable = e.GetMovable();
@@ -285,8 +285,6 @@ namespace ZX.Components
                         body.CollisionMask = 0;
                     }
                 }
-                else
-                    e.Dispose();
 
 
                 System.Collections.Generic.List<DXEntity> entities = e.EntitiesToCreateOnDestroy;
@@ -307,6 +305,8 @@ namespace ZX.Components
                         return true;
                     });
                 }
+                if (!(e is Unit))
+                    e.Dispose();
             }
         }
 
@@ -358,7 +358,7 @@ namespace ZX.Components
                 return;
 
 
-            if ((Entity as ZXEntity).Team == ZXTeamType.Player1)
+            if ((Entity as ZXEntity).Team == ZXTeamType.Player)
                 entityMeter.SetStyle(UiResources.BorderedLimeMeterStyle);
             else if ((Entity as ZXEntity).Team == ZXTeamType.Zombie)
                 entityMeter.SetStyle(UiResources.RedMeterStyle);

@@ -99,7 +99,7 @@ namespace ZX.Components
 
 
 
-            if (((ZXEntity)Entity).Enabled && ((ZXEntity)Entity).Team == ZXTeamType.Hero)
+            if (((ZXEntity)Entity).Enabled && ((ZXEntity)Entity).Team == ZXTeamType.Player)
             {
                 if (LastCellUpdatedFog != Entity.Cell)
                 {
@@ -161,7 +161,7 @@ namespace ZX.Components
 
 
                 // An entity with no life component counts as alive.
-                if (((entity.GetLife()?.IsAlive ?? true) && entity.Team == ZXTeamType.Hero))
+                if (((entity.GetLife()?.IsAlive ?? true) && entity.Team == ZXTeamType.Player))
                 {
                     // Buildings reveal fog only when they change cell. Every entity also reveals
                     // fog on every 20th frame slot, which also picks up range changes.

@@ -79,7 +79,7 @@ namespace ZX.Components
                 if (!DXGame.IsInDesigner)
                 {
                     ZXMiniMapIndicatorInfo ff = new ZXMiniMapIndicatorInfo(Entity);
-                    ZXLevelState.GetMain().AddMiniMapIndicator(ff);
+                    ZXLevelState.GetCurrent().AddMiniMapIndicator(ff);
                     // This image is the default icon when no type below matches.
                     DXProjectImage image = ImageCatalog.ImageCatalogPartA.GetGalleryImage528829249000669640();
                     if (Entity.HasComponent<CNameID>())
@@ -181,7 +181,7 @@ namespace ZX.Components
             // Removed stops the removal from being scheduled twice while it waits for the next
             // frame start.
             if (Removed) return;
-            if (GetComponentConfiguration().InfoType == TComponentConfiguration.ZXTypeOfMiniMapInfo.Auto && Entity is Building && WasNeutraJoinable && ((Building)Entity).Team == ZXTeamType.Hero)
+            if (GetComponentConfiguration().InfoType == TComponentConfiguration.ZXTypeOfMiniMapInfo.Auto && Entity is Building && WasNeutraJoinable && ((Building)Entity).Team == ZXTeamType.Player)
             {
                 Removed = true;
                 // Removal is deferred to the start of the next frame, because removing a component

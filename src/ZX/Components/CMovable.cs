@@ -143,9 +143,8 @@ namespace ZX.Components
 
             if (this.Entity is ZXEntity zxc)
             {
-                // Scales every IsIAFrameModule interval used in RequestPath. Rounding may give 0
-                // for factors below 0.5.
-                this.m_PathFindingDelay = (int)Math.Round(zxc.FactorDelayPathFindingPerformace);
+                // Scales every IsIAFrameModule interval used in RequestPath.
+                this.m_PathFindingDelay = zxc.FactorDelayPathFindingPerformace;
             }
         }
 
@@ -946,12 +945,12 @@ namespace ZX.Components
             ZXEntity u = this.Entity as ZXEntity;
             if (u != null && u.GetDefaultParams().CanJump)
             {
-                ZXAnimationType actionAnim = u.GetSprite().sld.Action;
+                ZXAnimationType actionAnim = u.GetSprite().CurrentAnimation.Action;
                 if (this.IsJumping)
                 {
                     // Está saltando. Comprobar animación.
-                    float campAni = u.GetSprite().skz;
-                    u.GetSprite().sld.Loop = false;
+                    float campAni = u.GetSprite().animationProgress;
+                    u.GetSprite().animationState.Loop = false;
 
                     // Height follows a piecewise arc over animation progress. It is 0 until 0.2,
                     // rises to 0.3 at 0.5, falls back to 0 at 0.8, and is 0 afterwards. For
@@ -982,7 +981,7 @@ namespace ZX.Components
                     // Jump finished: back to the run animation, collisions restored from the
                     // entity's own mask, and movement mode forced to Run (MovementMode's setter is
                     // bypassed, so the bell factor is not recalculated).
-                    u.GetSprite().slu(new SpriteAnimation(ZXAnimationType.Run, this.Params.TimeAniRun, true, false, false), false);
+                    u.GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Run, this.Params.TimeAniRun, true, false, false), false);
                     if (u.Body != null)
                     {
                         u.Body.CollisionMask = u.BodyCollisionMask;
@@ -1036,7 +1035,7 @@ namespace ZX.Components
                                 // pass over the obstacle. They are restored when the jump ends.
                                 u.Body.CollisionMask = 0;
                             }
-                            u.GetSprite().slu(new SpriteAnimation(ZXAnimationType.Jump, this.Params.TimeAniJump, false, false, false), false);
+                            u.GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Jump, this.Params.TimeAniJump, false, false, false), false);
                             // Jump speed scales with distance so the unit covers pixDist within
                             // TimeAniJump. For example, distance 2 and TimeAniJump 1200 give 1800
                             // * 2 / 1200 = 3.
@@ -1162,7 +1161,7 @@ namespace ZX.Components
                 // The unit only turns to its heading when it is at least walking and actually
                 // moves at half its target speed or more. This way, being pushed slowly does not
                 // rotate it.
-                if (computedBody.GetSprite().sld.Action >= ZXAnimationType.Walk && computedBody.Body.Velocity.LengthGreaterOrEqualThan(this.m_TargetSpeed * 0.5f))
+                if (computedBody.GetSprite().CurrentAnimation.Action >= ZXAnimationType.Walk && computedBody.Body.Velocity.LengthGreaterOrEqualThan(this.m_TargetSpeed * 0.5f))
                 {
                     Point? firstWayPoint = this.GetFirstPathCell();
 
@@ -1267,8 +1266,8 @@ namespace ZX.Components
                     ZXCommand command = null;
                     if ((this.Entity as ZXEntity).GetCommandable() != null)
                     {
-                        command = (this.Entity as ZXEntity).GetCommandable().rnf();
-                        ZXAnimationType action = (this.Entity as ZXEntity).GetSprite().sld.Action;
+                        command = (this.Entity as ZXEntity).GetCommandable().GetCurrentCommand();
+                        ZXAnimationType action = (this.Entity as ZXEntity).GetSprite().CurrentAnimation.Action;
 
                         // An attacking human gets the raised "unhold in attack" mass and is
                         // otherwise left alone, so it barely moves while shooting.
@@ -1428,13 +1427,13 @@ namespace ZX.Components
             PointF difPos = target.Minus(this.Entity.Position);
 
             float finalSpeed;
-            // With a bell factor, speed follows the sprite animation progress skz (0..1). It ramps
-            // up to 1 at skz == m_BellFactor and falls back to 0 at skz == 1. The value is
+            // With a bell factor, speed follows the sprite animation progress p (0..1). It ramps
+            // up to 1 at p == m_BellFactor and falls back to 0 at p == 1. The value is
             // squared, scaled by 2.5 and floored at half the target speed. For example, bell 0.5,
-            // skz 0.25 and speed 2 give t 0.5, then 0.25 * 2.5 * 2 = 1.25.
+            // p 0.25 and speed 2 give t 0.5, then 0.25 * 2.5 * 2 = 1.25.
             if (this.m_BellFactor > 0)
             {
-                float time = ((ZXEntity)this.Entity).GetSprite().skz;
+                float time = ((ZXEntity)this.Entity).GetSprite().animationProgress;
                 if (time <= this.m_BellFactor)
                 {
                     time = time / this.m_BellFactor;
@@ -1766,7 +1765,7 @@ namespace ZX.Components
 
             freeCell = cellF;
 
-            mask = (this.Entity as ZXEntity).PathfindingMask;
+            mask = (uint)(this.Entity as ZXEntity).PathfindingMask;
 
             if (cellI == freeCell)
             {

@@ -43,13 +43,13 @@ namespace ZX.Components
 		{
 			base.OnSceneAdded();
 
-			if (ZXLevelState.Current != null)
+			if (ZXLevelState.GetCurrent() != null)
 			{
 				// Registers the trimmed, upper-cased ID with the current level state, so " gate1 "
 				// and "GATE1" land as the same entry; null, empty or whitespace IDs and scenes
 				// with no level state add nothing.
 				if (!String.IsNullOrWhiteSpace(this.NameID))
-					ZXLevelState.Current.NameIDsDefined.Add(this.NameID.Trim().ToUpper());
+					ZXLevelState.GetCurrent().NameIDsDefined.Add(this.NameID.Trim().ToUpper());
 			}
 		}
 

@@ -129,9 +129,9 @@ namespace ZX.Components
 				SelectionController.GetInstance().ShowPointNotification(Entity.Cell, String.Format(Translate("JOIN:RADIOMSG:1"), (Entity as ZXEntity).GetDisplayName()), Color.YellowGreen, (Entity as ZXEntity).GetImage());
 
 				(Entity as ZXEntity).Team = ZXTeamType.Player;
-				(Entity as ZXEntity).GetSelectable().PlayerTeamJustJoined();
+				(Entity as ZXEntity).GetSelectable().ApplyMinimapColor();
 
-				(Entity as ZXEntity)?.GetLife()?.ResetAfterJoin();
+				(Entity as ZXEntity)?.GetLife()?.UpdateMeterColor();
 
 				(Entity as ZXEntity).UpdateBodyCategoryMask();
 
@@ -151,7 +151,7 @@ namespace ZX.Components
 
 		private void ExecJoin()
 		{
-			this.ScriptOnJoin.InvokeAndForget(null);
+			this.ScriptOnJoin.Execute(null);
 		}
 	}
 }

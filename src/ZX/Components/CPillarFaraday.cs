@@ -131,7 +131,7 @@ namespace ZX.Components
 			{
 				var bPP = item2.Position;
 				foundTarget = true;
-				(item2 as Unit).GetLife().Damage(60, true, ZXDamageType.Shock);
+				(item2 as Unit).GetLife().TryApplyDamage(60, true, ZXDamageType.Shock);
 
 				// A beam is drawn only for a target still within 1.5 of its position after the
 				// damage and not within 0.3 of a target already hit, so targets that overlap share

@@ -458,7 +458,7 @@ namespace ZX.Components
 
             public bool IsTerminator
             {
-                get => Shape.IsAnyOf(TypeOfShape.TerminatorE, TypeOfShape.TerminatorW, TypeOfShape.TerminatorS, TypeOfShape.TerminatorN);
+                get => Shape.EqualsAny(TypeOfShape.TerminatorE, TypeOfShape.TerminatorW, TypeOfShape.TerminatorS, TypeOfShape.TerminatorN);
             }
         }
 

@@ -77,7 +77,7 @@ namespace ZX.Components
             if (Configuration.Timing == MyConfiguration.TypeOfTiming.OnlyOnce && NTimesTrigguered > 0) return;
             // Checks the area only every twentieth update step.
             if (!IsIAFrameModule(20)) return;
-            if (!ZXCompiler.Conditional(Configuration.Condition_ZXCode)) return;
+            if (!ZXCompiler.EvaluateConditionString(Configuration.Condition_ZXCode)) return;
 
             // Takes the first player-team unit standing in the entity's cell area. The cast gives
             // null for a non-Unit entity, so any entity on this layer is assumed to be a Unit.
@@ -106,7 +106,7 @@ namespace ZX.Components
                     // position, and only when the value is positive.
                     if (Configuration.ActivityNoyse > 0)
                     {
-                        ZXLevelState.Current.MakeNoise(entityOnTileFurure.Cell, Configuration.ActivityNoyse);
+                        ZXLevelState.GetCurrent().AddActivity(entityOnTileFurure.Cell, Configuration.ActivityNoyse);
                     }
 
 

@@ -71,7 +71,7 @@ namespace ZX.Components
             // limit.
             if (message is MsgEntityInteracted)
             {
-                if (ZXCompiler.Conditional(Configuration.Condition_ZXCode))
+                if (ZXCompiler.EvaluateConditionString(Configuration.Condition_ZXCode))
                 {
                     // Script may be null here after a public configuration assigned null, so the
                     // call is guarded.

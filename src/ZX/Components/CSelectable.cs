@@ -419,7 +419,7 @@ namespace ZX.Components
             }
             else
             {
-                if ((Entity as ZXEntity).Relation == ZXRelationshipType.Ally)
+                if ((Entity as ZXEntity).Relation == ZXRelationshipType.Friend)
                 {
                     _selector2.ColorHue = ZXEntity.GetPlayerTeamColor();
                 }

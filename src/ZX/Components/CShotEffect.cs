@@ -571,7 +571,7 @@ namespace ZX.Components
                 // The flash stays visible while a flipped effect's unit is still in its attack
                 // animation with an rph result, or while game time lies strictly inside the fade
                 // window after Start.
-                if (m_spe.isFlipped && (currEntity.GetSprite()?.animationState.Action == ZXAnimationType.Attack && currEntity.GetEntityWatcher()?.rph() != null) ||
+                if (m_spe.isFlipped && (currEntity.GetSprite()?.animationState.Action == ZXAnimationType.Attack && currEntity.GetEntityWatcher()?.GetTarget() != null) ||
                     (DXGame.Current.GameTimeInt > this.m_tStartEffect && DXGame.Current.GameTimeInt < this.m_tStartEffect + this.m_spe.fadeTime))
                 {
                     m_isGameRunning = false;

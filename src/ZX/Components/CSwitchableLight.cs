@@ -440,14 +440,14 @@ namespace ZX.Components
                         {
                             foreach (var aTreatedEntity in DXWorldGrid.EntitiesAtCell(Entity.Cell, 1024u))
                             {
-                                (aTreatedEntity as Unit).GetLife().ApplyDamage(amount, true, damageType);
+                                (aTreatedEntity as Unit).GetLife().TryApplyDamage(amount, true, damageType);
                             }
                         }
                         else
                         {
                             foreach (var aTreatedEntity in DXWorldGrid.EntitiesAtCellArea(Entity.CellArea, 1024u))
                             {
-                                (aTreatedEntity as Unit).GetLife().ApplyDamage(amount, true, damageType);
+                                (aTreatedEntity as Unit).GetLife().TryApplyDamage(amount, true, damageType);
                             }
                         }
                        

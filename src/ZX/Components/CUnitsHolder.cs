@@ -197,8 +197,8 @@ namespace ZX.Components
 
                     SelectionController.GetInstance().MarkSelectionChanged();
 
-                    (entity as ZXEntity).GetMovable().Stop();
-                    (entity as ZXEntity).GetCommandable().RunCommand(ZXCommand.FindFirstCommand<Hold>());
+                    (entity as ZXEntity).GetMovable().ClearTarget();
+                    (entity as ZXEntity).GetCommandable().SetCurrentCommand(ZXCommand.FindFirstCommand<Hold>());
 
                     // The slot is filled before the component and body masks are updated, because
                     // UpdateBodyCategoryMask may look at the occupants.
@@ -210,7 +210,7 @@ namespace ZX.Components
                     (entity as ZXEntity).UpdateBodyCategoryMask();
 
                     (entity as ZXEntity).RangeBonus = Params.RangeBonus;
-                    (entity as ZXEntity).GetMapWatcher().Refresh();
+                    (entity as ZXEntity).GetMapWatcher().ResizeWatchObject();
 
                     DXGame.Current.InvokeOnStartFrame(delegate
                     {
@@ -309,9 +309,9 @@ namespace ZX.Components
 
                     entity.Z_Offset = 0;
 
-                    (entity as ZXEntity).GetCommandable().ResetCommands();
+                    (entity as ZXEntity).GetCommandable().CancelCommands();
                     (entity as ZXEntity).RangeBonus = 0;
-                    (entity as ZXEntity).GetMapWatcher().Refresh();
+                    (entity as ZXEntity).GetMapWatcher().ResizeWatchObject();
 
                     entity.PhysicsDisabled = false;
 

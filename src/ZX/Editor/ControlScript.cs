@@ -129,8 +129,8 @@ namespace ZX.Editor
             buttonDown.Enabled = SelectedAction != null && !SelectedAction.IsTheLastAction;
             // Into is enabled only next to a sibling that passes IsMouseHITest, overriding the
             // plain non-null check made above.
-            buttonInto.Enabled = (SelectedAction?.PreviousAction?.IsMouseHITest()??false) || (SelectedAction?.NextAction?.IsMouseHITest()??false);
-            buttonOut.Enabled = SelectedAction != null && ((SelectedAction.ParentAction?.IsMouseHITest()??false) && SelectedAction.ParentAction.ParentAction != null);
+            buttonInto.Enabled = (SelectedAction?.PreviousAction?.HasChildrenActions()??false) || (SelectedAction?.NextAction?.HasChildrenActions()??false);
+            buttonOut.Enabled = SelectedAction != null && ((SelectedAction.ParentAction?.HasChildrenActions()??false) && SelectedAction.ParentAction.ParentAction != null);
 
             ColorizeButton(buttonInto);
             ColorizeButton(buttonRemove);
@@ -278,7 +278,7 @@ namespace ZX.Editor
             {
                 // A selected action that passes IsMouseHITest takes the new action as its last
                 // child; any other selection gets it as the next sibling in the same parent.
-                if (SelectedAction.IsMouseHITest())
+                if (SelectedAction.HasChildrenActions())
                 {
                     SelectedAction.AddChild(action);
                     cursel.Nodes.Add(node);
@@ -405,7 +405,7 @@ namespace ZX.Editor
 
             // A preceding container is tried first, and the action is appended as its last child;
             // only when there is none does it go in as the first child of a following container.
-            if (action.PreviousAction?.IsMouseHITest() ?? false)
+            if (action.PreviousAction?.HasChildrenActions() ?? false)
             {
                 // Both nodes are taken before the action is detached, because removing it changes
                 // which actions count as previous and next.
@@ -416,7 +416,7 @@ namespace ZX.Editor
                 action.ParentAction.RemoveChild(action);
                 pt.AddChild(action);
             }
-            else if(action.NextAction?.IsMouseHITest() ?? false)
+            else if(action.NextAction?.HasChildrenActions() ?? false)
             {
                 var np = node.NextNode;
                 node.Remove();
@@ -442,7 +442,7 @@ namespace ZX.Editor
 
             // Lifting out needs a parent that passes IsMouseHITest and that itself has a parent,
             // the same rule that enables the out button.
-            if (paction?.IsMouseHITest()==false)return;
+            if (paction?.HasChildrenActions()==false)return;
             if (paction?.ParentAction == null) return;
 
             // The container's own parent is known to exist here, so the container node has a

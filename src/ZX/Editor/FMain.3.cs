@@ -150,7 +150,7 @@ namespace ZX.Editor
             //...ORDINO LA LISTA IN BASE AL DESCRIPTION DELLE LEVEL EVENT
             LevelExtension.LevelEvents.Sort((a, b) =>
             {
-                return string.Compare(a.Description, b.Description, true);
+                return string.Compare(a.Name, b.Name, true);
             });
             // While this flag is set, OnLevelEventSelected returns at once, so clearing and
             // rebinding the DataSource does not push a null or stale event into the property grid
@@ -437,7 +437,7 @@ namespace ZX.Editor
             if (ProjectFile.SteamVisibility == ZXModFileProject.TSteamVisibility.Friend)
                 SteamUGC.SetItemVisibility(info, ERemoteStoragePublishedFileVisibility.k_ERemoteStoragePublishedFileVisibilityFriendsOnly);
 
-            if (ProjectFile.SteamVisibility == ZXModFileProject.TSteamVisibility.Private)
+            if (ProjectFile.SteamVisibility == ZXModFileProject.TSteamVisibility.Hidden)
                 SteamUGC.SetItemVisibility(info, ERemoteStoragePublishedFileVisibility.k_ERemoteStoragePublishedFileVisibilityPrivate);
 
             if (ProjectFile.SteamVisibility == ZXModFileProject.TSteamVisibility.Public)

@@ -10,6 +10,16 @@ namespace ZX.Editor
 {
 	public sealed partial class FMain : Form
 	{
+		private Label authorNameLabel, brushShapeLabel, brushSizeTitleLabel, codeHelpLabel, codeHintLabel, codeTitleLabel, commandsHelpLabel, commandsHintLabel, commandsTitleLabel, descriptionHintLabel, difficultyHelpLabel, entitiesGroupHelpLabel, entitiesHelpLabel, entitiesTitleLabel, eventDetailsHelpLabel, eventDetailsTitleLabel, eventListHelpLabel, eventPropertiesHelpLabel, eventPropertiesHintLabel, eventsTitleLabel, fileNameHintLabel, infectedHelpLabel, keywordsHelpLabel, keywordsTitleLabel, mapModeHelpLabel, paintHelpLabel, paintTitleLabel, painterLabel, previewHintLabel, projectPathHelpLabel, projectPathTitleLabel, publishHintLabel, scriptsHelpLabel, scriptsTitleLabel, symbolsHelpLabel, symbolsTitleLabel, themeHelpLabel, toolbarHelpLabel, toolbarTitleLabel, variablesHelpLabel, variablesTitleLabel, workshopHintLabel;
+		private TabPage codeTab, commandsTab, eventScriptTab, lostScriptTab, projectTab, scriptsTab, startScriptTab, thirdScriptTab;
+		private ToolStripMenuItem centerMenuItem, deleteEntityMenuItem, helpTopicsMenuItem, quitMenuItem, websiteMenuItem;
+		private GroupBox entitiesGroup, layoutGroup, projectInfoGroup, workshopGroup;
+		private ToolStripSeparator fileMenuSeparator1, fileMenuSeparator2, fileMenuSeparator3;
+		private Panel commandsPanel, sidePanel;
+		private Button resetLevelButton, unlinkSteamButton;
+		private RadioButton showCategoryRadio, squareRadio;
+		private TabControl scriptTabs;
+		private ControlScript thirdScriptControl;
 		/// <summary>
 		/// Builds every control; layout stays suspended until all children are added.
 		/// </summary>

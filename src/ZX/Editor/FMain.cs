@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using ZX.GameSystems;
+using ZX.Properties;
 
 namespace ZX.Editor
 {
@@ -312,7 +313,7 @@ namespace ZX.Editor
                 // Do some basic initialization
                 ThemeComboBox.Items.Clear();
                 ThemeComboBox.Items.Add(ZXLanguageDefaultText_MapOriginal.Database[1000]);
-                ThemeComboBox.Items.AddRange(Themes.Where(x => x != ZXMapThemeType.Original).Select(y => Themes.IndexOf(y) + " " + ZXLanguageDefaultText_MapOriginal.Database[9000 + Themes.IndexOf(y)]).ToArray());
+                ThemeComboBox.Items.AddRange(Themes.Where(x => x != ZXMapThemeType.None).Select(y => Themes.IndexOf(y) + " " + ZXLanguageDefaultText_MapOriginal.Database[9000 + Themes.IndexOf(y)]).ToArray());
                 // Index 0 is the entry added just above. Index 1 is the first theme that is not
                 // Original.
                 ThemeComboBox.SelectedIndex = 1;
@@ -501,10 +502,6 @@ namespace ZX.Editor
             return null;
         }
         
-        internal sealed class ZXEditorConfiguration
-        {
-        }
-
         /// <summary>
         /// Each property in this chain is null when no project is loaded, or when the mod file is
         /// not a custom level.
@@ -656,7 +653,7 @@ namespace ZX.Editor
                 // Load the lua script inside the interface
                 startScriptControl.LoadScript(LevelExtension.ScriptOnGameStart);
                 lostScriptControl.LoadScript(LevelExtension.ScriptOnGameWon);
-                endScriptControl.LoadScript(LevelExtension.ScriptOnGameLost);
+                thirdScriptControl.LoadScript(LevelExtension.ScriptOnGameLost);
 
                 // Update the window title
                 Text = "ZX The Editor - " + (projectPath == null ? "Untitled" : IO.Path.GetFileNameWithoutExtension(projectPath));

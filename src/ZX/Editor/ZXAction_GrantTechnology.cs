@@ -110,7 +110,7 @@ namespace ZX.Editor
                             // Every selected command still raises a research-completed alert.
                             if (tec.GetDefaultParams().OnlyOneExecution)
                             {
-                                ZXLevelState.Current.AddResearchedTechnology(tec, true);
+                                ZXLevelState.GetCurrent().SetCommandUsed(tec, true);
                             }
                             MapAlertService.GetInstance().NotifyResearchCompleted(null, tec);
                         }

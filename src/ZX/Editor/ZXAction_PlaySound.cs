@@ -70,7 +70,7 @@ namespace ZX.Editor
                     // as the name.
                     SoundManager.Instance.PlayRawSound(
                             ZXSoundCategory.Effects,
-                            ZXLevelState.Current.CustomLevelFileInfo.ChangeName(this.CustomSoundFile),
+                            ZXLevelState.GetCurrent().CustomLevelFileInfo.ChangeName(this.CustomSoundFile),
                             this.CustomSoundLoop
                         );
                 }

@@ -41,7 +41,7 @@ namespace ZX.Editor
         {
         }
 
-        public override bool ShowInExecutionGrid()
+        public override bool HasChildrenActions()
         {
             return true;
         }

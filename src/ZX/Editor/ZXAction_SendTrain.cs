@@ -37,7 +37,7 @@ namespace ZX.Editor
             }
             else
             {
-                if (ZXLevelState.Current.IsInvalidatedLevel())
+                if (ZXLevelState.GetCurrent().IsInvalidatedLevel())
                 {
                     onFinished?.Invoke();
                 }
@@ -61,13 +61,13 @@ namespace ZX.Editor
                     TB.StopPoints.Clear();
                     if (this.GoToCommandCenter)
                     {
-                        if (ZXLevelState.Current.CurrentCommandCenterCell.HasValue)
+                        if (ZXLevelState.GetCurrent().CurrentCommandCenterCell.HasValue)
                         {
                             Locomotive.SetLineId(this.IDLine);
                             ZXScript script = new ZXScript();
                             // The script run at the stop unloads the colonists.
                             script.RootAction.AddChild(new ZXAction_TrainUnloadColonists());
-                            TB.StopPoints.Add(new Locomotive.StopPoint(ZXLevelState.Current.CurrentCommandCenterCell.Value.Add(0, 0), script, 0f, false));
+                            TB.StopPoints.Add(new Locomotive.StopPoint(ZXLevelState.GetCurrent().CurrentCommandCenterCell.Value.Add(0, 0), script, 0f, false));
                         }
 
                     }

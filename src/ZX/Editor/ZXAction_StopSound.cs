@@ -54,7 +54,7 @@ namespace ZX.Editor
                     // name used to start the sound maps to the same sound ID. The second argument
                     // passed is 0.
                     DXSoundSystem.StopSound(
-                        DXSoundSystem.GetIDSoundFromFile(ZXLevelState.CurrentLevelState().CustomLevelFileInfo.ResolveRelativePath(this.CustomSoundFile)), 0);
+                        DXSoundSystem.GetIDSoundFromFile(ZXLevelState.GetCurrent().CustomLevelFileInfo.ResolveRelativePath(this.CustomSoundFile)), 0);
                 }
             }
             catch

@@ -47,7 +47,7 @@ namespace ZX.Editor
             }
 
             // Set the hour now.
-            locomotive.ArrivalCommandCenterHour = ZXLevelState.CurrentLevelState().ColonyHours;
+            locomotive.ArrivalCommandCenterHour = ZXLevelState.GetCurrent().ColonyHours;
 
             // Animate the text message.
             SelectionController.GetInstance().ShowEntityNotification(
@@ -86,31 +86,31 @@ namespace ZX.Editor
                 // resources and produces no message line.
                 if (GoldBonus > 0)
                 {
-                    ZXLevelState.CurrentLevelState().AddGold(GoldBonus);
+                    ZXLevelState.GetCurrent().AddGold(GoldBonus);
                     m += Environment.NewLine + GameMain.Localize("Added Gold") + ": " + GoldBonus;
                 }
 
                 if (WoodBonus > 0)
                 {
-                    ZXLevelState.CurrentLevelState().AddWood(WoodBonus);
+                    ZXLevelState.GetCurrent().AddWood(WoodBonus);
                     m += Environment.NewLine + GameMain.Localize("Added Wood") + ": " + WoodBonus;
                 }
 
                 if (StoneBonus > 0)
                 {
-                    ZXLevelState.CurrentLevelState().AddStone(StoneBonus);
+                    ZXLevelState.GetCurrent().AddStone(StoneBonus);
                     m += Environment.NewLine + GameMain.Localize("Added Stone") + ": " + StoneBonus;
                 }
 
                 if (IronBonus > 0)
                 {
-                    ZXLevelState.CurrentLevelState().AddIron(IronBonus);
+                    ZXLevelState.GetCurrent().AddIron(IronBonus);
                     m += Environment.NewLine + GameMain.Localize("Added Iron") + ": " + IronBonus;
                 }
 
                 if (OilBonus > 0)
                 {
-                    ZXLevelState.CurrentLevelState().AddOil(OilBonus);
+                    ZXLevelState.GetCurrent().AddOil(OilBonus);
                     m += Environment.NewLine + GameMain.Localize("Added Oil") + ": " + OilBonus;
                 }
 

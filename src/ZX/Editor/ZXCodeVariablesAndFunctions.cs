@@ -153,25 +153,25 @@ namespace ZX.Editor
         public static int Oil { get { return ZXLevelState.GetCurrent().Oil; } }
 
         [Description("Returns the colony total workers.")]
-        public static int Workers { get { return ZXLevelState.GetCurrent().GetWorkers(); } }
+        public static int Workers { get { return ZXLevelState.GetCurrent().GetWorkersTotal(); } }
 
         [Description("Returns the colony total food.")]
-        public static int Food { get { return ZXLevelState.GetCurrent().GetFood(); } }
+        public static int Food { get { return ZXLevelState.GetCurrent().GetFoodProduction(); } }
 
         [Description("Returns the colony total energy.")]
-        public static int Energy { get { return ZXLevelState.GetCurrent().GetEnergy(); } }
+        public static int Energy { get { return ZXLevelState.GetCurrent().GetEnergyProduction(); } }
 
         [Description("Returns the colony total colonists.")]
         public static int Colonists { get { return ZXLevelState.GetCurrent().GetColonists(); } }
 
         [Description("Returns the colony workers available.")]
-        public static int WorkersAvailable { get { return ZXLevelState.GetCurrent().GetAvailableWorkers(); } }
+        public static int WorkersAvailable { get { return ZXLevelState.GetCurrent().GetWorkersAvailable(); } }
 
         [Description("Returns the colony food available.")]
-        public static int FoodAvailable { get { return ZXLevelState.GetCurrent().GetAvailableFood(); } }
+        public static int FoodAvailable { get { return ZXLevelState.GetCurrent().GetFoodSurplus(); } }
 
         [Description("Returns the colony energy available.")]
-        public static int EnergyAvailable { get { return ZXLevelState.GetCurrent().GetAvailableEnergy(); } }
+        public static int EnergyAvailable { get { return ZXLevelState.GetCurrent().GetEnergySurplus(); } }
 
         [Description("Returns the colony gold production value.")]
         public static int GoldProduction { get { return ZXLevelState.GetCurrent().GoldProduction; } }
@@ -315,7 +315,7 @@ namespace ZX.Editor
         [Description("Returns the number of entities bonus remaining of the selected type." + ParamsLabel + HelpParamEntityType)]
         public static int CountBonus(StringID EntityType)
         {
-            return TemplatesFromSymbol(EntityType).SumFast(template => ZXLevelState.GetCurrent().GetRemainingBonus(template));
+            return TemplatesFromSymbol(EntityType).SumFast(template => ZXLevelState.GetCurrent().GetBonusUses(template));
         }
 
         [Description("Returns true if all entities with this ID are dead or destroyed." + ParamsLabel + HelpParamEntityID)]
@@ -381,7 +381,7 @@ namespace ZX.Editor
             if (ZXEntity is ZX.Entities.Zombie || ZXEntity is ZX.Entities.DoomBuilding)
                 return;
 
-            ZXLevelState.GetCurrent().AddEntities(template, count);
+            ZXLevelState.GetCurrent().AddAvailableEntity(template, count);
         }
 
         [Description("Give (or remove) gold to the colony." + ParamsLabel + HelpParamQuantity)]
@@ -391,7 +391,7 @@ namespace ZX.Editor
             // passed through and remove that resource.
             if (amount == 0)
                 return;
-            ZXLevelState.GetCurrent().GiveGold(amount);
+            ZXLevelState.GetCurrent().AddGold(amount);
         }
 
         [Description("Give (or remove) Wood to the colony." + ParamsLabel + HelpParamQuantity)]
@@ -399,7 +399,7 @@ namespace ZX.Editor
         {
             if (amount == 0)
                 return;
-            ZXLevelState.GetCurrent().GiveWood(amount);
+            ZXLevelState.GetCurrent().AddWood(amount);
         }
 
         [Description("Give (or remove) Stone to the colony." + ParamsLabel + HelpParamQuantity)]
@@ -407,7 +407,7 @@ namespace ZX.Editor
         {
             if (amount == 0)
                 return;
-            ZXLevelState.GetCurrent().GiveStone(amount);
+            ZXLevelState.GetCurrent().AddStone(amount);
         }
 
         [Description("Give (or remove) Iron to the colony." + ParamsLabel + HelpParamQuantity)]
@@ -415,7 +415,7 @@ namespace ZX.Editor
         {
             if (amount == 0)
                 return;
-            ZXLevelState.GetCurrent().GiveIron(amount);
+            ZXLevelState.GetCurrent().AddIron(amount);
         }
 
         [Description("Give (or remove) Oil to the colony." + ParamsLabel + HelpParamQuantity)]
@@ -423,7 +423,7 @@ namespace ZX.Editor
         {
             if (amount == 0)
                 return;
-            ZXLevelState.GetCurrent().GiveOil(amount);
+            ZXLevelState.GetCurrent().AddOil(amount);
         }
 
         [Description("For debugging. It adds a new entry to the game log. Example: Log(\"My variable is {@MyVariable}.\");" + HelpParamMessagae)]

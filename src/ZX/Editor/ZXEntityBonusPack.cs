@@ -89,7 +89,7 @@ namespace ZX.Editor
       // level is current the null-conditional makes the loop do nothing.
       foreach (EntityBonus entityBonus in AllBonus.Where(a => !a.IsEmpty))
       {
-        ZXLevelState.current?.  CreatePlayer(entityBonus.Template, entityBonus.Quantity);
+        ZXLevelState.GetCurrent()?.AddAvailableEntity(entityBonus.Template, entityBonus.Quantity);
       }
      
      

@@ -212,25 +212,25 @@ namespace ZX.Editor
       if (ZXGameState.GetCurrent() == null)
         return;
 
-      ZXLevelState gameState = ZXLevelState.Instance;
+      ZXLevelState gameState = ZXLevelState.GetCurrent();
 
       // True adds the five resources through the Change calls, false takes them through the Remove
       // calls, using the same signed amounts.
       if (target == true)
       {
-        ZXLevelState.Instance.ChangeGold(this.Gold);
-        ZXLevelState.Instance.ChangeWood(this.Wood);
-        ZXLevelState.Instance.ChangeStone(this.Stone);
-        ZXLevelState.Instance.ChangeIron(this.Iron);
-        ZXLevelState.Instance.ChangeOil(this.Oil);
+        ZXLevelState.GetCurrent().AddGold(this.Gold);
+        ZXLevelState.GetCurrent().AddWood(this.Wood);
+        ZXLevelState.GetCurrent().AddStone(this.Stone);
+        ZXLevelState.GetCurrent().AddIron(this.Iron);
+        ZXLevelState.GetCurrent().AddOil(this.Oil);
       }
       else
       {
-        ZXLevelState.Instance.RemoveGold(this.Gold);
-        ZXLevelState.Instance.RemoveWood(this.Wood);
-        ZXLevelState.Instance.RemoveStone(this.Stone);
-        ZXLevelState.Instance.RemoveIron(this.Iron);
-        ZXLevelState.Instance.RemoveOil(this.Oil);
+        ZXLevelState.GetCurrent().AddGold(-(this.Gold));
+        ZXLevelState.GetCurrent().AddWood(-(this.Wood));
+        ZXLevelState.GetCurrent().AddStone(-(this.Stone));
+        ZXLevelState.GetCurrent().AddIron(-(this.Iron));
+        ZXLevelState.GetCurrent().AddOil(-(this.Oil));
       }
 
       // /////////////////////////////////////////////////////////
@@ -248,7 +248,7 @@ namespace ZX.Editor
 
       // Refreshes the current Command Center so it picks up the new extras; skipped when there is
       // none.
-      ZXLevelState.Instance.CurrentCommandCenter?.RefreshAll();
+      ZXLevelState.GetCurrent().CurrentCommandCenter?.RefreshAll();
     }
 
 

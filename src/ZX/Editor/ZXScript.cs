@@ -9,7 +9,7 @@ using System.ComponentModel;
 namespace ZX.Editor
 {
 	[System.ComponentModel.Editor(typeof(UIScriptEditor), typeof(System.Drawing.Design.UITypeEditor))]
-	internal sealed class ZXScript
+	internal sealed partial class ZXScript
   {
     /// <summary>
     /// One script shared statically as the active one; it starts out null.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using ZX.GameSystems;
-using ZX.GameSystems.Units;
 using DXVision;
 using DXVision.Serialization;
 

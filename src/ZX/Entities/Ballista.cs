@@ -141,7 +141,7 @@ namespace ZX.Entities
 
             // Attack playback starts only once the tower faces its target, and not again while
             // already playing.
-            if (this.GetBehaviour().Behaviour.Data.GetCurrentCommand() is BallistaAttack && !this.Attacking && this.GetComponent<CRotatingBuilding>().TargetAngleReached)
+            if (this.GetBehaviour().Behaviour.Data.GetCommand() is BallistaAttack && !this.Attacking && this.GetComponent<CRotatingBuilding>().TargetAngleReached)
             {
                 this.Attacking = true;
                 this.FactorAttackAnimation = 0;
@@ -160,7 +160,7 @@ namespace ZX.Entities
                 if (this.FactorAttackAnimation >= 1)
                 {   
                     // Stop is issued so the finished attack is not restarted on the next update.
-                    this.GetBehaviour().Behaviour.Data.SetCurrentCommand(ZXCommand.FindFirstCommand<Stop>());
+                    this.GetBehaviour().Behaviour.Data.SetCommand(ZXCommand.FindFirstCommand<Stop>());
                     this.Attacking = false;
                     this.FactorAttackAnimation = -1;
                 }

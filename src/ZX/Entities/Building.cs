@@ -292,7 +292,7 @@ namespace ZX.Entities
                 if (DXGame.IsInDesigner)
                     return this.CellArea;
 
-                if (this.GetDefaultParams().ResourceCollectionType == ZXResourceActivityType.Nothing)
+                if (this.GetDefaultParams().ResourceCollectionType == ZXResourceActivityType.None)
                     return new Rectangle();
                 int area = this.GetDefaultParams().ResourceCollectionRadius;
                 if (area == 0)
@@ -343,7 +343,7 @@ namespace ZX.Entities
 
                 if (this.GetComponent<CCommandable>() != null && this.OnlyOnceCommandsExecuted != null)
                     foreach (int _NCommand in this.OnlyOnceCommandsExecuted)
-                        ZXLevelState.GetCurrent().RemoveWorldCommandByCommandID(ZXCommand.FindCommandById(_NCommand), false);
+                        ZXLevelState.GetCurrent().SetCommandUsed(ZXCommand.FindCommandById(_NCommand), false);
             }
         }
 
@@ -446,7 +446,7 @@ namespace ZX.Entities
             {
                 this.UpdateEnergyConnection();
                 this._CachedResourcesCost = DXSystem.Get<TerrainResourceMap>().CalculateResourceYield(this.CellArea, this);
-                this._HasResourceActivity = this.GetDefaultParams().ResourceCollectionType != ZXResourceActivityType.Nothing;
+                this._HasResourceActivity = this.GetDefaultParams().ResourceCollectionType != ZXResourceActivityType.None;
             }
             this.SceneObject.Optimization = DXObject.TOptimization.NoSaveViewAndContent;
             if (this.SceneObject is DXObject_ProjectClip)

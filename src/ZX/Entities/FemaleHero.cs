@@ -23,7 +23,7 @@ namespace ZX.Entities
 
         public override Boolean Male { get => false; }
 
-        public override DXProjectImage __n75ee4ecef769a281a2c5384d() => ImageCatalog.ImageGroupTwo.ResolveGalleryImage04();
+        public override DXProjectImage GetPortraitImage() => ImageCatalog.ImageGroupTwo.ResolveGalleryImage04();
 
         protected override void OnSceneAdded()
         {

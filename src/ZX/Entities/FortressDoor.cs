@@ -263,7 +263,7 @@ namespace ZX.Entities
                     }
 
                     // Noise scales with the unit's ActivityFactor; for example 0.3 gives 30.
-                    ZXLevelState.Instance.RegisterNoise(Cell, (int)((a as MsgEntityInteracted).Unit.ActivityFactor * 100));
+                    ZXLevelState.GetCurrent().AddActivity(Cell, (int)((a as MsgEntityInteracted).Unit.ActivityFactor * 100));
                     // The warning sound plays only when opening in a running mission, not in the
                     // designer.
                     if (!Open && !DXGame.IsInDesigner && ZXMission.Current() != null)
@@ -271,7 +271,7 @@ namespace ZX.Entities
                         // A map sign within 1.5 of the door area with its own sound overrides the
                         // threat estimate.
                         MapSign closestSign = DXGame.Current.EntitiesOfType<MapSign>().FirstOrDefault(x => Area.Enlarge(1.5f, 1.5f).Contains(x.Position));
-                        if (closestSign != null && closestSign.CustomSoundForNearGates != ZXCustomEventSoundType.Nothing)
+                        if (closestSign != null && closestSign.CustomSoundForNearGates != ZXCustomEventSoundType.None)
                         {
                             SoundManager.Instance.PlayCustomEventSound(closestSign.CustomSoundForNearGates);
                         }

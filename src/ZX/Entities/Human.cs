@@ -66,7 +66,7 @@ namespace ZX.Entities
                 // crossing of the threshold.
                 if (CanBeVeteran && Experience >= GetDefaultParams().ExperienceNeededToVeteran && !IsVeteran)
                 {
-                    SelectionController.GetInstance().ShowPointNotification(new Point?(Cell), String.Format(ZXEntity.Translate("IsVeteranOfWar"), GetDefaultParams().Name), Color.GreenYellow, __n75ee4ecef769a281a2c5384d());
+                    SelectionController.GetInstance().ShowPointNotification(new Point?(Cell), String.Format(ZXEntity.Translate("IsVeteranOfWar"), GetDefaultParams().Name), Color.GreenYellow, GetPortraitImage());
                     IsVeteran = true;
                     SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Interface, SoundManager.GetSoundFiles(ZXSoundCategory.Interface, "VoiceVeteran"));
                 }

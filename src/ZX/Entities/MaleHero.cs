@@ -24,7 +24,7 @@ namespace ZX.Entities
 
         public override Boolean Male { get => true; }
 
-        public override DXProjectImage __n75ee4ecef769a281a2c5384d() => ImageCatalog.ImageGroupTwo.ResolveGalleryImage02();
+        public override DXProjectImage GetPortraitImage() => ImageCatalog.ImageGroupTwo.ResolveGalleryImage02();
 
         protected override void OnSceneAdded()
         {

@@ -73,7 +73,7 @@ namespace ZX.Entities
                     {
                         // Items not picked on contact go only to the unit whose pick target is
                         // this item.
-                        if (!PickableOnContact && entity.GetBehaviour().Behaviour.Data.PickableTarget.Entity != this)
+                        if (!PickableOnContact && entity.GetBehaviour().Behaviour.Data.TargetEntity.Entity != this)
                         {
                             continue;
                         }

@@ -12,7 +12,7 @@ namespace ZX.Entities
         /// <summary>
         /// The only override here: the image this unit shows comes from the image catalog.
         /// </summary>
-        public override DXProjectImage __n75ee4ecef769a281a2c5384d()
+        public override DXProjectImage GetPortraitImage()
         {
             return ImageCatalog.ImageLookup2.ImageGalleryById69();
         }

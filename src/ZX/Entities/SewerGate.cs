@@ -93,8 +93,8 @@ namespace ZX.Entities
                         // the physics thread.
                         DXGame.Current.InvokeOnStartFrame(new System.Action(() =>
                         {
-                            unit.GetBehaviour().rje(true);
-                            unit.GetMovable().saz();
+                            unit.GetBehaviour().SetResetRequested(true);
+                            unit.GetMovable().ClearTarget();
 
                             unit.SceneObject.Animation = new DXAnimation();
                             // Fades the unit back to full opacity.

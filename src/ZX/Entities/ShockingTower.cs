@@ -148,7 +148,7 @@ namespace ZX.Entities
             if (DXGame.IsInDesigner)
                 return;
 
-            if (GetSelectable().IsSelected() && !GameMain.isDemoOverride && DXGame.Current.InputEnabled)
+            if (GetSelectable().Selected && !GameMain.isDemoOverride && DXGame.Current.InputEnabled)
             {
                 // The meter is added to the scene only when first needed and updated with the
                 // charge on every frame while selected.

@@ -1,7 +1,6 @@
 using System.Media;
 using DXVision;
 using DXVision.Serialization;
-using ZX.Managers;
 
 namespace ZX.Entities
 {

@@ -1,6 +1,5 @@
 using System;
 using DXVision;
-using ZX.Managers;
 
 namespace ZX.Entities
 {

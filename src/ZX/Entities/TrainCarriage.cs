@@ -17,6 +17,10 @@ namespace ZX.Entities
     {
         public static float RideHeight = 0.4f;
         /// <summary>
+        /// Gap along the rail between two carriages, and between the locomotive and the first.
+        /// </summary>
+        public static float CarriageSpacing = 0.2f;
+        /// <summary>
         /// Shared by all carriages and filled once by the first AttachObject call; keyed by the
         /// three-digit number in each wheel frame name.
         /// </summary>
@@ -213,7 +217,7 @@ namespace ZX.Entities
                         unit.GetLife().IsAlive && 
                         area.Contains(m.Position.RotateFastAt(-Angle, Position)))
                     {
-                        unit.GetLife().Damage(100, true, ZXDamageType.None);
+                        unit.GetLife().TryApplyDamage(100, true, ZXDamageType.None);
 
                         // The force is applied on the physics thread, so the body may be gone by
                         // then; hence the null-conditional.

@@ -15,8 +15,8 @@ namespace ZX.Entities
         {
             if (a is Zombie)
             {
-                (a as Zombie).GetLife().Damage(10, true, ZXDamageType.None);
-                GetLife().Damage(1, true, ZXDamageType.None);
+                (a as Zombie).GetLife().TryApplyDamage(10, true, ZXDamageType.None);
+                GetLife().TryApplyDamage(1, true, ZXDamageType.None);
 
                 if (GetLife().IsAlive)
                     return true;

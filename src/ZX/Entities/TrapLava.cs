@@ -16,11 +16,11 @@ namespace ZX.Entities
         {
             if (a is Zombie)
             {
-                (a as Zombie).GetLife().Damage(40, true, ZXDamageType.Fire);
+                (a as Zombie).GetLife().TryApplyDamage(40, true, ZXDamageType.Fire);
                 if (a.GetInflamable() != null)
                 {
                     if (a.GetLife()?.IsAlive == true && a.GetDefaultParams().FireDamageFactor > 0)
-                        a.GetInflamable().IgniteMe();
+                        a.GetInflamable().Ignite();
                 }
             }
 

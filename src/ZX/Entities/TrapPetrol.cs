@@ -43,7 +43,7 @@ namespace ZX.Entities
         /// </summary>
         public override void Ignite()
         {
-            GetInflamable()?.IgniteMe();
+            GetInflamable()?.Ignite();
         }
     }
 }

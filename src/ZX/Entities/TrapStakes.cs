@@ -16,8 +16,8 @@ namespace ZX.Entities
         {
             if (a is Zombie)
             {
-                (a as Zombie).GetLife().Damage(5, true, ZXDamageType.None);
-                GetLife().Damage(1, true, ZXDamageType.None);
+                (a as Zombie).GetLife().TryApplyDamage(5, true, ZXDamageType.None);
+                GetLife().TryApplyDamage(1, true, ZXDamageType.None);
 
                 if (GetLife().IsAlive)
                     return true;

@@ -286,6 +286,10 @@ namespace ZX.Entities
 
             return null;
         }
+        /// <summary>
+        /// Image shown for the entity in portraits and notifications; heroes give their own.
+        /// </summary>
+        public virtual DXProjectImage GetPortraitImage() => DefaultImage();
         public virtual RectangleF? DefaultHitRectangle()
         {
             var image = DefaultImage();
@@ -476,7 +480,7 @@ namespace ZX.Entities
                      templateParams.StoneGen != 0 ||
                      templateParams.IronGen != 0 ||
                      templateParams.OilGen != 0 ||
-                     (templateParams.ResourceCollectionType > ZXResourceActivityType.Collector && templateParams.ResourceCollectionRadius > 0))
+                     (templateParams.ResourceCollectionType > ZXResourceActivityType.None && templateParams.ResourceCollectionRadius > 0))
                 {
                     SetResourceGenerator(AddComponent<CResourceGenerator>());
                 }
@@ -552,7 +556,7 @@ namespace ZX.Entities
                 AddComponent<CNeutralJoinable>();
             }
 
-            if (templateParams.InfectionNestSize != ZXNestSize.None)
+            if (templateParams.InfectionNestSize != ZXInfectionNestSize.None)
             {
                 AddComponent<CInfectionNest>();
             }
@@ -898,7 +902,7 @@ namespace ZX.Entities
                         _BodyCategoryMask |= Template.BlockCellMask;
 
                     if (templateParams.InflamableTime > 0 || templateParams.FireDamage > 0)
-                        _BodyCategoryMask |= (uint)ZXBodyMask.Flammable;
+                        _BodyCategoryMask |= (uint)ZXBodyMask.Inflamable;
 
                     // Operator precedence matters here: the infected-building exclusion applies
                     // only to the worker/colonist/supply clause. A command center or army unit is
@@ -1235,7 +1239,7 @@ namespace ZX.Entities
         {
             // The resource check applies only while the active command is Build, so other
             // placement uses skip cost.
-            if (SelectionController.GetInstance().activeCommand is Build && !ZXLevelState.GetCurrent().CheckResources(ZXResourcesCost.FromEntity(this)))
+            if (SelectionController.GetInstance().activeCommand is Build && !ZXLevelState.GetCurrent().HasResources(ZXResourcesCost.FromEntity(this)))
             {
                 PlacementError = ZXEntity.Translate("ResourcesAreNotEnough");
                 return false;

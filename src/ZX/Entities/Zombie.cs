@@ -42,15 +42,15 @@ namespace ZX.Entities
         /// </summary>
         public override void OnAttacked(ZXEntity entity)
         {
-            if (this.GetEntityWatcher().GetAttacker() == null)
+            if (this.GetEntityWatcher().GetTarget() == null)
             {
                 // The mask filters the grid lookup to a set of entity kinds; every result is cast
                 // to ZXEntity.
                 foreach (DXEntity item in DXWorldGrid.GetEntitiesInCircle(this.Cell, 1, 2097152u, null))
                 {
-                    if (((ZXEntity)item).GetEntityWatcher().GetAttacker() == null)
+                    if (((ZXEntity)item).GetEntityWatcher().GetTarget() == null)
                     {
-                        ((ZXEntity)item).GetEntityWatcher().SetAttacker(entity);
+                        ((ZXEntity)item).GetEntityWatcher().SetTarget(entity);
                     }
                 }
             }
@@ -154,7 +154,7 @@ namespace ZX.Entities
                         if (!FogOfWarSystem.Current.IsVisible(Cell))
                             return;
 
-                        var anim = GetSprite().ActiveAnimation.Action;
+                        var anim = GetSprite().CurrentAnimation.Action;
                         if (anim == ZXAnimationType.Special)
                         {
                             SoundManager.Instance.PlayEntitySoundList(ZXSoundCategory.Effects, this, GetDefaultParams().SoundsOnSelected, true);
@@ -184,7 +184,7 @@ namespace ZX.Entities
                         var path = DXWorldGrid.FindPath(1, Cell, ZXLevelState.GetCurrent().CurrentCommandCenterCell.Value, 1u, false, null);
                         if (path == null)
                         {
-                            GetLife().ApplyDamage(10_000, false, ZXDamageType.Shot);
+                            GetLife().TryApplyDamage(10_000, false, ZXDamageType.Shot);
                         }
                     }
                 }

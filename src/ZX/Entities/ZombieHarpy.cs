@@ -1,4 +1,3 @@
-using ZX.GraphicObjects;
 
 namespace ZX.Entities
 {

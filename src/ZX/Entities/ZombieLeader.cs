@@ -3,7 +3,6 @@ using DXOpenGL;
 using DXPlatform.Desktop;
 using DXVision;
 using static DXVision.DX;
-using static ZX.ZXMath;
 #endregion
 
 namespace ZX.Entities

@@ -1,5 +1,4 @@
 using DXVision;
-using ZX.GraphicObjects;
 
 namespace ZX.Entities
 {

@@ -1,7 +1,6 @@
 using DXPlatform;
 using DXVision;
 using ZX.Components;
-using ZX.GraphicObjects;
 
 namespace ZX.Entities
 {

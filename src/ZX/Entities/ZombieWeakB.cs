@@ -1,5 +1,4 @@
 using ZX.Components;
-using ZX.GraphicObjects;
 
 namespace ZX.Entities
 {

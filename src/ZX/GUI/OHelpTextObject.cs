@@ -1,6 +1,5 @@
 using DXPlatform;
 using DXVision;
-using ZX.GraphicObjects;
 
 namespace ZX.GUI
 {

@@ -331,7 +331,7 @@ namespace ZX.GUI
                     Dt.Visible = true;
                     // A cost greater than what xlg returns for this resource is shown in red, and
                     // one less than or equal to it in green.
-                    if (sv.Value > ZXLevelState.Current.xlg(curv))
+                    if (sv.Value > ZXLevelState.GetCurrent().GetAvailableByIndex(curv))
                     {
                         TxtToAdd = string.Format(zcDynamicTranslationLoDTOOLTIP.zcDynamicTranslationLoDTOOLTIP_JustNeededRessourceWithoutEnoughAvailable, sv.Text, sv.Value);
                         Dt.ColorHue = Color.Salmon; // Manquant

@@ -272,7 +272,7 @@ namespace ZX.GUI
                 // Building gold is its total supply plus the per-colonist rate times the current
                 // colony count, rounded to the nearest integer. With 10 supply, a rate of 1.5 and
                 // 3 colonies, this is 10 + 5 (4.5 rounded to even) = 15.
-                lValue = lEntity2.TotalGoldSupply + (int)Math.Round((double)((Single)lEntParams.GoldGenPerColonist * ZXLevelState.CurrentInstance().ColoniesCount()));
+                lValue = lEntity2.TotalGoldSupply + (int)Math.Round((double)((Single)lEntParams.GoldGenPerColonist * ZXLevelState.GetCurrent().GetColonists()));
                 // Subtracting a negative GoldGen adds its absolute value back. With GoldGen -4, a
                 // total of 15 is shown as 19, and the consumption of 4 appears separately as a red
                 // icon.
@@ -414,7 +414,7 @@ namespace ZX.GUI
                     // Hours left are the locomotive's arrival hour plus 24, minus the current
                     // colony hour, floored at 0. An arrival at hour 100 with the colony at hour
                     // 110 gives 14. With no locomotive, the arrival hour is taken as 0.
-                    lTurnsToChange = Math.Max(0, lTurnsToChange + 24 - ZXLevelState.CurrentInstance().ColonyHours);
+                    lTurnsToChange = Math.Max(0, lTurnsToChange + 24 - ZXLevelState.GetCurrent().ColonyHours);
                     if (lTurnsToChange > 0)
                         commandCenterHelp.ExtraDescription = string.Format(Localize("The station enter in deep space after {0} hours"), lTurnsToChange);
 

@@ -77,8 +77,8 @@ namespace ZX.GUI
 		public DXTabPage<ZXButtonSteam, DXScrollablePanel> AddTab(string text)
 		{
 			ZXButtonSteam button = new ZXButtonSteam(text);
-			((ZXButton)button).SupportsVisible = false;
-			((ZXButton)button).UseSmallFontStyle = true;
+			button.SupportsVisible = false;
+			button.UseSmallFontStyle = true;
 			// Each tab button gets its own row in the vertical button column. Rows are added in
 			// call order.
 			this.GridButtons.AddRow(new DXObject[1]

@@ -574,7 +574,7 @@ namespace ZX.GameSystems
                 {
                     return false;
                 }
-                if (MaxTimeH > 0 && ZXLevelState.xid().ColonyHours > MaxTimeH)
+                if (MaxTimeH > 0 && ZXLevelState.GetCurrent().ColonyHours > MaxTimeH)
                 {
                     return false;
                 }
@@ -594,7 +594,7 @@ namespace ZX.GameSystems
                 // Notification times follow the same spacing as triggers, offset by the advance
                 // time. With StartNotifyTimeH 216, repeat 72 and one notification, the next is at
                 // hour 288.
-                if (ZXLevelState.xid().ColonyHours < StartNotifyTimeH + NTimesNotified * RepeatTimeH)
+                if (ZXLevelState.GetCurrent().ColonyHours < StartNotifyTimeH + NTimesNotified * RepeatTimeH)
                 {
                     return false;
                 }
@@ -608,7 +608,7 @@ namespace ZX.GameSystems
                     }
 
                     // SET THE SPAWN IN VERY NEAR FUTURE
-                    GameTimeH = Math.Min(GameTimeH, ZXLevelState.xid().ColonyHours + TimeToNotifyInAdvanceH);
+                    GameTimeH = Math.Min(GameTimeH, ZXLevelState.GetCurrent().ColonyHours + TimeToNotifyInAdvanceH);
                 }
                 return true;
             }
@@ -639,7 +639,7 @@ namespace ZX.GameSystems
                 {
                     return false;
                 }
-                if (MaxTimeH > 0 && ZXLevelState.xid().ColonyHours > MaxTimeH)
+                if (MaxTimeH > 0 && ZXLevelState.GetCurrent().ColonyHours > MaxTimeH)
                 {
                     return false;
                 }
@@ -653,7 +653,7 @@ namespace ZX.GameSystems
                 }
                 // Each repetition is due RepeatTimeH after the previous one. With start 240,
                 // repeat 72 and two triggers, the next is due at hour 384.
-                if (ZXLevelState.xid().ColonyHours < StartTimeH + NTimesTriggered * RepeatTimeH)
+                if (ZXLevelState.GetCurrent().ColonyHours < StartTimeH + NTimesTriggered * RepeatTimeH)
                 {
                     return false;
                 }
@@ -1364,7 +1364,7 @@ namespace ZX.GameSystems
             NTimesTriggered++;
             if (ShowAllMap)
             {
-                ZXLevelState.xid().ShowFullMap = true;
+                ZXLevelState.GetCurrent().ShowFullMap = true;
             }
 
             if (ShowMiniMapIndicator)
@@ -1411,7 +1411,7 @@ namespace ZX.GameSystems
                         Indicator.Text = BuildNotificationText().Replace(Environment.NewLine, string.Empty);
                         Indicator.Title = LookupText("EVENT");
                         Indicator.IDLevelEvent = ID;
-                        ZXLevelState.xid().xll(Indicator);
+                        ZXLevelState.GetCurrent().AddMiniMapIndicator(Indicator);
                     }
 
                     foreach (var Kv in List_ek)
@@ -1466,7 +1466,7 @@ namespace ZX.GameSystems
             }
             // Minutes until the next trigger, which can be negative when it is overdue. Start 240,
             // repeat 24 and two triggers give 288*60 = 17280 minus the current colony minutes.
-            return (StartTimeH + NTimesTriggered * RepeatTimeH) * 60 - ZXLevelState.xid().ColonyMinutes;
+            return (StartTimeH + NTimesTriggered * RepeatTimeH) * 60 - ZXLevelState.GetCurrent().ColonyMinutes;
         }
         public int GetCurrentDay()
         {

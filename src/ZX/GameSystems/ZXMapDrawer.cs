@@ -861,7 +861,7 @@ namespace ZX.GameSystems
 
 			// When a generated level is already prepared, zombies are not spawned and salvable
 			// extra entities are skipped, because that level supplies them itself.
-			var NewLevelPrepared = ZXLevelState.xid()?.CurrentGeneratedLevel != null;
+			var NewLevelPrepared = ZXLevelState.GetCurrent()?.CurrentGeneratedLevel != null;
 
 			// Missing layers are recreated at the current size; belts and pipes are created lazily
 			// inside CreateStructurePieces instead.
@@ -903,7 +903,7 @@ namespace ZX.GameSystems
 				MapTheme.ConfigureVisualState(DefaultVisualStateTemplateComponent.TemplateConfiguration);
 			}
 
-			CShadow.sjd(MapTheme.ShadowOpacity);
+			CShadow.SetShadowOpacity(MapTheme.ShadowOpacity);
 
 			// Layerx is a working copy: custom masks and fortress floors are written to it so the
 			// painted terrain layer stays as authored.

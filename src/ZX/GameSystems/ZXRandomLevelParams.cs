@@ -253,7 +253,7 @@ namespace ZX.GameSystems
             else
             {
                 // NDaysToWin is 0 when the duration factor is below 0.005.
-                float progressGame = (float)ZXLevelState.Get().ColonyDays / (float)this.NDaysToWin;
+                float progressGame = (float)ZXLevelState.GetCurrent().ColonyDays / (float)this.NDaysToWin;
                 result += progressGame * 100;
             }
 

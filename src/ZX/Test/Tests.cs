@@ -3,7 +3,6 @@ using DXVision;
 using DXOpenGL;
 using DXPlatform.Desktop;
 using static DXVision.DX;
-using static ZX.ZXMath;
 #endregion
 
 namespace ZX.Test

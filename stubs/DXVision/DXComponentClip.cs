@@ -1,0 +1,15 @@
+// Stand-in for the DXVision engine: a component that shows a project clip as the entity's scene object.
+namespace DXVision
+{
+    public class DXComponentClip : DXComponent
+    {
+        public class TTemplateConfiguration : DXTemplateConfiguration
+        {
+            public DXProjectClip ProjectClip { get; set; }
+        }
+
+        public new TTemplateConfiguration TemplateConfiguration { get { return base.TemplateConfiguration as TTemplateConfiguration; } }
+        /// <summary>When not 0, the id of the clip to show instead of the template's.</summary>
+        public ulong IDSpecificClip { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the DXVision engine: a component that shows one project image on the entity's scene object.
+using System.Drawing;
+
+namespace DXVision
+{
+    public class DXComponentImage : DXComponent
+    {
+        public class TTemplateConfiguration : DXTemplateConfiguration
+        {
+            public DXProjectImage ProjectImage { get; set; }
+            public DXObjectState.TImageStyle Style { get; set; }
+            public SizeF TileSize { get; set; } = new SizeF(1f, 1f);
+        }
+        public class TComponentConfiguration : DXComponentConfiguration
+        {
+            public ulong IDMaskImage { get; set; }
+        }
+
+        public new TTemplateConfiguration TemplateConfiguration { get { return base.TemplateConfiguration as TTemplateConfiguration; } }
+        public DXProjectImage CurrentProjectImage { get { return TemplateConfiguration?.ProjectImage; } }
+
+        protected override void OnCreateSceneObject(DXObjectState state)
+        {
+            var image = CurrentProjectImage;
+            if (image != null && Entity?.SceneObject != null)
+                image.SetImageFor(Entity.SceneObject);
+        }
+    }
+}

@@ -1,0 +1,101 @@
+// Stand-in for the DXVision engine: the scene object of the current level. It spans the map, holds the isometric
+// layers (bottom, middle, top, above) where the entities' scene objects are placed, and reports map drags,
+// double clicks and pointer moves.
+using System;
+using System.Drawing;
+
+namespace DXVision
+{
+    public class DXIsometricGridObject : DXObject
+    {
+        public static DXIsometricGridObject Current { get; set; }
+
+        bool dragging;
+        int lastLeftUp = int.MinValue / 2;
+        PointF lastMouse;
+
+        internal DXIsometricGridObject(DXLevel level)
+        {
+            Level = level;
+            NCells = level.NCells;
+            ID = "World";
+            var area = DXWorldGrid.GetSceneSquareArea(NCells, 1f);
+            Area = new RectangleF(0f, 0f, area.Right, area.Bottom);
+            IsometricBottom = NewLayer("IsometricBottom", 1f);
+            IsometricMiddle = NewLayer("IsometricMiddle", 2f);
+            IsometricTop = NewLayer("IsometricTop", 3f);
+            IsometricAbove = NewLayer("IsometricAbove", 4f);
+            BaseAbove = NewLayer("BaseAbove", 5f);
+            MouseDrag += (o, previous, current) =>
+            {
+                if (dragging)
+                    return;
+                dragging = true;
+                MouseDragBegin?.Invoke(this, previous);
+            };
+        }
+
+        DXObject NewLayer(string id, float z)
+        {
+            var layer = new DXObject(id)
+            {
+                Area = new RectangleF(0f, 0f, Width, Height),
+                Z = z,
+            };
+            AddObject(layer);
+            return layer;
+        }
+
+        public DXLevel Level { get; private set; }
+        public int NCells { get; private set; }
+        public bool GridVisible { get; set; }
+
+        public DXObject IsometricBottom { get; private set; }
+        public DXObject IsometricMiddle { get; private set; }
+        public DXObject IsometricTop { get; private set; }
+        public DXObject IsometricAbove { get; private set; }
+        public DXObject BaseAbove { get; private set; }
+
+        /// <summary>A left-button drag over the map starts: (object, pixel where it started).</summary>
+        public event Action<DXObject, Point> MouseDragBegin;
+        /// <summary>The drag ends: (object, pixel where the button was released).</summary>
+        public event Action<DXObject, Point> MouseDragFinish;
+        public event Action<DXObject> MouseDoubleClick;
+        public event Action<DXObject> MouseMove;
+
+        static Point MousePixel { get { return Point.Round(DXMouseState.Current.WindowPosition); } }
+
+        protected override bool OnMouseLeftDown()
+        {
+            dragging = false;
+            bool handled = base.OnMouseLeftDown();
+            if (Environment.TickCount - lastLeftUp < 400 && MouseDoubleClick != null)
+            {
+                MouseDoubleClick(this);
+                handled = true;
+            }
+            return handled;
+        }
+        protected override bool OnMouseLeftUp()
+        {
+            lastLeftUp = Environment.TickCount;
+            if (dragging)
+            {
+                dragging = false;
+                MouseDragFinish?.Invoke(this, MousePixel);
+            }
+            return base.OnMouseLeftUp() || MouseDragFinish != null;
+        }
+
+        /// <summary>Called by the level each frame: raises MouseMove when the pointer moved over the map.</summary>
+        internal void Engine_CheckMouseMove()
+        {
+            var p = DXMouseState.Current.WindowPosition;
+            if (p == lastMouse)
+                return;
+            lastMouse = p;
+            if (Engine_MouseOver)
+                MouseMove?.Invoke(this);
+        }
+    }
+}
