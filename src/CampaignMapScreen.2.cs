@@ -37,7 +37,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		// Tiles are rebuilt on every refresh, so old ones are removed first to avoid duplicates.
 		dXObject.RemoveAllChildren();
 		dXObject.Image = null;
-		ZXCommandDefaultParams zXCommandDefaultParams = hero.CurrentAttackCommand.rfu();
+		ZXCommandDefaultParams zXCommandDefaultParams = hero.CurrentAttackCommand.GetDefaultParams();
 		this.heroPanel.ChangeObjectText(StringTable.Lookup(-474415534), hero.GetDefaultParams().Life.ToString());
 		List<ValueTuple<DXProjectImage, string, ZXHelp>> features = new List<ValueTuple<DXProjectImage, string, ZXHelp>>();
 		ZXHelp armorHelp = ZXFeaturesManager.armorHelp;
@@ -94,9 +94,9 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				DXObject_ProjectClip dXObject_ProjectClip2 = this.perkGrid[i, j];
 				if (dXObject_ProjectClip2 != null)
 				{
-					// A board cell with no perk at this row and column is left as it is. The casts
-					// to byte match the perk's board coordinate type.
-					ZXHeroPerk zXHeroPerk = Enumerable.FirstOrDefault<ZXHeroPerk>(ZXHeroPerk.perksById.Values, (ZXHeroPerk perk) => perk.BoardRow == (byte)i && perk.BoardColumn == (byte)j);
+					// The perk is the one BuildHeroSection put in this cell: the grid is indexed by
+					// column and row from 0, the perk's Col and Row count from 1.
+					ZXHeroPerk zXHeroPerk = Enumerable.FirstOrDefault<ZXHeroPerk>(ZXHeroPerk.perksById.Values, (ZXHeroPerk perk) => perk.Col == i + 1 && perk.Row == j + 1 && perk.IsAvailableForCurrentHero);
 					if (zXHeroPerk != null)
 					{
 						dXObject_ProjectClip2.InheritImageAttributes = false;
@@ -157,7 +157,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		ZXCampaignState.CurrentCampaignState().IsHeroChosen = true;
 		dialog.Window = new ZXWindow(GameComponentBase.LookupText(StringTable.Lookup(-474415540)), ZXWindow.TWindowType.BigWindow);
 		DXObject_ProjectClip dxobject_ProjectClip = ClipCatalog.ClipGroup10.GetClip05().GetDXObject(DXScene.ScreenVirtualRatio, 0);
-		dialog.Window.von(dxobject_ProjectClip, 0f);
+		dialog.Window.AddContent(dxobject_ProjectClip, 0f);
 		MaleHero maleHero = new MaleHero();
 		FemaleHero femaleHero = new FemaleHero();
 		// Names are read from the per-type defaults, while biographies come from the fresh
@@ -171,21 +171,21 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474415573), femaleHero.Biography);
 		// Both buttons use the same label. Which hero is picked depends only on the handler, left
 		// for the first hero and right for the second.
-		dialog.Window.voq(ZXWindow.TButtonPosition.Left, GameComponentBase.LookupText(StringTable.Lookup(-474444528)), null, DXKeys.None, -30).Activated += new Action<DXButton>(dialog.OnFirstHeroClick);
-		dialog.Window.voq(ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474444528)), null, DXKeys.None, -30).Activated += new Action<DXButton>(dialog.OnSecondHeroClick);
-		dialog.Window.voy(null, ZXWindowAnimationType.Blend);
+		dialog.Window.AddButton(ZXWindow.TButtonPosition.Left, GameComponentBase.LookupText(StringTable.Lookup(-474444528)), null, DXKeys.None, -30).Activated += new Action<DXButton>(dialog.OnFirstHeroClick);
+		dialog.Window.AddButton(ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474444528)), null, DXKeys.None, -30).Activated += new Action<DXButton>(dialog.OnSecondHeroClick);
+		dialog.Window.Show(null, ZXWindowAnimationType.Blend);
 	}
 
 	private OMission FindMission(ZXMission mission)
 	{
 		// Matches by reference and returns null when no entry wraps this mission.
-		return Enumerable.FirstOrDefault<OMission>(this.missionList, (OMission candidate) => candidate.BaseMission == mission);
+		return Enumerable.FirstOrDefault<OMission>(this.missionList, (OMission candidate) => candidate.Mission == mission);
 	}
 
 	private OMission FindMission(string missionId)
 	{
-		// Returns null when no id matches. Every entry's BaseMission must be non-null, or the
+		// Returns null when no id matches. Every entry's Mission must be non-null, or the
 		// comparison throws.
-		return Enumerable.FirstOrDefault<OMission>(this.missionList, (OMission candidate) => candidate.BaseMission.ID == missionId);
+		return Enumerable.FirstOrDefault<OMission>(this.missionList, (OMission candidate) => candidate.Mission.ID == missionId);
 	}
 }

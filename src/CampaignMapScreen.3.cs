@@ -52,10 +52,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		}
 		if (a.CurrentState.Completed)
 		{
-			zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer43(), GameComponentBase.LookupText(StringTable.Lookup(-474421791)), 0f).ColorHue = System.Drawing.Color.YellowGreen;
-			zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer40(), GameComponentBase.LookupText(StringTable.Lookup(-474415649)) + StringTable.Lookup(-474387228) + a.CurrentState.FinalScore, DXVision.DXScene.Unit * 5f);
+			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer43(), GameComponentBase.LookupText(StringTable.Lookup(-474421791)), 0f).ColorHue = System.Drawing.Color.YellowGreen;
+			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer40(), GameComponentBase.LookupText(StringTable.Lookup(-474415649)) + StringTable.Lookup(-474387228) + a.CurrentState.FinalScore, DXVision.DXScene.Unit * 5f);
 			// Completed missions show a completion label and the final score before the rewards.
-			zXWindow.vop(DXVision.DXScene.Unit * 20f);
+			zXWindow.AddSpace(DXVision.DXScene.Unit * 20f);
 		}
 		DXVision.DXObject_ProjectClip dXObject_ProjectClip2 = ClipCatalog.ClipGroup10.GetClip18().GetDXObject(DXVision.DXScene.ScreenVirtualRatio, 0);
 		DXVision.DXTextObject dXTextObject = dXObject_ProjectClip2[StringTable.Lookup(-474416410)] as DXVision.DXTextObject;
@@ -65,8 +65,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		// The rewards row is added only when empire and research rewards together are above zero.
 		if (num + num2 > 0)
 		{
-			ZX.ZXHelp obj = new ZX.ZXHelp(ZX.ZXAlignment.Bottom, GameComponentBase.LookupText(StringTable.Lookup(-474443549)), (a.EmpirePointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + a.EmpirePointsReward), null, null);
-			ZX.ZXHelp obj2 = new ZX.ZXHelp(ZX.ZXAlignment.Bottom, GameComponentBase.LookupText(StringTable.Lookup(-474443613)), (a.ResearchPointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + a.ResearchPointsReward), null, null);
+			ZX.ZXHelp obj = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443549)), (a.EmpirePointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + a.EmpirePointsReward), null, null);
+			ZX.ZXHelp obj2 = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443613)), (a.ResearchPointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + a.ResearchPointsReward), null, null);
 			dXTextObject.Tag = obj;
 			dXTextObject2.Tag = obj2;
 			if (a.CurrentState.Completed)
@@ -109,14 +109,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), (object)a.BonusItemsPointsResearch);
 				}
 			}
-			zXWindow.von(dXObject_ProjectClip2, DXVision.DXScene.Unit * 0f);
+			zXWindow.AddContent(dXObject_ProjectClip2, DXVision.DXScene.Unit * 0f);
 		}
 		if (a.MissionType == ZX.ZXMissionType.Swarm && a.DefaultLevelEvents.Count > 0)
 		{
-			zXWindow.voo(DXVision.DXScene.Unit * 0f);
+			zXWindow.AddSeparator(DXVision.DXScene.Unit * 0f);
 			int totalSwarmInfected = a.TotalSwarmInfected;
-			zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer43(), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416621)), totalSwarmInfected.ToString(StringTable.Lookup(-474441409))), DXVision.DXScene.Unit * 10f).HueRotation = -20f;
-			zXWindow.voo(DXVision.DXScene.Unit * 10f);
+			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer43(), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416621)), totalSwarmInfected.ToString(StringTable.Lookup(-474441409))), DXVision.DXScene.Unit * 10f).HueRotation = -20f;
+			zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
 			List<(ZX.Entities.Zombie, int)> list = new List<(ZX.Entities.Zombie, int)>();
 			List<ZX.GameSystems.ZXLevelEvent> levelEvents = a.DefaultLevelEventsForCurrentDifficutly;
 			// Templates are ordered by power ascending, so the icons run from the weakest enemy to
@@ -160,7 +160,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			dXTextRenderer.Scale(0.9f);
 			foreach (var (zombie, num7) in list)
 			{
-				DXVision.DXObject dXObject2 = new DXVision.DXObject(zombie.__n75ee4ecef769a281a2c5384d());
+				DXVision.DXObject dXObject2 = new DXVision.DXObject(zombie.GetPortraitImage());
 				dXObject2.MaxDimension = num6;
 				dXObject2.BlendMode = DXVision.DXObject.TBlendMode.Blend;
 				DXVision.DXTextRenderer dXTextRenderer2 = dXTextRenderer;
@@ -172,21 +172,21 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				dXTextObject3.PixelVisibilityMode = DXVision.DXObject.TPixelVisibilityMode.Fractional;
 				dXGridLayout.AddCol(dXObject2);
 				DXVision.DXObject dXObject3 = dXObject2;
-				object obj3 = new ZX.ZXHelp(ZX.ZXAlignment.Bottom, zombie.GetDefaultParams().Name, zombie.GetDefaultParams().Description, GameComponentBase.LookupText(StringTable.Lookup(-474416636)) + StringTable.Lookup(-474414566) + num7);
+				object obj3 = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, zombie.GetDefaultParams().Name, zombie.GetDefaultParams().Description, GameComponentBase.LookupText(StringTable.Lookup(-474416636)) + StringTable.Lookup(-474414566) + num7);
 				dXObject3.Tag = obj3;
 			}
 			// The layout is updated before it is added and centred, so its size is known when
 			// CenterX is set.
 			dXGridLayout.Update();
-			zXWindow.von(dXGridLayout, DXVision.DXScene.Unit * 10f);
+			zXWindow.AddContent(dXGridLayout, DXVision.DXScene.Unit * 10f);
 			dXGridLayout.CenterX = zXWindow.OContent.InnerCenter.X;
 		}
-		zXWindow.voo(DXVision.DXScene.Unit * 10f);
+		zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
 		{
 			DXVision.DXTextRenderer dXTextRenderer3 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer23().Clone();
 			dXTextRenderer3.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 
-			DXVision.DXTextObject v = zXWindow.vom(dXTextRenderer3, description, DXVision.DXScene.Unit * 20f);
+			DXVision.DXTextObject v = zXWindow.AddText(dXTextRenderer3, description, DXVision.DXScene.Unit * 20f);
 			v.ColorHue = System.Drawing.Color.White;
 
 			// Descriptions 110 units or taller are moved into a scroll panel 120 units high, so
@@ -203,14 +203,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				DXVision.DXTextRenderer dXTextRenderer4 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
 				dXTextRenderer4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 				dXTextRenderer4.GlowSize = 0f;
-				zXWindow.voo(DXVision.DXScene.Unit * 10f);
-				DXVision.DXObject conditionsHeader = (DXVision.DXObject)zXWindow.vom(dXTextRenderer4, GameComponentBase.LookupText(StringTable.Lookup(-474416592)), DXVision.DXScene.Unit * 10f);
+				zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
+				DXVision.DXObject conditionsHeader = (DXVision.DXObject)zXWindow.AddText(dXTextRenderer4, GameComponentBase.LookupText(StringTable.Lookup(-474416592)), DXVision.DXScene.Unit * 10f);
 				conditionsHeader.ColorHue = System.Drawing.Color.Beige;
 				conditionsHeader.Opacity = 1f;
-				zXWindow.vop(DXVision.DXScene.Unit * 5f);
+				zXWindow.AddSpace(DXVision.DXScene.Unit * 5f);
 				foreach (ZX.ZXMapCondition mapCondition in list2)
 				{
-					DXVision.DXObject conditionLine = (DXVision.DXObject)zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer23(), CachedLookupKeyTwo + mapCondition.Name + StringTable.Lookup(-474416599), 0f);
+					DXVision.DXObject conditionLine = (DXVision.DXObject)zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CachedLookupKeyTwo + mapCondition.Name + StringTable.Lookup(-474416599), 0f);
 					conditionLine.ColorHue = System.Drawing.Color.Beige;
 					conditionLine.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, mapCondition.Name, DXVision.DXLinq.ToFullString(mapCondition.Mods, (ZX.ZXParameterModificator la) => StringTable.Lookup(-474368846) + la.Description.Replace(StringTable.Lookup(-474368637), StringTable.Lookup(-474421494)), StringTable.Lookup(-474387215), string.Empty, string.Empty));
 				}
@@ -233,7 +233,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				dXTextObject4.Width = DXVision.DXScene.Unit * 50f;
 				dXTextObject4.Right = zXWindow.OContent.Width;
 				dXTextObject4.ColorHue = System.Drawing.Color.OrangeRed;
-				dXTextObject4.Tag = new ZX.ZXHelp(ZX.ZXAlignment.Top, GameComponentBase.LookupText(StringTable.Lookup(-474416166)), GameComponentBase.LookupText(StringTable.Lookup(-474416188)));
+				dXTextObject4.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474416166)), GameComponentBase.LookupText(StringTable.Lookup(-474416188)));
 				zXWindow.OContent.AddObject(dXTextObject4);
 				dXTextObject4.BottomRight = zXWindow.OContent.InnerBottomRight;
 				// The failure counter is placed near the top of the content area, not in the
@@ -254,11 +254,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		DXVision.DXTextRenderer dXTextRenderer = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
 		dXTextRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		dXTextRenderer.GlowSize = 0f;
-		a.voo(DXVision.DXScene.Unit * 10f);
-		DXVision.DXObject dXObject = (DXVision.DXObject)a.vom(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416134)), DXVision.DXScene.Unit * 10f);
+		a.AddSeparator(DXVision.DXScene.Unit * 10f);
+		DXVision.DXObject dXObject = (DXVision.DXObject)a.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416134)), DXVision.DXScene.Unit * 10f);
 		dXObject.ColorHue = System.Drawing.Color.LightGreen;
 		dXObject.Opacity = 0.6f;
-		a.vop(DXVision.DXScene.Unit * 5f);
+		a.AddSpace(DXVision.DXScene.Unit * 5f);
 		// Once the mission is completed and not being played, every goal below is shown as met,
 		// whatever its own flag says.
 		bool flag = b.CurrentState.Completed && !b.IsPlaying;
@@ -385,7 +385,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			{
 				text2 = string.Empty;
 			}
-			(a.vom(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.LightGreen;
+			(a.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.LightGreen;
 		}
 	}
 
@@ -396,11 +396,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		dXTextRenderer.GlowSize = 0f;
 		List<(string, bool)> list = new List<(string, bool)>();
 		// The day limit is listed only for normal missions with a positive MaxTime.
-		if (b.MaxTime > 0 && b.MissionType == ZX.ZXMissionType.Normal)
+		if (b.MaxTime > 0 && b.MissionType == ZX.ZXMissionType.Colony)
 		{
 			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417101)), b.MaxTime), b.FailedByMaxDaysLimit));
 		}
-		if (b.MissionType == ZX.ZXMissionType.Normal)
+		if (b.MissionType == ZX.ZXMissionType.Colony)
 		{
 			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417115)), b.FailedByCommandCenterInfected));
 		}
@@ -413,10 +413,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), b.FailedByHeroDead));
 		}
 		// The header is added after the list is built. Completed missions never reach this method.
-		DXVision.DXObject dXObject = (DXVision.DXObject)a.vom(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416647)), DXVision.DXScene.Unit * 10f);
+		DXVision.DXObject dXObject = (DXVision.DXObject)a.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416647)), DXVision.DXScene.Unit * 10f);
 		dXObject.ColorHue = System.Drawing.Color.Orange;
 		dXObject.Opacity = 0.6f;
-		a.vop(DXVision.DXScene.Unit * 5f);
+		a.AddSpace(DXVision.DXScene.Unit * 5f);
 		foreach (var item in list)
 		{
 			string text = CachedLookupKeyTwo;
@@ -433,22 +433,22 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			{
 				text2 = string.Empty;
 			}
-			(a.vom(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.Orange;
+			(a.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.Orange;
 		}
 	}
 
 	internal static void ShowCurrentMissionWindow()
 	{
 		ZX.GUI.ZXWindow zXWindow = CreateMissionWindow(ZX.ZXMission.Current());
-		ZX.GUI.ZXButtonSteam continueButton = zXWindow.voq(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416752)), null, DXVision.DXKeys.Enter, -30);
+		ZX.GUI.ZXButtonSteam continueButton = zXWindow.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416752)), null, DXVision.DXKeys.Enter, -30);
 		// Escape is bound as well, so either key just closes the window and returns to the
 		// mission.
 		continueButton.Keys.Add(DXVision.DXKeys.Escape);
 		continueButton.Activated += delegate
 		{
-			zXWindow.vox(null);
+			zXWindow.Close(null);
 		};
-		zXWindow.voq(ZX.GUI.ZXWindow.TButtonPosition.Left, GameComponentBase.LookupText(StringTable.Lookup(-474416757)), new ZX.ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474421455)), GameComponentBase.LookupText(StringTable.Lookup(-474416716))), DXVision.DXKeys.None, -120).Activated += delegate
+		zXWindow.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, GameComponentBase.LookupText(StringTable.Lookup(-474416757)), new ZX.ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474421455)), GameComponentBase.LookupText(StringTable.Lookup(-474416716))), DXVision.DXKeys.None, -120).Activated += delegate
 		{
 			MessageBoxes.CreateChoiceWindow(GameComponentBase.LookupText(StringTable.Lookup(-474421455)), GameComponentBase.LookupText(StringTable.Lookup(-474421467)), delegate
 			{
@@ -461,18 +461,18 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				});
 			}, null);
 		};
-		zXWindow.voy(null, ZX.ZXWindowAnimationType.Blend);
+		zXWindow.Show(null, ZX.ZXWindowAnimationType.Blend);
 	}
 
 	internal static void ShowMissionGoalsWindow()
 	{
 		ZX.GUI.ZXWindow zXWindow = new ZX.GUI.ZXWindow(GameComponentBase.LookupText(StringTable.Lookup(-474416724)), ZX.GUI.ZXWindow.TWindowType.MessageBox);
-		zXWindow.vom(GameProjects.TextRenderers.GetTextRenderer24(), GameComponentBase.LookupText(StringTable.Lookup(-474416824)), DXVision.DXScene.Unit * 5f);
+		zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer24(), GameComponentBase.LookupText(StringTable.Lookup(-474416824)), DXVision.DXScene.Unit * 5f);
 		// The goals shown here are for the mission being played now, with the tactic goal marked
 		// as met.
 		AddGoalsSection(zXWindow, ZX.ZXMission.Current(), true);
-		zXWindow.vos(null, ZX.GUI.ZXWindow.TButtonPosition.Center);
-		zXWindow.voy(null, ZX.ZXWindowAnimationType.Blend);
+		zXWindow.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Center);
+		zXWindow.Show(null, ZX.ZXWindowAnimationType.Blend);
 	}
 
 	private void OnMissionObjectClick(DXVision.DXObject a)
@@ -488,7 +488,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		// The difficulty picker is shown once per campaign, on the first normal mission clicked.
 		// The flag is set before showing it, and the same click handler runs again after a choice
 		// is made.
-		if (handlers.Mission9.MissionType == ZX.ZXMissionType.Normal && !ZX.ZXCampaignState.CurrentCampaignState().DifficultyWindowDisplayed)
+		if (handlers.Mission9.MissionType == ZX.ZXMissionType.Colony && !ZX.ZXCampaignState.CurrentCampaignState().DifficultyWindowDisplayed)
 		{
 			ZX.ZXCampaignState.CurrentCampaignState().DifficultyWindowDisplayed = true;
 			ShowDifficultyPicker(new Action(handlers.OnObjectClick));
@@ -506,7 +506,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		}
 		// The last mission stays locked until every other normal mission is completed. Until then
 		// only an info box appears.
-		if (handlers.Mission9.IsLastMission && !ZX.ZXCampaign.GetCurrent().Missions.Where((ZX.ZXMission d) => d.MissionType == ZX.ZXMissionType.Normal && !d.IsLastMission).All((ZX.ZXMission e) => e.CurrentState.Completed))
+		if (handlers.Mission9.IsLastMission && !ZX.ZXCampaign.GetCurrent().Missions.Where((ZX.ZXMission d) => d.MissionType == ZX.ZXMissionType.Colony && !d.IsLastMission).All((ZX.ZXMission e) => e.CurrentState.Completed))
 		{
 			MessageBoxes.CreateInfoWindow(handlers.Mission9.Name, GameComponentBase.LookupText(StringTable.Lookup(-474416793)), null);
 			return;
@@ -518,17 +518,17 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		// campaign state reports the mission as available.
 		if (handlers.Mission9.CurrentState.Completed && !flag)
 		{
-			handlers.Window.vor(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
-			handlers.Window.voq(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), new ZX.ZXHelp(ZX.ZXAlignment.Top, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), GameComponentBase.LookupText(StringTable.Lookup(-474416883))), DXVision.DXKeys.Enter, -120).Activated += handlers.ReplayMission;
+			handlers.Window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
+			handlers.Window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), new ZX.ZXHelp(ZX.ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), GameComponentBase.LookupText(StringTable.Lookup(-474416883))), DXVision.DXKeys.Enter, -120).Activated += handlers.ReplayMission;
 		}
 		else
 		{
-			handlers.Window.vor(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
-			ZX.GUI.ZXButtonSteam zXButtonSteam = handlers.Window.voq(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416859)), null, DXVision.DXKeys.Enter, -30);
+			handlers.Window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
+			ZX.GUI.ZXButtonSteam zXButtonSteam = handlers.Window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416859)), null, DXVision.DXKeys.Enter, -30);
 			zXButtonSteam.Activated += handlers.OnMissionClick;
 			zXButtonSteam.Enabled = flag || ZX.ZXCampaignState.CurrentCampaignState().IsMissionAvailable(handlers.Mission9);
 		}
-		handlers.Window.voy(null, ZX.ZXWindowAnimationType.Blend);
+		handlers.Window.Show(null, ZX.ZXWindowAnimationType.Blend);
 	}
 
 	/// <summary>

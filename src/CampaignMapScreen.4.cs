@@ -227,7 +227,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             // The cost text set here is the part that UpdateTreeItemVisuals shows only while the
             // node is locked.
             o.ChangeObjectText(StringTable.Lookup(-474422251), r.Cost.ToString());
-            ((o[StringTable.Lookup(-474388376)] as DXObject_ProjectClip).StartScript());
+            (o[StringTable.Lookup(-474388376)] as DXObject_ProjectClip).StartScript();
             if (!r.Special)
             {
                 o[StringTable.Lookup(-474417451)].RemoveFromScene();
@@ -240,15 +240,15 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 
             o.PixelVisibilityMode = DXObject.TPixelVisibilityMode.Position;
             o.MouseClickInteractionEnabled = true;
-            o.MouseEnter += (q)=>
-            {
-                
-            };
+            // Hovering brightens the node; a click unlocks the research, or locks again one
+            // unlocked in this visit.
+            var context = new ResearchItemContext();
+            context.TreeItem = ti;
+            context.Owner = this;
+            o.MouseEnter += context.ApplyHighlight;
             // Leaving a node resets its contrast to 1.
             o.MouseLeave += a => { a.Contrast = 1; };
-            o.MouseLeftDown += (q) =>
-            {
-            };
+            o.MouseLeftDown += context.OnResearchClick;
         }
 
         //Add links
@@ -336,7 +336,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         DXListView lv = new DXListView();
         lv.Y = w.ContentY + DXScene.Unit * 20f;
         lv.ColumnsRowVisible = false;
-        lv.AddColumn(TextRenderers.GetTextRenderer43().CreateObject(StringTable.Lookup(-474384275)));
+        lv.AddColumn(GameProjects.TextRenderers.GetTextRenderer43().CreateObject(StringTable.Lookup(-474384275)));
         lv.ColumnsRowHeight = DXScene.ScreenVirtualUnit * 2;
         lv.GridRows.DefaultCellSpacing = new SizeF(DXScene.ScreenVirtualUnit * 5f, DXScene.ScreenVirtualUnit * 5);
         lv.GridCols.DefaultCellSpacing = new SizeF(DXScene.ScreenVirtualUnit * 2f, DXScene.ScreenVirtualUnit * 3);
@@ -360,7 +360,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         lv.OSelector.BlendMode = DXObject.TBlendMode.Screen;
 
         DXShaderEffect_Border.NewFrame(UiResources.BaseTintColor, UiResources.ScaleUnit(1));
-        var tr = (DXTextRenderer)TextRenderers.GetTextRenderer43().Clone();
+        var tr = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer43().Clone();
         tr.Scale(0.75f);
         tr.Padding = new RectangleF(20, 0, 20, 0).Scale(DXScene.Unit);
         tr.ColorBackground = UiResources.ShadowColor;
@@ -482,15 +482,15 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                 }
             }
         };
-        ZXButtonSteam ba = w.CreateButtonByPosition(ZXWindow.TButtonPosition.Center, LookupText(StringTable.Lookup(-474392297)), null, DXKeys.Enter, -30);
+        ZXButtonSteam ba = w.AddButton(ZXWindow.TButtonPosition.Center, LookupText(StringTable.Lookup(-474392297)), null, DXKeys.Enter, -30);
         // Escape closes the window, the same as the Enter button.
         ba.Keys.Add(DXKeys.Escape);
         ba.Activated += a_ =>
         {
-            Close(ev);
+            w.Close(null);
         };
 
-        w.Open(null, ZXWindowAnimationType.Blend);
+        w.Show(null, ZXWindowAnimationType.Blend);
 
         w.X -= DXScene.Unit * 250f;
 
@@ -613,8 +613,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             // Chinese.
             if (GameMain.CurrentLanguage.EqualsAny(DXLanguageType.Chinese, DXLanguageType.Japanese, DXLanguageType.Korean, DXLanguageType.Russian, DXLanguageType.ChineseTraditional))
             {
-                TextRenderers.GetTextRenderer18().Scale(0.8f);
-                TextRenderers.GetTextRenderer19().Scale(0.8f);
+                GameProjects.TextRenderers.GetTextRenderer18().Scale(0.8f);
+                GameProjects.TextRenderers.GetTextRenderer19().Scale(0.8f);
             }
         }
 

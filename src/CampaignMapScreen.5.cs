@@ -13,7 +13,7 @@ GameComponentBase
 		internal void ShowIntroWindow()
 		{
 			ZX.GUI.ZXWindow window = MessageBoxes.CreateMessageWindowWithOk(new ZX.Editor.ZXWindowMessage(GameComponentBase.LookupText(StringTable.Lookup(-474421435)), GameComponentBase.LookupText(StringTable.Lookup(-474421378)), ZX.ZXCustomEventSoundType.Informative, StringTable.Lookup(-474421486)), null);
-			window.vor(null, ZX.GUI.ZXWindow.TButtonPosition.Center);
+			window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Center);
 			(window.OContent.Children.First() as DXVision.DXTextObject).TextRenderer.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 			// The flag is set and the account saved at once, so the intro is not shown again even
 			// if the game stops before the next save.
@@ -312,7 +312,7 @@ GameComponentBase
 		internal void OnFirstHeroClick(DXVision.GUI.DXButton button)
 		{
 			ZX.ZXCampaignState.CurrentCampaignState().IDHero = StringTable.Lookup(-474432435);
-			this.Window.vox(this.FirstCallback ?? (this.FirstCallback = new System.Action(this.StartFrameMissions)));
+			this.Window.Close(this.FirstCallback ?? (this.FirstCallback = new System.Action(this.StartFrameMissions)));
 			this.Owner.BuildHeroSection();
 			SoundManager.Instance.PlaySoundFile(ZX.ZXSoundCategory.UnitVoices, Strings2.TooltipTexts.hwj(), false);
 		}
@@ -330,7 +330,7 @@ GameComponentBase
 		internal void OnSecondHeroClick(DXVision.GUI.DXButton button)
 		{
 			ZX.ZXCampaignState.CurrentCampaignState().IDHero = StringTable.Lookup(-474422022);
-			this.Window.vox(this.SecondCallback ?? (this.SecondCallback = new System.Action(this.StartFrameMissions2)));
+			this.Window.Close(this.SecondCallback ?? (this.SecondCallback = new System.Action(this.StartFrameMissions2)));
 			this.Owner.BuildHeroSection();
 			SoundManager.Instance.PlaySoundFile(ZX.ZXSoundCategory.UnitVoices, Strings2.TooltipTexts.ibq(), false);
 		}
@@ -664,7 +664,7 @@ GameComponentBase
 		public System.Action TacticCancel;
 		internal void OnObjectClick()
 		{
-			this.Owner.kyo(this.Object);
+			this.Owner.OnMissionObjectClick(this.Object);
 		}
 		internal void OnStartClick()
 		{
@@ -720,7 +720,7 @@ GameComponentBase
 		}
 		internal void ShowResearchWarning()
 		{
-			this.Window.vox(this.ResearchCancelAction ?? (this.ResearchCancelAction = new System.Action(this.OpenResearchSection)));
+			this.Window.Close(this.ResearchCancelAction ?? (this.ResearchCancelAction = new System.Action(this.OpenResearchSection)));
 		}
 		internal void OpenResearchSection()
 		{
@@ -732,7 +732,7 @@ GameComponentBase
 		}
 		internal void ShowHeroWarning()
 		{
-			this.Window.vox(this.HeroCallback ?? (this.HeroCallback = new System.Action(this.OpenHeroSection)));
+			this.Window.Close(this.HeroCallback ?? (this.HeroCallback = new System.Action(this.OpenHeroSection)));
 		}
 		internal void OpenHeroSection()
 		{
@@ -768,7 +768,7 @@ GameComponentBase
 				SoundManager.Instance.PlaySoundFile(ZX.ZXSoundCategory.Interface, Strings2.LogMessages.hqr(), false);
 				SoundManager.Instance.PlaySoundFile(ZX.ZXSoundCategory.Effects, Strings2.ErrorMessages.hjd(), false);
 				ZX.ZXCampaignState.CurrentCampaignState().LockResearch(this.TreeItem.ID);
-				this.Owner.kyp(this.TreeItem.ID);
+				this.Owner.RemoveRecentlyUnlockedResearch(this.TreeItem.ID);
 				this.Owner.UpdateTreeItemVisuals();
 			}
 		}

@@ -150,7 +150,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 
         internal void OnCloseClicked(DXButton a)
         {
-            ParentWindow.vox(null);
+            ParentWindow.Close(null);
         }
     }
 
@@ -341,7 +341,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             Mission = a;
             base.Size = new SizeF(DXScene.ScreenVirtualUnit * 28f, DXScene.ScreenVirtualUnit * 28f);
             base.Center = b;
-            if (a.MissionType == ZXMissionType.Basic || a.MissionType == ZXMissionType.Special)
+            if (a.MissionType == ZXMissionType.Colony || a.MissionType == ZXMissionType.Special)
             {
                 ImageCatalog.ImageCatalogPartA.GetGalleryImage8456179900383657724().SetImageFor(this);
             }
@@ -471,7 +471,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                 {
                     name = LookupText("@CampaignMissionSwarmName@");
                 }
-                help = new ZXHelp(ZXAlignment.RightMiddle, name);
+                help = new ZXHelp(ZXAlignment.MiddleRight, name);
             }
             // Special missions show only their description, with no state, level or failure count.
             if (Mission.MissionType == ZXMissionType.Special)
@@ -520,7 +520,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         protected override void OnRender()
         {
             base.OnRender();
-            PointF scalingXY = base.Parent.ScalingXY;
+            PointF scalingXY = new PointF(base.Parent.ScalingX, base.Parent.ScalingY);
             bool hasChildren = base.HasChildren;
         }
     }

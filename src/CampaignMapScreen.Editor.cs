@@ -258,7 +258,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         str1 = LookupText("ZXMission_Victory");
         str2 = LookupText("ZXMission_LoadingScreen_LoadNextMission");
       }
-      else if (ZXMission.Current().MissionType == ZXMissionType.Tactical)
+      else if (ZXMission.Current().MissionType == ZXMissionType.Tactic)
       {
         str1 = LookupText("ZXMission_VictoryTactical");
         str2 = LookupText("ZXMission_LoadingScreen_LoadNextMissionTactical");
@@ -277,9 +277,9 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     ZXWindow window = new ZXWindow(str1, ZXWindow.TWindowType.MessageBox);
     window.AddText(GameProjects.TextRenderers.GetTextRenderer24(), str2, 0f);
     if (a)
-      CampaignMapScreen.AddMissionSummary(window, ZXMission.Current(), true);
+      CampaignMapScreen.AddGoalsSection(window, ZXMission.Current(), true);
     else
-      CampaignMapScreen.AddDefeatSummary(window, ZXMission.Current());
+      CampaignMapScreen.AddDefeatConditionsSection(window, ZXMission.Current());
     if (a)
     {
       DXTextRenderer dxTextRenderer1 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);

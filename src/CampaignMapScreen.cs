@@ -84,21 +84,21 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         OMeter oMeter = new OMeter((int) this.heroPortrait[StringTable.Lookup(-474422573)].Width, UiResources.FramedYellowMeterStyle);
         this.heroPortrait.ChangeObjectBy(StringTable.Lookup(-474422573), oMeter);
         oMeter.FactorValue = ZXCampaignState.CurrentCampaignState().FactorProgressCompletion;
-        oMeter.Tag = new ZXHelp(ZXAlignment.Top, GameComponentBase.LookupText(StringTable.Lookup(-474422578)), GameComponentBase.LookupText(StringTable.Lookup(-474422559)), null, null, null);
-        this.heroPortrait[StringTable.Lookup(-474422628)].Tag = new ZXHelp(ZXAlignment.Default, GameComponentBase.LookupText(StringTable.Lookup(-474422601)), GameComponentBase.LookupText(StringTable.Lookup(-474422612)), null, null, null);
+        oMeter.Tag = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474422578)), GameComponentBase.LookupText(StringTable.Lookup(-474422559)), null, null, null);
+        this.heroPortrait[StringTable.Lookup(-474422628)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422601)), GameComponentBase.LookupText(StringTable.Lookup(-474422612)), null, null, null);
         this.heroPortrait.MouseClickInteractionEnabled = true;
         this.heroPortrait.MouseLeftDown += delegate(DXObject clicked)
         {
         };
-        this.heroPortrait[StringTable.Lookup(-474422711)].Tag = new ZXHelp(ZXAlignment.Default, GameComponentBase.LookupText(StringTable.Lookup(-474443549)), GameComponentBase.LookupText(StringTable.Lookup(-474422659)), null, null, null);
-        this.heroPortrait[StringTable.Lookup(-474422764)].Tag = new ZXHelp(ZXAlignment.Default, GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
-        this.heroPortrait[StringTable.Lookup(-474422764)].Tag = new ZXHelp(ZXAlignment.Default, GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
+        this.heroPortrait[StringTable.Lookup(-474422711)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474443549)), GameComponentBase.LookupText(StringTable.Lookup(-474422659)), null, null, null);
+        this.heroPortrait[StringTable.Lookup(-474422764)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
+        this.heroPortrait[StringTable.Lookup(-474422764)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
         this.heroPortrait.ChangeObjectText(StringTable.Lookup(-474422330), TextHelper.FormatPercent(ZXCampaignState.CurrentCampaignState().FactorProgressCompletion));
         DXButton dXButton = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422301), DXKeys.Escape, new ZXHelp(ZXAlignment.BottomLeft, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292)), null, null, null));
         dXButton.Activated += new Action<DXButton>(handlers.OnPrimaryClick);
         // One help anchor, 20 units above the name label, shared by both the link button and the
         // tertiary button below.
-        ZXHelpPlace place = new ZXHelpPlace(this.heroPortrait[StringTable.Lookup(-474421981)].TopCenter.Add(DXScene.Unit * 0f, -DXScene.Unit * 20f), ZXAlignment.Top, DXScene.Unit * 200f);
+        ZXHelpPlace place = new ZXHelpPlace(this.heroPortrait[StringTable.Lookup(-474421981)].TopCenter.Add(DXScene.Unit * 0f, -DXScene.Unit * 20f), ZXAlignment.TopCenter, DXScene.Unit * 200f);
         ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422395), DXKeys.None, null).Activated += new Action<DXButton>(handlers.OnSecondaryClick);
         ZXButtonScreen zXButtonScreen = ZXButtonLink.CreateLink(this.heroPortrait, StringTable.Lookup(-474422342), GameComponentBase.LookupText(StringTable.Lookup(-474422364)), DXKeys.None, new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422364)), GameComponentBase.LookupText(StringTable.Lookup(-474422435)), null, null, null, null));
         (zXButtonScreen.Tag as ZXHelp).Place = place;
@@ -107,7 +107,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 
         handlers.ImageButton = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422411), DXKeys.X, null);
         handlers.ImageButton.Activated += new Action<DXButton>(handlers.OnTertiaryClick);
-        this.heroPortrait[StringTable.Lookup(-474422411)].Tag = new ZXHelp(ZXAlignment.Default, null, GameComponentBase.LookupText(StringTable.Lookup(-474422510)), null, null, null);
+        this.heroPortrait[StringTable.Lookup(-474422411)].Tag = new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474422510)), null, null, null);
         (this.heroPortrait[StringTable.Lookup(-474422411)].Tag as ZXHelp).Place = place;
         this.heroPortrait[StringTable.Lookup(-474422628)].MouseClickInteractionEnabled = true;
         this.heroPortrait[StringTable.Lookup(-474422628)].PixelVisibilityMode = DXObject.TPixelVisibilityMode.Rectangle;
@@ -451,7 +451,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         dXObject.Image = null;
         // The perk help anchor is converted to root coordinates, because tooltips are positioned
         // in scene space, not inside the perk container.
-        this.perkHelpPlace = new ZXHelpPlace(DXScene.Current.RootObject.ObjectPointToObjectPoint(dXObject, dXObject.InnerBottomCenter), ZXAlignment.Top, DXScene.Unit * 250f);
+        this.perkHelpPlace = new ZXHelpPlace(DXScene.Current.RootObject.ObjectPointToObjectPoint(dXObject, dXObject.InnerBottomCenter), ZXAlignment.TopCenter, DXScene.Unit * 250f);
         PerkColumnContext column = new PerkColumnContext();
         column.Screen = this;
         column.Column = 0;

@@ -159,7 +159,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                     label.Z = 2147473647;
                 }
                 missionList.Add(missionObject);
-                missionObject.MouseLeftDown += new System.Action<DXVision.DXObject>(OnMissionMouseLeftDown);
+                missionObject.MouseLeftDown += new System.Action<DXVision.DXObject>(OnMissionObjectClick);
             }
         }
         RebuildMissionLinks();

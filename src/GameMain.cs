@@ -118,11 +118,11 @@ internal sealed partial class GameMain : DXGame
     }
 
     /// <summary>
-    /// Cheats, the editor and the developer menus are allowed in test mode and in beta builds.
+    /// Cheats, the editor and the developer menus are allowed in the editor, in test mode and in beta builds.
     /// </summary>
     public static bool IsCheatAllowed()
     {
-        return IsTestMode() || SteamIntegration.IsBetaBuild();
+        return IsEditorOrTestMode() || SteamIntegration.IsBetaBuild();
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ using DXVision;
 
 internal static class Launcher
 {
-    internal static DXPlatform Platform;
+    internal static DXVision.DXPlatform Platform;
 
     static GameMain GameWindow;
 
@@ -24,7 +24,16 @@ internal static class Launcher
     [STAThread]
     static void Main()
     {
-        CallBridge.anl().pet(CallBridge.ann(), "", null);
+        // The level editor is the same program, started with -editor; it runs in editor mode.
+        if (Array.IndexOf(Environment.GetCommandLineArgs(), "-editor") > 0)
+        {
+            DXGame.IsInDesigner = true;
+            System.Windows.Forms.Application.Run(new ZX.Editor.FMain());
+            return;
+        }
+        Platform = new DXPlatform_Desktop.DXPlatform_DirectX();
+        GameWindow = new GameMain();
+        GameWindow.Run(Platform);
     }
 
     static void MainUnsafe(string[] args)
@@ -45,7 +54,7 @@ internal static class Launcher
         CallBridge.anl().pet(CallBridge.ann(), "", parameters);
     }
 
-    static void RunGame(DXPlatform platform, GameMain window)
+    static void RunGame(DXVision.DXPlatform platform, GameMain window)
     {
         object[] parameters = new object[] { platform, window };
         CallBridge.anl().pet(CallBridge.ann(), "", parameters);
@@ -79,7 +88,7 @@ internal static class Launcher
         return (MailMessage)CallBridge.anl().pjf(CallBridge.ann(), "j5T%U:ZfOT", null);
     }
 
-    static void ConfigurePlatform(DXPlatform platform)
+    static void ConfigurePlatform(DXVision.DXPlatform platform)
     {
         object[] parameters = new object[] { platform };
         CallBridge.anl().pet(CallBridge.ann(), "", parameters);

@@ -48,20 +48,20 @@ internal static class LevelGenerator
         ZXLevelEvent levelEvent;
         int nCells;
 
-        ZXMapTheme theme = ZXMapTheme.GetThemes()[ZXMapThemeType.GreenLush];
+        ZXMapTheme theme = ZXMapTheme.GetThemes()[ZXMapThemeType.BR];
 
         switch (parameters.ThemeType)
         {
-            case ZXMapThemeType.Undefined:
+            case ZXMapThemeType.None:
 
                 List<ZXMapThemeType> themeTypes = new List<ZXMapThemeType>()
                 {
-                    ZXMapThemeType.GreenLush,
-                    ZXMapThemeType.YellowDesert,
-                    ZXMapThemeType.PinkCandy,
-                    ZXMapThemeType.DarkIce
+                    ZXMapThemeType.BR,
+                    ZXMapThemeType.DS,
+                    ZXMapThemeType.TM,
+                    ZXMapThemeType.AL
                 };
-                // An Undefined theme is picked by weighted draw, using each theme's PathWidth as
+                // A None theme is picked by weighted draw, using each theme's PathWidth as
                 // its weight. The chosen type is written back into parameters, so a reseeded retry
                 // keeps the same theme.
                 theme = random.ChooseValueWithWeights(themeTypes.ToDictionary(

@@ -199,7 +199,7 @@ internal sealed class MainMenuSystem : GameComponentBase
         buttonSurvivalStats.Activated += delegate
         {
             ZXWindow w = new ZXWindow(LookupText(StringTable.Lookup(-474424668)), ZXWindow.TWindowType.BigWindow);
-            w.Open(null, ZXWindowAnimationType.Blend);
+            w.Show(null, ZXWindowAnimationType.Blend);
             var Stats = new DXListView();
             Stats.AddColumn(null, null);
             Stats.Cols.Last().Width = 0.3f;
@@ -470,7 +470,7 @@ internal sealed class MainMenuSystem : GameComponentBase
         ZXWindow window = new ZXWindow(LookupText(StringTable.Lookup(-474423529)), ZXWindow.TWindowType.BigWindow);
         window.OContent.AddObject(popup);
         popup.Center = window.OContent.InnerCenter;
-        window.Open(null, ZXWindowAnimationType.Blend);
+        window.Show(null, ZXWindowAnimationType.Blend);
         window.AddCloseButton(null, ZXWindow.TButtonPosition.Center);
         List<ZXFileInfo> files = new List<ZXFileInfo>();
         DXListView list = new DXListView();
@@ -552,7 +552,7 @@ internal sealed class MainMenuSystem : GameComponentBase
                     // Any failure while loading or casting the mod file is logged, the wait cursor
                     // is popped, and an error window re-enables Play, so the user can pick another
                     // file.
-                    modFile = ZXFile<ZXModFile>.Load(file.FileName).ModFile as ZXModFileCustomLevel;
+                    modFile = ZXFile<ZXModFile>.Load(file.FileName) as ZXModFileCustomLevel;
                     level = modFile.Level;
                     level.Random = new DXRandom();
                     level.Name = file.GetLocalizedTitle(GameMain.CurrentLanguage);
@@ -672,11 +672,11 @@ internal sealed class MainMenuSystem : GameComponentBase
                 combo.Visible = file.MapThemeType == ZXMapThemeType.None;
                 if (combo.Visible)
                 {
-                    popup[StringTable.Lookup(-474430162)].Tag = new ZXHelp(ZXAlignment.Bottom, LookupText(StringTable.Lookup(-474430732)), LookupText(StringTable.Lookup(-474430830)));
+                    popup[StringTable.Lookup(-474430162)].Tag = new ZXHelp(ZXAlignment.BottomCenter, LookupText(StringTable.Lookup(-474430732)), LookupText(StringTable.Lookup(-474430830)));
                 }
                 else
                 {
-                    popup[StringTable.Lookup(-474430162)].Tag = new ZXHelp(ZXAlignment.Bottom, LookupText(StringTable.Lookup(-474430798)), LookupText(StringTable.Lookup(-474430813)));
+                    popup[StringTable.Lookup(-474430162)].Tag = new ZXHelp(ZXAlignment.BottomCenter, LookupText(StringTable.Lookup(-474430798)), LookupText(StringTable.Lookup(-474430813)));
                 }
                 popup[StringTable.Lookup(-474430889)].Visible = !combo.Visible;
                 popup.ChangeObjectText(StringTable.Lookup(-474430889), combo.SelectedItemText);
@@ -731,11 +731,9 @@ internal sealed class MainMenuSystem : GameComponentBase
                 try
                 {
                     ZXFileInfo info = ZXFileInfo.LoadFromFile(path);
-                    // The path is assigned before the null check, so a null result would throw
-                    // here. That exception is then swallowed like any other load failure.
-                    info.FileName = path;
                     if (info != null)
                     {
+                        info.FileName = path;
                         files.Add(info);
                     }
                 }
@@ -788,7 +786,7 @@ internal sealed class MainMenuSystem : GameComponentBase
         ZXWindow window = new ZXWindow(LookupText(StringTable.Lookup(-474423774)), ZXWindow.TWindowType.BigWindow);
         window.OContent.AddObject(popup);
         popup.Center = window.OContent.InnerCenter;
-        window.Open(null, ZXWindowAnimationType.Blend);
+        window.Show(null, ZXWindowAnimationType.Blend);
         ZXButtonSteam playButton = window.AddButton(ZXWindow.TButtonPosition.Right, LookupText(StringTable.Lookup(-474431451)), null, DXKeys.Return, -30);
         playButton.Activated += (DXButton pressed) =>
         {
@@ -1005,7 +1003,7 @@ internal sealed class MainMenuSystem : GameComponentBase
                     statsText.Text = LookupText(StringTable.Lookup(-474431239)) + StringTable.Lookup(-474441242) + LookupText(StringTable.Lookup(-474431291)) + StringTable.Lookup(-474387215) + board.NTotalEntries;
                 }
             }
-            else if (board.UserHasScore == SteamIntegration.Leaderboard.TUserScore.UnknownError)
+            else if (board.UserHasScore == SteamIntegration.Leaderboard.TUserScore.Waiting)
             {
                 statsText.Text = LookupText(StringTable.Lookup(-474444933));
             }
@@ -1034,7 +1032,7 @@ internal sealed class MainMenuSystem : GameComponentBase
                     pulse.AddTransitionsToSeamlessLoop();
                 }
             }
-            else if (SteamIntegration.selectedLeaderboard.UserHasScore == SteamIntegration.Leaderboard.TUserScore.UnknownError)
+            else if (SteamIntegration.selectedLeaderboard.UserHasScore == SteamIntegration.Leaderboard.TUserScore.Waiting)
             {
                 statusText.Text = LookupText(StringTable.Lookup(-474431377)).ToUpper();
                 statusText.ColorHue = Color.Gray;
@@ -1114,7 +1112,7 @@ internal sealed class MainMenuSystem : GameComponentBase
     void ShowVersionChanges(DXButton button)
     {
         ZXWindow window = new ZXWindow(LookupText(StringTable.Lookup(-474424715)), ZXWindow.TWindowType.BigWindow);
-        window.Open(null, ZXWindowAnimationType.Blend);
+        window.Show(null, ZXWindowAnimationType.Blend);
         DXGridLayout grid = DXGridLayout.NewVerticalFlowLayout(window.OContent.Width, 0, true);
         DXScrollablePanel panel = new DXScrollablePanel(window.OContent.InnerArea, grid);
         UiResources.ApplyScrollbarStyle(panel.Scrollbar);
@@ -1326,6 +1324,7 @@ internal sealed class MainMenuSystem : GameComponentBase
                 {
                     GameMain.GetInstance().DeleteSaveFiles(saveId);
                     Grid.GridRows.RemoveRow(clicked.Tag as DXGridLayout.Row);
+                    saveIds.Remove(saveId);
                     // Once the last row is deleted, the window closes on the next frame and the
                     // Load button state is refreshed.
                     if (Grid.Rows.Count == 0)
@@ -1340,15 +1339,14 @@ internal sealed class MainMenuSystem : GameComponentBase
         Action openSelected = () =>
         {
             if (Grid.SelectedIndex < 0) return;
-            // Indexes saveIds by row. After a row is deleted, the rows no longer line up with
-            // saveIds.
+            // Indexes saveIds by row: a deleted row's ID leaves saveIds with it.
             LoadSavedGame(saveIds[Grid.SelectedIndex]);
         };
         Grid.RowActivated += (DXListView activated) => openSelected();
         // Triggering Play in quick succession runs openSelected only once within 2000 ms.
         ventana.AddButton(ZXWindow.TButtonPosition.Right, LookupText(StringTable.Lookup(-474446112)), null, DXKeys.Return, 0).Activated += (DXButton pressed) => DXHelper_Task.ExecuteOnlyAfterTime(openSelected, 2000);
         ventana.AddButton(ZXWindow.TButtonPosition.Left, LookupText(StringTable.Lookup(-474412188)), null, DXKeys.Escape, -120).Activated += (DXButton pressed) => ventana.Close(RefreshEnable);
-        ventana.Open(null, ZXWindowAnimationType.Blend);
+        ventana.Show(null, ZXWindowAnimationType.Blend);
     }
 
     /// <summary>
@@ -1427,7 +1425,7 @@ internal sealed class MainMenuSystem : GameComponentBase
                 {
                     MessageBoxes.CreateChoiceWindow(LookupText(StringTable.Lookup(-474431073)), LookupText(StringTable.Lookup(-474431095)), () =>
                     {
-                        inputWindow.Hide();
+                        inputWindow.Visible = false;
                         DXGame.Current.InvokeOnStartFrame(() => inputWindow.Close(() => ShowSurvivalSetup(name)));
                     }, null);
                     return false;
@@ -1453,7 +1451,7 @@ internal sealed class MainMenuSystem : GameComponentBase
         ZXWindow window = new ZXWindow(LookupText(StringTable.Lookup(-474423784)), ZXWindow.TWindowType.BigWindow);
         window.OContent.AddObject(popup);
         popup.Center = window.OContent.InnerCenter;
-        window.Open(null, ZXWindowAnimationType.Blend);
+        window.Show(null, ZXWindowAnimationType.Blend);
         // Edits the account's last params in place. refreshScore saves the configuration on every
         // change.
         ZXRandomLevelParams levelParams = ZXGameAccount.GetCurrent().LastRandomLevelParams;
@@ -1467,7 +1465,7 @@ internal sealed class MainMenuSystem : GameComponentBase
             GameMain.GetInstance().SaveConfiguration();
         };
         refreshScore();
-        popup[StringTable.Lookup(-474429569)].Tag = new ZXHelp(ZXAlignment.Top, LookupText(StringTable.Lookup(-474424230)), LookupText(StringTable.Lookup(-474425013)));
+        popup[StringTable.Lookup(-474429569)].Tag = new ZXHelp(ZXAlignment.TopCenter, LookupText(StringTable.Lookup(-474424230)), LookupText(StringTable.Lookup(-474425013)));
         ZXButtonSteam playButton = window.AddButton(ZXWindow.TButtonPosition.Right, LookupText(StringTable.Lookup(-474431451)), null, DXKeys.Return, -30);
         List<ZXMapTheme> themes = ZXMapTheme.GetThemes().Values.OrderBy(f => f.Order).ToList();
         List<string> themeNames = themes.Select(t => t.Name).ToList();

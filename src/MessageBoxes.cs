@@ -73,7 +73,7 @@ static class MessageBoxes
         window.OContent.AddObject(GetTextRenderer().CreateObject(text, new System.Drawing.ContentAlignment?(System.Drawing.ContentAlignment.TopCenter), new float?(window.OContent.Width)));
         // Both Return and Escape trigger OK, so there is no way to dismiss the info window without
         // onClosed running.
-        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -30);
+        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), null, DXVision.DXKeys.Return, -30);
         okButton.Keys.Add(DXVision.DXKeys.Escape);
         okButton.Activated += (Action<DXVision.GUI.DXButton>)(button => window.Close(onClosed));
         window.Show((Action)null, ZX.ZXWindowAnimationType.Blend);
@@ -83,9 +83,9 @@ static class MessageBoxes
     public static ZX.GUI.ZXWindow CreateConfirmWindow(string title, string text, Action onConfirm, Action onCancel) {
         ZX.GUI.ZXWindow window = new ZX.GUI.ZXWindow(title, ZX.GUI.ZXWindow.TWindowType.MessageBox);
         window.OContent.AddObject(GetTextRenderer().CreateObject(text, new System.Drawing.ContentAlignment?(System.Drawing.ContentAlignment.TopCenter), new float?(window.OContent.Width)));
-        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, Translate(StringTable.Lookup(-474382386)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -30)
+        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, Translate(StringTable.Lookup(-474382386)), null, DXVision.DXKeys.Return, -30)
           .Activated += (Action<DXVision.GUI.DXButton>)(button => window.Close(onConfirm));
-        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, Translate(StringTable.Lookup(-474392578)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Escape, -120)
+        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, Translate(StringTable.Lookup(-474392578)), null, DXVision.DXKeys.Escape, -120)
           .Activated += (Action<DXVision.GUI.DXButton>)(button => window.Close(onCancel));
         window.Show((Action)null, ZX.ZXWindowAnimationType.Blend);
         return window;
@@ -94,9 +94,9 @@ static class MessageBoxes
     public static ZX.GUI.ZXWindow CreateChoiceWindow(string title, string text, Action onAccept, Action onDecline) {
         ZX.GUI.ZXWindow window = new ZX.GUI.ZXWindow(title, ZX.GUI.ZXWindow.TWindowType.MessageBox);
         window.OContent.AddObject(GetTextRenderer().CreateObject(text, new System.Drawing.ContentAlignment?(System.Drawing.ContentAlignment.TopCenter), new float?(window.OContent.Width)));
-        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, Translate(StringTable.Lookup(-474371525)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -30)
+        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, Translate(StringTable.Lookup(-474371525)), null, DXVision.DXKeys.Return, -30)
           .Activated += (Action<DXVision.GUI.DXButton>)(button => window.Close(onAccept));
-        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, Translate(StringTable.Lookup(-474371551)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Escape, -120)
+        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, Translate(StringTable.Lookup(-474371551)), null, DXVision.DXKeys.Escape, -120)
           .Activated += (Action<DXVision.GUI.DXButton>)(button => window.Close(onDecline));
         window.Show((Action)null, ZX.ZXWindowAnimationType.Blend);
         return window;
@@ -106,7 +106,7 @@ static class MessageBoxes
         int max, Action<string> onAction, Action onCancel, Func<string, bool> validate) {
         ZX.GUI.ZXWindow window = new ZX.GUI.ZXWindow(title, ZX.GUI.ZXWindow.TWindowType.MessageBox);
         window.OContent.AddObject(GetTextRenderer().CreateObject(info, new System.Drawing.ContentAlignment?(System.Drawing.ContentAlignment.TopCenter), new float?(window.OContent.Width)));
-        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, Translate(StringTable.Lookup(-474382386)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -30);
+        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, Translate(StringTable.Lookup(-474382386)), null, DXVision.DXKeys.Return, -30);
         DXEditBoxObject editBox = new DXEditBoxObject();
         editBox.TextRenderer = GameProjects.TextRenderers.GetTextRenderer07();
         editBox.Width = window.OContent.Width * 0.6f;
@@ -130,7 +130,7 @@ static class MessageBoxes
             // contents as they are when the window finishes closing.
             window.Close(() => onAction?.Invoke(editBox.Text));
         });
-        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, Translate(StringTable.Lookup(-474392578)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Escape, -120)
+        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, Translate(StringTable.Lookup(-474392578)), null, DXVision.DXKeys.Escape, -120)
           .Activated += (Action<DXVision.GUI.DXButton>)(button => window.Close(onCancel));
         window.Show((Action)null, ZX.ZXWindowAnimationType.Blend);
         return window;
@@ -151,7 +151,7 @@ static class MessageBoxes
             // none of them reach other handlers.
             return true;
         });
-        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474392578)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Escape, -120)
+        window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474392578)), null, DXVision.DXKeys.Escape, -120)
           .Activated += (Action<DXVision.GUI.DXButton>)(button => window.Close(onCancel));
         window.Show((Action)null, ZX.ZXWindowAnimationType.Blend);
         return window;
@@ -210,17 +210,15 @@ static class MessageBoxes
         listView.SelectedIndex = 0;
         listView.RowActivated += (Action<DXVision.GUI.DXListView>)(view => window.Close(() => onAction?.Invoke(listView.SelectedIndex)));
         if (showCancel) {
-            // Cancel is bound to Return and Escape, the same keys as the OK button added below, so
-            // which button reacts to those keys depends on how the window resolves shared
-            // bindings.
-            ZX.GUI.ZXButtonSteam cancelButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, Translate(StringTable.Lookup(-474392578)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -120);
-            cancelButton.Keys.Add(DXVision.DXKeys.Escape);
+            // Cancel takes Escape, OK below takes Return.
+            ZX.GUI.ZXButtonSteam cancelButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, Translate(StringTable.Lookup(-474392578)), null, DXVision.DXKeys.Escape, -120);
             cancelButton.Activated += (Action<DXVision.GUI.DXButton>)(button => window.Close(onCancel));
         }
         // Without a cancel button, OK is centered and is the only way to close the list, and
         // Escape then also reports the selected index.
-        ZX.GUI.ZXButtonSteam okButton = window.AddButton(showCancel ? ZX.GUI.ZXWindow.TButtonPosition.Right : ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -30);
-        okButton.Keys.Add(DXVision.DXKeys.Escape);
+        ZX.GUI.ZXButtonSteam okButton = window.AddButton(showCancel ? ZX.GUI.ZXWindow.TButtonPosition.Right : ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), null, DXVision.DXKeys.Return, -30);
+        if (!showCancel)
+            okButton.Keys.Add(DXVision.DXKeys.Escape);
         okButton.Activated += (Action<DXVision.GUI.DXButton>)(button => window.Close(() => onAction?.Invoke(listView.SelectedIndex)));
         window.Show((Action)null, message.AnimationType);
         return window;
@@ -332,7 +330,7 @@ static class MessageBoxes
             // Custom sound paths are taken relative to the current custom level; when no such
             // level is loaded the lookup throws and the catch lets the window show silently.
             if (!string.IsNullOrWhiteSpace(windowMessage.CustomSoundFile))
-                SoundManager.Instance.PlayRawSound(ZX.ZXSoundCategory.Effects, ZXLevelState.GetCurrent().CustomLevelFileInfo.GetFullContentPath(windowMessage.CustomSoundFile), false);
+                SoundManager.Instance.PlayRawSound(ZX.ZXSoundCategory.Effects, ZXLevelState.GetCurrent().CustomLevelFileInfo.ResolveContentPath(windowMessage.CustomSoundFile), false);
         } catch {
         }
         return window;
@@ -340,7 +338,7 @@ static class MessageBoxes
 
     public static ZX.GUI.ZXWindow CreateMessageWindowWithOk(ZX.Editor.ZXWindowMessage windowMessage, Action onAction) {
         ZX.GUI.ZXWindow window = CreateMessageWindow(windowMessage);
-        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474392297)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -30);
+        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474392297)), null, DXVision.DXKeys.Return, -30);
         okButton.Keys.Add(DXVision.DXKeys.Escape);
         okButton.Activated += ((Action<DXVision.GUI.DXButton>)(button => window.Close(onAction)));
         window.Show((Action)null, windowMessage.AnimationType);
@@ -398,7 +396,7 @@ static class MessageBoxes
             textObject.Text = amount;
             textObject.Create(size.Width);
             iconObject.AddObject(textObject);
-            iconObject.Tag = (object)new ZX.ZXHelp(ZX.ZXAlignment.Left, (string)null, StringTable.Lookup(-474369443) + resourceName + StringTable.Lookup(-474414566) + amount, (string)null, (string)null, (string)null);
+            iconObject.Tag = (object)new ZX.ZXHelp(ZX.ZXAlignment.MiddleLeft, (string)null, StringTable.Lookup(-474369443) + resourceName + StringTable.Lookup(-474414566) + amount, (string)null, (string)null, (string)null);
             textObject.Y = size.Height - textObject.Height - DXScene.Unit * 5f;
             textObject.CenterX = size.Width / 2f;
             // Amounts whose text contains the looked-up marker get a green label; all others tint
@@ -413,7 +411,7 @@ static class MessageBoxes
         grid.Y = window.ContentY + DXScene.Unit * 10f;
         window.OContent.AddObject(grid);
         grid.CenterX = window.OContent.InnerCenter.X;
-        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -30);
+        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), null, DXVision.DXKeys.Return, -30);
         okButton.Keys.Add(DXVision.DXKeys.Escape);
         okButton.Activated += (Action<DXVision.GUI.DXButton>)(button => {
             // The resources are applied only when the player presses OK, before the window closes;
@@ -453,7 +451,7 @@ static class MessageBoxes
         foreach (ZX.Editor.ZXEntityBonusPack.EntityBonus entityBonus in bonus.AllBonus.Where<ZXEntityBonusPack.EntityBonus>(item => !item.IsEmpty))
         {
             if (entityBonus.Template.Entity is ZXEntity entity)
-                items.Add((entity.GetIconImage(), entityBonus.Quantity.ToString(), new ZX.ZXHelp(ZX.ZXAlignment.Left, entity.GetDefaultParams().Name, entity.Description, (string)null, (string)null, (string)null)));
+                items.Add((entity.GetIconImage(), entityBonus.Quantity.ToString(), new ZX.ZXHelp(ZX.ZXAlignment.MiddleLeft, entity.GetDefaultParams().Name, entity.Description, (string)null, (string)null, (string)null)));
         }
         DXTextRenderer renderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer26().Clone();
         renderer.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -480,7 +478,7 @@ static class MessageBoxes
         grid.Y = window.ContentY + DXScene.Unit * 10f;
         window.OContent.AddObject(grid);
         grid.CenterX = window.OContent.InnerCenter.X;
-        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -30);
+        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), null, DXVision.DXKeys.Return, -30);
         okButton.Keys.Add(DXVision.DXKeys.Escape);
         okButton.Activated += (Action<DXVision.GUI.DXButton>)(button => {
             // Bonuses are granted only on OK, before the close animation starts and before
@@ -522,7 +520,7 @@ static class MessageBoxes
         foreach (ZXCommand command in commandList)
             items.Add((command.GetMinimapImage((ZXEntity)null),
                 command.GetTitle((ZXEntity)null),
-                new ZX.ZXHelp(ZX.ZXAlignment.Left, command.GetTitle((ZXEntity)null), command.EntitiesProvidedDescription, (string)null, (string)null, (string)null)));
+                new ZX.ZXHelp(ZX.ZXAlignment.MiddleLeft, command.GetTitle((ZXEntity)null), command.EntitiesProvidedDescription, (string)null, (string)null, (string)null)));
         DXTextRenderer renderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer26().Clone();
         renderer.TextAlign = System.Drawing.ContentAlignment.TopCenter;
         foreach ((DXProjectImage projectImage, string title, ZX.ZXHelp tag) in items)
@@ -555,7 +553,7 @@ static class MessageBoxes
         grid.Y = window.ContentY + DXScene.Unit * 15f;
         window.OContent.AddObject(grid);
         grid.CenterX = window.OContent.InnerCenter.X;
-        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), (Action<DXVision.GUI.DXButton>)null, DXVision.DXKeys.Return, -30);
+        ZX.GUI.ZXButtonSteam okButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Center, Translate(StringTable.Lookup(-474382386)), null, DXVision.DXKeys.Return, -30);
         okButton.Keys.Add(DXVision.DXKeys.Escape);
         // Unlike the resource and bonus windows, OK here only closes the window; granting the
         // commands is left to the caller.

@@ -983,7 +983,7 @@ internal sealed partial class SelectionController : GameComponentBase
         /// </summary>
         internal void AddStartingUnitTypes()
         {
-            if (((ZXLevelExtension) Level.Extension).LevelType == ZXLevelType.Skirmish)
+            if (((ZXLevelExtension) Level.Extension).LevelType == ZXTypeOfLevel.Exterior)
             {
                 Owner.PreloadTemplates<ZX.Entities.Worker_A>();
                 Owner.PreloadTemplates<ZX.Entities.Worker_B>();
@@ -1012,7 +1012,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 .Contrast = 1f;
             ZXMissionState.GetCurrentMissionState()
                 .MissionInfoDisplayed = true;
-            CampaignMapScreen.CloseMissionInfo();
+            CampaignMapScreen.ShowCurrentMissionWindow();
         }
 
         internal void OnReportButtonPressed(DXVision.GUI.DXButton a)
@@ -1031,7 +1031,7 @@ internal sealed partial class SelectionController : GameComponentBase
         /// </summary>
         internal ZXHelp BuildRepairHelp()
         {
-            ZXHelp a = new ZXHelp(ZXAlignment.Left, GameComponentBase.LookupText(StringTable.Lookup(-474447582)), GameComponentBase.LookupText(StringTable.Lookup(-474417271)), null, null, null)
+            ZXHelp a = new ZXHelp(ZXAlignment.MiddleLeft, GameComponentBase.LookupText(StringTable.Lookup(-474447582)), GameComponentBase.LookupText(StringTable.Lookup(-474417271)), null, null, null)
             {
                 KeyboardCommand = ZXKeyboardCommand.RepairAll,
             };

@@ -57,11 +57,11 @@ internal sealed partial class SelectionController : GameComponentBase {
                 // Entities that cannot travel still use up a slot and leave the list, but they are
                 // given no command.
                 if (r.GetDefaultParams().CanTravel) {
-                    r.GetCommandable().SetCommand(b);
-                    // Auto foliage cutting is turned on only for a Travel order when the rally
-                    // path holds exactly one point.
+                    r.GetCommandable().SetCurrentCommand(b);
+                    // The behaviour is restarted, so the new order takes over, only for a Travel
+                    // order when the rally path holds exactly one point.
                     if (b is Travel && r.GetComponent<CRallyPoint>()?.Path?.Count == 1) {
-                        r.GetBehaviour().SetAutoFoliageCutEnabled(true);
+                        r.GetBehaviour().SetResetRequested(true);
                     }
 
                     // A slot on a blocked cell falls back to the shared origin, and the nearest
@@ -79,9 +79,9 @@ internal sealed partial class SelectionController : GameComponentBase {
                         // The current travel is stopped and the entity target cleared before the
                         // new position is set, so the unit heads for the point and does not follow
                         // an old target.
-                        r.GetCommandable().TravelM.Stop();
-                        r.GetCommandable().TravelM.DestinyPos = e.Center;
-                        r.GetCommandable().TravelM.DestinyTarget.Entity = null;
+                        r.GetCommandable().commandTarget.Reset();
+                        r.GetCommandable().commandTarget.TargetPosition = e.Center;
+                        r.GetCommandable().commandTarget.ClearEntityRef();
 
                         // Squared distance is enough for comparing; the marker goes on the reached
                         // slot closest to the click, or stays on the click point if no slot got a
@@ -313,7 +313,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         a.EnsureDefaultParams();
 
         ZXWindow b = new ZXWindow(StringTable.Lookup(-474429144), ZXWindow.TWindowType.MessageBox);
-        b.DefaultButtonAdd(null, ZXWindow.TButtonPosition.Center);
+        b.AddCloseButton(null, ZXWindow.TButtonPosition.Center);
 
         SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Interface, StringTable.Lookup(-474429757), false);
 
@@ -432,11 +432,11 @@ internal sealed partial class SelectionController : GameComponentBase {
         // When no script is active, the level's won or lost script runs first and this method
         // returns; the end screen path below runs only while a script is active.
         if (a && ZXScript.ActiveScript == null) {
-            ZXLevelExtension.GetCurrent().ScriptOnGameWon.Run(this.EnableGridViewWithHint);
+            ZXLevelExtension.GetCurrent().ScriptOnGameWon.Execute(this.EnableGridViewWithHint);
             return;
         }
         if (!a && ZXScript.ActiveScript == null) {
-            ZXLevelExtension.GetCurrent().ScriptOnGameLost.Run(this.DisableGridViewWithHint);
+            ZXLevelExtension.GetCurrent().ScriptOnGameLost.Execute(this.DisableGridViewWithHint);
             return;
         }
         // This flag guards against running the end twice, for example when a win and a loss arrive
@@ -622,7 +622,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         // Steam errors are logged and kept so they do not stop the local account update below;
         // with a debugger attached they are thrown.
         try {
-            if (ZXGameState.GetCurrent().GameMode == ZXGameMode.Survival) {
+            if (ZXGameState.GetCurrent().GameMode == ZXGameModeType.Survival) {
                 SteamIntegration.SetOverlayPaused(c.Flag);
                 SteamIntegration.SaveProgress();
             }
@@ -652,7 +652,7 @@ internal sealed partial class SelectionController : GameComponentBase {
             DXLog.Write(StringTable.Lookup(-474430438), x, StringTable.Lookup(-474430460), StringTable.Lookup(-474417822), 6642);
         }
         try {
-            if (ZXGameState.GetCurrent().GameMode == ZXGameMode.Survival) {
+            if (ZXGameState.GetCurrent().GameMode == ZXGameModeType.Survival) {
                 ZXGameAccount.GetCurrent().RecordSurvivalGame(c.SurvivalResult);
             } else {
                 // Outside survival mode the totals are added by hand; the result is not recorded
@@ -677,7 +677,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 
     private bool IsUnitUnderPointer(DXEntity a) {
         if (a is Unit && ((Unit)a).GetLife().IsAlive && a.SceneObject != null && a.Width <= 1f) {
-            RectangleF scaleFromReferencePoint = a.SceneObject._PixelArea;
+            RectangleF scaleFromReferencePoint = a.SceneObject.PixelArea;
             // The hit box is widened 2.4 times and made 2 times taller around the sprite, so small
             // units are easier to click.
             scaleFromReferencePoint = DXExtensions_Rectangle.Scale(scaleFromReferencePoint, 2.4f, 2f, true);
@@ -694,7 +694,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         callbackAfter.Invoke();
 
         // Level created!
-        ZXLevelExtension.GetCurrent().ScriptOnGameStart.Run(null);
+        ZXLevelExtension.GetCurrent().ScriptOnGameStart.Execute(null);
     }
     private void StartLevel() {
         DXGame.Current.Paused = ZXLevelExtension.GetCurrent().StartNewLevelPaused;

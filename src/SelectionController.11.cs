@@ -63,7 +63,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387220)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(total), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(total), ZXLevelState.GetCurrent().Stone, ZXLevelState.GetCurrent().GetResourcesStorage()), lines.ToString().Trim(
 					'\r',
 					'\n'
-				), null, null, off.HelpPlaceArmy);
+				), null, null, Owner.HelpPlaceArmy);
 			}
 		}
 		internal ZXHelp IronHelp() {
@@ -110,7 +110,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387304)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(total), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(total), ZXLevelState.GetCurrent().Iron, ZXLevelState.GetCurrent().GetResourcesStorage()), lines.ToString().Trim(
 					'\r',
 					'\n'
-				), null, null, off.HelpPlaceArmy);
+				), null, null, Owner.HelpPlaceArmy);
 			}
 		}
 		internal ZXHelp OilHelp() {
@@ -159,7 +159,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387321)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(total), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(total), ZXLevelState.GetCurrent().Oil, ZXLevelState.GetCurrent().GetResourcesStorage()), lines.ToString().Trim(
 					'\r',
 					'\n'
-				), null, null, off.HelpPlaceArmy);
+				), null, null, Owner.HelpPlaceArmy);
 			}
 		}
 		internal ZXHelp GoldHelp() {
@@ -243,7 +243,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 					StringTable.Lookup(-474387215) + GameComponentBase.LookupText(StringTable.Lookup(-474418054)),
 					-ZXLevelState.GetCurrent().ArmyFoodPenaltyCost
 				) : string.Empty
-			), off.HelpPlaceArmy);
+			), Owner.HelpPlaceArmy);
 		}
 		internal ZXHelp FoodHelp() {
 			System.Text.StringBuilder lines = new System.Text.StringBuilder();
@@ -272,7 +272,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			}
 			// The header carries no number. The surplus, production and consumption come from the
 			// level state, not from the listed buildings.
-			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474418065)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474418175)), ZXLevelState.GetCurrent().GetFoodSurplus(), ZXLevelState.GetCurrent().GetFoodProduction(), ZXLevelState.GetCurrent().GetFoodConsumption()), lines.ToString().Trim('\r', '\n'), null, null, off.HelpPlaceArmy);
+			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474418065)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474418175)), ZXLevelState.GetCurrent().GetFoodSurplus(), ZXLevelState.GetCurrent().GetFoodProduction(), ZXLevelState.GetCurrent().GetFoodConsumption()), lines.ToString().Trim('\r', '\n'), null, null, Owner.HelpPlaceArmy);
 		}
 		internal ZXHelp EnergyHelp() {
 			ZXEntityDefaultParams definition;
@@ -304,7 +304,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474418141)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474418175)), ZXLevelState.GetCurrent().GetEnergySurplus(), ZXLevelState.GetCurrent().GetEnergyProduction(), ZXLevelState.GetCurrent().GetEnergyConsumption()), lines.ToString().Trim(
 				'\r',
 				'\n'
-			), null, null, off.HelpPlaceArmy);
+			), null, null, Owner.HelpPlaceArmy);
 		}
 		internal ZXHelp WorkersHelp() {
 			ZXEntityDefaultParams definition;
@@ -336,7 +336,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474371749)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417701)), ZXLevelState.GetCurrent().GetWorkersAvailable(), ZXLevelState.GetCurrent().GetWorkersTotal(), ZXLevelState.GetCurrent().GetWorkersInUse()), lines.ToString().Trim(
 				'\r',
 				'\n'
-			), null, null, off.HelpPlaceArmy);
+			), null, null, Owner.HelpPlaceArmy);
 		}
 		internal ZXHelp ColonistsHelp() {
 			ZXEntityDefaultParams definition;
@@ -366,11 +366,11 @@ internal sealed partial class SelectionController : GameComponentBase {
 			}
 			// The headline count comes from the level state, so it can differ from the sum of the
 			// listed lines.
-			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474366448)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417713)), ZXLevelState.GetCurrent().GetColonists()), lines.ToString().Trim('\r', '\n'), null, null, off.HelpPlaceArmy);
+			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474366448)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417713)), ZXLevelState.GetCurrent().GetColonists()), lines.ToString().Trim('\r', '\n'), null, null, Owner.HelpPlaceArmy);
 		}
 		internal void HandleButtonClick(DXButton button) {
 			// Any click on this button drops a pending command.
-			off.ClearPendingCommand();
+			Owner.ClearPendingCommand();
 		}
 	}
 	private sealed class CellClickHandler {
@@ -431,7 +431,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 		public RepairFilter() {
 		}
 		internal bool CanRepairStructure(Structure structure) {
-			return Repair.CanRepair(structure);
+			return Repair.CanExecute(structure);
 		}
 	}
 	private sealed class DeploymentExitHandler {
@@ -467,7 +467,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			                             .IsAlive && (entity as ZXEntity).IsHostileNature(Target) && entity.SceneObject != null) {
 				// The hit area is widened 2.4× horizontally and 2× vertically around the sprite,
 				// so small units can be picked by clicking slightly outside them.
-				return DXVision.DXExtensions_Rectangle.Scale(entity.SceneObject._PixelArea, 2.4f, 2f, true)
+				return DXVision.DXExtensions_Rectangle.Scale(entity.SceneObject.PixelArea, 2.4f, 2f, true)
 				               .Contains(Owner.lastMousePoint);
 			}
 			return false;
@@ -558,7 +558,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			string assignText = string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417859)), GroupIndex + 1);
 			// An empty group shows only the assign hint. A non-empty group shows the select text
 			// with the assign hint appended.
-			ZXHelp help = new ZXHelp(ZXAlignment.RightOrCentered, string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474439956)), GroupIndex + 1), Members.Count == 0 ? assignText : GameComponentBase.LookupText(StringTable.Lookup(-474418470)) + string.Format(StringTable.Lookup(-474418439), assignText), null, null, null);
+			ZXHelp help = new ZXHelp(ZXAlignment.MiddleRight, string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474439956)), GroupIndex + 1), Members.Count == 0 ? assignText : GameComponentBase.LookupText(StringTable.Lookup(-474418470)) + string.Format(StringTable.Lookup(-474418439), assignText), null, null, null);
 			// Only groups 0 to 7 get a keyboard shortcut. Any other index leaves KeyboardCommand
 			// at its default.
 			if (GroupIndex == 0) {

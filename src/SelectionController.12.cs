@@ -215,7 +215,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
     internal void Display()
     {
-      this.Owner.miniMap.vcu(this.Position, this.Label, this.Image, this.Flags);
+      this.Owner.miniMap.ShowPing(this.Position, this.Label, this.Image, this.Flags);
     }
   }
 
@@ -281,7 +281,7 @@ internal sealed partial class SelectionController : GameComponentBase
     {
     }
 
-    internal void RunScript() => this.Owner.LevelEvent.Script.uab(this.Callback);
+    internal void RunScript() => this.Owner.LevelEvent.Script.Execute(this.Callback);
   }
 
   private sealed class EndScreenContext
@@ -303,7 +303,7 @@ internal sealed partial class SelectionController : GameComponentBase
     /// </summary>
     internal void PlayCampaignVideo()
     {
-      if (this.Replay && ZXMission.Current().MissionType == ZXMissionType.Campaign && ZXCampaign.GetCurrent().CurrentVideo != null)
+      if (this.Replay && ZXMission.Current().MissionType == ZXMissionType.Colony && ZXCampaign.GetCurrent().CurrentVideo != null)
       {
         if (ZXCampaign.GetCurrent().CurrentIDVideoTextClip != null)
         {

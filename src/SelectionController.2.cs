@@ -19,7 +19,7 @@ internal sealed partial class SelectionController : GameComponentBase {
     blurAnimation = null;
     ZXScript.ActiveScript = null;
     DXHelper_Task.ResetActionsCached();
-    CCommandable.rnd.Clear();
+    CCommandable.availableCommandsDictionary.Clear();
     Game.Paused = true;
     LastReminderTime = 0;
     minimapScale = 0f;
@@ -32,7 +32,7 @@ internal sealed partial class SelectionController : GameComponentBase {
     if (ZXCampaign.GetCurrent() == null) {
       // Map modifiers apply only outside a campaign. Mayor modifiers below apply in every case,
       // after all params have been reset.
-      ZXDefaultParams.ApplyModificators(((ZXLevelExtension)a.Extension).MapDrawer.vwh().Mods);
+      ZXDefaultParams.ApplyModificators(((ZXLevelExtension)a.Extension).MapDrawer.GetTheme().Mods);
     }
     DXGame.Current.InvokeOnStartFrame(d.AddStartingUnitTypes);
     Game.ClearEntities();
@@ -54,7 +54,7 @@ internal sealed partial class SelectionController : GameComponentBase {
       // ones.
       if (!a.IsInProject) foreach (var ycn in a.Entities) ycn.AddComponent<CSalvable>();
       ((ZXLevelExtension)a.Extension).UpdateLevel();
-      ((ZXLevelExtension)a.Extension).MapDrawer.vwh().OnLevelLoaded(a);
+      ((ZXLevelExtension)a.Extension).MapDrawer.GetTheme().OnLevelLoaded(a);
       if (w) {
         DXGame.Current.InvokeOnStartFrame(d.RefreshPanelHelp);
         // This blocks the loading thread until the start-frame callback queued just above has run
@@ -233,20 +233,20 @@ internal sealed partial class SelectionController : GameComponentBase {
         }
         pauseButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419065), ZXButtonMetal.ZXButtonMetalType.BigCircle, ImageCatalog.ImageGroupOne2.GetGalleryImage2308946694783246688(), 1f);
         pauseButton.Activated += DelegateCache.Instance.TogglePause;
-        pauseButton.Help = new ZXHelp(ZXAlignment.Above, GameComponentBase.LookupText(StringTable.Lookup(-474447604)), GameComponentBase.LookupText(StringTable.Lookup(-474419019))) {
+        pauseButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447604)), GameComponentBase.LookupText(StringTable.Lookup(-474419019))) {
           KeyboardCommand = ZXKeyboardCommand.Pause,
           Place = HelpPlaceUnit,
         };
         buttonCancel = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419025), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage31(), 0.85f);
         buttonCancel.Activated += d.OnUnitsButtonPressed;
-        buttonCancel.Help = new ZXHelp(ZXAlignment.Above, GameComponentBase.LookupText(StringTable.Lookup(-474447517)), GameComponentBase.LookupText(StringTable.Lookup(-474419126))) {
+        buttonCancel.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447517)), GameComponentBase.LookupText(StringTable.Lookup(-474419126))) {
           KeyboardCommand = ZXKeyboardCommand.CommandCenter,
           Place = HelpPlaceArmy,
         };
         if (ZXGameState.GetCurrent().InCampaign) {
           buttonAttack = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419100), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage19(), 0.5f);
           buttonAttack.Activated += d.OnMissionStartPressed;
-          buttonAttack.Help = new ZXHelp(ZXAlignment.Above, GameComponentBase.LookupText(StringTable.Lookup(-474419176)), GameComponentBase.LookupText(StringTable.Lookup(-474419188))) {
+          buttonAttack.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474419176)), GameComponentBase.LookupText(StringTable.Lookup(-474419188))) {
             KeyboardCommand = ZXKeyboardCommand.ShowMajors,
             Place = HelpPlaceArmy,
           };
@@ -259,7 +259,7 @@ internal sealed partial class SelectionController : GameComponentBase {
           if (ZXLevelExtension.GetCurrent().AllowMayors && ZXCampaign.GetCurrent() == null) {
             buttonAttack = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419100), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage33(), 0.5f);
             buttonAttack.Activated += DelegateCache.Instance.RunGameAction;
-            buttonAttack.Help = new ZXHelp(ZXAlignment.Above, GameComponentBase.LookupText(StringTable.Lookup(-474447591)), GameComponentBase.LookupText(StringTable.Lookup(-474419164))) {
+            buttonAttack.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447591)), GameComponentBase.LookupText(StringTable.Lookup(-474419164))) {
               KeyboardCommand = ZXKeyboardCommand.ShowMajors,
               Place = HelpPlaceArmy,
             };
@@ -268,7 +268,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         }
         buttonMove = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474418721), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage34(), 0.4f);
         buttonMove.Activated += d.OnReportButtonPressed;
-        buttonMove.Help = new ZXHelp(ZXAlignment.Above, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292))) {
+        buttonMove.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292))) {
           KeyboardCommand = ZXKeyboardCommand.GameMenu,
           Place = HelpPlaceArmy,
         };
@@ -302,13 +302,13 @@ internal sealed partial class SelectionController : GameComponentBase {
         levelEventPanel.Optimization = DXObject.TOptimization.OptimizedWithTransparent;
         ((DXObject_ProjectClip)levelEventPanel[StringTable.Lookup(-474388403)]).StartScript();
         levelEventPanel.Visible = false;
-        ZXButtonScreen.CreateStyledScreenButton(SelectionInfoPanel, StringTable.Lookup(-474367462), null).Activated += DelegateCache.Instance.ClearFirstSelection;
+        ZXButtonScreen.CreateStyledScreenButton(SelectionInfoPanel, StringTable.Lookup(-474367462), null, DXKeys.NONE, null).Activated += DelegateCache.Instance.ClearFirstSelection;
         panelBuild.PixelVisibilityMode = panelUnits.PixelVisibilityMode = ironPanel.PixelVisibilityMode = goldPanel.PixelVisibilityMode = oilPanel.PixelVisibilityMode = DXObject.TPixelVisibilityMode.Visible;
         var halfArea = bottomPanel[StringTable.Lookup(-474418879)];
         var score = SelectionInfoPanel[StringTable.Lookup(-474368681)];
         ProgressMeter = (OMeter) SelectionInfoPanel.ChangeObjectBy(StringTable.Lookup(-474368681), new OMeter((int) score.Width,UiResources.FramedGreenYellowMeterStyle));
         ProgressMeter.ApplyStyle();
-        var algar = (DXObject_GridLayout) SelectionInfoPanel[StringTable.Lookup(-474418822)];
+        var algar = (DXObject) SelectionInfoPanel[StringTable.Lookup(-474418822)];
         QueueGrid = DXGridLayout.NewHorizontalFlowLayout(algar.Height, 5);
         QueueGrid.GridMargin = new RectangleF();
         QueueGrid.GridMargin = new RectangleF();
@@ -330,7 +330,7 @@ internal sealed partial class SelectionController : GameComponentBase {
           QueueGrid[i,0].Object = o;
           o.MouseClickInteractionEnabled = true;
           var help = (ZXHelp) (o.Tag = new ZXHelp());
-          help.Alignment = ZXAlignment.Above;
+          help.Alignment = ZXAlignment.TopCenter;
           var a3 = DXPool.New<DXObject>();
           a3.Image = DXImage.FromColor(Color.Transparent);
           a3.ShaderEffect = border;
@@ -445,7 +445,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         // minimap rebuild, which is expected to read the mask.
         occupiedCells = ComputePlayableMask(level, ZXLevelExtension.GetCurrent().ExtraCellsInBuildableLimit);
         RebuildMinimap();
-        ((ZXLevelExtension)a.Extension).MapDrawer.vwh().__nbbeac3eaa9ac92d349a1136f(a);
+        ((ZXLevelExtension)a.Extension).MapDrawer.GetTheme().OnLevelInitialized(a);
         // Transparency data is computed in parallel, once for each distinct image, and only for
         // images that do not have it yet.
         Parallel.ForEach(gridObject.Children.Where(let => let.Image != null).Select(DelegateCache.Instance.GetObjectImage).Distinct(), @new => {

@@ -6,7 +6,6 @@ using DXVision;
 using ZX;
 using ZX.Entities;
 using ZX.Commands;
-using ZX.Sounds;
 using ZX.Languages;
 using ZX.GameSystems;
 using ZX.GUI;
@@ -43,7 +42,7 @@ internal sealed partial class SelectionController : GameComponentBase
         // Perks and research IDs that no longer exist in the catalogs are dropped first. Otherwise
         // the perksById lookup below would throw on a stale saved ID.
         ZXCampaignState.CurrentCampaignState().HeroPerksTaken.RemoveAll((string a) => !ZXHeroPerk.perksById.ContainsKey(a));
-        ZXCampaignState.CurrentCampaignState().IDResearchUnlocked.RemoveAll((string a) => !ZXResearch.researchById.ContainsKey(a));
+        ZXCampaignState.CurrentCampaignState().IDResearchUnlocked.RemoveAll((string a) => !ZXResearch.ResearchById.ContainsKey(a));
         foreach (ZXResearch current in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked)
         {
             ZXDefaultParams.ApplyModificators(current.Mods);
@@ -55,7 +54,7 @@ internal sealed partial class SelectionController : GameComponentBase
         foreach (ZXMapCondition current3 in ZXMission.Current().MapConditions)
         {
             ZXDefaultParams.ApplyModificators(current3.Mods);
-            if (current3.WeatherEffect != ZXWeatherEffectType.NONE)
+            if (current3.WeatherEffect != ZXWeatherEffectType.None)
             {
                 ZXMapCondition.ApplyWeatherEffect(current3.WeatherEffect);
             }
@@ -125,7 +124,7 @@ internal sealed partial class SelectionController : GameComponentBase
             // This works on a copy, so adding research units and the hero does not change the
             // mission's own InitialUnits.
             Dictionary<ZXEntity, int> dictionary = ZXMission.Current().InitialUnits.ToDictionary((KeyValuePair<ZXEntity, int> a) => a.Key, (KeyValuePair<ZXEntity, int> a) => a.Value);
-            if (ZXMission.Current().MissionType == ZXMissionType.Campaign)
+            if (ZXMission.Current().MissionType == ZXMissionType.Colony)
             {
                 foreach (DXEntityTemplate current4 in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked.SelectMany((ZXResearch a) => a.Entities))
                 {
@@ -143,7 +142,7 @@ internal sealed partial class SelectionController : GameComponentBase
                             dictionary.Add(key, 1);
                         }
                     }
-                    else if (ZXMission.Current().MissionType == ZXMissionType.Campaign)
+                    else if (ZXMission.Current().MissionType == ZXMissionType.Colony)
                     {
                         ZXLevelState.GetCurrent().AddAvailableEntity(current4, 1);
                     }
@@ -155,7 +154,7 @@ internal sealed partial class SelectionController : GameComponentBase
             }
             // Border generators are only created when the space map has no generator of its own.
             // This avoids duplicating generators when a map already defines them.
-            if (ZXLevelExtension.GetCurrent().LevelType == MapType.Space && DXGame.Current.FirstComponentOfType<CUnitGenerator>() == null)
+            if (ZXLevelExtension.GetCurrent().LevelType == ZXTypeOfLevel.Exterior && DXGame.Current.FirstComponentOfType<CUnitGenerator>() == null)
             {
                 foreach (DXEntity current5 in LevelGenerator.CreateMapBorderGenerators(this.level))
                 {
@@ -346,8 +345,8 @@ internal sealed partial class SelectionController : GameComponentBase
     private IEnumerable<Structure> GetStructures()
     {
         return from a in GameMain.GetInstance().EntitiesOfType<Structure>()
-               where a.LifeComponent != null && !a.IsDead
-               orderby (int)a.Level descending
+               where a.GetLife() != null && a.GetLife().IsAlive
+               orderby a.GetDefaultParams().Level descending
                select a;
     }
 
@@ -357,7 +356,7 @@ internal sealed partial class SelectionController : GameComponentBase
         // whether it can execute. The sequence is lazy, so the check runs at enumeration time.
         Repair command = ZXCommand.FindFirstCommand<Repair>();
         return from a in this.GetStructures()
-               where command.CanExecute(a, default(ZXCommandTarget), false)
+               where command.CanExecute(a)
                select a;
     }
 
@@ -390,7 +389,7 @@ internal sealed partial class SelectionController : GameComponentBase
         SelectionController.bloomEffect.OriginalColorIntensity = 1.5f;
         SelectionController.bloomEffect.MinLuminance = 0.1f;
         SelectionController.bloomEffect.Width = 0.04f;
-        (DXLevel.Current.Extension as ZXLevelExtension).MapDrawer.GetOverlayDrawer().UpdateObject(a);
+        (DXLevel.Current.Extension as ZXLevelExtension).MapDrawer.GetTheme().ApplyObjectTint(a);
         SelectionController.UpdateBlur(a);
         DXScene.ShaderQuality = DXGame.Current.Configuration.ShaderQuality;
     }
@@ -398,10 +397,10 @@ internal sealed partial class SelectionController : GameComponentBase
     public static void RemoveBloomEffect(DXObject a)
     {
         a.ShaderEffect = null;
-        (DXLevel.Current.Extension as ZXLevelExtension).MapDrawer.GetOverlayDrawer().UpdateObject(a);
+        (DXLevel.Current.Extension as ZXLevelExtension).MapDrawer.GetTheme().ApplyObjectTint(a);
         SelectionController.UpdateBlur(a);
-        // Contrast is doubled on removal, which differs from the 1f that apply sets. Calling
-        // remove twice, or without a prior apply, changes the contrast each time.
+        // The theme tint sets contrast back to 1f; it is then doubled, so removal leaves 2f,
+        // which differs from the 1f that apply sets.
         a.Contrast *= 2f;
     }
 

@@ -176,7 +176,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 buttonCancel.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage7184092659601093452();
             else
                 buttonCancel.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage1412193335149067270();
-            buttonCancel.Help = new ZXHelp(ZXAlignment.FixedRight_HoriCentered_Zero, LookupText(StringTable.Lookup(-474422919)), LookupText(StringTable.Lookup(-474428338)), null, null, null);
+            buttonCancel.Help = new ZXHelp(ZXAlignment.MiddleRight, LookupText(StringTable.Lookup(-474422919)), LookupText(StringTable.Lookup(-474428338)), null, null, null);
             ((DXObject)buttonStop).Visible = false;
         }
         else if (ZXMission.Current() != null && ZXMission.Current().MissionType == ZXMissionType.Swarm)
@@ -195,13 +195,13 @@ internal sealed partial class SelectionController : GameComponentBase
                 var general = new DeploymentExitHandler();
                 general.Owner = this;
                 ((DXGUIObjectInteractive)pauseButton).Enabled = false;
-                general.SteamButton = ZXButtonSteam.CreateSteamButton(buttonClip, StringTable.Lookup(-474428317), LookupText(StringTable.Lookup(-474371914)), DXKeys.NONE, new ZXHelp(ZXAlignment.FixedLeft_VertCentered_Zero, LookupText(StringTable.Lookup(-474417687)), LookupText(StringTable.Lookup(-474428394)), null, null, null));
+                general.SteamButton = ZXButtonSteam.CreateSteamButton(buttonClip, StringTable.Lookup(-474428317), LookupText(StringTable.Lookup(-474371914)), DXKeys.NONE, new ZXHelp(ZXAlignment.MiddleLeft, LookupText(StringTable.Lookup(-474417687)), LookupText(StringTable.Lookup(-474428394)), null, null, null));
                 general.SteamButton.MinTimeBetweenActivations = 1000;
                 general.SteamButton.Activated += general.ShowConfirmDialog;
             }
 
             buttonCancel.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage6640698398333437658();
-            buttonCancel.Help = new ZXHelp(ZXAlignment.FixedRight_HoriCentered_Zero, LookupText(StringTable.Lookup(-474434907)), LookupText(StringTable.Lookup(-474428404)), null, null, null);
+            buttonCancel.Help = new ZXHelp(ZXAlignment.MiddleRight, LookupText(StringTable.Lookup(-474434907)), LookupText(StringTable.Lookup(-474428404)), null, null, null);
             ((DXObject)buttonStop).Visible = false;
         }
         else
@@ -226,6 +226,14 @@ internal sealed partial class SelectionController : GameComponentBase
     }
 
     #region Methods
+
+    /// <summary>
+    /// The help objects of the bottom panel, looked up one by one as the sequence is read.
+    /// </summary>
+    private IEnumerable<DXObject> GetHelpObjects()
+    {
+        return new HelpObjectIterator(-2) { Owner = this };
+    }
 
     private void RebuildMinimap()
     {
@@ -371,7 +379,7 @@ internal sealed partial class SelectionController : GameComponentBase
         if (ZXGameState.GetCurrent()?.HUD ?? false)
             return;
         if (DXGame.Current.IsFrameSceneModule(600))
-            new Task(() =>
+            Task.Run(() =>
             {
                 try
                 {

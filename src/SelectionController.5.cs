@@ -127,9 +127,9 @@ internal sealed partial class SelectionController : GameComponentBase
 			HelpPlaceArmy.Alignment = ZXAlignment.BottomRight;
 			HelpPlaceArmy.Position = new PointF(dXObject2.Right, dXObject2.Y - DXScene.ScreenVirtualUnit * 15f);
 			HelpPlaceArmy.Width = dXObject2.Width;
-			now.Alignment = ZXAlignment.BottomRight;
-			now.Position = bottomPanel.BottomRight;
-			now.Width = dXObject2.Width;
+			HelpPlaceExtra.Alignment = ZXAlignment.BottomRight;
+			HelpPlaceExtra.Position = bottomPanel.BottomRight;
+			HelpPlaceExtra.Width = dXObject2.Width;
 			HelpPlaceBuild.Alignment = ZXAlignment.BottomLeft;
 			HelpPlaceBuild.Position = new PointF(miniMap.X - 5f * DXScene.Unit, miniMap.Y - DXScene.ScreenVirtualUnit * 5f);
 			HelpPlaceBuild.Width = miniMap.Width + 10f * DXScene.Unit;
@@ -143,9 +143,9 @@ internal sealed partial class SelectionController : GameComponentBase
 			HelpPlaceMain.Alignment = ZXAlignment.BottomRight;
 			HelpPlaceMain.Position = new PointF(dXObject.Left + DXScene.ScreenVirtualUnit * 0f, dXObject.Y - DXScene.ScreenVirtualUnit * 10f);
 			HelpPlaceMain.Width = dXObject.Width;
-			nop.Alignment = ZXAlignment.BottomRight;
-			nop.Position = new PointF(dXObject.Left - DXScene.ScreenVirtualUnit * 180f, dXObject.Y - DXScene.ScreenVirtualUnit * 10f);
-			nop.Width = dXObject.Width;
+			HelpPlaceSecondary.Alignment = ZXAlignment.BottomRight;
+			HelpPlaceSecondary.Position = new PointF(dXObject.Left - DXScene.ScreenVirtualUnit * 180f, dXObject.Y - DXScene.ScreenVirtualUnit * 10f);
+			HelpPlaceSecondary.Width = dXObject.Width;
 			HelpPlaceResource.Alignment = ZXAlignment.BottomLeft;
 			ZXHelpPlace zXHelpPlace2 = HelpPlaceResource;
 			float x2 = pauseButton.CenterX + DXScene.ScreenVirtualUnit * 80f;

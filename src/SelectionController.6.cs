@@ -308,35 +308,25 @@ sealed partial class SelectionController : GameComponentBase
 		if (Zoom >= 80f)
 			return;
 
+		// Between 40 and 80 the power fades linearly to zero.
 		if (Zoom > 40)
-			Max_ *= (1 - (Zoom - 1));
+			Max_ *= (1 - (Zoom - 40f) / 40f);
 		// A new shake does not add to a running one; only the strongest one is kept.
 		minimapScale = Math.Max(minimapScale, Max_);
 	}
 
 	internal Point? PickCellNearPoint(Point p, ZXBodyMask Mask)
 	{
-		// Searches on a coarse grid, one point per 8 cells. Integer division rounds down, so any
-		// result has coordinates that are multiples of 8.
+		// Searches the 8x8 blocks of BodyMasks outward from the block of p and stops at the first
+		// block holding a body of Mask; the result is that block's centre cell, or null when no
+		// block in range holds one.
+		CellPickContext context = new CellPickContext();
+		context.Owner = this;
+		context.Mask = Mask;
 		p.X = p.X / 8;
 		p.Y = p.Y / 8;
-		Point? PPoint = null;
-		// The callback returns true at the first coarse cell with its full space free for Mask. If
-		// none is found, the result is null.
-		p.ProcessNearPointsInArea(DXWorldGrid.NCells / 8, true, (X, Y) =>
-		{
-			if (DXWorldGrid.ExistCell(Y * 8, X * 8))
-			{
-				var Available = DXWorldGrid.GetAvailableSpacePct_InCell_In_Mask(Y * 8, X * 8, (int)Mask, false, false);
-				if (Available >= 1)
-				{
-					PPoint = new Point(X * 8, Y * 8);
-					return true;
-				}
-			}
-			return false;
-		});
-		return PPoint;
+		p.ProcessNearPointsInArea(DXWorldGrid.NCells / 8, false, context.IsTileFree);
+		return context.BlockedTile;
 	}
 
 	/// <summary>

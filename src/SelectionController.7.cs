@@ -299,7 +299,7 @@ internal sealed partial class SelectionController : GameComponentBase
             CSelectable.ClearAllSelections();
             foreach (HumanArmyUnit army in DXGame.Current.EntitiesOfType<HumanArmyUnit>())
             {
-                if (army.Team == ZXTeam.Player)
+                if (army.Team == ZXTeamType.Player)
                     army.GetSelectable().Selected = true;
             }
             MarkSelectionChanged();
@@ -607,7 +607,7 @@ internal sealed partial class SelectionController : GameComponentBase
         var selected = CSelectable.SelectedObjects.ToList();
         // Only a non-empty selection whose first entity belongs to the player replaces the group;
         // otherwise the group is left unchanged.
-        if (selected.Count > 0 && CSelectable.GetFirstSelectedEntity().Team == ZXTeam.Player)
+        if (selected.Count > 0 && CSelectable.GetFirstSelectedEntity().Team == ZXTeamType.Player)
         {
             ZXLevelState.GetCurrent().GetPlayerSelectionGroups()[index].Clear();
             ZXLevelState.GetCurrent().GetPlayerSelectionGroups()[index].AddRange(selected.Select(c => (ZXEntity)c.Entity));
@@ -631,14 +631,14 @@ internal sealed partial class SelectionController : GameComponentBase
         if (CSelectable.SelectedObjects.ToList().Any(a => a.Enabled == false || a.Entity.Disposed == true))
             MarkSelectionChanged();
 
-        var _selectionGroups = (DXObject_ProjectClip)bottomPanel[string.Format("ClipArea{0}")];
+        var _selectionGroups = (DXObject_ProjectClip)bottomPanel[string.Format(StringTable.Lookup(-474429244))];
 
         // Exactly eight group buttons are refreshed, matching the eight group bindings in
         // OnKeyDown.
         for (int i = 0; i < 8; i++)
         {
             var group = ZXLevelState.GetCurrent().GetPlayerSelectionGroups()[i];
-            var clip = (DXObject_ProjectClip)_selectionGroups["ClipArea" + (i + 1)];
+            var clip = (DXObject_ProjectClip)_selectionGroups[StringTable.Lookup(-474429185) + (i + 1)];
             if (group.Count == 0)
             {
                 clip.ChangeObjectImage("Icon", null);
@@ -649,10 +649,10 @@ internal sealed partial class SelectionController : GameComponentBase
             else
             {
                 // The icon shows the highest-level unit in the group.
-                var unit = group.MaxBy(c => c.Level);
+                var unit = group.MaxBy(c => c.GetDefaultParams().Level);
 
-                unit.GetBodyImage()?.SetImageFor(clip["Icon"]);
-                clip["Icon"].ImageArea = unit.GetBodyImageArea();
+                unit.DefaultImage()?.SetImageFor(clip["Icon"]);
+                clip["Icon"].ImageArea = unit.DefaultHitRectangle();
                 clip.ChangeObjectText("Amount", group.Count.ToString());
                 clip.Opacity = 1;
                 clip.Brightness = 1;
@@ -661,7 +661,7 @@ internal sealed partial class SelectionController : GameComponentBase
         for (int i = 0; i < 8; i++)
         {
             var group = ZXLevelState.GetCurrent().GetPlayerSelectionGroups()[i];
-            ((DXObject_ProjectClip)_selectionGroups["ClipArea" + (i + 1)]).Visible = true;
+            ((DXObject_ProjectClip)_selectionGroups[StringTable.Lookup(-474429185) + (i + 1)]).Visible = true;
         }
 
 
@@ -678,7 +678,7 @@ internal sealed partial class SelectionController : GameComponentBase
         {
             var entry = armyCounts[i];
             armyCounts[i] = (entry.Item1, GameMain.GetInstance().EntitiesOfType(entry.Item1.GetType()).Where(a =>
-                    (a as ZXEntity).Team == ZXTeam.Player &&
+                    (a as ZXEntity).Team == ZXTeamType.Player &&
                     (a as ZXEntity).GetLife()?.IsAlive == true).Count());
 
         }
@@ -698,7 +698,7 @@ internal sealed partial class SelectionController : GameComponentBase
             {
 
                 clip.Visible = true;
-                clip.ChangeObjectImage("Icon", armyCounts[currentClip].Item1.GetBodyImage());
+                clip.ChangeObjectImage("Icon", armyCounts[currentClip].Item1.DefaultImage());
                 clip.ChangeObjectText("Amount", armyCounts[currentClip].Item2.ToString());
                 clip["Icon"].Tag = armyCounts[currentClip].Item1;
             }

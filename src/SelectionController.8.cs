@@ -120,7 +120,7 @@ internal sealed partial class SelectionController : GameComponentBase
             return;
         }
         // Orders are given only when the first selected entity is on the player's team.
-        if (selectedEntity.Team != ZXTypeOfTeam.Blue)
+        if (selectedEntity.Team != ZXTeamType.Player)
         {
             return;
         }
@@ -161,7 +161,7 @@ internal sealed partial class SelectionController : GameComponentBase
                     {
                         if ((item.Entity as ZXEntity).GetBehaviour() != null)
                         {
-                            (item.Entity as ZXEntity).GetBehaviour().SetEngaged(true);
+                            (item.Entity as ZXEntity).GetBehaviour().SetResetRequested(true);
                         }
                         commandable.commandTarget.TargetEntity = hitEntity;
                         commandable.SetCurrentCommand(attack);
@@ -256,7 +256,7 @@ internal sealed partial class SelectionController : GameComponentBase
                             commandable1.commandTarget.TargetPosition = DXWorldGrid.PointFromCell_Center(hitEntity.Cell);
                         }
                         commandable1.GetCurrentCommand().Execute(item1.Entity as ZXEntity, commandable1.commandTarget);
-                        (item1.Entity as ZXEntity).GetBehaviour().SetInteracting(true);
+                        (item1.Entity as ZXEntity).GetBehaviour().SetResetRequested(true);
                     }
                 }
                 // The generic voice plays only when the object is more than 3 away from the first
@@ -279,7 +279,7 @@ internal sealed partial class SelectionController : GameComponentBase
                     if (unit.GetDefaultParams().CanEnterInBuildings)
                     {
                         unit.GetCommandable().commandTarget.TargetEntity = hitEntity;
-                        PointF? point = DXWorldGrid.GetNearestAvailablePositionNearToDestiny(unit.GetMovable().GetUnitSize(), unit.Cell, hitEntity.Position, 10, true);
+                        PointF? point = DXWorldGrid.GetNearestAvailablePositionNearToDestiny(unit.GetMovable().GetRadiusCells(), unit.Cell, hitEntity.Position, 10, true);
                         if (!point.HasValue)
                         {
                             unit.GetCommandable().commandTarget.TargetPosition = hitEntity.Position;
@@ -291,7 +291,7 @@ internal sealed partial class SelectionController : GameComponentBase
                     }
                     else
                     {
-                        PointF? point1 = DXWorldGrid.GetNearestAvailablePositionNearToDestiny(unit.GetMovable().GetUnitSize(), unit.Cell, hitEntity.Position, 10, true);
+                        PointF? point1 = DXWorldGrid.GetNearestAvailablePositionNearToDestiny(unit.GetMovable().GetRadiusCells(), unit.Cell, hitEntity.Position, 10, true);
                         if (!point1.HasValue)
                         {
                             unit.GetCommandable().commandTarget.TargetPosition = hitEntity.Position;
@@ -458,7 +458,7 @@ internal sealed partial class SelectionController : GameComponentBase
             {
                 // Pressing on a player entity selects all same-type player entities on screen, in
                 // order of distance from the cursor; an entity of another team is added by itself.
-                if (item.Team == ZXTypeOfTeam.Blue)
+                if (item.Team == ZXTeamType.Player)
                 {
                     var isUnit = hoveredEntity is Unit;
                     var smallArea = DXExtensions_Rectangle.Scale(base.Scene.CameraArea, 1.03f, true);
@@ -551,7 +551,7 @@ internal sealed partial class SelectionController : GameComponentBase
             {
                 if (this.cellAreaCursor.IsValid)
                 {
-                    this.commandTarget.SetCellArea(Rectangle.Truncate(this.cellAreaCursor.Area));
+                    this.commandTarget.SetRoundedBounds(Rectangle.Truncate(this.cellAreaCursor.Area));
                     // Cleared after use so the same area is not sent twice.
                     this.cellAreaCursor.IsValid = false;
                 }
@@ -610,7 +610,7 @@ internal sealed partial class SelectionController : GameComponentBase
         {
             foreach (CSelectable current in counter.Selectables)
             {
-                if (!(current.Entity is Unit) || (current.Entity as Unit).Team != ZXTypeOfTeam.Blue)
+                if (!(current.Entity is Unit) || (current.Entity as Unit).Team != ZXTeamType.Player)
                 {
                     current.Selected = false;
                 }

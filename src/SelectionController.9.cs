@@ -41,7 +41,7 @@ internal sealed partial class SelectionController : GameComponentBase
             SelectionInfoPanel.Visible = true;
             // The veteran suffix, badge and portrait effect apply only when every selected entity
             // is a veteran, not just the first one.
-            var allVeteran = selected.All(IsVeteran);
+            var allVeteran = selected.All(DelegateCache.Instance.IsVeteran);
             var nameId = primary.GetComponent<CNameID>();
             // A custom name is shown only for a single selection. A group always shows the type
             // name from the default params.
@@ -165,7 +165,7 @@ internal sealed partial class SelectionController : GameComponentBase
             var lifeHelp = lifeText.Tag as ZXHelp;
             lifeHelp.Title = LookupText(StringTable.Lookup(-474409710));
             lifeHelp.ExtraDescription = string.Format(LookupText(StringTable.Lookup(-474429398)), primary.GetDefaultParams().LifeRegenerationPerPeriod);
-            lifeHelp.Place = nop;
+            lifeHelp.Place = HelpPlaceSecondary;
             var countText = (DXTextObject)SelectionInfoPanel[StringTable.Lookup(-474367319)];
             var countPicture = SelectionInfoPanel[StringTable.Lookup(-474367462)];
             if(count <= 1)
@@ -196,7 +196,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 {
                     lifeText.Text = string.Format(StringTable.Lookup(-474428929), primary.GetLife().Life, primary.GetDefaultParams().Life);
                     lifeHelp.Description = string.Format(LookupText(StringTable.Lookup(-474428980)), primary.GetLife().Life, primary.GetDefaultParams().Life);
-                    var lifeFactor = primary.GetLife().GetLifeFactor();
+                    var lifeFactor = primary.GetLife().GetLifeFraction();
                     // Health bands by life fraction: above 0.75 is green, above 0.5 yellow, above
                     // 0.25 orange, and anything else, including exactly 0.25, orange-red.
                     if(lifeFactor > 0.75f)
@@ -236,7 +236,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 var buildable = primary.GetComponent<CBuildable>();
                 if(buildable != null)
                 {
-                    if(buildable.BuildMode == ZXBuildingMode.Build)
+                    if(buildable.BuildMode == ZXBuildMode.Building)
                     {
                         // A command center under construction names another entity type in its
                         // build text, not its own name.
@@ -567,6 +567,16 @@ internal sealed partial class SelectionController : GameComponentBase
         commandsManager.RefreshAll();
     }
 
+    /// <summary>
+    /// Help of a command for the given executer, shown in the category help area.
+    /// </summary>
+    private ZXHelp GetCommandHelp(ZXEntity entity, ZXCommand command)
+    {
+        ZXHelp help = command.GetHelp(entity);
+        help.Place = CategoryHelpPlace;
+        return help;
+    }
+
     private void OnCommandButtonClicked(ZXControlCommand a)
     {
         HideMessage();
@@ -651,7 +661,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 // Position-targeted group orders are first set on every selected entity. Then each
                 // entity's new current command is run against its own target, so the spread of
                 // positions comes from IssueCommandToSelected.
-                IssueCommandToSelected(command, commandTarget.Position);
+                IssueCommandToSelected(command, commandTarget.TargetPosition);
                 foreach(var selectable in CachedSelection)
                 {
                     var entity = selectable.Entity as ZXEntity;
@@ -667,7 +677,7 @@ internal sealed partial class SelectionController : GameComponentBase
             }
             else if(command is UseItem_Grenade)
             {
-                IssueCommandToSelected(command, commandTarget.Position);
+                IssueCommandToSelected(command, commandTarget.TargetPosition);
                 foreach(var selectable in CachedSelection)
                 {
                     var entity = selectable.Entity as ZXEntity;
@@ -682,11 +692,11 @@ internal sealed partial class SelectionController : GameComponentBase
                     }
                 }
 
-                ShowTargetIndicator(commandTarget.Position, command.TargetIndicatorColor, 1f);
+                ShowTargetIndicator(commandTarget.TargetPosition, command.TargetIndicatorColor, 1f);
             }
             else if(command.TargetType == ZXTypeOfCommandTarget.EntityOrPosition && !commandTarget.TargetEntity.HasValue)
             {
-                IssueCommandToSelected(command, commandTarget.Position);
+                IssueCommandToSelected(command, commandTarget.TargetPosition);
                 foreach(var selectable in CachedSelection)
                 {
                     var entity = selectable.Entity as ZXEntity;
@@ -700,7 +710,7 @@ internal sealed partial class SelectionController : GameComponentBase
                     }
                 }
 
-                ShowTargetIndicator(commandTarget.Position, command.TargetIndicatorColor, 1f);
+                ShowTargetIndicator(commandTarget.TargetPosition, command.TargetIndicatorColor, 1f);
             }
             else
             {
@@ -714,7 +724,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
                 if(command.TargetType == ZXTypeOfCommandTarget.Position && !commandTarget.TargetEntity.HasValue)
                 {
-                    ShowTargetIndicator(commandTarget.Position, command.TargetIndicatorColor, 1f);
+                    ShowTargetIndicator(commandTarget.TargetPosition, command.TargetIndicatorColor, 1f);
                 }
 
                 if(a && command.AlertWhenExecutedWithManyTargets)
@@ -776,7 +786,7 @@ internal sealed partial class SelectionController : GameComponentBase
                         command.Execute(entity, commandTarget);
                         if(entity.GetBehaviour() != null && command.ResetMemModesAfterSelectingTarget)
                         {
-                            entity.GetBehaviour().ResetMemModes(true);
+                            entity.GetBehaviour().SetMemResetRequested(true);
                         }
                     }
                 }

@@ -253,7 +253,7 @@ public static class TextHelper
 	/// </summary>
 	public static string ToDisplayName(ZXKeyboardLayoutType v)
 	{
-		if (v == ZXKeyboardLayoutType.Normal) return T("$ZX_IHE_KEYBOARD_NORMAL");
+		if (v == ZXKeyboardLayoutType.Standard) return T("$ZX_IHE_KEYBOARD_NORMAL");
 		if (v == ZXKeyboardLayoutType.CameraWASD) return T("$ZX_IHE_KEYBOARD_CAMERAWASD");
 		return v.ToString();
 	}
@@ -304,7 +304,7 @@ public static class TextHelper
 	{
 		// The value is a fraction: 0.125 becomes 12.5, which Math.Round turns into 12 by rounding
 		// half to even.
-		return string.Format("ZX_DX_PERCENT", (int)Math.Round(value * 100f));
+		return string.Format(T("$ZX_DX_PERCENT"), (int)Math.Round(value * 100f));
 	}
 
 	/// <summary>
@@ -315,8 +315,8 @@ public static class TextHelper
 		// Only an exact zero returns "0"; a value like 0.004 rounds to 0 but still goes through
 		// the positive format.
 		if (value == 0) return "0";
-		if (value > 0) return string.Format("ZX_DX_PLUSPERCENT", (int)Math.Round(value * 100f));
-		return string.Format("ZX_DX_PERCENT", (int)Math.Round(value * 100f));
+		if (value > 0) return string.Format(T("$ZX_DX_PLUSPERCENT"), (int)Math.Round(value * 100f));
+		return string.Format(T("$ZX_DX_PERCENT"), (int)Math.Round(value * 100f));
 	}
 	
 	/// <summary>
@@ -386,7 +386,7 @@ public static class TextHelper
 	/// </summary>
 	public static string ToTargetPriorityLabel(ZXTargetPriorityType v)
 	{
-		if (v == ZXTargetPriorityType.Closest) return T("$ZX_IHE_POWER_ATTACK_STANDEN");
+		if (v == ZXTargetPriorityType.Nearest) return T("$ZX_IHE_POWER_ATTACK_STANDEN");
 		if (v == ZXTargetPriorityType.Strongest) return T("$ZX_IHE_POWER_ATTACK_AGGRIES");
 		throw new Exception("Unknown attack toogle mode: " + v.ToString());
 	}
@@ -396,7 +396,7 @@ public static class TextHelper
 	/// </summary>
 	public static string ToDisplayName(ZXTargetPriorityType v)
 	{
-		if (v == ZXTargetPriorityType.Closest) return T("$ZX_IHE_POWER_ATTACK_CLOSEST");
+		if (v == ZXTargetPriorityType.Nearest) return T("$ZX_IHE_POWER_ATTACK_CLOSEST");
 		if (v == ZXTargetPriorityType.Strongest) return T("$ZX_IHE_POWER_ATTACK_STRONGEST");
 		throw new Exception("Unknown attack toogle mode: " + v.ToString());
 	}

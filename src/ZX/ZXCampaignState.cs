@@ -641,6 +641,34 @@ namespace ZX
         {
             return IDResearchUnlocked.Contains(idResearch);
         }
+        /// <summary>
+        /// Names of the research advance's requisites that are still locked, one per line; null
+        /// when none is.
+        /// </summary>
+        public string GetRequierementsToUnlockResearch(string idResearch)
+        {
+            if (!ZXResearchAdvance.All.TryGetValue(idResearch, out ZXResearchAdvance advance))
+                return null;
+            var locked = advance.Requisites.Where(r => !IsResearchUnlocked(r.ID)).Select(r => r.Name).ToList();
+            return locked.Count == 0 ? null : string.Join("\n", locked);
+        }
+        /// <summary>
+        /// An engineering advance is unlocked when every entity it lists is available in the
+        /// campaign; one without entities counts as unlocked.
+        /// </summary>
+        public Boolean IsEngineeringAdvanceUnlocked(string idAdvance)
+        {
+            return ZXEngineeringAdvance.All[idAdvance].Entities.All(IsEntityAvailable);
+        }
+        /// <summary>
+        /// Names of the engineering advance's requisites that are still locked, one per line; null
+        /// when none is.
+        /// </summary>
+        public string GetRequierementsToUnlockEngineeringAdvance(string idAdvance)
+        {
+            var locked = ZXEngineeringAdvance.All[idAdvance].Requisites.Where(r => !IsEngineeringAdvanceUnlocked(r.ID)).Select(r => r.Name).ToList();
+            return locked.Count == 0 ? null : string.Join("\n", locked);
+        }
         public Boolean CanUnlockResearch(string idResearch)
         {
             var research = ZXResearch.ResearchById[idResearch];

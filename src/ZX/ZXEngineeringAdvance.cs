@@ -30,24 +30,24 @@ namespace ZX
             var help = new ZXHelp();
             help.Title = Name;
             help.Description = Description;
-            if (!ZXCampaignState.Current.IsEngineeringAdvanceUnlocked(ID))
+            if (!ZXCampaignState.CurrentCampaignState().IsEngineeringAdvanceUnlocked(ID))
             {
-                var error = ZXCampaignState.Current.GetRequierementsToUnlockEngineeringAdvance(ID);
+                var error = ZXCampaignState.CurrentCampaignState().GetRequierementsToUnlockEngineeringAdvance(ID);
                 help.Error = error;
             }
 
-            help.Alignment = ZXAlignment.Right | ZXAlignment.Top;
+            help.Alignment = ZXAlignment.TopRight;
 
             // Only the first entity is shown; its name, description and features replace the
             // advance's own text.
             var firstEntity = Entities.FirstOrDefault();
             if(firstEntity != null)
             {
-                var entity = ZXGame.Current.GetEntityFromType(firstEntity) as ZXEntity;
+                var entity = GameMain.GetInstance().GetEntityFromType(firstEntity) as ZXEntity;
                 if (entity != null)
                 {
-                    help.Title = entity.Params.Name;
-                    help.Description = entity.Params.Description;
+                    help.Title = entity.GetDefaultParams().Name;
+                    help.Description = entity.GetDefaultParams().Description;
                     help.ExtraDescription = entity.FeaturesDescription;
                 }
             }
@@ -61,7 +61,7 @@ namespace ZX
                 // Unlike Help, this casts without a null check, so Entities[0] must resolve to a
                 // ZXEntity.
                 if (Entities.Count == 0) return null;
-                return (ZXGame.Current.GetEntityFromType(Entities[0]) as ZXEntity).GetPortraitImage();
+                return (GameMain.GetInstance().GetEntityFromType(Entities[0]) as ZXEntity).GetPortraitImage();
             }
         }
 
@@ -99,7 +99,7 @@ namespace ZX
                 {
                     if (IDEntities == null) _Entities = new List<Type>();
                     else _Entities = IDEntities.Split(true, ' ', ',', ';')
-                       .Select(e => ZXGame.Current.GetEntityFromType(e).GetType()).ToList();
+                       .Select(e => GameMain.GetInstance().GetEntityFromType(e).GetType()).ToList();
                 }
                 return _Entities;
             }
@@ -109,7 +109,7 @@ namespace ZX
 
         public static void ReadAll()
         {
-            foreach (var id in ZXGame.Current.TableManagerDefinitions["Advances"].Rows.Keys)
+            foreach (var id in GameMain.GetInstance().TableManagerDefinitions["Advances"].Rows.Keys)
             {
                 // Duplicate IDs make Add throw and stop loading the rest.
                 All.Add(id, new ZXEngineeringAdvance(id));
@@ -118,7 +118,7 @@ namespace ZX
 
         public ZXEngineeringAdvance(string id)
         {
-            ZXGame.Current.TableManagerDefinitions.AutoReadPropertiesInCols("Advances", this, id);
+            GameMain.GetInstance().TableManagerDefinitions.AutoReadPropertiesInCols("Advances", this, id);
             // Empty as well as null names fall back to the ID.
             if (string.IsNullOrEmpty(this.Name)) this.Name = ID;            
         }

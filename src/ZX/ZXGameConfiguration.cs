@@ -184,8 +184,8 @@ namespace ZX
         }
 
         /// <summary>
-        /// The getter writes "Command:Key1,Key2&lt;br/&gt;" for each binding. It returns null when
-        /// no bindings have been set.
+        /// The getter writes "Command:Key1,Key2&lt;br/&gt;" for each binding, separated by ';'. It
+        /// returns null when no bindings have been set.
         /// </summary>
         public string CustomKeyBindings
         {
@@ -193,7 +193,7 @@ namespace ZX
             {
                 if (GetKeyBindings() == null)
                     return null;
-                return GetKeyBindings().Select(a => a.Key + ":" + a.Value.ToFullString(",") + "<br/>").ToFullString(string.Empty);
+                return GetKeyBindings().Select(a => a.Key + ":" + a.Value.ToFullString(",") + "<br/>").ToFullString(";");
             }
             // A blank value keeps the current bindings. Any other value replaces them completely,
             // even when nothing in it parses.

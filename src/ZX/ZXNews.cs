@@ -2,6 +2,7 @@ namespace ZX
 {
     using System;
     using System.Collections.Generic;
+    using System.Drawing;
     using System.Linq;
     using DXVision;
 
@@ -167,6 +168,19 @@ namespace ZX
             }
         }
 
+        /// <summary>
+        /// The news as the news window shows it: its picture, with the title and the long text to
+        /// lay over it.
+        /// </summary>
+        public NewsImage GetImage()
+        {
+            NewsImage newsImage = new NewsImage();
+            newsImage.Image = this.Image.Image;
+            newsImage.TextTitle = string.IsNullOrEmpty(this.Title) ? null : new NewsText(this.Title, ContentAlignment.TopCenter);
+            newsImage.TextDescription = string.IsNullOrEmpty(this.Text) ? null : new NewsText(this.Text, ContentAlignment.TopLeft);
+            return newsImage;
+        }
+
         public string NumberText
         {
             get
@@ -193,6 +207,34 @@ namespace ZX
             allNews.Add(new ZXNews(10));
             allNews.Add(new ZXNews(5));
             allNews.Add(new ZXNews(4));
+        }
+
+        /// <summary>
+        /// A news picture and the texts drawn over it. A text is null when the news has none.
+        /// </summary>
+        internal sealed class NewsImage
+        {
+            public DXImage Image;
+            public NewsText TextTitle;
+            public NewsText TextDescription;
+        }
+
+        /// <summary>
+        /// One text over a news picture: its text, its alignment and its hues by position; the
+        /// news window colours the text with the hue at (0,0), or with its default colour when
+        /// there is none (news give none).
+        /// </summary>
+        internal sealed class NewsText
+        {
+            public DXRichText Text;
+            public ContentAlignment TextAlign;
+            public List<(Point, Color?)> ColorsHue = new List<(Point, Color?)>();
+
+            public NewsText(string text, ContentAlignment textAlign)
+            {
+                this.Text = new DXRichText(null, text, Color.Empty, 0f);
+                this.TextAlign = textAlign;
+            }
         }
     }
 }

@@ -157,11 +157,11 @@ namespace ZX
                     // rows.
                     if (Row >= 9)
                     {
-                        hall.Alignment = ZXAlignment.jc;
+                        hall.Alignment = ZXAlignment.TopCenter;
                     }
                     else
                     {
-                        hall.Alignment = ZXAlignment.bw;
+                        hall.Alignment = ZXAlignment.BottomCenter;
                     }
                     if (TrainBonusGold > 0 || TrainBonusWood > 0 || TrainBonusIron > 0 || TrainBonusStone > 0 || TrainBonusOil > 0)
                     {
@@ -422,7 +422,7 @@ namespace ZX
                 {
                     return ImageCatalog.ImageCatalogPartA.GetGalleryImage5742088555804631269();
                 }
-                if (CollectionHelper.amd<ZXParameterModificator>(Mods) is ZXParameterModificator mod)
+                if (CollectionHelper.FirstOfType<ZXParameterModificator>(Mods) is ZXParameterModificator mod)
                 {
                     return mod.ProjectImage;
                 }

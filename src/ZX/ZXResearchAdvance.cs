@@ -36,13 +36,13 @@ namespace ZX
             help.Title = Name;
             help.Description = Description;
             help.ExtraDescription = ModsDescription;
-            if (!ZXCampaignState.Current.IsResearchUnlocked(ID))
+            if (!ZXCampaignState.CurrentCampaignState().IsResearchUnlocked(ID))
             {
-                var error = ZXCampaignState.Current.GetRequierementsToUnlockResearch(ID);
+                var error = ZXCampaignState.CurrentCampaignState().GetRequierementsToUnlockResearch(ID);
                 help.Error = error;
             }
 
-            help.Alignment = ZXAlignment.Right | ZXAlignment.Top;
+            help.Alignment = ZXAlignment.TopRight;
             return help;
         });
         public List<ZXParameterModificator> Mods { get; set; } = new List<ZXParameterModificator>();
@@ -98,7 +98,7 @@ namespace ZX
 
         public static void ReadAll()
         {
-            foreach(var id in ZXGame.Current.TableManagerDefinitions["Research"].Rows.Keys)
+            foreach(var id in GameMain.GetInstance().TableManagerDefinitions["Research"].Rows.Keys)
             {
                 // Dictionary.Add throws on a repeated ID, so row keys must be unique.
                 All.Add(id, new ZXResearchAdvance(id));
@@ -107,10 +107,10 @@ namespace ZX
 
         public ZXResearchAdvance(string id)
         {
-            ZXGame.Current.TableManagerDefinitions.AutoReadPropertiesInCols("Research", this, id);
+            GameMain.GetInstance().TableManagerDefinitions.AutoReadPropertiesInCols("Research", this, id);
             // Falls back to the ID when the table gives no name.
             if (this.Name == null) this.Name = ID;
-            Mods = ZXParameterModificator.AutoReadMods("Research", id, "Mods");
+            Mods = ZXParameterModificator.ParseList(GameMain.GetInstance().TableManagerDefinitions["Research"][id, "Mods"]);
         }
     }
 }

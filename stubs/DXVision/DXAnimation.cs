@@ -56,6 +56,11 @@ namespace DXVision
             return NewClip(null, repeating, removeObjectWhenFinished);
         }
 
+        public DXTransitionClip NewClip(string id)
+        {
+            return NewClip(id, false, false);
+        }
+
         public DXTransitionClip NewClip(string id, bool repeating)
         {
             return NewClip(id, repeating, false);

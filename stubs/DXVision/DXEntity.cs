@@ -74,6 +74,16 @@ namespace DXVision
             set { width = value.Width; height = value.Height; if (InScene) UpdateWorldGridPosition(); }
         }
         public float Radius { get { return Math.Max(width, height) / 2f; } }
+        /// <summary>The larger side; setting it scales the size keeping its proportions.</summary>
+        public float MaxDimension
+        {
+            get { return Math.Max(width, height); }
+            set
+            {
+                float m = Math.Max(width, height);
+                Size = m <= 0 ? new SizeF(value, value) : new SizeF(width * value / m, height * value / m);
+            }
+        }
 
         public Size CellSize
         {
@@ -172,6 +182,22 @@ namespace DXVision
             double a = Math.Atan2(target.Y - position.Y, target.X - position.X) * 180.0 / Math.PI;
             if (a < 0) a += 360;
             return (float)a;
+        }
+        public float AngleToLookAt(DXEntity target)
+        {
+            return AngleToLookAt(target.position);
+        }
+        /// <summary>The point of the other entity's area nearest to this entity's position.</summary>
+        public PointF GetNearestPositionTo(DXEntity other)
+        {
+            return new PointF(Math.Max(other.Left, Math.Min(position.X, other.Right)), Math.Max(other.Top, Math.Min(position.Y, other.Bottom)));
+        }
+        /// <summary>Distance between the edges of both areas (0 when they touch or overlap).</summary>
+        public float DistanceExternalTo(DXEntity other)
+        {
+            float dx = Math.Max(0f, Math.Max(other.Left - Right, Left - other.Right));
+            float dy = Math.Max(0f, Math.Max(other.Top - Bottom, Top - other.Bottom));
+            return (float)Math.Sqrt(dx * dx + dy * dy);
         }
         /// <summary>Drawing depth of the entity in the isometric view.</summary>
         public int GetZ()

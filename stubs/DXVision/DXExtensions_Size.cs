@@ -21,6 +21,7 @@ namespace DXVision
         }
 
         public static SizeF Add(this SizeF size, float delta) { return new SizeF(size.Width + delta, size.Height + delta); }
+        public static Size Add(this Size size, int width, int height) { return new Size(size.Width + width, size.Height + height); }
 
         public static int GetMaxDimension(this Size size) { return Math.Max(size.Width, size.Height); }
         public static float GetMaxDimension(this SizeF size) { return Math.Max(size.Width, size.Height); }

@@ -114,6 +114,16 @@ namespace DXVision
                 for (int y = y0; y < y1; y++)
                     process(x, y);
         }
+        /// <summary>Like ProcessCells, but stops at the first cell for which process returns false.</summary>
+        public static void ProcessCells(Rectangle area, int nCells, Func<int, int, bool> process)
+        {
+            int x0 = Math.Max(0, area.Left), y0 = Math.Max(0, area.Top);
+            int x1 = Math.Min(nCells, area.Right), y1 = Math.Min(nCells, area.Bottom);
+            for (int x = x0; x < x1; x++)
+                for (int y = y0; y < y1; y++)
+                    if (!process(x, y))
+                        return;
+        }
 
         /// <summary>True when the segment from a to b crosses or touches the rectangle (Liang-Barsky clipping).</summary>
         public static bool IntersectWithSegment(RectangleF area, PointF a, PointF b)

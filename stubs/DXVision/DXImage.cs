@@ -68,6 +68,12 @@ namespace DXVision
             }
         }
 
+        /// <summary>True for an image with no pixels.</summary>
+        public bool Nothing
+        {
+            get { return width == 0 || height == 0; }
+        }
+
         /// <summary>A one-pixel image of one colour (objects stretch it to their size).</summary>
         public static DXImage FromColor(Color color)
         {

@@ -75,6 +75,15 @@ namespace DXVision
             return new DXObject_ProjectClip(this, ratio, frameIndex);
         }
 
+        /// <summary>An object of the clip scaled on each axis by <paramref name="scale"/> (none: the clip's size).</summary>
+        public DXObject_ProjectClip GetDXObject(SizeF? scale, int frameIndex = 0)
+        {
+            var clip = new DXObject_ProjectClip(this, 1f, frameIndex);
+            if (scale.HasValue)
+                clip.Size = new SizeF(clip.Width * scale.Value.Width, clip.Height * scale.Value.Height);
+            return clip;
+        }
+
         /// <summary>A new object for the clip's object <paramref name="objectName"/>, placed relative to
         /// <paramref name="target"/> as that object sits relative to <paramref name="referenceName"/> in the first frame.</summary>
         public DXObject CloneObjectProportionalTo(string objectName, string referenceName, DXObject target)

@@ -154,6 +154,11 @@ namespace DXVision
         {
             return ExistCell(cell.X, cell.Y);
         }
+        /// <summary>True when the cell lies at least margin cells inside the grid's border.</summary>
+        public static bool ExistCell(Point cell, int margin)
+        {
+            return cell.X >= margin && cell.Y >= margin && cell.X < NCells - margin && cell.Y < NCells - margin;
+        }
         public static bool IsCellAvailable(int x, int y, uint mask = uint.MaxValue)
         {
             return ExistCell(x, y) && (grid[x, y] & mask) == 0;
@@ -217,6 +222,10 @@ namespace DXVision
         {
             return new PointF(cell.X + 0.5f, cell.Y + 0.5f);
         }
+        public static PointF PointFromCell_Center(int x, int y)
+        {
+            return PointFromCell_Center(new Point(x, y));
+        }
         public static RectangleF AreaFromCell(Point cell)
         {
             return new RectangleF(cell.X, cell.Y, 1f, 1f);
@@ -272,6 +281,10 @@ namespace DXVision
         public static int GetZ(PointF p, float h = 0f)
         {
             return (int)((p.X + p.Y) * 1000f + h * 10f);
+        }
+        public static int GetZ(float x, float y, float h = 0f)
+        {
+            return GetZ(new PointF(x, y), h);
         }
         public static int GetZ(DXTypeOfLevelZ level, PointF p, float h = 0f, int offset = 0, int extra = 0)
         {
@@ -531,7 +544,7 @@ namespace DXVision
             return Nearest(center, maxRange, c => Fits(size, c, uint.MaxValue) && (!onlyPlayable || IsCellOnPlayableArea(c)), PointFromCell_Center(destiny));
         }
         /// <summary>A free cell just outside the area (within range), nearest to the destiny.</summary>
-        public static Point? GetNearestAvailableCellAroundAreaNearToDestiny(int size, Rectangle area, Point destiny, int maxRange)
+        public static Point? GetNearestAvailableCellAroundAreaNearToDestiny(int size, Rectangle area, Point destiny, int maxRange = 10)
         {
             var center = new Point(area.X + area.Width / 2, area.Y + area.Height / 2);
             int range = maxRange + Math.Max(area.Width, area.Height);

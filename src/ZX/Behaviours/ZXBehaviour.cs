@@ -357,7 +357,7 @@ namespace ZX.Behaviours
 
             for (int i = 0; i < lstZ.Count; i++)
             {
-                Zombie zombie = lstZ[i] as Zombie;
+                ZX.Entities.Zombie zombie = lstZ[i] as ZX.Entities.Zombie;
                 // Counts attacking zombies on the same cell whose level is at least this one's.
                 // The zombie itself is included when it already attacks.
                 if (zombie != null && zombie.AttackCommandCenter && zombie.GetDefaultParams().Level >= actual)
@@ -368,8 +368,8 @@ namespace ZX.Behaviours
             // The flag is set here and never cleared.
             if (ZInGroup >= 3)
             {
-                if ((mu.GetEntity() as Zombie).AttackCommandCenter == false)
-                    (mu.GetEntity() as Zombie).AttackCommandCenter = true;
+                if ((mu.GetEntity() as ZX.Entities.Zombie).AttackCommandCenter == false)
+                    (mu.GetEntity() as ZX.Entities.Zombie).AttackCommandCenter = true;
                 return IARes.Succeeded;
             }
 

@@ -345,7 +345,7 @@ namespace ZX.Commands
 		public override string GetTargetHint(ZXEntity e) { return Translate(StringTable.Lookup(-474412921)); }
 		public override DXProjectImage GetMinimapImage(ZXEntity e)
 		{
-			return Entity.GetDisplayImage();
+			return Entity.GetPortraitImage();
 		}
 	}
 }

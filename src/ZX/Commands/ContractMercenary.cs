@@ -143,7 +143,7 @@ namespace ZX.Commands
         {
             if (this.EntityTemplate == null)
                 return null;
-            return (this.EntityTemplate.Entity as ZXEntity).GetDisplayable();
+            return (this.EntityTemplate.Entity as ZXEntity).GetPortraitImage();
         }
         #endregion
 

@@ -98,7 +98,7 @@ namespace ZX.Commands
         #region Displayable
         public override DXProjectImage GetMinimapImage(ZXEntity a)
         {
-            return Entity.GetDisplayable();
+            return Entity.GetPortraitImage();
         }
         #endregion
     }

@@ -195,7 +195,7 @@ namespace ZX.Commands
             if (unit == null)
                 return null;
             
-            return unit.GetIcon();
+            return unit.GetPortraitImage();
         }
 
         public override string GetTargetHint(ZXEntity a)

@@ -60,7 +60,7 @@ namespace ZX.Commands
         {
             var template = GameMain.GetInstance().EntitiesOfTemplates.OfType<ZXEntity>().FirstOrDefault(b => b.GetDefaultParams().CommandRequisite == this.GetType());
             if (template != null)
-                return template.GetHUDImage();
+                return template.GetPortraitImage();
             return null;
         }
 

@@ -311,7 +311,7 @@ namespace ZX.Commands
         public override DXProjectImage GetMinimapImage(ZXEntity a)
         {
             {
-                return Entity.GetHUDImage();
+                return Entity.GetPortraitImage();
             }
         }
 

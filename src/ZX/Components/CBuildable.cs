@@ -129,7 +129,7 @@ namespace ZX.Components
 			{
 				if (_Meter == null)
 				{
-					_Meter = new OEntityMeter(Entity, UiResources.TurquoiseMeterStyle, OEntityMeter.TAreaStyleEntity.Whole);
+					_Meter = new OEntityMeter(Entity, UiResources.TurquoiseMeterStyle, 1);
 					// A high Z base keeps the meter above the grid objects, with the cell Z added
 					// to keep meters ordered among themselves.
 					_Meter.Z = 395000000 + DXWorldGrid.GetZ(Entity.Position, 0);

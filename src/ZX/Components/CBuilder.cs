@@ -66,7 +66,7 @@ namespace ZX.Components
 					{
 						MeterStyle = UiResources.YellowMeterStyle;
 					}
-					_Meter = new OEntityMeter(Entity, MeterStyle, OEntityMeter.TAreaStyleEntity.Whole);
+					_Meter = new OEntityMeter(Entity, MeterStyle, 1);
 					_Meter.Z = 395000000 + DXWorldGrid.GetZ(Entity.Position, 0);
 				}
 

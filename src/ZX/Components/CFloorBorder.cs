@@ -242,7 +242,7 @@ namespace ZX.Components
                         warningFloorPieces[x, y] = piece;
 
                         piece.Image = ImageCatalog.ImageSetB.GetImage28();
-                        piece.ImageStyle = DXObject.TImageStyle.Tiled;
+                        piece.ImageStyle = DXObjectState.TImageStyle.Tile;
                         piece.TileSize = new SizeF(.8f, .8f);
                         piece.Contrast = 0.35f;
                         piece.Saturation = .8f;

@@ -75,8 +75,8 @@ namespace ZX.Components
                 Entity.DeleteBodySafe();
                 Entity.PhysicsDisabled = true;
                 Entity.UpdateWorldGrid(false);
-                ((ZXEntity)Entity).GetCommandable()?.KillRoombaAndPointlights();
-                ((ZXEntity)Entity).GetCommandable()?.DisableCellMap();
+                ((ZXEntity)Entity).GetCommandable()?.CancelCurrentCommand();
+                ((ZXEntity)Entity).GetCommandable()?.ClearQueuedOrders();
             }
 		}
 
@@ -188,9 +188,9 @@ namespace ZX.Components
 
 				MapAlertService.GetInstance().NotifyBuildingInfected(building);
 
-				if (building.GetCommandable().GetRoomba() != null)
+				if (building.GetCommandable().GetCurrentCommand() != null)
 				{
-					building.GetCommandable().KillRoombaAndPointlights();
+					building.GetCommandable().CancelCurrentCommand();
 				}
 				SoundManager.Instance.PlayEntitySoundList(ZXSoundCategory.Effects, building, Params.SoundsOnInfection, false);
 

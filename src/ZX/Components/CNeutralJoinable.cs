@@ -126,7 +126,7 @@ namespace ZX.Components
 				if (this.PlaySoundWhenJoin)
 					SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Interface, Strings2.LogMessages.JoinSoundFile(), false);
 
-				SelectionController.GetInstance().ShowPointNotification(Entity.Cell, String.Format(Translate("JOIN:RADIOMSG:1"), (Entity as ZXEntity).GetDisplayName()), Color.YellowGreen, (Entity as ZXEntity).GetImage());
+				SelectionController.GetInstance().ShowPointNotification(Entity.Cell, String.Format(Translate("JOIN:RADIOMSG:1"), (Entity as ZXEntity).GetDisplayName()), Color.YellowGreen, (Entity as ZXEntity).GetPortraitImage());
 
 				(Entity as ZXEntity).Team = ZXTeamType.Player;
 				(Entity as ZXEntity).GetSelectable().ApplyMinimapColor();

@@ -82,7 +82,7 @@ namespace ZX.Components
             // Takes the first player-team unit standing in the entity's cell area. The cast gives
             // null for a non-Unit entity, so any entity on this layer is assumed to be a Unit.
             var entityOnTileFurure = DXWorldGrid
-                .EntitiesAtCellArea(Entity.CellArea, (int)PassabilityType.Unit)
+                .EntitiesAtCellArea(Entity.CellArea, (uint)ZXBodyMask.Unit)
                 .FirstOrDefault(entity => (entity as Unit).Team == ZXTeamType.Player);
 
             if (entityOnTileFurure != null)

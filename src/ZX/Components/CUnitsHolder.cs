@@ -229,7 +229,7 @@ namespace ZX.Components
                             DXGame.Current.InvokeOnStartFrame(delegate
                             {
                                 Entity_OnUpdate();
-                                entity.H = (Entity as ZXEntity).HeightOfSprite;
+                                entity.H = (Entity as ZXEntity).GetDefaultParams().Height;
                             });
                         }
                     });

@@ -43,7 +43,7 @@ namespace ZX.Editor
                 chosenDwelling.AddComponent<CInfected>();
                 // The damage is a quarter of the default life, truncated by the cast. For example,
                 // Life 402 gives 100.5, which becomes 100.
-                chosenDwelling.GetLife().Damage((int)(chosenDwelling.GetDefaultParams().Life * 0.25f), false, ZXDamageType.None);
+                chosenDwelling.GetLife().TryApplyDamage((int)(chosenDwelling.GetDefaultParams().Life * 0.25f), false, ZXDamageType.None);
                 // The chosen dwelling is removed so later iterations pick a different one.
                 dwellings.Remove(chosenDwelling);
             }

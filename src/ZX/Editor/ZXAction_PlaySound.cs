@@ -66,11 +66,10 @@ namespace ZX.Editor
             {
                 if (!string.IsNullOrWhiteSpace(this.CustomSoundFile))
                 {
-                    // The file is resolved next to the level file by swapping in CustomSoundFile
-                    // as the name.
+                    // The file is resolved in the level's content folder.
                     SoundManager.Instance.PlayRawSound(
                             ZXSoundCategory.Effects,
-                            ZXLevelState.GetCurrent().CustomLevelFileInfo.ChangeName(this.CustomSoundFile),
+                            ZXLevelState.GetCurrent().CustomLevelFileInfo.ResolveContentPath(this.CustomSoundFile),
                             this.CustomSoundLoop
                         );
                 }

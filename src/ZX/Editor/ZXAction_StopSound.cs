@@ -50,11 +50,11 @@ namespace ZX.Editor
                 // through to the continuation.
                 if (!string.IsNullOrWhiteSpace(this.CustomSoundFile))
                 {
-                    // The name is resolved against the current level file, so the same relative
-                    // name used to start the sound maps to the same sound ID. The second argument
+                    // The name is resolved in the level's content folder, as PlaySound does, so the
+                    // same relative name used to start the sound maps to the same sound ID. The second argument
                     // passed is 0.
                     DXSoundSystem.StopSound(
-                        DXSoundSystem.GetIDSoundFromFile(ZXLevelState.GetCurrent().CustomLevelFileInfo.ResolveRelativePath(this.CustomSoundFile)), 0);
+                        DXSoundSystem.GetIDSoundFromFile(ZXLevelState.GetCurrent().CustomLevelFileInfo.ResolveContentPath(this.CustomSoundFile)), 0);
                 }
             }
             catch

@@ -58,7 +58,7 @@ namespace ZX.Editor
 
             // Unload the colonists..
             foreach (var d in DXGame.Current.EntitiesOfType<Dwelling>().Where(w =>
-                w.Team == TeamEnum.Player_1 && // Only for player 1.
+                w.Team == ZXTeamType.Player && // Only for player 1.
                 !w.ColonistsAvailable &&
                 !w.IsBeingBuilt))
                 d.ColonistsAvailable = true; // Yes, colonists are available now.
@@ -124,6 +124,8 @@ namespace ZX.Editor
                 foreach (var r in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked)
                     r.GrantTrainBonus();
             }
+
+            a?.Invoke();
         }
     }
 }

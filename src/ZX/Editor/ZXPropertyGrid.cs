@@ -152,7 +152,7 @@ namespace ZX.Editor
     {
 
       #pragma warning disable 612
-      Point pEdit = this.GetBottomLeft(GetItemRect(pe));
+      Point pEdit = GetItemRect(pe).GetBottomLeft();
       toolTip.ToolTipTitle = strTitle;
       // The tooltip is placed at the bottom-left of the edited row. It always stays for 5000 ms,
       // whatever duration is passed in.

@@ -248,7 +248,7 @@ namespace ZX.Editor
 
       // Refreshes the current Command Center so it picks up the new extras; skipped when there is
       // none.
-      ZXLevelState.GetCurrent().CurrentCommandCenter?.RefreshAll();
+      ZXLevelState.GetCurrent().CurrentCommandCenter?.RefreshResources();
     }
 
 

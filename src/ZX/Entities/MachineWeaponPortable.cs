@@ -69,9 +69,9 @@ namespace ZX.Entities
                 Enabled = false;
                 return;
             }
-            // With no mission or in a boss mission the machine needs energy on its cell; in any
+            // With no mission or in a colony mission the machine needs energy on its cell; in any
             // other mission it is always enabled.
-            if (ZXMission.Current() == null || ZXMission.Current().MissionType == TypeOfMission.BossMission)
+            if (ZXMission.Current() == null || ZXMission.Current().MissionType == ZXMissionType.Colony)
             {
                 Enabled = FogOfWarSystem.Current.HasEnergy(CellX, CellY);
             }

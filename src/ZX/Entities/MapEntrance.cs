@@ -83,7 +83,7 @@ namespace ZX.Entities
                     {
                         DXGame.Current.InvokeOnStartFrame(() =>
                         {
-                            CampaignMapScreen.ShowMissionFailed();
+                            CampaignMapScreen.ShowMissionGoalsWindow();
                         });
 
                     }

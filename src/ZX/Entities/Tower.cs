@@ -1,5 +1,6 @@
 namespace ZX.Entities {
   using ZX.Components;
+  using DXVision;
   using System;
   using System.Collections.Generic;
   using System.Linq;

@@ -1466,22 +1466,22 @@ namespace ZX.Entities
 
                 if (c.FactorGoldNearBuildings > 0)
                 {
-                    b.AppendLine(GameMain.LocalizeFromTable("FactorGoldNearBuildings") + ":" + TextHelper.FormatPercentSigned(c.FactorGoldNearBuildings));
+                    b.AppendLine(GameMain.Localize("FactorGoldNearBuildings") + ":" + TextHelper.FormatPercentSigned(c.FactorGoldNearBuildings));
                 }
 
                 if (c.FactorFoodNeedNearBuildings > 0)
                 {
-                    b.AppendLine(GameMain.LocalizeFromTable("FactorFoodNearBuildings") + ":" + TextHelper.FormatPercentSigned(c.FactorFoodNeedNearBuildings));
+                    b.AppendLine(GameMain.Localize("FactorFoodNearBuildings") + ":" + TextHelper.FormatPercentSigned(c.FactorFoodNeedNearBuildings));
                 }
 
                 if (c.FactorProductionNearBuildings > 0)
                 {
-                    b.AppendLine(GameMain.LocalizeFromTable("FactorProductivityNearBuildings") + ":" + TextHelper.FormatPercentSigned(c.FactorProductionNearBuildings));
+                    b.AppendLine(GameMain.Localize("FactorProductivityNearBuildings") + ":" + TextHelper.FormatPercentSigned(c.FactorProductionNearBuildings));
                 }
 
                 if (c.MakeSoldiersVeteran)
                 {
-                    b.AppendLine(GameMain.LocalizeFromTable("MakeSoldiersVeteran"));
+                    b.AppendLine(GameMain.Localize("MakeSoldiersVeteran"));
                 }
 
                 if (c.ScorePoints > 0)

@@ -235,7 +235,7 @@ namespace ZX.GUI
             int radius = this.entityForUpdate.GetDefaultParams().ResourceCollectionRadius;
             // A negative radius hides the area. The width is the footprint plus the radius on both
             // sides; for example, 2 cells with radius 3 gives 8.
-            if (this.entityForUpdate.GetDefaultParams().ResourceCollectionType != ZXResourceGenerationType.NoCollect 
+            if (this.entityForUpdate.GetDefaultParams().ResourceCollectionType != ZXResourceActivityType.None 
                 && radius >= 0)
             {
                 if (this.IsValid || FogOfWarSystem.Current.IsVisible(entityForUpdate.Cell))

@@ -238,8 +238,8 @@ namespace ZX.GUI
                 radarRectangle.PixelAligned = true;
             }
 
-            //creates shadow and foreground images
-            ((level.Extension as ZXLevelExtension).MapDrawer).DrawMiniMapLayers().WhenDrawed(this);
+            //creates shadow and foreground images (drawn from the fog system's maps at the first render)
+            ZXMapSystem.LayerEntitiesUpdated = ZXMapSystem.LayerShadowUpdated = true;
            
         }
         private void ReCreateMinimapLayerEntities()
@@ -345,7 +345,7 @@ namespace ZX.GUI
                     sceneObj.Tag = indicator;
                     indicator.ProjectImage.SetImageFor(sceneObj);
                     AddObject(sceneObj);
-                    indicator.AfterCreateCallback?.Invoke(sceneObj);
+                    indicator.Setup(sceneObj);
                     sceneObj.MaxDimension = DXScene.ScreenVirtualUnit * 12;
                     // The Z value puts indicators on top of the other minimap layers.
                     sceneObj.Z = 0x7fffff9b;
@@ -504,8 +504,8 @@ namespace ZX.GUI
                                 scenePoint = DXHelper_Point.ChangeCoordinates(scenePoint, InnerArea, LevelArea);
                                 scenePoint = DXWorldGrid.WorldPointFromScenePoint(scenePoint);
 
-                                cordex.commandTarget.PrepareCommandTarget();
-                                cordex.commandTarget.Target = scenePoint;
+                                cordex.commandTarget.Reset();
+                                cordex.commandTarget.TargetPosition = scenePoint;
 
                                 // The command runs at the next frame start, not inside rendering.
                                 DXGame.Current.InvokeOnStartFrame(() =>

@@ -12,7 +12,8 @@ namespace ZX.GUI
 		{
 			Green = 0,
 			Red = 1,
-			Yellow = 2
+			Yellow = 2,
+			Grey = 3
 		}
 		private DXObject_ProjectClip _clip;
 		private DXTextObject _textObject;
@@ -113,7 +114,13 @@ namespace ZX.GUI
 				_textObject.ColorHue = Color.Tomato;
 				return;
 			}
-			// A Mode outside the three values leaves the previous hue and tint in place.
+			if (Mode == TMode.Grey)
+			{
+				_imageObject.HueRotation = 0f;
+				_textObject.ColorHue = Color.LightGray;
+				return;
+			}
+			// A Mode outside the four values leaves the previous hue and tint in place.
 			if (Mode == TMode.Yellow)
 			{
 				_imageObject.HueRotation = -30f;

@@ -237,7 +237,7 @@ namespace ZX.GUI
             {
                 // The null-conditional leaves lCommand null for units without a default attack
                 // command, and no attack icons are added for them.
-                lCommand = (lEntity as Unit).DefaultAttackCommand?.GetCommandDefaultParams();
+                lCommand = (lEntity as Unit).DefaultAttackCommand?.GetDefaultParams();
                 if (lCommand != null)
                 {
                     AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage2687961852439135586(), lCommand.ActionRange.ToString(), actionRangeHelp);

@@ -602,7 +602,7 @@ namespace ZX.GameSystems
                 {
                     // A condition that fails keeps the notification back. When it passes, the
                     // spawn below is pulled forward to at most TimeToNotifyInAdvanceH from now.
-                    if (!ZXCompiler.twf(this.Condition_ZXCode))
+                    if (!ZXCompiler.EvaluateConditionString(this.Condition_ZXCode))
                     {
                         return false;
                     }
@@ -660,7 +660,7 @@ namespace ZX.GameSystems
                 // The ZXCode condition is checked here only without auto notification. Otherwise
                 // ShouldNotifyNow has already required it before the notification that allows this
                 // trigger.
-                if (!AutoNotifyPlayer && !ZXCompiler.twf(this.Condition_ZXCode))
+                if (!AutoNotifyPlayer && !ZXCompiler.EvaluateConditionString(this.Condition_ZXCode))
                 {
                     return false;
                 }

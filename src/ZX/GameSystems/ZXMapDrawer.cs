@@ -917,7 +917,7 @@ namespace ZX.GameSystems
 				var Sizex               = Entityx.CellSize;
 				var Areax               = Entityx.CellArea.GetTopLeft();
 				var Bitmask = TerrainCustomMask.GetConfiguration()
-												.snw(Sizex);
+												.CreateMaskGrid(Sizex);
 
 				for (var j = 0; j < Sizex.Height; j++)
 				{
@@ -1111,7 +1111,7 @@ namespace ZX.GameSystems
 							var height = 1;
 							var scale = 1f;
 
-							if (MapTheme.MountainsDrawingMode == ZXMapTheme.TMountainsDrawingMode.ScaledPieces)
+							if (MapTheme.MountainsDrawingMode == ZXMapTheme.TMountainsDrawingMode.AutoScaling)
 							{
 								// Bigger scales need both a sparser lattice position and a larger
 								// fully mountainous surrounding. For example, (x + y) % 16 == 0
@@ -1163,7 +1163,7 @@ namespace ZX.GameSystems
 							mountain.CreateSceneObject(null);
 
 							if ((scale > 1f || height > 1) &&
-								MapTheme.MountainsDrawingMode == ZXMapTheme.TMountainsDrawingMode.ScaledPieces)
+								MapTheme.MountainsDrawingMode == ZXMapTheme.TMountainsDrawingMode.AutoScaling)
 								mountain.RemoveComponent<CShadow>();
 
 							this.generatedEntities.Add(mountain);

@@ -81,7 +81,7 @@ namespace ZX.GameSystems
 		/// Each Tree cell has a 10 in 100 chance of getting a smoke effect, so a 64x64 map with 500
 		/// tree cells gets about 50.
 		/// </summary>
-		public override void OnTheLevelCreatedNew(DXLevel pLevel)
+		public override void OnLevelLoaded(DXLevel pLevel)
 		{
 			var ext = pLevel.Extension as ZXLevelExtension;
 			var drawer = ext.MapDrawer;

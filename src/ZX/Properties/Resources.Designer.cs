@@ -43,6 +43,22 @@ namespace ZX.Properties
             resourceCulture = culture;
         }
 
+        /// <summary>
+        ///   The blank preview image of a level.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap EmptyPreview
+        {
+            get { return (global::System.Drawing.Bitmap)GetResourceManager().GetObject("EmptyPreview", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   The file of the game's asset project.
+        /// </summary>
+        internal static string ProjectFile
+        {
+            get { return GetResourceManager().GetString("ProjectFile", resourceCulture); }
+        }
+
         #endregion
 
         #region Constructors

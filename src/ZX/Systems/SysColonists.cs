@@ -91,7 +91,7 @@ namespace ZX.Systems
 
             buildings.Clear();
             // Dwellings are left out, as are disabled buildings and those of other teams.
-            buildings.AddRange(DXGame.Current.EntitiesOfType<Building>().Where(building => building.Team == ZXTeam.Player && building.Enabled && !(building is Dwelling)));
+            buildings.AddRange(DXGame.Current.EntitiesOfType<Building>().Where(building => building.Team == ZXTeamType.Player && building.Enabled && !(building is Dwelling)));
 
             buildingsLock.Exit();
         }
