@@ -31,7 +31,7 @@ namespace DXVision
         {
             FileName = string.Empty;
             SpritesFolderName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sprites");
-            SoundsFolderName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sounds");
+            SoundsFolderName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZXGame_Data", "Sounds");
             SpriteImageCategoryName = "Sprites";
         }
 
