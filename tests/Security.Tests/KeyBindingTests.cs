@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Linq;
+using DXVision;
+using ZX;
+using Xunit;
+
+namespace Security.Tests
+{
+    public class KeyBindingTests
+    {
+        [Fact]
+        public void CustomBindingsSurviveTheirSavedText()
+        {
+            var config = new ZXGameConfiguration();
+            config.SetKeyBindings(new Dictionary<ZXKeyboardCommand, List<DXKeys>>
+            {
+                { ZXKeyboardCommand.CommandStop, new List<DXKeys> { DXKeys.X, DXKeys.Delete } },
+                { ZXKeyboardCommand.Pause, new List<DXKeys> { DXKeys.P } },
+            });
+
+            var restored = new ZXGameConfiguration();
+            restored.CustomKeyBindings = config.CustomKeyBindings;
+
+            Assert.Equal(new[] { DXKeys.X, DXKeys.Delete }, restored.GetKeyBindings()[ZXKeyboardCommand.CommandStop].ToArray());
+            Assert.Equal(new[] { DXKeys.P }, restored.GetKeyBindings()[ZXKeyboardCommand.Pause].ToArray());
+            Assert.Equal(2, restored.GetKeyBindings().Count);
+        }
+
+        [Fact]
+        public void TheLayoutChoosesTheActiveBindings()
+        {
+            new GameMain();
+            var config = ZXGameConfiguration.GetInstance();
+            config.SetKeyBindings(new Dictionary<ZXKeyboardCommand, List<DXKeys>>
+            {
+                { ZXKeyboardCommand.CommandStop, new List<DXKeys> { DXKeys.X } },
+            });
+
+            config.KeyboardLayout = ZXKeyboardLayoutType.Standard;
+            KeyBindings.Reload();
+            DXKeys standardPause = KeyBindings.GetPrimaryKey(ZXKeyboardCommand.Pause);
+            Assert.NotEqual(DXKeys.X, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CommandStop));
+
+            config.KeyboardLayout = ZXKeyboardLayoutType.Custom;
+            KeyBindings.Reload();
+            Assert.Equal(DXKeys.X, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CommandStop));
+            // commands the custom set lacks keep their standard keys
+            Assert.Equal(standardPause, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.Pause));
+
+            config.KeyboardLayout = ZXKeyboardLayoutType.CameraWASD;
+            KeyBindings.Reload();
+            Assert.Equal(DXKeys.W, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CameraUp));
+        }
+    }
+}
