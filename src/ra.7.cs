@@ -362,7 +362,7 @@ public sealed class MainGame : DXGame
 		base.OnSetCamera();
 		
 		DXLevel
-			level = ZX.Editor.FMain.Instance.CustomLevel.Level ;
+			level = ZX.Editor.FMain.Instance.Level ;
 		
 		if (level == null)
 			return ;

@@ -5,7 +5,10 @@ namespace DXVision
     {
         public class TTemplateConfiguration : DXTemplateConfiguration
         {
-            public DXProjectClip ProjectClip { get; set; }
+            DXProjectClip projectClip;
+
+            /// <summary>The clip shown; a template whose clip is not configured shows a blank placeholder clip.</summary>
+            public DXProjectClip ProjectClip { get { return projectClip ?? (projectClip = new DXProjectClip(0)); } set { projectClip = value; } }
         }
 
         public new TTemplateConfiguration TemplateConfiguration { get { return base.TemplateConfiguration as TTemplateConfiguration; } }

@@ -7,7 +7,10 @@ namespace DXVision
     {
         public class TTemplateConfiguration : DXTemplateConfiguration
         {
-            public DXProjectImage ProjectImage { get; set; }
+            DXProjectImage projectImage;
+
+            /// <summary>The image shown; a template whose image is not configured shows a blank placeholder.</summary>
+            public DXProjectImage ProjectImage { get { return projectImage ?? (projectImage = new DXProjectImage(0)); } set { projectImage = value; } }
             public DXObjectState.TImageStyle Style { get; set; }
             public SizeF TileSize { get; set; } = new SizeF(1f, 1f);
         }

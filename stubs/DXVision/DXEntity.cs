@@ -31,6 +31,9 @@ namespace DXVision
         {
             ID = Engine_NewID();
             HashCode = ++lastHashCode & 0x7FFFFFFF;
+            // A plain engine entity made on its own (not from a template) has a blank template of its own.
+            if (GetType() == typeof(DXEntity))
+                Template = new DXEntityTemplate();
         }
 
         #region Identity
@@ -39,7 +42,8 @@ namespace DXVision
         public string Name { get; set; }
         public DXEntityTemplate Template { get; set; }
         public string TemplateName { get { return Template?.Name; } }
-        public string PublicTemplateName { get { return Template?.PublicName; } }
+        /// <summary>Name of the public template (prefab) the entity is a part of; a plain level entity has none.</summary>
+        public string PublicTemplateName { get; }
         public virtual string NameWithCell { get { return string.Format("[{0},{1}] {2}", CellX, CellY, Name ?? TemplateName); } }
         public string HelpDebug { get { return NameWithCell + " #" + ID + " " + GetType().Name; } }
         public bool Disposed { get; private set; }
@@ -393,10 +397,25 @@ namespace DXVision
         #endregion
 
         #region Scene
+        /// <summary>The entity's object in the scene: made again when the entity enters a scene, so never saved.</summary>
+        [Serialization.ExcludeFromSerialization]
         public DXObject SceneObject { get; set; }
 
+        /// <summary>The entity's scene object: the project clip of its clip component (the specific clip when one is set), else a plain object.</summary>
         protected virtual DXObject OnCreateSceneObject(DXObjectState state = null)
         {
+            var clipComponent = GetComponent<DXComponentClip>();
+            if (clipComponent != null)
+            {
+                var projectClip = clipComponent.IDSpecificClip != 0 ? DXProject.Current.ClipFromID(clipComponent.IDSpecificClip) : clipComponent.TemplateConfiguration?.ProjectClip;
+                if (projectClip != null)
+                {
+                    var clipObject = projectClip.GetDXObject(1f);
+                    clipObject.Entity = this;
+                    clipObject.Size = Size;
+                    return clipObject;
+                }
+            }
             var o = new DXObject();
             o.Entity = this;
             if (Template != null)
@@ -563,7 +582,6 @@ namespace DXVision
         public virtual DXProjectImage GetIconImage() { return GetProjectImage(); }
         public virtual DXProjectImage GetSpriteImage() { return GetProjectImage(); }
         public virtual DXProjectImage GetImageForMenuItem() { return GetIconImage(); }
-        public virtual DXProjectImage __n75ee4ecef769a281a2c5384d() { return GetProjectImage(); }
         #endregion
 
         #region Pool

@@ -388,7 +388,8 @@ namespace DXVision
 
                 iterationInThisFrame = false;
                 int iterations = 0;
-                while (!Paused && gameTime - LastGameTimeIAUpdate >= IAIterationMs)
+                // In the designer the level is edited, not played: no AI iterations run.
+                while (!Paused && !IsInDesigner && gameTime - LastGameTimeIAUpdate >= IAIterationMs)
                 {
                     if (iterations == MaxIAIterationsPerFrame)
                     {

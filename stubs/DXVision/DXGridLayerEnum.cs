@@ -8,6 +8,8 @@ namespace DXVision
 {
     public class DXGridLayerEnum<T> where T : struct
     {
+        // Saved with the level (the layer is the painted map).
+        [Newtonsoft.Json.JsonProperty]
         T[,] cells;
 
         public DXGridLayerEnum(int nCells, T value)

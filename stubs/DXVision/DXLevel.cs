@@ -13,8 +13,10 @@ namespace DXVision
         readonly Dictionary<ulong, DXEntity> byID = new Dictionary<ulong, DXEntity>();
         DXLevelExtension extension;
 
+        /// <summary>A new level, with a new unique id.</summary>
         public DXLevel()
         {
+            ID = DXGuid.New();
             NCells = 64;
             FactorPlayableArea = 1f;
             GlobalLightColor = Color.White;
@@ -97,9 +99,10 @@ namespace DXVision
         }
         public void UnLoadData()
         {
-            foreach (var e in inScene.ToList())
+            foreach (var e in InSceneSnapshot())
                 e.RemoveFromScene();
-            inScene.Clear();
+            lock (inScene)
+                inScene.Clear();
             byID.Clear();
             if (CurrentSceneObject != null)
             {
@@ -112,25 +115,38 @@ namespace DXVision
             DXPhysicWorld.Engine_Clear();
         }
 
-        /// <summary>Makes this the current level: creates the world grid and the level's scene object and puts every level entity in it.</summary>
+        /// <summary>Makes this the current level: creates the world grid and the level's scene object and puts every level entity in it
+        /// (from a loading thread: at the start of the next frame).</summary>
         public DXIsometricGridObject CreateSceneObject()
         {
             Current = this;
             DXWorldGrid.Create(NCells, 0, 0, true);
             DXPhysicWorld.Engine_Clear();
-            inScene.Clear();
+            lock (inScene)
+                inScene.Clear();
             byID.Clear();
             CurrentSceneObject = new DXIsometricGridObject(this);
             DXIsometricGridObject.Current = CurrentSceneObject;
             // Systems set up their per-world state before the entities arrive.
             DXGame.Current?.Engine_WorldCreated();
             DXGame.Current?.Engine_WorldAddedToScene();
-            foreach (var e in Entities.ToList())
-                e.AddToScene();
+            var entities = Entities.ToList();
+            if (DXGame.Current != null && DXScene.Current.Engine_IsOffSceneThread)
+            {
+                // A level made on a loading thread: its entities enter the scene on the frame thread, at the start of the next frame.
+                DXGame.Current.InvokeOnStartFrame(() =>
+                {
+                    foreach (var e in entities)
+                        e.AddToScene();
+                });
+            }
+            else
+            {
+                foreach (var e in entities)
+                    e.AddToScene();
+            }
             return CurrentSceneObject;
         }
-
-        internal IEnumerable<DXEntity> Engine_EntitiesInScene { get { return inScene; } }
 
         internal DXEntity Engine_GetEntity(ulong id)
         {
@@ -141,17 +157,27 @@ namespace DXVision
         internal void Engine_Add(DXEntity entity)
         {
             AddEntity(entity);
-            if (!inScene.Contains(entity))
-                inScene.Add(entity);
+            lock (inScene)
+                if (!inScene.Contains(entity))
+                    inScene.Add(entity);
             byID[entity.ID] = entity;
         }
         internal void Engine_RemoveFromScene(DXEntity entity)
         {
-            inScene.Remove(entity);
+            lock (inScene)
+                inScene.Remove(entity);
+        }
+
+        /// <summary>The entities in the scene now (a level may be loading on another thread while the frames run).</summary>
+        DXEntity[] InSceneSnapshot()
+        {
+            lock (inScene)
+                return inScene.ToArray();
         }
         internal void Engine_Forget(DXEntity entity)
         {
-            inScene.Remove(entity);
+            lock (inScene)
+                inScene.Remove(entity);
             Entities.Remove(entity);
             if (byID.TryGetValue(entity.ID, out var e) && e == entity)
                 byID.Remove(entity.ID);
@@ -187,7 +213,7 @@ namespace DXVision
             if (scene != null)
                 DXWorldGrid.Engine_UpdateVisibleCells(scene.CameraArea);
             CurrentSceneObject?.Engine_CheckMouseMove();
-            foreach (var e in inScene.ToList())
+            foreach (var e in InSceneSnapshot())
             {
                 if (e.Disposed || !e.InScene)
                     continue;
@@ -207,12 +233,12 @@ namespace DXVision
         /// <summary>Each AI iteration: physics step, queued path requests, then every entity's update.</summary>
         internal void Engine_AIIteration()
         {
-            foreach (var e in inScene.ToList())
+            foreach (var e in InSceneSnapshot())
                 if (!e.Disposed && e.InScene)
                     e.Engine_StartUpdatePhysics();
             DXPhysicWorld.Engine_Step();
             DXWorldGrid.Engine_ProcessPathRequests(8);
-            foreach (var e in inScene.ToList())
+            foreach (var e in InSceneSnapshot())
                 e.Engine_Update();
         }
         #endregion

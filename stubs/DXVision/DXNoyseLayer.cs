@@ -38,10 +38,14 @@ namespace DXVision
         }
 
         #region Noise
-        /// <summary>Fills the layer with fractal gradient noise in 0..1, sampled at (x + offsetX) * scaleX, (y + offsetY) * scaleY on the plane z.</summary>
+        /// <summary>
+        /// Fills the layer with fractal gradient noise sampled at (x + offsetX) * scaleX, (y + offsetY) * scaleY on the
+        /// plane z, spread over the whole 0..1 range (the lowest cell 0, the highest 1).
+        /// </summary>
         public void FillWithNoyse(double z, double scaleX, double scaleY, double offsetX, double offsetY, int octaves)
         {
             int n = Math.Max(1, octaves);
+            double low = double.MaxValue, high = double.MinValue;
             for (int x = 0; x < NCells; x++)
                 for (int y = 0; y < NCells; y++)
                 {
@@ -53,8 +57,13 @@ namespace DXVision
                         amplitude *= 0.5;
                         frequency *= 2;
                     }
-                    values[x, y] = Math.Max(0.0, Math.Min(1.0, (sum / max + 1.0) / 2.0));
+                    values[x, y] = sum / max;
+                    low = Math.Min(low, values[x, y]);
+                    high = Math.Max(high, values[x, y]);
                 }
+            for (int x = 0; x < NCells; x++)
+                for (int y = 0; y < NCells; y++)
+                    values[x, y] = high > low ? (values[x, y] - low) / (high - low) : 0.5;
         }
 
         static readonly int[] perm = BuildPermutation();
@@ -141,9 +150,13 @@ namespace DXVision
                 for (int y = 0; y < NCells; y++)
                     values[x, y] = Math.Max(0.0, Math.Min(1.0, (values[x, y] - 0.5) * factor + 0.5));
         }
-        /// <summary>Cells at or above the threshold become value (1 by default), the others 0.</summary>
-        public void TruncateTo01(double threshold, double value)
+        /// <summary>
+        /// Keeps the top share (factor) of the 0..1 range: cells at or above 1 - factor become value (1 by default),
+        /// the others 0. A bigger factor keeps more cells (more land, grass, stone...).
+        /// </summary>
+        public void TruncateTo01(double factor, double value)
         {
+            double threshold = 1.0 - factor;
             for (int x = 0; x < NCells; x++)
                 for (int y = 0; y < NCells; y++)
                     values[x, y] = values[x, y] >= threshold ? Math.Min(1.0, Math.Max(0.0, value)) : 0.0;
@@ -169,9 +182,10 @@ namespace DXVision
                                 values[i, j] = value;
                 }
         }
-        /// <summary>Clears the cells at or above the threshold that have no neighbour at or above it.</summary>
-        public void DeleteAloneCells(double threshold)
+        /// <summary>Clears the cells that TruncateTo01(factor) would keep (at or above 1 - factor) but that have no such neighbour.</summary>
+        public void DeleteAloneCells(double factor)
         {
+            double threshold = 1.0 - factor;
             var src = (double[,])values.Clone();
             for (int x = 0; x < NCells; x++)
                 for (int y = 0; y < NCells; y++)

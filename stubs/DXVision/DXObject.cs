@@ -167,9 +167,10 @@ namespace DXVision
             {
                 foreach (var c in _Children.ToList()) c.Engine_SetScene(null);
                 var old = _Scene;
+                // The object is told while it still sees the scene it leaves (to unhook from it).
+                OnSceneRemoved();
                 _Scene = null;
                 old.Engine_ObjectRemoved(this);
-                OnSceneRemoved();
             }
             if (scene != null)
             {

@@ -1,5 +1,5 @@
 // Stand-in for the DXVision engine: the scene object of a project clip. The clip's designed content is not
-// available, so the object starts empty and a child is created (as a blank clip object, which can also hold a text)
+// available, so the object starts empty and a child is created (as a blank clip object, which can also hold a text in a placeholder style)
 // the first time the code asks for it by id; the code then replaces, fills or reads those children.
 using System;
 using System.Collections.Generic;
@@ -19,6 +19,7 @@ namespace DXVision
         internal DXObject_ProjectClip(string id) : base()
         {
             ID = id;
+            TextRenderer = new DXTextRenderer(0);
         }
 
         /// <summary>The object of a project clip scaled by ratio, showing frame frameIndex.</summary>

@@ -96,7 +96,8 @@ namespace DXVision
         }
 
         /// <summary>Hours in a duration written as days and hours ("2D6H" is 54, "10D" 240, "6H" 6); a number without
-        /// unit counts as days when <paramref name="numberWithoutUnitIsDays"/>, else as hours. Blank text is 0.</summary>
+        /// unit counts as days when <paramref name="numberWithoutUnitIsDays"/>, else as hours. Blank text, or text that is not
+        /// a duration (a hidden string's placeholder), is 0.</summary>
         public static int FromTimeSpanInHours(string text, bool numberWithoutUnitIsDays)
         {
             if (string.IsNullOrWhiteSpace(text))
@@ -105,7 +106,7 @@ namespace DXVision
             double hours = 0;
             var matches = TimeSpanPart.Matches(rest);
             if (matches.Count == 0 || TimeSpanPart.Replace(rest, string.Empty).Trim().Length > 0)
-                throw new FormatException("Not a duration in days and hours: '" + text + "'.");
+                return 0;
             foreach (Match match in matches)
             {
                 double value = double.Parse(match.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture);

@@ -1,6 +1,8 @@
 // Stand-in for the DXVision engine: the game's asset project. Its images, sprites, clips, GIFs and text styles are
 // blank placeholders made the first time an id (or name) is asked for and cached; its entity templates are read
-// from Data/EntityTemplates.csv (columns ID, Name, Class; optional Category).
+// from Data/EntityTemplates.csv (columns ID, Name, Class; optional Category, Width and Height in cells, and
+// Components: the template's component classes separated by ';'; Configuration: settings of the components' template
+// configurations, "Component.Property=Value" separated by ';'). The sprite sheets are read from Data/Sprites.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -30,7 +32,7 @@ namespace DXVision
         internal DXProject()
         {
             FileName = string.Empty;
-            SpritesFolderName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sprites");
+            SpritesFolderName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Sprites");
             SoundsFolderName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZXGame_Data", "Sounds");
             SpriteImageCategoryName = "Sprites";
         }
@@ -228,6 +230,9 @@ namespace DXVision
             }
             var table = DXTable.FromCSV(fileName, ",");
             bool hasCategory = table.Cols.ContainsKey("Category");
+            bool hasSize = table.Cols.ContainsKey("Width") && table.Cols.ContainsKey("Height");
+            bool hasComponents = table.Cols.ContainsKey("Components");
+            bool hasConfiguration = table.Cols.ContainsKey("Configuration");
             foreach (var row in table.Rows)
             {
                 ulong id = ulong.Parse(row.Key, NumberStyles.Integer, CultureInfo.InvariantCulture);
@@ -237,6 +242,19 @@ namespace DXVision
                     throw new InvalidDataException(fileName + ": template " + row.Key + " names an unknown class '" + className + "'.");
                 var template = new DXEntityTemplate(id, table[row.Key, "Name"], entityClass);
                 result.Add(id, template);
+                if (hasSize && !string.IsNullOrWhiteSpace(table[row.Key, "Width"]) && !string.IsNullOrWhiteSpace(table[row.Key, "Height"]))
+                    template.Size = new SizeF(float.Parse(table[row.Key, "Width"], CultureInfo.InvariantCulture), float.Parse(table[row.Key, "Height"], CultureInfo.InvariantCulture));
+                if (hasComponents)
+                    foreach (string componentName in (table[row.Key, "Components"] ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        Type componentClass = EntityTypeFromString(componentName);
+                        if (componentClass == null || !typeof(DXComponent).IsAssignableFrom(componentClass))
+                            throw new InvalidDataException(fileName + ": template " + row.Key + " names an unknown component '" + componentName + "'.");
+                        template.AddComponent((DXComponent)Activator.CreateInstance(componentClass, true));
+                    }
+                if (hasConfiguration)
+                    foreach (string setting in (table[row.Key, "Configuration"] ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                        SetTemplateConfiguration(template, setting.Trim(), fileName);
                 if (hasCategory && !string.IsNullOrWhiteSpace(table[row.Key, "Category"]))
                 {
                     var category = CategoryFromName(table[row.Key, "Category"]);
@@ -245,6 +263,19 @@ namespace DXVision
                 }
             }
             return result;
+        }
+
+        /// <summary>Sets one value of a component's template configuration, written "Component.Property=Value".</summary>
+        static void SetTemplateConfiguration(DXEntityTemplate template, string setting, string fileName)
+        {
+            int dot = setting.IndexOf('.'), equals = setting.IndexOf('=');
+            Type componentClass = dot > 0 ? EntityTypeFromString(setting.Substring(0, dot)) : null;
+            var configuration = componentClass != null && equals > dot ? template.GetComponentTemplateConfiguration(componentClass) : null;
+            var property = configuration?.GetType().GetProperty(setting.Substring(dot + 1, equals - dot - 1).Trim());
+            if (property == null)
+                throw new InvalidDataException(fileName + ": template " + template.ID + " has an unknown configuration '" + setting + "'.");
+            string text = setting.Substring(equals + 1).Trim();
+            property.SetValue(configuration, property.PropertyType == typeof(string) ? text : System.ComponentModel.TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(text));
         }
 
         public DXEntityTemplate EntityTemplateFromID(ulong id)

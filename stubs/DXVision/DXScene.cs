@@ -84,7 +84,7 @@ namespace DXVision
             root.Engine_SetScene(this);
         }
 
-        /// <summary>Removes every object (world and screen layer), scripts and effects.</summary>
+        /// <summary>Removes every object (world and screen layer), scripts and effects (the post-processing hook too).</summary>
         public void Clear(bool disposeObjects)
         {
             _Screen.RemoveAllChildren();
@@ -93,6 +93,7 @@ namespace DXVision
             _Root.Engine_SetScene(this);
             _Scripts.Clear();
             _Effects.Clear();
+            OnPostProcessing = null;
             _Hovered.Clear();
             _PressedObject = null;
             FocusedObject = null;
@@ -213,6 +214,9 @@ namespace DXVision
             if (_SceneThread != -1 && _SceneThread != System.Threading.Thread.CurrentThread.ManagedThreadId)
                 Debug.WriteLine("DXScene: called outside the scene thread");
         }
+
+        /// <summary>True when the caller is not the scene's frame thread (e.g. a loading thread) while frames run.</summary>
+        internal bool Engine_IsOffSceneThread => _SceneThread != -1 && _SceneThread != System.Threading.Thread.CurrentThread.ManagedThreadId;
 
         /// <summary>One frame: animations, scripts and effects advance; then the render hooks run.</summary>
         public void Engine_Frame()

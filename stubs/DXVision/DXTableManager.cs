@@ -91,6 +91,14 @@ namespace DXVision
                 return decimal.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);
             if (type.IsPrimitive)
                 return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(DXRange<>))
+            {
+                // A range is written "first;last" (one value: first and last are the same).
+                var bounds = text.Split(';');
+                object first = ConvertCell(bounds[0].Trim(), type.GetGenericArguments()[0]);
+                object last = bounds.Length > 1 ? ConvertCell(bounds[1].Trim(), type.GetGenericArguments()[0]) : first;
+                return Activator.CreateInstance(type, first, last);
+            }
             Type itemType = type.IsArray ? type.GetElementType()
                 : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0]
                 : null;

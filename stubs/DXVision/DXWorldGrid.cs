@@ -184,25 +184,6 @@ namespace DXVision
         {
             return IsCellAvailable(cell) && IsCellOnPlayableArea(cell);
         }
-        /// <summary>Fraction (0..1) of the 8x8 block of cells at (x, y) that is free of the mask.</summary>
-        public static float GetAvailableSpacePct_InCell_In_Mask(int x, int y, int mask, bool countMissingAsFree, bool onlyPlayable)
-        {
-            int free = 0, total = 0;
-            for (int i = x; i < x + 8; i++)
-                for (int j = y; j < y + 8; j++)
-                {
-                    total++;
-                    if (!ExistCell(i, j))
-                    {
-                        if (countMissingAsFree)
-                            free++;
-                        continue;
-                    }
-                    if ((grid[i, j] & (uint)mask) == 0 && (!onlyPlayable || IsCellOnPlayableArea(i, j)))
-                        free++;
-                }
-            return total == 0 ? 0f : (float)free / total;
-        }
         public static void EnsureCellAreaValid(ref Rectangle area)
         {
             area = Clip(area);

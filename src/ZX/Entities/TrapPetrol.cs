@@ -36,6 +36,7 @@ namespace ZX.Entities
 
         protected override void OnInitInstance()
         {
+            base.OnInitInstance();
         }
 
         /// <summary>

@@ -113,12 +113,24 @@ namespace DXVision.Serialization
 
         sealed class Resolver : DefaultContractResolver
         {
+            protected override JsonContract CreateContract(Type objectType)
+            {
+                // A type that property grids only show expanded (its converter cannot read text back) is saved
+                // member by member, not as its display text.
+                var converter = System.ComponentModel.TypeDescriptor.GetConverter(objectType);
+                if (converter is System.ComponentModel.ExpandableObjectConverter && !converter.CanConvertFrom(typeof(string)))
+                    return CreateObjectContract(objectType);
+                return base.CreateContract(objectType);
+            }
+
             protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
             {
                 var property = base.CreateProperty(member, memberSerialization);
                 Type type = property.PropertyType;
                 if (Attribute.IsDefined(member, typeof(ExcludeFromSerializationAttribute), true)
-                    || (type != null && (typeof(Delegate).IsAssignableFrom(type) || typeof(System.Drawing.Image).IsAssignableFrom(type))))
+                    || (type != null && (typeof(Delegate).IsAssignableFrom(type) || typeof(System.Drawing.Image).IsAssignableFrom(type)
+                        // The scene is made again from the level and its entities; it is never saved.
+                        || typeof(DXObject).IsAssignableFrom(type) || typeof(DXScene).IsAssignableFrom(type))))
                 {
                     property.ShouldSerialize = o => false;
                     property.Ignored = true;
@@ -129,6 +141,27 @@ namespace DXVision.Serialization
                 if (p != null && !property.Writable && p.GetSetMethod(true) != null)
                     property.Writable = true;
                 return property;
+            }
+        }
+
+        /// <summary>An entity template belongs to the project: a save holds its id, and loading takes the project's template.</summary>
+        sealed class TemplateConverter : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                return typeof(DXEntityTemplate).IsAssignableFrom(objectType);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                writer.WriteValue(((DXEntityTemplate)value).ID.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                if (reader.TokenType == JsonToken.Null)
+                    return null;
+                return DXProject.Current.EntityTemplateFromID(ulong.Parse(Convert.ToString(reader.Value, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture));
             }
         }
 
@@ -145,6 +178,7 @@ namespace DXVision.Serialization
                 ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
                 MissingMemberHandling = MissingMemberHandling.Ignore,
                 ContractResolver = resolver,
+                Converters = { new TemplateConverter() },
             };
             if (writing)
             {
