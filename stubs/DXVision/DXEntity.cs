@@ -47,6 +47,8 @@ namespace DXVision
         public virtual string NameWithCell { get { return string.Format("[{0},{1}] {2}", CellX, CellY, Name ?? TemplateName); } }
         public string HelpDebug { get { return NameWithCell + " #" + ID + " " + GetType().Name; } }
         public bool Disposed { get; private set; }
+        /// <summary>In the current scene: run-time state, so an entity read from a save starts out of the scene.</summary>
+        [Serialization.ExcludeFromSerialization]
         public bool InScene { get; private set; }
         #endregion
 

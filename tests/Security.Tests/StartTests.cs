@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Linq;
-using DXVision;
 using DXVision.GUI;
 using Xunit;
 
@@ -10,31 +8,15 @@ namespace Security.Tests
 {
     public class StartTests
     {
-        static IEnumerable<DXObject> Tree(DXObject o)
-        {
-            return new[] { o }.Concat(o.Children.SelectMany(Tree));
-        }
-
         [Fact]
         public void TheStartBringsUpTheTitleMenuWithItsButtons()
         {
-            Launcher.Platform = new DXPlatform_Desktop.DXPlatform_DirectX();
-            var game = new GameMain();
-            game.Engine_Start();
-            // The menu fades its buttons in two seconds after it is shown.
-            var clock = System.Diagnostics.Stopwatch.StartNew();
-            List<DXButton> buttons;
-            do
-            {
-                game.Engine_Frame();
-                System.Threading.Thread.Sleep(16);
-                buttons = Tree(DXScene.Current.RootObject).OfType<DXButton>().Where(b => b.Visible && b.Parent.Visible).ToList();
-            }
-            while (buttons.Count == 0 && clock.ElapsedMilliseconds < 6000);
+            var driver = GameDriver.AtTitleMenu();
 
-            Assert.IsType<MainMenuSystem>(game.CurrentGameSystem);
-            Assert.True(buttons.Count >= 5, "title menu buttons: " + buttons.Count);
-            game.Dispose();
+            Assert.IsType<MainMenuSystem>(driver.Game.CurrentGameSystem);
+            Assert.True(driver.Shown().OfType<DXButton>().Count() >= 5);
+            Assert.NotNull(driver.Button("ClicLoadGame"));
+            Assert.NotNull(driver.Button("ClicExit"));
         }
     }
 }

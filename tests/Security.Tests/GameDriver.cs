@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using DXVision;
+using DXVision.GUI;
+
+namespace Security.Tests
+{
+    /// <summary>Runs the game's frames in the test's process and plays a user's actions. The game starts
+    /// once a process, as the program does; each test begins at the title menu.</summary>
+    sealed class GameDriver
+    {
+        public readonly GameMain Game;
+        static GameDriver instance;
+
+        public static GameDriver AtTitleMenu()
+        {
+            if (instance == null)
+                instance = new GameDriver();
+            else if (!(instance.Game.CurrentGameSystem is MainMenuSystem))
+                instance.Game.ReturnToMainMenu(null, true);
+            instance.WaitFor<MainMenuSystem>();
+            // The menu fades its buttons in two seconds after it is shown.
+            instance.Frames(160);
+            return instance;
+        }
+
+        GameDriver()
+        {
+            Launcher.Platform = new DXPlatform_Desktop.DXPlatform_DirectX();
+            Game = new GameMain();
+            Game.Engine_Start();
+        }
+
+        public void Frames(int n)
+        {
+            for (int i = 0; i < n && !Game.Disposing; i++)
+            {
+                Game.Engine_Frame();
+                Thread.Sleep(16);
+            }
+        }
+
+        static IEnumerable<DXObject> Tree(DXObject o)
+        {
+            return new[] { o }.Concat(o.Children.ToList().SelectMany(Tree));
+        }
+
+        static bool Shown(DXObject o)
+        {
+            for (; o != null; o = o.Parent)
+                if (!o.Visible) return false;
+            return true;
+        }
+
+        public IEnumerable<DXObject> Shown() => Tree(DXScene.Current.Engine_ScreenLayer).Concat(Tree(DXScene.Current.RootObject)).Where(Shown);
+
+        /// <summary>The shown button whose Activated handler is the named method (or lambda of it).</summary>
+        public DXButton Button(string handler)
+        {
+            var field = typeof(DXButton).GetField("Activated", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return Shown().OfType<DXButton>().LastOrDefault(b => (field.GetValue(b) as Delegate)?.GetInvocationList().Any(d => d.Method.Name.Contains(handler)) == true);
+        }
+
+        public void Click(string handler)
+        {
+            var button = Button(handler) ?? throw new InvalidOperationException("no button " + handler);
+            button.Activate();
+            Frames(10);
+        }
+
+        public void Key(DXKeys key)
+        {
+            Game.Engine_KeyDown(key);
+            Frames(1);
+            Game.Engine_KeyUp(key);
+            Frames(10);
+        }
+
+        public void Type(string text)
+        {
+            Shown().OfType<DXEditBoxObject>().Last().Text = "";
+            foreach (char c in text)
+                Game.Engine_KeyPress(c);
+        }
+
+        /// <summary>Runs frames until the game shows the system T, loaded.</summary>
+        public T WaitFor<T>(int seconds = 60) where T : class
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!(Game.CurrentGameSystem is T && !Game.IsLoading) && clock.Elapsed.TotalSeconds < seconds)
+                Frames(1);
+            return Game.CurrentGameSystem as T;
+        }
+    }
+}
