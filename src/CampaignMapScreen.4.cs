@@ -730,7 +730,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         {
             ZXWindow window = MessageBoxes.CreateMessageWindowWithOk(new ZXWindowMessage(LookupText(StringTable.Lookup(-474421713)), LookupText(StringTable.Lookup(-474421308)), ZXCustomEventSoundType.Informative, StringTable.Lookup(-474421252)), null);
             window.AddCloseButton(null, ZXWindow.TButtonPosition.Center);
-            (window.OContent.Children.First() as DXTextObject).TextRenderer.TextAlign = ContentAlignment.TopLeft;
+            window.OContent.Children.OfType<DXTextObject>().First().TextRenderer.TextAlign = ContentAlignment.TopLeft;
             // The flag is set and the account saved right away, so this tutorial is recorded as
             // shown even if the game quits next.
             ZXGameAccount.GetCurrent().TutorialCampaignPanelMissionsShowed = true;
@@ -741,7 +741,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         {
             ZXWindow window = MessageBoxes.CreateMessageWindowWithOk(new ZXWindowMessage(LookupText(StringTable.Lookup(-474421352)), LookupText(StringTable.Lookup(-474421327)), ZXCustomEventSoundType.Informative, StringTable.Lookup(-474421335)), null);
             window.AddCloseButton(null, ZXWindow.TButtonPosition.Center);
-            (window.OContent.Children.First() as DXTextObject).TextRenderer.TextAlign = ContentAlignment.TopLeft;
+            window.OContent.Children.OfType<DXTextObject>().First().TextRenderer.TextAlign = ContentAlignment.TopLeft;
             // The flag is set and the account saved right away, so this tutorial is recorded as
             // shown even if the game quits next.
             ZXGameAccount.GetCurrent().TutorialCampaignPanelResearchShowed = true;

@@ -14,7 +14,7 @@ GameComponentBase
 		{
 			ZX.GUI.ZXWindow window = MessageBoxes.CreateMessageWindowWithOk(new ZX.Editor.ZXWindowMessage(GameComponentBase.LookupText(StringTable.Lookup(-474421435)), GameComponentBase.LookupText(StringTable.Lookup(-474421378)), ZX.ZXCustomEventSoundType.Informative, StringTable.Lookup(-474421486)), null);
 			window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Center);
-			(window.OContent.Children.First() as DXVision.DXTextObject).TextRenderer.TextAlign = System.Drawing.ContentAlignment.TopLeft;
+			window.OContent.Children.OfType<DXVision.DXTextObject>().First().TextRenderer.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 			// The flag is set and the account saved at once, so the intro is not shown again even
 			// if the game stops before the next save.
 			ZX.ZXGameAccount.GetCurrent().TutorialCampaignPanelHeroShowed = true;

@@ -458,7 +458,10 @@ namespace DXVision
             DXGame.Current?.Engine_EntityAddedToScene(this);
             LastPosition = position;
             UpdateWorldGridPosition();
-            if (PhysicalType != DXBodyType.None && Body == null)
+            // A body kept from before (the physics world is cleared with each level scene) joins the world again.
+            if (Body != null)
+                DXPhysicWorld.Engine_Add(Body);
+            else if (PhysicalType != DXBodyType.None)
                 CreateBody();
             // Components attached from here on are told of the scene as they are attached.
             var attached = components.ToList();

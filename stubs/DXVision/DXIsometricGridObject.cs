@@ -37,13 +37,24 @@ namespace DXVision
 
         DXObject NewLayer(string id, float z)
         {
-            var layer = new DXObject(id)
+            var layer = new IsometricLayer(id)
             {
                 Area = new RectangleF(0f, 0f, Width, Height),
                 Z = z,
             };
             AddObject(layer);
             return layer;
+        }
+
+        /// <summary>A layer holding the entities' scene objects: a pixel read on it gives the world point (in cells) under it.</summary>
+        class IsometricLayer : DXObject
+        {
+            public IsometricLayer(string id) : base(id) { }
+
+            public override PointF PixelPointToObjectPoint(PointF p)
+            {
+                return DXWorldGrid.WorldPointFromScenePoint(base.PixelPointToObjectPoint(p));
+            }
         }
 
         public DXLevel Level { get; private set; }

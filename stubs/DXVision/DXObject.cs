@@ -457,12 +457,21 @@ namespace DXVision
             return new PointF(Width / 2 + (p.X - X - Width / 2) / (sx == 0 ? 1 : sx), Height / 2 + (p.Y - Y - Height / 2) / (_ScalingY == 0 ? 1 : _ScalingY));
         }
 
+        /// <summary>AreaStyle Insert: the object is inserted in the screen, its area is in window pixels whatever its parent.</summary>
+        internal bool Engine_InsertedInScreen => (_State.AreaStyle & DXObjectState.TAreaStyle.Insert) != 0;
+
+        /// <summary>False for a plain project clip showing no image or text and handling no mouse event: the clip's drawn
+        /// content is not available, so its pixels are only those of its children.</summary>
+        internal bool Engine_HasOwnPixels => GetType() != typeof(DXObject_ProjectClip) || Image != null || !string.IsNullOrEmpty(Engine_Text)
+            || MouseLeftDown != null || MouseLeftUp != null || MouseRightDown != null || MouseEnter != null || MouseLeave != null || MouseDrag != null || MouseWheel != null;
+
         public PointF ObjectPointToPixelPoint(PointF p)
         {
             for (DXObject o = this; o != null; o = o._Parent)
             {
                 if (o._Parent == null && o._Scene != null && o == o._Scene.RootObject) return o._Scene.Engine_RootToPixel(p);
                 p = o.ObjectPointToParentPoint(p);
+                if (o.Engine_InsertedInScreen) return p;
             }
             return p;
         }
@@ -472,7 +481,7 @@ namespace DXVision
             return ObjectPointToPixelPoint(p);
         }
 
-        public PointF PixelPointToObjectPoint(PointF p)
+        public virtual PointF PixelPointToObjectPoint(PointF p)
         {
             var chain = new List<DXObject>();
             for (DXObject o = this; o != null; o = o._Parent)
@@ -483,6 +492,7 @@ namespace DXVision
                     break;
                 }
                 chain.Add(o);
+                if (o.Engine_InsertedInScreen) break;
             }
             for (int i = chain.Count - 1; i >= 0; i--) p = chain[i].ParentPointToObjectPoint(p);
             return p;
@@ -677,7 +687,7 @@ namespace DXVision
         public bool ContainsPixel(PointF pixel, bool includeChildren = false, bool onlyVisible = false, IEnumerable<DXObject> ignore = null, bool ignoreSelf = false)
         {
             if (onlyVisible && !PreComputedVisible) return false;
-            if (!ignoreSelf && PixelArea.Contains(pixel)) return true;
+            if (!ignoreSelf && Engine_HasOwnPixels && PixelArea.Contains(pixel)) return true;
             if (!includeChildren) return false;
             foreach (var c in _Children)
             {

@@ -35,6 +35,12 @@ namespace DXVision
         /// <summary>The project clip this object shows.</summary>
         public DXProjectClip CurrentClip { get; set; }
 
+        /// <summary>The descendant with the id, created (as every child of the clip) the first time it is asked for.</summary>
+        public new DXObject ObjectByID(string id)
+        {
+            return Engine_GetOrCreate(id);
+        }
+
         public DXObject GetObjectFromID(string id)
         {
             return GetObjectFromID(id, true);
@@ -43,7 +49,7 @@ namespace DXVision
         /// <summary>The descendant with the id; when missing it is created if create is true, else null.</summary>
         public DXObject GetObjectFromID(string id, bool create)
         {
-            return create ? Engine_GetOrCreate(id) : ObjectByID(id);
+            return create ? Engine_GetOrCreate(id) : base.ObjectByID(id);
         }
 
         /// <summary>Puts newObject in the place (id, area, Z, parent) of the child with the id; returns newObject.</summary>

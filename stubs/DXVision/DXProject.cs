@@ -2,7 +2,7 @@
 // blank placeholders made the first time an id (or name) is asked for and cached; its entity templates are read
 // from Data/EntityTemplates.csv (columns ID, Name, Class; optional Category, Width and Height in cells, and
 // Components: the template's component classes separated by ';'; Configuration: settings of the components' template
-// configurations, "Component.Property=Value" separated by ';'). The sprite sheets are read from Data/Sprites.
+// configurations, "Component.Property=Value" separated by ';'; PhysicalType: the body type). The sprite sheets are read from Data/Sprites.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -233,6 +233,7 @@ namespace DXVision
             bool hasSize = table.Cols.ContainsKey("Width") && table.Cols.ContainsKey("Height");
             bool hasComponents = table.Cols.ContainsKey("Components");
             bool hasConfiguration = table.Cols.ContainsKey("Configuration");
+            bool hasPhysicalType = table.Cols.ContainsKey("PhysicalType");
             foreach (var row in table.Rows)
             {
                 ulong id = ulong.Parse(row.Key, NumberStyles.Integer, CultureInfo.InvariantCulture);
@@ -255,6 +256,8 @@ namespace DXVision
                 if (hasConfiguration)
                     foreach (string setting in (table[row.Key, "Configuration"] ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                         SetTemplateConfiguration(template, setting.Trim(), fileName);
+                if (hasPhysicalType && !string.IsNullOrWhiteSpace(table[row.Key, "PhysicalType"]))
+                    template.PhysicalType = (DXBodyType)Enum.Parse(typeof(DXBodyType), table[row.Key, "PhysicalType"], true);
                 if (hasCategory && !string.IsNullOrWhiteSpace(table[row.Key, "Category"]))
                 {
                     var category = CategoryFromName(table[row.Key, "Category"]);
@@ -374,6 +377,11 @@ namespace DXVision
                 {
                     clip = ClipFromID(IDFromName(name));
                     clip.Name = name;
+                    // The clip's designed objects, one name a line, where the game's data lists them.
+                    string layout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Clips", name + ".txt");
+                    if (File.Exists(layout))
+                        foreach (string objectName in File.ReadAllLines(layout).Where(l => l.Trim().Length > 0))
+                            clip.ObjectByName(objectName.Trim());
                 }
                 return clip;
             }

@@ -324,7 +324,7 @@ namespace DXVision
             // Children above the parent: highest Z first, later added first.
             var children = o.Children.Select((c, i) => (c, i)).OrderByDescending(x => x.c.Z).ThenByDescending(x => x.i).Select(x => x.c).ToList();
             foreach (var c in children) HitAll(c, p, list);
-            if (inside) list.Add(o);
+            if (inside && o.Engine_HasOwnPixels) list.Add(o);
         }
 
         /// <summary>The objects at the pointer, as found by the last pointer move.</summary>

@@ -18,5 +18,18 @@ namespace Security.Tests
             Assert.NotNull(driver.Button("ClicLoadGame"));
             Assert.NotNull(driver.Button("ClicExit"));
         }
+    
+
+        [Fact]
+        public void IntroRollsTheCreditsUntilEscapeReturnsToTheMenu()
+        {
+            var driver = GameDriver.AtTitleMenu();
+            driver.Click("ClicIntro");
+
+            Assert.NotNull(driver.WaitFor<CreditsScene>());
+            driver.Frames(30);
+            driver.Key(DXVision.DXKeys.Escape);
+            Assert.NotNull(driver.WaitFor<MainMenuSystem>());
+        }
     }
 }

@@ -202,7 +202,7 @@ namespace ZX.Entities
             get
             {
                 // The first component asking for a non-normal cursor wins, in component order.
-                return Components.OfType<ZXComponent>().FirstOrDefault(a => a.CursorType != ZXTypeOfCursor.Normal)?.CursorType ?? ZXTypeOfCursor.Normal;
+                return Components.OfType<ZXComponent>().FirstOrDefault(a => a.CursorType != ZXTypeOfCursor.Normal && a.CursorType != ZXTypeOfCursor.None)?.CursorType ?? ZXTypeOfCursor.Normal;
             }
         }
         [Browsable(false), ExcludeFromSerialization()]

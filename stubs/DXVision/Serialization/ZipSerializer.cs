@@ -70,7 +70,8 @@ namespace DXVision.Serialization
             {
                 content = data;
             }
-            if (crypted)
+            // Only zip entries are written encrypted; a plain file is read as it is.
+            if (crypted && Zip.IsZip(data))
                 content = Decrypt(content);
             return Deserialize(content);
         }
