@@ -111,8 +111,9 @@ namespace DXVision
                 if (DXIsometricGridObject.Current == CurrentSceneObject)
                     DXIsometricGridObject.Current = null;
                 CurrentSceneObject = null;
+                // The physics world holds the bodies of the level in the scene only.
+                DXPhysicWorld.Engine_Clear();
             }
-            DXPhysicWorld.Engine_Clear();
         }
 
         /// <summary>Makes this the current level: creates the world grid and the level's scene object and puts every level entity in it

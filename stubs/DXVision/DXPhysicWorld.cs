@@ -61,13 +61,11 @@ namespace DXVision
         }
         internal static void Engine_Remove(DXPhysicBody body)
         {
-            if (body.Entity != null && body.Entity.GetType().Name == "SoldierRegular") Console.WriteLine("TRACE Engine_Remove " + Environment.StackTrace.Replace("\n", " | ").Substring(0, 900));
             lock (bodies)
                 bodies.Remove(body);
         }
         internal static void Engine_Clear()
         {
-            Console.WriteLine("TRACE Engine_Clear bodies=" + bodies.Count + " " + Environment.StackTrace.Replace("\n", " | ").Substring(0, 900));
             lock (bodies)
                 bodies.Clear();
             contacts.Clear();

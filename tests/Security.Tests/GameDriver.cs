@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Drawing;
 using System.Threading;
 using DXVision;
 using DXVision.GUI;
@@ -77,6 +78,18 @@ namespace Security.Tests
             Frames(1);
             Game.Engine_KeyUp(key);
             Frames(10);
+        }
+
+        /// <summary>A click of the mouse button at the window point under the world point p.</summary>
+        public void ClickAt(System.Drawing.PointF p, DXMouseState.TButton button)
+        {
+            var pixel = Point.Round(DXScene.Current.Engine_RootToPixel(DXWorldGrid.ScenePointFromWorldPoint(p)));
+            Game.Engine_MouseMove(pixel);
+            Frames(2);
+            Game.Engine_MouseDown(pixel, button);
+            Frames(1);
+            Game.Engine_MouseUp(pixel, button);
+            Frames(1);
         }
 
         public void Type(string text)

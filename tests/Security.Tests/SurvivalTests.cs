@@ -55,5 +55,29 @@ namespace Security.Tests
             Assert.True(driver.Game.GameTime >= saved, driver.Game.GameTime + " < " + saved);
             Assert.NotEmpty(driver.Game.EntitiesOfType<CommandCenter>());
         }
+    
+
+        [Fact]
+        public void ASelectedSoldierWalksWhereItIsOrderedAndPauseStopsTime()
+        {
+            var driver = StartSurvival("Walker");
+            var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
+            driver.ClickAt(soldier.Position, DXMouseState.TButton.Left);
+            Assert.Contains(soldier.GetSelectable(), ZX.Components.CSelectable.SelectedObjects);
+
+            var target = new System.Drawing.Point(soldier.Cell.X - 6, soldier.Cell.Y - 4);
+            driver.ClickAt(DXWorldGrid.PointFromCell_Center(target), DXMouseState.TButton.Right);
+            driver.Frames(300);
+            // It walks seven cells; it may stop a cell or two short, where the others it walks with leave it room.
+            Assert.True(soldier.Position.DistanceTo(DXWorldGrid.PointFromCell_Center(target)) < 2.5f, "soldier at " + soldier.Position + ", ordered to " + target);
+
+            driver.Key(DXKeys.Space);
+            double paused = driver.Game.GameTime;
+            driver.Frames(30);
+            Assert.Equal(paused, driver.Game.GameTime);
+            driver.Key(DXKeys.Space);
+            driver.Frames(30);
+            Assert.True(driver.Game.GameTime > paused);
+        }
     }
 }
