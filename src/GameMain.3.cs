@@ -254,15 +254,7 @@ internal sealed partial class GameMain
         }
         else if (state.InCampaign)
         {
-            ShowLoadingScreen(8, () =>
-            {
-                DisposeCurrentGameSystem();
-                CurrentGameSystem = DXSystem.Load<CampaignMapScreen>(false);
-            }, () =>
-            {
-                Paused = false;
-                CurrentGameSystem.OnUpdate();
-            }, null, true);
+            ShowCampaignMap(null);
         }
         else
         {

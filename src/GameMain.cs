@@ -372,6 +372,14 @@ internal sealed partial class GameMain : DXGame
         state.LevelState = null;
         if (saveFirst)
             SaveGame(state.Name, null, false, false);
+        ShowCampaignMap(onShown);
+    }
+
+    /// <summary>
+    /// Opens the campaign map of the current game state behind the loading screen.
+    /// </summary>
+    void ShowCampaignMap(Action onShown)
+    {
         ShowLoadingScreen(8, () =>
         {
             DisposeCurrentGameSystem();

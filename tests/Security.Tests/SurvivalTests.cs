@@ -61,15 +61,16 @@ namespace Security.Tests
         public void ASelectedSoldierWalksWhereItIsOrderedAndPauseStopsTime()
         {
             var driver = StartSurvival("Walker");
-            var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
-            driver.ClickAt(soldier.Position, DXMouseState.TButton.Left);
-            Assert.Contains(soldier.GetSelectable(), ZX.Components.CSelectable.SelectedObjects);
+            driver.ClickAt(driver.Game.EntitiesOfType<SoldierRegular>().First().Position, DXMouseState.TButton.Left);
+            // the click selects the unit drawn on top there
+            var soldier = Assert.Single(ZX.Components.CSelectable.SelectedObjects).Entity;
 
-            var target = new System.Drawing.Point(soldier.Cell.X - 6, soldier.Cell.Y - 4);
-            driver.ClickAt(DXWorldGrid.PointFromCell_Center(target), DXMouseState.TButton.Right);
-            driver.Frames(300);
-            // It walks seven cells; it may stop a cell or two short, where the others it walks with leave it room.
-            Assert.True(soldier.Position.DistanceTo(DXWorldGrid.PointFromCell_Center(target)) < 2.5f, "soldier at " + soldier.Position + ", ordered to " + target);
+            var target = DXWorldGrid.GetNearestAvailableAndPlayableCell(new System.Drawing.Point(soldier.Cell.X - 4, soldier.Cell.Y - 3), true, 20).Value;
+            var destination = DXWorldGrid.PointFromCell_Center(target);
+            driver.ClickAt(destination, DXMouseState.TButton.Right);
+            for (int i = 0; i < 60 && soldier.Position.DistanceTo(destination) > 1.5f; i++)
+                driver.Frames(10);
+            Assert.True(soldier.Position.DistanceTo(destination) <= 1.5f, "soldier at " + soldier.Position + ", ordered to " + target);
 
             driver.Key(DXKeys.Space);
             double paused = driver.Game.GameTime;
