@@ -37,7 +37,9 @@ namespace DXVision
         readonly ConcurrentQueue<Action> safeActions = new ConcurrentQueue<Action>();
         internal readonly List<IDXSystem> Systems = new List<IDXSystem>();
         readonly List<DXEntity> entities = new List<DXEntity>();
-        DXEntity[] entitiesSnapshot = new DXEntity[0];
+        readonly HashSet<DXEntity> entitiesInScene = new HashSet<DXEntity>();
+        bool entitiesRemoved;
+        DXEntity[] snapshot = new DXEntity[0];
         readonly Stopwatch clock = new Stopwatch();
         double lastFrameMs;
         double gameTime;
@@ -245,10 +247,37 @@ namespace DXVision
         {
             lock (entities)
             {
-                if (entities.Contains(entity))
+                if (entitiesInScene.Contains(entity))
                     return;
+                CompactEntities();
+                entitiesInScene.Add(entity);
                 entities.Add(entity);
-                entitiesSnapshot = entities.ToArray();
+                snapshot = null;
+            }
+        }
+
+        // Removed entities leave the ordered list at the next add or snapshot, so that adding or
+        // removing thousands of entities at once doesn't cost the square of their number.
+        void CompactEntities()
+        {
+            if (entitiesRemoved)
+                entities.RemoveAll(e => !entitiesInScene.Contains(e));
+            entitiesRemoved = false;
+        }
+
+        DXEntity[] entitiesSnapshot
+        {
+            get
+            {
+                lock (entities)
+                {
+                    if (snapshot == null)
+                    {
+                        CompactEntities();
+                        snapshot = entities.ToArray();
+                    }
+                    return snapshot;
+                }
             }
         }
 
@@ -256,8 +285,11 @@ namespace DXVision
         {
             lock (entities)
             {
-                if (entities.Remove(entity))
-                    entitiesSnapshot = entities.ToArray();
+                if (entitiesInScene.Remove(entity))
+                {
+                    entitiesRemoved = true;
+                    snapshot = null;
+                }
             }
         }
 
@@ -319,7 +351,9 @@ namespace DXVision
             lock (entities)
             {
                 entities.Clear();
-                entitiesSnapshot = new DXEntity[0];
+                entitiesInScene.Clear();
+                entitiesRemoved = false;
+                snapshot = new DXEntity[0];
             }
         }
 

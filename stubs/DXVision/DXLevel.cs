@@ -10,6 +10,8 @@ namespace DXVision
     public class DXLevel
     {
         readonly List<DXEntity> inScene = new List<DXEntity>();
+        readonly HashSet<DXEntity> inSceneSet = new HashSet<DXEntity>();
+        HashSet<DXEntity> entitiesEnteringScene;
         readonly Dictionary<ulong, DXEntity> byID = new Dictionary<ulong, DXEntity>();
         DXLevelExtension extension;
 
@@ -102,7 +104,10 @@ namespace DXVision
             foreach (var e in InSceneSnapshot())
                 e.RemoveFromScene();
             lock (inScene)
+            {
                 inScene.Clear();
+                inSceneSet.Clear();
+            }
             byID.Clear();
             if (CurrentSceneObject != null)
             {
@@ -124,7 +129,10 @@ namespace DXVision
             DXWorldGrid.Create(NCells, 0, 0, true);
             DXPhysicWorld.Engine_Clear();
             lock (inScene)
+            {
                 inScene.Clear();
+                inSceneSet.Clear();
+            }
             byID.Clear();
             CurrentSceneObject = new DXIsometricGridObject(this);
             DXIsometricGridObject.Current = CurrentSceneObject;
@@ -132,20 +140,21 @@ namespace DXVision
             DXGame.Current?.Engine_WorldCreated();
             DXGame.Current?.Engine_WorldAddedToScene();
             var entities = Entities.ToList();
+            // Entities of the level entering the scene are already in Entities (no search of the list for each).
+            void AddAll()
+            {
+                entitiesEnteringScene = new HashSet<DXEntity>(entities);
+                foreach (var e in entities)
+                    e.AddToScene();
+                entitiesEnteringScene = null;
+            }
             if (DXGame.Current != null && DXScene.Current.Engine_IsOffSceneThread)
             {
                 // A level made on a loading thread: its entities enter the scene on the frame thread, at the start of the next frame.
-                DXGame.Current.InvokeOnStartFrame(() =>
-                {
-                    foreach (var e in entities)
-                        e.AddToScene();
-                });
+                DXGame.Current.InvokeOnStartFrame(AddAll);
             }
             else
-            {
-                foreach (var e in entities)
-                    e.AddToScene();
-            }
+                AddAll();
             return CurrentSceneObject;
         }
 
@@ -157,16 +166,18 @@ namespace DXVision
         }
         internal void Engine_Add(DXEntity entity)
         {
-            AddEntity(entity);
+            if (entitiesEnteringScene?.Contains(entity) != true)
+                AddEntity(entity);
             lock (inScene)
-                if (!inScene.Contains(entity))
+                if (inSceneSet.Add(entity))
                     inScene.Add(entity);
             byID[entity.ID] = entity;
         }
         internal void Engine_RemoveFromScene(DXEntity entity)
         {
             lock (inScene)
-                inScene.Remove(entity);
+                if (inSceneSet.Remove(entity))
+                    inScene.Remove(entity);
         }
 
         /// <summary>The entities in the scene now (a level may be loading on another thread while the frames run).</summary>
@@ -178,7 +189,8 @@ namespace DXVision
         internal void Engine_Forget(DXEntity entity)
         {
             lock (inScene)
-                inScene.Remove(entity);
+                if (inSceneSet.Remove(entity))
+                    inScene.Remove(entity);
             Entities.Remove(entity);
             if (byID.TryGetValue(entity.ID, out var e) && e == entity)
                 byID.Remove(entity.ID);

@@ -30,6 +30,8 @@ namespace Security.Tests
 
         GameDriver()
         {
+            // Saves, account and configuration of this run only (ApplicationData under Mono).
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Security.Tests", Guid.NewGuid().ToString("N")));
             Launcher.Platform = new DXPlatform_Desktop.DXPlatform_DirectX();
             Game = new GameMain();
             Game.Engine_Start();

@@ -29,27 +29,35 @@ namespace Security.Tests
         [Fact]
         public void TheLayoutChoosesTheActiveBindings()
         {
-            new GameMain();
+            GameDriver.AtTitleMenu();
             var config = ZXGameConfiguration.GetInstance();
-            config.SetKeyBindings(new Dictionary<ZXKeyboardCommand, List<DXKeys>>
+            try
             {
-                { ZXKeyboardCommand.CommandStop, new List<DXKeys> { DXKeys.X } },
-            });
+                config.SetKeyBindings(new Dictionary<ZXKeyboardCommand, List<DXKeys>>
+                {
+                    { ZXKeyboardCommand.CommandStop, new List<DXKeys> { DXKeys.X } },
+                });
 
-            config.KeyboardLayout = ZXKeyboardLayoutType.Standard;
-            KeyBindings.Reload();
-            DXKeys standardPause = KeyBindings.GetPrimaryKey(ZXKeyboardCommand.Pause);
-            Assert.NotEqual(DXKeys.X, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CommandStop));
+                config.KeyboardLayout = ZXKeyboardLayoutType.Standard;
+                KeyBindings.Reload();
+                DXKeys standardPause = KeyBindings.GetPrimaryKey(ZXKeyboardCommand.Pause);
+                Assert.NotEqual(DXKeys.X, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CommandStop));
 
-            config.KeyboardLayout = ZXKeyboardLayoutType.Custom;
-            KeyBindings.Reload();
-            Assert.Equal(DXKeys.X, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CommandStop));
-            // commands the custom set lacks keep their standard keys
-            Assert.Equal(standardPause, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.Pause));
+                config.KeyboardLayout = ZXKeyboardLayoutType.Custom;
+                KeyBindings.Reload();
+                Assert.Equal(DXKeys.X, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CommandStop));
+                // commands the custom set lacks keep their standard keys
+                Assert.Equal(standardPause, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.Pause));
 
-            config.KeyboardLayout = ZXKeyboardLayoutType.CameraWASD;
-            KeyBindings.Reload();
-            Assert.Equal(DXKeys.W, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CameraUp));
+                config.KeyboardLayout = ZXKeyboardLayoutType.CameraWASD;
+                KeyBindings.Reload();
+                Assert.Equal(DXKeys.W, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CameraUp));
+            }
+            finally
+            {
+                config.KeyboardLayout = ZXKeyboardLayoutType.Standard;
+                KeyBindings.Reload();
+            }
         }
     }
 }

@@ -19,6 +19,12 @@ namespace Security.Tests
             // The level's script may open a message at its start: read and closed.
             driver.Frames(60);
             driver.Button("CreateInfoWindow")?.Activate();
+            // The opening (camera zoom, then the bottom panel sliding in) ends by giving the player control.
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            var opening = typeof(SelectionController).GetField("isDataLoaded", flags);
+            var panel = (DXObject)typeof(SelectionController).GetField("bottomPanel", flags).GetValue(driver.Game.CurrentGameSystem);
+            for (int i = 0; i < 1000 && ((bool)opening.GetValue(null) || panel.Animation.Animating || !driver.Game.InputEnabled); i++)
+                driver.Frames(1);
             driver.Frames(10);
             return driver;
         }
