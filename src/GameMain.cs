@@ -298,10 +298,14 @@ internal sealed partial class GameMain : DXGame
 
     void DisposeCurrentGameSystem()
     {
-        if (CurrentGameSystem != null)
+        // Between two frames: a loading thread must not take the level apart while a frame updates it.
+        lock (DXGame.SyncLogic)
         {
-            CurrentGameSystem.Dispose();
-            CurrentGameSystem = null;
+            if (CurrentGameSystem != null)
+            {
+                CurrentGameSystem.Dispose();
+                CurrentGameSystem = null;
+            }
         }
     }
 

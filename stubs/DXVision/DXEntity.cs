@@ -253,6 +253,9 @@ namespace DXVision
             component.Engine_Attach(this);
             if (initialized)
                 component.Engine_InitInstance();
+            // A component attached after the scene object was made is given it as it is attached.
+            if (SceneObject != null)
+                component.Engine_CreateSceneObject(SceneObject.State);
             if (InScene)
                 component.Engine_SceneAdded();
             return component;

@@ -85,13 +85,20 @@ namespace Security.Tests
         /// <summary>A click of the mouse button at the window point under the world point p.</summary>
         public void ClickAt(System.Drawing.PointF p, DXMouseState.TButton button)
         {
-            var pixel = Point.Round(DXScene.Current.Engine_RootToPixel(DXWorldGrid.ScenePointFromWorldPoint(p)));
-            Game.Engine_MouseMove(pixel);
-            Frames(2);
+            var pixel = MoveTo(p);
             Game.Engine_MouseDown(pixel, button);
             Frames(1);
             Game.Engine_MouseUp(pixel, button);
             Frames(1);
+        }
+
+        /// <summary>The mouse moved to the window point under the world point p.</summary>
+        public Point MoveTo(System.Drawing.PointF p)
+        {
+            var pixel = Point.Round(DXScene.Current.Engine_RootToPixel(DXWorldGrid.ScenePointFromWorldPoint(p)));
+            Game.Engine_MouseMove(pixel);
+            Frames(2);
+            return pixel;
         }
 
         public void Type(string text)

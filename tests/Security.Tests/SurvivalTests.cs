@@ -86,5 +86,33 @@ namespace Security.Tests
             driver.Frames(30);
             Assert.True(driver.Game.GameTime > paused);
         }
+
+        [Fact]
+        public void ABuildingPlacedBesideTheCommandCentreRisesFromNothing()
+        {
+            var driver = StartSurvival("Builder");
+            var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
+            driver.ClickAt(centre.Position, DXMouseState.TButton.Left);
+            Assert.Same(centre, Assert.Single(ZX.Components.CSelectable.SelectedObjects).Entity);
+
+            // The panel's Build button, pressed (the stand-in has no panel layout to click on).
+            var panel = (ZX.GUI.ZXControlCommandsManager)typeof(SelectionController).GetField("commandsManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(driver.Game.CurrentGameSystem);
+            var build = Enumerable.Range(0, 15).Select(i => panel[i % 5, i / 5]).First(c => c.Visible && c.Tag is ZX.Commands.Build);
+            lock (DXGame.SyncLogic)
+                build.ScnObject.Engine_MouseDown(DXMouseState.TButton.Left);
+            driver.Frames(2);
+
+            // The cursor tells where the building may stand: the first such cell around the centre.
+            var cell = Enumerable.Range(0, 15 * 15).Select(i => new System.Drawing.Point(centre.Cell.X - 7 + i % 15, centre.Cell.Y - 7 + i / 15))
+                .First(c => { driver.MoveTo(DXWorldGrid.PointFromCell_Center(c)); return ZXEntity.PlacementError == null; });
+            var before = driver.Game.EntitiesOfType<Building>().ToList();
+            driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Left);
+            driver.Frames(10);
+            var building = Assert.Single(driver.Game.EntitiesOfType<Building>().Except(before));
+
+            float start = building.GetLife().Life;
+            driver.Frames(200);
+            Assert.True(building.GetLife().Life > start, building + " life " + building.GetLife().Life);
+        }
     }
 }
