@@ -88,6 +88,18 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void TheLevelsRavensFlyAboutByThemselves()
+        {
+            var driver = StartSurvival("Watcher");
+            var ravens = driver.Game.EntitiesOfType<Raven>().ToList();
+            var start = ravens.Select(r => r.Position).ToList();
+            driver.Frames(300);
+
+            Assert.NotEmpty(ravens);
+            Assert.Contains(ravens, r => r.Position.DistanceTo(start[ravens.IndexOf(r)]) > 1);
+        }
+
+        [Fact]
         public void ABuildingPlacedBesideTheCommandCentreRisesFromNothing()
         {
             var driver = StartSurvival("Builder");
