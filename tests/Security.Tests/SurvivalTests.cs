@@ -100,6 +100,26 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void SoldiersShootDownTheInfectedThatComeAtThem()
+        {
+            var driver = StartSurvival("Defender");
+            var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
+            var infected = Enumerable.Range(0, 2).Select(i =>
+            {
+                var zombie = (ZXEntity)DXProject.Current.EntityTemplateFromName("ZombieWeakA").CreateInstance();
+                zombie.Position = new System.Drawing.PointF(soldier.Position.X + 6, soldier.Position.Y + i);
+                lock (DXGame.SyncLogic)
+                    zombie.AddToScene();
+                return zombie;
+            }).ToList();
+
+            for (int i = 0; i < 40 && infected.Any(z => z.GetLife().IsAlive); i++)
+                driver.Frames(10);
+            Assert.All(infected, z => Assert.False(z.GetLife().IsAlive, z + " life " + z.GetLife().Life));
+            Assert.True(soldier.GetLife().IsAlive);
+        }
+
+        [Fact]
         public void ABuildingPlacedBesideTheCommandCentreRisesFromNothing()
         {
             var driver = StartSurvival("Builder");
