@@ -265,7 +265,7 @@ namespace DXVision
             entitiesRemoved = false;
         }
 
-        DXEntity[] entitiesSnapshot
+        DXEntity[] EntitiesSnapshot
         {
             get
             {
@@ -294,20 +294,20 @@ namespace DXVision
         }
 
         /// <summary>The entities now in the scene (a snapshot: adding or removing entities while enumerating is safe).</summary>
-        public IEnumerable<DXEntity> Entities { get { return entitiesSnapshot; } }
+        public IEnumerable<DXEntity> Entities { get { return EntitiesSnapshot; } }
 
-        public IEnumerable<T> EntitiesOfType<T>() { return entitiesSnapshot.OfType<T>(); }
+        public IEnumerable<T> EntitiesOfType<T>() { return EntitiesSnapshot.OfType<T>(); }
 
         /// <summary>The entities in the scene that are of the type (or derive from it).</summary>
-        public IEnumerable<DXEntity> EntitiesOfType(Type type) { return entitiesSnapshot.Where(type.IsInstanceOfType); }
-        public T FirstEntityOfType<T>() { return entitiesSnapshot.OfType<T>().FirstOrDefault(); }
-        public int CountEntitiesOfType<T>() { return entitiesSnapshot.OfType<T>().Count(); }
+        public IEnumerable<DXEntity> EntitiesOfType(Type type) { return EntitiesSnapshot.Where(type.IsInstanceOfType); }
+        public T FirstEntityOfType<T>() { return EntitiesSnapshot.OfType<T>().FirstOrDefault(); }
+        public int CountEntitiesOfType<T>() { return EntitiesSnapshot.OfType<T>().Count(); }
 
         /// <summary>The components of type T of the entities in the scene (collected at the call).</summary>
         public IEnumerable<T> ComponentsOfType<T>()
         {
             var result = new List<T>();
-            foreach (var entity in entitiesSnapshot)
+            foreach (var entity in EntitiesSnapshot)
             {
                 var components = entity.Components;
                 for (int i = 0; i < components.Count; i++)
@@ -320,7 +320,7 @@ namespace DXVision
         /// <summary>The components of the entities in the scene that are of the type (or derive from it).</summary>
         public IEnumerable<DXComponent> ComponentsOfType(Type type)
         {
-            return entitiesSnapshot.SelectMany(e => e.Components.Where(type.IsInstanceOfType).ToArray()).ToList();
+            return EntitiesSnapshot.SelectMany(e => e.Components.Where(type.IsInstanceOfType).ToArray()).ToList();
         }
 
         public T FirstComponentOfType<T>() { return ComponentsOfType<T>().FirstOrDefault(); }
@@ -328,7 +328,7 @@ namespace DXVision
 
         public DXEntity GetEntityByID(ulong id)
         {
-            return entitiesSnapshot.FirstOrDefault(e => e.ID == id);
+            return EntitiesSnapshot.FirstOrDefault(e => e.ID == id);
         }
 
         /// <summary>The entity of each template of the project.</summary>
@@ -346,7 +346,7 @@ namespace DXVision
         /// <summary>Removes every entity from the scene.</summary>
         public void ClearEntities()
         {
-            foreach (var entity in entitiesSnapshot)
+            foreach (var entity in EntitiesSnapshot)
                 entity.RemoveFromScene();
             lock (entities)
             {

@@ -332,16 +332,7 @@ namespace DXVision
         /// <summary>The gallery image of that name; a placeholder of that name is made on first use.</summary>
         public DXProjectImage ProjectImageFromName(string name)
         {
-            lock (sync)
-            {
-                var image = ImageGallery.Values.FirstOrDefault(i => i.Name == name);
-                if (image == null)
-                {
-                    image = ImageGalleryFromID(IDFromName(name));
-                    image.Name = name;
-                }
-                return image;
-            }
+            return FromName(ImageGallery, name, ImageGalleryFromID, null);
         }
 
         public DXProjectSprite SpriteFromID(ulong id)
@@ -351,16 +342,7 @@ namespace DXVision
 
         public DXProjectSprite SpriteFromName(string name)
         {
-            lock (sync)
-            {
-                var sprite = sprites.Values.FirstOrDefault(s => s.Name == name);
-                if (sprite == null)
-                {
-                    sprite = SpriteFromID(IDFromName(name));
-                    sprite.Name = name;
-                }
-                return sprite;
-            }
+            return FromName(sprites, name, SpriteFromID, null);
         }
 
         public DXProjectClip ClipFromID(ulong id)
@@ -370,21 +352,14 @@ namespace DXVision
 
         public DXProjectClip ClipFromName(string name)
         {
-            lock (sync)
+            return FromName(clips, name, ClipFromID, clip =>
             {
-                var clip = clips.Values.FirstOrDefault(c => c.Name == name);
-                if (clip == null)
-                {
-                    clip = ClipFromID(IDFromName(name));
-                    clip.Name = name;
-                    // The clip's designed objects, one name a line, where the game's data lists them.
-                    string layout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Clips", name + ".txt");
-                    if (File.Exists(layout))
-                        foreach (string objectName in File.ReadAllLines(layout).Where(l => l.Trim().Length > 0))
-                            clip.ObjectByName(objectName.Trim());
-                }
-                return clip;
-            }
+                // The clip's designed objects, one name a line, where the game's data lists them.
+                string layout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Clips", name + ".txt");
+                if (File.Exists(layout))
+                    foreach (string objectName in File.ReadAllLines(layout).Where(l => l.Trim().Length > 0))
+                        clip.ObjectByName(objectName.Trim());
+            });
         }
 
         public DXProjectGIF GIFFromID(ulong id)
@@ -409,6 +384,22 @@ namespace DXVision
                     level.Name = name;
                 }
                 return level;
+            }
+        }
+
+        /// <summary>The element of that name; a placeholder of that name is made on first use (and given to made).</summary>
+        T FromName<T>(Dictionary<ulong, T> cache, string name, Func<ulong, T> fromID, Action<T> made) where T : DXProjectElement
+        {
+            lock (sync)
+            {
+                var element = cache.Values.FirstOrDefault(e => e.Name == name);
+                if (element == null)
+                {
+                    element = fromID(IDFromName(name));
+                    element.Name = name;
+                    made?.Invoke(element);
+                }
+                return element;
             }
         }
 

@@ -149,7 +149,7 @@ namespace ZX.Commands
             RefundCosts();
         }
 
-        public override void OnCommandOrderCompleted(ZXEntity a)
+        public override void OnExecuteForProgressiveCommands(ZXEntity a)
         {
             ReserveCosts();
         }

@@ -274,10 +274,6 @@ namespace ZX.Commands
     {
     }
 
-    public virtual void OnCommandOrderCompleted(ZXEntity entExecuter)
-    {
-    }
-
     public virtual string GetProgressText(ZXEntity entExecuter) => GetTitle(entExecuter);
 
     public virtual bool Cancelable => GetDefaultParams().BuildingTime > 0;
@@ -600,7 +596,7 @@ namespace ZX.Commands
             if ((target as Building).Infected)
               return;
             (target as Building).AddComponent<CInfected>();
-            executer.GetEntityWatcher()?.ClearTarget();
+            executer.GetEntityWatcher().ClearTarget();
           });
         // Ignition is a roll: BurnFactor is the probability, from 0 to 1, for living targets that
         // can take fire damage.

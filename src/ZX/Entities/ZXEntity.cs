@@ -287,9 +287,10 @@ namespace ZX.Entities
             return null;
         }
         /// <summary>
-        /// Image shown for the entity in portraits and notifications; heroes give their own.
+        /// Image shown for the entity in portraits and notifications: the entity's portrait from the
+        /// project's portraits (null when it has none); heroes give their own.
         /// </summary>
-        public virtual DXProjectImage GetPortraitImage() => DefaultImage();
+        public virtual DXProjectImage GetPortraitImage() => GetDefaultParams().PortraitImage;
         public virtual RectangleF? DefaultHitRectangle()
         {
             var image = DefaultImage();
