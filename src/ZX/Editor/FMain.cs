@@ -308,6 +308,9 @@ namespace ZX.Editor
                 EditorEvents.InitializeGameData();
                 // The editor game becomes current only after the game data has been initialized.
                 DXGame.Current = Editor;
+                // As for a level in play, the level's controller loads the fog, terrain resource and
+                // map alert systems into the editor game; it stays disabled, as no level is started.
+                EditorEvents.CurrentGameSystem = DXSystem.Load<SelectionController>(false);
                 ZXMapTheme.RefreshThemes(true);
 
                 // Do some basic initialization
@@ -662,10 +665,12 @@ namespace ZX.Editor
                 // Load the scene
                 Level.Entities.RemoveAll(x => x is CommandCenter);
                 Scene.Clear(false);
+                DXSystem.Get<TerrainResourceMap>().Initialize(Level);
                 // The old scene is cleared first, so the level's scene object is the only map
                 // shown. The camera then centers on it.
                 var tw = CustomLevel.Level.CreateSceneObject();
                 tw.AddToScene();
+                DXSystem.Get<FogOfWarSystem>().Initialize();
                 // Editing is turned on only after the scene object has been added.
                 Editor.Editable = true;
                 Scene.CameraCenter = tw.Center;
