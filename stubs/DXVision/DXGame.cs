@@ -47,6 +47,8 @@ namespace DXVision
         bool iterationInThisFrame;
         bool physicsWasEnabled = true;
         DXObject editObject;
+        /// <summary>The edit object's entity position less the world point the press fell on.</summary>
+        PointF editGrab;
         Point mouseDownPoint;
         bool leftButtonDown;
         internal DXPlatform.GameWindow Window;
@@ -466,7 +468,18 @@ namespace DXVision
             if (!InputEnabled)
                 return;
             lock (SyncLogic)
+            {
                 DXScene.Current?.Engine_MouseMove(point);
+                // Edit mode: the edit object's entity follows the drag, on whole cells where its template says so.
+                if (Editable && IsMouseDragging && editObject?.Parent != null)
+                {
+                    var entity = editObject.Entity;
+                    var world = editObject.Parent.PixelPointToObjectPoint(point);
+                    entity.Position = new PointF(world.X + editGrab.X, world.Y + editGrab.Y);
+                    if (entity.Template != null && entity.Template.ForceAlignToGrid)
+                        entity.Cell = entity.Cell;
+                }
+            }
         }
 
         internal void Engine_MouseDown(Point point, DXMouseState.TButton button)
@@ -490,7 +503,14 @@ namespace DXVision
                     {
                         CurrentObjectLeftDownClicked = scene.CurrentObjectAtMouse;
                         if (Editable)
+                        {
                             EditObject = scene.CurrentObjectsAtMousePixel.Select(EntityObject).FirstOrDefault(o => o != null);
+                            if (EditObject?.Parent != null)
+                            {
+                                var world = EditObject.Parent.PixelPointToObjectPoint(point);
+                                editGrab = new PointF(EditObject.Entity.Position.X - world.X, EditObject.Entity.Position.Y - world.Y);
+                            }
+                        }
                     }
                 }
                 // The systems see every press: what the pointer is over is theirs to check.
