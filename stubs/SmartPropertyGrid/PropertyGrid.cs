@@ -188,9 +188,13 @@ namespace VisualHint.SmartPropertyGrid
             OnSelectedObjectChanged(new SelectedObjectChangedEventArgs());
         }
 
+        /// <summary>The selected row's value from before it is edited: Mono's grid hands the edited value over as e.OldValue.</summary>
+        object m_ValueBeforeEdit;
+
         protected override void OnSelectedGridItemChanged(SelectedGridItemChangedEventArgs e)
         {
             base.OnSelectedGridItemChanged(e);
+            m_ValueBeforeEdit = e.NewSelection?.Value;
             if (e.NewSelection != null)
                 PropertySelecting?.Invoke(this, new PropertySelectingEventArgs(new PropertyEnumerator(this, e.NewSelection)));
         }
@@ -214,7 +218,7 @@ namespace VisualHint.SmartPropertyGrid
                     {
                         object owner = item.Parent != null && item.Parent.GridItemType == GridItemType.Property ? item.Parent.Value : SelectedObject;
                         if (owner != null)
-                            descriptor.SetValue(owner, e.OldValue);
+                            descriptor.SetValue(owner, m_ValueBeforeEdit);
                         Refresh();
                         if (ValueNotValidBehaviorMode == ValueNotValidBehaviorModes.KeepCellInEditMode)
                             SelectedGridItem = FindItem(descriptor.Name) ?? SelectedGridItem;
@@ -223,6 +227,7 @@ namespace VisualHint.SmartPropertyGrid
                 }
             }
 
+            m_ValueBeforeEdit = item?.Value;
             base.OnPropertyValueChanged(e);
             if (propertyEnum != null)
                 OnPropertyChanged(new PropertyChangedEventArgs(propertyEnum));
