@@ -1,7 +1,13 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using DXVision;
 using Xunit;
+using ZX.Editor;
 
 namespace Security.Tests
 {
@@ -33,6 +39,155 @@ namespace Security.Tests
                 Assert.True(running, "the editor closed by itself: " + log);
                 Assert.Contains("FMain Started", log.ToString());
                 Assert.DoesNotContain("Exception", log.ToString());
+            }
+        }
+
+        [Fact]
+        public void UnitsAndBuildingsArePlacedSelectedMovedAndDeleted()
+        {
+            InEditor(PlaceSelectMoveAndDelete);
+        }
+
+        static void PlaceSelectMoveAndDelete()
+        {
+            var errors = new System.IO.StringWriter();
+            Console.SetError(errors);
+            var editor = NewProject();
+            Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "steamTab");
+            var map = Field<Form>(editor, "editorControl");
+            var list = Field<ListBox>(editor, "EntityList");
+            foreach (var name in new[] { "SoldierRegular", "Farm" })
+            {
+                // From the palette: its category, its template, Place.
+                var template = DXProject.Current.EntityTemplateFromName(name);
+                var categories = Field<ComboBox>(editor, "CategoryComboBox");
+                categories.SelectedItem = categories.Items.Cast<DXProjectCategory>().First(c => c.EntityTemplates.Contains(template));
+                Field<ComboBox>(editor, "TemplateComboBox").SelectedItem = template;
+                Field<Button>(editor, "addEntityButton").PerformClick();
+                Pump(10);
+                var entity = editor.Level.Entities.Last();
+                Assert.Same(template, entity.Template);
+                Assert.Contains(entity, list.Items.Cast<DXEntity>());
+
+                // A click on it selects it; a drag moves it three cells.
+                editor.Editor.EditObject = null;
+                var cell = entity.Cell;
+                var from = Pixel(entity.Position);
+                Mouse(map, "OnMouseMove", MouseButtons.None, from);
+                Mouse(map, "OnMouseDown", MouseButtons.Left, from);
+                Assert.Same(entity, editor.Editor.EditObject?.Entity);
+                var to = Pixel(new PointF(entity.Position.X + 3, entity.Position.Y));
+                for (int i = 1; i <= 4; i++)
+                    Mouse(map, "OnMouseMove", MouseButtons.Left, new Point(from.X + (to.X - from.X) * i / 4, from.Y + (to.Y - from.Y) * i / 4));
+                Mouse(map, "OnMouseUp", MouseButtons.Left, to);
+                Assert.Equal(new Point(cell.X + 3, cell.Y), entity.Cell);
+
+                // Delete on the map takes the selected entity out of the level and the list.
+                Invoke(map, "OnKeyUp", new KeyEventArgs(Keys.Delete));
+                Pump(10);
+                Assert.DoesNotContain(entity, editor.Level.Entities);
+                Assert.DoesNotContain(entity, list.Items.Cast<DXEntity>());
+            }
+            Assert.DoesNotContain("Exception", errors.ToString());
+        }
+
+        [Fact]
+        public void ARangeCheckedPropertyRefusesAValueOutOfRange()
+        {
+            InEditor(EditGenerationSpeed);
+        }
+
+        static void EditGenerationSpeed()
+        {
+            var editor = NewProject();
+            Invoke(editor, "OnAddLevelEventClick", null, EventArgs.Empty);
+            var grid = Field<PropertyGrid>(editor, "eventPropertyGrid");
+            var levelEvent = (ZX.GameSystems.ZXLevelEvent)grid.SelectedObject;
+            // A value typed into the Generation Speed row, [PropValidatorRange(1, 12)].
+            var root = grid.SelectedGridItem;
+            while (root.Parent != null)
+                root = root.Parent;
+            grid.SelectedGridItem = Items(root).First(i => i.PropertyDescriptor?.Name == "GenerationSpeed");
+            Action<string> type = text => Invoke(grid.SelectedGridItem, "SetValue", text, null);
+            type("8");
+            Assert.Equal(8, levelEvent.GenerationSpeed);
+            type("50");
+            Assert.Equal(8, levelEvent.GenerationSpeed);
+        }
+
+        static System.Collections.Generic.IEnumerable<GridItem> Items(GridItem item)
+        {
+            return new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Items));
+        }
+
+        static FMain NewProject()
+        {
+            DXGame.IsInDesigner = true;
+            var editor = new FMain();
+            editor.Show();
+            Pump(60);
+            Invoke(editor, "OnNewProjectClicked", null, EventArgs.Empty);
+            Pump(10);
+            return editor;
+        }
+
+        static Point Pixel(PointF world)
+        {
+            return Point.Round(DXScene.Current.Engine_RootToPixel(DXWorldGrid.ScenePointFromWorldPoint(world)));
+        }
+
+        /// <summary>The map window's own handler of a mouse event, as the window gets it.</summary>
+        static void Mouse(Form map, string handler, MouseButtons button, Point pixel)
+        {
+            Invoke(map, handler, new MouseEventArgs(button, 1, pixel.X, pixel.Y, 0));
+            Pump(2);
+        }
+
+        static void Pump(int frames)
+        {
+            for (int i = 0; i < frames; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(16);
+            }
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Invoke(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        /// <summary>Runs job in the editor's own domain: its engine game and systems stay apart from the game
+        /// the other tests share.</summary>
+        static void InEditor(CrossAppDomainDelegate job)
+        {
+            var domain = AppDomain.CreateDomain("editor", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("job", job);
+            try
+            {
+                domain.DoCallBack(Run);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        /// <summary>The job's failure crosses back as its text (an assertion's exception does not cross).</summary>
+        static void Run()
+        {
+            try
+            {
+                ((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("job"))();
+            }
+            catch (Exception e)
+            {
+                throw new Exception(e.ToString());
             }
         }
     }
