@@ -1,6 +1,7 @@
 // Stand-in for the DXVision engine: saves and loads object graphs. Each object is written as JSON by Newtonsoft.Json
-// (types and shared references preserved, members marked ExcludeFromSerialization left out) into a named entry of a
-// zip archive; "crypted" files hold AES-encrypted entries. A plain JSON or XML file can be read as well.
+// (types and shared references preserved, members marked ExcludeFromSerialization or without a setter left out, images
+// as their pixels) into a named entry of a zip archive; "crypted" files hold AES-encrypted entries. A plain JSON or XML
+// file can be read as well.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -129,7 +130,7 @@ namespace DXVision.Serialization
                 var property = base.CreateProperty(member, memberSerialization);
                 Type type = property.PropertyType;
                 if (Attribute.IsDefined(member, typeof(ExcludeFromSerializationAttribute), true)
-                    || (type != null && (typeof(Delegate).IsAssignableFrom(type) || typeof(System.Drawing.Image).IsAssignableFrom(type)
+                    || (type != null && (typeof(Delegate).IsAssignableFrom(type)
                         // The scene is made again from the level and its entities; it is never saved.
                         || typeof(DXObject).IsAssignableFrom(type) || typeof(DXScene).IsAssignableFrom(type))))
                 {
@@ -137,10 +138,12 @@ namespace DXVision.Serialization
                     property.Ignored = true;
                     return property;
                 }
-                // Properties with a private setter are restored too.
+                // Properties with a private setter are restored too; what can't be set back (getter-only) is not written.
                 var p = member as PropertyInfo;
                 if (p != null && !property.Writable && p.GetSetMethod(true) != null)
                     property.Writable = true;
+                if (!property.Writable)
+                    property.Ignored = true;
                 return property;
             }
         }
@@ -166,6 +169,33 @@ namespace DXVision.Serialization
             }
         }
 
+        /// <summary>An image (a file's preview) is saved as its pixels, in PNG.</summary>
+        sealed class ImageConverter : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                return typeof(System.Drawing.Image).IsAssignableFrom(objectType);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                using (var stream = new MemoryStream())
+                {
+                    ((System.Drawing.Image)value).Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                    writer.WriteValue(stream.ToArray());
+                }
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                if (reader.TokenType == JsonToken.Null)
+                    return null;
+                using (var stream = new MemoryStream(Convert.FromBase64String((string)reader.Value)))
+                using (var image = System.Drawing.Image.FromStream(stream))
+                    return new System.Drawing.Bitmap(image);
+            }
+        }
+
         /// <summary>The settings of a save: every type named, shared objects written once.</summary>
         internal static JsonSerializerSettings CreateSettings(bool writing, TypeNameHandling typeNames, PreserveReferencesHandling references)
         {
@@ -179,7 +209,7 @@ namespace DXVision.Serialization
                 ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
                 MissingMemberHandling = MissingMemberHandling.Ignore,
                 ContractResolver = resolver,
-                Converters = { new TemplateConverter() },
+                Converters = { new TemplateConverter(), new ImageConverter() },
             };
             if (writing)
             {
