@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using DXVision;
+using ZX;
+using ZX.Editor;
+using ZX.Entities;
+using ZX.GameSystems;
+using Xunit;
+
+namespace Security.Tests
+{
+    public class SaveTests
+    {
+        [Fact]
+        public void ALevelWithAUnitAndAScriptOpensAgainWithBoth()
+        {
+            // A soldier that took part in play (so it has its body, as in the editor's scene), in a new level file.
+            SurvivalTests.StartSurvival("Mapper");
+            var level = new ZXModFileCustomLevel { PreviewImage = new System.Drawing.Bitmap(30, 20) };
+            level.Level.AddEntity(DXLevel.Current.Entities.OfType<SoldierRegular>().First());
+            var levelEvent = new ZXLevelEvent();
+            levelEvent.Script.RootAction.AddChild(new ZXAction_GiveResources());
+            ((ZXLevelExtension)level.Level.Extension).LevelEvents.Add(levelEvent);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".tablevel");
+            new ZXModFileProject { ModFile = level }.Save(file);
+
+            var opened = (ZXModFileCustomLevel)ZXFile<ZXModFileProject>.Load(file).ModFile;
+            File.Delete(file);
+            Assert.NotNull(Assert.Single(opened.Level.Entities.OfType<SoldierRegular>()).Body);
+            Assert.IsType<ZXAction_GiveResources>(Assert.Single(((ZXLevelExtension)opened.Level.Extension).LevelEvents.Single().Script.Actions));
+            Assert.Equal(new System.Drawing.Size(30, 20), opened.PreviewImage.Size);
+        }
+
+        [Fact]
+        public void ACampaignSavedFromItsMapLoadsWithItsStats()
+        {
+            var driver = GameDriver.AtTitleMenu();
+            driver.Click("ClicCampaign");
+            driver.Type("Statistician" + DateTime.Now.Ticks % 100000);
+            driver.Key(DXKeys.Return);
+            Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
+            driver.Frames(300);
+            // The map's menu: save and back to the title menu.
+            driver.Click("OnPrimaryClick");
+            driver.Click("StartCampaignGame");
+            driver.WaitFor<MainMenuSystem>();
+            driver.Frames(160);
+
+            driver.Click("ClicLoadGame");
+            driver.Key(DXKeys.Return);
+            Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
+            driver.Frames(300);
+            driver.Click("OnStaticClick");
+            Assert.Contains(driver.Shown().OfType<ZX.GUI.ZXWindow>(), w => w.Title == GameComponentBase.LookupText("ZXMission_VictoryTitleCampaign"));
+        }
+    }
+}
