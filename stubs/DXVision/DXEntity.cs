@@ -290,6 +290,10 @@ namespace DXVision
         {
             if (initialized)
                 return;
+            // An entity read back from a file has no components saved: its template's come back, as on creation.
+            if (Template != null)
+                foreach (var c in Template.Components.Where(c => !components.Any(a => a.GetType() == c.GetType())))
+                    AddComponent(Template.CopyOf(c));
             OnInitInstance();
             foreach (var type in DefaultComponents ?? new List<Type>())
                 if (!components.Any(c => c.GetType() == type))

@@ -82,7 +82,7 @@ namespace DXVision
                 entity.AddComponent(CopyOf(component));
             }
         }
-        DXComponent CopyOf(DXComponent component)
+        internal DXComponent CopyOf(DXComponent component)
         {
             var copy = (DXComponent)Activator.CreateInstance(component.GetType(), true);
             copy.TemplateConfiguration = GetComponentTemplateConfiguration(component.GetType());

@@ -2,7 +2,8 @@
 // blank placeholders made the first time an id (or name) is asked for and cached; its entity templates are read
 // from Data/EntityTemplates.csv (columns ID, Name, Class; optional Category, Width and Height in cells, and
 // Components: the template's component classes separated by ';'; Configuration: settings of the components' template
-// configurations, "Component.Property=Value" separated by ';'; PhysicalType: the body type). The sprite sheets are read from Data/Sprites.
+// configurations, "Component.Property=Value" separated by ';'; PhysicalType: the body type). The sprite sheets are read from Data/Sprites;
+// a level asked for by name is read from its level file in Data/Levels.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,6 +17,9 @@ namespace DXVision
     {
         /// <summary>File of the entity templates, under the program folder.</summary>
         internal const string EntityTemplatesFile = "Data/EntityTemplates.csv";
+
+        /// <summary>Folder of the project's level files, under the program folder.</summary>
+        internal const string LevelsFolder = "Data/Levels";
 
         static readonly object currentLock = new object();
         static DXProject current;
@@ -372,19 +376,16 @@ namespace DXVision
             return FromCache(textRenderers, id, i => new DXTextRenderer(i));
         }
 
-        /// <summary>The level of that name; a blank one of that name is made on first use.</summary>
+        /// <summary>The level of that name, read anew from its file in <see cref="LevelsFolder"/> (named after it, in the form in
+        /// which the game saves a level: the file's "Data" entry holds the level or has it as its Level) and kept among the
+        /// project's levels under its id.</summary>
         public DXLevel LevelFromName(string name)
         {
-            lock (Levels)
-            {
-                var level = Levels.Values.FirstOrDefault(l => l.Name == name);
-                if (level == null)
-                {
-                    level = Levels[IDFromName(name)];
-                    level.Name = name;
-                }
-                return level;
-            }
+            object data = Serialization.ZipSerializer.ReadCrypted(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LevelsFolder, name + ".tablevel"), "Data");
+            var level = data as DXLevel ?? (DXLevel)data.GetType().GetProperty("Level").GetValue(data);
+            level.Name = name;
+            Levels[level.ID] = level;
+            return level;
         }
 
         /// <summary>The element of that name; a placeholder of that name is made on first use (and given to made).</summary>
