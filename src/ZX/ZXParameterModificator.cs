@@ -35,8 +35,8 @@ namespace ZX
             // reuse some of the prefix strings GetSpanishDescription writes out.
             args = args.RemoveCharacters( new char[ ] { '\n', '\t', '\r' } ).Replace( StringTable.Lookup( -474389705 ), StringTable.Lookup( -474373430 ) ).Replace( StringTable.Lookup( -474389854 ), StringTable.Lookup( -474412760 ) ).Replace( StringTable.Lookup( -474370597 ), StringTable.Lookup( -474441436 ) ).Replace( StringTable.Lookup( -474404968 ), StringTable.Lookup( -474442030 ) ).Replace( StringTable.Lookup( -474371068 ), StringTable.Lookup( -474442024 ) );
             string[] lArgs = args.Split( true, new char[ ] { ' ' } );
-            // Any other token count leaves every field unset. With a debugger attached it throws;
-            // otherwise the object is kept silently.
+            // Any other token count gives no property and an empty value, so applying the rule
+            // changes nothing. With a debugger attached it throws; otherwise the object is kept.
             if ( lArgs.Length == 4 )
             {
                 TemplateName = lArgs[ 0 ];
@@ -100,6 +100,7 @@ namespace ZX
             }
             else
             {
+                Value = string.Empty;
                 if ( DXVision.DXGame.IsDebuggerAttached )
                 {
                     throw new Exception( StringTable.Lookup( -474442187 ) );
