@@ -373,20 +373,25 @@ internal sealed partial class GameMain : DXGame
             ReturnToMainMenu(onShown, true);
             return;
         }
-        state.LevelState = null;
-        if (saveFirst)
-            SaveGame(state.Name, null, false, false);
-        ShowCampaignMap(onShown);
+        // Dropped only once the level is unloaded: its unload and its last frames read the level state.
+        ShowCampaignMap(onShown, () =>
+        {
+            state.LevelState = null;
+            if (saveFirst)
+                SaveGame(state.Name, null, false, false);
+        });
     }
 
     /// <summary>
-    /// Opens the campaign map of the current game state behind the loading screen.
+    /// Opens the campaign map of the current game state behind the loading screen; onUnloaded runs
+    /// once what was running is unloaded.
     /// </summary>
-    void ShowCampaignMap(Action onShown)
+    void ShowCampaignMap(Action onShown, Action onUnloaded = null)
     {
         ShowLoadingScreen(8, () =>
         {
             DisposeCurrentGameSystem();
+            onUnloaded?.Invoke();
             CurrentGameSystem = DXSystem.Load<CampaignMapScreen>(false);
         }, () =>
         {

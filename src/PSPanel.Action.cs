@@ -940,10 +940,13 @@ internal sealed partial class SelectionController : GameComponentBase
 
         internal void ReturnToLevelSelect()
         {
-            // The level state is cleared before saving, so the save holds no level in progress.
-            ZX.ZXGameState.GetCurrent().LevelState = null;
-            GameMain.GetInstance().SaveGame(ZX.ZXGameState.GetCurrent().Name, null, false, false);
-            GameMain.GetInstance().StartCampaignIntro(null);
+            // The level state is cleared once the level is unloaded (its unload reads it) and before
+            // saving, so the save holds no level in progress.
+            GameMain.GetInstance().StartCampaignIntro(() =>
+            {
+                ZX.ZXGameState.GetCurrent().LevelState = null;
+                GameMain.GetInstance().SaveGame(ZX.ZXGameState.GetCurrent().Name, null, false, false);
+            });
         }
 
         internal void EnableInput()
