@@ -271,7 +271,18 @@ namespace DXVision
                 return;
             if (InScene)
                 component.Engine_SceneRemoved();
+            // The component's handlers on the entity's events go with it.
+            EventOnUpdate = Without(EventOnUpdate, component);
+            EventOnLoad = Without(EventOnLoad, component);
+            EventOnUpdateSceneObject = Without(EventOnUpdateSceneObject, component);
+            EventOnUpdateSceneObjectParallel = Without(EventOnUpdateSceneObjectParallel, component);
+            EventOnStartUpdatePhysics = Without(EventOnStartUpdatePhysics, component);
+            EventOnCreateSceneObject = Without(EventOnCreateSceneObject, component);
             component.Engine_Detach();
+        }
+        static T Without<T>(T handlers, object target) where T : Delegate
+        {
+            return (T)handlers?.GetInvocationList().Where(h => h.Target == target).Aggregate((Delegate)handlers, Delegate.Remove);
         }
         #endregion
 
