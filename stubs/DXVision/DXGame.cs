@@ -408,6 +408,7 @@ namespace DXVision
 
             lock (SyncLogic)
             {
+                DXScene.Current?.Engine_StartFrame();
                 int pending = startFrameActions.Count;
                 while (pending-- > 0 && startFrameActions.TryDequeue(out action))
                     action();

@@ -218,8 +218,8 @@ namespace DXVision
         /// <summary>True when the caller is not the scene's frame thread (e.g. a loading thread) while frames run.</summary>
         internal bool Engine_IsOffSceneThread => _SceneThread != -1 && _SceneThread != System.Threading.Thread.CurrentThread.ManagedThreadId;
 
-        /// <summary>One frame: animations, scripts and effects advance; then the render hooks run.</summary>
-        public void Engine_Frame()
+        /// <summary>Starts a frame, before the game's logic runs: the scene's time advances, so the whole frame sees one time.</summary>
+        internal void Engine_StartFrame()
         {
             _SceneThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
             long now = _Clock.ElapsedMilliseconds;
@@ -227,6 +227,12 @@ namespace DXVision
             _LastTicks = now;
             ElapsedTime = elapsed;
             VirtualTimeInt += elapsed;
+        }
+
+        /// <summary>One frame: animations, scripts and effects advance; then the render hooks run.</summary>
+        public void Engine_Frame()
+        {
+            int elapsed = ElapsedTime;
             Render_Iteration++;
             DXInputState.Current.Engine_StartFrame(Render_Iteration);
             _Screen.Size = ScreenArea.Size;
