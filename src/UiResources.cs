@@ -139,7 +139,7 @@ internal static class UiResources
     }
 
     /// <summary>
-    /// Creates a new highlight marker on each call, scaled to 1.2 times the clip size on both axes.
+    /// Creates a new highlight marker on each call, 1.2 by 1.2 in size.
     /// </summary>
     public static DXObject_ProjectClip CreateHighlightObject()
     {

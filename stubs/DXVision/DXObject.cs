@@ -34,6 +34,7 @@ namespace DXVision
         private float _ScalingX = 1f, _ScalingY = 1f;
         private object _Cursor;
         private DXAnimation _Animation;
+        private int _Placeholders;
         internal bool Engine_MouseOver;
         /// <summary>A modal opened while no scene existed (kept in the modal stack until shown).</summary>
         internal bool Engine_Pending;
@@ -210,8 +211,20 @@ namespace DXVision
             var o = ObjectByID(id);
             if (o != null || id == null) return o;
             var child = new DXObject_ProjectClip(id);
+            child.Area = Engine_PlaceholderArea(_Placeholders++);
             AddObject(child);
             return child;
+        }
+
+        /// <summary>The n-th cell of a grid of square cells over the object, eight to its shorter side, row by row
+        /// from the top left (past the last cell the count starts again): the area of a child made on first lookup.</summary>
+        private RectangleF Engine_PlaceholderArea(int n)
+        {
+            float side = Math.Min(Width, Height) / 8;
+            if (side <= 0) return RectangleF.Empty;
+            int columns = (int)(Width / side), rows = (int)(Height / side);
+            n %= columns * rows;
+            return new RectangleF(n % columns * side, n / columns * side, side, side);
         }
 
         /// <summary>Adds the object to a parent, by default the current scene's root object.</summary>

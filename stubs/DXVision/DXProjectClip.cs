@@ -75,12 +75,12 @@ namespace DXVision
             return new DXObject_ProjectClip(this, ratio, frameIndex);
         }
 
-        /// <summary>An object of the clip scaled on each axis by <paramref name="scale"/> (none: the clip's size).</summary>
-        public DXObject_ProjectClip GetDXObject(SizeF? scale, int frameIndex = 0)
+        /// <summary>An object of the clip of the given size (none: the clip's size).</summary>
+        public DXObject_ProjectClip GetDXObject(SizeF? size, int frameIndex = 0)
         {
             var clip = new DXObject_ProjectClip(this, 1f, frameIndex);
-            if (scale.HasValue)
-                clip.Size = new SizeF(clip.Width * scale.Value.Width, clip.Height * scale.Value.Height);
+            if (size.HasValue)
+                clip.Size = size.Value;
             return clip;
         }
 
