@@ -417,6 +417,9 @@ namespace DXVision
                 {
                     var clipObject = projectClip.GetDXObject(1f);
                     clipObject.Entity = this;
+                    // The clip's drawn content is not available: a blank object covering the clip stands for it, so the
+                    // entity is hit within its area.
+                    clipObject.AddObject(new DXObject("Image") { Area = clipObject.InnerArea, State = { Anchors = DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom } });
                     clipObject.Size = Size;
                     return clipObject;
                 }
