@@ -76,16 +76,14 @@ namespace DXVision
 
         static Point MousePixel { get { return Point.Round(DXMouseState.Current.WindowPosition); } }
 
+        /// <summary>A press soon after a release is a double click: MouseDoubleClick is raised first, then MouseLeftDown.</summary>
         protected override bool OnMouseLeftDown()
         {
             dragging = false;
-            bool handled = base.OnMouseLeftDown();
-            if (Environment.TickCount - lastLeftUp < 400 && MouseDoubleClick != null)
-            {
+            bool doubleClick = Environment.TickCount - lastLeftUp < 400 && MouseDoubleClick != null;
+            if (doubleClick)
                 MouseDoubleClick(this);
-                handled = true;
-            }
-            return handled;
+            return base.OnMouseLeftDown() || doubleClick;
         }
         protected override bool OnMouseLeftUp()
         {
