@@ -40,9 +40,17 @@ namespace DXVision
             Z = z;
             Visible = true;
         }
+        /// <summary>Hides the rectangle: it leaves the scene at the start of the next frame (the code that hides it may still
+        /// read its area), unless it is shown again before.</summary>
         public void Hide()
         {
             Visible = false;
+            if (Scene != null)
+                DXGame.Current?.InvokeOnStartFrame(() =>
+                {
+                    if (!Visible)
+                        RemoveFromParent();
+                });
         }
     }
 }
