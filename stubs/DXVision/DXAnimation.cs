@@ -16,7 +16,7 @@ namespace DXVision
         /// <summary>Advance with the game's speed and stop while the game is paused.</summary>
         public bool FollowGameSpeed { get; set; }
         public bool Paused { get; set; }
-        /// <summary>Makes the object visible when the animation starts.</summary>
+        /// <summary>Makes the object visible while the animation runs.</summary>
         public bool MakeObjectVisible { get; set; }
 
         public Delegate_OnAnimationFinished OnFinished;
@@ -100,9 +100,9 @@ namespace DXVision
             {
                 _Started = true;
                 step = _Time - Delay;
-                if (MakeObjectVisible && o != null) o.Visible = true;
                 OnStarted?.Invoke(this);
             }
+            if (MakeObjectVisible && o != null) o.Visible = true;
             bool anyOnce = false, allOnceDone = true;
             foreach (var c in Clips.ToList())
             {
