@@ -7,7 +7,7 @@ namespace Security.Tests
 {
     public class SurvivalTests
     {
-        static GameDriver StartSurvival(string name)
+        internal static GameDriver StartSurvival(string name)
         {
             var driver = GameDriver.AtTitleMenu();
             driver.Click("ClicNewSurvival");
@@ -25,7 +25,10 @@ namespace Security.Tests
             var panel = (DXObject)typeof(SelectionController).GetField("bottomPanel", flags).GetValue(driver.Game.CurrentGameSystem);
             for (int i = 0; i < 1000 && ((bool)opening.GetValue(null) || panel.Animation.Animating || !driver.Game.InputEnabled); i++)
                 driver.Frames(1);
-            driver.Frames(10);
+            // The opening pauses the game: the fog shows what the colony sees after a second or so of game time.
+            double started = driver.Game.GameTime;
+            for (int i = 0; i < 300 && driver.Game.GameTime < started + 1500; i++)
+                driver.Frames(1);
             return driver;
         }
 
