@@ -7,7 +7,7 @@ namespace Security.Tests
 {
     public class SurvivalTests
     {
-        static GameDriver StartSurvival(string name)
+        internal static GameDriver StartSurvival(string name)
         {
             var driver = GameDriver.AtTitleMenu();
             driver.Click("ClicNewSurvival");
