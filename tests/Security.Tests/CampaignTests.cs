@@ -1,4 +1,7 @@
+using System.Linq;
 using DXVision;
+using DXVision.GUI;
+using ZX;
 using Xunit;
 
 namespace Security.Tests
@@ -15,6 +18,95 @@ namespace Security.Tests
 
             Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
             Assert.True(ZX.ZXGameState.GetCurrent().InCampaign);
+        }
+
+        /// <summary>A new campaign's map, its hero chosen and its first explanations read.</summary>
+        static GameDriver OpenNewCampaign(string name)
+        {
+            var driver = GameDriver.AtTitleMenu();
+            driver.Click("ClicCampaign");
+            driver.Type(name + System.DateTime.Now.Ticks % 100000);
+            driver.Key(DXKeys.Return);
+            Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
+            for (int i = 0; i < 300 && (!ZXCampaignState.CurrentCampaignState().IsHeroChosen || !ZXGameAccount.GetCurrent().TutorialCampaignPanelMissionsShowed || DXModalScreen.IsInModal); i++)
+            {
+                driver.Frames(1);
+                if (driver.Button("OnFirstHeroClick") != null)
+                    MouseTests.ClickOn(driver, driver.Button("OnFirstHeroClick"), DXMouseState.TButton.Left);
+                else if (DXModalScreen.IsInModal)
+                    driver.Key(DXKeys.Return);
+            }
+            return driver;
+        }
+
+        /// <summary>The first mission, started from its icon at the chosen difficulty (and past the reminder of research left to buy).</summary>
+        static GameDriver StartFirstMission(string name)
+        {
+            var driver = OpenNewCampaign(name);
+            MouseTests.ClickOn(driver, driver.Shown().First(o => o.ID == "M01"), DXMouseState.TButton.Left);
+            driver.Frames(30);
+            for (int i = 0; i < 3 && !(driver.Game.CurrentGameSystem is SelectionController); i++)
+            {
+                driver.Key(DXKeys.Return);
+                driver.Frames(30);
+            }
+            Assert.NotNull(driver.WaitFor<SelectionController>());
+            SurvivalTests.WaitForTheOpening(driver);
+            return driver;
+        }
+
+        [Fact]
+        public void AMissionStartedFromItsIconPutsItsLevelInPlay()
+        {
+            var driver = StartFirstMission("Starter");
+
+            Assert.Equal("M01", DXLevel.Current.Name);
+            Assert.Equal("M01", ZXMission.Current().ID);
+            Assert.Single(driver.Game.EntitiesOfType<ZX.Entities.CommandCenter>());
+            Assert.Equal(2, driver.Game.EntitiesOfType<ZX.Entities.SoldierRegular>().Count());
+        }
+
+        [Fact]
+        public void AMissionWonReturnsToTheMapWithItsRewardAndTheNextMissionOpen()
+        {
+            var driver = StartFirstMission("Winner");
+            int points = ZXCampaignState.CurrentCampaignState().ResearchPoints;
+            // Its goal is a day alive: time runs faster until the victory, read and closed, gives way to the map.
+            driver.Game.GameSpeed = 20;
+            for (int i = 0; i < 3000 && !(driver.Game.CurrentGameSystem is CampaignMapScreen); i++)
+            {
+                driver.Frames(1);
+                if (DXModalScreen.IsInModal)
+                    driver.Key(DXKeys.Return);
+            }
+            driver.Game.GameSpeed = 1;
+
+            Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
+            var campaign = ZXCampaignState.CurrentCampaignState();
+            Assert.True(campaign.IsMissionCompleted(campaign.GetCampaign().FindMission("M01")));
+            Assert.Equal(points + 100, campaign.ResearchPoints);
+            Assert.True(campaign.IsMissionAvailable(campaign.GetCampaign().FindMission("T01")));
+        }
+
+        [Fact]
+        public void AResearchBoughtWithThePointsUnlocksItsEntity()
+        {
+            var driver = OpenNewCampaign("Researcher");
+            driver.Click("OpenResearchSection");
+            // The first time, the section shows how it is used.
+            for (int i = 0; i < 300 && (!ZXGameAccount.GetCurrent().TutorialCampaignPanelResearchShowed || DXModalScreen.IsInModal); i++)
+            {
+                driver.Frames(1);
+                if (DXModalScreen.IsInModal)
+                    driver.Key(DXKeys.Return);
+            }
+            var campaign = ZXCampaignState.CurrentCampaignState();
+            Assert.False(campaign.IsEntityAvailable(typeof(ZX.Entities.Ranger)));
+
+            var tree = driver.Shown().OfType<ZX.GUI.OTechTree>().Single();
+            MouseTests.ClickOn(driver, tree.Tree.Items.Single(item => item.ID == "R01").ScnObject, DXMouseState.TButton.Left);
+            Assert.Equal(0, campaign.ResearchPoints);
+            Assert.True(campaign.IsEntityAvailable(typeof(ZX.Entities.Ranger)));
         }
     }
 }

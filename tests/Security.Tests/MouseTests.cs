@@ -13,10 +13,15 @@ namespace Security.Tests
     /// <summary>What the player clicks in the window: the level's panel, the map, the campaign map.</summary>
     public class MouseTests
     {
-        /// <summary>A click of the mouse button at the window point in the middle of the object.</summary>
-        static void ClickOn(GameDriver driver, DXObject o, DXMouseState.TButton button)
+        /// <summary>A click of the mouse button at the window point in the middle of the object's part that shows (what
+        /// holds it may clip it).</summary>
+        internal static void ClickOn(GameDriver driver, DXObject o, DXMouseState.TButton button)
         {
-            var pixel = Point.Round(o.PixelAreaCenter);
+            var shown = o.PixelArea;
+            for (var holder = o.Parent; holder != null; holder = holder.Parent)
+                if (holder.Clip)
+                    shown.Intersect(holder.PixelArea);
+            var pixel = Point.Round(new PointF(shown.X + shown.Width / 2, shown.Y + shown.Height / 2));
             driver.Game.Engine_MouseMove(pixel);
             driver.Frames(2);
             driver.Game.Engine_MouseDown(pixel, button);

@@ -16,6 +16,13 @@ namespace Security.Tests
             driver.Frames(30);
             driver.Key(DXKeys.Return);
             Assert.NotNull(driver.WaitFor<SelectionController>());
+            WaitForTheOpening(driver);
+            return driver;
+        }
+
+        /// <summary>Runs a level's start until the player has control.</summary>
+        internal static void WaitForTheOpening(GameDriver driver)
+        {
             // The level's script may open a message at its start: read and closed.
             driver.Frames(60);
             driver.Button("CreateInfoWindow")?.Activate();
@@ -29,7 +36,6 @@ namespace Security.Tests
             double started = driver.Game.GameTime;
             for (int i = 0; i < 300 && driver.Game.GameTime < started + 1500; i++)
                 driver.Frames(1);
-            return driver;
         }
 
         [Fact]
