@@ -206,7 +206,8 @@ namespace ZX
 
         /// <summary>
         /// Seeds the state from a level played for the first time: the mission id, the activity
-        /// layer at the level's size and the starting resources.
+        /// layer at the level's size and, once the level's entities are in play (at the start of
+        /// the next frame), the starting resources.
         /// </summary>
         public void StartLevel(DXLevel level)
         {
@@ -214,8 +215,7 @@ namespace ZX
             m_LayerActivity = new int[level.NCells, level.NCells];
             m_ElapsedGameMS = 0;
             m_LastGameTime = -1;
-            AddInitialResources();
-            RefreshResourceStats();
+            DXGame.Current.InvokeOnStartFrame(AddInitialResources);
         }
 
         /// <summary>

@@ -159,10 +159,10 @@ namespace DXVision
                 return new Rectangle(l, t, Math.Max(0, r - l), Math.Max(0, b - t));
             }
         }
-        /// <summary>True when the entity blocks sight (its block mask has the opaque bit, 2) at the cell.</summary>
+        /// <summary>True when the entity's image covers the cell: no image is drawn, so it covers its whole cell area.</summary>
         public bool IsOpaqueAtCell(int x, int y)
         {
-            return (PathfindingBlockMask & 2u) != 0 && CellArea.Contains(x, y);
+            return CellArea.Contains(x, y);
         }
         /// <summary>The height between the last two AI iterations, for drawing.</summary>
         public float HInterpolated

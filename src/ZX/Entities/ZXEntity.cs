@@ -869,7 +869,7 @@ namespace ZX.Entities
                     else if (nature == ZXNatureType.Empire)
                         _BodyCategoryMask |= (uint)ZXBodyMask.Empire;
 
-                    if (Team == ZXTeamType.None)
+                    if (Team == ZXTeamType.Player)
                         _BodyCategoryMask |= 32u;
                     else if (Team == ZXTeamType.NeutralJoinable)
                         _BodyCategoryMask |= (uint)ZXBodyMask.NeutralJoinable;
