@@ -190,6 +190,7 @@ internal sealed partial class GameMain
             {
                 if (!IsInCampaignMission(state))
                     state.LevelState.CurrentGeneratedLevel = DXLevel.Current;
+                state.LevelState.KeepLevelEntities(DXLevel.Current);
                 DXGameState clock = new DXGameState();
                 clock.Capture();
                 entries.Add(new KeyValuePair<string, object>(SaveClockEntry, clock));
@@ -265,7 +266,7 @@ internal sealed partial class GameMain
     /// <summary>
     /// The level a saved game plays on: the mission's map in a campaign, else the level kept in the
     /// level state (the map drawer then spawns nothing, the saved entities come back instead), else
-    /// the random level of the survival parameters.
+    /// the random level of the survival parameters, made again under the id it was saved with.
     /// </summary>
     static DXLevel GetLevelOfSave(ZXGameState state)
     {
@@ -278,7 +279,12 @@ internal sealed partial class GameMain
         if (state.LevelState.CurrentGeneratedLevel != null)
             return state.LevelState.CurrentGeneratedLevel;
         if (state.SurvivalModeParams != null)
-            return LevelGenerator.GenerateLevel(state.SurvivalModeParams);
+        {
+            // The same seed makes the same map again: the level the state was saved on.
+            DXLevel level = LevelGenerator.GenerateLevel(state.SurvivalModeParams);
+            level.ID = state.LevelState.IDCurrentMission;
+            return level;
+        }
         throw new InvalidDataException("The saved game holds no level.");
     }
 

@@ -821,6 +821,29 @@ namespace ZX
         }
 
         /// <summary>
+        /// Keeps for the save the level's entities that carry CSalvable (those that loading puts
+        /// back in place of the level's own): one that allows it by its template and place only,
+        /// every other one whole.
+        /// </summary>
+        public void KeepLevelEntities(DXLevel level)
+        {
+            LevelEntities.Clear();
+            LevelFastSerializedEntities.Clear();
+            foreach (DXEntity entity in level.Entities.Where(e => e.HasComponent<CSalvable>()))
+            {
+                if ((entity as ZXEntity)?.UseFastSerializing == true)
+                {
+                    List<FastSerializedEntity> entities;
+                    if (!LevelFastSerializedEntities.TryGetValue(entity.Template.ID, out entities))
+                        LevelFastSerializedEntities[entity.Template.ID] = entities = new List<FastSerializedEntity>();
+                    entities.Add(new FastSerializedEntity { A = entity.ID, B = entity.Position });
+                }
+                else
+                    LevelEntities[entity.ID] = entity;
+            }
+        }
+
+        /// <summary>
         /// The player's control groups, NControlGroups lists.
         /// </summary>
         public List<ZXEntity>[] GetPlayerSelectionGroups()

@@ -217,6 +217,8 @@ namespace DXVision
         #endregion
 
         #region Components
+        /// <summary>A save leaves the components out: a loaded entity gets them again from its template when it is set up.</summary>
+        [Serialization.ExcludeFromSerialization]
         public List<DXComponent> Components { get { return components; } }
         public virtual List<Type> DefaultComponents { get { return new List<Type>(); } }
 
@@ -285,11 +287,15 @@ namespace DXVision
         #endregion
 
         #region Lifecycle
-        /// <summary>Runs once after creation from a template: instance init, then the default components.</summary>
+        /// <summary>Runs once after creation from a template (or loading from a save): the template's components, instance init,
+        /// then the default components.</summary>
         internal void Engine_Init()
         {
             if (initialized)
                 return;
+            if (Template != null)
+                foreach (var c in Template.Components)
+                    AddComponent(Template.CopyOf(c));
             OnInitInstance();
             foreach (var type in DefaultComponents ?? new List<Type>())
                 if (!components.Any(c => c.GetType() == type))
@@ -545,6 +551,8 @@ namespace DXVision
         #endregion
 
         #region Physics
+        /// <summary>The body in the physics world; a save leaves it out, and the entity gets a new one when it enters a scene.</summary>
+        [Serialization.ExcludeFromSerialization]
         public DXPhysicBody Body { get; set; }
         public bool PhysicsDisabled { get; set; }
         public virtual DXBodyType PhysicalType { get { return Template?.PhysicalType ?? DXBodyType.None; } }

@@ -13,6 +13,7 @@ namespace DXVision
 
         public ulong IDEntity { get; set; }
 
+        [Serialization.ExcludeFromSerialization]
         public T Entity
         {
             get

@@ -82,7 +82,7 @@ namespace DXVision
                 entity.AddComponent(CopyOf(component));
             }
         }
-        DXComponent CopyOf(DXComponent component)
+        internal DXComponent CopyOf(DXComponent component)
         {
             var copy = (DXComponent)Activator.CreateInstance(component.GetType(), true);
             copy.TemplateConfiguration = GetComponentTemplateConfiguration(component.GetType());
@@ -130,8 +130,6 @@ namespace DXVision
             e.Template = this;
             e.Name = Name;
             e.Size = new SizeF(Width, Height);
-            foreach (var c in Components)
-                e.AddComponent(CopyOf(c));
             e.Engine_Init();
             return e;
         }

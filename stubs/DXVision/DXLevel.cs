@@ -86,11 +86,16 @@ namespace DXVision
             Entities.Remove(entity);
             entity.Dispose();
         }
-        /// <summary>Puts a level entity in play: its scene object goes under the level's scene object.</summary>
+        /// <summary>Puts a level entity in play: its scene object goes under the level's scene object (from a loading
+        /// thread: at the start of the next frame, as in CreateSceneObject).</summary>
         public void CreateEntitySceneObject(DXEntity entity)
         {
             AddEntity(entity);
-            if (CurrentSceneObject != null)
+            if (CurrentSceneObject == null)
+                return;
+            if (DXGame.Current != null && DXScene.Current.Engine_IsOffSceneThread)
+                DXGame.Current.InvokeOnStartFrame(() => entity.AddToScene());
+            else
                 entity.AddToScene();
         }
 
