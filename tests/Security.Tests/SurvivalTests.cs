@@ -146,5 +146,116 @@ namespace Security.Tests
             driver.Frames(200);
             Assert.True(building.GetLife().Life > start, building + " life " + building.GetLife().Life);
         }
+
+        /// <summary>The command centre's Build button for T, pressed, then a click on the nearest cell around the centre
+        /// (within range, and where wanted) that the cursor allows.</summary>
+        static void BuildFromCentre<T>(GameDriver driver, int range, System.Func<System.Drawing.Point, bool> wanted)
+        {
+            var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
+            driver.ClickAt(centre.Position, DXMouseState.TButton.Left);
+            var panel = (ZX.GUI.ZXControlCommandsManager)typeof(SelectionController).GetField("commandsManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(driver.Game.CurrentGameSystem);
+            var build = Enumerable.Range(0, 15).Select(i => panel[i % 5, i / 5]).First(c => c.Visible && (c.Tag as ZX.Commands.Build)?.EntityType == typeof(T));
+            lock (DXGame.SyncLogic)
+                build.ScnObject.Engine_MouseDown(DXMouseState.TButton.Left);
+            driver.Frames(2);
+            int side = 2 * range + 1;
+            var cell = Enumerable.Range(0, side * side).Select(i => new System.Drawing.Point(centre.Cell.X - range + i % side, centre.Cell.Y - range + i / side))
+                .OrderBy(c => c.DistanceTo(centre.Cell)).Where(wanted)
+                .First(c => { driver.MoveTo(DXWorldGrid.PointFromCell_Center(c)); return ZXEntity.PlacementError == null; });
+            driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Left);
+        }
+
+        [Fact]
+        public void AGatheringBuildingCostsItsPriceAndFillsTheStock()
+        {
+            var driver = StartSurvival("Gatherer");
+            var level = ZX.ZXLevelState.GetCurrent();
+            int wood = level.Wood;
+            // A sawmill stands by the woods.
+            var woods = TerrainResourceMap.GetCurrent();
+            BuildFromCentre<Sawmill>(driver, 12, c => Enumerable.Range(0, 25).Any(j => DXWorldGrid.ExistCell(c.X - 2 + j % 5, c.Y - 2 + j / 5) && woods[c.X - 2 + j % 5, c.Y - 2 + j / 5] == ZX.ZXTerrainResourceType.Wood));
+            driver.Frames(10);
+            Assert.Single(driver.Game.EntitiesOfType<Sawmill>());
+            Assert.Equal(wood - 20, level.Wood);
+
+            // Built, then a generation later the stock has the wood cut around it.
+            for (int i = 0; i < 100 && level.Wood <= wood - 20; i++)
+                driver.Frames(10);
+            Assert.True(level.Wood > wood - 20, "wood " + level.Wood);
+        }
+
+        [Fact]
+        public void ASavedColonyLoadsBackWithItsBuildingAndClock()
+        {
+            var driver = StartSurvival("Keeper");
+            var level = ZX.ZXLevelState.GetCurrent();
+            BuildFromCentre<TentHouse>(driver, 7, c => true);
+            driver.Frames(60);
+            var place = Assert.Single(driver.Game.EntitiesOfType<TentHouse>()).CellArea;
+            long clock = level.ElapsedGameMS;
+            int wood = level.Wood;
+
+            // Escape leaves the building mode, then opens the menu: save and exit, then load.
+            for (int i = 0; i < 3 && driver.Button("RestartLevel") == null; i++)
+                driver.Key(DXKeys.Escape);
+            driver.Click("RestartLevel");
+            driver.WaitFor<MainMenuSystem>();
+            driver.Frames(160);
+            driver.Click("ClicLoadGame");
+            driver.Key(DXKeys.Return);
+            Assert.NotNull(driver.WaitFor<SelectionController>());
+            driver.Frames(10);
+
+            level = ZX.ZXLevelState.GetCurrent();
+            Assert.Equal(place, Assert.Single(driver.Game.EntitiesOfType<TentHouse>()).CellArea);
+            Assert.True(level.ElapsedGameMS >= clock, level.ElapsedGameMS + " < " + clock);
+            Assert.Equal(wood, level.Wood);
+            Assert.Single(driver.Game.EntitiesOfType<CommandCenter>());
+        }
+
+        [Fact]
+        public void LosingTheCommandCentreEndsInDefeat()
+        {
+            var driver = StartSurvival("Loser");
+            var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
+            lock (DXGame.SyncLogic)
+                centre.GetLife().TryApplyDamage(100000, false, ZX.ZXDamageType.Shot);
+            for (int i = 0; i < 30 && ZX.ZXLevelState.GetCurrent().EndStatus != ZX.ZXLevelEndStatusType.Lost; i++)
+                driver.Frames(10);
+            Assert.Equal(ZX.ZXLevelEndStatusType.Lost, ZX.ZXLevelState.GetCurrent().EndStatus);
+
+            // The results come a second later; their button takes the player back to the title menu.
+            for (int i = 0; i < 60 && !(driver.Game.InputEnabled && driver.Button("ShowDialogThenReset") != null); i++)
+                driver.Frames(10);
+            driver.Click("ShowDialogThenReset");
+            Assert.NotNull(driver.WaitFor<MainMenuSystem>());
+        }
+
+        [Fact]
+        public void AMayorIsElectedWhenTheColonyReachesTheFirstSlot()
+        {
+            var driver = StartSurvival("Elector");
+            var level = ZX.ZXLevelState.GetCurrent();
+            // Three tents house the thirty colonists the first slot asks for.
+            for (int n = 0; n < 3; n++)
+            {
+                BuildFromCentre<TentHouse>(driver, 7, c => true);
+                driver.Frames(5);
+            }
+            Assert.Equal(3, driver.Game.EntitiesOfType<TentHouse>().Count());
+
+            // Once they are built the colony elects its mayor among the candidates of the first rank.
+            DXVision.GUI.DXListView candidates = null;
+            for (int i = 0; i < 100 && candidates == null; i++)
+            {
+                driver.Frames(10);
+                candidates = driver.Shown().OfType<DXVision.GUI.DXListView>().LastOrDefault();
+            }
+            Assert.True(candidates != null, "colonists " + level.GetColonists());
+            candidates.SelectedIndex = 0;
+            driver.Click("CreateSelectionWindowWithOptions");
+            var mayor = Assert.Single(level.Mayors);
+            Assert.Equal(1, mayor.Level);
+        }
     }
 }
