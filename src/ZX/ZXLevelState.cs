@@ -206,7 +206,8 @@ namespace ZX
 
         /// <summary>
         /// Seeds the state from a level played for the first time: the mission id, the activity
-        /// layer at the level's size and the starting resources.
+        /// layer at the level's size and, once the level's entities are in play (at the start of
+        /// the next frame), the starting resources.
         /// </summary>
         public void StartLevel(DXLevel level)
         {
@@ -214,8 +215,7 @@ namespace ZX
             m_LayerActivity = new int[level.NCells, level.NCells];
             m_ElapsedGameMS = 0;
             m_LastGameTime = -1;
-            AddInitialResources();
-            RefreshResourceStats();
+            DXGame.Current.InvokeOnStartFrame(AddInitialResources);
         }
 
         /// <summary>
@@ -818,6 +818,29 @@ namespace ZX
                 foreach (List<ZXEntity> group in m_SelectionGroups)
                     group?.Remove(zxEntity);
             LevelEntities.Remove(entity.ID);
+        }
+
+        /// <summary>
+        /// Keeps for the save the level's entities that carry CSalvable (those that loading puts
+        /// back in place of the level's own): one that allows it by its template and place only,
+        /// every other one whole.
+        /// </summary>
+        public void KeepLevelEntities(DXLevel level)
+        {
+            LevelEntities.Clear();
+            LevelFastSerializedEntities.Clear();
+            foreach (DXEntity entity in level.Entities.Where(e => e.HasComponent<CSalvable>()))
+            {
+                if ((entity as ZXEntity)?.UseFastSerializing == true)
+                {
+                    List<FastSerializedEntity> entities;
+                    if (!LevelFastSerializedEntities.TryGetValue(entity.Template.ID, out entities))
+                        LevelFastSerializedEntities[entity.Template.ID] = entities = new List<FastSerializedEntity>();
+                    entities.Add(new FastSerializedEntity { A = entity.ID, B = entity.Position });
+                }
+                else
+                    LevelEntities[entity.ID] = entity;
+            }
         }
 
         /// <summary>
