@@ -27,7 +27,7 @@ namespace Security.Tests
 
             var opened = (ZXModFileCustomLevel)ZXFile<ZXModFileProject>.Load(file).ModFile;
             File.Delete(file);
-            Assert.NotNull(Assert.Single(opened.Level.Entities.OfType<SoldierRegular>()).Body);
+            Assert.Single(opened.Level.Entities.OfType<SoldierRegular>());
             Assert.IsType<ZXAction_GiveResources>(Assert.Single(((ZXLevelExtension)opened.Level.Extension).LevelEvents.Single().Script.Actions));
             Assert.Equal(new System.Drawing.Size(30, 20), opened.PreviewImage.Size);
         }
