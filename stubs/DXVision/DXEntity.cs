@@ -159,10 +159,10 @@ namespace DXVision
                 return new Rectangle(l, t, Math.Max(0, r - l), Math.Max(0, b - t));
             }
         }
-        /// <summary>True when the entity blocks sight (its block mask has the opaque bit, 2) at the cell.</summary>
+        /// <summary>True when the entity's image covers the cell: no image is drawn, so it covers its whole cell area.</summary>
         public bool IsOpaqueAtCell(int x, int y)
         {
-            return (PathfindingBlockMask & 2u) != 0 && CellArea.Contains(x, y);
+            return CellArea.Contains(x, y);
         }
         /// <summary>The height between the last two AI iterations, for drawing.</summary>
         public float HInterpolated
@@ -217,6 +217,8 @@ namespace DXVision
         #endregion
 
         #region Components
+        /// <summary>A save leaves the components out: a loaded entity gets them again from its template when it is set up.</summary>
+        [Serialization.ExcludeFromSerialization]
         public List<DXComponent> Components { get { return components; } }
         public virtual List<Type> DefaultComponents { get { return new List<Type>(); } }
 
@@ -296,14 +298,14 @@ namespace DXVision
         #endregion
 
         #region Lifecycle
-        /// <summary>Runs once after creation from a template: instance init, then the default components.</summary>
+        /// <summary>Runs once after creation from a template (or loading from a save): the template's components, instance init,
+        /// then the default components.</summary>
         internal void Engine_Init()
         {
             if (initialized)
                 return;
-            // An entity read back from a file has no components saved: its template's come back, as on creation.
             if (Template != null)
-                foreach (var c in Template.Components.Where(c => !components.Any(a => a.GetType() == c.GetType())))
+                foreach (var c in Template.Components)
                     AddComponent(Template.CopyOf(c));
             OnInitInstance();
             foreach (var type in DefaultComponents ?? new List<Type>())
@@ -563,6 +565,8 @@ namespace DXVision
         #endregion
 
         #region Physics
+        /// <summary>The body in the physics world; a save leaves it out, and the entity gets a new one when it enters a scene.</summary>
+        [Serialization.ExcludeFromSerialization]
         public DXPhysicBody Body { get; set; }
         public bool PhysicsDisabled { get; set; }
         public virtual DXBodyType PhysicalType { get { return Template?.PhysicalType ?? DXBodyType.None; } }

@@ -130,8 +130,6 @@ namespace DXVision
             e.Template = this;
             e.Name = Name;
             e.Size = new SizeF(Width, Height);
-            foreach (var c in Components)
-                e.AddComponent(CopyOf(c));
             e.Engine_Init();
             return e;
         }
