@@ -2,7 +2,7 @@
 // blank placeholders made the first time an id (or name) is asked for and cached; its entity templates are read
 // from Data/EntityTemplates.csv (columns ID, Name, Class; optional Category, Width and Height in cells, and
 // Components: the template's component classes separated by ';'; Configuration: settings of the components' template
-// configurations, "Component.Property=Value" separated by ';'; PhysicalType: the body type). The sprite sheets are read from Data/Sprites;
+// configurations, "Component.Property=Value" separated by ';', a clip given by its name; PhysicalType: the body type). The sprite sheets are read from Data/Sprites;
 // a level asked for by name is read from its level file in Data/Levels.
 using System;
 using System.Collections.Generic;
@@ -273,7 +273,7 @@ namespace DXVision
         }
 
         /// <summary>Sets one value of a component's template configuration, written "Component.Property=Value".</summary>
-        static void SetTemplateConfiguration(DXEntityTemplate template, string setting, string fileName)
+        void SetTemplateConfiguration(DXEntityTemplate template, string setting, string fileName)
         {
             int dot = setting.IndexOf('.'), equals = setting.IndexOf('=');
             Type componentClass = dot > 0 ? EntityTypeFromString(setting.Substring(0, dot)) : null;
@@ -282,7 +282,8 @@ namespace DXVision
             if (property == null)
                 throw new InvalidDataException(fileName + ": template " + template.ID + " has an unknown configuration '" + setting + "'.");
             string text = setting.Substring(equals + 1).Trim();
-            property.SetValue(configuration, property.PropertyType == typeof(string) ? text : System.ComponentModel.TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(text));
+            property.SetValue(configuration, property.PropertyType == typeof(string) ? text : property.PropertyType == typeof(DXProjectClip) ? ClipFromName(text)
+                : System.ComponentModel.TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(text));
         }
 
         public DXEntityTemplate EntityTemplateFromID(ulong id)

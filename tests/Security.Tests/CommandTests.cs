@@ -101,7 +101,7 @@ namespace Security.Tests
 
         /// <summary>The building of that type placed from the command centre's panel on the first cell around it that the
         /// cursor allows, risen.</summary>
-        static T Construct<T>(GameDriver driver) where T : Building
+        static T Construct<T>(GameDriver driver) where T : Structure
         {
             var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
             Select(driver, centre);
@@ -138,6 +138,26 @@ namespace Security.Tests
             driver.Key(DXKeys.Delete);
             driver.Frames(10);
             Assert.Empty(driver.Game.EntitiesOfType<CottageHouse>());
+        }
+
+        [Fact]
+        public void ASoldierGoesIntoAWatchTowerAndIsUnloaded()
+        {
+            var driver = SurvivalTests.StartSurvival("Garrison");
+            ZXLevelState.GetCurrent().AddWood(20);
+            var tower = Construct<WatchTowerWood>(driver);
+            var holder = tower.GetComponent<ZX.Components.CUnitsHolder>();
+            var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
+            Select(driver, soldier);
+            driver.ClickAt(tower.Position, DXMouseState.TButton.Right);
+            WaitUntil(driver, () => holder.NSlotsUsed == 1);
+            Assert.Equal(1, holder.NSlotsUsed);
+
+            Select(driver, tower);
+            Press(driver, c => c is ExtractAllUnitsFromHolder);
+            driver.ClickAt(new System.Drawing.PointF(tower.Position.X - 3, tower.Position.Y), DXMouseState.TButton.Left);
+            driver.Frames(10);
+            Assert.Equal(0, holder.NSlotsUsed);
         }
 
         [Fact]
