@@ -438,6 +438,9 @@ namespace DXVision
                     // entity is hit within its area.
                     clipObject.AddObject(new DXObject("Image") { Area = clipObject.InnerArea, State = { Anchors = DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom } });
                     clipObject.Size = Size;
+                    // The objects the clip's layout lists are part of the entity's object from the start.
+                    foreach (var projectObject in projectClip.Objects.Values.ToList())
+                        clipObject.GetObjectFromID(projectObject.Name);
                     return clipObject;
                 }
             }

@@ -1,5 +1,5 @@
 // Stand-in for the DXVision engine: the scene object of a project clip. The clip's designed content is not
-// available, so the object starts with only the objects its clip's layout lists, and a child is created (as a blank clip object, which can also hold a text in a placeholder style)
+// available, so the object starts empty and a child is created (as a blank clip object, which can also hold a text in a placeholder style)
 // in an area of its own, beside its siblings, the first time the code asks for it by id; the code then replaces, fills or reads those children.
 using System;
 using System.Collections.Generic;
@@ -27,11 +27,7 @@ namespace DXVision
         {
             CurrentClip = clip;
             FrameIndex = frameIndex;
-            if (clip == null) return;
-            Size = new SizeF(clip.Size.Width * ratio, clip.Size.Height * ratio);
-            // The clip's designed objects (those its layout lists) are there from the start.
-            foreach (var projectObject in clip.Objects.Values.ToList())
-                Engine_GetOrCreate(projectObject.Name);
+            if (clip != null) Size = new SizeF(clip.Size.Width * ratio, clip.Size.Height * ratio);
         }
 
         internal int FrameIndex { get; set; }
