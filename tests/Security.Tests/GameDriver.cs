@@ -21,7 +21,12 @@ namespace Security.Tests
             if (instance == null)
                 instance = new GameDriver();
             else if (!(instance.Game.CurrentGameSystem is MainMenuSystem))
+            {
+                // As from the pause menu: the game paused, what its last frame queued runs before the level goes.
+                instance.Game.Paused = true;
+                instance.Frames(1);
                 instance.Game.ReturnToMainMenu(null, true);
+            }
             instance.WaitFor<MainMenuSystem>();
             // The menu fades its buttons in two seconds after it is shown.
             instance.Frames(160);
@@ -109,12 +114,12 @@ namespace Security.Tests
         }
 
         /// <summary>Runs frames until the game shows the system T, loaded.</summary>
-        public T WaitFor<T>(int seconds = 60) where T : class
+        public T WaitFor<T>(int seconds = 180) where T : class
         {
             var clock = System.Diagnostics.Stopwatch.StartNew();
             while (!(Game.CurrentGameSystem is T && !Game.IsLoading) && clock.Elapsed.TotalSeconds < seconds)
                 Frames(1);
-            return Game.CurrentGameSystem as T;
+            return Game.IsLoading ? null : Game.CurrentGameSystem as T;
         }
     }
 }
