@@ -440,7 +440,7 @@ namespace ZX.Entities
 
             // Only player-side, neutral-joinable and independent entities reveal the map. Other
             // teams' units instead hide when nobody watches them.
-            if (Team == ZXTeamType.None || Team == ZXTeamType.NeutralJoinable || Team == ZXTeamType.Independent)
+            if (Team == ZXTeamType.Player || Team == ZXTeamType.NeutralJoinable || Team == ZXTeamType.Independent)
             {
                 if (this is Colonist == false && this is WorkerRunner == false && templateParams.WatchRange > 0)
                     SetMapWatcher(AddComponent<CMapWatcher>());
