@@ -177,6 +177,9 @@ namespace DXVision
                 if (inSceneSet.Add(entity))
                     inScene.Add(entity);
             byID[entity.ID] = entity;
+            // Its scene object stands where it is from the start, not only from the next frame.
+            if (entity.SceneObject != null && entity.CacheWorldPosition)
+                entity.SceneObject.Center = DXWorldGrid.ScenePointFromWorldPoint(entity.Position, entity.H);
         }
         internal void Engine_RemoveFromScene(DXEntity entity)
         {
