@@ -43,7 +43,14 @@ namespace Security.Tests
         static GameDriver StartFirstMission(string name)
         {
             var driver = OpenNewCampaign(name);
-            MouseTests.ClickOn(driver, driver.Shown().First(o => o.ID == "M01"), DXMouseState.TButton.Left);
+            StartMission(driver, "M01");
+            return driver;
+        }
+
+        /// <summary>The mission started from its icon, its window's questions answered yes.</summary>
+        static void StartMission(GameDriver driver, string id)
+        {
+            MouseTests.ClickOn(driver, driver.Shown().First(o => o.ID == id), DXMouseState.TButton.Left);
             driver.Frames(30);
             for (int i = 0; i < 3 && !(driver.Game.CurrentGameSystem is SelectionController); i++)
             {
@@ -52,7 +59,20 @@ namespace Security.Tests
             }
             Assert.NotNull(driver.WaitFor<SelectionController>());
             SurvivalTests.WaitForTheOpening(driver);
-            return driver;
+        }
+
+        /// <summary>The mission played on, each message read and closed, until the campaign map is back and takes clicks
+        /// (once it has shown the missions that opened).</summary>
+        static void PlayOnToTheMap(GameDriver driver)
+        {
+            var enabled = typeof(CampaignMapScreen).GetField("isMissionSelectionEnabled", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            for (int i = 0; i < 3000 && !(driver.Game.CurrentGameSystem is CampaignMapScreen && (bool)enabled.GetValue(driver.Game.CurrentGameSystem) && !DXModalScreen.IsInModal); i++)
+            {
+                driver.Frames(1);
+                if (DXModalScreen.IsInModal)
+                    driver.Key(DXKeys.Return);
+            }
+            Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
         }
 
         [Fact]
@@ -73,19 +93,43 @@ namespace Security.Tests
             int points = ZXCampaignState.CurrentCampaignState().ResearchPoints;
             // Its goal is a day alive: time runs faster until the victory, read and closed, gives way to the map.
             driver.Game.GameSpeed = 20;
-            for (int i = 0; i < 3000 && !(driver.Game.CurrentGameSystem is CampaignMapScreen); i++)
-            {
-                driver.Frames(1);
-                if (DXModalScreen.IsInModal)
-                    driver.Key(DXKeys.Return);
-            }
+            PlayOnToTheMap(driver);
             driver.Game.GameSpeed = 1;
 
-            Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
             var campaign = ZXCampaignState.CurrentCampaignState();
             Assert.True(campaign.IsMissionCompleted(campaign.GetCampaign().FindMission("M01")));
             Assert.Equal(points + 100, campaign.ResearchPoints);
             Assert.True(campaign.IsMissionAvailable(campaign.GetCampaign().FindMission("T01")));
+        }
+
+        [Fact]
+        public void ATacticMissionWonAtItsExitReturnsToTheMapWithAPerkToChooseAndNewsToRead()
+        {
+            var driver = StartFirstMission("Tactician");
+            driver.Game.GameSpeed = 20;
+            PlayOnToTheMap(driver);
+            driver.Game.GameSpeed = 1;
+            StartMission(driver, "T01");
+            Assert.Equal("T01", DXLevel.Current.Name);
+
+            // The level opens on the hero, who is clicked; the view is scrolled down to the exit, and the hero sent there by a
+            // right click on it.
+            var hero = ZX.Entities.Hero.FindHero();
+            var exit = ZX.Entities.MapEntrance.FindExit();
+            Assert.True(DXScene.ScreenArea.Contains(hero.SceneObject.PixelArea));
+            driver.ClickAt(hero.Position, DXMouseState.TButton.Left);
+            driver.Game.Engine_KeyDown(DXKeys.Down);
+            for (int i = 0; i < 300 && exit.SceneObject.PixelArea.Bottom > DXScene.ScreenArea.Height / 2; i++)
+                driver.Frames(1);
+            driver.Game.Engine_KeyUp(DXKeys.Down);
+            Assert.True(DXScene.ScreenArea.Contains(exit.SceneObject.PixelArea));
+            MouseTests.ClickOn(driver, exit.SceneObject, DXMouseState.TButton.Right);
+            PlayOnToTheMap(driver);
+
+            var campaign = ZXCampaignState.CurrentCampaignState();
+            Assert.True(campaign.IsMissionCompleted(campaign.GetCampaign().FindMission("T01")));
+            Assert.True(campaign.HeroPerksAvailable > 0);
+            Assert.Contains(ZXNews.allNews, news => news.Unlocked && !news.Watched);
         }
 
         [Fact]
