@@ -9,6 +9,8 @@ namespace DXVision
         DXComponentConfiguration componentConfiguration;
         DXTemplateConfiguration templateConfiguration;
 
+        /// <summary>The owner; a save holds the component in its entity's list, which attaches it again when read.</summary>
+        [Serialization.ExcludeFromSerialization]
         public DXEntity Entity { get; private set; }
 
         public virtual string Description { get { return GetType().Name; } }
@@ -29,7 +31,8 @@ namespace DXVision
             }
             set { componentConfiguration = value; }
         }
-        /// <summary>Per-template settings, shared by every entity of the template.</summary>
+        /// <summary>Per-template settings, shared by every entity of the template: a save leaves them to the template.</summary>
+        [Serialization.ExcludeFromSerialization]
         public DXTemplateConfiguration TemplateConfiguration
         {
             get

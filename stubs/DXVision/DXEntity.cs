@@ -19,6 +19,7 @@ namespace DXVision
         Rectangle registeredArea = Rectangle.Empty;
         uint registeredMask;
         bool initialized;
+        bool componentsRead;
         bool loaded;
         float width = 1f, height = 1f;
 
@@ -217,9 +218,18 @@ namespace DXVision
         #endregion
 
         #region Components
-        /// <summary>A save leaves the components out: a loaded entity gets them again from its template when it is set up.</summary>
-        [Serialization.ExcludeFromSerialization]
-        public List<DXComponent> Components { get { return components; } }
+        /// <summary>A save holds the components with their state; reading one attaches them again, and the loaded entity
+        /// takes no more from its template.</summary>
+        public List<DXComponent> Components
+        {
+            get { return components; }
+            private set
+            {
+                componentsRead = true;
+                foreach (var c in value)
+                    AddComponent(c);
+            }
+        }
         public virtual List<Type> DefaultComponents { get { return new List<Type>(); } }
 
         public IEnumerable<DXComponent> GetComponents()
@@ -298,13 +308,13 @@ namespace DXVision
         #endregion
 
         #region Lifecycle
-        /// <summary>Runs once after creation from a template (or loading from a save): the template's components, instance init,
-        /// then the default components.</summary>
+        /// <summary>Runs once after creation from a template (or loading from a save): the template's components (unless
+        /// the save held them), instance init, then the default components.</summary>
         internal void Engine_Init()
         {
             if (initialized)
                 return;
-            if (Template != null)
+            if (Template != null && !componentsRead)
                 foreach (var c in Template.Components)
                     AddComponent(Template.CopyOf(c));
             OnInitInstance();

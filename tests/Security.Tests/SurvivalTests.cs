@@ -201,6 +201,11 @@ namespace Security.Tests
             BuildFromCentre<TentHouse>(driver, 7, c => true);
             driver.Frames(60);
             var place = Assert.Single(driver.Game.EntitiesOfType<TentHouse>()).CellArea;
+            var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
+            lock (DXGame.SyncLogic)
+                soldier.GetLife().TryApplyDamage(7, false, ZX.ZXDamageType.Shot);
+            driver.Frames(5);
+            int life = soldier.GetLife().Life;
             long clock = level.ElapsedGameMS;
             int wood = level.Wood;
 
@@ -216,10 +221,19 @@ namespace Security.Tests
             driver.Frames(10);
 
             level = ZX.ZXLevelState.GetCurrent();
-            Assert.Equal(place, Assert.Single(driver.Game.EntitiesOfType<TentHouse>()).CellArea);
+            var tent = Assert.Single(driver.Game.EntitiesOfType<TentHouse>());
+            Assert.Equal(place, tent.CellArea);
             Assert.True(level.ElapsedGameMS >= clock, level.ElapsedGameMS + " < " + clock);
             Assert.Equal(wood, level.Wood);
             Assert.Single(driver.Game.EntitiesOfType<CommandCenter>());
+            Assert.Equal(life, driver.Game.EntitiesOfType<SoldierRegular>().Single(s => s.ID == soldier.ID).GetLife().Life);
+
+            // The tent, still rising, goes on once the game is resumed and is finished.
+            Assert.True(tent.IsBeingBuilt);
+            driver.Key(DXKeys.Space);
+            for (int i = 0; i < 150 && tent.IsBeingBuilt; i++)
+                driver.Frames(10);
+            Assert.False(tent.IsBeingBuilt, tent + " life " + tent.GetLife().Life);
         }
 
         [Fact]

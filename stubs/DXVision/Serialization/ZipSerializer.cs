@@ -169,19 +169,19 @@ namespace DXVision.Serialization
             }
         }
 
-        /// <summary>An image (a file's preview) is saved as its pixels, in PNG.</summary>
+        /// <summary>An image (a file's preview, an engine image such as a map's mask) is saved as its pixels, in PNG.</summary>
         sealed class ImageConverter : JsonConverter
         {
             public override bool CanConvert(Type objectType)
             {
-                return typeof(System.Drawing.Image).IsAssignableFrom(objectType);
+                return typeof(System.Drawing.Image).IsAssignableFrom(objectType) || typeof(DXImage).IsAssignableFrom(objectType);
             }
 
             public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
             {
                 using (var stream = new MemoryStream())
                 {
-                    ((System.Drawing.Image)value).Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                    ((value as DXImage)?.GetBitmap() ?? (System.Drawing.Image)value).Save(stream, System.Drawing.Imaging.ImageFormat.Png);
                     writer.WriteValue(stream.ToArray());
                 }
             }
@@ -192,7 +192,10 @@ namespace DXVision.Serialization
                     return null;
                 using (var stream = new MemoryStream(Convert.FromBase64String((string)reader.Value)))
                 using (var image = System.Drawing.Image.FromStream(stream))
-                    return new System.Drawing.Bitmap(image);
+                {
+                    var bitmap = new System.Drawing.Bitmap(image);
+                    return typeof(DXImage).IsAssignableFrom(objectType) ? new DXImage(bitmap) : (object)bitmap;
+                }
             }
         }
 
