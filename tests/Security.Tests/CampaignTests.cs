@@ -21,7 +21,7 @@ namespace Security.Tests
         }
 
         /// <summary>A new campaign's map, its hero chosen and its first explanations read.</summary>
-        static GameDriver OpenNewCampaign(string name)
+        internal static GameDriver OpenNewCampaign(string name)
         {
             var driver = GameDriver.AtTitleMenu();
             driver.Click("ClicCampaign");

@@ -106,9 +106,9 @@ namespace Security.Tests
             var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
             Select(driver, centre);
             Press(driver, c => c is Build b && b.EntityType == typeof(T));
-            // Cells in front of the centre first, so that its image does not cover the building's.
+            // Not where the centre's image stands: it would take the clicks meant for the building.
             var cell = Enumerable.Range(0, 15 * 15).Select(i => new System.Drawing.Point(centre.Cell.X - 7 + i % 15, centre.Cell.Y - 7 + i / 15))
-                .OrderBy(c => c.X + c.Y <= centre.Cell.X + centre.Cell.Y).ThenBy(c => Math.Abs(c.X - centre.Cell.X) + Math.Abs(c.Y - centre.Cell.Y))
+                .Where(c => !centre.SceneObject.PixelArea.Contains(driver.PixelOf(DXWorldGrid.PointFromCell_Center(c))))
                 .First(c => { driver.MoveTo(DXWorldGrid.PointFromCell_Center(c)); return ZXEntity.PlacementError == null; });
             driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Left);
             // A right click ends the placing of more.

@@ -100,17 +100,30 @@ namespace Security.Tests
         /// <summary>The mouse moved to the window point under the world point p.</summary>
         public Point MoveTo(System.Drawing.PointF p)
         {
-            var pixel = Point.Round(DXScene.Current.Engine_RootToPixel(DXWorldGrid.ScenePointFromWorldPoint(p)));
+            var pixel = PixelOf(p);
             Game.Engine_MouseMove(pixel);
             Frames(2);
             return pixel;
         }
+
+        /// <summary>The window point under the world point p.</summary>
+        public Point PixelOf(System.Drawing.PointF p) => Point.Round(DXScene.Current.Engine_RootToPixel(DXWorldGrid.ScenePointFromWorldPoint(p)));
 
         public void Type(string text)
         {
             Shown().OfType<DXEditBoxObject>().Last().Text = "";
             foreach (char c in text)
                 Game.Engine_KeyPress(c);
+        }
+
+        /// <summary>Back at the title menu (after a save and exit), the newest save loaded.</summary>
+        public T LoadTheSave<T>() where T : class
+        {
+            WaitFor<MainMenuSystem>();
+            Frames(160);
+            Click("ClicLoadGame");
+            Key(DXKeys.Return);
+            return WaitFor<T>();
         }
 
         /// <summary>Runs frames until the game shows the system T, loaded.</summary>

@@ -87,21 +87,7 @@ namespace Security.Tests
         [Fact]
         public void AClickOnTheFirstMissionOpensItsWindow()
         {
-            var driver = GameDriver.AtTitleMenu();
-            driver.Click("ClicCampaign");
-            driver.Type("Mapper" + System.DateTime.Now.Ticks % 100000);
-            driver.Key(DXKeys.Return);
-            Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
-            // the new campaign's map asks for the hero and, the first time, shows how it is used
-            for (int i = 0; i < 300 && (!ZX.ZXCampaignState.CurrentCampaignState().IsHeroChosen || !ZX.ZXGameAccount.GetCurrent().TutorialCampaignPanelMissionsShowed || DXModalScreen.IsInModal); i++)
-            {
-                driver.Frames(1);
-                if (driver.Button("OnFirstHeroClick") != null)
-                    ClickOn(driver, driver.Button("OnFirstHeroClick"), DXMouseState.TButton.Left);
-                else if (DXModalScreen.IsInModal)
-                    driver.Key(DXKeys.Return);
-            }
-
+            var driver = CampaignTests.OpenNewCampaign("Mapper");
             ClickOn(driver, driver.Shown().First(o => o.ID == "M01"), DXMouseState.TButton.Left);
             // the first mission clicked asks for the campaign's difficulty
             driver.Frames(30);

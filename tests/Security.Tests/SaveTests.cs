@@ -44,12 +44,7 @@ namespace Security.Tests
             // The map's menu: save and back to the title menu.
             driver.Click("OnPrimaryClick");
             driver.Click("StartCampaignGame");
-            driver.WaitFor<MainMenuSystem>();
-            driver.Frames(160);
-
-            driver.Click("ClicLoadGame");
-            driver.Key(DXKeys.Return);
-            Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
+            Assert.NotNull(driver.LoadTheSave<CampaignMapScreen>());
             driver.Frames(300);
             driver.Click("OnStaticClick");
             Assert.Contains(driver.Shown().OfType<ZX.GUI.ZXWindow>(), w => w.Title == GameComponentBase.LookupText("ZXMission_VictoryTitleCampaign"));

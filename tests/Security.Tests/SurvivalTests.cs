@@ -60,12 +60,7 @@ namespace Security.Tests
             double saved = driver.Game.GameTime;
             driver.Key(DXKeys.Escape);
             driver.Click("RestartLevel");
-            driver.WaitFor<MainMenuSystem>();
-            driver.Frames(160);
-
-            driver.Click("ClicLoadGame");
-            driver.Key(DXKeys.Return);
-            Assert.NotNull(driver.WaitFor<SelectionController>());
+            Assert.NotNull(driver.LoadTheSave<SelectionController>());
             Assert.Equal("Saver", ZX.ZXGameState.GetCurrent().Name);
             Assert.True(driver.Game.GameTime >= saved, driver.Game.GameTime + " < " + saved);
             Assert.NotEmpty(driver.Game.EntitiesOfType<CommandCenter>());
@@ -180,8 +175,11 @@ namespace Security.Tests
             var driver = StartSurvival("Gatherer");
             var level = ZX.ZXLevelState.GetCurrent();
             int wood = level.Wood;
-            // A sawmill stands by the woods.
+            // A sawmill stands by the woods: a generated map may have none in the colony's reach, so a row is planted there.
             var woods = TerrainResourceMap.GetCurrent();
+            var centre = driver.Game.EntitiesOfType<CommandCenter>().First().Cell;
+            for (int y = -3; y <= 3; y++)
+                woods.TerrainResourceCells[centre.X + 5, centre.Y + y] = ZX.ZXTerrainResourceType.Wood;
             BuildFromCentre<Sawmill>(driver, 12, c => Enumerable.Range(0, 25).Any(j => DXWorldGrid.ExistCell(c.X - 2 + j % 5, c.Y - 2 + j / 5) && woods[c.X - 2 + j % 5, c.Y - 2 + j / 5] == ZX.ZXTerrainResourceType.Wood));
             driver.Frames(10);
             Assert.Single(driver.Game.EntitiesOfType<Sawmill>());
@@ -213,11 +211,7 @@ namespace Security.Tests
             for (int i = 0; i < 3 && driver.Button("RestartLevel") == null; i++)
                 driver.Key(DXKeys.Escape);
             driver.Click("RestartLevel");
-            driver.WaitFor<MainMenuSystem>();
-            driver.Frames(160);
-            driver.Click("ClicLoadGame");
-            driver.Key(DXKeys.Return);
-            Assert.NotNull(driver.WaitFor<SelectionController>());
+            Assert.NotNull(driver.LoadTheSave<SelectionController>());
             driver.Frames(10);
 
             level = ZX.ZXLevelState.GetCurrent();
