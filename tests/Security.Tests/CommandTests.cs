@@ -24,9 +24,24 @@ namespace Security.Tests
             driver.Frames(2);
         }
 
+        /// <summary>A click on the entity, the view first scrolled to it and the pointer on a part of it that shows, as a player does.</summary>
+        static void ClickOn(GameDriver driver, ZXEntity entity, DXMouseState.TButton button)
+        {
+            DXScene.Current.CameraCenter = DXWorldGrid.ScenePointFromWorldPoint(entity.Position);
+            driver.Frames(2);
+            var area = entity.SceneObject.PixelArea;
+            var pixel = Enumerable.Range(0, 25).OrderBy(i => Math.Abs(i % 5 - 2) + Math.Abs(i / 5 - 2))
+                .Select(i => System.Drawing.Point.Round(new System.Drawing.PointF(area.X + area.Width * (i % 5 + 0.5f) / 5, area.Y + area.Height * (i / 5 + 0.5f) / 5)))
+                .FirstOrDefault(p => { driver.Game.Engine_MouseMove(p); driver.Frames(2); return SelectionController.GetInstance().MouseEntity == entity; });
+            driver.Game.Engine_MouseDown(pixel, button);
+            driver.Frames(1);
+            driver.Game.Engine_MouseUp(pixel, button);
+            driver.Frames(1);
+        }
+
         static void Select(GameDriver driver, ZXEntity entity)
         {
-            driver.ClickAt(entity.Position, DXMouseState.TButton.Left);
+            ClickOn(driver, entity, DXMouseState.TButton.Left);
             Assert.Same(entity, Assert.Single(ZX.Components.CSelectable.SelectedObjects).Entity);
         }
 
@@ -99,16 +114,15 @@ namespace Security.Tests
             Assert.Equal(rangers + 1, driver.Game.EntitiesOfType<Ranger>().Count());
         }
 
-        /// <summary>The building of that type placed from the command centre's panel on the first cell around it that the
+        /// <summary>The building of that type placed from the command centre's panel on the nearest cell around it that the
         /// cursor allows, risen.</summary>
         static T Construct<T>(GameDriver driver) where T : Structure
         {
             var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
             Select(driver, centre);
             Press(driver, c => c is Build b && b.EntityType == typeof(T));
-            // Not where the centre's image stands: it would take the clicks meant for the building.
             var cell = Enumerable.Range(0, 15 * 15).Select(i => new System.Drawing.Point(centre.Cell.X - 7 + i % 15, centre.Cell.Y - 7 + i / 15))
-                .Where(c => !centre.SceneObject.PixelArea.Contains(driver.PixelOf(DXWorldGrid.PointFromCell_Center(c))))
+                .OrderBy(c => c.DistanceTo(centre.Cell))
                 .First(c => { driver.MoveTo(DXWorldGrid.PointFromCell_Center(c)); return ZXEntity.PlacementError == null; });
             driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Left);
             // A right click ends the placing of more.
@@ -151,7 +165,7 @@ namespace Security.Tests
             var holder = tower.GetComponent<ZX.Components.CUnitsHolder>();
             var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
             Select(driver, soldier);
-            driver.ClickAt(tower.Position, DXMouseState.TButton.Right);
+            ClickOn(driver, tower, DXMouseState.TButton.Right);
             WaitUntil(driver, () => holder.NSlotsUsed == 1);
             Assert.Equal(1, holder.NSlotsUsed);
 

@@ -100,14 +100,11 @@ namespace Security.Tests
         /// <summary>The mouse moved to the window point under the world point p.</summary>
         public Point MoveTo(System.Drawing.PointF p)
         {
-            var pixel = PixelOf(p);
+            var pixel = Point.Round(DXScene.Current.Engine_RootToPixel(DXWorldGrid.ScenePointFromWorldPoint(p)));
             Game.Engine_MouseMove(pixel);
             Frames(2);
             return pixel;
         }
-
-        /// <summary>The window point under the world point p.</summary>
-        public Point PixelOf(System.Drawing.PointF p) => Point.Round(DXScene.Current.Engine_RootToPixel(DXWorldGrid.ScenePointFromWorldPoint(p)));
 
         public void Type(string text)
         {
