@@ -460,13 +460,17 @@ namespace DXVision
 
         // Input from the window
 
+        /// <summary>Input goes on while it is enabled, and to an open modal window even while it is not (a message shown
+        /// in a level's opening is read and closed).</summary>
+        bool TakesInput => InputEnabled || GUI.DXModalScreen.IsInModal;
+
         internal void Engine_MouseMove(Point point)
         {
             DXInputState.Current?.Engine_SetMousePosition(point);
             if (leftButtonDown && !IsMouseDragging
                 && Math.Abs(point.X - mouseDownPoint.X) + Math.Abs(point.Y - mouseDownPoint.Y) > 4)
                 IsMouseDragging = true;
-            if (!InputEnabled)
+            if (!TakesInput)
                 return;
             lock (SyncLogic)
             {
@@ -492,7 +496,7 @@ namespace DXVision
                 IsMouseDragging = false;
                 mouseDownPoint = point;
             }
-            if (!InputEnabled)
+            if (!TakesInput)
                 return;
             lock (SyncLogic)
             {
@@ -533,7 +537,7 @@ namespace DXVision
         internal void Engine_MouseUp(Point point, DXMouseState.TButton button)
         {
             DXInputState.Current?.Engine_SetMouseButton(button, false);
-            if (!InputEnabled)
+            if (!TakesInput)
             {
                 if (button == DXMouseState.TButton.Left)
                     CancelMouseDragging();
@@ -547,7 +551,7 @@ namespace DXVision
 
         internal void Engine_MouseWheel(Point point, int delta)
         {
-            if (!InputEnabled)
+            if (!TakesInput)
                 return;
             lock (SyncLogic)
             {
@@ -562,7 +566,7 @@ namespace DXVision
         internal void Engine_KeyDown(DXKeys key)
         {
             DXInputState.Current?.Engine_SetKey(key, true);
-            if (!InputEnabled)
+            if (!TakesInput)
                 return;
             lock (SyncLogic)
             {
@@ -577,7 +581,7 @@ namespace DXVision
         internal void Engine_KeyUp(DXKeys key)
         {
             DXInputState.Current?.Engine_SetKey(key, false);
-            if (!InputEnabled)
+            if (!TakesInput)
                 return;
             lock (SyncLogic)
             {
@@ -591,7 +595,7 @@ namespace DXVision
 
         internal void Engine_KeyPress(char c)
         {
-            if (!InputEnabled)
+            if (!TakesInput)
                 return;
             lock (SyncLogic)
                 DXScene.Current?.Engine_KeyPress(c);

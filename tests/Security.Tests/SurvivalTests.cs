@@ -23,9 +23,10 @@ namespace Security.Tests
         /// <summary>Runs a level's start until the player has control.</summary>
         internal static void WaitForTheOpening(GameDriver driver)
         {
-            // The level's script may open a message at its start: read and closed.
+            // A message may open at the level's start (the opening waits on it): read and closed.
             driver.Frames(60);
-            driver.Button("CreateInfoWindow")?.Activate();
+            if (DXVision.GUI.DXModalScreen.IsInModal)
+                driver.Key(DXKeys.Return);
             // The opening (camera zoom, then the bottom panel sliding in) ends by giving the player control.
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
             var opening = typeof(SelectionController).GetField("isDataLoaded", flags);
