@@ -6,14 +6,7 @@ namespace DXVision
 {
     public class DXPhysicBody : IDisposable
     {
-        // Saves hold the position as it is: set through PhysicPosition it would move the saved rectangle again.
-        [Newtonsoft.Json.JsonProperty]
         PointF physicPosition;
-
-        /// <summary>A body read back from a save, which sets its members.</summary>
-        DXPhysicBody()
-        {
-        }
 
         internal DXPhysicBody(DXEntity entity, DXBodyType type)
         {
@@ -33,7 +26,6 @@ namespace DXVision
         public PointF PhysicVelocity { get; set; }
         public PointF PhysicForce { get; set; }
         public float PhysicAngle { get; set; }
-        [Serialization.ExcludeFromSerialization]
         public PointF PhysicPosition
         {
             get { return physicPosition; }
