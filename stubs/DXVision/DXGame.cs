@@ -490,6 +490,7 @@ namespace DXVision
         internal void Engine_MouseDown(Point point, DXMouseState.TButton button)
         {
             DXInputState.Current?.Engine_SetMouseButton(button, true);
+            DXInputState.Current?.Engine_SetMousePosition(point);
             if (button == DXMouseState.TButton.Left)
             {
                 leftButtonDown = true;
@@ -503,10 +504,12 @@ namespace DXVision
                 var scene = DXScene.Current;
                 if (scene != null)
                 {
+                    // The pressed object is known to the handlers of the press.
+                    if (button == DXMouseState.TButton.Left)
+                        CurrentObjectLeftDownClicked = scene.CurrentObjectAtMouse;
                     scene.Engine_MouseDown(point, button);
                     if (button == DXMouseState.TButton.Left)
                     {
-                        CurrentObjectLeftDownClicked = scene.CurrentObjectAtMouse;
                         if (Editable)
                         {
                             EditObject = scene.CurrentObjectsAtMousePixel.Select(EntityObject).FirstOrDefault(o => o != null);

@@ -330,7 +330,9 @@ namespace DXVision
             // Children above the parent: highest Z first, later added first.
             var children = o.Children.Select((c, i) => (c, i)).OrderByDescending(x => x.c.Z).ThenByDescending(x => x.i).Select(x => x.c).ToList();
             foreach (var c in children) HitAll(c, p, list);
-            if (inside && o.Engine_HasOwnPixels) list.Add(o);
+            // An object picked as a unit's is not while the unit's physics is off: one taken out of play, as into a
+            // building, shows but is not picked.
+            if (inside && o.Engine_HasOwnPixels && !(o.PixelVisibilityMode == DXObject.TPixelVisibilityMode.Unit && o.Entity?.PhysicsDisabled == true)) list.Add(o);
         }
 
         /// <summary>The objects at the pointer, as found by the last pointer move.</summary>
