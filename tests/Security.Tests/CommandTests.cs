@@ -114,23 +114,28 @@ namespace Security.Tests
             Assert.Equal(rangers + 1, driver.Game.EntitiesOfType<Ranger>().Count());
         }
 
-        /// <summary>The building of that type placed from the command centre's panel on the nearest cell around it that the
-        /// cursor allows, risen.</summary>
-        static T Construct<T>(GameDriver driver) where T : Structure
+        /// <summary>The building of that type placed from the command centre's panel on the nearest cell around it (within
+        /// range, and where wanted) that the cursor allows; risen unless asked otherwise.</summary>
+        internal static T Construct<T>(GameDriver driver, bool risen = true, int range = 7, Func<System.Drawing.Point, bool> wanted = null) where T : Structure
         {
             var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
+            var before = driver.Game.EntitiesOfType<T>().ToList();
             Select(driver, centre);
             Press(driver, c => c is Build b && b.EntityType == typeof(T));
-            var cell = Enumerable.Range(0, 15 * 15).Select(i => new System.Drawing.Point(centre.Cell.X - 7 + i % 15, centre.Cell.Y - 7 + i / 15))
-                .OrderBy(c => c.DistanceTo(centre.Cell))
+            int side = 2 * range + 1;
+            var cell = Enumerable.Range(0, side * side).Select(i => new System.Drawing.Point(centre.Cell.X - range + i % side, centre.Cell.Y - range + i / side))
+                .Where(wanted ?? (c => true)).OrderBy(c => c.DistanceTo(centre.Cell))
                 .First(c => { driver.MoveTo(DXWorldGrid.PointFromCell_Center(c)); return ZXEntity.PlacementError == null; });
             driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Left);
             // A right click ends the placing of more.
             driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Right);
             driver.Frames(10);
-            var building = driver.Game.EntitiesOfType<T>().Single();
-            WaitUntil(driver, () => !building.IsBeingBuilt, 2000);
-            Assert.False(building.IsBeingBuilt);
+            var building = driver.Game.EntitiesOfType<T>().Except(before).Single();
+            if (risen)
+            {
+                WaitUntil(driver, () => !building.IsBeingBuilt, 2000);
+                Assert.False(building.IsBeingBuilt);
+            }
             return building;
         }
 

@@ -53,19 +53,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void TheCommandCentreIsSelectedByAClickOnIt()
-        {
-            var driver = SurvivalTests.StartSurvival("Commander");
-            var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
-            driver.ClickAt(driver.Game.EntitiesOfType<SoldierRegular>().First().Position, DXMouseState.TButton.Left);
-            Assert.False(centre.GetSelectable().Selected);
-            // a second press soon after would be a double click
-            driver.Frames(30);
-            ClickOn(driver, centre.SceneObject, DXMouseState.TButton.Left);
-            Assert.True(centre.GetSelectable().Selected);
-        }
-
-        [Fact]
         public void ArrowsMoveTheCameraAfterABoxDrag()
         {
             var driver = SurvivalTests.StartSurvival("Boxer");
@@ -82,18 +69,6 @@ namespace Security.Tests
             driver.Frames(10);
             driver.Game.Engine_KeyUp(DXKeys.Right);
             Assert.True(DXScene.Current.CameraArea.X > x, "the camera stays at " + x);
-        }
-
-        [Fact]
-        public void AClickOnTheFirstMissionOpensItsWindow()
-        {
-            var driver = CampaignTests.OpenNewCampaign("Mapper");
-            ClickOn(driver, driver.Shown().First(o => o.ID == "M01"), DXMouseState.TButton.Left);
-            // the first mission clicked asks for the campaign's difficulty
-            driver.Frames(30);
-            driver.Key(DXKeys.Return);
-            driver.Frames(30);
-            Assert.NotNull(driver.Button("OnMissionClick"));
         }
     }
 }

@@ -35,12 +35,7 @@ namespace Security.Tests
         [Fact]
         public void ACampaignSavedFromItsMapLoadsWithItsStats()
         {
-            var driver = GameDriver.AtTitleMenu();
-            driver.Click("ClicCampaign");
-            driver.Type("Statistician" + DateTime.Now.Ticks % 100000);
-            driver.Key(DXKeys.Return);
-            Assert.NotNull(driver.WaitFor<CampaignMapScreen>());
-            driver.Frames(300);
+            var driver = CampaignTests.OpenNewCampaign("Statistician");
             // The map's menu: save and back to the title menu.
             driver.Click("OnPrimaryClick");
             driver.Click("StartCampaignGame");

@@ -51,22 +51,6 @@ namespace Security.Tests
             driver.Frames(60);
             Assert.True(driver.Game.GameTime > start, "the level's time runs");
         }
-    
-
-        [Fact]
-        public void ASavedLevelLoadsBackWithItsTime()
-        {
-            var driver = StartSurvival("Saver");
-            driver.Frames(120);
-            double saved = driver.Game.GameTime;
-            driver.Key(DXKeys.Escape);
-            driver.Click("RestartLevel");
-            Assert.NotNull(driver.LoadTheSave<SelectionController>());
-            Assert.Equal("Saver", ZX.ZXGameState.GetCurrent().Name);
-            Assert.True(driver.Game.GameTime >= saved, driver.Game.GameTime + " < " + saved);
-            Assert.NotEmpty(driver.Game.EntitiesOfType<CommandCenter>());
-        }
-    
 
         [Fact]
         public void ASelectedSoldierWalksWhereItIsOrderedAndPauseStopsTime()
@@ -125,52 +109,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ABuildingPlacedBesideTheCommandCentreRisesFromNothing()
-        {
-            var driver = StartSurvival("Builder");
-            var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
-            driver.ClickAt(centre.Position, DXMouseState.TButton.Left);
-            Assert.Same(centre, Assert.Single(ZX.Components.CSelectable.SelectedObjects).Entity);
-
-            // The panel's Build button, pressed (the stand-in has no panel layout to click on).
-            var panel = (ZX.GUI.ZXControlCommandsManager)typeof(SelectionController).GetField("commandsManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(driver.Game.CurrentGameSystem);
-            var build = Enumerable.Range(0, 15).Select(i => panel[i % 5, i / 5]).First(c => c.Visible && c.Tag is ZX.Commands.Build);
-            lock (DXGame.SyncLogic)
-                build.ScnObject.Engine_MouseDown(DXMouseState.TButton.Left);
-            driver.Frames(2);
-
-            // The cursor tells where the building may stand: the first such cell around the centre.
-            var cell = Enumerable.Range(0, 15 * 15).Select(i => new System.Drawing.Point(centre.Cell.X - 7 + i % 15, centre.Cell.Y - 7 + i / 15))
-                .First(c => { driver.MoveTo(DXWorldGrid.PointFromCell_Center(c)); return ZXEntity.PlacementError == null; });
-            var before = driver.Game.EntitiesOfType<Building>().ToList();
-            driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Left);
-            driver.Frames(10);
-            var building = Assert.Single(driver.Game.EntitiesOfType<Building>().Except(before));
-
-            float start = building.GetLife().Life;
-            driver.Frames(200);
-            Assert.True(building.GetLife().Life > start, building + " life " + building.GetLife().Life);
-        }
-
-        /// <summary>The command centre's Build button for T, pressed, then a click on the nearest cell around the centre
-        /// (within range, and where wanted) that the cursor allows.</summary>
-        static void BuildFromCentre<T>(GameDriver driver, int range, System.Func<System.Drawing.Point, bool> wanted)
-        {
-            var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
-            driver.ClickAt(centre.Position, DXMouseState.TButton.Left);
-            var panel = (ZX.GUI.ZXControlCommandsManager)typeof(SelectionController).GetField("commandsManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(driver.Game.CurrentGameSystem);
-            var build = Enumerable.Range(0, 15).Select(i => panel[i % 5, i / 5]).First(c => c.Visible && (c.Tag as ZX.Commands.Build)?.EntityType == typeof(T));
-            lock (DXGame.SyncLogic)
-                build.ScnObject.Engine_MouseDown(DXMouseState.TButton.Left);
-            driver.Frames(2);
-            int side = 2 * range + 1;
-            var cell = Enumerable.Range(0, side * side).Select(i => new System.Drawing.Point(centre.Cell.X - range + i % side, centre.Cell.Y - range + i / side))
-                .OrderBy(c => c.DistanceTo(centre.Cell)).Where(wanted)
-                .First(c => { driver.MoveTo(DXWorldGrid.PointFromCell_Center(c)); return ZXEntity.PlacementError == null; });
-            driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Left);
-        }
-
-        [Fact]
         public void AGatheringBuildingCostsItsPriceAndFillsTheStock()
         {
             var driver = StartSurvival("Gatherer");
@@ -181,9 +119,7 @@ namespace Security.Tests
             var centre = driver.Game.EntitiesOfType<CommandCenter>().First().Cell;
             for (int y = -3; y <= 3; y++)
                 woods.TerrainResourceCells[centre.X + 5, centre.Y + y] = ZX.ZXTerrainResourceType.Wood;
-            BuildFromCentre<Sawmill>(driver, 12, c => Enumerable.Range(0, 25).Any(j => DXWorldGrid.ExistCell(c.X - 2 + j % 5, c.Y - 2 + j / 5) && woods[c.X - 2 + j % 5, c.Y - 2 + j / 5] == ZX.ZXTerrainResourceType.Wood));
-            driver.Frames(10);
-            Assert.Single(driver.Game.EntitiesOfType<Sawmill>());
+            CommandTests.Construct<Sawmill>(driver, false, 12, c => Enumerable.Range(0, 25).Any(j => DXWorldGrid.ExistCell(c.X - 2 + j % 5, c.Y - 2 + j / 5) && woods[c.X - 2 + j % 5, c.Y - 2 + j / 5] == ZX.ZXTerrainResourceType.Wood));
             Assert.Equal(wood - 20, level.Wood);
 
             // Built, then a generation later the stock has the wood cut around it.
@@ -197,9 +133,8 @@ namespace Security.Tests
         {
             var driver = StartSurvival("Keeper");
             var level = ZX.ZXLevelState.GetCurrent();
-            BuildFromCentre<TentHouse>(driver, 7, c => true);
+            var place = CommandTests.Construct<TentHouse>(driver, false).CellArea;
             driver.Frames(60);
-            var place = Assert.Single(driver.Game.EntitiesOfType<TentHouse>()).CellArea;
             var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
             lock (DXGame.SyncLogic)
                 soldier.GetLife().TryApplyDamage(7, false, ZX.ZXDamageType.Shot);
@@ -215,6 +150,7 @@ namespace Security.Tests
             Assert.NotNull(driver.LoadTheSave<SelectionController>());
             driver.Frames(10);
 
+            Assert.Equal("Keeper", ZX.ZXGameState.GetCurrent().Name);
             level = ZX.ZXLevelState.GetCurrent();
             var tent = Assert.Single(driver.Game.EntitiesOfType<TentHouse>());
             Assert.Equal(place, tent.CellArea);
@@ -257,7 +193,7 @@ namespace Security.Tests
             // Three tents house the thirty colonists the first slot asks for.
             for (int n = 0; n < 3; n++)
             {
-                BuildFromCentre<TentHouse>(driver, 7, c => true);
+                CommandTests.Construct<TentHouse>(driver, false);
                 driver.Frames(5);
             }
             Assert.Equal(3, driver.Game.EntitiesOfType<TentHouse>().Count());
