@@ -14,22 +14,21 @@ namespace Security.Tests
     {
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        /// <summary>The panel's cell of the command, pressed (the stand-in has no panel layout to click on).</summary>
+        /// <summary>The panel's cell of the command, clicked.</summary>
         static void Press(GameDriver driver, Func<ZXCommand, bool> which)
         {
             var panel = (ZX.GUI.ZXControlCommandsManager)typeof(SelectionController).GetField("commandsManager", Hidden).GetValue(driver.Game.CurrentGameSystem);
             var cell = Enumerable.Range(0, 15).Select(i => panel[i % 5, i / 5]).First(c => c.Visible && c.Tag is ZXCommand && which((ZXCommand)c.Tag));
-            lock (DXGame.SyncLogic)
-                cell.ScnObject.Engine_MouseDown(DXMouseState.TButton.Left);
-            driver.Frames(2);
+            MouseTests.ClickOn(driver, cell.ScnObject, DXMouseState.TButton.Left);
         }
 
-        /// <summary>A click on the entity, the view first scrolled to it and the pointer on a part of it that shows, as a player does.</summary>
-        static void ClickOn(GameDriver driver, ZXEntity entity, DXMouseState.TButton button)
+        /// <summary>A click on the entity, the view first scrolled to it and the pointer on a part of it that shows (within the
+        /// given object's area, by default the entity's own), as a player does.</summary>
+        static void ClickOn(GameDriver driver, ZXEntity entity, DXMouseState.TButton button, DXObject within = null)
         {
             DXScene.Current.CameraCenter = DXWorldGrid.ScenePointFromWorldPoint(entity.Position);
             driver.Frames(2);
-            var area = entity.SceneObject.PixelArea;
+            var area = (within ?? entity.SceneObject).PixelArea;
             var pixel = Enumerable.Range(0, 25).OrderBy(i => Math.Abs(i % 5 - 2) + Math.Abs(i / 5 - 2))
                 .Select(i => System.Drawing.Point.Round(new System.Drawing.PointF(area.X + area.Width * (i % 5 + 0.5f) / 5, area.Y + area.Height * (i / 5 + 0.5f) / 5)))
                 .FirstOrDefault(p => { driver.Game.Engine_MouseMove(p); driver.Frames(2); return SelectionController.GetInstance().MouseEntity == entity; });
@@ -166,7 +165,9 @@ namespace Security.Tests
         {
             var driver = SurvivalTests.StartSurvival("Garrison");
             ZXLevelState.GetCurrent().AddWood(20);
-            var tower = Construct<WatchTowerWood>(driver);
+            // In front of the command centre, whose image would cover it.
+            var front = driver.Game.EntitiesOfType<CommandCenter>().First().CellArea;
+            var tower = Construct<WatchTowerWood>(driver, wanted: c => c.X + c.Y > front.Right + front.Bottom);
             var holder = tower.GetComponent<ZX.Components.CUnitsHolder>();
             var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
             Select(driver, soldier);
@@ -174,11 +175,14 @@ namespace Security.Tests
             WaitUntil(driver, () => holder.NSlotsUsed == 1);
             Assert.Equal(1, holder.NSlotsUsed);
 
-            Select(driver, tower);
+            // The tower clicked where the soldier inside shows on it.
+            ClickOn(driver, tower, DXMouseState.TButton.Left, soldier.SceneObject);
+            Assert.Same(tower, Assert.Single(ZX.Components.CSelectable.SelectedObjects).Entity);
             Press(driver, c => c is ExtractAllUnitsFromHolder);
             driver.ClickAt(new System.Drawing.PointF(tower.Position.X - 3, tower.Position.Y), DXMouseState.TButton.Left);
             driver.Frames(10);
             Assert.Equal(0, holder.NSlotsUsed);
+            Assert.False(tower.CellArea.Contains(soldier.Cell), "the soldier stands at " + soldier.Cell);
         }
 
         [Fact]
