@@ -211,19 +211,33 @@ namespace DXVision
             var o = ObjectByID(id);
             if (o != null || id == null) return o;
             var child = new DXObject_ProjectClip(id);
-            child.Area = Engine_PlaceholderArea(_Placeholders++);
+            child.Area = Engine_LayoutArea(id) ?? Engine_PlaceholderArea(_Placeholders++);
             AddObject(child);
             return child;
         }
 
-        /// <summary>The n-th cell of a grid of square cells over the object, eight to its shorter side, row by row
-        /// from the top left (past the last cell the count starts again): the area of a child made on first lookup.</summary>
+        /// <summary>The area in this object that the layout of the clip it belongs to (the nearest clip object holding it) gives the part.</summary>
+        private RectangleF? Engine_LayoutArea(string id)
+        {
+            for (var o = this; o != null; o = o._Parent)
+            {
+                var clip = (o as DXObject_ProjectClip)?.CurrentClip;
+                if (clip == null) continue;
+                if (!clip.Engine_PartAreas.TryGetValue(id, out var f)) return null;
+                return ObjectAreaToObjectArea(o, new RectangleF(f.X * o.Width, f.Y * o.Height, f.Width * o.Width, f.Height * o.Height));
+            }
+            return null;
+        }
+
+        /// <summary>The n-th cell of a grid of square cells over the object, eight to its shorter side but never under 16 units
+        /// (so that a part deep in small ones stays clickable), row by row from the top left, the rows going on below the object
+        /// once it is full: the area of a child made on first lookup, apart from its siblings.</summary>
         private RectangleF Engine_PlaceholderArea(int n)
         {
             float side = Math.Min(Width, Height) / 8;
             if (side <= 0) return RectangleF.Empty;
-            int columns = (int)(Width / side), rows = (int)(Height / side);
-            n %= columns * rows;
+            side = Math.Max(side, DXScene.Unit * 16);
+            int columns = Math.Max(1, (int)(Width / side));
             return new RectangleF(n % columns * side, n / columns * side, side, side);
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for the DXVision engine: the scene object of a project clip. The clip's designed content is not
 // available, so the object starts empty and a child is created (as a blank clip object, which can also hold a text in a placeholder style)
-// in an area of its own, beside its siblings, the first time the code asks for it by id; the code then replaces, fills or reads those children.
+// in an area of its own (where its clip's layout puts it, else beside its siblings) the first time the code asks for it by id; the code then replaces, fills or reads those children.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -352,19 +352,32 @@ namespace DXVision
 
         public DXProjectClip ClipFromID(ulong id)
         {
-            return FromCache(clips, id, i => new DXProjectClip(i));
+            return FromCache(clips, id, i => ReadLayout(new DXProjectClip(i), i.ToString(CultureInfo.InvariantCulture)));
         }
 
         public DXProjectClip ClipFromName(string name)
         {
-            return FromName(clips, name, ClipFromID, clip =>
-            {
-                // The clip's designed objects, one name a line, where the game's data lists them.
-                string layout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Clips", name + ".txt");
-                if (File.Exists(layout))
-                    foreach (string objectName in File.ReadAllLines(layout).Where(l => l.Trim().Length > 0))
-                        clip.ObjectByName(objectName.Trim());
-            });
+            return FromName(clips, name, ClipFromID, clip => ReadLayout(clip, name));
+        }
+
+        /// <summary>The clip's layout, where the game's data gives it (Data/Clips/&lt;name or id&gt;.txt), one a line: the clip's design
+        /// size (width and height in units), or one of its objects by name, with, for a part that needs a size of its own, its area
+        /// in the clip (x, y, width and height as fractions of the clip).</summary>
+        static DXProjectClip ReadLayout(DXProjectClip clip, string name)
+        {
+            string layout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Clips", name + ".txt");
+            if (File.Exists(layout))
+                foreach (string[] line in File.ReadAllLines(layout).Select(l => l.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)).Where(l => l.Length > 0))
+                {
+                    float[] numbers = line.Select(v => float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : 0).ToArray();
+                    if (line.Length == 2)
+                        clip.Size = new SizeF(numbers[0], numbers[1]);
+                    else
+                        clip.ObjectByName(line[0]);
+                    if (line.Length == 5)
+                        clip.Engine_PartAreas[line[0]] = new RectangleF(numbers[1], numbers[2], numbers[3], numbers[4]);
+                }
+            return clip;
         }
 
         public DXProjectGIF GIFFromID(ulong id)

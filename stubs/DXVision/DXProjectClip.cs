@@ -30,6 +30,9 @@ namespace DXVision
 
         public List<TFrame> Frames { get; } = new List<TFrame>();
 
+        /// <summary>The areas its layout gives parts of the clip (at any depth), by name, as fractions of the clip.</summary>
+        internal Dictionary<string, RectangleF> Engine_PartAreas { get; } = new Dictionary<string, RectangleF>();
+
         /// <summary>The clip's objects, by id.</summary>
         public Dictionary<ulong, DXProjectObject> Objects { get; } = new Dictionary<ulong, DXProjectObject>();
 
