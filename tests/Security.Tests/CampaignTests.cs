@@ -149,8 +149,11 @@ namespace Security.Tests
 
             var tree = driver.Shown().OfType<ZX.GUI.OTechTree>().Single();
             MouseTests.ClickOn(driver, tree.Tree.Items.Single(item => item.ID == "R01").ScnObject, DXMouseState.TButton.Left);
-            Assert.Equal(0, campaign.ResearchPoints);
             Assert.True(campaign.IsEntityAvailable(typeof(ZX.Entities.Ranger)));
+            // R02 follows R01 in the tree: bought next with the points left.
+            MouseTests.ClickOn(driver, tree.Tree.Items.Single(item => item.ID == "R02").ScnObject, DXMouseState.TButton.Left);
+            Assert.True(campaign.IsResearchUnlocked("R02"));
+            Assert.Equal(0, campaign.ResearchPoints);
         }
     }
 }

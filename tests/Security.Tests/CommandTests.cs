@@ -102,9 +102,7 @@ namespace Security.Tests
 
             // The queue's second cell is the queued order: a click cancels it.
             var queue = (DXVision.GUI.DXGridLayout)typeof(SelectionController).GetField("QueueGrid", Hidden).GetValue(driver.Game.CurrentGameSystem);
-            lock (DXGame.SyncLogic)
-                queue[1, 0].Object.Engine_MouseDown(DXMouseState.TButton.Left);
-            driver.Frames(2);
+            MouseTests.ClickOn(driver, queue[1, 0].Object, DXMouseState.TButton.Left);
             Assert.Empty(centre.GetCommandable().OrdersQueued);
             Assert.Equal(gold - price, level.Gold);
 
