@@ -229,14 +229,18 @@ namespace DXVision
             return null;
         }
 
-        /// <summary>The n-th cell of a grid of square cells over the object, eight to its shorter side but never under 16 units
-        /// (so that a part deep in small ones stays clickable), row by row from the top left, the rows going on below the object
-        /// once it is full: the area of a child made on first lookup, apart from its siblings.</summary>
+        /// <summary>The n-th cell of a grid of square cells over the object, eight to its shorter side but never under 16 units on
+        /// screen (so that a part deep in small ones stays clickable; an entity's object out of the scene has no scale on screen
+        /// yet), row by row from the top left, the rows going on below the object once it is full: the area of a child made on
+        /// first lookup, apart from its siblings.</summary>
         private RectangleF Engine_PlaceholderArea(int n)
         {
             float side = Math.Min(Width, Height) / 8;
             if (side <= 0) return RectangleF.Empty;
-            side = Math.Max(side, DXScene.Unit * 16);
+            float pixels = PixelArea.Width / Width;
+            for (var o = this; o != null && _Scene == null; o = o._Parent)
+                if (o.Entity != null) pixels = 0;
+            if (pixels > 0) side = Math.Max(side, DXScene.Unit * 16 / pixels);
             int columns = Math.Max(1, (int)(Width / side));
             return new RectangleF(n % columns * side, n / columns * side, side, side);
         }
