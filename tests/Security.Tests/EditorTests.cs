@@ -58,15 +58,7 @@ namespace Security.Tests
             var list = Field<ListBox>(editor, "EntityList");
             foreach (var name in new[] { "SoldierRegular", "Farm" })
             {
-                // From the palette: its category, its template, Place.
-                var template = DXProject.Current.EntityTemplateFromName(name);
-                var categories = Field<ComboBox>(editor, "CategoryComboBox");
-                categories.SelectedItem = categories.Items.Cast<DXProjectCategory>().First(c => c.EntityTemplates.Contains(template));
-                Field<ComboBox>(editor, "TemplateComboBox").SelectedItem = template;
-                Field<Button>(editor, "addEntityButton").PerformClick();
-                Pump(10);
-                var entity = editor.Level.Entities.Last();
-                Assert.Same(template, entity.Template);
+                var entity = Place(editor, name);
                 Assert.Contains(entity, list.Items.Cast<DXEntity>());
 
                 // A click on it selects it; a drag moves it three cells.
@@ -89,6 +81,48 @@ namespace Security.Tests
                 Assert.DoesNotContain(entity, list.Items.Cast<DXEntity>());
             }
             Assert.DoesNotContain("Exception", errors.ToString());
+        }
+
+        [Fact]
+        public void AGeneratorsPropertiesOpenAndTheNewIdHolds()
+        {
+            InEditor(EditGeneratorId);
+        }
+
+        static void EditGeneratorId()
+        {
+            var editor = NewProject();
+            Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "steamTab");
+            var map = Field<Form>(editor, "editorControl");
+            var generator = Place(editor, "UnitGenerator");
+            // Right click on it (the pointer there, as the menu looks for a list row under it), Properties:
+            // the dialog's Generator ID row takes C and the dialog is closed.
+            var at = Pixel(generator.Position);
+            Cursor.Position = map.PointToScreen(at);
+            Mouse(map, "OnMouseMove", MouseButtons.None, at);
+            Mouse(map, "OnMouseDown", MouseButtons.Right, at);
+            var properties = Field<ToolStripMenuItem>(editor, "PropertiesMenuItem");
+            Assert.True(properties.Enabled);
+            bool edited = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<FEditObject>().FirstOrDefault(f => f.Visible);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                var root = dialog.propertyGrid.SelectedGridItem;
+                while (root.Parent != null)
+                    root = root.Parent;
+                dialog.propertyGrid.SelectedGridItem = Items(root).First(i => i.PropertyDescriptor?.Name == "ID");
+                Invoke(dialog.propertyGrid.SelectedGridItem, "SetValue", "C", null);
+                edited = true;
+                dialog.Close();
+            };
+            timer.Start();
+            properties.PerformClick();
+            Assert.True(edited);
+            Assert.Equal("C", generator.GetComponent<ZX.Components.CUnitGenerator>().Configuration.Name);
         }
 
         [Fact]
@@ -129,6 +163,20 @@ namespace Security.Tests
             Invoke(editor, "OnNewProjectClicked", null, EventArgs.Empty);
             Pump(10);
             return editor;
+        }
+
+        /// <summary>From the palette: its category, its template, Place.</summary>
+        static DXEntity Place(FMain editor, string name)
+        {
+            var template = DXProject.Current.EntityTemplateFromName(name);
+            var categories = Field<ComboBox>(editor, "CategoryComboBox");
+            categories.SelectedItem = categories.Items.Cast<DXProjectCategory>().First(c => c.EntityTemplates.Contains(template));
+            Field<ComboBox>(editor, "TemplateComboBox").SelectedItem = template;
+            Field<Button>(editor, "addEntityButton").PerformClick();
+            Pump(10);
+            var entity = editor.Level.Entities.Last();
+            Assert.Same(template, entity.Template);
+            return entity;
         }
 
         static Point Pixel(PointF world)

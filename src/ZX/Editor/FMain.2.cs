@@ -12,7 +12,6 @@ using ZX.Components;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using ZX.Attributes;
 
 namespace ZX.Editor
 {
@@ -911,23 +910,7 @@ namespace ZX.Editor
                     return null;
                 }
 
-                return entity.Components.OfType<ZXComponent>().Where(component =>
-                {
-                    var publicConfiguration = component.NewPublicConfiguration;
-
-                    if(publicConfiguration == null)
-                    {
-                        return false;
-                    }
-
-                    // The public configuration is bound to the selected entity before its
-                    // properties are read.
-                    publicConfiguration.Entity = SelectedEntity;
-
-                    // A component counts only if its configuration has at least one property
-                    // marked with TPublicAttribute.
-                    return TypeDescriptor.GetProperties(publicConfiguration).Cast<System.ComponentModel.PropertyDescriptor>().Where(property => property.Attributes.Cast<System.Attribute>().FirstOrDefault(attribute => attribute is TPublicAttribute) != null).Count() > 0;
-                });
+                return entity.Components.OfType<ZXComponent>().Where(HasBrowsableConfiguration);
             }
         }
 

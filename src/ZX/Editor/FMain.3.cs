@@ -68,7 +68,9 @@ namespace ZX.Editor
             editorControl.Enabled = false;
             // Right-clicking selects the entity under the cursor, so the context menu acts on it
             // and not on the previous selection.
-            EntityList.SelectedIndex = EntityList.IndexFromPoint(EntityList.PointToClient(Cursor.Position));
+            var index = EntityList.IndexFromPoint(EntityList.PointToClient(Cursor.Position));
+            if (index != ListBox.NoMatches)
+                EntityList.SelectedIndex = index;
             UpdateEntityMenu();
         }
 
