@@ -126,6 +126,38 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void ResourcesArePaintedOnTheMap()
+        {
+            InEditor(PaintGold);
+        }
+
+        static void PaintGold()
+        {
+            var editor = NewProject();
+            Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "steamTab");
+            var map = Field<Form>(editor, "editorControl");
+            // The painters tab, the resources painter, a click on its gold pencil; a click on a cell paints it.
+            var modes = Field<TabControl>(editor, "MapModeTabs");
+            modes.SelectedTab = Field<TabPage>(editor, "PropertiesTab");
+            Pump(10);
+            var painters = Field<CheckedListBox>(editor, "PainterList");
+            painters.SelectedItem = painters.Items.OfType<ZX.GameSystems.ZXPainterObjects>().Single();
+            Pump(10);
+            var pencils = Field<DataGridView>(editor, "PencilGrid");
+            var gold = pencils.Rows.Cast<DataGridViewRow>().Single(r => ((DXLevelEditorPencil)r.Tag).Value.Equals(ZX.ZXMapLayerObjectType.MineralGold));
+            var r = pencils.GetCellDisplayRectangle(1, gold.Index, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            Invoke(pencils, "OnMouseDown", click);
+            Invoke(pencils, "OnMouseUp", click);
+            Pump(2);
+            var cell = Point.Truncate(DXWorldGrid.WorldPointFromScenePoint(DXScene.Current.CameraCenter));
+            var at = Pixel(new PointF(cell.X + 0.5f, cell.Y + 0.5f));
+            Mouse(map, "OnMouseMove", MouseButtons.None, at);
+            Mouse(map, "OnMouseDown", MouseButtons.Left, at);
+            Assert.Equal(ZX.ZXMapLayerObjectType.MineralGold, editor.MapDrawer.LayerObjects[cell.X, cell.Y]);
+        }
+
+        [Fact]
         public void ARangeCheckedPropertyRefusesAValueOutOfRange()
         {
             InEditor(EditGenerationSpeed);

@@ -801,7 +801,7 @@ namespace ZX.Editor
 
         private void OnGridSelectionChanged(object sender, EventArgs e)
         {
-            if (PencilGrid.RowCount < 1)
+            if (PencilGrid.SelectedCells.Count < 1)
             {
                 return;
             }
