@@ -230,6 +230,9 @@ namespace DXVision
                     AddComponent(c);
             }
         }
+        /// <summary>Asked by the serializer: an entity that has not taken its template's components yet (a level's entity
+        /// never in play) saves none, and reading it gives it its template's.</summary>
+        public bool ShouldSerializeComponents() { return initialized || componentsRead; }
         public virtual List<Type> DefaultComponents { get { return new List<Type>(); } }
 
         public IEnumerable<DXComponent> GetComponents()
