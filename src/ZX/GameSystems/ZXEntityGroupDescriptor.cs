@@ -230,11 +230,11 @@ namespace ZX.GameSystems
             if (Unit != null)
                 lName = Unit.Value.ToString();
             if (Min != null && Max != null)
-                return string.Format("{0}(Min|Max): {1}|{2}", lName, Min, Max);
+                return string.Format("{0}({1}-{2})", lName, Min, Max);
             if (Min != null)
-                return string.Format("{0}(Min):{1}", lName, Min);
+                return string.Format("{0}({1})", lName, Min);
             if (Max != null)
-                return string.Format("{0}(Max):{1}", lName, Max);
+                return string.Format("{0}({1})", lName, Max);
             return string.Format("{0}()", lName);
         }
 

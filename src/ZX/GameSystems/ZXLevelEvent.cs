@@ -798,7 +798,7 @@ namespace ZX.GameSystems
                 // Scale picks a single count between the range ends. 0 gives the minimum, 1 the
                 // maximum, and a 10-20 range at 0.5 gives 15.
                 var Value = (int)Math.Round(R.Item2.A + Scale * (R.Item2.B - R.Item2.A));
-                var ValueRecord = string.Format("{0} (range({1}))", R.Item1.Name, Value);
+                var ValueRecord = string.Format("{0} ({1})", R.Item1.Name, Value);
 
                 if (Count == 0)
                 {
@@ -898,7 +898,7 @@ namespace ZX.GameSystems
                     // because Math.Round rounds halves to even.
                     var Min = Math.Max(1, (int)Math.Round(Info.Item2.A * Scale));
                     var Max = Math.Max(1, (int)Math.Round(Info.Item2.B * Scale));
-                    Property.SetValue(this, string.Format("{0} (range({1}-{2}))", Info.Item1.Name, Min, Max));
+                    Property.SetValue(this, string.Format("{0} ({1}-{2})", Info.Item1.Name, Min, Max));
                 }
             }
         }
