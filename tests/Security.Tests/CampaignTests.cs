@@ -103,6 +103,76 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void AMissionsWaveComesFromItsGeneratorAtItsHourAttacksIsFoughtOffAndTheDamageIsRepairedFromThePanel()
+        {
+            var driver = StartFirstMission("Defender");
+            var level = ZXLevelState.GetCurrent();
+            var wave = level.LevelEvents.Single();
+            var generator = driver.Game.ComponentsOfType<ZX.Components.CUnitGenerator>().Single(g => g.Configuration.Name == wave.Generators).Entity;
+            var centre = driver.Game.EntitiesOfType<ZX.Entities.CommandCenter>().Single();
+            driver.Game.GameSpeed = 20;
+            for (int i = 0; i < 3000 && !driver.Game.EntitiesOfType<ZX.Entities.Zombie>().Any(); i++)
+                driver.Frames(1);
+            var infected = driver.Game.EntitiesOfType<ZX.Entities.Zombie>().ToList();
+            Assert.NotEmpty(infected);
+            Assert.True(level.ColonyHours >= wave.StartTimeH, level.ColonyHours + " < " + wave.StartTimeH);
+            Assert.All(infected, z => Assert.True(System.Drawing.RectangleF.Inflate(generator.Area, 1, 1).Contains(z.Position), z.Position + " off " + generator.Area));
+
+            // The wave goes for the command centre, whose soldiers kill it.
+            for (int i = 0; i < 3000 && driver.Game.EntitiesOfType<ZX.Entities.Zombie>().Any(z => z.GetLife().IsAlive); i++)
+                driver.Frames(1);
+            driver.Game.GameSpeed = 1;
+            Assert.DoesNotContain(driver.Game.EntitiesOfType<ZX.Entities.Zombie>(), z => z.GetLife().IsAlive);
+            Assert.True(level.NZombiesDead >= infected.Count, level.NZombiesDead + " dead of " + infected.Count);
+            Assert.True(centre.GetLife().IsAlive && centre.GetLife().IsDamaged, "life " + centre.GetLife().Life);
+
+            // The repair-all of the panel, by its key, mends it.
+            driver.Frames(10);
+            int life = centre.GetLife().Life;
+            driver.Key(DXKeys.X);
+            Assert.True(centre.IsBeingRepaired);
+            for (int i = 0; i < 300 && centre.GetLife().Life == life; i++)
+                driver.Frames(1);
+            Assert.True(centre.GetLife().Life > life, "life " + life);
+        }
+
+        [Fact]
+        public void AMissionLostReturnsToTheMapWithTheMissionOpen()
+        {
+            var driver = StartFirstMission("Loser");
+            // The soldiers, boxed, are sent away to the map's far corner, where the view is scrolled; the wave takes the command centre.
+            var pixels = driver.Game.EntitiesOfType<ZX.Entities.SoldierRegular>().Select(s => DXScene.Current.Engine_RootToPixel(DXWorldGrid.ScenePointFromWorldPoint(s.Position))).ToList();
+            var from = new System.Drawing.Point((int)pixels.Min(p => p.X) - 15, (int)pixels.Min(p => p.Y) - 15);
+            var to = new System.Drawing.Point((int)pixels.Max(p => p.X) + 15, (int)pixels.Max(p => p.Y) + 15);
+            driver.Game.Engine_MouseMove(from);
+            driver.Game.Engine_MouseDown(from, DXMouseState.TButton.Left);
+            driver.Frames(1);
+            driver.Game.Engine_MouseMove(to);
+            driver.Frames(2);
+            driver.Game.Engine_MouseUp(to, DXMouseState.TButton.Left);
+            driver.Frames(2);
+            Assert.Equal(2, ZX.Components.CSelectable.SelectedObjects.Count(s => s.Entity is ZX.Entities.SoldierRegular));
+            var corner = new System.Drawing.PointF(DXLevel.Current.NCells - 10, DXLevel.Current.NCells - 10);
+            driver.Game.Engine_KeyDown(DXKeys.Down);
+            for (int i = 0; i < 300 && !DXScene.Current.CameraArea.Contains(DXWorldGrid.ScenePointFromWorldPoint(corner)); i++)
+                driver.Frames(1);
+            driver.Game.Engine_KeyUp(DXKeys.Down);
+            driver.ClickAt(corner, DXMouseState.TButton.Right);
+            int points = ZXCampaignState.CurrentCampaignState().ResearchPoints;
+            driver.Game.GameSpeed = 20;
+            PlayOnToTheMap(driver);
+            driver.Game.GameSpeed = 1;
+
+            var campaign = ZXCampaignState.CurrentCampaignState();
+            var mission = campaign.GetCampaign().FindMission("M01");
+            Assert.False(campaign.IsMissionCompleted(mission));
+            Assert.Equal(points, campaign.ResearchPoints);
+            Assert.True(campaign.IsMissionAvailable(mission));
+            StartMission(driver, "M01");
+            Assert.Equal("M01", DXLevel.Current.Name);
+        }
+
+        [Fact]
         public void ATacticMissionWonAtItsExitReturnsToTheMapWithAPerkToChooseAndNewsToRead()
         {
             var driver = StartFirstMission("Tactician");
