@@ -38,7 +38,9 @@ namespace DXVision
         }
 
         #region Identity
-        public ulong ID { get; set; }
+        ulong id;
+        /// <summary>An id given to an entity (as one read from a save) is never handed out again.</summary>
+        public ulong ID { get { return id; } set { id = value; if (value > lastID) lastID = value; } }
         public int HashCode { get; private set; }
         public string Name { get; set; }
         public DXEntityTemplate Template { get; set; }
