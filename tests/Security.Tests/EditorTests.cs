@@ -162,12 +162,13 @@ namespace Security.Tests
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        /// <summary>Runs job in the editor's own domain: its engine game and systems stay apart from the game
-        /// the other tests share.</summary>
-        static void InEditor(CrossAppDomainDelegate job)
+        /// <summary>Runs job in the editor's own domain (or a new process's, with its data): its engine game and
+        /// systems stay apart from the game the other tests share.</summary>
+        internal static void InEditor(CrossAppDomainDelegate job, object data = null)
         {
             var domain = AppDomain.CreateDomain("editor", null, AppDomain.CurrentDomain.SetupInformation);
             domain.SetData("job", job);
+            domain.SetData("data", data);
             try
             {
                 domain.DoCallBack(Run);

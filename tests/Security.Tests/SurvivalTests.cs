@@ -131,6 +131,8 @@ namespace Security.Tests
         [Fact]
         public void ASavedColonyLoadsBackWithItsBuildingAndClock()
         {
+            var ids = typeof(DXEntity).GetField("lastID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object first = ids.GetValue(null);
             var driver = StartSurvival("Keeper");
             var level = ZX.ZXLevelState.GetCurrent();
             var place = CommandTests.Construct<TentHouse>(driver, false).CellArea;
@@ -139,25 +141,35 @@ namespace Security.Tests
             lock (DXGame.SyncLogic)
                 soldier.GetLife().TryApplyDamage(7, false, ZX.ZXDamageType.Shot);
             driver.Frames(5);
-            int life = soldier.GetLife().Life;
-            long clock = level.ElapsedGameMS;
-            int wood = level.Wood;
 
-            // Escape leaves the building mode, then opens the menu: save and exit, then load.
+            // Escape leaves the building mode, then opens the menu: save and exit.
+            var colony = new object[] { first, place, level.ElapsedGameMS, level.Wood, soldier.ID, soldier.GetLife().Life, null };
             for (int i = 0; i < 3 && driver.Button("RestartLevel") == null; i++)
                 driver.Key(DXKeys.Escape);
             driver.Click("RestartLevel");
-            Assert.NotNull(driver.LoadTheSave<SelectionController>());
+            driver.WaitFor<MainMenuSystem>();
+            colony[6] = driver.Game.FindSaveFilesById("Keeper")[0];
+            // A new process loads it: a domain of its own, whose entity ids count again from where this colony's began.
+            EditorTests.InEditor(LoadTheColony, colony);
+        }
+
+        static void LoadTheColony()
+        {
+            var colony = (object[])System.AppDomain.CurrentDomain.GetData("data");
+            var driver = GameDriver.AtTitleMenu();
+            typeof(DXEntity).GetField("lastID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, colony[0]);
+            driver.Game.LoadGame((string)colony[6]);
+            Assert.NotNull(driver.WaitFor<SelectionController>());
             driver.Frames(10);
 
             Assert.Equal("Keeper", ZX.ZXGameState.GetCurrent().Name);
-            level = ZX.ZXLevelState.GetCurrent();
+            var level = ZX.ZXLevelState.GetCurrent();
             var tent = Assert.Single(driver.Game.EntitiesOfType<TentHouse>());
-            Assert.Equal(place, tent.CellArea);
-            Assert.True(level.ElapsedGameMS >= clock, level.ElapsedGameMS + " < " + clock);
-            Assert.Equal(wood, level.Wood);
+            Assert.Equal(colony[1], tent.CellArea);
+            Assert.True(level.ElapsedGameMS >= (long)colony[2], level.ElapsedGameMS + " < " + colony[2]);
+            Assert.Equal(colony[3], level.Wood);
             Assert.Single(driver.Game.EntitiesOfType<CommandCenter>());
-            Assert.Equal(life, driver.Game.EntitiesOfType<SoldierRegular>().Single(s => s.ID == soldier.ID).GetLife().Life);
+            Assert.Equal(colony[5], driver.Game.EntitiesOfType<SoldierRegular>().Single(s => s.ID == (ulong)colony[4]).GetLife().Life);
 
             // The tent, still rising, goes on once the game is resumed and is finished.
             Assert.True(tent.IsBeingBuilt);
