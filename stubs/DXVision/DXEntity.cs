@@ -38,7 +38,9 @@ namespace DXVision
         }
 
         #region Identity
-        public ulong ID { get; set; }
+        ulong id;
+        /// <summary>An id given to an entity (as one read from a save) is never handed out again.</summary>
+        public ulong ID { get { return id; } set { id = value; if (value > lastID) lastID = value; } }
         public int HashCode { get; private set; }
         public string Name { get; set; }
         public DXEntityTemplate Template { get; set; }
@@ -230,6 +232,9 @@ namespace DXVision
                     AddComponent(c);
             }
         }
+        /// <summary>Asked by the serializer: an entity that has not taken its template's components yet (a level's entity
+        /// never in play) saves none, and reading it gives it its template's.</summary>
+        public bool ShouldSerializeComponents() { return initialized || componentsRead; }
         public virtual List<Type> DefaultComponents { get { return new List<Type>(); } }
 
         public IEnumerable<DXComponent> GetComponents()
