@@ -82,6 +82,7 @@ internal sealed partial class SelectionController : GameComponentBase
         }
         else
         {
+            ZXLevelState.GetCurrent().AddInitialResources();
             ZXLevelState.GetCurrent().LevelEvents.AddRange((IEnumerable<ZXLevelEvent>)ZXLevelExtension.GetCurrent().LevelEvents);
             if (ZXLevelExtension.GetCurrent().PlayIntroColonyMusicOnStartGame)
                 DXHelper_Task.ExecuteWithDelay(200, DelegateCache.Instance.PlayMusic);

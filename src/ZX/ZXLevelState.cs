@@ -205,9 +205,8 @@ namespace ZX
         }
 
         /// <summary>
-        /// Seeds the state from a level played for the first time: the mission id, the activity
-        /// layer at the level's size and, once the level's entities are in play (at the start of
-        /// the next frame), the starting resources.
+        /// Seeds the state from a level played for the first time: the mission id and the activity
+        /// layer at the level's size (the starting resources come once its entities are in play).
         /// </summary>
         public void StartLevel(DXLevel level)
         {
@@ -215,7 +214,6 @@ namespace ZX
             m_LayerActivity = new int[level.NCells, level.NCells];
             m_ElapsedGameMS = 0;
             m_LastGameTime = -1;
-            DXGame.Current.InvokeOnStartFrame(AddInitialResources);
         }
 
         /// <summary>

@@ -512,7 +512,7 @@ namespace DXVision
                     {
                         if (Editable)
                         {
-                            EditObject = scene.CurrentObjectsAtMousePixel.Select(EntityObject).FirstOrDefault(o => o != null);
+                            EditObject = scene.CurrentObjectsAtMousePixel.Select(EntityObject).FirstOrDefault(o => o != null && o.Editable);
                             if (EditObject?.Parent != null)
                             {
                                 var world = EditObject.Parent.PixelPointToObjectPoint(point);

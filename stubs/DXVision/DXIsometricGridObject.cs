@@ -35,6 +35,18 @@ namespace DXVision
             };
         }
 
+        bool entitiesAdded;
+
+        /// <summary>Put in the scene the first time: the level's entities enter it.</summary>
+        protected override void OnSceneAdded()
+        {
+            base.OnSceneAdded();
+            if (entitiesAdded)
+                return;
+            entitiesAdded = true;
+            Level.Engine_AddEntitiesToScene();
+        }
+
         DXObject NewLayer(string id, float z)
         {
             var layer = new IsometricLayer(id)

@@ -64,12 +64,15 @@ namespace DXVision
         }
 
         #region Entities
+        /// <summary>Adds the entity to the level; one made with its scene object (as the map drawer's generated entities
+        /// in the designer) is shown with it, as CreateEntitySceneObject does.</summary>
         public void AddEntity(DXEntity entity)
         {
-            if (entity == null)
+            if (entity == null || Entities.Contains(entity))
                 return;
-            if (!Entities.Contains(entity))
-                Entities.Add(entity);
+            Entities.Add(entity);
+            if (entity.SceneObject != null && !entity.InScene)
+                CreateEntitySceneObject(entity);
         }
         /// <summary>Creates an entity of the template at the position and adds it to the level (not yet to the scene).</summary>
         public DXEntity CreateEntity(DXEntityTemplate template, PointF position)
@@ -86,12 +89,12 @@ namespace DXVision
             Entities.Remove(entity);
             entity.Dispose();
         }
-        /// <summary>Puts a level entity in play: its scene object goes under the level's scene object (from a loading
-        /// thread: at the start of the next frame, as in CreateSceneObject).</summary>
+        /// <summary>Puts a level entity in play: its scene object goes under the level's scene object (before that is in the
+        /// scene: with the level's entities when it is put there; from a loading thread: at the start of the next frame).</summary>
         public void CreateEntitySceneObject(DXEntity entity)
         {
             AddEntity(entity);
-            if (CurrentSceneObject == null)
+            if (CurrentSceneObject?.Scene == null)
                 return;
             if (DXGame.Current != null && DXScene.Current.Engine_IsOffSceneThread)
                 DXGame.Current.InvokeOnStartFrame(() => entity.AddToScene());
@@ -126,8 +129,8 @@ namespace DXVision
             }
         }
 
-        /// <summary>Makes this the current level: creates the world grid and the level's scene object and puts every level entity in it
-        /// (from a loading thread: at the start of the next frame).</summary>
+        /// <summary>Makes this the current level: creates the world grid and the level's scene object; the level's entities enter the
+        /// scene with that object, when it is put in the scene (Scene.Init, AddToScene).</summary>
         public DXIsometricGridObject CreateSceneObject()
         {
             Current = this;
@@ -144,23 +147,18 @@ namespace DXVision
             // Systems set up their per-world state before the entities arrive.
             DXGame.Current?.Engine_WorldCreated();
             DXGame.Current?.Engine_WorldAddedToScene();
+            return CurrentSceneObject;
+        }
+
+        /// <summary>The level's scene object is put in the scene: the level's entities enter it.</summary>
+        internal void Engine_AddEntitiesToScene()
+        {
             var entities = Entities.ToList();
             // Entities of the level entering the scene are already in Entities (no search of the list for each).
-            void AddAll()
-            {
-                entitiesEnteringScene = new HashSet<DXEntity>(entities);
-                foreach (var e in entities)
-                    e.AddToScene();
-                entitiesEnteringScene = null;
-            }
-            if (DXGame.Current != null && DXScene.Current.Engine_IsOffSceneThread)
-            {
-                // A level made on a loading thread: its entities enter the scene on the frame thread, at the start of the next frame.
-                DXGame.Current.InvokeOnStartFrame(AddAll);
-            }
-            else
-                AddAll();
-            return CurrentSceneObject;
+            entitiesEnteringScene = new HashSet<DXEntity>(entities);
+            foreach (var e in entities)
+                e.AddToScene();
+            entitiesEnteringScene = null;
         }
 
         internal DXEntity Engine_GetEntity(ulong id)

@@ -580,9 +580,12 @@ namespace DXVision
 
         public bool IsMouseOverOwnArea => PixelArea.Contains(DXMouseState.Current.WindowPosition);
 
-        /// <summary>True when a point in the scene root's coordinates lies inside the object.</summary>
+        /// <summary>True when a point in the scene root's coordinates lies inside the object; never for one locked against edition
+        /// in the designer (it is shown only).</summary>
         public bool IsInsidePoint(PointF scenePoint)
         {
+            if (DisableEditionInDesigner && DXGame.IsInDesigner)
+                return false;
             var s = _Scene ?? DXScene.Current;
             var pixel = s != null ? s.Engine_RootToPixel(scenePoint) : scenePoint;
             return PixelArea.Contains(pixel);

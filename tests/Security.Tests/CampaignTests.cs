@@ -158,6 +158,8 @@ namespace Security.Tests
                 driver.Frames(1);
             driver.Game.Engine_KeyUp(DXKeys.Down);
             driver.ClickAt(corner, DXMouseState.TButton.Right);
+            // A worn command centre, that the wave finishes.
+            driver.Game.EntitiesOfType<ZX.Entities.CommandCenter>().Single().GetLife().Life = 100;
             int points = ZXCampaignState.CurrentCampaignState().ResearchPoints;
             driver.Game.GameSpeed = 20;
             PlayOnToTheMap(driver);

@@ -84,6 +84,26 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void EachEntityDoubleClickedInTheListIsCentred()
+        {
+            InEditor(CentreEachListed);
+        }
+
+        static void CentreEachListed()
+        {
+            var editor = NewProject();
+            var list = Field<ListBox>(editor, "EntityList");
+            // The map drawer's entities too (shown but locked), listed after the placed ones; not its unnamed logic entity.
+            foreach (var entity in list.Items.Cast<DXEntity>().Where(e => !string.IsNullOrEmpty(e.TemplateName)).ToList())
+            {
+                list.SelectedItem = entity;
+                Invoke(editor, "OnEditEntityClick", list, EventArgs.Empty);
+                var centre = DXWorldGrid.ScenePointFromWorldPoint(entity.Position);
+                Assert.True(Math.Abs(DXScene.Current.CameraCenter.X - centre.X) < 1 && Math.Abs(DXScene.Current.CameraCenter.Y - centre.Y) < 1, entity + " at " + DXScene.Current.CameraCenter);
+            }
+        }
+
+        [Fact]
         public void AGeneratorsPropertiesOpenAndTheNewIdHolds()
         {
             InEditor(EditGeneratorId);
