@@ -42,12 +42,21 @@ namespace Security.Tests
             Game.Engine_Start();
         }
 
+        DXObject closedModal;
+
         public void Frames(int n)
         {
             for (int i = 0; i < n && !Game.Disposing; i++)
             {
                 Game.Engine_Frame();
                 Thread.Sleep(16);
+                // A survival's generator names are hidden, so its "Missing Generator" window opens now and then (README): read and closed.
+                var modal = DXModalScreen.Engine_TopModal;
+                if (modal != null && modal != closedModal && Tree(modal).OfType<DXTextObject>().Any(t => t.Text?.StartsWith("Missing Generator") == true))
+                {
+                    closedModal = modal;
+                    Key(DXKeys.Return);
+                }
             }
         }
 
