@@ -163,9 +163,9 @@ namespace Security.Tests
         {
             var driver = SurvivalTests.StartSurvival("Garrison");
             ZXLevelState.GetCurrent().AddWood(20);
-            // In front of the command centre, whose image would cover it.
+            // Drawn in front of the command centre (past its middle), whose image would cover it.
             var front = driver.Game.EntitiesOfType<CommandCenter>().First().CellArea;
-            var tower = Construct<WatchTowerWood>(driver, wanted: c => c.X + c.Y > front.Right + front.Bottom);
+            var tower = Construct<WatchTowerWood>(driver, wanted: c => c.X + c.Y > front.X + front.Y + front.Width);
             var holder = tower.GetComponent<ZX.Components.CUnitsHolder>();
             var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
             Select(driver, soldier);
