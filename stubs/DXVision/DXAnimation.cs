@@ -31,10 +31,10 @@ namespace DXVision
         /// <summary>True once every non-looping clip has ended.</summary>
         public bool Finished => _Finished;
 
-        /// <summary>True while it has clips still playing (or waiting for the delay).</summary>
+        /// <summary>True while it has clips still playing (or waiting for the delay); a looping clip goes on after the others have ended.</summary>
         public bool Animating => Engine_IsRunning;
 
-        internal bool Engine_IsRunning => !_Finished && !Paused && Clips.Count > 0;
+        internal bool Engine_IsRunning => (!_Finished || Clips.Any(c => c.Loop)) && !Paused && Clips.Count > 0;
 
         internal void Engine_Attach(DXObject o)
         {
@@ -91,7 +91,7 @@ namespace DXVision
         /// <summary>Advances the animation of object o (its state s) by elapsed milliseconds.</summary>
         public void Advance(DXObject o, DXObjectState s, double elapsed)
         {
-            if (_Finished || Paused || Clips.Count == 0) return;
+            if (!Engine_IsRunning) return;
             if (s == null) s = o?.State ?? new DXObjectState();
             _Time += elapsed;
             if (_Time < Delay) return;
@@ -102,7 +102,7 @@ namespace DXVision
                 step = _Time - Delay;
                 OnStarted?.Invoke(this);
             }
-            if (MakeObjectVisible && o != null) o.Visible = true;
+            if (MakeObjectVisible && o != null && !_Finished) o.Visible = true;
             bool anyOnce = false, allOnceDone = true;
             foreach (var c in Clips.ToList())
             {
@@ -121,7 +121,7 @@ namespace DXVision
                 }
             }
             OnAdvance?.Invoke(o, s, step);
-            if (anyOnce && allOnceDone)
+            if (anyOnce && allOnceDone && !_Finished)
             {
                 _Finished = true;
                 OnFinished?.Invoke(this);

@@ -17,8 +17,12 @@ namespace Security.Tests
             Assert.True(driver.Shown().OfType<DXButton>().Count() >= 5);
             Assert.NotNull(driver.Button("ClicLoadGame"));
             Assert.NotNull(driver.Button("ClicExit"));
+
+            // The version link, faded in with the rest, pulses on while its notes are unseen.
+            var link = driver.Shown().Single(o => o.ID == StringTable.Lookup(-474423714));
+            var opacities = Enumerable.Range(0, 10).Select(i => { driver.Frames(3); return link.Opacity; }).ToList();
+            Assert.True(opacities.Distinct().Count() > 2, string.Join(", ", opacities));
         }
-    
 
         [Fact]
         public void IntroRollsTheCreditsUntilEscapeReturnsToTheMenu()
