@@ -434,7 +434,8 @@ namespace DXVision
         #endregion
 
         #region Scene
-        /// <summary>The entity's object in the scene: made again when the entity enters a scene, so never saved.</summary>
+        /// <summary>The entity's object in the scene: made when the entity first enters a scene and kept when it leaves (shown again
+        /// when it enters again; a pooled entity handed out gets a new one), never saved.</summary>
         [Serialization.ExcludeFromSerialization]
         public DXObject SceneObject { get; set; }
 
@@ -529,11 +530,7 @@ namespace DXVision
             InScene = false;
             ClearWorldGrid();
             DeleteBodySafe();
-            if (SceneObject != null)
-            {
-                SceneObject.RemoveFromParent();
-                SceneObject = null;
-            }
+            SceneObject?.RemoveFromParent();
             DXLevel.Current?.Engine_RemoveFromScene(this);
             DXGame.Current?.Engine_EntityRemovedFromScene(this);
         }
@@ -658,6 +655,7 @@ namespace DXVision
         internal void Engine_InitFromPool()
         {
             Disposed = false;
+            SceneObject = null;
             foreach (var c in components.ToList())
                 c.Engine_InitFromPool();
         }

@@ -1,5 +1,5 @@
 // Stand-in for the DXVision engine: the entity pool. A freed entity leaves the scene, resets and is handed out again
-// (with a new id) for the next entity of its template.
+// (with a new id and, when it enters the scene, a new scene object) for the next entity of its template.
 using System.Collections.Generic;
 
 namespace DXVision

@@ -64,8 +64,8 @@ namespace DXVision
         }
 
         #region Entities
-        /// <summary>Adds the entity to the level; one made with its scene object (as the map drawer's generated entities
-        /// in the designer) is shown with it, as CreateEntitySceneObject does.</summary>
+        /// <summary>Adds the entity to the level; one that has its scene object (made with it, as the map drawer's generated
+        /// entities in the designer, or kept from the scene it left) is shown with it, as CreateEntitySceneObject does.</summary>
         public void AddEntity(DXEntity entity)
         {
             if (entity == null || Entities.Contains(entity))
