@@ -84,7 +84,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void EachEntityDoubleClickedInTheListIsCentred()
+        public void EachEntityDoubleClickedInTheListOfASavedProjectIsCentred()
         {
             InEditor(CentreEachListed);
         }
@@ -93,14 +93,24 @@ namespace Security.Tests
         {
             var editor = NewProject();
             var list = Field<ListBox>(editor, "EntityList");
+            // Saved as File > Save saves an opened project (the map drawer's entities leave the level and come back), in a
+            // folder of this run, with the editor's configuration (its recent files, under ApplicationData on Mono).
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Security.Tests", Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+            Invoke(editor, "SaveProject", System.IO.Path.Combine(System.IO.Directory.CreateDirectory(folder).FullName, "Saved.tablevel"));
+            System.IO.Directory.Delete(folder, true);
             // The map drawer's entities too (shown but locked), listed after the placed ones; not its unnamed logic entity.
             foreach (var entity in list.Items.Cast<DXEntity>().Where(e => !string.IsNullOrEmpty(e.TemplateName)).ToList())
             {
+                Assert.NotNull(entity.SceneObject?.Scene);
                 list.SelectedItem = entity;
                 Invoke(editor, "OnEditEntityClick", list, EventArgs.Empty);
                 var centre = DXWorldGrid.ScenePointFromWorldPoint(entity.Position);
                 Assert.True(Math.Abs(DXScene.Current.CameraCenter.X - centre.X) < 1 && Math.Abs(DXScene.Current.CameraCenter.Y - centre.Y) < 1, entity + " at " + DXScene.Current.CameraCenter);
             }
+            // A right click on the last one (in the middle of the map window), where no placed entity stands, raises nothing.
+            var map = Field<Form>(editor, "editorControl");
+            Mouse(map, "OnMouseDown", MouseButtons.Right, new Point(map.ClientSize.Width / 2, map.ClientSize.Height / 2));
         }
 
         [Fact]
