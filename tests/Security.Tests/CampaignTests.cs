@@ -78,12 +78,25 @@ namespace Security.Tests
         [Fact]
         public void AMissionStartedFromItsIconPutsItsLevelInPlay()
         {
-            var driver = StartFirstMission("Starter");
+            // A research bought brings its Ranger, which stands with the soldiers by the command centre.
+            var driver = OpenNewCampaign("Starter");
+            ZXCampaignState.CurrentCampaignState().UnlockResearch("R01");
+            StartMission(driver, "M01");
 
             Assert.Equal("M01", DXLevel.Current.Name);
             Assert.Equal("M01", ZXMission.Current().ID);
             Assert.Single(driver.Game.EntitiesOfType<ZX.Entities.CommandCenter>());
+            Assert.Single(driver.Game.EntitiesOfType<ZX.Entities.Ranger>());
             Assert.Equal(2, driver.Game.EntitiesOfType<ZX.Entities.SoldierRegular>().Count());
+
+            // A click at a soldier's drawn centre selects it, the Ranger drawn in front in the next cell or not.
+            foreach (var soldier in driver.Game.EntitiesOfType<ZX.Entities.SoldierRegular>().ToList())
+            {
+                MouseTests.ClickOn(driver, soldier.SceneObject, DXMouseState.TButton.Left);
+                Assert.Same(soldier, Assert.Single(ZX.Components.CSelectable.SelectedObjects).Entity);
+                // Past a double click's time.
+                driver.Frames(30);
+            }
         }
 
         [Fact]
