@@ -24,7 +24,7 @@ namespace Security.Tests
 
         /// <summary>A click on the entity, the view first scrolled to it and the pointer on a part of it that shows (within the
         /// given object's area, by default the entity's own), as a player does.</summary>
-        static void ClickOn(GameDriver driver, ZXEntity entity, DXMouseState.TButton button, DXObject within = null)
+        internal static void ClickOn(GameDriver driver, ZXEntity entity, DXMouseState.TButton button, DXObject within = null)
         {
             DXScene.Current.CameraCenter = DXWorldGrid.ScenePointFromWorldPoint(entity.Position);
             driver.Frames(2);
@@ -38,7 +38,8 @@ namespace Security.Tests
             driver.Frames(1);
         }
 
-        static void Select(GameDriver driver, ZXEntity entity)
+        /// <summary>The entity clicked, and it alone selected.</summary>
+        internal static void Select(GameDriver driver, ZXEntity entity)
         {
             ClickOn(driver, entity, DXMouseState.TButton.Left);
             Assert.Same(entity, Assert.Single(ZX.Components.CSelectable.SelectedObjects).Entity);
@@ -152,10 +153,16 @@ namespace Security.Tests
             var cottage = driver.Game.EntitiesOfType<CottageHouse>().Single();
             Assert.Empty(driver.Game.EntitiesOfType<TentHouse>());
 
+            // Demolished, it gives back half its cost.
+            var level = ZXLevelState.GetCurrent();
+            var cost = ZXResourcesCost.FromEntity(cottage);
+            int wood = level.Wood, stone = level.Stone;
             Select(driver, cottage);
             driver.Key(DXKeys.Delete);
             driver.Frames(10);
             Assert.Empty(driver.Game.EntitiesOfType<CottageHouse>());
+            Assert.Equal(wood + cost.Wood / 2, level.Wood);
+            Assert.Equal(stone + cost.Stone / 2, level.Stone);
         }
 
         [Fact]

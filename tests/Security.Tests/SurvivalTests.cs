@@ -89,7 +89,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void SoldiersShootDownTheInfectedThatComeAtThem()
+        public void SoldiersShootDownTheInfectedThatComeAtThemAndANestTheyAreSentAt()
         {
             var driver = StartSurvival("Defender");
             var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
@@ -106,6 +106,19 @@ namespace Security.Tests
                 driver.Frames(10);
             Assert.All(infected, z => Assert.False(z.GetLife().IsAlive, z + " life " + z.GetLife().Life));
             Assert.True(soldier.GetLife().IsAlive);
+
+            // A nest where they came from, right clicked with the soldier selected: the soldier is sent to attack it, and it is hit.
+            CommandTests.Select(driver, soldier);
+            var nest = (ZXEntity)DXProject.Current.EntityTemplateFromName("DoomBuildingSmall").CreateInstance();
+            nest.Position = new System.Drawing.PointF(soldier.Position.X + 6, soldier.Position.Y);
+            lock (DXGame.SyncLogic)
+                nest.AddToScene();
+            CommandTests.ClickOn(driver, nest, DXMouseState.TButton.Right);
+            Assert.IsType<ZX.Commands.Attack>(soldier.GetCommandable().GetCurrentCommand());
+            Assert.Same(nest, soldier.GetCommandable().commandTarget.TargetEntity.Entity);
+            for (int i = 0; i < 30 && nest.GetLife().HasFullLife; i++)
+                driver.Frames(10);
+            Assert.False(nest.GetLife().HasFullLife);
         }
 
         [Fact]
