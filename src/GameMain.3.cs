@@ -132,13 +132,13 @@ internal sealed partial class GameMain
     }
 
     /// <summary>
-    /// The header of every normal save (not backups nor crash saves), the newest first. FileName
-    /// is the file name inside the saves folder.
+    /// The header of every save file (backups and crash saves too, so a game that has only those
+    /// can be loaded), the newest first. FileName is the file name inside the saves folder.
     /// </summary>
     public List<ZXGameStateInfo> LoadSaveInfos()
     {
         List<ZXGameStateInfo> infos = new List<ZXGameStateInfo>();
-        foreach (string file in GetSaveFiles().Where(IsPlainSave))
+        foreach (string file in GetSaveFiles())
         {
             if (!ZXGameStateInfo.IsValidSaveFile(file))
                 continue;
