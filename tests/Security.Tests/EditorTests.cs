@@ -45,7 +45,7 @@ namespace Security.Tests
         [Fact]
         public void UnitsAndBuildingsArePlacedSelectedMovedAndDeleted()
         {
-            InEditor(PlaceSelectMoveAndDelete);
+            NewDomain.Run(PlaceSelectMoveAndDelete);
         }
 
         static void PlaceSelectMoveAndDelete()
@@ -86,7 +86,7 @@ namespace Security.Tests
         [Fact]
         public void EachEntityDoubleClickedInTheListIsCentred()
         {
-            InEditor(CentreEachListed);
+            NewDomain.Run(CentreEachListed);
         }
 
         static void CentreEachListed()
@@ -106,7 +106,7 @@ namespace Security.Tests
         [Fact]
         public void AGeneratorsPropertiesOpenAndTheNewIdHolds()
         {
-            InEditor(EditGeneratorId);
+            NewDomain.Run(EditGeneratorId);
         }
 
         static void EditGeneratorId()
@@ -148,7 +148,7 @@ namespace Security.Tests
         [Fact]
         public void ResourcesArePaintedOnTheMap()
         {
-            InEditor(PaintGold);
+            NewDomain.Run(PaintGold);
         }
 
         static void PaintGold()
@@ -180,7 +180,7 @@ namespace Security.Tests
         [Fact]
         public void ARangeCheckedPropertyRefusesAValueOutOfRange()
         {
-            InEditor(EditGenerationSpeed);
+            NewDomain.Run(EditGenerationSpeed);
         }
 
         static void EditGenerationSpeed()
@@ -260,36 +260,6 @@ namespace Security.Tests
         static void Invoke(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        /// <summary>Runs job in the editor's own domain (or a new process's, with its data): its engine game and
-        /// systems stay apart from the game the other tests share.</summary>
-        internal static void InEditor(CrossAppDomainDelegate job, object data = null)
-        {
-            var domain = AppDomain.CreateDomain("editor", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.SetData("job", job);
-            domain.SetData("data", data);
-            try
-            {
-                domain.DoCallBack(Run);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
-        }
-
-        /// <summary>The job's failure crosses back as its text (an assertion's exception does not cross).</summary>
-        static void Run()
-        {
-            try
-            {
-                ((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("job"))();
-            }
-            catch (Exception e)
-            {
-                throw new Exception(e.ToString());
-            }
         }
     }
 }

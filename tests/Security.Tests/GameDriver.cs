@@ -35,8 +35,10 @@ namespace Security.Tests
 
         GameDriver()
         {
-            // Saves, account and configuration of this run only (ApplicationData under Mono).
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Security.Tests", Guid.NewGuid().ToString("N")));
+            // Saves, account and configuration of this run only (ApplicationData under Mono); a new domain keeps them, as a new process would.
+            string run = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Security.Tests");
+            if (Environment.GetEnvironmentVariable("XDG_CONFIG_HOME")?.StartsWith(run) != true)
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(run, Guid.NewGuid().ToString("N")));
             Launcher.Platform = new DXPlatform_Desktop.DXPlatform_DirectX();
             Game = new GameMain();
             Game.Engine_Start();

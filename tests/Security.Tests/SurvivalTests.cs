@@ -132,44 +132,59 @@ namespace Security.Tests
         public void ASavedColonyLoadsBackWithItsBuildingAndClock()
         {
             var ids = typeof(DXEntity).GetField("lastID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            object first = ids.GetValue(null);
+            var colony = new SavedColony { FirstEntityId = (ulong)ids.GetValue(null) };
             var driver = StartSurvival("Keeper");
             var level = ZX.ZXLevelState.GetCurrent();
-            var place = CommandTests.Construct<TentHouse>(driver, false).CellArea;
+            colony.TentCells = CommandTests.Construct<TentHouse>(driver, false).CellArea;
             driver.Frames(60);
             var soldier = driver.Game.EntitiesOfType<SoldierRegular>().First();
             lock (DXGame.SyncLogic)
                 soldier.GetLife().TryApplyDamage(7, false, ZX.ZXDamageType.Shot);
             driver.Frames(5);
 
-            // Escape leaves the building mode, then opens the menu: save and exit.
-            var colony = new object[] { first, place, level.ElapsedGameMS, level.Wood, soldier.ID, soldier.GetLife().Life, null };
-            for (int i = 0; i < 3 && driver.Button("RestartLevel") == null; i++)
-                driver.Key(DXKeys.Escape);
-            driver.Click("RestartLevel");
-            driver.WaitFor<MainMenuSystem>();
-            colony[6] = driver.Game.FindSaveFilesById("Keeper")[0];
+            // Twenty minutes after its last reminder the level saves itself (its autosave), then the game's process ends.
+            colony.Clock = level.ElapsedGameMS;
+            colony.Wood = level.Wood;
+            colony.SoldierId = soldier.ID;
+            colony.SoldierLife = soldier.GetLife().Life;
+            ((SelectionController)driver.Game.CurrentGameSystem).LastReminderTime = DXScene.Current.VirtualTimeInt - 1200000;
+            driver.Frames(1);
+            GameDriver.AtTitleMenu();
+            Assert.Single(driver.Game.FindSaveFilesById("Keeper"));
             // A new process loads it: a domain of its own, whose entity ids count again from where this colony's began.
-            EditorTests.InEditor(LoadTheColony, colony);
+            NewDomain.Run(LoadTheColony, colony);
+        }
+
+        /// <summary>What the player left of the colony, for the new domain that loads it.</summary>
+        [System.Serializable]
+        sealed class SavedColony
+        {
+            public ulong FirstEntityId, SoldierId;
+            public System.Drawing.Rectangle TentCells;
+            public long Clock;
+            public int Wood, SoldierLife;
         }
 
         static void LoadTheColony()
         {
-            var colony = (object[])System.AppDomain.CurrentDomain.GetData("data");
+            var colony = (SavedColony)System.AppDomain.CurrentDomain.GetData("data");
             var driver = GameDriver.AtTitleMenu();
-            typeof(DXEntity).GetField("lastID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, colony[0]);
-            driver.Game.LoadGame((string)colony[6]);
+            typeof(DXEntity).GetField("lastID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, colony.FirstEntityId);
+            // The title menu's Load, then the list's first game (the newest) with Return.
+            Assert.True(driver.Button("ClicLoadGame").Enabled, "the Load button is off");
+            driver.Click("ClicLoadGame");
+            driver.Key(DXKeys.Return);
             Assert.NotNull(driver.WaitFor<SelectionController>());
             driver.Frames(10);
 
             Assert.Equal("Keeper", ZX.ZXGameState.GetCurrent().Name);
             var level = ZX.ZXLevelState.GetCurrent();
             var tent = Assert.Single(driver.Game.EntitiesOfType<TentHouse>());
-            Assert.Equal(colony[1], tent.CellArea);
-            Assert.True(level.ElapsedGameMS >= (long)colony[2], level.ElapsedGameMS + " < " + colony[2]);
-            Assert.Equal(colony[3], level.Wood);
+            Assert.Equal(colony.TentCells, tent.CellArea);
+            Assert.True(level.ElapsedGameMS >= colony.Clock, level.ElapsedGameMS + " < " + colony.Clock);
+            Assert.Equal(colony.Wood, level.Wood);
             Assert.Single(driver.Game.EntitiesOfType<CommandCenter>());
-            Assert.Equal(colony[5], driver.Game.EntitiesOfType<SoldierRegular>().Single(s => s.ID == (ulong)colony[4]).GetLife().Life);
+            Assert.Equal(colony.SoldierLife, driver.Game.EntitiesOfType<SoldierRegular>().Single(s => s.ID == colony.SoldierId).GetLife().Life);
 
             // The tent, still rising, goes on once the game is resumed and is finished.
             Assert.True(tent.IsBeingBuilt);
