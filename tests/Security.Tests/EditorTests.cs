@@ -96,8 +96,11 @@ namespace Security.Tests
             // Saved as File > Save saves an opened project (the map drawer's entities leave the level and come back), in a
             // folder of this run, with the editor's configuration (its recent files, under ApplicationData on Mono).
             string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Security.Tests", Guid.NewGuid().ToString("N"));
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
             Invoke(editor, "SaveProject", System.IO.Path.Combine(System.IO.Directory.CreateDirectory(folder).FullName, "Saved.tablevel"));
+            // The process's own again (the game's saves folder, that a new domain keeps).
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
             System.IO.Directory.Delete(folder, true);
             // The map drawer's entities too (shown but locked), listed after the placed ones; not its unnamed logic entity.
             foreach (var entity in list.Items.Cast<DXEntity>().Where(e => !string.IsNullOrEmpty(e.TemplateName)).ToList())
