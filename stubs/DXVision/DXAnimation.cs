@@ -16,7 +16,7 @@ namespace DXVision
         /// <summary>Advance with the game's speed and stop while the game is paused.</summary>
         public bool FollowGameSpeed { get; set; }
         public bool Paused { get; set; }
-        /// <summary>Makes the object visible while the animation runs.</summary>
+        /// <summary>Makes the object visible while the animation runs (not while only a looping clip goes on after the others).</summary>
         public bool MakeObjectVisible { get; set; }
 
         public Delegate_OnAnimationFinished OnFinished;
