@@ -113,7 +113,7 @@ namespace Security.Tests
         }
 
         /// <summary>The building of that type placed from the command centre's panel on the nearest cell around it (within
-        /// range, and where wanted) that the cursor allows; risen unless asked otherwise.</summary>
+        /// range, and where wanted) that the cursor allows where the map shows, not under a panel's button; risen unless asked otherwise.</summary>
         internal static T Construct<T>(GameDriver driver, bool risen = true, int range = 7, Func<System.Drawing.Point, bool> wanted = null) where T : Structure
         {
             var centre = driver.Game.EntitiesOfType<CommandCenter>().First();
@@ -123,7 +123,7 @@ namespace Security.Tests
             int side = 2 * range + 1;
             var cell = Enumerable.Range(0, side * side).Select(i => new System.Drawing.Point(centre.Cell.X - range + i % side, centre.Cell.Y - range + i / side))
                 .Where(wanted ?? (c => true)).OrderBy(c => c.DistanceTo(centre.Cell))
-                .First(c => { driver.MoveTo(DXWorldGrid.PointFromCell_Center(c)); return ZXEntity.PlacementError == null; });
+                .First(c => { driver.MoveTo(DXWorldGrid.PointFromCell_Center(c)); return DXScene.Current.CurrentObjectAtMouse == DXIsometricGridObject.Current && ZXEntity.PlacementError == null; });
             driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Left);
             // A right click ends the placing of more.
             driver.ClickAt(DXWorldGrid.PointFromCell_Center(cell), DXMouseState.TButton.Right);

@@ -135,8 +135,10 @@ namespace Security.Tests
             CommandTests.Construct<Sawmill>(driver, false, 12, c => Enumerable.Range(0, 25).Any(j => DXWorldGrid.ExistCell(c.X - 2 + j % 5, c.Y - 2 + j / 5) && woods[c.X - 2 + j % 5, c.Y - 2 + j / 5] == ZX.ZXTerrainResourceType.Wood));
             Assert.Equal(wood - 20, level.Wood);
 
-            // Built, then a generation later the stock has the wood cut around it.
-            for (int i = 0; i < 100 && level.Wood <= wood - 20; i++)
+            // Built, then a generation later (28 s of game time) the stock has the wood cut around it: waited by game time,
+            // which a frame takes more or less of.
+            double placed = driver.Game.GameTime;
+            for (int i = 0; i < 1000 && driver.Game.GameTime < placed + 180000 && level.Wood <= wood - 20; i++)
                 driver.Frames(10);
             Assert.True(level.Wood > wood - 20, "wood " + level.Wood);
         }
