@@ -11,7 +11,8 @@ namespace DXVision
         public static DXIsometricGridObject Current { get; set; }
 
         bool dragging;
-        int lastLeftUp = int.MinValue / 2;
+        int lastLeftDown = int.MinValue / 2;
+        Point lastLeftDownPixel;
         PointF lastMouse;
 
         internal DXIsometricGridObject(DXLevel level)
@@ -88,18 +89,25 @@ namespace DXVision
 
         static Point MousePixel { get { return Point.Round(DXMouseState.Current.WindowPosition); } }
 
-        /// <summary>A press soon after a release is a double click: MouseDoubleClick is raised first, then MouseLeftDown.</summary>
+        /// <summary>A press at the place of the last one (within the system's double-click size and time) is a double click:
+        /// MouseDoubleClick is raised first, then MouseLeftDown.</summary>
         protected override bool OnMouseLeftDown()
         {
             dragging = false;
-            bool doubleClick = Environment.TickCount - lastLeftUp < 400 && MouseDoubleClick != null;
+            var pixel = MousePixel;
+            var size = System.Windows.Forms.SystemInformation.DoubleClickSize;
+            bool doubleClick = Environment.TickCount - lastLeftDown < System.Windows.Forms.SystemInformation.DoubleClickTime
+                && Math.Abs(pixel.X - lastLeftDownPixel.X) <= size.Width / 2 && Math.Abs(pixel.Y - lastLeftDownPixel.Y) <= size.Height / 2
+                && MouseDoubleClick != null;
+            // A double click's press does not begin another.
+            lastLeftDown = doubleClick ? int.MinValue / 2 : Environment.TickCount;
+            lastLeftDownPixel = pixel;
             if (doubleClick)
                 MouseDoubleClick(this);
             return base.OnMouseLeftDown() || doubleClick;
         }
         protected override bool OnMouseLeftUp()
         {
-            lastLeftUp = Environment.TickCount;
             if (dragging)
             {
                 dragging = false;
