@@ -520,8 +520,8 @@ internal sealed partial class SelectionController : GameComponentBase
                 return;
 
 
-            // If the command centre is already selected, a second press only cancels a cancelable
-            // building command and leaves the camera where it is.
+            // If the command centre is already selected in the building mode, a second press only cancels
+            // a cancelable building command and leaves the camera where it is.
             if (a.Selected == true)
             {
                 if (IsInBuildingMode)
@@ -532,8 +532,8 @@ internal sealed partial class SelectionController : GameComponentBase
                         CurrentCategory = ZXCommandCategory.None;
                         RefreshCommandPanel();
                     }
+                    return;
                 }
-                return;
             }
         }
 
