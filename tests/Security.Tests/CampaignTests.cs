@@ -89,14 +89,23 @@ namespace Security.Tests
             Assert.Single(driver.Game.EntitiesOfType<ZX.Entities.Ranger>());
             Assert.Equal(2, driver.Game.EntitiesOfType<ZX.Entities.SoldierRegular>().Count());
 
-            // A click at a soldier's drawn centre selects it, the Ranger drawn in front in the next cell or not.
+            // A click at a soldier's drawn centre selects it, the Ranger drawn in front in the next cell or not; clicked soon after
+            // the Ranger or the other soldier, it alone.
+            MouseTests.ClickOn(driver, driver.Game.EntitiesOfType<ZX.Entities.Ranger>().Single().SceneObject, DXMouseState.TButton.Left);
             foreach (var soldier in driver.Game.EntitiesOfType<ZX.Entities.SoldierRegular>().ToList())
             {
                 MouseTests.ClickOn(driver, soldier.SceneObject, DXMouseState.TButton.Left);
                 Assert.Same(soldier, Assert.Single(ZX.Components.CSelectable.SelectedObjects).Entity);
-                // Past a double click's time.
-                driver.Frames(30);
             }
+
+            // The view scrolled away, the command centre key selects the command centre, and pressed again centres the camera on it.
+            var centre = driver.Game.EntitiesOfType<ZX.Entities.CommandCenter>().Single();
+            DXScene.Current.CameraCenter = System.Drawing.PointF.Empty;
+            driver.Key(KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CommandCenter));
+            Assert.Same(centre, Assert.Single(ZX.Components.CSelectable.SelectedObjects).Entity);
+            driver.Key(KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CommandCenter));
+            var middle = DXWorldGrid.ScenePointFromWorldPoint(centre.Position);
+            Assert.True(DXHelper_Point.Distance(DXScene.Current.CameraCenter, middle) < 0.1, DXScene.Current.CameraCenter + " off " + middle);
         }
 
         [Fact]
