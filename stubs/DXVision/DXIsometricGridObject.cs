@@ -99,8 +99,7 @@ namespace DXVision
             bool doubleClick = Environment.TickCount - lastLeftDown < System.Windows.Forms.SystemInformation.DoubleClickTime
                 && Math.Abs(pixel.X - lastLeftDownPixel.X) <= size.Width / 2 && Math.Abs(pixel.Y - lastLeftDownPixel.Y) <= size.Height / 2
                 && MouseDoubleClick != null;
-            // A double click's press does not begin another.
-            lastLeftDown = doubleClick ? int.MinValue / 2 : Environment.TickCount;
+            lastLeftDown = Environment.TickCount;
             lastLeftDownPixel = pixel;
             if (doubleClick)
                 MouseDoubleClick(this);
