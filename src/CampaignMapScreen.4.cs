@@ -498,7 +498,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
          {
              if (lv.SelectedIndex != li)
              {
-                 sn(ZXNews.allNews[lv.SelectedIndex]);
+                 sn(ns[lv.SelectedIndex]);
                  li = lv.SelectedIndex;
              }
          };
