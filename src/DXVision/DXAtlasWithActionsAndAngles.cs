@@ -331,7 +331,7 @@ namespace DXVision
                 double by = Math.Sin(i * Math.PI / 180);
 
                 int OffX = (int)(((q.Value[0].OriginalArea.Width) * (x * bx - y * by)));
-                int OffY = (int)(((q.Value[0].OriginalArea.Height) * (x * by - y * bx)));
+                int OffY = (int)(((q.Value[0].OriginalArea.Height) * (x * by + y * bx)));
 
                 float plus = 1;
                 float minus = q.Value.Count;
