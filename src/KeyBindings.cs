@@ -122,11 +122,11 @@ internal static partial class KeyBindings
             else
             {
                 // Fills commands missing from saved custom bindings with the standard keys. The
-                // lists are shared with the standard set, so they are not copied.
+                // lists are copied so later edits cannot change the standard set.
                 var missing = standardBindings.Where((KeyValuePair<ZXKeyboardCommand, List<DXKeys>> a) => !ZXGameConfiguration.GetInstance().GetKeyBindings().ContainsKey(a.Key));
                 foreach (KeyValuePair<ZXKeyboardCommand, List<DXKeys>> item in missing)
                 {
-                    ZXGameConfiguration.GetInstance().GetKeyBindings().Add(item.Key, item.Value);
+                    ZXGameConfiguration.GetInstance().GetKeyBindings().Add(item.Key, item.Value.ToList());
                 }
             }
             activeBindings = ZXGameConfiguration.GetInstance().GetKeyBindings();
