@@ -335,6 +335,8 @@ internal static class LevelGenerator
             for (int villageIndex = 0; villageIndex < villageCount; villageIndex++)
             {
                 int radius = random.Next(theme.DoomVillagesSize.First, theme.DoomVillagesSize.Last + 1);
+                // A village whose ring around the base is empty for this grid size is skipped.
+                if (nCells / 2 - 60 - radius < (int)(16 + radius * 1.4f)) { continue; }
                 Point center = new Point();
 
                 // The center is drawn again until it lies on a reachable cell inside a Chebyshev
