@@ -55,7 +55,10 @@ internal sealed class MapAlertService : GameComponentBase
 
 	public void ResetForLevel(DXLevel level)
 	{
+		this.eventsLock.Enter();
 		this.mapEvents.Clear();
+		this.watchedAreas.Clear();
+		this.eventsLock.Exit();
 	}
 
 	public override void OnDispose()
