@@ -205,15 +205,15 @@ internal sealed partial class SelectionController : GameComponentBase
                 // of one type and 2 of another gives 5.
                 int num = DXLinq.SumFast<KeyValuePair<ZXEntity, int>>(dictionary, (KeyValuePair<ZXEntity, int> a) => a.Value);
                 // Up to one free cell is taken per unit, in the order NearPoints yields them
-                // around the spawn cell. If fewer free cells exist than units, the indexing below
-                // runs past the end of the list.
+                // around the spawn cell. If fewer free cells exist than units, the units left over
+                // are not placed.
                 List<Point> list2 = (from a in nearestAvailableCell.Value.NearPoints(true)
                                      where DXWorldGrid.IsCellAvailable(a)
                                      select a).Take(num).ToList<Point>();
                 int num2 = 0;
                 foreach (KeyValuePair<ZXEntity, int> current6 in dictionary)
                 {
-                    for (int i = 0; i < current6.Value; i++)
+                    for (int i = 0; i < current6.Value && num2 < list2.Count; i++)
                     {
                         current6.Key.Template.CreateInstance(list2[num2], null).AddToScene(null);
                         num2++;
