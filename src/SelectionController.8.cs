@@ -165,10 +165,9 @@ internal sealed partial class SelectionController : GameComponentBase
                         }
                         commandable.commandTarget.TargetEntity = hitEntity;
                         commandable.SetCurrentCommand(attack);
-                        // Executes with the first selected entity and its command target, not with
-                        // the unit being iterated; the target entity was set on each unit's own
-                        // commandable just above.
-                        commandable.GetCurrentCommand().Execute(selectedEntity, selectedEntity.GetCommandable().commandTarget);
+                        // Executes with the unit being iterated and its own command target, whose
+                        // target entity was set on its commandable just above.
+                        commandable.GetCurrentCommand().Execute(item.Entity as ZXEntity, commandable.commandTarget);
                     }
                 }
                 this.ShowTargetIndicator(hitEntity.Position, attack.TargetIndicatorColor, 0.6f);
