@@ -572,6 +572,9 @@ internal sealed class SoundManager : GameComponentBase {
         }
         int soundId = DXSoundSystem.PlaySound3D(GetSoundPath(category, file), scenePoint, true, null, null, GetCategoryVolume(category));
         DXSound sound = DXSoundSystem.GetSoundFromID(soundId);
+        if (sound == null) {
+            return soundId;
+        }
         sound.MaxDurationMs = durationMs;
         sound.FadeOutMsWhenMaxDurationReached = 500;
         return soundId;
