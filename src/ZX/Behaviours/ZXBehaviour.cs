@@ -1429,7 +1429,7 @@ namespace ZX.Behaviours
                         // next to the tree, not on it.
                         foreach (Point neighbour in DXExtensions_Rectangle.GetNeighbourPoints(point, false))
                         {
-                            if (TerrainResourceMap.GetCurrent().TerrainResourceCells[neighbour.X, neighbour.Y] == ZXTerrainResourceType.Wood)
+                            if (DXWorldGrid.ExistCell(neighbour) && TerrainResourceMap.GetCurrent().TerrainResourceCells[neighbour.X, neighbour.Y] == ZXTerrainResourceType.Wood)
                             {
                                 cells.Add(point);
                                 break;
