@@ -145,12 +145,13 @@ namespace ZX.Components
 			{
 				for (int j = System.Math.Max(0, y - 1); j < System.Math.Min(dimension, y + 1); j++)
 				{
-				    // This pass looks only at accessibility, not at the neighbour rule used during
-				    // initialisation, so any accessible cell in range without an entity gets one.
-				    if(this.AccesibleArea[i, j] && this.cliffEntitities[i,j] == null)
+				    // This pass applies the same neighbour rule used during initialisation, so a cell
+				    // in range gets an entity exactly when that rule calls for one.
+				    bool needsEdge = i < dimension - 1 && j < dimension - 1 && this.AccesibleArea[i, j] && (!this.AccesibleArea[i, j + 1] || !this.AccesibleArea[i + 1, j]);
+				    if(needsEdge && this.cliffEntitities[i,j] == null)
 					{
 						this.cliffEntitities[i, j] = this.level.CreateEntity(TemplateCatalog.TemplateGroup12.GetTemplate12002(), new PointF(i + 0.5f, j + 0.5f));
-					}else if(!this.AccesibleArea[i, j] && this.cliffEntitities[i, j] != null)
+					}else if(!needsEdge && this.cliffEntitities[i, j] != null)
 					{
 						this.level.DeleteEntity(this.cliffEntitities[i,j]);
 						this.cliffEntitities[i, j] = null;
