@@ -105,6 +105,7 @@ namespace ZX.Components
                 if (!isLinked)
                 {
                     FogOfWarSystem.Current.AddEnergy(base.Entity as ZXEntity, base.Entity.Cell, linkedRadius);
+                    lastCell = base.Entity.Cell;
                     isLinked = true;
                     RefreshNearbyBuildings();
                     return;
