@@ -123,8 +123,11 @@ namespace ZX.Components
         protected override void OnReset()
         {
             base.OnReset();
-            // Restarts the unit cap when the component is reused from a pool.
+            // Restarts the unit cap and the generation stamps when the component is reused from a pool.
             NUnitsGenerated = 0;
+            _LastHourGenerationInfectedAround = 0;
+            _LastDayInfectedToCommandCenter = 0;
+            _LastZombieGeneration = 0;
         }
 
         /// Number of generated units till now.
