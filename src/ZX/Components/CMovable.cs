@@ -1810,7 +1810,10 @@ namespace ZX.Components
             if (this.Entity is HumanArmyUnit && ZXMission.Current()?.MissionType == ZXMissionType.Tactic)
             {
                 this.m_MinPath = DXWorldGrid.FindPath(1, cellI, freeCell, mask, true, null);
-                this.RequestPath(target, allowPartialPath);
+                if (this.m_MinPath != null)
+                {
+                    this.RequestPath(target, allowPartialPath);
+                }
                 return;
             }
 
