@@ -653,7 +653,7 @@ namespace ZX.Components
                 foreach (var railway in _RailwayPath)
                 {
                     var railwayDistance = railway.Distance;
-                    if (valueInUnits < distance + railway.Distance || valueInUnits >= RailwayPathDistance || valueInUnits == 0)
+                    if (valueInUnits < distance + railway.Distance || valueInUnits == 0)
                     {
                         return railway;
                     }
@@ -661,7 +661,7 @@ namespace ZX.Components
                     distance += railwayDistance;
                 }
 
-                return null;
+                return _RailwayPath.LastOrDefault();
             }
 
             public float GetDistanceToTerminator(float valueInUnits, bool direct)
