@@ -464,15 +464,16 @@ namespace ZX.Components
                 {
                     // For Travel and Attack, a line with the same mode and end point but a moved
                     // start is retargeted in place, so it follows the unit without being rebuilt.
-                    if (segment.Mode != TMode.RallyPoint && segment.Mode != TMode.Patrol)
+                    if (segment.Mode != TMode.RallyPoint && segment.Mode != TMode.Patrol && !segmentObjects.Any(candidate => ((object)candidate.Tag).Equals(segment)))
                     {
                         foreach (var existingObject in segmentObjects)
                         {
                             var tag = ((ValueTuple<PointF, PointF, TMode>)existingObject.Tag);
-                            if (tag.Item3 == segment.Mode && tag.Item2 == segment.Point2 && tag.Item1 != segment.Point1)
+                            if (tag.Item3 == segment.Mode && tag.Item2 == segment.Point2 && tag.Item1 != segment.Point1 && !visibleSegments.Contains(tag))
                             {
                                 existingObject.Tag = new ValueTuple<PointF, PointF, TMode>(segment.Point1, segment.Point2, segment.Mode);
                                 UpdateSegmentObject(existingObject, segment.Point1, segment.Point2);
+                                break;
                             }
                         }
                     }
