@@ -28,6 +28,7 @@ namespace ZX.Components
 
         public static ZXEntity GetTopSelectedEntity()
         {
+            bool locked = false;
             try
             {
                 // The cheap count check skips taking the lock when nothing is selected; the set
@@ -41,6 +42,7 @@ namespace ZX.Components
                 // Every path out of this block after this call must release the lock, which is why
                 // each early return calls ReleaseObjectLocked first.
                 HashSet<CSelectable> selectedItems = SelectedObjects.GetObjectLocked();
+                locked = true;
 
                 if (selectedItems.Count == 0)
                 {
@@ -65,6 +67,8 @@ namespace ZX.Components
             }
             catch when (!DXGame.IsDebuggerAttached)
             {
+                if (locked)
+                    SelectedObjects.ReleaseObjectLocked();
                 return null;
             }
         }
