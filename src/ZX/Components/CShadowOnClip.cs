@@ -257,8 +257,14 @@ namespace ZX.Components
                 // The coordinate conversion runs under a static lock shared by every shadow
                 // component, as these updates run in parallel.
                 sObjs.Enter();
-                shadow.Area = shadow.Parent.ObjectAreaToObjectArea(objSource.Parent, objSource.Area, false);
-                sObjs.Exit();
+                try
+                {
+                    shadow.Area = shadow.Parent.ObjectAreaToObjectArea(objSource.Parent, objSource.Area, false);
+                }
+                finally
+                {
+                    sObjs.Exit();
+                }
 
                 // The width of this image
                 float fixedRight = shadow.Width * GetTemplateConfiguration().FactorFixedRight;
