@@ -195,14 +195,17 @@ namespace ZX.Components
         #endregion
 
         /// <summary>
-        /// Sets sprAtlas from the cache, loading it on the first request. The first check runs
-        /// without the lock for speed, and the check is repeated inside the lock so two threads
+        /// Sets sprAtlas from the cache, loading it on the first request. The first check also
+        /// takes the lock, and the check is repeated inside the lock so two threads
         /// never load the same file twice.
         /// </summary>
         public void LoadAtlas()
         {
             var aTemplateComponent = GetTemplateConfiguration();
-            if (!AtlasCache.ContainsKey(aTemplateComponent.File))
+            bool aCached;
+            lock (AtlasCache)
+                aCached = AtlasCache.ContainsKey(aTemplateComponent.File);
+            if (!aCached)
             {
                 lock (AtlasCache)
                 {
@@ -246,7 +249,7 @@ namespace ZX.Components
 
                         sprAtlas.Image.LoadInGPU();
                         // The entry is added only after the texture is in the GPU, so other
-                        // threads that read the cache without the lock never see an atlas that is
+                        // threads never see an atlas that is
                         // half loaded.
                         AtlasCache.Add(GetTemplateConfiguration().File, sprAtlas);
                     }
@@ -254,7 +257,8 @@ namespace ZX.Components
             }
             else
             {
-                sprAtlas = AtlasCache[GetTemplateConfiguration().File];
+                lock (AtlasCache)
+                    sprAtlas = AtlasCache[GetTemplateConfiguration().File];
             }
         }
 
@@ -264,17 +268,15 @@ namespace ZX.Components
             DXObject aSceneObject = Entity.SceneObject;
 
             LoadAtlas();
+            if (sprAtlas == null)
+            {
+                Entity.EventOnUpdateSceneObjectParallel -= UpdateSceneObject;
+                return;
+            }
             // Frames are looked up by the template's Name, which falls back to File when Name is
             // not set. A missing key throws here.
             sprFramesInAction = sprAtlas.Frames[aTemplate.Name.GetDXHashCode()];
             aSceneObject.Image = sprAtlas.Image;
-
-            // This check comes after sprAtlas has already been used above, so a null atlas throws
-            // before it is reached.
-            if (sprAtlas == null)
-            {
-                Entity.EventOnUpdateSceneObjectParallel -= UpdateSceneObject;
-            }
 
             if (DXGame.IsInDesigner)
             {
@@ -370,6 +372,8 @@ namespace ZX.Components
                     aSceneObject.X += pos1.X - pos0.X;
                     aSceneObject.Y += pos1.Y - pos0.Y;
                 }
+                if (Params.CanBePulled)
+                    UpdateSpecialMovement();
                 return;
             }
 
