@@ -304,8 +304,8 @@ namespace ZX.Components
                     // Applies the offset between the exit point and the building's position to the
                     // unit's current position; without force the exit point is the building's
                     // position.
-                    entity.X = (newPointOut.X + this.Entity.X - entity.X);
-                    entity.Y = (newPointOut.Y + this.Entity.Y - entity.Y);
+                    entity.X = (entity.X + newPointOut.X - this.Entity.X);
+                    entity.Y = (entity.Y + newPointOut.Y - this.Entity.Y);
 
                     entity.Z_Offset = 0;
 
