@@ -53,7 +53,7 @@ namespace ZX.Components
             // over the last 120.
             int num = DXGame.Current.IAIterationInt % anim_fps;
             
-            Entity.SceneObject.Opacity = 0.5f;
+            Entity.SceneObject.Opacity = 1f;
 
             if (num <= anim_fps / 2)
             {
