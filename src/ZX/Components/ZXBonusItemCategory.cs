@@ -55,6 +55,7 @@ namespace ZX.Components
             {
                 iItem.BonusPicked = false;
                 iItem.BonusPointType = ZXBonusPointType.None;
+                iItem.NPoints = 0;
                 if (iItem.HasItems)
                     iItem.Entity.AddComponent<CInteractiveObject>().GetTemplateConfiguration().CursorType = ZXTypeOfCursor.Pick;
             }
