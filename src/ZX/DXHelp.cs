@@ -104,7 +104,7 @@ namespace ZX
         /// <summary>
         /// Resets a returned instance so stale content does not show in the next tooltip. Enabled
         /// goes back to true to match the constructors. ExtraDescription, Error, colors, ExtraWidth
-        /// and RichTexts are not reset here and carry over to the next user of the instance.
+        /// and RichTexts are reset to their initial values as well.
         /// </summary>
         void IDXPoolable.OnPoolFree()
         {
@@ -113,8 +113,14 @@ namespace ZX
             Description = null;
             ResourcesCost = null;
             ExtraTitle = null;
+            ExtraDescription = null;
+            Error = null;
             Place = null;
             Alignment = null;
+            ExtraWidth = 0f;
+            ColorTitle = System.Drawing.Color.White;
+            ColorExtraTitle = System.Drawing.Color.White;
+            RichTexts = new List<DXRichText>();
             Enabled = true;
         }
 
