@@ -19,7 +19,7 @@ namespace ZX.Editor
         /// </summary>
         protected override void OnHandleCreated(EventArgs a)
         {
-            SendMessage(this.Handle, 0x113c, (IntPtr) 4, (IntPtr) 4);
+            SendMessage(this.Handle, 0x112c, (IntPtr) 4, (IntPtr) 4);
             base.OnHandleCreated(a);
         }
     }
