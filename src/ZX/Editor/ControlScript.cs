@@ -535,10 +535,19 @@ namespace ZX.Editor
 
                     // The paste goes right after the selected node in its own parent collection,
                     // and into the selected action's parent at that same index.
-                    var c = treeView.SelectedNode.Parent == null ? treeView.Nodes : treeView.SelectedNode.Parent.Nodes;
-                    var idx = treeView.SelectedNode.Index+1;
-                    c.Insert(idx,clonen);
-                    SelectedAction.ParentAction.InsertChild(idx,cloana);
+                    // With nothing selected, the paste goes at the end of the top level.
+                    if (treeView.SelectedNode == null)
+                    {
+                        treeView.Nodes.Add(clonen);
+                        Script.RootAction.AddChild(cloana);
+                    }
+                    else
+                    {
+                        var c = treeView.SelectedNode.Parent == null ? treeView.Nodes : treeView.SelectedNode.Parent.Nodes;
+                        var idx = treeView.SelectedNode.Index+1;
+                        c.Insert(idx,clonen);
+                        SelectedAction.ParentAction.InsertChild(idx,cloana);
+                    }
 
                     UpdateTreeView();
                     SelectedAction = cloana;
