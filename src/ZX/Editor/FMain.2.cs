@@ -155,9 +155,10 @@ namespace ZX.Editor
                 {
                     if(projectPath == null)
                     {
-                        // If the Save As dialog is cancelled this still returns true, so the
-                        // changes are discarded.
+                        // If the Save As dialog is cancelled no path is set, so the close is
+                        // stopped.
                         OnSaveAsClick(null, new EventArgs());
+                        return projectPath != null;
                     }
                     else
                     {
@@ -245,9 +246,13 @@ namespace ZX.Editor
             try
             {
                 UseWaitCursor = true;
-                // CloseProject may ask to save changes first; if the user cancels there, the new
-                // project is still loaded over the old one.
+                // CloseProject may ask to save changes first; if the user cancels there, the old
+                // project stays open and nothing is loaded.
                 CloseProject();
+                if (ProjectFile != null)
+                {
+                    return;
+                }
 
                 ZXModFileProject project = null;
                 try
@@ -1089,6 +1094,7 @@ namespace ZX.Editor
             }
             else
             {
+                EntityMenu.Enabled = true;
                 if (SelectedPublicConfigurationComponents.ToList().Count == 0)
                 {
                     PropertiesMenuItem.Enabled = false;
