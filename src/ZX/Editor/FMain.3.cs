@@ -309,9 +309,9 @@ namespace ZX.Editor
             {
                 if (copiedLevelEvent != null)
                 {
-                    // The index comes from the entity list, not from the level event list, and is
-                    // clamped to the range 0 to its item count.
-                    var index = DXMath.Limit(0, EntityList.SelectedIndex, EntityList.Items.Count);
+                    // The index comes from the level event list and is clamped to the range 0 to
+                    // its item count.
+                    var index = DXMath.Limit(0, entityList.SelectedIndex, LevelExtension.LevelEvents.Count);
                     // Pastes a serialized clone, so editing the pasted event does not change the
                     // copied one.
                     var pastedEvent = (ZXLevelEvent)SharpSerializer.Clone(copiedLevelEvent);
@@ -474,7 +474,7 @@ namespace ZX.Editor
                 // Set the quality level (e.g., high quality):
                 var encoderParams = new EncoderParameters(1);
                 // GDI+ JPEG quality is meant to run from 0 to 100.
-                var encoderParam = new EncoderParameter(Encoder.Quality, 1000L);
+                var encoderParam = new EncoderParameter(Encoder.Quality, 100L);
 
                 encoderParams.Param[0] = encoderParam;
 
@@ -704,6 +704,10 @@ namespace ZX.Editor
 
                     ProjectFile.ModFile.PreviewImageChanged = true;
 
+                }
+                catch (ArgumentException)
+                {
+                    ShowErrorMessage("Error!", "Can't load the selected image file.");
                 }
                 finally
                 {
