@@ -127,6 +127,8 @@ namespace Security.Tests
             var editor = NewProject();
             Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "steamTab");
             var map = Field<Form>(editor, "editorControl");
+            // Placed away from the level's command centre, which would cover it.
+            DXScene.Current.CameraCenter = DXWorldGrid.ScenePointFromWorldPoint(new PointF(140, 140));
             var generator = Place(editor, "UnitGenerator");
             // Right click on it (the pointer there, as the menu looks for a list row under it), Properties:
             // the dialog's Generator ID row takes C and the dialog is closed.

@@ -663,7 +663,7 @@ namespace ZX.Editor
                 UpdateSteamStatus();
 
                 // Load the scene
-                Level.Entities.RemoveAll(x => x is CommandCenter);
+                Level.Entities.RemoveAll(x => x is CommandCenter && !ReferenceEquals(x, tt.FirstOrDefault()));
                 Scene.Clear(false);
                 DXSystem.Get<TerrainResourceMap>().Initialize(Level);
                 // The old scene is cleared first, so the level's scene object is the only map
