@@ -23,7 +23,7 @@ namespace ZX.Editor
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            Location = new Point((Owner.Size.Width - Size.Width) / 2, (Owner.Size.Height - Size.Height) / 2);
+            Location = new Point(Owner.Left + (Owner.Size.Width - Size.Width) / 2, Owner.Top + (Owner.Size.Height - Size.Height) / 2);
         } // OnLoad
 
         #endregion
