@@ -51,8 +51,8 @@ namespace ZX.Editor
             else
             {
                 // Without a window the pack is applied here directly.
-                // AddExcedingAsPickableResources is only passed on the window path.
-                ResourcesPack.ApplyToLevel(false);
+                // AddExcedingAsPickableResources is passed on both paths.
+                ResourcesPack.ApplyToLevel(this.AddExcedingAsPickableResources);
                 onFinished?.Invoke();
             }
         }
