@@ -49,7 +49,7 @@ namespace ZX.Editor
                     if (TB == null)
                     {
                         TB = (Locomotive)TemplateCatalog.TemplateGroup08.GetTemplate08024().CreateInstance();
-                        TB.IDLine = "U";
+                        TB.IDLine = this.IDLine;
                         TB.AddCarriage(TrainCarriage.TypeOfCarriage.Colonists);
                         TB.AddCarriage(TrainCarriage.TypeOfCarriage.Soldiers);
                         TB.AddCarriage(TrainCarriage.TypeOfCarriage.Goods);
