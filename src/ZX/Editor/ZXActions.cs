@@ -234,10 +234,7 @@ namespace ZX.Editor
 
             // Adds the parent's extra-data properties to this child's editor view; with no parent
             // or no extra-data type the plain properties are returned.
-            foreach (var d in TypeDescriptor.GetProperties(t))
-                pDescs.Add((PropertyDescriptor)d);
-
-            return pDescs;
+            return ((ICustomTypeDescriptor)this).GetProperties(new Attribute[0]);
         }
 
         PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes)
