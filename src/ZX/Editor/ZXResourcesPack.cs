@@ -168,32 +168,32 @@ namespace ZX.Editor
       string str = String.Empty;
 
       if (Gold != 0)
-        str += GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Gold)) + $"{nameof(ZX.Languages.Generic.Literals.Literals__Colon)} " + Gold.ToStringSigned();
+        str += GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Gold)) + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Colon)) + " " + Gold.ToStringSigned();
 
       if (Wood != 0)
-        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Wood)) + $"{nameof(ZX.Languages.Generic.Literals.Literals__Colon)} " + Wood.ToStringSigned();
+        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Wood)) + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Colon)) + " " + Wood.ToStringSigned();
 
       if (Stone != 0)
-        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Stone)) + $"{nameof(ZX.Languages.Generic.Literals.Literals__Colon)} " + Stone.ToStringSigned();
+        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Stone)) + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Colon)) + " " + Stone.ToStringSigned();
 
       if (Iron != 0)
-        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Iron)) + $"{nameof(ZX.Languages.Generic.Literals.Literals__Colon)} " + Iron.ToStringSigned();
+        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Iron)) + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Colon)) + " " + Iron.ToStringSigned();
 
       if (Oil != 0)
-        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Oil)) + $"{nameof(ZX.Languages.Generic.Literals.Literals__Colon)} " + Oil.ToStringSigned();
+        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Oil)) + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Colon)) + " " + Oil.ToStringSigned();
 
 
 
       // ***************************************************************************************
 
       if (Food != 0)
-        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Food)) + $"{nameof(ZX.Languages.Generic.Literals.Literals__Colon)} " + Food.ToStringSigned();
+        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Food)) + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Colon)) + " " + Food.ToStringSigned();
 
       if (Energy != 0)
-        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Energy)) + $"{nameof(ZX.Languages.Generic.Literals.Literals__Colon)} " + Energy.ToStringSigned();
+        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Energy)) + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Colon)) + " " + Energy.ToStringSigned();
 
       if (Workers != 0)
-        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Workers)) + $"{nameof(ZX.Languages.Generic.Literals.Literals__Colon)} " + Workers.ToStringSigned();
+        str += ", " + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Workers)) + GameMain.Localize(nameof(ZX.Languages.Generic.Literals.Literals__Colon)) + " " + Workers.ToStringSigned();
 
 
       // Every entry after Gold is prefixed with ", ", so when Gold is zero the text starts with a
