@@ -50,9 +50,11 @@ namespace ZX.Editor
 		{
 			if (value != null && destinationType == typeof(string))
 			{				
-				// Assumes the ID still exists. A removed command makes FindCommandById's result
-				// null before GetTitle is called.
-				return GameMain.GetInstance().FindCommandById((int)value).GetTitle(null);
+				// A removed command makes FindCommandById's result null; that case falls
+				// through to the base conversion.
+				var command = GameMain.GetInstance().FindCommandById((int)value);
+				if (command != null)
+					return command.GetTitle(null);
 			}
 			return base.ConvertTo(context, culture, value, destinationType);
 		}
