@@ -31,6 +31,7 @@ namespace ZX.Entities
         private bool _DisabledManually;
         private int _LastIterationUnderEnhancer_PP16;
         private uint _EnergyMapChangesVersion;
+        private bool _CanReachCommandCenter;
         private DXScript __ScriptLightActive;
         private readonly List<Building> _UnderBuildings = new List<Building>();
 
@@ -416,8 +417,9 @@ namespace ZX.Entities
                     if (FogOfWarSystem.Current.NEnergyMapChanges > this.EnergyMapChangesVersion)
                     {
                         this.EnergyMapChangesVersion = rc;
-                        this.EnergyConnected = FogOfWarSystem.Current.CanReachCommandCenter(this.Cell);
+                        this._CanReachCommandCenter = FogOfWarSystem.Current.CanReachCommandCenter(this.Cell);
                     }
+                    this.EnergyConnected = this._CanReachCommandCenter;
                 }
             }
 
