@@ -194,11 +194,10 @@ namespace ZX.Entities
             }
             base.OnUpdateSceneObjectParallel();
 
-            // Visibility follows the assignments exactly as written, with leaf 1 and leaf 2 using
-            // opposite conditions.
+            // Closed sprites show while the door is closed and open sprites while it is open.
             m_PassWellDoor1_Closed.Visible = !Open;
-            m_PassWellDoor2_Closed.Visible = Open;
-            m_PassWellDoor1_Open.Visible = !Open;
+            m_PassWellDoor2_Closed.Visible = !Open;
+            m_PassWellDoor1_Open.Visible = Open;
             m_PassWellDoor2_Open.Visible = Open;
 
             m_PassWellDoor1_Closed.CopyImageAttributesWithParent(SceneObject);
