@@ -690,8 +690,8 @@ namespace ZX.Components
 
             /// <summary>
             /// Snaps a world point to the nearest non-terminator piece, judged by that piece's
-            /// midpoint. It returns the distance from the chain start to that midpoint, so the
-            /// result is exact only to half a piece.
+            /// midpoint. It returns the distance from the chain start to that midpoint (from the
+            /// chain end when direct), so the result is exact only to half a piece.
             /// </summary>
             internal float GetDistanceAlongLine(PointF origin, bool direct)
             {
@@ -707,7 +707,7 @@ namespace ZX.Components
                     if (railway == searchRail)
                     {
                         result += railway.Distance / 2f;
-                        return result;
+                        return direct ? RailwayPathDistance - result : result;
                     }
 
                     result += railway.Distance;

@@ -288,10 +288,10 @@ namespace ZX.Entities
             }
             else
             {
-                EndPoint.Offset = Line.RailwayPathDistance;
+                EndPoint.Offset = Line.RailwayPathDistance - Width / 2;
             }
             // Update stop points
-            foreach (var sp in StopPoints) if (!sp.End) sp.Offset = Line.GetDistanceAlongLine(DXWorldGrid.PointFromCell_Center(sp.Cell), false);
+            foreach (var sp in StopPoints) if (!sp.End) sp.Offset = Line.GetDistanceAlongLine(DXWorldGrid.PointFromCell_Center(sp.Cell), Inverse);
             // Sorts by offset with a hundredths precision; offsets closer than 0.01 compare as
             // equal.
             StopPoints.Sort((a, b) => (int)(100 * (a.Offset - b.Offset)));
