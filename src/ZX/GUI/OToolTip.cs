@@ -233,7 +233,7 @@ namespace ZX.GUI
                     break;
 
                 case ZXAlignment.MiddleLeft:
-                    Instance.MiddleCenter = where;
+                    Instance.MiddleLeft = where;
                     break;
                 case ZXAlignment.MiddleRight:
                     Instance.MiddleRight = where;
