@@ -144,9 +144,10 @@ namespace ZX.GUI
         public IEnumerable<TreeItem> GetLevel(int nlevel)
         {
             int ll = nlevel;
-            // Sorts by parent Order times 1000 plus own Order, so siblings stay grouped under
-            // their parent as long as Order stays below 1000.
-            return Items.Where(a => GetDepth(a) == ll).OrderBy(a=> (a.Order) + ((a.Parent!=null)?(a.Parent.Order*1000):0));
+            // Sorts by the parent's place in the previous level, then by own Order, so siblings
+            // stay grouped under their parent.
+            var parents = (ll > 0) ? GetLevel(ll - 1).ToList() : new List<TreeItem>();
+            return Items.Where(a => GetDepth(a) == ll).OrderBy(a => (a.Parent != null) ? parents.IndexOf(a.Parent) : -1).ThenBy(a => a.Order);
         }
 
 
