@@ -56,11 +56,14 @@ namespace ZX.GUI {
         }
 
         /// <summary>
-        /// Key is not registered here, so buttons made this way get no shortcut.
+        /// Key (unless None) is registered as the button's shortcut.
         /// </summary>
         public static ZXButtonSteam CreateSteamButton(DXObject_ProjectClip ProjectClip, string ButtonID, string Text, DXKeys Key, ZXHelp Help) {
             ZXButtonSteam Button = new ZXButtonSteam(Text);
             Button.Help = Help;
+            if (Key != DXKeys.None) {
+                Button.Keys.Add(Key);
+            }
 
             ProjectClip.ChangeObjectBy(ButtonID, Button);
 
@@ -103,10 +106,10 @@ namespace ZX.GUI {
             get {
                 return _OSupportsObject.Visible;
             }
-            // The value is ignored. Any assignment hides both the supports and their bar.
+            // The value applies to both the supports and their bar.
             set {
-                _OSupportsObject.Visible = false;
-                _OSupportsBar.Visible = false;
+                _OSupportsObject.Visible = value;
+                _OSupportsBar.Visible = value;
             }
 
         }
