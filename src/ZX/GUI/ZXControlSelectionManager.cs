@@ -19,7 +19,7 @@ namespace ZX.GUI
         private SizeF m_CellSize;
         private ZXControlPortrait[,] m_Portraits = new ZXControlPortrait[14, 2];
         /// <summary>
-        /// This pool caps the panel at 8 distinct types; a ninth type would index past the array.
+        /// This pool caps the panel at 8 distinct types; further types are not shown.
         /// </summary>
         private ZXControlPortrait[] m_PortraitsUsedByTypeTmp = new ZXControlPortrait[8];
         private List<ZXControlPortrait> m_PortraitsTmp = new List<ZXControlPortrait>();
@@ -98,6 +98,8 @@ namespace ZX.GUI
                 {
                     // The next free pool entry is taken by position, so types fill the cells left
                     // to right in the order of the selection.
+                    if (m_PortraitsTmp.Count >= m_PortraitsUsedByTypeTmp.Length)
+                        continue;
                     uc = m_PortraitsUsedByTypeTmp[m_PortraitsTmp.Count];
                     uc.Count = 1;
                     (s.Entity as ZXEntity).GetPortraitImage()?.SetImageFor(uc.ScnObject[StringTable.Lookup(-474367312)]);
