@@ -45,11 +45,11 @@ namespace ZX.GUI
         public static ZXHelp armorHelp = new ZXHelp(Localize("Troops armor"), Localize("Damage received from enemies to units"));
         public static ZXHelp runSpeedHelp = new ZXHelp(Localize("Troops speed"), Localize("Movement speed of land units"));
         /// <summary>
-        /// The titles and descriptions of damageHelp and actionRangeHelp are crossed over. Each
+        /// The titles and descriptions of damageHelp and actionRangeHelp match their names. Each
         /// help object is attached to the icon with the matching variable name.
         /// </summary>
-        public static ZXHelp damageHelp = new ZXHelp(Localize("Troops attack range"), Localize("Action range of ground troops"));
-        public static ZXHelp actionRangeHelp = new ZXHelp(Localize("Troops damage"), Localize("Damage caused to enemies"));
+        public static ZXHelp damageHelp = new ZXHelp(Localize("Troops damage"), Localize("Damage caused to enemies"));
+        public static ZXHelp actionRangeHelp = new ZXHelp(Localize("Troops attack range"), Localize("Action range of ground troops"));
         public static ZXHelp attackSpeedHelp = new ZXHelp(Localize("Troops speed"), Localize("Speed of attack of troops"));
         public static ZXHelp veteranHelp = new ZXHelp(Localize("Veteran unit"), Localize("Veteran  units receive additional bonuses on m ost skills"));
         public static ZXHelp experienceToVeteranHelp = new ZXHelp(Localize("Experience"), Localize("Gain experience with combat until reaching veteran status"));
