@@ -273,17 +273,14 @@ namespace ZX.GUI
                 oWindow.Hide(() => { onOptionSelected?.Invoke(lv.SelectedIndex); });
             };
 
-            // Enter and Escape are bound to both Cancel and OK. Which one a key press triggers
-            // depends on how ZXWindow resolves shared keys.
-            var Button_Cancel = oWindow.AddButton(ZXWindow.TButtonPosition.Left, "取消", null, DXKeys.Enter, -120);
-            Button_Cancel.Keys.Add(DXKeys.Escape);
+            // Escape is bound to Cancel and Enter to OK.
+            var Button_Cancel = oWindow.AddButton(ZXWindow.TButtonPosition.Left, "取消", null, DXKeys.Escape, -120);
             Button_Cancel.Activated += (DXButton s) =>
             {
                 oWindow.Hide(onCancel);
             };
 
             var Button_OK = oWindow.AddButton(ZXWindow.TButtonPosition.Right, "OK", null, DXKeys.Enter, -30);
-            Button_OK.Keys.Add(DXKeys.Escape);
             Button_OK.Activated += (DXButton s) =>
             {
                 oWindow.Hide(() => { onOptionSelected?.Invoke(lv.SelectedIndex); });
