@@ -176,8 +176,8 @@ namespace ZX.GUI
 			{
 				base.Animation.NewClip().NewTransition(150).RangeOpacity = new DXRange<float?>(1f, 0f);
 				DXAnimation animation = base.Animation;
-				// Handlers are combined, not replaced, so handlers added earlier by other show or
-				// close calls also run.
+				// Handlers are combined, not replaced, so handlers still pending from earlier show
+				// or close calls also run.
 				animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Combine((Delegate)(object)animation.OnFinished, (Delegate)(object)new DXAnimation.Delegate_OnAnimationFinished(delegate
 				{
 					// The dialog is removed from the modal stack only after the 150 ms fade ends,
@@ -205,8 +205,10 @@ namespace ZX.GUI
 			((DXGUIObject)this).Center = DXScene.ScreenArea.GetCenter();
 			base.Animation.NewClip().NewTransition(300).RangeOpacity = new DXRange<float?>(0f, 1f);
 			DXAnimation animation = base.Animation;
-			animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Combine((Delegate)(object)animation.OnFinished, (Delegate)(object)new DXAnimation.Delegate_OnAnimationFinished(delegate
+			DXAnimation.Delegate_OnAnimationFinished shownHandler = null;
+			shownHandler = new DXAnimation.Delegate_OnAnimationFinished(delegate
 			{
+				animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Remove((Delegate)(object)animation.OnFinished, (Delegate)(object)shownHandler);
 				// The callback is deferred to the start of the next frame rather than run inside
 				// the animation's finish handler.
 				DXGame.Current.InvokeOnStartFrame(delegate
@@ -216,7 +218,8 @@ namespace ZX.GUI
 						onShown();
 					}
 				});
-			}));
+			});
+			animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Combine((Delegate)(object)animation.OnFinished, (Delegate)(object)shownHandler);
 		}
 
 		protected override void OnSceneAdded()
