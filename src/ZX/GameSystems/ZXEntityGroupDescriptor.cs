@@ -45,7 +45,11 @@ namespace ZX.GameSystems
                     return;
             }
             else
+            {
                 Unit = lType;
+                if (Template == null)
+                    return;
+            }
             // A single number sets both bounds, so "Name(4)" gives Min = Max = 4. Non-numeric or
             // out-of-range counts make ushort.Parse throw.
             if (lParts.Length == 2)
@@ -154,9 +158,8 @@ namespace ZX.GameSystems
                     IDTemplate = 0;
                     return;
                 }
-                // Assumes a template exists with exactly the enum's name; otherwise the lookup
-                // result is dereferenced as null.
-                IDTemplate = DXProject.Current.EntityTemplateFromName(value.ToString()).ID;
+                // Looks the template up by exactly the enum's name; no match clears the template.
+                Template = DXProject.Current.EntityTemplateFromName(value.ToString());
             }
         }
 
