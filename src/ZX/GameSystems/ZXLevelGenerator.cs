@@ -305,6 +305,10 @@ namespace ZX.GameSystems
                 for (int i = 0; i < nDoomVillages; i++)
                 {
                     int radiusDoomVillage = rand.Next(6, 12);
+                    if (nCells / 2 - 60 - radiusDoomVillage < 16 + radiusDoomVillage)
+                    {
+                        break;
+                    }
                     Point centerDoomVillage = new Point();
                     // A center is retried until it is reachable, at least 16 + radius cells (by
                     // max axis) from the base, no further than nCells/2 - 60 - radius, and at
