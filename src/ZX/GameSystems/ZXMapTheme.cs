@@ -759,8 +759,8 @@ namespace ZX.GameSystems
         /// <summary>
         /// Places at most two flat decorative entities in 5x5 tree blocks found from random cells.
         /// The loop retries while a candidate lies within 20 cells of an entity already placed. It
-        /// stops early when no block is found, and the retry loop has no cap other than that null
-        /// result.
+        /// stops early when no block is found, or when the search returns a block it already
+        /// returned.
         /// </summary>
         public virtual void AddTreeEntities(ZXMapDrawer mapDrawer)
         {
@@ -768,6 +768,7 @@ namespace ZX.GameSystems
             for (int i = 0; i < 2; i++)
             {
                 Rectangle? r = null;
+                var seenBlocks = new HashSet<Rectangle>();
                 do
                 {
                     // The casts assume mapDrawer.Random derives from System.Random. Coordinates
@@ -775,6 +776,7 @@ namespace ZX.GameSystems
                     r = mapDrawer.LayerObjects.FindBlockWithValue(new System.Drawing.Size(5, 5), ZXMapLayerObjectType.Tree, new Point(((System.Random)mapDrawer.Random).Next(mapDrawer.NCells), ((System.Random)mapDrawer.Random).Next(mapDrawer.NCells)), true);
 
                     if (r == null) break;
+                    if (!seenBlocks.Add(r.Value)) { r = null; break; }
                 }
                 while (newEntities.Any(atb => atb.Cell.InRange(r.Value.GetCenter(), 20)));
 
