@@ -94,7 +94,7 @@ namespace ZX.Systems
         #endregion
 
         /// <summary>
-        /// ShowInMinimap is not reset here, so a reused event keeps the last value set.
+        /// ShowInMinimap is reset to its default of true, so a reused event starts visible on the minimap.
         /// </summary>
         public void OnPoolFree()
         {
@@ -106,6 +106,7 @@ namespace ZX.Systems
             Duration = 0;
             Tag = null;
             Image = null;
+            ShowInMinimap = true;
         }
 
         public void OnPoolNew()
