@@ -210,7 +210,7 @@ namespace ZX
         {
             Boolean judgeTrue = true;
 
-            // The grid is indexed [column - 1, row - 1]: 4 columns and 8 rows, while perks store
+            // The grid is indexed [row - 1, column - 1]: 4 rows and 8 columns, while perks store
             // Row and Col starting at 1.
             Boolean?[,] okClasificator = new Boolean?[4, 8];
             for (Int32 r = 0; r < 8; r++)
@@ -218,12 +218,14 @@ namespace ZX
                 {
                     for (Int32 i = 1; i <= 4; i++)
                     {
-                        // Cells start as null and are filled only inside this check, so every cell
-                        // stays null after the loop.
-                        if (okClasificator[i - 1, c - 1] != null)
+                        // Cells start as null and are filled the first time this check reaches them,
+                        // so each cell is judged once.
+                        if (okClasificator[i - 1, c - 1] == null)
                         {
-                            var pIt = ZXHeroPerk.perksById.Values.FirstOrDefault(p => p.Row == c && p.Col == i);
+                            var pIt = ZXHeroPerk.perksById.Values.FirstOrDefault(p => p.Row == i && p.Col == c);
 
+                            if (pIt == null)
+                                continue;
                             if (pIt.Default)
                             {
                                 okClasificator[i - 1, c - 1] = true;
@@ -431,7 +433,7 @@ namespace ZX
                 {
                     if (IDCurrentMission == null)
                         return "On the galactic map";
-                    return "On mission - " + ZXCampaign.FindCampaign(IDCurrentMission).FindMission(IDCurrentMission).Name;
+                    return "On mission - " + ZXCampaign.FindCampaign(IDCampaign).FindMission(IDCurrentMission).Name;
                 }
             }
             int empirePoints;
