@@ -150,7 +150,7 @@ namespace ZX
                         // Only dynamic bodies that allow pulling are pushed. The push points away
                         // from the centre and always has a magnitude of 5.
                         if (x.PhysicalType == DXBodyType.DynamicBody == true
-                            && (x as ZXEntity).GetDefaultParams().CanBePulled == true)
+                            && x is ZXEntity && (x as ZXEntity).GetDefaultParams().CanBePulled == true)
                         {
                             PointF xVector = x.Position.Minus(xExplosionPosition);
                             xVector = xVector.Normalize();
