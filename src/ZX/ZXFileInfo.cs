@@ -82,7 +82,7 @@ namespace ZX
             {
                 if (SteamID == 0)
                 {
-                    string xLevelDirectory = Path.Combine(GameMain.GetLogsFolder(), FolderName);
+                    string xLevelDirectory = Path.GetDirectoryName(FileName);
                     if (Directory.Exists(xLevelDirectory) == false)
                         return null;
 
