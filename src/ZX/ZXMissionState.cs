@@ -283,9 +283,9 @@ namespace ZX
         {
             get
             {
-                // This reads ExtraScorePoints from the mission, not the field on this state. For
+                // This reads ExtraScorePoints from this state, not from the mission. For
                 // example, level 3 with 20 extra points gives 320.
-                return this.Mission.Level * 100 + this.Mission.ExtraScorePoints;
+                return this.Mission.Level * 100 + this.ExtraScorePoints;
             }
         }
 
