@@ -120,10 +120,9 @@ namespace ZX
         }
 
         /// <summary>
-        /// The preview uses the multiline string editor attribute even though the property is a
-        /// Bitmap.
+        /// The preview image of the project, edited with the image editor.
         /// </summary>
-        [Editor(typeof(MultilineStringEditor), typeof(UITypeEditor))]
+        [Editor(typeof(ImageEditor), typeof(UITypeEditor))]
         [Category("Project Name")]
         public Bitmap PreviewImage
         {
