@@ -466,6 +466,10 @@ namespace ZX
                     // Whitespace and line breaks are stripped before the first character is
                     // tested, so a marker preceded by spaces or a newline is still recognised.
                     cell = DXVision.DXExtensions_String.RemoveCharacters(cell, '\n', '\t', '\r', ' ');
+                    if (cell.Length == 0)
+                    {
+                        continue;
+                    }
                     // A leading ▲ (9650) links to the nearest entry above in the previous column,
                     // ▼ (9660) to the nearest below, and ◀ (9664) to the nearest entry to the left
                     // on the same row.
