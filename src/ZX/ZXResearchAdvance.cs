@@ -82,10 +82,9 @@ namespace ZX
             {
                 if (_Class == null)
                 {
-                    // Walks the cached _Parent field, not Parent, so a node whose Parent has never
-                    // been read is treated as its own class.
-                    if (_Parent == null) return this;
-                    return _Parent.Class;
+                    // Walks Parent up to the root advance, which is its own class.
+                    if (Parent == null) return this;
+                    return Parent.Class;
                 }
                 else return _Class;
                     
