@@ -219,6 +219,8 @@ namespace ZX
                         }
                     }
                 }
+
+                return true;
             }
 
             if (DXInputState.Current.IsKeyPressed(DXKeys.F3) && DXInputState.Current.IsKeyPressed(DXKeys.Control))
