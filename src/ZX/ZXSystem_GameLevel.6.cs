@@ -282,10 +282,8 @@ namespace ZX
                             if (cmdcom == null) continue;
                             cmdcom._Target.EntityRef = ium;
                             cmdcom.Command = com;
-                            // This executes with the primary entity and its target, not with
-                            // cmdcom's own entity, so each pass of the loop runs the command for
-                            // the primary entity again after setting another entity's target.
-                            cmdcom.Command.Execute(player, player.CCommandable._Target);
+                            // This executes with cmdcom's own entity and its own target.
+                            cmdcom.Command.Execute(selectablecom.Entity as ZXEntity, cmdcom._Target);
                         }
                     }
                     else if (ium is PickableItem) // Travel to Pickable
@@ -299,7 +297,7 @@ namespace ZX
                             cmdcom.Command = com;
                             cmdcom._Target.EntityRef = ium;
                             cmdcom._Target.Position = ium.Position;
-                            cmdcom.Command.Execute(player, player.CCommandable._Target);
+                            cmdcom.Command.Execute(selectablecom.Entity as ZXEntity, cmdcom._Target);
                         }
                     }
                     else if (ium.HasComponent<CUnitsHolder>() && ium.Enabled) // Entra en el elemento si acepta Unidades
@@ -328,7 +326,14 @@ namespace ZX
                             else
                             {
                                 var p = DXWorldGrid.GetNearestAvailablePosition(sume.CMovable.CellSizeForPathfinding, sume.Cell, ium.Position, 10);
-                                sume.CCommandable._Target.Position = p.Value;
+                                if (!p.HasValue)
+                                {
+                                    sume.CCommandable._Target.Position = ium.Position;
+                                }
+                                else
+                                {
+                                    sume.CCommandable._Target.Position = p.Value;
+                                }
                             }
 
                             sume.CCommandable.Command.Execute(sume, sume.CCommandable._Target);
