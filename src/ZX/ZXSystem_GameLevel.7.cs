@@ -521,7 +521,7 @@ namespace ZX
                 foreach (var i in _TempSelected)
                 {
                     var e = i.Entity as ZXEntity;
-                    if (e != null && e.CCommandable != null)
+                    if (e != null && e.CCommandable != null && e.CCommandable.Command == _CurrentCommand)
                         e.CCommandable.Command.Execute(e, e.CCommandable.Target);
                 }
             }
