@@ -650,9 +650,9 @@ namespace ZX.Editor
             waitDialog.MessageLabel.Text = "Wait, publishing to Steam. DO NOT touch anything in your computer until operation is completely finished.";
             waitDialog.Show(this);
             waitDialog.ShowInTaskbar = false;
-            // The wait dialog is centred using the form's size only, not its screen position.
-            waitDialog.Left = (Width - waitDialog.Width) / 2;
-            waitDialog.Top = (Height - waitDialog.Height) / 2;
+            // The wait dialog is centred over the form.
+            waitDialog.Left = Left + (Width - waitDialog.Width) / 2;
+            waitDialog.Top = Top + (Height - waitDialog.Height) / 2;
 
             PublishToSteam(changeNote);
 
