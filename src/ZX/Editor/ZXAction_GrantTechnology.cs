@@ -57,32 +57,32 @@ namespace ZX.Editor
 
         /// <summary>
         /// This is a lazy sequence rebuilt on every enumeration, so each pass looks the commands up
-        /// again by id. Only the ids are serialized.
+        /// again by id; an id whose command no longer exists is skipped. Only the ids are serialized.
         /// </summary>
         [Browsable(false), ExcludeFromSerialization]
         public IEnumerable<ZXCommand> Technologies
         {
             get
             {
-                if (Technology1.HasValue)
+                if (Technology1.HasValue && GameMain.GetInstance().FindCommandById(Technology1.Value) is ZXCommand xTech1)
                 {
-                    yield return GameMain.GetInstance().FindCommandById(Technology1.Value);
+                    yield return xTech1;
                 }
-                if (Technology2.HasValue)
+                if (Technology2.HasValue && GameMain.GetInstance().FindCommandById(Technology2.Value) is ZXCommand xTech2)
                 {
-                    yield return GameMain.GetInstance().FindCommandById(Technology2.Value);
+                    yield return xTech2;
                 }
-                if (Technology3.HasValue)
+                if (Technology3.HasValue && GameMain.GetInstance().FindCommandById(Technology3.Value) is ZXCommand xTech3)
                 {
-                    yield return GameMain.GetInstance().FindCommandById(Technology3.Value);
+                    yield return xTech3;
                 }
-                if (Technology4.HasValue)
+                if (Technology4.HasValue && GameMain.GetInstance().FindCommandById(Technology4.Value) is ZXCommand xTech4)
                 {
-                    yield return GameMain.GetInstance().FindCommandById(Technology4.Value);
+                    yield return xTech4;
                 }
-                if (Technology5.HasValue)
+                if (Technology5.HasValue && GameMain.GetInstance().FindCommandById(Technology5.Value) is ZXCommand xTech5)
                 {
-                    yield return GameMain.GetInstance().FindCommandById(Technology5.Value);
+                    yield return xTech5;
                 }
             }
         }
