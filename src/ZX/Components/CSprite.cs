@@ -292,6 +292,8 @@ namespace ZX.Components
         {
             var aTemplate = GetTemplateConfiguration();
             LoadAtlas();
+            if (sprAtlas == null)
+                return;
             sprFramesInAction = sprAtlas.Frames[aTemplate.Name.GetDXHashCode()];
             ////// correct error where the sprite exist but not the action
             if (DXGame.IsInDesigner)
