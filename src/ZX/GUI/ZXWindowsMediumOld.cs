@@ -178,8 +178,10 @@ namespace ZX.GUI
 				DXAnimation animation = base.Animation;
 				// Handlers are combined, not replaced, so handlers still pending from earlier show
 				// or close calls also run.
-				animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Combine((Delegate)(object)animation.OnFinished, (Delegate)(object)new DXAnimation.Delegate_OnAnimationFinished(delegate
+				DXAnimation.Delegate_OnAnimationFinished closedHandler = null;
+				closedHandler = new DXAnimation.Delegate_OnAnimationFinished(delegate
 				{
+					animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Remove((Delegate)(object)animation.OnFinished, (Delegate)(object)closedHandler);
 					// The dialog is removed from the modal stack only after the 150 ms fade ends,
 					// so it stays modal while fading.
 					DXModalScreen.RemoveModal((DXObject)this);
@@ -187,7 +189,8 @@ namespace ZX.GUI
 					{
 						onClosed();
 					}
-				}));
+				});
+				animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Combine((Delegate)(object)animation.OnFinished, (Delegate)(object)closedHandler);
 			}
 		}
 
