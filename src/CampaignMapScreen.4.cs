@@ -407,7 +407,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         // The first unread unlocked story is preselected. If there is none, the first unlocked
         // story is chosen instead.
         var i = ns.FindIndex(a => a.Unlocked && !a.Watched);
-        if (i < 0) i = ZXNews.allNews.FindIndex(a => a.Unlocked);
+        if (i < 0) i = ns.FindIndex(a => a.Unlocked);
         lv.SelectedIndex = i;
 
         bool ini = true;
