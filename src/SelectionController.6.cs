@@ -478,6 +478,7 @@ sealed partial class SelectionController : GameComponentBase
 					}
 				}
 			}
+			return true;
 		}
 		if (DXInputState.Current.IsKeyPressed(DXKeys.F3) &&
 			DXInputState.Current.IsKeyPressed(DXKeys.Control))
