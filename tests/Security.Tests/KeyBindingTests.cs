@@ -48,6 +48,11 @@ namespace Security.Tests
                 Assert.Equal(DXKeys.X, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.CommandStop));
                 // commands the custom set lacks keep their standard keys
                 Assert.Equal(standardPause, KeyBindings.GetPrimaryKey(ZXKeyboardCommand.Pause));
+                // a key added to such a command is the custom set's alone
+                KeyBindings.AddBinding(ZXKeyboardCommand.Pause, DXKeys.X);
+                config.KeyboardLayout = ZXKeyboardLayoutType.Standard;
+                KeyBindings.Reload();
+                Assert.DoesNotContain(DXKeys.X, KeyBindings.GetKeys(ZXKeyboardCommand.Pause));
 
                 config.KeyboardLayout = ZXKeyboardLayoutType.CameraWASD;
                 KeyBindings.Reload();
