@@ -32,6 +32,10 @@ namespace Security.Tests
             Assert.False(ZXCompiler.EvaluateConditionString("Gold>200 & Gold!=250"));
             Assert.True(ZXCompiler.EvaluateConditionString("Gold<100 | !(Gold=0)"));
             Assert.True(ZXCompiler.EvaluateConditionString(""));
+
+            // a Give Resources action shown without its window gives its pack all the same
+            new ZXAction_GiveResources { ShowWindow = false, ResourcesPack = new ZXResourcesPack { Gold = 100 } }.Execute(null);
+            Assert.Equal(350, ZXLevelState.GetCurrent().Gold);
         }
 
         [Fact]
