@@ -107,15 +107,34 @@ namespace Security.Tests
             Assert.All(infected, z => Assert.False(z.GetLife().IsAlive, z + " life " + z.GetLife().Life));
             Assert.True(soldier.GetLife().IsAlive);
 
-            // A nest where they came from, right clicked with the soldier selected: the soldier is sent to attack it, and it is hit.
+            // A nest where they came from, right clicked with the soldiers on screen selected (a double click on one, another
+            // soldier beside it): each soldier is sent to attack it, its attack path drawn, and it is hit.
+            var second = (ZXEntity)DXProject.Current.EntityTemplateFromName("SoldierRegular").CreateInstance();
+            second.Position = new System.Drawing.PointF(soldier.Position.X, soldier.Position.Y + 2);
+            lock (DXGame.SyncLogic)
+                second.AddToScene();
             CommandTests.Select(driver, soldier);
+            var pixel = System.Drawing.Point.Round(DXMouseState.Current.WindowPosition);
+            System.Threading.Thread.Sleep(System.Windows.Forms.SystemInformation.DoubleClickTime);
+            for (int i = 0; i < 2; i++)
+            {
+                driver.Game.Engine_MouseDown(pixel, DXMouseState.TButton.Left);
+                driver.Game.Engine_MouseUp(pixel, DXMouseState.TButton.Left);
+            }
+            driver.Frames(1);
+            var soldiers = ZX.Components.CSelectable.SelectedObjects.Select(s => (ZXEntity)s.Entity).ToList();
+            Assert.True(soldiers.Count > 1 && soldiers.All(s => s is SoldierRegular), soldiers.Count + " selected");
             var nest = (ZXEntity)DXProject.Current.EntityTemplateFromName("DoomBuildingSmall").CreateInstance();
             nest.Position = new System.Drawing.PointF(soldier.Position.X + 6, soldier.Position.Y);
             lock (DXGame.SyncLogic)
                 nest.AddToScene();
             CommandTests.ClickOn(driver, nest, DXMouseState.TButton.Right);
-            Assert.IsType<ZX.Commands.Attack>(soldier.GetCommandable().GetCurrentCommand());
-            Assert.Same(nest, soldier.GetCommandable().commandTarget.TargetEntity.Entity);
+            Assert.All(soldiers, s =>
+            {
+                Assert.IsType<ZX.Commands.Attack>(s.GetCommandable().GetCurrentCommand());
+                Assert.Same(nest, s.GetCommandable().commandTarget.TargetEntity.Entity);
+                Assert.Equal(ZX.Components.CRallyPoint.TMode.Attack, s.GetComponent<ZX.Components.CRallyPoint>().Mode);
+            });
             for (int i = 0; i < 30 && nest.GetLife().HasFullLife; i++)
                 driver.Frames(10);
             Assert.False(nest.GetLife().HasFullLife);
