@@ -214,6 +214,13 @@ namespace Security.Tests
             Assert.Equal(8, levelEvent.GenerationSpeed);
             type("50");
             Assert.Equal(8, levelEvent.GenerationSpeed);
+
+            // Copied and pasted in the level events' list, an entity of the map selected in its own list, it stands there twice.
+            var entities = Field<ListBox>(editor, "EntityList");
+            entities.SelectedIndex = entities.Items.Count - 1;
+            Invoke(editor, "OnLevelEventListKeyDown", null, new KeyEventArgs(Keys.Control | Keys.C));
+            Invoke(editor, "OnLevelEventListKeyDown", null, new KeyEventArgs(Keys.Control | Keys.V));
+            Assert.Equal(2, editor.LevelExtension.LevelEvents.Count);
         }
 
         static System.Collections.Generic.IEnumerable<GridItem> Items(GridItem item)
