@@ -94,11 +94,15 @@ namespace Security.Tests
             var editor = NewProject();
             var list = Field<ListBox>(editor, "EntityList");
             // Saved as File > Save saves an opened project (the map drawer's entities leave the level and come back), in a
-            // folder of this run, with the editor's configuration (its recent files, under ApplicationData on Mono).
+            // folder of this run, with the editor's configuration (its recent files, under ApplicationData on Mono), and
+            // opened again: it keeps its command centre.
             string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Security.Tests", Guid.NewGuid().ToString("N"));
             string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-            Invoke(editor, "SaveProject", System.IO.Path.Combine(System.IO.Directory.CreateDirectory(folder).FullName, "Saved.tablevel"));
+            string saved = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(folder).FullName, "Saved.tablevel");
+            Invoke(editor, "SaveProject", saved);
+            Invoke(editor, "OpenProject", saved);
+            Assert.Single(editor.Level.Entities.OfType<ZX.Entities.CommandCenter>());
             // The process's own again (the game's saves folder, that a new domain keeps).
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
             System.IO.Directory.Delete(folder, true);
