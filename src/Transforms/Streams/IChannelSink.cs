@@ -12,7 +12,7 @@ namespace Transforms.Streams
         /// <summary>
         /// Configures the sink before any block is written.
         /// </summary>
-        void SetMode(Boolean enabled, Da parameters);
+        void SetMode(Boolean enabled, ITransformParameters parameters);
         Int32 GetStatus();
         Boolean IsReady { get; }
         Int32 WriteBlock(Byte[] input, Int32 inputOffset, Byte[] output, Int32 outputOffset);

@@ -12,7 +12,7 @@ namespace Transforms.Streams
         /// <summary>
         /// The flag chooses the encode or the decode direction for the calls that follow.
         /// </summary>
-        void Initialize(Boolean forEncoding, Da parameters);
+        void Initialize(Boolean forEncoding, ITransformParameters parameters);
         Int32 GetLength();
         /// <summary>
         /// Lets a caller size the output buffer before it transforms a given input length.

@@ -3,7 +3,7 @@ namespace Game.Persistence
 	/// <summary>
 	/// Parameters handed to a stream transform when it is set up.
 	/// </summary>
-	internal interface Da
+	internal interface ITransformParameters
 	{
 	}
 }
