@@ -73,7 +73,7 @@ namespace Game.Persistence
 		public override bool RefersToSame(ValueNode source)
 		{
 			var other = (ArrayElementNode)source;
-			return this.Target == other.Target && ArrayUtil.amg(this.Indices, other.Indices);
+			return this.Target == other.Target && ArrayUtil.IndicesEqual(this.Indices, other.Indices);
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace Game.Persistence
 		/// <summary>
 		/// Whether two index vectors are equal, element by element.
 		/// </summary>
-		public static bool amg(int[] a, int[] b)
+		public static bool IndicesEqual(int[] a, int[] b)
 		{
 			if (a == b)
 			{
