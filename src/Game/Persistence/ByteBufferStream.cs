@@ -194,9 +194,9 @@ namespace Game.Persistence
 		}
 
 		/// <summary>
-		/// Returns the absolute position, not the origin field.
+		/// Returns the position counted from the start of the buffer, origin included.
 		/// </summary>
-		internal int GetOrigin ( )
+		internal int GetAbsolutePosition ( )
 		{
 			if ( ! this . isOpen )
 			{
