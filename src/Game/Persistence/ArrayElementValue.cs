@@ -75,7 +75,7 @@ namespace Game.Persistence
 				ArrayElementValue other = ( ArrayElementValue ) source ;
 				this . Target = other . Target ;
 				this . Index = other . Index ;
-				base . Owner = ( ( ValueNode ) other ) . Owner ;
+				base . Owner = other . Owner ;
 			}
 			else
 			{
@@ -93,7 +93,7 @@ namespace Game.Persistence
 			ArrayElementValue copy = new ArrayElementValue ( ) ;
 			copy . Target = this . target ;
 			copy . Index = this . index ;
-			( ( ValueNode ) copy ) . Owner = base . Owner ;
+			copy . Owner = base . Owner ;
 			copy . Element = this . Element ;
 			return copy ;
 		}

@@ -581,9 +581,8 @@ namespace Game.Persistence
 			}
 			// Advances by 4 before checking; on overrun the position is clamped to length and then
 			// the call throws.
-			int i ;
-			this . position = i = this . position + 4 ;
-			int end = i ;
+			int end = this . position + 4 ;
+			this . position = end ;
 			if ( end > this . length )
 			{
 				this . position = this . length ;

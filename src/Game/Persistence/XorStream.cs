@@ -68,7 +68,7 @@ namespace Game.Persistence
 		byte convert(byte b, long pos)
 		{
 			// Only the low byte of each operand counts, so the mask repeats every 256 positions.
-			var v = (byte)(key ^ -559030707 ^ (int)(uint)pos);
+			var v = (byte)(key ^ -559030707 ^ (int)pos);
 			return (byte)(b ^ v);
 		}
 
