@@ -21,13 +21,13 @@ namespace DXVision
         /// Returns the hash stored for the string, or computes GetDXHashCode when none is stored. A
         /// stored value of zero counts as absent and is recomputed.
         /// </summary>
-        public static int GetCachedHash(string abt)
+        public static int GetCachedHash(string text)
         {
             int result = 0;
-            HashCache.TryGetValue(abt, out result);
+            HashCache.TryGetValue(text, out result);
 
             if (result == 0)
-                result = abt.GetDXHashCode();
+                result = text.GetDXHashCode();
             return result;
         }
 
@@ -76,7 +76,7 @@ namespace DXVision
             DXAtlasWithActionsAndAngles e = new DXAtlasWithActionsAndAngles();
             e.Frames = new Dictionary<int, Dictionary<int, Dictionary<int, List<DXAtlasImageInfo>>>>();
 
-            DXAtlasImageInfo q;
+            DXAtlasImageInfo info;
             string[] words;
 
             // Sorting by name puts each angle's frames in order, but the order is by string, so
@@ -87,29 +87,29 @@ namespace DXVision
 
                 if (words.Length >= 3)
                 {
-                    int nanim = int.Parse(words[words.Length - 1]);
+                    int frameNumber = int.Parse(words[words.Length - 1]);
                     int nAngle = int.Parse(words[words.Length - 2]);
                     string action = words[words.Length - 3];
 
-                    string vsp = String.Empty;
+                    string variantName = String.Empty;
                     for (int i = 0; i < words.Length - 3; ++i)
                     {
                         if (i == 0)
-                            vsp = words[i];
+                            variantName = words[i];
                         else
-                            vsp += "_" + words[i];
+                            variantName += "_" + words[i];
                     }
 
 
-                    int actionNum = GetCachedHash(vsp);
+                    int variant = GetCachedHash(variantName);
                     int actionNumber = GetCachedHash(action);
 
 
-                    if (!e.Frames.ContainsKey(actionNum))
-                        e.Frames.Add(actionNum, new Dictionary<int, Dictionary<int, List<DXAtlasImageInfo>>>());
+                    if (!e.Frames.ContainsKey(variant))
+                        e.Frames.Add(variant, new Dictionary<int, Dictionary<int, List<DXAtlasImageInfo>>>());
 
 
-                    Dictionary<int, Dictionary<int, List<DXAtlasImageInfo>>> actions = e.Frames[actionNum];
+                    Dictionary<int, Dictionary<int, List<DXAtlasImageInfo>>> actions = e.Frames[variant];
 
                     if (!actions.ContainsKey(actionNumber))
                         actions.Add(actionNumber, new Dictionary<int, List<DXAtlasImageInfo>>());
@@ -123,48 +123,48 @@ namespace DXVision
                     // also updates DeltaAngle for the atlas.
                     e.NAngles = Math.Max(e.NAngles, angles.Count);
 
-                    q = new DXAtlasImageInfo();
-                    q.ImageArea.X = t.x;
-                    q.ImageArea.Y = t.y;
-                    q.ImageArea.Width = t.w;
-                    q.ImageArea.Height = t.h;
-                    q.Offset.X = t.oX;
-                    q.Offset.Y = t.oY;
+                    info = new DXAtlasImageInfo();
+                    info.ImageArea.X = t.x;
+                    info.ImageArea.Y = t.y;
+                    info.ImageArea.Width = t.w;
+                    info.ImageArea.Height = t.h;
+                    info.Offset.X = t.oX;
+                    info.Offset.Y = t.oY;
 
                     // An oH of zero means the sprite was not trimmed, so the original area is just
                     // the packed size.
                     if (t.oH == 0)
                     {
-                        q.OriginalArea.X = 0;
-                        q.OriginalArea.Y = 0;
-                        q.OriginalArea.Width = t.w;
-                        q.OriginalArea.Height = t.h;
-                        q.AreaInParent.X = t.oX;
-                        q.AreaInParent.Y = t.oY;
-                        q.AreaInParent.Width = t.w;
-                        q.AreaInParent.Height = t.h;
+                        info.OriginalArea.X = 0;
+                        info.OriginalArea.Y = 0;
+                        info.OriginalArea.Width = t.w;
+                        info.OriginalArea.Height = t.h;
+                        info.AreaInParent.X = t.oX;
+                        info.AreaInParent.Y = t.oY;
+                        info.AreaInParent.Width = t.w;
+                        info.AreaInParent.Height = t.h;
                         // These ratios use integer division when the fields are integers. For
                         // example, 30 by 40 gives ratios of 0 and 1.
-                        q.OriginalRatioX = t.w / t.h;
-                        q.OriginalRatioY = t.h / t.w;
+                        info.OriginalRatioX = t.w / t.h;
+                        info.OriginalRatioY = t.h / t.w;
                     }
                     else
                     {
-                        q.OriginalArea.X = 0;
-                        q.OriginalArea.Y = 0;
-                        q.OriginalArea.Width = t.oW;
-                        q.OriginalArea.Height = t.oH;
+                        info.OriginalArea.X = 0;
+                        info.OriginalArea.Y = 0;
+                        info.OriginalArea.Width = t.oW;
+                        info.OriginalArea.Height = t.oH;
 
-                        q.AreaInParent.X = t.oX;
-                        q.AreaInParent.Y = t.oY;
-                        q.AreaInParent.Width = t.w;
-                        q.AreaInParent.Height = t.h;
-                        q.OriginalRatioX = t.oW / t.oH;
-                        q.OriginalRatioY = t.oH / t.oW;
+                        info.AreaInParent.X = t.oX;
+                        info.AreaInParent.Y = t.oY;
+                        info.AreaInParent.Width = t.w;
+                        info.AreaInParent.Height = t.h;
+                        info.OriginalRatioX = t.oW / t.oH;
+                        info.OriginalRatioY = t.oH / t.oW;
                     }
 
 
-                    infos.Add(q);
+                    infos.Add(info);
                 }
 
             }
@@ -314,29 +314,29 @@ namespace DXVision
 
 
         /// <summary>
-        /// Shifts every frame of the given action by an offset scaled to the sprite size and
-        /// rotated per angle. Keys are a variant hash and then an action, so angleDeg is used here
-        /// as the second-level key.
+        /// Shifts every frame of one action of the given variant by an offset scaled to the sprite
+        /// size and rotated per angle. Keys are a variant hash and then an action, so the variant is
+        /// given by name and the action by its number, the second-level key.
         /// </summary>
-        public void OffsetFrames(string action, int angleDeg, float x, float y, bool relative)
+        public void OffsetFrames(string variant, int actionNumber, float x, float y, bool relative)
         {
 
-            foreach (KeyValuePair<int, List<DXAtlasImageInfo>> q in this.Frames[GetCachedHash(action)][angleDeg])
+            foreach (KeyValuePair<int, List<DXAtlasImageInfo>> angleFrames in this.Frames[GetCachedHash(variant)][actionNumber])
             {
 
 
-                int i = GetMirroredAngle(q.Key);
+                int mirroredAngle = GetMirroredAngle(angleFrames.Key);
 
-                double bx = Math.Cos(i * Math.PI / 180);
-                double by = Math.Sin(i * Math.PI / 180);
+                double cos = Math.Cos(mirroredAngle * Math.PI / 180);
+                double sin = Math.Sin(mirroredAngle * Math.PI / 180);
 
-                int OffX = (int)(((q.Value[0].OriginalArea.Width) * (x * bx - y * by)));
-                int OffY = (int)(((q.Value[0].OriginalArea.Height) * (x * by + y * bx)));
+                int OffX = (int)(((angleFrames.Value[0].OriginalArea.Width) * (x * cos - y * sin)));
+                int OffY = (int)(((angleFrames.Value[0].OriginalArea.Height) * (x * sin + y * cos)));
 
-                float plus = 1;
-                float minus = q.Value.Count;
+                float frameNumber = 1;
+                float frameCount = angleFrames.Value.Count;
 
-                foreach (DXAtlasImageInfo n in q.Value)
+                foreach (DXAtlasImageInfo info in angleFrames.Value)
                 {
 
                     if (relative)
@@ -344,15 +344,15 @@ namespace DXVision
 
                         // In relative mode, the shift ramps from 1/n up to the full offset across
                         // the n frames.
-                        n.AreaInParent.X += (int)(OffX * (plus / minus));
-                        n.AreaInParent.Y -= (int)(OffY * (plus / minus));
+                        info.AreaInParent.X += (int)(OffX * (frameNumber / frameCount));
+                        info.AreaInParent.Y -= (int)(OffY * (frameNumber / frameCount));
                     }
                     else
                     {
-                        n.AreaInParent.X += OffX;
-                        n.AreaInParent.Y -= OffY;
+                        info.AreaInParent.X += OffX;
+                        info.AreaInParent.Y -= OffY;
                     }
-                    plus++;
+                    frameNumber++;
                 }
 
             }
