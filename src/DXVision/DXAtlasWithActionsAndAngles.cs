@@ -294,10 +294,7 @@ namespace DXVision
                 }
                 int index = (int)(ratio * infos.Count);
                 index = Math.Max(0, Math.Min(infos.Count - 1, index));
-                DXAtlasImageInfo q = infos[index];
-
-
-                return q;
+                return infos[index];
             } catch {
                 return null;
             }
