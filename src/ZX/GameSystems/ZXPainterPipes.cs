@@ -28,29 +28,29 @@ namespace ZX.GameSystems
         /// </summary>
         public override int Order => 6;
 
-        List<DXLevelEditorPencil> wep;
+        List<DXLevelEditorPencil> pencils;
         public override List<DXLevelEditorPencil> Pencils
         {
             get
             {
                 // The pencil list is built once, on first access, and then cached. Later colour
                 // changes apply to that same list.
-                if (wep == null)
+                if (pencils == null)
                 {
                     // One pencil per ZXMapLayerPipes value, all gray at first. The lines below
                     // then recolour the named values.
-                    wep = DXHelper_Enum.GetValues<ZXMapLayerPipes>().Select(a => new DXLevelEditorPencil(a.ToString(), a, Color.Gray, true)).ToList();
+                    pencils = DXHelper_Enum.GetValues<ZXMapLayerPipes>().Select(a => new DXLevelEditorPencil(a.ToString(), a, Color.Gray, true)).ToList();
                     // First() throws if an enum value named here no longer exists.
-                    wep.First(a => a.Value.Equals(ZXMapLayerPipes.None)).Color = Color.Transparent;
-                    wep.First(a => a.Value.Equals(ZXMapLayerPipes.Pipe)).Color = Color.RoyalBlue;
-                    wep.First(a => a.Value.Equals(ZXMapLayerPipes.TopValve)).Color = Color.MidnightBlue;
-                    wep.First(a => a.Value.Equals(ZXMapLayerPipes.DownToFloor)).Color = Color.DarkCyan;
-                    wep.First(a => a.Value.Equals(ZXMapLayerPipes.LongPipeA)).Color = Color.CornflowerBlue;
-                    wep.First(a => a.Value.Equals(ZXMapLayerPipes.HubTerminator)).Color = Color.CadetBlue;
-                    wep.First(a => a.Value.Equals(ZXMapLayerPipes.ExtractorPillar)).Color = Color.DodgerBlue;
-                    wep.First(a => a.Value.Equals(ZXMapLayerPipes.FanA)).Color = Color.LightSteelBlue;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerPipes.None)).Color = Color.Transparent;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerPipes.Pipe)).Color = Color.RoyalBlue;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerPipes.TopValve)).Color = Color.MidnightBlue;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerPipes.DownToFloor)).Color = Color.DarkCyan;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerPipes.LongPipeA)).Color = Color.CornflowerBlue;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerPipes.HubTerminator)).Color = Color.CadetBlue;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerPipes.ExtractorPillar)).Color = Color.DodgerBlue;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerPipes.FanA)).Color = Color.LightSteelBlue;
                 }
-                return wep;
+                return pencils;
             }
         }
 

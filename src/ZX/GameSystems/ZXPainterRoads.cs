@@ -23,18 +23,18 @@ namespace ZX.GameSystems
 
         public override int Order => 3;
 
-        List<DXLevelEditorPencil> wfj;
+        List<DXLevelEditorPencil> pencils;
         public override List<DXLevelEditorPencil> Pencils
         {
             get
             {
-                if (wfj == null)
+                if (pencils == null)
                 {
                     // Every road value starts out transparent. Only Highway gets a visible colour.
-                    wfj = DXHelper_Enum.GetValues<ZXMapLayerRoad>().Select(a => new DXLevelEditorPencil(a.ToString(), a, Color.Transparent, true)).ToList();
-                    wfj.First(a => a.Value.Equals(ZXMapLayerRoad.Highway)).Color = Color.Gray;
+                    pencils = DXHelper_Enum.GetValues<ZXMapLayerRoad>().Select(a => new DXLevelEditorPencil(a.ToString(), a, Color.Transparent, true)).ToList();
+                    pencils.First(a => a.Value.Equals(ZXMapLayerRoad.Highway)).Color = Color.Gray;
                 }
-                return wfj;
+                return pencils;
             }
         }
 

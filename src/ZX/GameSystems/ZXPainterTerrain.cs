@@ -28,30 +28,30 @@ namespace ZX.GameSystems
 
         public override int Order => 1;
 
-        List<DXLevelEditorPencil> wfp;
+        List<DXLevelEditorPencil> pencils;
         public override List<DXLevelEditorPencil> Pencils
         {
             get
             {
-                if (wfp == null)
+                if (pencils == null)
                 {
                     // All terrain pencils start out gray. Named values are recoloured below.
-                    wfp = DXHelper_Enum.GetValues<ZXMapLayerTerrainType>().Select(a => new DXLevelEditorPencil(a.ToString(), a, Color.Gray, true)).ToList();
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.Sky)).Color = Color.LightSkyBlue;
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.Abyss)).Color = Color.Black;
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.Earth)).Color = Color.SaddleBrown;
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.Water)).Color = Color.DarkBlue;
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.Grass)).Color = Color.Green;
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.None)).Color = Color.Black;
+                    pencils = DXHelper_Enum.GetValues<ZXMapLayerTerrainType>().Select(a => new DXLevelEditorPencil(a.ToString(), a, Color.Gray, true)).ToList();
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.Sky)).Color = Color.LightSkyBlue;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.Abyss)).Color = Color.Black;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.Earth)).Color = Color.SaddleBrown;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.Water)).Color = Color.DarkBlue;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.Grass)).Color = Color.Green;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.None)).Color = Color.Black;
                     // Sky, Abyss, Accesible, FortressFloorA and None stay in the list but are
                     // marked PublicUse = false.
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.Sky)).PublicUse = false;
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.Abyss)).PublicUse = false;
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.Accesible)).PublicUse = false;
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.FortressFloorA)).PublicUse = false;
-                    wfp.First(a => a.Value.Equals(ZXMapLayerTerrainType.None)).PublicUse = false;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.Sky)).PublicUse = false;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.Abyss)).PublicUse = false;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.Accesible)).PublicUse = false;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.FortressFloorA)).PublicUse = false;
+                    pencils.First(a => a.Value.Equals(ZXMapLayerTerrainType.None)).PublicUse = false;
                 }
-                return wfp;
+                return pencils;
             }
         }
 

@@ -26,19 +26,19 @@ namespace ZX.GameSystems
         public override int Order => 4;
 
 
-        List<DXLevelEditorPencil> wgp;
+        List<DXLevelEditorPencil> pencils;
         public override List<DXLevelEditorPencil> Pencils
         {
             get
             {
-                if (wgp == null)
+                if (pencils == null)
                 {
                     // Every activity value is fuchsia except None, which is transparent, so only
                     // painted cells show.
-                    wgp = DXHelper_Enum.GetValues<ZXMapLayerZombies>().Select(a => new DXLevelEditorPencil(a.ToString(), a, Color.Fuchsia, true)).ToList();
-                    wgp.First(a => a.Value.Equals(ZXMapLayerZombies.None)).Color = Color.Transparent;
+                    pencils = DXHelper_Enum.GetValues<ZXMapLayerZombies>().Select(a => new DXLevelEditorPencil(a.ToString(), a, Color.Fuchsia, true)).ToList();
+                    pencils.First(a => a.Value.Equals(ZXMapLayerZombies.None)).Color = Color.Transparent;
                 }
-                return wgp;
+                return pencils;
             }
         }
 
