@@ -778,7 +778,7 @@ namespace ZX.GameSystems
                     if (r == null) break;
                     if (!seenBlocks.Add(r.Value)) { r = null; break; }
                 }
-                while (newEntities.Any(atb => atb.Cell.InRange(r.Value.GetCenter(), 20)));
+                while (newEntities.Any(entity => entity.Cell.InRange(r.Value.GetCenter(), 20)));
 
                 if (r == null) break;
 
