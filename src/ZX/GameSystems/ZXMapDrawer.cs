@@ -210,13 +210,13 @@ namespace ZX.GameSystems
 		/// <returns>El nuevo mapa.</returns>
 		public DXLevel CreateLevel()
 		{
-			var DXLevel = new DXLevel();
-			DXLevel.NCells = this.NCells;
-			DXLevel.Extension = new ZXLevelExtension(DXLevel);
-			((ZXLevelExtension)DXLevel.Extension).MapDrawer = this;
-			this.RegenerateLevel(DXLevel);
+			var level = new DXLevel();
+			level.NCells = this.NCells;
+			level.Extension = new ZXLevelExtension(level);
+			((ZXLevelExtension)level.Extension).MapDrawer = this;
+			this.RegenerateLevel(level);
 
-			return DXLevel;
+			return level;
 		}
 
 		void ApplyCliffPieceVisuals(
@@ -300,19 +300,19 @@ namespace ZX.GameSystems
 		   Action<ZXMapTheme, DXEntity, ulong, DXObjectState> ApplyChangesToPiece,
 		   bool       DrawWalls)
 		{
-			List<DXEntity> DXEntitys = new List<DXEntity>();
-			var CellBitmask = new Point();
+			List<DXEntity> Entities = new List<DXEntity>();
+			var Cell = new Point();
 
 			var Grid1 = Grid;
 
-			// The closure captures CellBitmask, but Point is a struct and is copied into
-			// Piece.Cell at creation, so later loop changes to CellBitmask do not move pieces
+			// The closure captures Cell, but Point is a struct and is copied into
+			// Piece.Cell at creation, so later loop changes to Cell do not move pieces
 			// already added.
 			void AddPiece(DXEntityTemplate PieceTemplate, ulong IDMask)
 			{
 				var Piece = PieceTemplate.CreateInstance(null);
-				Piece.Cell = CellBitmask;
-				DXEntitys.Add(Piece);
+				Piece.Cell = Cell;
+				Entities.Add(Piece);
 				// Visual changes are deferred until the scene object exists, since the object
 				// state they write to is only available then; MapTheme, Piece and IDMask are
 				// captured per piece.
@@ -329,7 +329,7 @@ namespace ZX.GameSystems
 				{
 					var Entity = Template.CreateInstance(null);
 					Entity.CellArea = Rectangle;
-					DXEntitys.Add(Entity);
+					Entities.Add(Entity);
 				}
 			}
 
@@ -338,11 +338,11 @@ namespace ZX.GameSystems
 			// never placed within two cells of the map edge.
 			for (var i = 2; i < this.NCells - 2; i++)
 			{
-				CellBitmask.X = i;
+				Cell.X = i;
 
 				for (var j = 2; j < this.NCells - 2; j++)
 				{
-					CellBitmask.Y = j;
+					Cell.Y = j;
 
 					// A piece is only considered on a cell whose value differs from
 					// ExtractBitmasksFromPieces and that touches such a cell orthogonally, so
@@ -360,7 +360,7 @@ namespace ZX.GameSystems
 							// which shaped pieces match below; several shaped pieces may also be
 							// added for the same cell because the checks are independent, not
 							// exclusive.
-							DXEntitys.Add(Cliff.Place(Template, CellBitmask));
+							Entities.Add(Cliff.Place(Template, Cell));
 
 							var ListCliffPieces = ZXMapTheme.GetThemes()[MapThemeType].CliffPiecesBase;
 							List<DXEntityTemplate> ListTemplatesOfCliff;
@@ -505,7 +505,7 @@ namespace ZX.GameSystems
 				}
 			}
 
-			return DXEntitys;
+			return Entities;
 		}
 
 		List<DXEntity> CreateTerrainRectangles(
@@ -513,26 +513,26 @@ namespace ZX.GameSystems
 		   ZXMapLayerTerrainType TerrainLayerType,
 		   DXEntityTemplate Template)
 		{
-			var list =
+			var rectangles =
 				DXNoyseLayer.GetMinRectanglesToFillBoolGrid(
 					TerrainLayers.GetBoolGridForValue(TerrainLayerType).Cells, true, false);
-			var List = new List<DXEntity>();
+			var Entities = new List<DXEntity>();
 
-			foreach (var rectangle in list)
+			foreach (var rectangle in rectangles)
 			{
-				var Entitie = Template.CreateInstance();
-				Entitie.CellArea        = rectangle;
+				var Entity = Template.CreateInstance();
+				Entity.CellArea        = rectangle;
 				// int.MinValue keeps terrain rectangles below every other entity in draw order.
-				Entitie.LevelZ_Offset = int.MinValue;
-				List.Add(Entitie);
+				Entity.LevelZ_Offset = int.MinValue;
+				Entities.Add(Entity);
 			}
 
-			return List;
+			return Entities;
 		}
 
 		List<DXEntity> CreateStructurePieces(DXLevel Level)
 		{
-			DXEntityTemplate DXEntityTemplate;
+			DXEntityTemplate Template;
 
 
 			var Results = new List<DXEntity>();
@@ -544,10 +544,10 @@ namespace ZX.GameSystems
 												  ZXMapLayerFortress.PillarLight
 											  };
 
-			var CellBitmask = new Point();
+			var Cell = new Point();
 			for (var x = 0; x < this.NCells; x++)
 			{
-				CellBitmask.X = x;
+				Cell.X = x;
 
 				for (var y = 0; y < this.NCells; y++)
 				{
@@ -558,7 +558,7 @@ namespace ZX.GameSystems
 					if (FortressTypeInCell == ZXMapLayerFortress.None)
 						continue;
 
-					CellBitmask.Y = y;
+					Cell.Y = y;
 
 					var T_isSurroundedByOtherForts = y > 0 &&
 													 this.LayerFortress.HasCellAnyValueOf(x, y - 1,
@@ -575,30 +575,30 @@ namespace ZX.GameSystems
 													 this.LayerFortress.HasCellAnyValueOf(x - 1, y,
 																						  FortressTypesForTerrainList);
 
-					DXEntityTemplate = null;
+					Template = null;
 
 					if (FortressTypeInCell == ZXMapLayerFortress.CollapsedWall)
 					{
 						// A collapsed wall leans toward an adjoining wall on the left first, then
 						// the right, and stands alone otherwise.
-						if (L_isSurroundedByOtherForts) DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15107();
-						else if (R_isSurroundedByOtherForts) DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15108();
-						else DXEntityTemplate                                 = TemplateCatalog.TemplateGroup15.GetTemplate15015();
+						if (L_isSurroundedByOtherForts) Template = TemplateCatalog.TemplateGroup15.GetTemplate15107();
+						else if (R_isSurroundedByOtherForts) Template = TemplateCatalog.TemplateGroup15.GetTemplate15108();
+						else Template                                 = TemplateCatalog.TemplateGroup15.GetTemplate15015();
 					}
 
 					else if (FortressTypeInCell == ZXMapLayerFortress.HighCross)
 					{
-						DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15045();
+						Template = TemplateCatalog.TemplateGroup15.GetTemplate15045();
 					}
 
 					else if (FortressTypeInCell == ZXMapLayerFortress.Cross)
 					{
-						DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15047();
+						Template = TemplateCatalog.TemplateGroup15.GetTemplate15047();
 					}
 
 					else if (FortressTypeInCell == ZXMapLayerFortress.PillarLight)
 					{
-						DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15046();
+						Template = TemplateCatalog.TemplateGroup15.GetTemplate15046();
 					}
 
 					else if (FortressTypeInCell == ZXMapLayerFortress.Gate)
@@ -611,9 +611,9 @@ namespace ZX.GameSystems
 						if (this.LayerFortress[x + 1, y] == ZXMapLayerFortress.Gate &&
 							this.LayerFortress[x - 1, y] != ZXMapLayerFortress.Gate)
 						{
-							DXEntityTemplate = TemplateCatalog.TemplateGroup08.GetTemplate08015();
+							Template = TemplateCatalog.TemplateGroup08.GetTemplate08015();
 
-							var Entity = DXEntityTemplate.CreateInstance();
+							var Entity = Template.CreateInstance();
 							Entity.CellArea = new Rectangle(x, y, 2, 1);
 							Results.Add(Entity);
 							continue;
@@ -622,11 +622,11 @@ namespace ZX.GameSystems
 						if (this.LayerFortress[x, y - 1] == ZXMapLayerFortress.Gate &&
 							this.LayerFortress[x, y + 1] != ZXMapLayerFortress.Gate)
 						{
-							DXEntityTemplate = TemplateCatalog.TemplateGroup08.GetTemplate08016();
+							Template = TemplateCatalog.TemplateGroup08.GetTemplate08016();
 
-							var Entityx     = DXEntityTemplate.CreateInstance();
-							Entityx.CellArea = new Rectangle(x, y - 1, 1, 2);
-							Results.Add(Entityx);
+							var Entity     = Template.CreateInstance();
+							Entity.CellArea = new Rectangle(x, y - 1, 1, 2);
+							Results.Add(Entity);
 						}
 
 						continue;
@@ -669,21 +669,21 @@ namespace ZX.GameSystems
 						// then the three-side T pieces, then two-side corners, then straight runs.
 						// An isolated wall with no neighbours falls through to the same template
 						// used for Cross.
-						if (T_isSurroundedByOtherForts &  B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15052();
-						else if (!T_isSurroundedByOtherForts & B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15049();
-						else if (T_isSurroundedByOtherForts &  !B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15050();
-						else if (T_isSurroundedByOtherForts &  B_isSurroundedByOtherForts &  !L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15048();
-						else if (T_isSurroundedByOtherForts &  B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  !R_isSurroundedByOtherForts) DXEntityTemplate = TemplateCatalog.TemplateGroup15.GetTemplate15051();
-						else if (T_isSurroundedByOtherForts &  !B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  !R_isSurroundedByOtherForts) DXEntityTemplate = LTRBAngleTemplate;
-						else if (T_isSurroundedByOtherForts &  !B_isSurroundedByOtherForts &  !L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) DXEntityTemplate = RTLBAngleTemplate;
-						else if (!T_isSurroundedByOtherForts & B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  !R_isSurroundedByOtherForts) DXEntityTemplate = LBRTAngleTemplate;
-						else if (!T_isSurroundedByOtherForts & B_isSurroundedByOtherForts &  !L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) DXEntityTemplate = RBLTAngleTemplate;
-						else if ((T_isSurroundedByOtherForts | B_isSurroundedByOtherForts) &  !L_isSurroundedByOtherForts &  !R_isSurroundedByOtherForts) DXEntityTemplate = VerticalWallTemplate;
-						else if (!T_isSurroundedByOtherForts & !B_isSurroundedByOtherForts &  (L_isSurroundedByOtherForts | R_isSurroundedByOtherForts)) DXEntityTemplate = HorizontalWallTemplate;
-						else DXEntityTemplate                                                                                         = TemplateCatalog.TemplateGroup15.GetTemplate15047();
+						if (T_isSurroundedByOtherForts &  B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) Template = TemplateCatalog.TemplateGroup15.GetTemplate15052();
+						else if (!T_isSurroundedByOtherForts & B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) Template = TemplateCatalog.TemplateGroup15.GetTemplate15049();
+						else if (T_isSurroundedByOtherForts &  !B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) Template = TemplateCatalog.TemplateGroup15.GetTemplate15050();
+						else if (T_isSurroundedByOtherForts &  B_isSurroundedByOtherForts &  !L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) Template = TemplateCatalog.TemplateGroup15.GetTemplate15048();
+						else if (T_isSurroundedByOtherForts &  B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  !R_isSurroundedByOtherForts) Template = TemplateCatalog.TemplateGroup15.GetTemplate15051();
+						else if (T_isSurroundedByOtherForts &  !B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  !R_isSurroundedByOtherForts) Template = LTRBAngleTemplate;
+						else if (T_isSurroundedByOtherForts &  !B_isSurroundedByOtherForts &  !L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) Template = RTLBAngleTemplate;
+						else if (!T_isSurroundedByOtherForts & B_isSurroundedByOtherForts &  L_isSurroundedByOtherForts &  !R_isSurroundedByOtherForts) Template = LBRTAngleTemplate;
+						else if (!T_isSurroundedByOtherForts & B_isSurroundedByOtherForts &  !L_isSurroundedByOtherForts &  R_isSurroundedByOtherForts) Template = RBLTAngleTemplate;
+						else if ((T_isSurroundedByOtherForts | B_isSurroundedByOtherForts) &  !L_isSurroundedByOtherForts &  !R_isSurroundedByOtherForts) Template = VerticalWallTemplate;
+						else if (!T_isSurroundedByOtherForts & !B_isSurroundedByOtherForts &  (L_isSurroundedByOtherForts | R_isSurroundedByOtherForts)) Template = HorizontalWallTemplate;
+						else Template                                                                                         = TemplateCatalog.TemplateGroup15.GetTemplate15047();
 					}
 
-					if (DXEntityTemplate != null) Results.Add(DXEntityTemplate.CreateInstance(CellBitmask));
+					if (Template != null) Results.Add(Template.CreateInstance(Cell));
 				}
 			}
 
@@ -692,102 +692,102 @@ namespace ZX.GameSystems
 
 			// Belt and pipe scans skip the outer ring so the unchecked ±1 neighbour reads stay
 			// inside the grid; the > 0 and < NCells guards are therefore always true here.
-			for (var x2 = 1; x2 < this.NCells - 1; x2++)
+			for (var x = 1; x < this.NCells - 1; x++)
 			{
-				CellBitmask.X = x2;
+				Cell.X = x;
 
-				for (var y2 = 1; y2 < this.NCells - 1; y2++)
+				for (var y = 1; y < this.NCells - 1; y++)
 				{
-					var beltLayer = this.LayerBelts[x2, y2];
+					var beltLayer = this.LayerBelts[x, y];
 					if (beltLayer == ZXMapLayerBelts.None)
 						continue;
 
-					CellBitmask.Y = y2;
+					Cell.Y = y;
 
-					var TopBelt    = y2 > 0      && this.LayerBelts[x2, y2 - 1] != ZXMapLayerBelts.None;
-					var BottomBelt = y2 < this.NCells && this.LayerBelts[x2, y2 + 1] != ZXMapLayerBelts.None;
-					var RightBelt  = x2 < this.NCells && this.LayerBelts[x2 + 1, y2] != ZXMapLayerBelts.None;
-					var LeftBelt   = x2 > 0      && this.LayerBelts[x2 - 1, y2] != ZXMapLayerBelts.None;
+					var TopBelt    = y > 0      && this.LayerBelts[x, y - 1] != ZXMapLayerBelts.None;
+					var BottomBelt = y < this.NCells && this.LayerBelts[x, y + 1] != ZXMapLayerBelts.None;
+					var RightBelt  = x < this.NCells && this.LayerBelts[x + 1, y] != ZXMapLayerBelts.None;
+					var LeftBelt   = x > 0      && this.LayerBelts[x - 1, y] != ZXMapLayerBelts.None;
 
-					DXEntityTemplate = null;
+					Template = null;
 
 					if (beltLayer == ZXMapLayerBelts.Belt)
 					{
 						// Corners win over straight pieces; a lone belt cell uses the same
 						// template as a vertical belt.
-						if (TopBelt && RightBelt) DXEntityTemplate    = TemplateCatalog.TemplateGroup04.GetTemplate04003();
-						else if (TopBelt && LeftBelt) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04004();
-						else if (BottomBelt && RightBelt) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04002();
-						else if (BottomBelt && LeftBelt) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04001();
-						else if (TopBelt | BottomBelt) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04014();
-						else if (LeftBelt | RightBelt) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04021();
-						else DXEntityTemplate                            = TemplateCatalog.TemplateGroup04.GetTemplate04014();
+						if (TopBelt && RightBelt) Template    = TemplateCatalog.TemplateGroup04.GetTemplate04003();
+						else if (TopBelt && LeftBelt) Template = TemplateCatalog.TemplateGroup04.GetTemplate04004();
+						else if (BottomBelt && RightBelt) Template = TemplateCatalog.TemplateGroup04.GetTemplate04002();
+						else if (BottomBelt && LeftBelt) Template = TemplateCatalog.TemplateGroup04.GetTemplate04001();
+						else if (TopBelt | BottomBelt) Template = TemplateCatalog.TemplateGroup04.GetTemplate04014();
+						else if (LeftBelt | RightBelt) Template = TemplateCatalog.TemplateGroup04.GetTemplate04021();
+						else Template                            = TemplateCatalog.TemplateGroup04.GetTemplate04014();
 					}
 
 					else if (beltLayer == ZXMapLayerBelts.Terminator)
 					{
 						// A terminator with no neighbour yields no template and is dropped.
-						if (TopBelt) DXEntityTemplate    = TemplateCatalog.TemplateGroup04.GetTemplate04019();
-						else if (BottomBelt) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04018();
-						else if (LeftBelt) DXEntityTemplate   = TemplateCatalog.TemplateGroup04.GetTemplate04017();
-						else if (RightBelt) DXEntityTemplate  = TemplateCatalog.TemplateGroup04.GetTemplate04020();
+						if (TopBelt) Template    = TemplateCatalog.TemplateGroup04.GetTemplate04019();
+						else if (BottomBelt) Template = TemplateCatalog.TemplateGroup04.GetTemplate04018();
+						else if (LeftBelt) Template   = TemplateCatalog.TemplateGroup04.GetTemplate04017();
+						else if (RightBelt) Template  = TemplateCatalog.TemplateGroup04.GetTemplate04020();
 					}
 
-					if (DXEntityTemplate != null) Results.Add(DXEntityTemplate.CreateInstance(CellBitmask));
+					if (Template != null) Results.Add(Template.CreateInstance(Cell));
 				}
 			}
 
 			if (this.LayerPipes == null)
 				this.LayerPipes = new DXGridLayerEnum<ZXMapLayerPipes>(Level.NCells, ZXMapLayerPipes.None);
 
-			for (var x3 = 1; x3 < this.NCells - 1; x3++)
+			for (var x = 1; x < this.NCells - 1; x++)
 			{
-				CellBitmask.X = x3;
+				Cell.X = x;
 
-				for (var y3 = 1; y3 < this.NCells - 1; y3++)
+				for (var y = 1; y < this.NCells - 1; y++)
 				{
-					var pipeLayer = this.LayerPipes[x3, y3];
+					var pipeLayer = this.LayerPipes[x, y];
 					if (pipeLayer == ZXMapLayerPipes.None)
 						continue;
 
-					CellBitmask.Y = y3;
+					Cell.Y = y;
 
-					var TopPipe    = y3 > 0      && this.LayerPipes[x3, y3 - 1] != ZXMapLayerPipes.None;
-					var BottomPipe = y3 < this.NCells && this.LayerPipes[x3, y3 + 1] != ZXMapLayerPipes.None;
-					var RightPipe  = x3 < this.NCells && this.LayerPipes[x3 + 1, y3] != ZXMapLayerPipes.None;
-					var LeftPipe   = x3 > 0      && this.LayerPipes[x3 - 1, y3] != ZXMapLayerPipes.None;
+					var TopPipe    = y > 0      && this.LayerPipes[x, y - 1] != ZXMapLayerPipes.None;
+					var BottomPipe = y < this.NCells && this.LayerPipes[x, y + 1] != ZXMapLayerPipes.None;
+					var RightPipe  = x < this.NCells && this.LayerPipes[x + 1, y] != ZXMapLayerPipes.None;
+					var LeftPipe   = x > 0      && this.LayerPipes[x - 1, y] != ZXMapLayerPipes.None;
 
-					DXEntityTemplate = null;
-					DXEntity pipeE   = null;
+					Template = null;
+					DXEntity Pipe   = null;
 
 					if (pipeLayer == ZXMapLayerPipes.TopValve)
 					{
-						if (BottomPipe | TopPipe) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04073();
-						else DXEntityTemplate                      = TemplateCatalog.TemplateGroup04.GetTemplate04074();
+						if (BottomPipe | TopPipe) Template = TemplateCatalog.TemplateGroup04.GetTemplate04073();
+						else Template                      = TemplateCatalog.TemplateGroup04.GetTemplate04074();
 					}
 
 					else if (pipeLayer == ZXMapLayerPipes.HubTerminator)
 					{
-						if (TopPipe) DXEntityTemplate    = TemplateCatalog.TemplateGroup04.GetTemplate04089();
-						else if (BottomPipe) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04088();
-						else if (LeftPipe) DXEntityTemplate   = TemplateCatalog.TemplateGroup04.GetTemplate04087();
-						else DXEntityTemplate                 = TemplateCatalog.TemplateGroup04.GetTemplate04090();
+						if (TopPipe) Template    = TemplateCatalog.TemplateGroup04.GetTemplate04089();
+						else if (BottomPipe) Template = TemplateCatalog.TemplateGroup04.GetTemplate04088();
+						else if (LeftPipe) Template   = TemplateCatalog.TemplateGroup04.GetTemplate04087();
+						else Template                 = TemplateCatalog.TemplateGroup04.GetTemplate04090();
 					}
 
 					else if (pipeLayer == ZXMapLayerPipes.ExtractorPillar)
 					{
-						if (TopPipe) DXEntityTemplate     = TemplateCatalog.TemplateGroup04.GetTemplate04081();
-						else if (BottomPipe) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04080();
-						else if (LeftPipe) DXEntityTemplate   = TemplateCatalog.TemplateGroup04.GetTemplate04082();
-						else DXEntityTemplate                 = TemplateCatalog.TemplateGroup04.GetTemplate04079();
+						if (TopPipe) Template     = TemplateCatalog.TemplateGroup04.GetTemplate04081();
+						else if (BottomPipe) Template = TemplateCatalog.TemplateGroup04.GetTemplate04080();
+						else if (LeftPipe) Template   = TemplateCatalog.TemplateGroup04.GetTemplate04082();
+						else Template                 = TemplateCatalog.TemplateGroup04.GetTemplate04079();
 					}
 
 					else if (pipeLayer == ZXMapLayerPipes.FanA)
 					{
-						if (TopPipe) DXEntityTemplate     = TemplateCatalog.TemplateGroup04.GetTemplate04084();
-						else if (BottomPipe) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04085();
-						else if (LeftPipe) DXEntityTemplate   = TemplateCatalog.TemplateGroup04.GetTemplate04086();
-						else DXEntityTemplate                 = TemplateCatalog.TemplateGroup04.GetTemplate04083();
+						if (TopPipe) Template     = TemplateCatalog.TemplateGroup04.GetTemplate04084();
+						else if (BottomPipe) Template = TemplateCatalog.TemplateGroup04.GetTemplate04085();
+						else if (LeftPipe) Template   = TemplateCatalog.TemplateGroup04.GetTemplate04086();
+						else Template                 = TemplateCatalog.TemplateGroup04.GetTemplate04083();
 					}
 
 					else if (pipeLayer == ZXMapLayerPipes.LongPipeA)
@@ -796,21 +796,21 @@ namespace ZX.GameSystems
 						// first cell below a non-long pipe it spans down 1x2, or at a cell whose
 						// right neighbour is a non-long pipe it spans left 2x1 over the previous
 						// cell.
-						if (TopPipe && this.LayerPipes[x3, y3 - 1] != ZXMapLayerPipes.LongPipeA)
+						if (TopPipe && this.LayerPipes[x, y - 1] != ZXMapLayerPipes.LongPipeA)
 						{
-							DXEntityTemplate    = TemplateCatalog.TemplateGroup04.GetTemplate04092();
-							pipeE             = DXEntityTemplate.CreateInstance(CellBitmask);
-							pipeE.CellArea = new Rectangle(x3, y3, 1, 2);
-							Results.Add(pipeE);
+							Template    = TemplateCatalog.TemplateGroup04.GetTemplate04092();
+							Pipe             = Template.CreateInstance(Cell);
+							Pipe.CellArea = new Rectangle(x, y, 1, 2);
+							Results.Add(Pipe);
 							continue;
 						}
 
-						if (RightPipe && this.LayerPipes[x3 + 1, y3] != ZXMapLayerPipes.LongPipeA)
+						if (RightPipe && this.LayerPipes[x + 1, y] != ZXMapLayerPipes.LongPipeA)
 						{
-							DXEntityTemplate      = TemplateCatalog.TemplateGroup04.GetTemplate04091();
-							var Entity2        = DXEntityTemplate.CreateInstance(CellBitmask);
-							Entity2.CellArea = new Rectangle(x3 - 1, y3, 2, 1);
-							Results.Add(Entity2);
+							Template      = TemplateCatalog.TemplateGroup04.GetTemplate04091();
+							var Entity        = Template.CreateInstance(Cell);
+							Entity.CellArea = new Rectangle(x - 1, y, 2, 1);
+							Results.Add(Entity);
 						}
 
 						continue;
@@ -818,13 +818,13 @@ namespace ZX.GameSystems
 
 					else if (pipeLayer == ZXMapLayerPipes.DownToFloor)
 					{
-						if (TopPipe && this.LayerPipes[x3, y3 - 1] != ZXMapLayerPipes.DownToFloor)
-							DXEntityTemplate    = TemplateCatalog.TemplateGroup04.GetTemplate04102();
-						else if (BottomPipe && this.LayerPipes[x3, y3 + 1] != ZXMapLayerPipes.DownToFloor)
-							DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04101();
-						else if (LeftPipe && this.LayerPipes[x3 - 1, y3] != ZXMapLayerPipes.DownToFloor)
-							DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04100();
-						else DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04103();
+						if (TopPipe && this.LayerPipes[x, y - 1] != ZXMapLayerPipes.DownToFloor)
+							Template    = TemplateCatalog.TemplateGroup04.GetTemplate04102();
+						else if (BottomPipe && this.LayerPipes[x, y + 1] != ZXMapLayerPipes.DownToFloor)
+							Template = TemplateCatalog.TemplateGroup04.GetTemplate04101();
+						else if (LeftPipe && this.LayerPipes[x - 1, y] != ZXMapLayerPipes.DownToFloor)
+							Template = TemplateCatalog.TemplateGroup04.GetTemplate04100();
+						else Template = TemplateCatalog.TemplateGroup04.GetTemplate04103();
 					}
 
 					else if (pipeLayer == ZXMapLayerPipes.Pipe)
@@ -832,17 +832,17 @@ namespace ZX.GameSystems
 						// Mixed & and && are used so the four-way check stays ordered; anything
 						// not matched, including three-way joins, uses the same template as a
 						// crossing.
-						if (TopPipe & BottomPipe & RightPipe & LeftPipe) DXEntityTemplate    = TemplateCatalog.TemplateGroup04.GetTemplate04097();
-						else if (TopPipe | BottomPipe && !RightPipe && !LeftPipe) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04099();
-						else if (!TopPipe && !BottomPipe && RightPipe | LeftPipe) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04098();
-						else if (TopPipe && !BottomPipe & RightPipe && !LeftPipe) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04095();
-						else if (TopPipe && !BottomPipe && !RightPipe & LeftPipe) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04094();
-						else if (!TopPipe & BottomPipe && RightPipe && !LeftPipe) DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04093();
-						else if (!TopPipe & BottomPipe && !RightPipe & LeftPipe) DXEntityTemplate  = TemplateCatalog.TemplateGroup04.GetTemplate04096();
-						else DXEntityTemplate = TemplateCatalog.TemplateGroup04.GetTemplate04097();
+						if (TopPipe & BottomPipe & RightPipe & LeftPipe) Template    = TemplateCatalog.TemplateGroup04.GetTemplate04097();
+						else if (TopPipe | BottomPipe && !RightPipe && !LeftPipe) Template = TemplateCatalog.TemplateGroup04.GetTemplate04099();
+						else if (!TopPipe && !BottomPipe && RightPipe | LeftPipe) Template = TemplateCatalog.TemplateGroup04.GetTemplate04098();
+						else if (TopPipe && !BottomPipe & RightPipe && !LeftPipe) Template = TemplateCatalog.TemplateGroup04.GetTemplate04095();
+						else if (TopPipe && !BottomPipe && !RightPipe & LeftPipe) Template = TemplateCatalog.TemplateGroup04.GetTemplate04094();
+						else if (!TopPipe & BottomPipe && RightPipe && !LeftPipe) Template = TemplateCatalog.TemplateGroup04.GetTemplate04093();
+						else if (!TopPipe & BottomPipe && !RightPipe & LeftPipe) Template  = TemplateCatalog.TemplateGroup04.GetTemplate04096();
+						else Template = TemplateCatalog.TemplateGroup04.GetTemplate04097();
 					}
 
-					if (DXEntityTemplate != null) Results.Add(DXEntityTemplate.CreateInstance(CellBitmask));
+					if (Template != null) Results.Add(Template.CreateInstance(Cell));
 				}
 			}
 
@@ -905,25 +905,25 @@ namespace ZX.GameSystems
 
 			CShadow.SetShadowOpacity(MapTheme.ShadowOpacity);
 
-			// Layerx is a working copy: custom masks and fortress floors are written to it so the
+			// Terrain is a working copy: custom masks and fortress floors are written to it so the
 			// painted terrain layer stays as authored.
-			var Layerx = this.LayerTerrain.Clone();
+			var Terrain = this.LayerTerrain.Clone();
 
 			//Los terrenos que necesitan máscara.
-			foreach (var Entityx in
+			foreach (var MaskedEntity in
 				Level.Entities.Where(F => F.HasComponent<CTerrainCustomMask>()))
 			{
-				var TerrainCustomMask = Entityx.GetComponent<CTerrainCustomMask>();
-				var Sizex               = Entityx.CellSize;
-				var Areax               = Entityx.CellArea.GetTopLeft();
+				var TerrainCustomMask = MaskedEntity.GetComponent<CTerrainCustomMask>();
+				var CellSize               = MaskedEntity.CellSize;
+				var TopLeft               = MaskedEntity.CellArea.GetTopLeft();
 				var Bitmask = TerrainCustomMask.GetConfiguration()
-												.CreateMaskGrid(Sizex);
+												.CreateMaskGrid(CellSize);
 
-				for (var j = 0; j < Sizex.Height; j++)
+				for (var j = 0; j < CellSize.Height; j++)
 				{
-					for (var k = 0; k < Sizex.Width; k++)
-						if (DXWorldGrid.ExistCell(Areax.X + k, Areax.Y + j) && Bitmask[k, j])
-							Layerx[Areax.X + k, Areax.Y + j] = TerrainCustomMask.GetConfiguration().Terrain;
+					for (var k = 0; k < CellSize.Width; k++)
+						if (DXWorldGrid.ExistCell(TopLeft.X + k, TopLeft.Y + j) && Bitmask[k, j])
+							Terrain[TopLeft.X + k, TopLeft.Y + j] = TerrainCustomMask.GetConfiguration().Terrain;
 				}
 			}
 
@@ -934,7 +934,7 @@ namespace ZX.GameSystems
 						if (this.LayerTerrain[i,     l + 1] != ZXMapLayerTerrainType.None ||
 							this.LayerTerrain[i + 1, l]     != ZXMapLayerTerrainType.None)
 							if (this.LayerFortress[i, l] != ZXMapLayerFortress.None)
-								Layerx[i, l] = ZXMapLayerTerrainType.FortressFloorA;
+								Terrain[i, l] = ZXMapLayerTerrainType.FortressFloorA;
 
 			var entity = new DXEntity();
 			entity.Template.CacheWorldPosition = false;
@@ -945,7 +945,7 @@ namespace ZX.GameSystems
 			// Accessibility is computed before mountains and trees, which then clear their cells
 			// from this same mask; since the grid array is handed to the component, those later
 			// changes are meant to reach it.
-			var accessibleMask = Layerx.GetBoolGridForValue(new[]
+			var accessibleMask = Terrain.GetBoolGridForValue(new[]
 												  {
 													  ZXMapLayerTerrainType.Earth, ZXMapLayerTerrainType.Grass,
 													  ZXMapLayerTerrainType.FortressFloorA,
@@ -956,12 +956,12 @@ namespace ZX.GameSystems
 			this.generatedEntities.Add(entity);
 
 			//Suelo.
-			if (Layerx.HasValue(ZXMapLayerTerrainType.Earth))
+			if (Terrain.HasValue(ZXMapLayerTerrainType.Earth))
 			{
 				// The earth mask includes grass cells so earth is also drawn under grass and no
 				// gaps appear at grass edges.
 				var MaskBitmapForValue =
-					(DXImage) Layerx.GetMaskBitmapForValue(ZXMapLayerTerrainType.Earth,
+					(DXImage) Terrain.GetMaskBitmapForValue(ZXMapLayerTerrainType.Earth,
 														   ZXMapLayerTerrainType.Grass);
 
 				var Entity = MapTheme.TemplateTerrainEarth.CreateInstance(this.Random);
@@ -974,18 +974,18 @@ namespace ZX.GameSystems
 			}
 
 			//Agua.
-			foreach (var List2 in DXNoyseLayer.GetMinSquaresToFillBoolGrid(
-				Layerx.GetBoolGridForValue(ZXMapLayerTerrainType.Water).Cells, true, 8))
+			foreach (var Square in DXNoyseLayer.GetMinSquaresToFillBoolGrid(
+				Terrain.GetBoolGridForValue(ZXMapLayerTerrainType.Water).Cells, true, 8))
 			{
-				var List = MapTheme.TemplateTerrainWater.CreateInstance();
-				List.CellArea        = List2;
-				List.LevelZ_Offset = int.MinValue;
-				this.generatedEntities.Add(List);
+				var Water = MapTheme.TemplateTerrainWater.CreateInstance();
+				Water.CellArea        = Square;
+				Water.LevelZ_Offset = int.MinValue;
+				this.generatedEntities.Add(Water);
 			}
 
 			//Orillas del agua.
-			var boolGridForValue =
-				Layerx.GetBoolGridForValue(ZXMapLayerTerrainType.Water);
+			var waterGrid =
+				Terrain.GetBoolGridForValue(ZXMapLayerTerrainType.Water);
 
 			// Shores take their mask from the level's water level: Medium uses a different mask
 			// image from the default.
@@ -993,41 +993,41 @@ namespace ZX.GameSystems
 			if ((Level.Extension as ZXLevelExtension).WaterLevelType == ZXLevelExtension.ZXWaterLevelType.Medium)
 				DefaultMaskApply = ImageCatalog.ExtendedImages.ExtendedImageId34();
 
-			foreach (var DXEntity2 in this.CreateCliffPieces(MapTheme, MapTheme.TemplateTerrainEarth, MapTheme.MapThemeType,
-											   boolGridForValue, DefaultMaskApply, true, this.ApplyCliffPieceVisuals, false))
-				this.generatedEntities.Add(DXEntity2);
+			foreach (var Piece in this.CreateCliffPieces(MapTheme, MapTheme.TemplateTerrainEarth, MapTheme.MapThemeType,
+											   waterGrid, DefaultMaskApply, true, this.ApplyCliffPieceVisuals, false))
+				this.generatedEntities.Add(Piece);
 
 
 			//Abismos.
-			var boolGrid3 =
-				Layerx.GetBoolGridForValue(ZXMapLayerTerrainType.Abyss,
+			var abyssGrid =
+				Terrain.GetBoolGridForValue(ZXMapLayerTerrainType.Abyss,
 										   ZXMapLayerTerrainType.Sky);
 			// Abysses always use the BR cliff pieces whatever the map theme, with fixed contrast
 			// and saturation rather than the theme-based visuals.
-			foreach (var DXEntity3 in this.CreateCliffPieces(MapTheme, MapTheme.TemplateTerrainEarth, ZXMapThemeType.BR, boolGrid3,
+			foreach (var Piece in this.CreateCliffPieces(MapTheme, MapTheme.TemplateTerrainEarth, ZXMapThemeType.BR, abyssGrid,
 											   ImageCatalog.ExtendedImages.ExtendedImageId11(), true,
 											   delegate(
-														  ZXMapTheme oa,
-														  DXEntity b,
-														  ulong    c,
-														  DXObjectState d)
+														  ZXMapTheme theme,
+														  DXEntity piece,
+														  ulong    idMask,
+														  DXObjectState objectState)
 											   {
 												   var ComponentImageTemplateConfiguration =
-													   b.GetComponent<DXComponentImage>().ComponentConfiguration as
+													   piece.GetComponent<DXComponentImage>().ComponentConfiguration as
 														   DXComponentImage.TComponentConfiguration;
 
-												   if (c != 0) ComponentImageTemplateConfiguration.IDMaskImage = c;
-												   d.Contrast   = .5f;
-												   d.Saturation = 1.5f;
+												   if (idMask != 0) ComponentImageTemplateConfiguration.IDMaskImage = idMask;
+												   objectState.Contrast   = .5f;
+												   objectState.Saturation = 1.5f;
 											   }, false))
-				this.generatedEntities.Add(DXEntity3);
+				this.generatedEntities.Add(Piece);
 
 
 			//Hierba.
-			if (Layerx.HasValue(ZXMapLayerTerrainType.Grass))
+			if (Terrain.HasValue(ZXMapLayerTerrainType.Grass))
 			{
 				var maskBitmapForValue2 =
-					(DXImage) Layerx.GetMaskBitmapForValue(ZXMapLayerTerrainType.Grass);
+					(DXImage) Terrain.GetMaskBitmapForValue(ZXMapLayerTerrainType.Grass);
 
 				var entity2 = MapTheme.TemplateTerrainGrass.CreateInstance(this.Random);
 				entity2.CellArea = new Rectangle(0, 0, this.NCells, this.NCells);
@@ -1040,16 +1040,16 @@ namespace ZX.GameSystems
 			}
 
 			//Suelo de las fortalezas.
-			var fortressFloorLayer = Layerx.Clone();
+			var fortressFloorLayer = Terrain.Clone();
 			// Grass next to fortress floor (any of its 8 neighbours) also becomes floor. Reads go
-			// to Layerx and writes to a separate clone, so results do not depend on the order the
+			// to Terrain and writes to a separate clone, so results do not depend on the order the
 			// parallel chunks run.
 			DXHelper_Task.For(1, this.NCells - 1, delegate(int a, int b)
 			{
 				for (var x = a; x < b; x++)
 					for (var y = 1; y < this.NCells - 1; y++)
-						if (Layerx[x, y] == ZXMapLayerTerrainType.Grass &&
-							Layerx.HasAreaValue(new Rectangle(x - 1, y - 1, 3, 3), ZXMapLayerTerrainType.FortressFloorA))
+						if (Terrain[x, y] == ZXMapLayerTerrainType.Grass &&
+							Terrain.HasAreaValue(new Rectangle(x - 1, y - 1, 3, 3), ZXMapLayerTerrainType.FortressFloorA))
 							fortressFloorLayer[x, y] = ZXMapLayerTerrainType.FortressFloorA;
 			}, 0, 0);
 
@@ -1068,10 +1068,10 @@ namespace ZX.GameSystems
 			// 32x32 tiles. Any remainder of NCells / TileScaling is dropped.
 			var roadMask = this.LayerRoads.GetBoolGridForValue(TileScaling, ZXMapLayerRoad.Highway);
 
-			var num =
+			var tileCount =
 				this.NCells / TileScaling;
-			for (var a = 0; a < num; a++)
-			for (var b = 0; b < num; b++)
+			for (var a = 0; a < tileCount; a++)
+			for (var b = 0; b < tileCount; b++)
 				if (roadMask[a, b])
 				{
 					var entity3 = TemplateCatalog.TemplateGroup12.GetTemplate12044().CreateInstance(this.Random);
@@ -1201,7 +1201,7 @@ namespace ZX.GameSystems
 					if (this.LayerObjects[x, y] != ZXMapLayerObjectType.Tree) continue;
 
 					var treeTemplates = treeTemplatesOnGround;
-					if (Layerx[x, y] == ZXMapLayerTerrainType.Grass)
+					if (Terrain[x, y] == ZXMapLayerTerrainType.Grass)
 						treeTemplates = treeTemplatesOnGrass;
 
 					var isBigTree = true;
@@ -1264,12 +1264,12 @@ namespace ZX.GameSystems
 
 						// Tufts go on grass and on earth that touches grass orthogonally, to
 						// soften grass borders.
-						if (!(Layerx[x, y] == ZXMapLayerTerrainType.Grass ||
-							  Layerx[x, y] == ZXMapLayerTerrainType.Earth &&
-							  (Layerx[x + 1, y] == ZXMapLayerTerrainType.Grass ||
-							   Layerx[x, y + 1] == ZXMapLayerTerrainType.Grass ||
-							   Layerx[x - 1, y] == ZXMapLayerTerrainType.Grass ||
-							   Layerx[x, y - 1] == ZXMapLayerTerrainType.Grass)))
+						if (!(Terrain[x, y] == ZXMapLayerTerrainType.Grass ||
+							  Terrain[x, y] == ZXMapLayerTerrainType.Earth &&
+							  (Terrain[x + 1, y] == ZXMapLayerTerrainType.Grass ||
+							   Terrain[x, y + 1] == ZXMapLayerTerrainType.Grass ||
+							   Terrain[x - 1, y] == ZXMapLayerTerrainType.Grass ||
+							   Terrain[x, y - 1] == ZXMapLayerTerrainType.Grass)))
 							continue;
 
 						// Cells next to a mountain's 2x2 footprint, or holding a tree or mountain,
@@ -1387,64 +1387,64 @@ namespace ZX.GameSystems
 					for (var j = a; j < b; j++)
 					for (var k = 0; k < this.NCells; k++)
 					{
-						var ZXMapLayerZombies2 = this.LayerZombies[j, k];
-						if (ZXMapLayerZombies2 == ZXMapLayerZombies.None) continue;
+						var CellZombies = this.LayerZombies[j, k];
+						if (CellZombies == ZXMapLayerZombies.None) continue;
 
-						var Value = DXHelper_Enum.ToString(ZXMapLayerZombies2);
+						var CellZombiesName = DXHelper_Enum.ToString(CellZombies);
 						// The spawn count is the last character of the enum name, so names must
 						// end in a single digit from 0 to 9; otherwise int.Parse throws.
-						var count = int.Parse(Value.Substring(Value.Length - 1));
+						var count = int.Parse(CellZombiesName.Substring(CellZombiesName.Length - 1));
 						for (var l = 0; l < count; l++)
 						{
-							DXEntityTemplate DXEntityTemplate2 = null;
+							DXEntityTemplate ZombieTemplate = null;
 
-							if (Value.StartsWith(StringTable.Lookup(-474379457)))
-								DXEntityTemplate2 = DXLinq.RandomElement(zombieTemplatesSmall, this.Random);
-							else if (Value.StartsWith(StringTable.Lookup(-474379478)))
-								DXEntityTemplate2 = DXLinq.RandomElement(zombieTemplatesMedium, this.Random);
-							else if (Value.StartsWith(StringTable.Lookup(-474380076)))
-								DXEntityTemplate2 = DXLinq.RandomElement(zombieTemplatesLarge, this.Random);
-							else if (Value.StartsWith(StringTable.Lookup(-474380095)))
-								DXEntityTemplate2 = DXLinq.RandomElement(zombieTemplatesBoss, this.Random);
-							else if (Value.StartsWith(StringTable.Lookup(-474380046)))
-								DXEntityTemplate2 = DXLinq.RandomElement(zombieTemplatesArmored, this.Random);
-							else if (Value.StartsWith(StringTable.Lookup(-474380035)))
-								DXEntityTemplate2 = DXLinq.RandomElement(zombieTemplatesSpecial, this.Random);
-							else if (Value.StartsWith(StringTable.Lookup(-474380055)))
-								DXEntityTemplate2 = TemplateCatalog.TemplateGroup16.GetTemplate16003();
-							else if (Value.StartsWith(StringTable.Lookup(-474380133)))
-								DXEntityTemplate2 = TemplateCatalog.TemplateGroup16.GetTemplate16007();
-							else if (Value.StartsWith(StringTable.Lookup(-474380150)))
-								DXEntityTemplate2 = TemplateCatalog.TemplateGroup16.GetTemplate16008();
+							if (CellZombiesName.StartsWith(StringTable.Lookup(-474379457)))
+								ZombieTemplate = DXLinq.RandomElement(zombieTemplatesSmall, this.Random);
+							else if (CellZombiesName.StartsWith(StringTable.Lookup(-474379478)))
+								ZombieTemplate = DXLinq.RandomElement(zombieTemplatesMedium, this.Random);
+							else if (CellZombiesName.StartsWith(StringTable.Lookup(-474380076)))
+								ZombieTemplate = DXLinq.RandomElement(zombieTemplatesLarge, this.Random);
+							else if (CellZombiesName.StartsWith(StringTable.Lookup(-474380095)))
+								ZombieTemplate = DXLinq.RandomElement(zombieTemplatesBoss, this.Random);
+							else if (CellZombiesName.StartsWith(StringTable.Lookup(-474380046)))
+								ZombieTemplate = DXLinq.RandomElement(zombieTemplatesArmored, this.Random);
+							else if (CellZombiesName.StartsWith(StringTable.Lookup(-474380035)))
+								ZombieTemplate = DXLinq.RandomElement(zombieTemplatesSpecial, this.Random);
+							else if (CellZombiesName.StartsWith(StringTable.Lookup(-474380055)))
+								ZombieTemplate = TemplateCatalog.TemplateGroup16.GetTemplate16003();
+							else if (CellZombiesName.StartsWith(StringTable.Lookup(-474380133)))
+								ZombieTemplate = TemplateCatalog.TemplateGroup16.GetTemplate16007();
+							else if (CellZombiesName.StartsWith(StringTable.Lookup(-474380150)))
+								ZombieTemplate = TemplateCatalog.TemplateGroup16.GetTemplate16008();
 
 							// Names matching no known prefix spawn nothing.
-							if (DXEntityTemplate2 == null) continue;
+							if (ZombieTemplate == null) continue;
 
-							var Entity2 = DXEntityPool.New(DXEntityTemplate2);
-							this.generatedEntities.Add(Entity2);
-							Entity2.Position = new PointF(j + 0.5f, k + .5f)
+							var ZombieEntity = DXEntityPool.New(ZombieTemplate);
+							this.generatedEntities.Add(ZombieEntity);
+							ZombieEntity.Position = new PointF(j + 0.5f, k + .5f)
 											   .GetRandom(0.4f, this.Random);
 						}
 					}
 				}, 0, 0);
 			}
 
-			foreach (var Entity3 in this.ExtraEntities)
+			foreach (var ExtraEntity in this.ExtraEntities)
 			{
-				if (NewLevelPrepared && Entity3.HasComponent<CSalvable>()) continue;
+				if (NewLevelPrepared && ExtraEntity.HasComponent<CSalvable>()) continue;
 
-				this.generatedEntities.Add(Entity3);
+				this.generatedEntities.Add(ExtraEntity);
 			}
 
 			if (DXGame.IsInDesigner)
 			{
 				// In the designer the generated entities are shown but locked against editing. The
 				// set stays locked while iterating and must be released after.
-				foreach (var Entity4 in this.generatedEntities.GetObjectLocked())
+				foreach (var Entity in this.generatedEntities.GetObjectLocked())
 				{
-					Entity4.CreateSceneObject();
-					Entity4.SceneObject.DisableEditionInDesigner = true;
-					Entity4.SceneObject.Editable                = false;
+					Entity.CreateSceneObject();
+					Entity.SceneObject.DisableEditionInDesigner = true;
+					Entity.SceneObject.Editable                = false;
 				}
 
 				this.generatedEntities.ReleaseObjectLocked();
