@@ -303,8 +303,6 @@ namespace ZX.GameSystems
 			List<DXEntity> Entities = new List<DXEntity>();
 			var Cell = new Point();
 
-			var Grid1 = Grid;
-
 			// The closure captures Cell, but Point is a struct and is copied into
 			// Piece.Cell at creation, so later loop changes to Cell do not move pieces
 			// already added.
@@ -349,12 +347,12 @@ namespace ZX.GameSystems
 					// pieces follow the boundary on the outer side of the marked region. Passing
 					// true for ExtractBitmasksFromPieces places them around water or abyss cells,
 					// not on them.
-					if (Grid1[i, j] != ExtractBitmasksFromPieces)
+					if (Grid[i, j] != ExtractBitmasksFromPieces)
 					{
-						if (Grid1[i + 1, j] == ExtractBitmasksFromPieces ||
-							Grid1[i - 1, j] == ExtractBitmasksFromPieces ||
-							Grid1[i, j + 1] == ExtractBitmasksFromPieces ||
-							Grid1[i, j - 1] == ExtractBitmasksFromPieces)
+						if (Grid[i + 1, j] == ExtractBitmasksFromPieces ||
+							Grid[i - 1, j] == ExtractBitmasksFromPieces ||
+							Grid[i, j + 1] == ExtractBitmasksFromPieces ||
+							Grid[i, j - 1] == ExtractBitmasksFromPieces)
 						{
 							// Every boundary cell gets one base entity from Template regardless of
 							// which shaped pieces match below; several shaped pieces may also be
@@ -372,122 +370,122 @@ namespace ZX.GameSystems
 							// run deterministically; for example, with 3 templates, columns 7, 8
 							// and 9 use templates 1, 2 and 0.
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i, j + 1]     == ExtractBitmasksFromPieces &&
-									Grid1[i, j + 2]     != ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j + 1] != ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j + 1] != ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1]     == ExtractBitmasksFromPieces &&
+									Grid[i, j + 2]     != ExtractBitmasksFromPieces &&
+									Grid[i - 1, j + 1] != ExtractBitmasksFromPieces &&
+									Grid[i + 1, j + 1] != ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CurvedBaseLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i + 1, j]     == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid1[i + 2, j]     != ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j + 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j]     == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j - 1] != ExtractBitmasksFromPieces &&
+									Grid[i + 2, j]     != ExtractBitmasksFromPieces &&
+									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CurvedBaseRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i + 1, j]     == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j + 1] != ExtractBitmasksFromPieces &&
-									Grid1[i + 2, j]     != ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j]     == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j + 1] != ExtractBitmasksFromPieces &&
+									Grid[i + 2, j]     != ExtractBitmasksFromPieces &&
+									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CurvedBaseLeftInverted];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i, j + 2] != ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j + 1] != ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j + 1] == ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i, j + 2] != ExtractBitmasksFromPieces &&
+									Grid[i - 1, j + 1] != ExtractBitmasksFromPieces &&
+									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CurvedBaseRightInverted];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i, j + 2] != ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j + 1] != ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i, j + 2] != ExtractBitmasksFromPieces &&
+									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j + 1] != ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.Length];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j + 1] == ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.Width];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j - 1] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i, j - 1] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j - 1] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.WidthRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i + 1, j] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[j % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.WidthLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i - 1, j] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i - 1, j] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j - 1] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[j % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CornerDownLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j - 1] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j] == ExtractBitmasksFromPieces)
+								if (Grid[i, j - 1] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CornerDownRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j - 1] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j] == ExtractBitmasksFromPieces)
+								if (Grid[i, j - 1] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j - 1] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CornerUpLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j] == ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CornerUpRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j] == ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.AngleInverseRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i - 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid1[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j - 1] == ExtractBitmasksFromPieces &&
-									Grid1[i, j - 2] == ExtractBitmasksFromPieces)
+								if (Grid[i - 1, j - 1] != ExtractBitmasksFromPieces &&
+									Grid[i, j - 1] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces &&
+									Grid[i, j - 2] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.AngleInverseLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i + 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid1[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid1[i, j - 2] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j - 1] != ExtractBitmasksFromPieces &&
+									Grid[i, j - 1] == ExtractBitmasksFromPieces &&
+									Grid[i, j - 2] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j - 1] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.RoundedAngleInverseLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i + 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid1[i + 2, j] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j] == ExtractBitmasksFromPieces &&
-									Grid1[i + 1, j + 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j - 1] != ExtractBitmasksFromPieces &&
+									Grid[i + 2, j] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j] == ExtractBitmasksFromPieces &&
+									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count],
 											 IDMaskUponTerrain == ImageCatalog.ExtendedImages.ExtendedImageId35()
 												 ? ImageCatalog.ExtendedImages.ExtendedImageId36()
@@ -495,10 +493,10 @@ namespace ZX.GameSystems
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.RoundedAngleInverseRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid1[i - 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j] == ExtractBitmasksFromPieces &&
-									Grid1[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid1[i - 2, j] == ExtractBitmasksFromPieces)
+								if (Grid[i - 1, j - 1] != ExtractBitmasksFromPieces &&
+									Grid[i - 1, j] == ExtractBitmasksFromPieces &&
+									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
+									Grid[i - 2, j] == ExtractBitmasksFromPieces)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 						}
 					}
