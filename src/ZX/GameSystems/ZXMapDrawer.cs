@@ -296,7 +296,7 @@ namespace ZX.GameSystems
 		   ZXMapThemeType MapThemeType,
 		   DXGridBool Grid,
 		   ulong      IDMaskUponTerrain,
-		   bool       ExtractBitmasksFromPieces,
+		   bool       RegionValue,
 		   Action<ZXMapTheme, DXEntity, ulong, DXObjectState> ApplyChangesToPiece,
 		   bool       DrawWalls)
 		{
@@ -343,16 +343,16 @@ namespace ZX.GameSystems
 					Cell.Y = j;
 
 					// A piece is only considered on a cell whose value differs from
-					// ExtractBitmasksFromPieces and that touches such a cell orthogonally, so
+					// RegionValue and that touches such a cell orthogonally, so
 					// pieces follow the boundary on the outer side of the marked region. Passing
-					// true for ExtractBitmasksFromPieces places them around water or abyss cells,
+					// true for RegionValue places them around water or abyss cells,
 					// not on them.
-					if (Grid[i, j] != ExtractBitmasksFromPieces)
+					if (Grid[i, j] != RegionValue)
 					{
-						if (Grid[i + 1, j] == ExtractBitmasksFromPieces ||
-							Grid[i - 1, j] == ExtractBitmasksFromPieces ||
-							Grid[i, j + 1] == ExtractBitmasksFromPieces ||
-							Grid[i, j - 1] == ExtractBitmasksFromPieces)
+						if (Grid[i + 1, j] == RegionValue ||
+							Grid[i - 1, j] == RegionValue ||
+							Grid[i, j + 1] == RegionValue ||
+							Grid[i, j - 1] == RegionValue)
 						{
 							// Every boundary cell gets one base entity from Template regardless of
 							// which shaped pieces match below; several shaped pieces may also be
@@ -370,122 +370,122 @@ namespace ZX.GameSystems
 							// run deterministically; for example, with 3 templates, columns 7, 8
 							// and 9 use templates 1, 2 and 0.
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i, j + 1]     == ExtractBitmasksFromPieces &&
-									Grid[i, j + 2]     != ExtractBitmasksFromPieces &&
-									Grid[i - 1, j + 1] != ExtractBitmasksFromPieces &&
-									Grid[i + 1, j + 1] != ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1]     == RegionValue &&
+									Grid[i, j + 2]     != RegionValue &&
+									Grid[i - 1, j + 1] != RegionValue &&
+									Grid[i + 1, j + 1] != RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CurvedBaseLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i + 1, j]     == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid[i + 2, j]     != ExtractBitmasksFromPieces &&
-									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j]     == RegionValue &&
+									Grid[i + 1, j - 1] != RegionValue &&
+									Grid[i + 2, j]     != RegionValue &&
+									Grid[i + 1, j + 1] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CurvedBaseRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i + 1, j]     == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j + 1] != ExtractBitmasksFromPieces &&
-									Grid[i + 2, j]     != ExtractBitmasksFromPieces &&
-									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j]     == RegionValue &&
+									Grid[i + 1, j + 1] != RegionValue &&
+									Grid[i + 2, j]     != RegionValue &&
+									Grid[i + 1, j - 1] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CurvedBaseLeftInverted];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i, j + 2] != ExtractBitmasksFromPieces &&
-									Grid[i - 1, j + 1] != ExtractBitmasksFromPieces &&
-									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == RegionValue &&
+									Grid[i, j + 2] != RegionValue &&
+									Grid[i - 1, j + 1] != RegionValue &&
+									Grid[i + 1, j + 1] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CurvedBaseRightInverted];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i, j + 2] != ExtractBitmasksFromPieces &&
-									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j + 1] != ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == RegionValue &&
+									Grid[i, j + 2] != RegionValue &&
+									Grid[i - 1, j + 1] == RegionValue &&
+									Grid[i + 1, j + 1] != RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.Length];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == RegionValue &&
+									Grid[i - 1, j + 1] == RegionValue &&
+									Grid[i + 1, j + 1] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.Width];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j - 1] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i, j - 1] == RegionValue &&
+									Grid[i - 1, j - 1] == RegionValue &&
+									Grid[i + 1, j - 1] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.WidthRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i + 1, j] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j] == RegionValue &&
+									Grid[i + 1, j + 1] == RegionValue &&
+									Grid[i + 1, j - 1] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[j % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.WidthLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i - 1, j] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i - 1, j] == RegionValue &&
+									Grid[i - 1, j + 1] == RegionValue &&
+									Grid[i - 1, j - 1] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[j % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CornerDownLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j] == ExtractBitmasksFromPieces)
+								if (Grid[i, j - 1] == RegionValue &&
+									Grid[i + 1, j - 1] == RegionValue &&
+									Grid[i + 1, j] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CornerDownRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j - 1] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j] == ExtractBitmasksFromPieces)
+								if (Grid[i, j - 1] == RegionValue &&
+									Grid[i - 1, j - 1] == RegionValue &&
+									Grid[i - 1, j] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CornerUpLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j] == ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == RegionValue &&
+									Grid[i + 1, j + 1] == RegionValue &&
+									Grid[i + 1, j] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.CornerUpRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j] == ExtractBitmasksFromPieces)
+								if (Grid[i, j + 1] == RegionValue &&
+									Grid[i - 1, j + 1] == RegionValue &&
+									Grid[i - 1, j] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], IDMaskUponTerrain);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.AngleInverseRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i - 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j - 1] == ExtractBitmasksFromPieces &&
-									Grid[i, j - 2] == ExtractBitmasksFromPieces)
+								if (Grid[i - 1, j - 1] != RegionValue &&
+									Grid[i, j - 1] == RegionValue &&
+									Grid[i + 1, j - 1] == RegionValue &&
+									Grid[i, j - 2] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.AngleInverseLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i + 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid[i, j - 1] == ExtractBitmasksFromPieces &&
-									Grid[i, j - 2] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j - 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j - 1] != RegionValue &&
+									Grid[i, j - 1] == RegionValue &&
+									Grid[i, j - 2] == RegionValue &&
+									Grid[i - 1, j - 1] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.RoundedAngleInverseLeft];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i + 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid[i + 2, j] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j] == ExtractBitmasksFromPieces &&
-									Grid[i + 1, j + 1] == ExtractBitmasksFromPieces)
+								if (Grid[i + 1, j - 1] != RegionValue &&
+									Grid[i + 2, j] == RegionValue &&
+									Grid[i + 1, j] == RegionValue &&
+									Grid[i + 1, j + 1] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count],
 											 IDMaskUponTerrain == ImageCatalog.ExtendedImages.ExtendedImageId35()
 												 ? ImageCatalog.ExtendedImages.ExtendedImageId36()
@@ -493,10 +493,10 @@ namespace ZX.GameSystems
 
 							ListTemplatesOfCliff = ListCliffPieces[ZXCliffPieceType.RoundedAngleInverseRight];
 							if (ListTemplatesOfCliff.Count > 0)
-								if (Grid[i - 1, j - 1] != ExtractBitmasksFromPieces &&
-									Grid[i - 1, j] == ExtractBitmasksFromPieces &&
-									Grid[i - 1, j + 1] == ExtractBitmasksFromPieces &&
-									Grid[i - 2, j] == ExtractBitmasksFromPieces)
+								if (Grid[i - 1, j - 1] != RegionValue &&
+									Grid[i - 1, j] == RegionValue &&
+									Grid[i - 1, j + 1] == RegionValue &&
+									Grid[i - 2, j] == RegionValue)
 									AddPiece(ListTemplatesOfCliff[i % ListTemplatesOfCliff.Count], 0);
 						}
 					}
