@@ -49,9 +49,9 @@ namespace ZX.GameSystems
         /// Loads the event from its campaign table row, then derives its start time and unit
         /// ranges.
         /// </summary>
-        public ZXLevelEvent(int X)
+        public ZXLevelEvent(int id)
         {
-            ID = X;
+            ID = id;
             LoadFromCampaignTable();
             Initialize();
         }
@@ -65,9 +65,9 @@ namespace ZX.GameSystems
         {
             // Copy is shallow apart from the generation pack. The scripts, Random, the generator
             // lists and the range cache stay shared with the source.
-            ZXLevelEvent El = (ZXLevelEvent)this.MemberwiseClone();
-            El.UnitsGenerationPack = (ZXUnitsGenerationPack)this.UnitsGenerationPack.Clone();
-            return El;
+            ZXLevelEvent copy = (ZXLevelEvent)this.MemberwiseClone();
+            copy.UnitsGenerationPack = (ZXUnitsGenerationPack)this.UnitsGenerationPack.Clone();
+            return copy;
         }
 
         /// <summary>
@@ -488,10 +488,10 @@ namespace ZX.GameSystems
             get
             {
                 int Sum = 0;
-                foreach(var A in this.EntityRanges)
+                foreach(var range in this.EntityRanges)
                 {
-                    var B = GameMain.GetInstance().GetEntityDefaults(A.Item1);
-                    Sum += B.Power * A.Item2.A;
+                    var defaults = GameMain.GetInstance().GetEntityDefaults(range.Item1);
+                    Sum += defaults.Power * range.Item2.A;
                 }
                 return Sum;
             }
@@ -502,10 +502,10 @@ namespace ZX.GameSystems
             get
             {
                 int Sum = 0;
-                foreach (var A in this.EntityRanges)
+                foreach (var range in this.EntityRanges)
                 {
-                    var B = GameMain.GetInstance().GetEntityDefaults(A.Item1);
-                    Sum += B.Power * A.Item2.B;
+                    var defaults = GameMain.GetInstance().GetEntityDefaults(range.Item1);
+                    Sum += defaults.Power * range.Item2.B;
                 }
                 return Sum;
             }
@@ -517,12 +517,12 @@ namespace ZX.GameSystems
             get
             {
                 int Sum = 0;
-                foreach (var A in this.EntityRanges)
+                foreach (var range in this.EntityRanges)
                 {
-                    var B = GameMain.GetInstance().GetEntityDefaults(A.Item1);
+                    var defaults = GameMain.GetInstance().GetEntityDefaults(range.Item1);
                     // Integer division happens per template, so odd range sums lose half a unit
                     // each. Power 10 with range 1-2 adds 15.
-                    Sum += B.Power * (A.Item2.A + A.Item2.B)/2;
+                    Sum += defaults.Power * (range.Item2.A + range.Item2.B)/2;
                 }
                 return Sum;
             }
@@ -537,16 +537,16 @@ namespace ZX.GameSystems
         {
             get
             {
-                var List = new List<(DXEntityTemplate, DXPair<int>)>();
-                foreach (var Rec in this.EntityTypes)
+                var ranges = new List<(DXEntityTemplate, DXPair<int>)>();
+                foreach (var entityType in this.EntityTypes)
                 {
-                    var Info = _GetTemplateInfo(Rec);
+                    var Info = _GetTemplateInfo(entityType);
                     if (Info.HasValue)
                     {
-                        List.Add(Info.Value);
+                        ranges.Add(Info.Value);
                     }
                 }
-                return List;
+                return ranges;
             }
         }
         [Browsable(false)]
@@ -793,12 +793,12 @@ namespace ZX.GameSystems
             EntityType9 = null;
             EntityType10 = null;
 
-            foreach (var R in Ranges)
+            foreach (var range in Ranges)
             {
                 // Scale picks a single count between the range ends. 0 gives the minimum, 1 the
                 // maximum, and a 10-20 range at 0.5 gives 15.
-                var Value = (int)Math.Round(R.Item2.A + Scale * (R.Item2.B - R.Item2.A));
-                var ValueRecord = string.Format("{0} ({1})", R.Item1.Name, Value);
+                var Value = (int)Math.Round(range.Item2.A + Scale * (range.Item2.B - range.Item2.A));
+                var ValueRecord = string.Format("{0} ({1})", range.Item1.Name, Value);
 
                 if (Count == 0)
                 {
@@ -847,9 +847,9 @@ namespace ZX.GameSystems
         public int ComputeUnitCount()
         {
             int Count = 0;
-            foreach (var Rec in this.EntityTypes)
+            foreach (var entityType in this.EntityTypes)
             {
-                var Info = _GetTemplateInfo(Rec);
+                var Info = _GetTemplateInfo(entityType);
                 if (Info.HasValue)
                 {
                     Count += (Info.Value.Item2.A + Info.Value.Item2.B) / 2;
@@ -1007,9 +1007,9 @@ namespace ZX.GameSystems
             if (m_EntityTemplateRange == null)
             {
                 m_EntityTemplateRange = new Dictionary<DXEntityTemplate, DXPair<int>>();
-                foreach (var Rec in this.EntityTypes)
+                foreach (var entityType in this.EntityTypes)
                 {
-                    _AddTemplateInfo(Rec);
+                    _AddTemplateInfo(entityType);
                 }
             }
             // Draws a fresh count per template each time it is called. The B+1 is intended to let
@@ -1030,17 +1030,17 @@ namespace ZX.GameSystems
             Text = Text.Replace("OR", "|").Replace("AND", "&").Replace("ANY", string.Empty);
 
             var Generators = DXGame.Current.ComponentsOfType<CUnitGenerator>();
-            var AllList = new List<List<CUnitGenerator>>();
-            foreach (String M in Text.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+            var Groups = new List<List<CUnitGenerator>>();
+            foreach (String GroupText in Text.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                var List = new List<CUnitGenerator>();
-                foreach (String E in M.Split(new char[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+                var Group = new List<CUnitGenerator>();
+                foreach (String MemberText in GroupText.Split(new char[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    var Name = DXParser.GetWord(E);
-                    var GList = Generators.Where(a => a.Configuration.Name == Name).ToList();
+                    var Name = DXParser.GetWord(MemberText);
+                    var Matching = Generators.Where(a => a.Configuration.Name == Name).ToList();
                     // If a named generator is missing, a message is queued to appear after a 30000
                     // delay, and only the groups parsed so far are returned.
-                    if (GList.Count == 0) 
+                    if (Matching.Count == 0) 
                     {
                         DXGame.Current.InvokeOnStartFrame(delegate
                         {
@@ -1049,13 +1049,13 @@ namespace ZX.GameSystems
                                 MessageBoxes.CreateInfoWindow(za.zc.hch, "Missing Generator " + Name, null);
                             }, 30000);
                         });
-                        return AllList;
+                        return Groups;
                     }
-                    List.AddRange(GList);
+                    Group.AddRange(Matching);
                 }
-                AllList.Add(List);
+                Groups.Add(Group);
             }
-            return AllList;
+            return Groups;
         }
         public List<CUnitGenerator> PickActiveGenerators()
         {
@@ -1070,13 +1070,13 @@ namespace ZX.GameSystems
             {
                 return new List<CUnitGenerator>();
             }
-            var AllList = ZXLevelEvent.ParseGeneratorGroups(this.Generators);
-            if (AllList.Count == 0)
+            var Groups = ZXLevelEvent.ParseGeneratorGroups(this.Generators);
+            if (Groups.Count == 0)
             {
                 return new List<CUnitGenerator>();
             }
             // One "or" group is chosen at random, and all generators of that group fire together.
-            return AllList.RandomElement(Random);
+            return Groups.RandomElement(Random);
         }
         public void Initialize()
         {
@@ -1112,9 +1112,9 @@ namespace ZX.GameSystems
                 StartNotifyTimeH = StartTimeH - TimeToNotifyInAdvanceH;
             }
 
-            foreach (var Rec in this.EntityTypes)
+            foreach (var entityType in this.EntityTypes)
             {
-                _AddTemplateInfo(Rec);
+                _AddTemplateInfo(entityType);
             }
         }
         public void LoadFromCampaignTable()
@@ -1124,13 +1124,13 @@ namespace ZX.GameSystems
             // Fills the properties of this event from the "Levels" row whose key is the event ID,
             // before the unit columns below are read.
             GameMain.GetInstance().TableManagerCampaign.AutoReadPropertiesInCols("Levels", this, SID.ToString(), false);
-            var XD = Table.GetAsInt(SID, "InfectedFactor", 0);
-            var N1 = Table.GetAsInt(SID, "Infected_MegaParasite_Lethal_2526_(10D_10D)", 0) * XD;
-            var N2 = Table.GetAsInt(SID, "Infected_MegaParasite_Ground_35000_(10D_10D)", 0) * XD;
-            var N3 = Table.GetAsInt(SID, "Infected_Arachnid_Mutant_10000_(10D_10D)", 0) * XD;
-            var N4 = Table.GetAsInt(SID, "Infected_Women_Advanced_6150_(10D_10D)", 0) * XD;
-            var N5 = Table.GetAsInt(SID, "Infected_MegaParasite_Invisible_Dead_2620_(10D_10D)", 0) * XD;
-            var N6 = Table.GetAsInt(SID, "Infected_Bosses_7421_(10D_10D)", 0) * XD;
+            var InfectedFactor = Table.GetAsInt(SID, "InfectedFactor", 0);
+            var N1 = Table.GetAsInt(SID, "Infected_MegaParasite_Lethal_2526_(10D_10D)", 0) * InfectedFactor;
+            var N2 = Table.GetAsInt(SID, "Infected_MegaParasite_Ground_35000_(10D_10D)", 0) * InfectedFactor;
+            var N3 = Table.GetAsInt(SID, "Infected_Arachnid_Mutant_10000_(10D_10D)", 0) * InfectedFactor;
+            var N4 = Table.GetAsInt(SID, "Infected_Women_Advanced_6150_(10D_10D)", 0) * InfectedFactor;
+            var N5 = Table.GetAsInt(SID, "Infected_MegaParasite_Invisible_Dead_2620_(10D_10D)", 0) * InfectedFactor;
+            var N6 = Table.GetAsInt(SID, "Infected_Bosses_7421_(10D_10D)", 0) * InfectedFactor;
             // Only N1 to N6 are multiplied by InfectedFactor. N7 and N8 use the raw table value,
             // and a row without InfectedFactor reads 0, which zeroes N1 to N6.
             var N7 = Table.GetAsInt(SID, "Infected_MegaParasite_Electric_Transport_12200_(90D_160D)", 0);
@@ -1169,14 +1169,14 @@ namespace ZX.GameSystems
             }
         }
 
-        void _SetEntityRanges(int XMin, int XMax, params DXEntityTemplate[] List)
+        void _SetEntityRanges(int XMin, int XMax, params DXEntityTemplate[] Templates)
         {
-            foreach (var En in List)
+            foreach (var Template in Templates)
             {
                 // Each template takes the first descriptor that is still empty, so calling this
                 // more than once fills the slots in order.
-                var ED = this.UnitsGenerationPack.AllGroupDescriptors.FirstOrDefault(l => l.IsEmpty);
-                if (ED == null)
+                var Descriptor = this.UnitsGenerationPack.AllGroupDescriptors.FirstOrDefault(l => l.IsEmpty);
+                if (Descriptor == null)
                 {
                     // Throws once every group descriptor of the pack is already in use, so a table
                     // row can't ask for more templates than the pack has slots.
@@ -1185,18 +1185,18 @@ namespace ZX.GameSystems
                 // Spreads the total evenly over the templates. For example, XMin 10 over three
                 // templates gives 3, 3 and 3, and the last slot then gets the remainder 1, for 3,
                 // 3 and 4.
-                ED.Min = (ushort)(XMin / List.Length);
-                ED.Max = (ushort)(XMax/ List.Length);
+                Descriptor.Min = (ushort)(XMin / Templates.Length);
+                Descriptor.Max = (ushort)(XMax/ Templates.Length);
                 // Only the slot written for the final template gets the division remainder, so the
                 // slots together add up exactly to XMin and XMax.
-                if (En == List.Last())
+                if (Template == Templates.Last())
                 {
                     // The remainder is XMin minus the evenly split part. For 10 over 3 that is 10
                     // - 3*3 = 1.
-                    ED.Min += (ushort)((XMin - List.Length * (XMin / List.Length))); 
-                    ED.Max += (ushort)((XMax - List.Length * (XMax / List.Length)));
+                    Descriptor.Min += (ushort)((XMin - Templates.Length * (XMin / Templates.Length))); 
+                    Descriptor.Max += (ushort)((XMax - Templates.Length * (XMax / Templates.Length)));
                 }
-                ED.Template = En;
+                Descriptor.Template = Template;
             }
         }
         (DXEntityTemplate, DXPair<int>)? _GetTemplateInfo(string EntityExpression)
@@ -1342,9 +1342,9 @@ namespace ZX.GameSystems
                             {
                                 // The direction sound plays after the warning ends, with a 600
                                 // delay. The handler removes itself so it runs only once.
-                                Sound.OnFinish = delegate (DXSound S)
+                                Sound.OnFinish = delegate (DXSound FinishedSound)
                                 {
-                                    S.OnFinish = null;
+                                    FinishedSound.OnFinish = null;
                                     DXHelper_Task.ExecuteWithDelay(600, delegate ()
                                     {
                                         SoundManager.Instance.PlayUniqueSoundFile(ZXSoundCategory.Notifications, ZXUniqueSoundType.Event, MiniMapSoundName);
@@ -1377,7 +1377,7 @@ namespace ZX.GameSystems
                 this.CurrentUnitGenerators = PickActiveGenerators();
             }
 
-            var List_ek = BuildInfectionCounts();
+            var Counts = BuildInfectionCounts();
             var factorForIterations = 0.0f;
             if (FactorUnitsNumberPerRepetition != 0)
             {
@@ -1392,7 +1392,7 @@ namespace ZX.GameSystems
             }
             if (CurrentUnitGenerators != null)
             {
-                foreach (CUnitGenerator Ge in CurrentUnitGenerators)
+                foreach (CUnitGenerator Generator in CurrentUnitGenerators)
                 {
                     // One seed per generator is shared by every template request of that
                     // generator, so a swarm's templates are placed from the same seed.
@@ -1414,19 +1414,19 @@ namespace ZX.GameSystems
                         ZXLevelState.GetCurrent().AddMiniMapIndicator(Indicator);
                     }
 
-                    foreach (var Kv in List_ek)
+                    foreach (var TemplateCount in Counts)
                     {
-                        var R = new CUnitGenerator.GenerationRequest();
-                        R.IDEvent = IdGenerationRequest;
-                        R.SetTemplate(Kv.Key);
+                        var Request = new CUnitGenerator.GenerationRequest();
+                        Request.IDEvent = IdGenerationRequest;
+                        Request.SetTemplate(TemplateCount.Key);
                         // The factor multiplies the random count drawn for this template. A draw
                         // of 10 with factor 0.5 gives 15.
-                        R.Count = (int)Math.Round(Kv.Value * (1.0f + factorForIterations));
-                        R.AttackCommandCenter = AttackCommandCenter;
-                        R.MaxCellDispersionGeneration = MaxCellDispersionGeneration;
-                        R.GenerationSeed = GenerationSeed;
-                        R.GenerationSpeed = GenerationSpeed;
-                        Ge.AddRequest(R);
+                        Request.Count = (int)Math.Round(TemplateCount.Value * (1.0f + factorForIterations));
+                        Request.AttackCommandCenter = AttackCommandCenter;
+                        Request.MaxCellDispersionGeneration = MaxCellDispersionGeneration;
+                        Request.GenerationSeed = GenerationSeed;
+                        Request.GenerationSpeed = GenerationSpeed;
+                        Generator.AddRequest(Request);
                     }
                 }
             }
@@ -1435,9 +1435,9 @@ namespace ZX.GameSystems
             // units spawned by this event.
             if(AllInfectedToCommandCenter)
             {
-                foreach (var Zo in GameMain.GetInstance().EntitiesOfType<Zombie>())
+                foreach (var Infected in GameMain.GetInstance().EntitiesOfType<Zombie>())
                 {
-                    Zo.AttackCommandCenter = true;
+                    Infected.AttackCommandCenter = true;
                 }
                 foreach (var Nest in GameMain.GetInstance().ComponentsOfType<CInfectionNest>())
                 {
@@ -1488,18 +1488,18 @@ namespace ZX.GameSystems
                 return ZXCompiler.EvaluateEmbeddedExpressions(Message);
             }
             StringBuilder sb = new StringBuilder();
-            var Power = ComputeUnitCount();
+            var NUnits = ComputeUnitCount();
 
             // Danger level comes from the expected unit count, not from unit power.
             if (FinalSwarm)
             {
                 sb.AppendLineFormat(LookupText("EVENT_Super_Dangerous"));
             }
-            else if (Power < 150)
+            else if (NUnits < 150)
             {
                 sb.AppendLineFormat(LookupText("EVENT_Low_Danger"));
             }
-            else if (Power < 1500)
+            else if (NUnits < 1500)
             {
                 sb.AppendLineFormat(LookupText("EVENT_Medium_Danger"));
             }
