@@ -739,7 +739,7 @@ namespace ZX.GameSystems
             Result += Name + " | ";
             if (!string.IsNullOrWhiteSpace(Condition_ZXCode))
             {
-                Result += "ZXCode: " + Condition_ZXCode.ToString();
+                Result += "ZXCode: " + Condition_ZXCode;
             }
 
             if (!string.IsNullOrWhiteSpace(this.Generators))
@@ -1123,7 +1123,7 @@ namespace ZX.GameSystems
             var Table = GameMain.GetInstance().TableManagerCampaign["Levels"];
             // Fills the properties of this event from the "Levels" row whose key is the event ID,
             // before the unit columns below are read.
-            GameMain.GetInstance().TableManagerCampaign.AutoReadPropertiesInCols("Levels", this, SID.ToString(), false);
+            GameMain.GetInstance().TableManagerCampaign.AutoReadPropertiesInCols("Levels", this, SID, false);
             var InfectedFactor = Table.GetAsInt(SID, "InfectedFactor", 0);
             var N1 = Table.GetAsInt(SID, "Infected_MegaParasite_Lethal_2526_(10D_10D)", 0) * InfectedFactor;
             var N2 = Table.GetAsInt(SID, "Infected_MegaParasite_Ground_35000_(10D_10D)", 0) * InfectedFactor;
