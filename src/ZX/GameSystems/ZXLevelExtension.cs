@@ -55,9 +55,9 @@ namespace ZX.GameSystems
         /// Sizes the map drawer from Level.NCells, so Level must be set before the drawer is made.
         /// The parameterless constructor leaves MapDrawer null until it is assigned.
         /// </summary>
-        public ZXLevelExtension(DXLevel l)
+        public ZXLevelExtension(DXLevel level)
         {
-            Level = l;
+            Level = level;
             MapDrawer =  new ZXMapDrawer(Level.NCells);
         }
 
@@ -326,7 +326,7 @@ namespace ZX.GameSystems
 
         }
 
-        public void RedrawMap()
+        public void ResetMapLayers()
         {
             MapDrawer.ResetLayers();
         }
