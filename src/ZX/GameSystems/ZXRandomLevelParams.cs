@@ -29,9 +29,9 @@ namespace ZX.GameSystems
 
         }
 
-        public ZXRandomLevelParams(int r, int nCells, ZXMapThemeType mapTheme = ZXMapThemeType.None) : this()
+        public ZXRandomLevelParams(int seed, int nCells, ZXMapThemeType mapTheme = ZXMapThemeType.None) : this()
         {
-            Seed = r;
+            Seed = seed;
             NCells = nCells;
             ThemeType = mapTheme;
         }
@@ -164,8 +164,8 @@ namespace ZX.GameSystems
                     {
                         ThemeType = ZXMapThemeType.BR;
                     }
-                    var themeType = ZXMapTheme.GetThemes()[ThemeType];
-                    float score_theme = themeType.ScoreFactor;
+                    var mapTheme = ZXMapTheme.GetThemes()[ThemeType];
+                    float score_theme = mapTheme.ScoreFactor;
 
                     float factorpop = 0;
                     // Population term. Examples: 0.5 gives 0.3; 1.2 gives 0.3 + 1.0 + 0.44 = 1.74.
