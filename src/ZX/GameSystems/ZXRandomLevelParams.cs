@@ -90,8 +90,7 @@ namespace ZX.GameSystems
         {
             if (ThemeType != ZXMapThemeType.None)
             {
-                var theme = ZXMapTheme.GetThemes()[ThemeType];
-                return theme;
+                return ZXMapTheme.GetThemes()[ThemeType];
             }
             return null;
         }
@@ -176,7 +175,7 @@ namespace ZX.GameSystems
                     }
                     else
                     {
-                        factorpop = factorpop = 0.3f + (FactorZombiePopulation - 0.5f) / (0.7f) + (FactorZombiePopulation > 1 ? (0.91f * FactorZombiePopulation * FactorZombiePopulation) - 1 : 0);
+                        factorpop = 0.3f + (FactorZombiePopulation - 0.5f) / (0.7f) + (FactorZombiePopulation > 1 ? (0.91f * FactorZombiePopulation * FactorZombiePopulation) - 1 : 0);
                     }
 
                     factorpop = Math.Max(0.1f, factorpop);
@@ -231,8 +230,7 @@ namespace ZX.GameSystems
         {
             get
             {
-                int totalDays = (int)Math.Round(FactorGameDuration*100);
-                return totalDays;
+                return (int)Math.Round(FactorGameDuration*100);
             }
         }
 
@@ -253,7 +251,7 @@ namespace ZX.GameSystems
             else
             {
                 // NDaysToWin is 0 when the duration factor is below 0.005.
-                float progressGame = (float)ZXLevelState.GetCurrent().ColonyDays / (float)this.NDaysToWin;
+                float progressGame = (float)ZXLevelState.GetCurrent().ColonyDays / this.NDaysToWin;
                 result += progressGame * 100;
             }
 
