@@ -101,7 +101,7 @@ namespace ZX.GameSystems
 		/// sprite drifts in four 1000 ms legs, each moving 0.7 to 1 sideways in a random direction
 		/// and about 0.6 (plus or minus 0.1) on the other axis.
 		/// </summary>
-		public static void SpawnRisingSmoke(Point pAtPixel)
+		public static void SpawnRisingSmoke(Point pAtCell)
 		{
 			DXObject leaf;
 			DXClip clip;
@@ -118,7 +118,7 @@ namespace ZX.GameSystems
 			// Random start delay of 1 to 8 seconds keeps effects spawned together from moving in
 			// step.
 			leaf.Animation.Delay = DXRandom.Global.Next(1000, 8000);
-			PointF center = DXWorldGrid.ScenePointFromWorldCell(pAtPixel).Add(0, -1.5f),
+			PointF center = DXWorldGrid.ScenePointFromWorldCell(pAtCell).Add(0, -1.5f),
 				toChange = center;
 			leaf.Center = toChange;
 			int time = 1000;
@@ -139,7 +139,7 @@ namespace ZX.GameSystems
 			clip2.NewTransition(timeOP).RangeOpacity = new DXRange<float?>(0f);
 			// Depth comes from the cell offset by (2, 2), not from the drawn position, so the
 			// sprite sorts with the ground near its tree.
-			leaf.Z = DXWorldGrid.GetZ((PointF)pAtPixel.Add(2, 2));
+			leaf.Z = DXWorldGrid.GetZ((PointF)pAtCell.Add(2, 2));
 			DXIsometricGridObject.Current.AddObject(leaf);
 		}
 

@@ -94,30 +94,30 @@ namespace ZX.GameSystems
 		{
 			base.AddTreeEntities(pMapDrawer);
 			int count = 0;
-			int cont;
-			List<DXEntity> list = new List<DXEntity>();
-			cont = 0;
-			Point c = new Point(0, 0);
+			int tries;
+			List<DXEntity> placed = new List<DXEntity>();
+			tries = 0;
+			Point searchStart = new Point(0, 0);
 			while (count < 600) {
-				cont++;
+				tries++;
 				// Caps the search at 20000 tries, since blocks rejected for being too near add
 				// nothing to count.
-				if (cont > 20000) {
+				if (tries > 20000) {
 					break;
 				}
-				Rectangle? cells = pMapDrawer.LayerObjects.FindBlockWithValue(new Size(10, 10), ZXMapLayerObjectType.Mountain, c);
-				if (!cells.HasValue) {
+				Rectangle? block = pMapDrawer.LayerObjects.FindBlockWithValue(new Size(10, 10), ZXMapLayerObjectType.Mountain, searchStart);
+				if (!block.HasValue) {
 					break;
 				}
 				// Moves the search start one row below the found block's top-left corner so the
 				// next search moves on.
-				c = cells.Value.GetTopLeft().Add(0, 1);
+				searchStart = block.Value.GetTopLeft().Add(0, 1);
 				// Aims near the block's bottom-right corner, pulled back by half the template's
 				// size plus 2 so the piece stays inside the block.
-				var pos = cells.Value.GetBottomRight().Add(-(int)TemplateCatalog.TemplateGroup03.GetTemplate03068().Width / 2 - 2, -(int)TemplateCatalog.TemplateGroup03.GetTemplate03068().Height / 2 - 2);
-				if (!list.Any(p => p.Cell.InRange(pos, 20))) {
+				var pos = block.Value.GetBottomRight().Add(-(int)TemplateCatalog.TemplateGroup03.GetTemplate03068().Width / 2 - 2, -(int)TemplateCatalog.TemplateGroup03.GetTemplate03068().Height / 2 - 2);
+				if (!placed.Any(p => p.Cell.InRange(pos, 20))) {
 					DXEntity entity = TemplateCatalog.TemplateGroup03.GetTemplate03068().CreateInstance(pos);
-					list.Add(entity);
+					placed.Add(entity);
 					count++;
 					pMapDrawer.ExtraEntities.Add(entity);
 				}
