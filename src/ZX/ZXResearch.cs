@@ -32,43 +32,43 @@ namespace ZX
             // Spaces are removed from ID only after the table reads, because those reads use the
             // raw id as the row key.
             ID = DXVision.DXExtensions_String.RemoveCharacters(ID, ' ');
-            var id1 = GameMain.GetInstance().TableManagerCampaign[StringTable.Lookup(-474443075)][id, StringTable.Lookup(-474443091)];
-            if (!string.IsNullOrWhiteSpace(id1))
+            var trainBonuses = GameMain.GetInstance().TableManagerCampaign[StringTable.Lookup(-474443075)][id, StringTable.Lookup(-474443091)];
+            if (!string.IsNullOrWhiteSpace(trainBonuses))
             {
-                foreach (var a in DXVision.DXExtensions_String.Split(DXVision.DXExtensions_String.RemoveCharacters(id1, ' '), true, new char[] { ',', ';' }))
+                foreach (var token in DXVision.DXExtensions_String.Split(DXVision.DXExtensions_String.RemoveCharacters(trainBonuses, ' '), true, new char[] { ',', ';' }))
                 {
                     // Each token has the form NAME or NAME(n); a missing count defaults to 1 and a
                     // non-numeric count makes int.Parse throw FormatException.
-                    var split = DXVision.DXExtensions_String.Split(a, true, new char[] { '(', ')' });
+                    var split = DXVision.DXExtensions_String.Split(token, true, new char[] { '(', ')' });
                     if (split.Length != 0)
                     {
-                        int i = 1;
+                        int count = 1;
                         if (split.Length > 1)
                         {
-                            i = int.Parse(split[1]);
+                            count = int.Parse(split[1]);
                         }
                         // Resource names are matched in upper case, while the template fallback
                         // receives split[0] unchanged; with several template tokens only the last
                         // one is kept.
                         if (split[0].ToUpper() == StringTable.Lookup(-474443198))
                         {
-                            TrainBonusGold = i;
+                            TrainBonusGold = count;
                         }
                         else if (split[0].ToUpper() == StringTable.Lookup(-474443191))
                         {
-                            TrainBonusWood = i;
+                            TrainBonusWood = count;
                         }
                         else if (split[0].ToUpper() == StringTable.Lookup(-474443148))
                         {
-                            TrainBonusStone = i;
+                            TrainBonusStone = count;
                         }
                         else if (split[0].ToUpper() == StringTable.Lookup(-474443168))
                         {
-                            TrainBonusIron = i;
+                            TrainBonusIron = count;
                         }
                         else if (split[0].ToUpper() == StringTable.Lookup(-474443153))
                         {
-                            TrainBonusOil = i;
+                            TrainBonusOil = count;
                         }
                         else
                         {
@@ -144,58 +144,58 @@ namespace ZX
 
                     float headerSize = DXScene.Unit * 18;
                     float bodySize = DXScene.Unit * 11;
-                    var hall = new ZXHelp();
-                    var item = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer43().Clone();
-                    item.Scale(0.8f);
-                    hall.RichTexts.Add(new DXRichText(item, Name, Color.White, headerSize));
+                    var help = new ZXHelp();
+                    var titleRenderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer43().Clone();
+                    titleRenderer.Scale(0.8f);
+                    help.RichTexts.Add(new DXRichText(titleRenderer, Name, Color.White, headerSize));
                     if (!string.IsNullOrWhiteSpace(Description))
                     {
-                        hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474387215) + Description, Color.Wheat, bodySize));
+                        help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474387215) + Description, Color.Wheat, bodySize));
                     }
 
                     // Entries in row 9 and above use a different tooltip alignment from the upper
                     // rows.
                     if (Row >= 9)
                     {
-                        hall.Alignment = ZXAlignment.TopCenter;
+                        help.Alignment = ZXAlignment.TopCenter;
                     }
                     else
                     {
-                        hall.Alignment = ZXAlignment.BottomCenter;
+                        help.Alignment = ZXAlignment.BottomCenter;
                     }
                     if (TrainBonusGold > 0 || TrainBonusWood > 0 || TrainBonusIron > 0 || TrainBonusStone > 0 || TrainBonusOil > 0)
                     {
-                        hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442783)), Color.Wheat, bodySize));
+                        help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442783)), Color.Wheat, bodySize));
                         if (TrainBonusGold > 0)
                         {
-                            hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387315)) + StringTable.Lookup(-474366455) + TrainBonusGold + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
+                            help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387315)) + StringTable.Lookup(-474366455) + TrainBonusGold + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
                         }
                         if (TrainBonusWood > 0)
                         {
-                            hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387207)) + StringTable.Lookup(-474366455) + TrainBonusWood + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
+                            help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387207)) + StringTable.Lookup(-474366455) + TrainBonusWood + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
                         }
                         if (TrainBonusStone > 0)
                         {
-                            hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387220)) + StringTable.Lookup(-474366455) + TrainBonusStone + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
+                            help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387220)) + StringTable.Lookup(-474366455) + TrainBonusStone + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
                         }
                         if (TrainBonusIron > 0)
                         {
-                            hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387304)) + StringTable.Lookup(-474366455) + TrainBonusIron + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
+                            help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387304)) + StringTable.Lookup(-474366455) + TrainBonusIron + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
                         }
                         if (TrainBonusOil > 0)
                         {
-                            hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387321)) + StringTable.Lookup(-474366455) + TrainBonusOil + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
+                            help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474387321)) + StringTable.Lookup(-474366455) + TrainBonusOil + StringTable.Lookup(-474412778) + GameMain.Localize(StringTable.Lookup(-474442878)) + StringTable.Lookup(-474403729), Color.GreenYellow, headerSize));
                         }
                     }
                     if(TrainBonusTemplate != null)
                     {
-                        hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442867)), Color.Wheat, bodySize));
-                        hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + (TrainBonusTemplate.Entity as ZXEntity).GetDisplayName(), Color.GreenYellow, headerSize));
-                        hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474387215) + (TrainBonusTemplate.Entity as ZXEntity).GetDisplayDescription(), Color.Wheat, bodySize));
+                        help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442867)), Color.Wheat, bodySize));
+                        help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + (TrainBonusTemplate.Entity as ZXEntity).GetDisplayName(), Color.GreenYellow, headerSize));
+                        help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474387215) + (TrainBonusTemplate.Entity as ZXEntity).GetDisplayDescription(), Color.Wheat, bodySize));
                     }
                     if (Mods.Count > 0)
                     {
-                        hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442838)) + StringTable.Lookup(-474368637), Color.GreenYellow, headerSize));
+                        help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442838)) + StringTable.Lookup(-474368637), Color.GreenYellow, headerSize));
                         foreach (var mod in Mods)
                         {
                             // Modifiers whose template name contains the filtered text are left
@@ -205,12 +205,12 @@ namespace ZX
                             {
                                 continue;
                             }
-                            hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442919) + mod.Description, Color.Wheat, (int)bodySize));
+                            help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442919) + mod.Description, Color.Wheat, (int)bodySize));
                         }
                     }
-                    foreach (var e in Entities)
+                    foreach (var entityType in Entities)
                     {
-                        var entity = GameMain.GetInstance().GetEntityFromType(e) as ZXEntity;
+                        var entity = GameMain.GetInstance().GetEntityFromType(entityType) as ZXEntity;
                         var prefix = string.Empty;
                         if (entity is Unit)
                         {
@@ -234,37 +234,37 @@ namespace ZX
                         }
                         // + binds tighter than ??, so the ?? applies to the concatenated string,
                         // never null, and has no effect.
-                        hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + prefix ?? string.Empty, Color.GreenYellow, headerSize));
-                        hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442983) + entity.GetDefaultParams().Description ?? string.Empty, Color.Wheat, bodySize));
+                        help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + prefix ?? string.Empty, Color.GreenYellow, headerSize));
+                        help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442983) + entity.GetDefaultParams().Description ?? string.Empty, Color.Wheat, bodySize));
                         if (!string.IsNullOrWhiteSpace(entity.CostDescriptionLine))
                         {
-                            hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443002) + entity.CostDescriptionLine ?? string.Empty, Color.LightYellow, headerSize));
+                            help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443002) + entity.CostDescriptionLine ?? string.Empty, Color.LightYellow, headerSize));
                         }
                     }
                     if (ExtraEntitiesOnStart.Count > 0)
                     {
-                        foreach (var t in ExtraEntitiesOnStart)
+                        foreach (var template in ExtraEntitiesOnStart)
                         {
-                            if (t.Entity is Unit)
+                            if (template.Entity is Unit)
                             {
-                                hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442959)), Color.GreenYellow, headerSize));
-                                hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442919) + (t.Entity as ZXEntity).GetDisplayName(), Color.Wheat, bodySize));
+                                help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442959)), Color.GreenYellow, headerSize));
+                                help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442919) + (template.Entity as ZXEntity).GetDisplayName(), Color.Wheat, bodySize));
                             }
-                            else if (t.Entity is Building)
+                            else if (template.Entity is Building)
                             {
-                                hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442968)), Color.GreenYellow, headerSize));
-                                hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442919) + (t.Entity as ZXEntity).GetDisplayName(), Color.Wheat, bodySize));
+                                help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474442968)), Color.GreenYellow, headerSize));
+                                help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442919) + (template.Entity as ZXEntity).GetDisplayName(), Color.Wheat, bodySize));
                             }
                             else
                             {
-                                hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474443577)), Color.GreenYellow, headerSize));
-                                hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442919) + (t.Entity as ZXEntity).GetDisplayName(), Color.Wheat, bodySize));
+                                help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474443577)), Color.GreenYellow, headerSize));
+                                help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474442919) + (template.Entity as ZXEntity).GetDisplayName(), Color.Wheat, bodySize));
                             }
                         }
                     }
                     if (ExtraEmpirePoints > 0)
                     {
-                        hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474443549)) + StringTable.Lookup(-474366464) + ExtraEmpirePoints.ToString(), Color.GreenYellow, headerSize));
+                        help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474443549)) + StringTable.Lookup(-474366464) + ExtraEmpirePoints.ToString(), Color.GreenYellow, headerSize));
                     }
                     // The requirement block appears only for locked research; requisitesMet and
                     // hasEmpirePoints each choose the colour of a line, green for met and Tomato
@@ -278,35 +278,35 @@ namespace ZX
                         var red = Color.Tomato;
                         // Both branches of the conditional give white, so the heading colour does
                         // not depend on canResearch.
-                        hall.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474443626)) + StringTable.Lookup(-474368637), canResearch ? Color.White : Color.White, headerSize));
+                        help.RichTexts.Add(new DXRichText(headerRenderer, StringTable.Lookup(-474387215) + GameMain.Localize(StringTable.Lookup(-474443626)) + StringTable.Lookup(-474368637), canResearch ? Color.White : Color.White, headerSize));
                         foreach (var parent in Requisites)
                         {
                             if (ZXCampaignState.CurrentCampaignState().IsResearchUnlocked(parent.ID))
                             {
-                                hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443643) + parent.Name ?? string.Empty, color, bodySize));
+                                help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443643) + parent.Name ?? string.Empty, color, bodySize));
                             }
                             else
                             {
-                                hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443594) + parent.Name ?? string.Empty, red, bodySize));
+                                help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443594) + parent.Name ?? string.Empty, red, bodySize));
                             }
                         }
                         if (hasEmpirePoints)
                         {
-                            hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443643) + GameMain.Localize(StringTable.Lookup(-474443613)) + StringTable.Lookup(-474414566) + Cost ?? string.Empty, color, bodySize));
+                            help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443643) + GameMain.Localize(StringTable.Lookup(-474443613)) + StringTable.Lookup(-474414566) + Cost ?? string.Empty, color, bodySize));
                         }
                         else
                         {
-                            hall.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443594) + GameMain.Localize(StringTable.Lookup(-474443613)) + StringTable.Lookup(-474414566) + Cost ?? string.Empty, red, bodySize));
+                            help.RichTexts.Add(new DXRichText(bodyRenderer, StringTable.Lookup(-474443594) + GameMain.Localize(StringTable.Lookup(-474443613)) + StringTable.Lookup(-474414566) + Cost ?? string.Empty, red, bodySize));
                         }
                     }
-                    if (hall.RichTexts.Count > 0)
+                    if (help.RichTexts.Count > 0)
                     {
                         // Each line starts with a separator prefix; trimming it from the first
                         // line stops the tooltip from opening with leading whitespace.
-                        hall.RichTexts[0].Text = hall.RichTexts[0].Text.TrimStart();
+                        help.RichTexts[0].Text = help.RichTexts[0].Text.TrimStart();
                     }
-                    hall.ExtraWidth = DXScene.Unit * 20;
-                    return hall;
+                    help.ExtraWidth = DXScene.Unit * 20;
+                    return help;
                 });
             }
         }
@@ -437,28 +437,28 @@ namespace ZX
         public static void BuildTree()
         {
             var table = GameMain.GetInstance().TableManagerCampaign[StringTable.Lookup(-474442799)];
-            var num = 10;
-            var num2 = 20;
+            var rows = 10;
+            var columns = 20;
             // The layout table is read as a 20-column by 10-row grid; table cells are keyed by
-            // 1-based strings, so array[i - 1, j - 1] shifts them to 0-based and array[k, l] is
+            // 1-based strings, so layout[i - 1, j - 1] shifts them to 0-based and layout[k, l] is
             // indexed [column, row].
-            var array = new string[num2, num];
-            for (var i = 1; i <= num2; i++)
+            var layout = new string[columns, rows];
+            for (var i = 1; i <= columns; i++)
             {
-                for (var j = 1; j <= num; j++)
+                for (var j = 1; j <= rows; j++)
                 {
                     // The table is indexed [row, column] with the row key first, so j (row) comes
                     // before i (column) here.
-                    array[i - 1, j - 1] = table[j.ToString(), i.ToString()];
+                    layout[i - 1, j - 1] = table[j.ToString(), i.ToString()];
                 }
             }
             // Columns are walked left to right, so every entry in column k - 1 already exists in
             // ResearchById before column k looks for its parent.
-            for (var k = 0; k < num2; k++)
+            for (var k = 0; k < columns; k++)
             {
-                for (var l = 0; l < num; l++)
+                for (var l = 0; l < rows; l++)
                 {
-                    var cell = array[k, l];
+                    var cell = layout[k, l];
                     if (string.IsNullOrEmpty(cell))
                     {
                         continue;
@@ -473,36 +473,36 @@ namespace ZX
                     // A leading ▲ (9650) links to the nearest entry above in the previous column,
                     // ▼ (9660) to the nearest below, and ◀ (9664) to the nearest entry to the left
                     // on the same row.
-                    var flag = cell[0] == 9650;
-                    var flag2 = cell[0] == 9660;
-                    var flag3 = cell[0] == 9664;
+                    var linksAbove = cell[0] == 9650;
+                    var linksBelow = cell[0] == 9660;
+                    var linksLeft = cell[0] == 9664;
                     // The marker characters are removed from the id, but the flags were computed
                     // from cell[0] beforehand, so only a marker in first position changes the
                     // parent rule.
                     var id = DXVision.DXExtensions_String.RemoveCharacters(cell, '▲', '▼', '◀');
                     string idParent = null;
-                    // An explicit "parent.id" cell overrides the grid rules; array2[1] is taken
+                    // An explicit "parent.id" cell overrides the grid rules; parts[1] is taken
                     // from the cell before marker removal, so a marker written before the parent
                     // name stays in idParent.
                     if (cell.Contains('.'))
                     {
-                        var array2 = cell.Split('.');
-                        idParent = array2[0];
-                        id = array2[1];
+                        var parts = cell.Split('.');
+                        idParent = parts[0];
+                        id = parts[1];
                     }
                     // An id already present keeps its first Column and Row; a second cell with the
                     // same id only reassigns its Parent.
-                    if (!ResearchById.TryGetValue(id, out ZXResearch endReseach))
+                    if (!ResearchById.TryGetValue(id, out ZXResearch research))
                     {
-                        endReseach = new ZXResearch(id);
-                        endReseach.Column = k;
-                        endReseach.Row = l;
-                        ResearchById.Add(id, endReseach);
+                        research = new ZXResearch(id);
+                        research.Column = k;
+                        research.Row = l;
+                        ResearchById.Add(id, research);
                     }
                     // Column 0 holds the roots, which never have a parent.
                     if (k == 0)
                     {
-                        endReseach.Parent = null;
+                        research.Parent = null;
                         continue;
                     }
                     if (idParent != null)
@@ -510,7 +510,7 @@ namespace ZX
                         // The explicit parent must already be in ResearchById, meaning it appears
                         // in an earlier column or higher up in the same column, otherwise the
                         // indexer throws KeyNotFoundException.
-                        endReseach.Parent = ResearchById[idParent];
+                        research.Parent = ResearchById[idParent];
                         continue;
                     }
                     // Nearest entry below in the previous column; for example with l = 3 and
@@ -518,36 +518,36 @@ namespace ZX
                     // distance.
                     var below = ResearchById.Values.Where(a => a.Column == k - 1 && a.Row > l).OrderBy(a => a.Row - l).FirstOrDefault();
                     var above = ResearchById.Values.Where(a => a.Column == k - 1 && a.Row < l).OrderBy(a => l - a.Row).FirstOrDefault();
-                    if (flag)
+                    if (linksAbove)
                     {
                         // An ▲ marker with nothing above it in the previous column is a layout
                         // error and stops the build.
-                        endReseach.Parent = above ?? throw new Exception(StringTable.Lookup(-474442812) + id);
+                        research.Parent = above ?? throw new Exception(StringTable.Lookup(-474442812) + id);
                     }
-                    else if (flag2)
+                    else if (linksBelow)
                     {
-                        endReseach.Parent = below ?? throw new Exception(StringTable.Lookup(-474442812) + id);
+                        research.Parent = below ?? throw new Exception(StringTable.Lookup(-474442812) + id);
                     }
-                    else if (flag3)
+                    else if (linksLeft)
                     {
                         // First() throws InvalidOperationException when no earlier column has an
                         // entry on this row; the closest column wins, for example column 4 beats
                         // column 1 when k = 5.
-                        endReseach.Parent = ResearchById.Values.Where(a => a.Column < k && a.Row == l).OrderBy(a => k - a.Column).First();
+                        research.Parent = ResearchById.Values.Where(a => a.Column < k && a.Row == l).OrderBy(a => k - a.Column).First();
                     }
                     else
                     {
                         // With no marker the parent is the same row in the previous column, then
                         // the nearest below, then the nearest above; below is tried before above
                         // when both exist.
-                        endReseach.Parent = ResearchById.Values.FirstOrDefault(a => a.Column == k - 1 && a.Row == l);
-                        if (endReseach.Parent == null)
+                        research.Parent = ResearchById.Values.FirstOrDefault(a => a.Column == k - 1 && a.Row == l);
+                        if (research.Parent == null)
                         {
-                            endReseach.Parent = below;
-                            if (endReseach.Parent == null)
+                            research.Parent = below;
+                            if (research.Parent == null)
                             {
-                                endReseach.Parent = above;
-                                if (endReseach.Parent == null)
+                                research.Parent = above;
+                                if (research.Parent == null)
                                 {
                                     // Reached only when the previous column has no entries at all,
                                     // so a gap column breaks every unmarked entry after it.
