@@ -397,7 +397,7 @@ namespace ZX
             get
             {
                 // Image priority: first granted entity, then any resource train bonus (all five
-                // share one image), then the modifier chosen by amd, then a default image.
+                // share one image), then the first modifier, then a default image.
                 if (Entities.Count > 0)
                 {
                     return (GameMain.GetInstance().GetEntityFromType(Entities.First()) as ZXEntity).GetPortraitImage();
