@@ -108,18 +108,18 @@ namespace ZX
 
             foreach (var item in GameMain.GetInstance().TableManagerCampaign[StringTable.Lookup(-474440858)].Rows)
             {
-                var tb = new ZXHeroPerk();
+                var perk = new ZXHeroPerk();
                 // Fills the perk's public properties, including ID and IDRestrictedTo, from this
                 // row's matching columns.
-                GameMain.GetInstance().TableManagerCampaign.AutoReadPropertiesInCols(StringTable.Lookup(-474440858), tb, item.Key, false, string.Empty);
-                tb.Mods = ZXParameterModificator.ParseList(item.Value[colMods]);
+                GameMain.GetInstance().TableManagerCampaign.AutoReadPropertiesInCols(StringTable.Lookup(-474440858), perk, item.Key, false, string.Empty);
+                perk.Mods = ZXParameterModificator.ParseList(item.Value[colMods]);
                 // Add throws on a duplicate ID, aborting the load with the perks read so far kept.
-                perksById.Add(tb.ID, tb);
+                perksById.Add(perk.ID, perk);
 
                 // IDRestrictedTo may list several unit IDs separated by ',' or ';'. Each ID is
                 // resolved to a unit type by creating an entity, so an unknown ID fails here. This
                 // runs after Add, so a failing perk is already registered.
-                tb.m_IDRestrictedToTypes = tb.IDRestrictedTo.Split(true, new[] { ',', ';' }).Select(id => GameMain.GetInstance().GetEntityFromType(id).GetType()).ToList();
+                perk.m_IDRestrictedToTypes = perk.IDRestrictedTo.Split(true, new[] { ',', ';' }).Select(id => GameMain.GetInstance().GetEntityFromType(id).GetType()).ToList();
             }
         }
     }

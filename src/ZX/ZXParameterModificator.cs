@@ -127,16 +127,16 @@ namespace ZX
 
             foreach ( string s in lParams )
             {
-                string s2 = s.Trim();
+                string entry = s.Trim();
 
                 ZXMapCondition lMapCondition;
-                if ( !s2.Contains( StringTable.Lookup( -474387228 ) ) && ZXMapCondition.GetConditions().TryGetValue( s2, out lMapCondition ) )
+                if ( !entry.Contains( StringTable.Lookup( -474387228 ) ) && ZXMapCondition.GetConditions().TryGetValue( entry, out lMapCondition ) )
                 {
                     lRet.AddRange( lMapCondition.Mods );
                 }
                 else
                 {
-                    lRet.Add( new ZXParameterModificator( s2 ) );
+                    lRet.Add( new ZXParameterModificator( entry ) );
                 }
             }
             return lRet;
