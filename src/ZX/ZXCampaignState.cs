@@ -380,11 +380,9 @@ namespace ZX
         }
         public static IEnumerable<ZXCampaignStateInfo> GetCampaignInfos()
         {
-            var q0 = GetCampaignFileNames()
+            return GetCampaignFileNames()
                 .Select(f => ZXCampaignState.ReadCampaignInfo(f))
                 .OrderByDescending(info => info.Date);
-
-            return q0;
         }
         public sealed class ZXCampaignStateInfo
         {
