@@ -100,23 +100,23 @@ namespace ZX
             // Primero convertir un valor en forma de porcentaje en una operación multiplicativa o divisible del 100%.
             if (value.Contains('%'))
             {
-                int num = int.Parse(value.Replace("%", string.Empty));
+                int percent = int.Parse(value.Replace("%", string.Empty));
                 // Percentages become multipliers on a base of 100: "+20%" gives Multiply 1.2, and
                 // "-20%" gives Multiply 0.8.
                 if (modificator.Operator == ZXParameterOperator.Add) // Si es  una adición, se asume que el 100 es la base.
                 {
                     op    = ZXParameterOperator.Multiply;
-                    value = ( ( num + 100 ) / 100f ).ToString( DXHelper_Number.SpanishCulture );
+                    value = ( ( percent + 100 ) / 100f ).ToString( DXHelper_Number.SpanishCulture );
                 }
                 else if (modificator.Operator == ZXParameterOperator.Substract) // Si es una sustracción, se asume que el 100 es la base.
                 {
                     op    = ZXParameterOperator.Multiply;
-                    value = ( ( 100 - num ) / 100f ).ToString( DXHelper_Number.SpanishCulture );
+                    value = ( ( 100 - percent ) / 100f ).ToString( DXHelper_Number.SpanishCulture );
                 }
                 else if ( modificator.Operator == ZXParameterOperator.Equal ) // Si es una asginación, se asume que se quiere igualar a un valor del 100% = 1.
                 {
                     // "=50%" sets the property to 0.5. Percentages with Multiply or Divide throw.
-                    value = ( num / 100f ).ToString( DXHelper_Number.SpanishCulture ); 
+                    value = ( percent / 100f ).ToString( DXHelper_Number.SpanishCulture ); 
                 }
                 else throw new Exception( "Conversion imposible para el valor: "+modificator.ToString() );
             }

@@ -75,10 +75,10 @@ namespace ZX.GameSystems
             if (ZXMission.Current() == null)
             {
                 //Forest center
-                var e = TemplateCatalog.TemplateGroup17.GetTemplate17004().CreateInstance((DXRandom)null);
-                e.Area = new RectangleF(-1000f, -1000f, 2000f, 2000f);
-                e.Angle = 320;
-                level.AddEntity(e);
+                var light = TemplateCatalog.TemplateGroup17.GetTemplate17004().CreateInstance((DXRandom)null);
+                light.Area = new RectangleF(-1000f, -1000f, 2000f, 2000f);
+                light.Angle = 320;
+                level.AddEntity(light);
             }
         }
     }
