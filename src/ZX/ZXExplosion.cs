@@ -30,14 +30,14 @@ namespace ZX
         /// </summary>
         public static void Spawn(PointF aPosition, ZXExplosionParams aParams)
         {
-            ZXExplosion xr = DXPool.New<ZXExplosion>();
-            xr.Position = aPosition;
-            xr.Params = aParams;
-            xr.Size = new SizeF(aParams.Radius * 2, aParams.Radius * 2);
+            ZXExplosion explosion = DXPool.New<ZXExplosion>();
+            explosion.Position = aPosition;
+            explosion.Params = aParams;
+            explosion.Size = new SizeF(aParams.Radius * 2, aParams.Radius * 2);
 
             // Adding to the scene is deferred to the start of the next frame instead of happening
             // mid-update.
-            DXGame.Current.InvokeOnStartFrame(() => xr.AddToScene());
+            DXGame.Current.InvokeOnStartFrame(() => explosion.AddToScene());
         }
 
         public ZXExplosionParams Params
