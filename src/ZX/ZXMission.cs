@@ -621,14 +621,12 @@ namespace ZX
         /// <returns></returns>
         public static ZXMission LoadFromCampaignTable(string id)
         {
-            string idMission = id;
             ZXMission result = new ZXMission();
             // Fills the plain properties from the mission's row in the campaign table. Map
             // conditions, level events, taken entities and generator speed are set by hand below.
-            GameMain.GetInstance().TableManagerCampaign.AutoReadPropertiesInCols(nameof(ZXMission), result, idMission, false, string.Empty);
+            GameMain.GetInstance().TableManagerCampaign.AutoReadPropertiesInCols(nameof(ZXMission), result, id, false, string.Empty);
             var colEvents = GameMain.GetInstance().TableManagerCampaign[nameof(ZXMission)].Cols[nameof(result.MapConditions)];
-            var missionID = idMission;
-            var evConds = GameMain.GetInstance().TableManagerCampaign[nameof(ZXMission)][missionID, nameof(result.MapConditions)];
+            var evConds = GameMain.GetInstance().TableManagerCampaign[nameof(ZXMission)][id, nameof(result.MapConditions)];
             if (evConds != null)
             {
                 result.MapConditions.AddRange(ZXMapCondition.ParseConditions(evConds));
@@ -636,10 +634,9 @@ namespace ZX
             //load level events
             result.DefaultLevelEvents.Clear();
             var colEvent = GameMain.GetInstance().TableManagerCampaign[nameof(GameSystems.ZXLevelEvent)].Cols[nameof(ZXMission.ID)];
-            var missionId = idMission;
             // Collects every level-event row whose mission column equals this mission ID; the row
             // key has to parse as an int, which is the event's ID.
-            foreach (var row in GameMain.GetInstance().TableManagerCampaign[nameof(GameSystems.ZXLevelEvent)].Rows.Where(a => a.Value[colEvent] == missionId))
+            foreach (var row in GameMain.GetInstance().TableManagerCampaign[nameof(GameSystems.ZXLevelEvent)].Rows.Where(a => a.Value[colEvent] == id))
             {
                 GameSystems.ZXLevelEvent ev = new GameSystems.ZXLevelEvent(int.Parse(row.Key));
                 result.DefaultLevelEvents.Add(ev);
@@ -669,13 +666,13 @@ namespace ZX
             {
                 // An empty cell keeps the speed null, meaning it is not set, instead of falling
                 // back to the enum's default value.
-                if (string.IsNullOrWhiteSpace(GameMain.GetInstance().TableManagerCampaign[nameof(ZXMission)][missionID, nameof(result.GeneratorsSpeed)]))
+                if (string.IsNullOrWhiteSpace(GameMain.GetInstance().TableManagerCampaign[nameof(ZXMission)][id, nameof(result.GeneratorsSpeed)]))
                 {
                     result.GeneratorsSpeed = null;
                 }
                 else
                 {
-                    result.GeneratorsSpeed = GameMain.GetInstance().TableManagerCampaign[nameof(ZXMission)].GetAsEnum(missionID, nameof(result.GeneratorsSpeed), default(Components.CUnitGenerator.TGeneratorSpeed));
+                    result.GeneratorsSpeed = GameMain.GetInstance().TableManagerCampaign[nameof(ZXMission)].GetAsEnum(id, nameof(result.GeneratorsSpeed), default(Components.CUnitGenerator.TGeneratorSpeed));
                 }
             }
             return result;
