@@ -319,7 +319,7 @@ namespace ZX
         {
             get
             {
-                StringBuilder b = new StringBuilder();
+                StringBuilder symbols = new StringBuilder();
                 // Always five symbols: filled ones for the first Level places and hollow ones for
                 // the rest. A Level of 2 gives "◼◼◻◻◻"; a Level of 0 or less gives five hollow
                 // ones, and 5 or more gives five filled ones.
@@ -327,14 +327,14 @@ namespace ZX
                 {
                     if (i < Level)
                     {
-                        b.Append('◼');
+                        symbols.Append('◼');
                     }
                     else
                     {
-                        b.Append('◻');
+                        symbols.Append('◻');
                     }
                 }
-                return b.ToString();
+                return symbols.ToString();
             }
         }
 
@@ -648,9 +648,9 @@ namespace ZX
                 ev.Name = "MidnightTrain";
                 ev.GameTimeH = result.TrainStartHour;
                 ev.RepeatTimeH = 24;
-                var action1 = new Editor.ZXAction_SendTrain();
-                action1.GoToCommandCenter = true;
-                ev.Script.RootAction.AddChild(action1);
+                var sendTrain = new Editor.ZXAction_SendTrain();
+                sendTrain.GoToCommandCenter = true;
+                ev.Script.RootAction.AddChild(sendTrain);
                 result.DefaultLevelEvents.Add(ev);
             }
 
