@@ -60,19 +60,19 @@ namespace ZX
         {
             if (Level == 1)
             {
-                return 30;
+                return ZXGlobal.MayorColonistsForLevel1;
             }
             if (Level == 2)
             {
-                return 200;
+                return ZXGlobal.MayorColonistsForLevel2;
             }
             if (Level == 3)
             {
-                return 600;
+                return ZXGlobal.MayorColonistsForLevel3;
             }
             if (Level == 4)
             {
-                return 1200;
+                return ZXGlobal.MayorColonistsForLevel4;
             }
             return 0;
         }
