@@ -16,10 +16,10 @@ public static partial class ImageCatalog
 
     /// <summary>
     /// This group holds a single picture. The numeric suffix counts within its own group in every
-    /// group. ImageGroupOne.ImageId01 and ImageGroupTwo.ImageId01 are therefore different pictures,
+    /// group. Default.ImageId01 and ImageGroupTwo.ImageId01 are therefore different pictures,
     /// and a member name is only unique together with its group.
     /// </summary>
-    public static class ImageGroupOne
+    public static class Default
     {
         /// <summary>
         /// Looks the id up again in DXProject.Current on every call. Nothing in this class holds on
@@ -58,7 +58,7 @@ public static partial class ImageCatalog
     public static class ImageGroupTwo
     {
         /// <summary>
-        /// Numbering restarts here. This 01 is not ImageGroupOne's picture 01.
+        /// Numbering restarts here. This 01 is not Default's picture 01.
         /// </summary>
         public static DXImage ResolveImage01()
         {
