@@ -2,7 +2,7 @@
 
 public static partial class ImageCatalog
 {
-	public static partial class ImageGroupFour
+	public static partial class Geology
 	{
 		/// <summary>
 		/// Each entry is a triple of methods that share one literal identifier: the image, the

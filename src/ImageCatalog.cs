@@ -706,7 +706,7 @@ public static partial class ImageCatalog
             return DXProject.Current.ImageGalleryFromID(7950436980452092637ul);
         }
     }
-    public static partial class ImageGroupFour
+    public static partial class Geology
     {
         /// <summary>
         /// This group holds pictures 01 to 51. Twenty of them use ids above long.MaxValue: 01, 04,
