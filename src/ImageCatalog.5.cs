@@ -86,7 +86,7 @@ public static partial class ImageCatalog
   /// Unlike the classes around it, this group is not declared partial. Its members cannot be
   /// extended from another file without changing this declaration.
   /// </summary>
-  public static class SecondImageGroup
+  public static class Vegetation
   {
     /// <summary>
     /// Image accessors in this group resolve through DXProject.Current on every call. Callers that
