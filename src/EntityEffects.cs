@@ -122,18 +122,18 @@ internal static class EntityEffects
                 EntityEffects.SpawnNearEntity(TemplateCatalog.TemplateGroup06.GetTemplate06017(), state.Context.Target, EntityEffects.DefaultSplatterSize);
             state.Effect = DXVision.DXPool.New<DXVision.DXObject>();
             // This image is always replaced by one of the two branches below.
-            ImageCatalog.CatalogGroupOne.ThirdGroupGallery19().SetImageFor((DXVision.DXObject)state.Effect);
+            ImageCatalog.Effects.ThirdGroupGallery19().SetImageFor((DXVision.DXObject)state.Effect);
             state.Effect.Size = new SizeF(1f, 1f);
             float num = 1f;
             if (DamageType == ZXDamageType.ZombieVenom)
             {
-                ImageCatalog.CatalogGroupOne.ThirdGroupGallery19().SetImageFor((DXVision.DXObject)state.Effect);
+                ImageCatalog.Effects.ThirdGroupGallery19().SetImageFor((DXVision.DXObject)state.Effect);
                 state.Effect.Opacity = 0.5f;
                 num = 1f;
             }
             else
             {
-                ImageCatalog.CatalogGroupOne.ThirdGroupGallery4().SetImageFor((DXVision.DXObject)state.Effect);
+                ImageCatalog.Effects.ThirdGroupGallery4().SetImageFor((DXVision.DXObject)state.Effect);
                 state.Effect.Opacity = 0.8f;
                 num = 1f;
             }

@@ -1079,10 +1079,10 @@ public static partial class ImageCatalog
     }
   }
 
-  public static partial class CatalogGroupOne
+  public static partial class Effects
   {
     /// <summary>
-    /// This group's methods are named Third even though the class is CatalogGroupOne. Callers bind
+    /// This group's methods are named Third even though the class is Effects. Callers bind
     /// to these names as they stand.
     /// </summary>
     public static DXImage ThirdGroupImage1()

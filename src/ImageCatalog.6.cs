@@ -2,7 +2,7 @@ using System;
 
 public static partial class ImageCatalog
 {
-	public static partial class CatalogGroupOne
+	public static partial class Effects
 	{
 		/// <summary>
 		/// Every accessor in this group reads DXVision.DXProject.Current at the moment it is

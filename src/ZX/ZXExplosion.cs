@@ -184,7 +184,7 @@ namespace ZX
         {
             DXObject xTopExplosion = DXPool.New<DXObject>();
             xTopExplosion.SaveInThePoolWhenRemovedFromScene = true;
-            ImageCatalog.CatalogGroupOne.ThirdGroupGallery3().SetImageFor(xTopExplosion);
+            ImageCatalog.Effects.ThirdGroupGallery3().SetImageFor(xTopExplosion);
             RectangleF xTopArea = DXHelper_Rectangle.FromCenter(Position, Params.Radius * 2, Params.Radius * 2).Scale(1.5f, true);
             RectangleF xSmallArea = DXHelper_Rectangle.FromCenter(Position, 0.01f, 0.01f);
             xTopExplosion.Area = xSmallArea;

@@ -77,7 +77,7 @@ namespace ZX.Components
                 }
 
 
-                ImageCatalog.CatalogGroupOne.ThirdGroupGallery15().SetImageFor(fogPresence);
+                ImageCatalog.Effects.ThirdGroupGallery15().SetImageFor(fogPresence);
                 fogPresence.Image.GPUOptimization = DXGPUOptimizationType.CanUpdateOrConvertTexture;
 
                 fogPresence.PixelVisibilityMode = DXObject.TPixelVisibilityMode.TransparentPixels;

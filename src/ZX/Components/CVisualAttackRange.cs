@@ -34,7 +34,7 @@ namespace ZX.Components
 
         public static DXObject CreateAttackRangeObject()
         {
-            var retObj = new DXObject(ImageCatalog.CatalogGroupOne.ThirdGroupGallery1())
+            var retObj = new DXObject(ImageCatalog.Effects.ThirdGroupGallery1())
             {
                 Size = new SizeF(2, 2),
                 Z = int.MaxValue - 100,

@@ -115,7 +115,7 @@ namespace ZX.Entities
 
 		protected override void OnSceneAdded()
 		{
-			ImageCatalog.CatalogGroupOne.ThirdGroupGallery16().SetImageFor(glowObject);
+			ImageCatalog.Effects.ThirdGroupGallery16().SetImageFor(glowObject);
 			glowObject.ColorHue = Color.Orange;
 			glowObject.MaxDimension = SceneObject.Width;
 			glowObject.BlendMode = DXObject.TBlendMode.Add;
