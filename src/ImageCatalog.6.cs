@@ -263,7 +263,7 @@ public static partial class ImageCatalog
 	/// Four-entry group. Entries 1, 2 and 4 use ids above Int64.MaxValue, so any code that stores
 	/// these ids must keep them as UInt64.
 	/// </summary>
-	public static class CatalogGroupFour
+	public static class Proyectiles
 	{
 		public static DXVision.DXImage Image1() { return DXVision.DXProject.Current.ImageFromID(13721538183877258026UL); }
 		public static UInt64 ImageId1() { return 13721538183877258026UL; }
