@@ -80,10 +80,10 @@ public static partial class ImageCatalog
 
     /// <summary>
     /// Unlike ProjectImages and ImageLookup, this class is not declared partial. All of its members
-    /// must live in this one declaration; a second "partial class SecondaryImages" elsewhere would
+    /// must live in this one declaration; a second "partial class Buildings" elsewhere would
     /// fail to compile.
     /// </summary>
-    public static class SecondaryImages
+    public static class Buildings
     {
         public static DXVision.DXImage ImageOf878124276103778763() { return DXVision.DXProject.Current.ImageFromID(878124276103778763ul); }
         public static ulong IdOf878124276103778763() { return 878124276103778763ul; }

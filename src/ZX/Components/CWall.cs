@@ -543,14 +543,14 @@ namespace ZX.Components
 
                 if (px)
                 {
-                    WallSprite.Image = ImageCatalog.SecondaryImages.ImageOf10556506241971486026();
+                    WallSprite.Image = ImageCatalog.Buildings.ImageOf10556506241971486026();
 					WallSprite.ScalingXY = 1f;
                     WallSprite.X += offset.X;
                     WallSprite.Y += offset.Y;
                 }
                 else
                 {
-                    WallSprite.Image = ImageCatalog.SecondaryImages.ImageOf10383813957473401087();
+                    WallSprite.Image = ImageCatalog.Buildings.ImageOf10383813957473401087();
 					WallSprite.ScalingXY = 1f;
                     WallSprite.X -= offset.X;
                     WallSprite.Y -= offset.Y;

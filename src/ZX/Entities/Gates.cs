@@ -28,7 +28,7 @@ namespace ZX.Entities
         {
             get
             {
-                return ImageCatalog.SecondaryImages.GalleryOf12869879111765657591();
+                return ImageCatalog.Buildings.GalleryOf12869879111765657591();
             }
         }
     }
@@ -58,7 +58,7 @@ namespace ZX.Entities
         {
             get
             {
-                return ImageCatalog.SecondaryImages.GalleryOf9954003239139393094();
+                return ImageCatalog.Buildings.GalleryOf9954003239139393094();
             }
         }
     }
