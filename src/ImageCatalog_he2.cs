@@ -297,7 +297,7 @@ public static partial class ImageCatalog
     /// Numbering restarts at 01 in each class. GetImage01 here is a different image from
     /// ImageLookup.GetImage01, and callers must qualify by class.
     /// </summary>
-    public static class ImageSetB
+    public static class Terrains
     {
         /// <summary>
         /// Every lookup reads DXProject.Current on each call. The result therefore follows the

@@ -241,7 +241,7 @@ namespace ZX.Components
                         var piece = new DXObject();
                         warningFloorPieces[x, y] = piece;
 
-                        piece.Image = ImageCatalog.ImageSetB.GetImage28();
+                        piece.Image = ImageCatalog.Terrains.GetImage28();
                         piece.ImageStyle = DXObjectState.TImageStyle.Tile;
                         piece.TileSize = new SizeF(.8f, .8f);
                         piece.Contrast = 0.35f;

@@ -48,7 +48,7 @@ namespace ZX.Components
         {
             base.OnCreateSceneObject(prototypeState);
             background = DXPool.New<DXObject>();
-            ImageCatalog.ImageSetB.GetGalleryImage02().SetImageFor(background);
+            ImageCatalog.Terrains.GetGalleryImage02().SetImageFor(background);
             background.Optimization = DXObject.TOptimization.Small;
             background.DefaultValueForSkipRenderingInNextFrame = true;
         }
