@@ -118,7 +118,7 @@ public static class SpriteCatalog
     /// Second group: thirty-four pairs, Sprite1 to Sprite34. The same pairing rule applies: SpriteN
     /// and SpriteIdN share one literal.
     /// </summary>
-    public static class SpriteGroupTwo
+    public static class Effects
     {
         public static DXProjectSprite Sprite1()
         {

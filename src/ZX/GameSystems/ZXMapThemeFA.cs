@@ -105,7 +105,7 @@ namespace ZX.GameSystems
 		{
 			DXObject leaf;
 			DXClip clip;
-			leaf = SpriteCatalog.SpriteGroupTwo.Sprite19().CreateObject(true, true, 30, 0);
+			leaf = SpriteCatalog.Effects.Sprite19().CreateObject(true, true, 30, 0);
 			leaf.MaxDimension = 0.8f;
 			leaf.Optimization = DXObject.TOptimization.UnderCamera;
 			leaf.Animation.FollowGameSpeed = true;
