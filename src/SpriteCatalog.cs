@@ -461,7 +461,7 @@ public static class SpriteCatalog
     /// continuous with no gaps, so code that builds the method name from an index relies on every
     /// number from 1 to 157 being present.
     /// </summary>
-    public static class SpriteGroupFive
+    public static class Buildings
     {
         public static DXProjectSprite Sprite1()
         {
