@@ -139,7 +139,7 @@ public static class ClipCatalog
     /// Group of nine clips. It is the first group with identifiers above the signed 64-bit range
     /// and one with a much shorter literal.
     /// </summary>
-    public static class ClipGroup04
+    public static class Effects
     {
         public static DXProjectClip GetClip01() => GetProject().ClipFromID(5944784064452425101);
         public static System.UInt64 GetClipId01() => 5944784064452425101;
