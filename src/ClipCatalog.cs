@@ -181,7 +181,7 @@ public static class ClipCatalog
     /// <summary>
     /// Group of twelve clips, positions 01 to 12.
     /// </summary>
-    public static class ClipGroup05
+    public static class Test
     {
         public static DXProjectClip GetClip01() => GetProject().ClipFromID(1289459949999750546);
         public static System.UInt64 GetClipId01() => 1289459949999750546;
