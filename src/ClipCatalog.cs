@@ -248,7 +248,7 @@ public static class ClipCatalog
     /// Largest group, eighty-two positions. Several identifiers here exceed long.MaxValue and only
     /// fit because the Id methods return UInt64.
     /// </summary>
-    public static class ClipGroup08
+    public static class Buildings
     {
         public static DXProjectClip GetClip01() => GetProject().ClipFromID(2728787578898462710);
         public static System.UInt64 GetClipId01() => 2728787578898462710;

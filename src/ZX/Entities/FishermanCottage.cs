@@ -29,32 +29,32 @@ namespace ZX.Entities
 					bool right = zP[CellX - 1, CellY] == ZXTerrainResourceType.Sea;
 
 					if (one && two && three)
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip21().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip21().ID;
 					else if (right && for3 && three)
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip22().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip22().ID;
 					else if (for1 && for2 && for3)
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip23().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip23().ID;
 					else if (left && for2 && two)
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip24().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip24().ID;
 					else if (one && (two || three))
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip21().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip21().ID;
 					else if (right && (for3 || three))
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip22().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip22().ID;
 					else if (for1 && (for2 || for3))
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip23().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip23().ID;
 					else if (left && (for2 || two))
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip24().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip24().ID;
 					
 					else if (one)
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip21().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip21().ID;
 					else if (right)
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip22().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip22().ID;
 					else if (for1)
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip23().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip23().ID;
 					else if (left)
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip24().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip24().ID;
 					else
-						vCompClip.IDSpecificClip = ClipCatalog.ClipGroup08.GetClip21().ID;
+						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip21().ID;
 				}
 			}
 

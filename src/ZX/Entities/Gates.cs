@@ -16,12 +16,12 @@ namespace ZX.Entities
 
         public override DXProjectClip GetPrimaryClip()
         {
-            return ClipCatalog.ClipGroup08.GetClip54();
+            return ClipCatalog.Buildings.GetClip54();
         }
 
         public override DXProjectClip GetSecondaryClip()
         {
-            return ClipCatalog.ClipGroup08.GetClip42();
+            return ClipCatalog.Buildings.GetClip42();
         }
 
         public override DXProjectImage PillarImage
@@ -46,12 +46,12 @@ namespace ZX.Entities
 
         public override DXProjectClip GetPrimaryClip()
         {
-            return ClipCatalog.ClipGroup08.GetClip81();
+            return ClipCatalog.Buildings.GetClip81();
         }
 
         public override DXProjectClip GetSecondaryClip()
         {
-            return ClipCatalog.ClipGroup08.GetClip69();
+            return ClipCatalog.Buildings.GetClip69();
         }
 
         public override DXProjectImage PillarImage

@@ -15,7 +15,7 @@ namespace ZX.Entities
         /// </summary>
         public override DXProjectClip GetClip()
         {
-            return ClipCatalog.ClipGroup08.GetClip81();
+            return ClipCatalog.Buildings.GetClip81();
         }
     }
 }

@@ -53,7 +53,7 @@ namespace ZX.Entities
 
         public virtual DXProjectClip GetClip()
         {
-            return ClipCatalog.ClipGroup08.GetClip81();
+            return ClipCatalog.Buildings.GetClip81();
         }
 
         public override void OnEnabledChanged(bool v)
