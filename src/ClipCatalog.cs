@@ -692,7 +692,7 @@ public static class ClipCatalog
     /// Last group, ten clips, positions 01 to 10. A new group would follow as ClipGroup16 so that
     /// existing group numbers keep their meaning.
     /// </summary>
-    public static class ClipGroup15
+    public static class Backgrounds
     {
         public static DXProjectClip GetClip01() => GetProject().ClipFromID(2643693473980688290);
         public static System.UInt64 GetClipId01() => 2643693473980688290;
