@@ -125,27 +125,27 @@ internal sealed partial class SelectionController : GameComponentBase
 
         public static System.Func<ZX.Entities.Building, ZX.ZXEntityDefaultParams> BuildingParamsSelector3;
 
-        public static System.Func<ZX.Entities.Building, int> BuildingOilSupplySelector;
+        public static System.Func<ZX.Entities.Building, int> BuildingIronSupplySelector;
 
         public static System.Func<ZX.Entities.Human, bool> HumanPlayerFilter3;
 
-        public static System.Func<ZX.Entities.Human, int> HumanOilGenSelector;
+        public static System.Func<ZX.Entities.Human, int> HumanIronGenSelector;
 
         public static System.Func<ZX.Entities.Building, bool> BuildingEnabledFilter4;
 
         public static System.Func<ZX.Entities.Building, ZX.ZXEntityDefaultParams> BuildingParamsSelector4;
 
-        public static System.Func<ZX.Entities.Building, int> BuildingGoldSupplySelector;
+        public static System.Func<ZX.Entities.Building, int> BuildingOilSupplySelector;
 
         public static System.Func<ZX.Entities.Human, bool> HumanPlayerFilter4;
 
-        public static System.Func<ZX.Entities.Human, int> HumanGoldGenSelector;
+        public static System.Func<ZX.Entities.Human, int> HumanOilGenSelector;
 
         public static System.Func<ZX.Entities.Building, bool> BuildingEnabledFilter5;
 
         public static System.Func<ZX.Entities.Building, ZX.ZXEntityDefaultParams> BuildingParamsSelector5;
 
-        public static System.Func<ZX.Entities.Building, int> BuildingFoodSupplySelector;
+        public static System.Func<ZX.Entities.Building, int> BuildingGoldSupplySelector;
 
         public static System.Func<ZX.Entities.Building, int> BuildingEnergySupplySelector;
 
@@ -153,7 +153,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
         public static System.Func<ZX.Entities.Building, ZX.ZXEntityDefaultParams> BuildingParamsSelector6;
 
-        public static System.Func<ZX.Entities.Building, int> BuildingWorkersSupplySelector;
+        public static System.Func<ZX.Entities.Building, int> BuildingFoodSupplySelector;
 
         public static System.Func<ZX.Entities.Building, bool> BuildingEnabledFilter7;
 
@@ -165,7 +165,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
         public static System.Func<ZX.Entities.Building, ZX.ZXEntityDefaultParams> BuildingParamsSelector8;
 
-        public static System.Func<ZX.Entities.Building, int> BuildingWorkersSupplySelector2;
+        public static System.Func<ZX.Entities.Building, int> BuildingWorkersSupplySelector;
 
         public static System.Func<ZX.Entities.ZXEntity, bool> EntityEnabledFilter;
 

@@ -126,7 +126,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				// building with oil supply but OilGen of zero never appears here.
 				if (definition.OilGen != 0) {
 					int count = System.Linq.Enumerable.Count<Building>(group);
-					int supply = DXVision.DXLinq.SumFast<Building>(group, SelectionController.DelegateCache.BuildingGoldSupplySelector ?? (SelectionController.DelegateCache.BuildingGoldSupplySelector = new System.Func<Building, int>(SelectionController.DelegateCache.Instance.GetBuildingOilSupply)));
+					int supply = DXVision.DXLinq.SumFast<Building>(group, SelectionController.DelegateCache.BuildingOilSupplySelector ?? (SelectionController.DelegateCache.BuildingOilSupplySelector = new System.Func<Building, int>(SelectionController.DelegateCache.Instance.GetBuildingOilSupply)));
 					if (supply != 0) {
 						if (count == 1) {
 							DXVision.DXExtensions_StringBuilder.AppendLineFormat(lines, StringTable.Lookup(-474417152), new object[] {
@@ -149,7 +149,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				}
 			}
 			{
-				fromHumans = DXVision.DXLinq.SumFast<Human>(System.Linq.Enumerable.Where<Human>(DXVision.DXGame.Current.EntitiesOfType<Human>(), SelectionController.DelegateCache.HumanPlayerFilter4 ?? (SelectionController.DelegateCache.HumanPlayerFilter4 = new System.Func<Human, bool>(SelectionController.DelegateCache.Instance.IsHumanPlayer3))), SelectionController.DelegateCache.HumanGoldGenSelector ?? (SelectionController.DelegateCache.HumanGoldGenSelector = new System.Func<Human, int>(SelectionController.DelegateCache.Instance.GetHumanOilGen)));
+				fromHumans = DXVision.DXLinq.SumFast<Human>(System.Linq.Enumerable.Where<Human>(DXVision.DXGame.Current.EntitiesOfType<Human>(), SelectionController.DelegateCache.HumanPlayerFilter4 ?? (SelectionController.DelegateCache.HumanPlayerFilter4 = new System.Func<Human, bool>(SelectionController.DelegateCache.Instance.IsHumanPlayer3))), SelectionController.DelegateCache.HumanOilGenSelector ?? (SelectionController.DelegateCache.HumanOilGenSelector = new System.Func<Human, int>(SelectionController.DelegateCache.Instance.GetHumanOilGen)));
 				if (fromHumans != 0) {
 					total += fromHumans;
 					DXVision.DXExtensions_StringBuilder.AppendLineFormat(lines, GameComponentBase.LookupText(StringTable.Lookup(-474417388)), new object[] {
@@ -204,7 +204,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 						} else {
 							DXVision.DXExtensions_StringBuilder.AppendLineFormat(lines, StringTable.Lookup(-474417375), new object[] {
 								context.Definition.Name,
-								DXVision.DXLinq.SumFast<Building>(group, SelectionController.DelegateCache.BuildingFoodSupplySelector ?? (SelectionController.DelegateCache.BuildingFoodSupplySelector = new System.Func<Building, int>(SelectionController.DelegateCache.Instance.GetBuildingGoldSupply)))
+								DXVision.DXLinq.SumFast<Building>(group, SelectionController.DelegateCache.BuildingGoldSupplySelector ?? (SelectionController.DelegateCache.BuildingGoldSupplySelector = new System.Func<Building, int>(SelectionController.DelegateCache.Instance.GetBuildingGoldSupply)))
 							});
 						}
 					} else if (context.Definition.GoldGenPerColonist > 0f) {
@@ -254,7 +254,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				count = System.Linq.Enumerable.Count<Building>(group);
 				// Food lines show the supply unsigned, unlike the stone, iron and oil lines.
 				// Negative supply therefore appears with a plain minus sign.
-				supply = DXVision.DXLinq.SumFast<Building>(group, SelectionController.DelegateCache.BuildingWorkersSupplySelector ?? (SelectionController.DelegateCache.BuildingWorkersSupplySelector = new System.Func<Building, int>(SelectionController.DelegateCache.Instance.GetBuildingFoodSupply)));
+				supply = DXVision.DXLinq.SumFast<Building>(group, SelectionController.DelegateCache.BuildingFoodSupplySelector ?? (SelectionController.DelegateCache.BuildingFoodSupplySelector = new System.Func<Building, int>(SelectionController.DelegateCache.Instance.GetBuildingFoodSupply)));
 				if (supply != 0) {
 					if (count == 1) {
 						DXVision.DXExtensions_StringBuilder.AppendLineFormat(lines, StringTable.Lookup(-474417152), new object[] {
@@ -318,7 +318,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				// supply of its enabled instances is zero.
 				if (definition.WorkersSupply != 0) {
 					count = System.Linq.Enumerable.Count<Building>(group);
-					int supply = DXVision.DXLinq.SumFast<Building>(group, SelectionController.DelegateCache.BuildingWorkersSupplySelector2 ?? (SelectionController.DelegateCache.BuildingWorkersSupplySelector2 = new System.Func<Building, int>(SelectionController.DelegateCache.Instance.GetBuildingWorkersSupply)));
+					int supply = DXVision.DXLinq.SumFast<Building>(group, SelectionController.DelegateCache.BuildingWorkersSupplySelector ?? (SelectionController.DelegateCache.BuildingWorkersSupplySelector = new System.Func<Building, int>(SelectionController.DelegateCache.Instance.GetBuildingWorkersSupply)));
 					if (count == 1) {
 						DXVision.DXExtensions_StringBuilder.AppendLineFormat(lines, StringTable.Lookup(-474417152), new object[] {
 							definition.Name,
