@@ -310,7 +310,7 @@ internal sealed partial class SelectionController : GameComponentBase
           // Audio fades out over 2000 before the text card, so the card and video start without
           // game sound.
           SoundManager.Instance.StopAllAudio(2000);
-          GameMain.GetInstance().ShowTextCard(GameMain.FindLocalizedText(ZXCampaign.GetCurrent().CurrentIDVideoTextClip, true), (Action) (() => GameMain.GetInstance().PlayFullscreenVideo(ZXCampaign.GetCurrent().CurrentVideo, SelectionController.DelegateCache.ActionB ?? (SelectionController.DelegateCache.ActionB = new Action(SelectionController.DelegateCache.Instance.CompleteCampaignOrLoad)), ZXCampaign.GetCurrent().CurrentSubtitlesOffset)));
+          GameMain.GetInstance().ShowTextCard(GameMain.FindLocalizedText(ZXCampaign.GetCurrent().CurrentIDVideoTextClip, true), (Action) (() => GameMain.GetInstance().PlayFullscreenVideo(ZXCampaign.GetCurrent().CurrentVideo, SelectionController.DelegateCache.CompleteCampaignOrLoadAction ?? (SelectionController.DelegateCache.CompleteCampaignOrLoadAction = new Action(SelectionController.DelegateCache.Instance.CompleteCampaignOrLoad)), ZXCampaign.GetCurrent().CurrentSubtitlesOffset)));
         }
         else
           GameMain.GetInstance().PlayFullscreenVideo(ZXCampaign.GetCurrent().CurrentVideo, (Action) (() =>

@@ -31,7 +31,7 @@ internal sealed partial class SelectionController : GameComponentBase
             // Collects every entity of the exact runtime type of the clicked entry's tag, then
             // keeps only player units. The filter casts to Unit, so every entity of that type must
             // be a Unit.
-            System.Collections.Generic.List<DXVision.DXEntity> h = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(GameMain.GetInstance().EntitiesOfType(((object)a[StringTable.Lookup(-474367312)].Tag).GetType()), SelectionController.DelegateCache.EntityFilter4 ?? (SelectionController.DelegateCache.EntityFilter4 = SelectionController.DelegateCache.Instance.IsPlayerUnit)));
+            System.Collections.Generic.List<DXVision.DXEntity> h = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(GameMain.GetInstance().EntitiesOfType(((object)a[StringTable.Lookup(-474367312)].Tag).GetType()), SelectionController.DelegateCache.PlayerUnitFilter ?? (SelectionController.DelegateCache.PlayerUnitFilter = SelectionController.DelegateCache.Instance.IsPlayerUnit)));
             bool b = true;
             // Every matching unit is marked selected; Shift keeps the earlier selection, so this
             // only ever adds.
@@ -287,7 +287,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
         public static System.Action<DXVision.DXObject> ObjectAction4;
 
-        public static System.Func<DXVision.DXEntity, bool> EntityFilter4;
+        public static System.Func<DXVision.DXEntity, bool> PlayerUnitFilter;
 
         public static System.Action<DXVision.GUI.DXButton> ButtonAction1;
 
@@ -297,7 +297,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
         public static System.Action<DXVision.GUI.DXButton> ButtonAction4;
 
-        public static System.Action ShowMenuAction;
+        public static System.Action ExitToMenuAction;
 
         public static System.Action<DXVision.GUI.DXButton> ButtonAction5;
 
@@ -339,9 +339,9 @@ internal sealed partial class SelectionController : GameComponentBase
 
         public static System.Action<DXVision.DXObject> ObjectAction6;
 
-        public static System.Action ActionA;
+        public static System.Action RestartCampaignIntroAction;
 
-        public static System.Action ActionB;
+        public static System.Action CompleteCampaignOrLoadAction;
 
         public static System.Action ActionC;
 
@@ -353,7 +353,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
         public static System.Action ActionG;
 
-        public static System.Action ActionH;
+        public static System.Action ClearBlurAnimationAction;
 
         public static System.Action<DXVision.GUI.DXButton> ButtonActionI;
 
@@ -385,7 +385,7 @@ internal sealed partial class SelectionController : GameComponentBase
             SoundManager.Instance.PlayPauseStateSound();
         }
 
-        internal void RunGameAction(DXVision.GUI.DXButton a)
+        internal void OpenMayorSlots(DXVision.GUI.DXButton a)
         {
             GameMain.GetInstance().ShowMayorSlots();
         }
@@ -621,14 +621,14 @@ internal sealed partial class SelectionController : GameComponentBase
             return a.Team == ZX.ZXTeamType.Player;
         }
 
-        internal bool IsSwarmEvent(ZX.GameSystems.ZXLevelEvent a)
+        internal bool IsTriggeredFinalSwarm(ZX.GameSystems.ZXLevelEvent a)
         {
             // Only events that have fired at least once count, whether as final swarm or as
             // countdown.
             return a.NTimesTriggered > 0 && a.FinalSwarm;
         }
 
-        internal bool IsCountdownEvent(ZX.GameSystems.ZXLevelEvent a)
+        internal bool IsTriggeredCountdown(ZX.GameSystems.ZXLevelEvent a)
         {
             return a.NTimesTriggered > 0 && a.ShowCountdown;
         }
@@ -680,7 +680,7 @@ internal sealed partial class SelectionController : GameComponentBase
             return !a.SceneObject.IsPixelAreaVisible;
         }
 
-        internal void ReloadGameState()
+        internal void OpenMayorElection()
         {
             GameMain.GetInstance().ShowMayorElection();
         }
@@ -810,31 +810,31 @@ internal sealed partial class SelectionController : GameComponentBase
             return (a as ZX.Entities.Unit).Team == ZX.ZXTeamType.Player;
         }
 
-        internal void OpenLoadMenu(DXVision.GUI.DXButton a)
+        internal void OpenSaveDialog(DXVision.GUI.DXButton a)
         {
             GameMain.GetInstance().ShowSaveDialog(null, null);
         }
 
-        internal void OpenSaveMenu(DXVision.GUI.DXButton a)
+        internal void OpenLoadDialog(DXVision.GUI.DXButton a)
         {
             GameMain.GetInstance().ShowLoadDialog(null, null);
         }
 
-        internal void OpenHelpScreen(DXVision.GUI.DXButton a)
+        internal void OpenOptionsMenu(DXVision.GUI.DXButton a)
         {
             GameMain.GetInstance().ShowOptionsMenu();
         }
 
-        internal void OpenMainMenu(DXVision.GUI.DXButton a)
+        internal void OpenHelpWindow(DXVision.GUI.DXButton a)
         {
             GameMain.GetInstance().ShowHelpWindow();
         }
 
-        internal void RestartLevel(DXVision.GUI.DXButton a)
+        internal void SaveAndExitToMenu(DXVision.GUI.DXButton a)
         {
             // Saves under the current game name and returns to the main menu once the save
             // completes.
-            GameMain.GetInstance().SaveGame(ZX.ZXGameState.GetCurrent().Name, ShowMenuAction ?? (ShowMenuAction = Instance.ExitToMenu), true, true);
+            GameMain.GetInstance().SaveGame(ZX.ZXGameState.GetCurrent().Name, ExitToMenuAction ?? (ExitToMenuAction = Instance.ExitToMenu), true, true);
         }
 
         internal void ExitToMenu()
@@ -922,15 +922,15 @@ internal sealed partial class SelectionController : GameComponentBase
         }
 
         /// <summary>
-        /// A finished campaign plays a celebration and shows the stats screen, which returns to
-        /// level select; otherwise the bridge action runs.
+        /// A finished campaign plays a celebration and shows the stats screen, which restarts the
+        /// campaign intro; otherwise the bridge action runs.
         /// </summary>
         internal void CompleteCampaignOrLoad()
         {
             if (ZXCampaignState.CurrentCampaignState().Completed)
             {
                 SoundManager.Instance.PlayCustomEventSound(ZXCustomEventSoundType.Celebration);
-                CampaignMapScreen.ShowCampaignStats(ActionA ?? (ActionA = Instance.ReturnToLevelSelect));
+                CampaignMapScreen.ShowCampaignStats(RestartCampaignIntroAction ?? (RestartCampaignIntroAction = Instance.RestartCampaignIntro));
             }
             else
             {
@@ -938,7 +938,7 @@ internal sealed partial class SelectionController : GameComponentBase
             }
         }
 
-        internal void ReturnToLevelSelect()
+        internal void RestartCampaignIntro()
         {
             // The level state is cleared once the level is unloaded (its unload reads it) and before
             // saving, so the save holds no level in progress.
@@ -957,15 +957,15 @@ internal sealed partial class SelectionController : GameComponentBase
         internal void ShowDialogThenReset(DXVision.GUI.DXButton a)
         {
             // Returns to the main menu and clears the blur animation afterwards.
-            GameMain.GetInstance().ReturnToMainMenu(ActionH ?? (ActionH = Instance.ClearPendingHelp), true);
+            GameMain.GetInstance().ReturnToMainMenu(ClearBlurAnimationAction ?? (ClearBlurAnimationAction = Instance.ClearBlurAnimation), true);
         }
 
-        internal void ClearPendingHelp()
+        internal void ClearBlurAnimation()
         {
             SelectionController.blurAnimation = null;
         }
 
-        internal void OnAlertClosed(bool a)
+        internal void OnScoreUploaded(bool a)
         {
         }
         

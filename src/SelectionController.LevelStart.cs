@@ -152,11 +152,11 @@ internal sealed partial class SelectionController : GameComponentBase
         if (activeEvent != null && activeEvent.ShowCountdown)
             SoundManager.Instance.PlayMusic(activeEvent.CountdownMusic);
         else if (ZXLevelState.GetCurrent().MiniMapIndicators.OfType<ZXMiniMapIndicatorInfectedSwarn>().Any())
-            if (ZXLevelState.GetCurrent().LevelEvents.Any(DelegateCache.Instance.IsSwarmEvent))
+            if (ZXLevelState.GetCurrent().LevelEvents.Any(DelegateCache.Instance.IsTriggeredFinalSwarm))
                 SoundManager.Instance.PlayDelayedMusic(Strings2.MessageKeys.SwarmMusic());
             else
             {
-                var levelEvent = ZXLevelState.GetCurrent().LevelEvents.FirstOrDefault(DelegateCache.Instance.IsCountdownEvent);
+                var levelEvent = ZXLevelState.GetCurrent().LevelEvents.FirstOrDefault(DelegateCache.Instance.IsTriggeredCountdown);
                 if (levelEvent != null)
                     SoundManager.Instance.PlayDelayedMusic(levelEvent.Music);
             }
@@ -427,7 +427,7 @@ internal sealed partial class SelectionController : GameComponentBase
                             if (!ZXLevelState.GetCurrent().IsMayorPending())
                             {
                                 ZXLevelState.GetCurrent().SetMayorPending(true);
-                                DXHelper_Task.ExecuteWithDelay(6000, DelegateCache.Instance.ReloadGameState);
+                                DXHelper_Task.ExecuteWithDelay(6000, DelegateCache.Instance.OpenMayorElection);
                             }
                         }
                         break;

@@ -258,7 +258,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         } else {
           if (ZXLevelExtension.GetCurrent().AllowMayors && ZXCampaign.GetCurrent() == null) {
             buttonAttack = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419100), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage33(), 0.5f);
-            buttonAttack.Activated += DelegateCache.Instance.RunGameAction;
+            buttonAttack.Activated += DelegateCache.Instance.OpenMayorSlots;
             buttonAttack.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447591)), GameComponentBase.LookupText(StringTable.Lookup(-474419164))) {
               KeyboardCommand = ZXKeyboardCommand.ShowMajors,
               Place = HelpPlaceArmy,

@@ -643,7 +643,7 @@ internal sealed partial class SelectionController : GameComponentBase {
                     {
                         c.SurvivalResult.NDaysSurviving,
                         c.SurvivalResult.Won ? 1 : 0
-                    }, DelegateCache.Instance.OnAlertClosed);
+                    }, DelegateCache.Instance.OnScoreUploaded);
                 } else {
                     SteamIntegration.Leaderboard.Create(ZXGameState.GetCurrent().ChallengeID, c.ReportScore);
                 }

@@ -82,24 +82,24 @@ internal sealed partial class SelectionController : GameComponentBase
         layout.DefaultRowHeight = DXScene.ScreenVirtualUnit * 20f;
         ZXButtonLink closeButton = new ZXButtonLink(LookupText(StringTable.Lookup(-474422851)), new DXKeys[] { DXKeys.Escape });
         layout.AddRow(new DXObject[] { closeButton });
-        // Rapid activations are blocked: 2 s for close and help, 10 s for restart.
+        // Rapid activations are blocked: 2 s for close and options, 10 s for save and exit.
         closeButton.MinTimeBetweenActivations = 2000;
         closeButton.Activated += closer.CloseModal;
         layout.AddRow(new DXObject[0]);
         layout.AddRow(new DXObject[0]);
-        ZXButtonLink helpButton = new ZXButtonLink(LookupText(StringTable.Lookup(-474429311)), new DXKeys[] { DXKeys.O });
-        helpButton.MinTimeBetweenActivations = 2000;
+        ZXButtonLink optionsButton = new ZXButtonLink(LookupText(StringTable.Lookup(-474429311)), new DXKeys[] { DXKeys.O });
+        optionsButton.MinTimeBetweenActivations = 2000;
+        layout.AddRow(new DXObject[] { optionsButton });
+        optionsButton.Activated += DelegateCache.Instance.OpenOptionsMenu;
+        ZXButtonLink helpButton = new ZXButtonLink(LookupText(StringTable.Lookup(-474382686)), new DXKeys[] { DXKeys.H });
         layout.AddRow(new DXObject[] { helpButton });
-        helpButton.Activated += DelegateCache.Instance.OpenHelpScreen;
-        ZXButtonLink menuButton = new ZXButtonLink(LookupText(StringTable.Lookup(-474382686)), new DXKeys[] { DXKeys.H });
-        layout.AddRow(new DXObject[] { menuButton });
-        menuButton.Activated += DelegateCache.Instance.OpenMainMenu;
+        helpButton.Activated += DelegateCache.Instance.OpenHelpWindow;
         layout.AddRow(new DXObject[0]);
         layout.AddRow(new DXObject[0]);
-        ZXButtonLink restartButton = new ZXButtonLink(LookupText(StringTable.Lookup(-474422971)), new DXKeys[0]);
-        restartButton.MinTimeBetweenActivations = 10000;
-        layout.AddRow(new DXObject[] { restartButton });
-        restartButton.Activated += DelegateCache.Instance.RestartLevel;
+        ZXButtonLink saveAndExitButton = new ZXButtonLink(LookupText(StringTable.Lookup(-474422971)), new DXKeys[0]);
+        saveAndExitButton.MinTimeBetweenActivations = 10000;
+        layout.AddRow(new DXObject[] { saveAndExitButton });
+        saveAndExitButton.Activated += DelegateCache.Instance.SaveAndExitToMenu;
         DXModalScreen.AddModal(closer.Modal, null);
     }
 
