@@ -995,35 +995,35 @@ internal sealed partial class SelectionController : GameComponentBase
             }
         }
 
-        internal void RefreshPanelHelp()
+        internal void RefreshMinimapImage()
         {
             Owner.RefreshMinimap();
         }
 
-        internal void OnUnitsButtonPressed(DXVision.GUI.DXButton a)
+        internal void OnCommandCenterButtonPressed(DXVision.GUI.DXButton a)
         {
             Owner.FocusCommandCenter();
         }
 
-        internal void OnMissionStartPressed(DXVision.GUI.DXButton a)
+        internal void OnMissionInfoButtonPressed(DXVision.GUI.DXButton a)
         {
-            // Stops the attack button's first child animation and restores normal contrast before
+            // Stops the mission button's first child animation and restores normal contrast before
             // marking the mission info as displayed and closing it.
-            System.Linq.Enumerable.First(((DXVision.DXObject)Owner.buttonAttack).Children)
+            System.Linq.Enumerable.First(((DXVision.DXObject)Owner.missionOrMayorsButton).Children)
                 .Animation.Clear();
-            System.Linq.Enumerable.First(((DXVision.DXObject)Owner.buttonAttack).Children)
+            System.Linq.Enumerable.First(((DXVision.DXObject)Owner.missionOrMayorsButton).Children)
                 .Contrast = 1f;
             ZXMissionState.GetCurrentMissionState()
                 .MissionInfoDisplayed = true;
             CampaignMapScreen.ShowCurrentMissionWindow();
         }
 
-        internal void OnReportButtonPressed(DXVision.GUI.DXButton a)
+        internal void OnMenuButtonPressed(DXVision.GUI.DXButton a)
         {
             Owner.ShowPauseMenu();
         }
 
-        internal void OnThirdButtonPressed(DXVision.GUI.DXButton a)
+        internal void OnRepairAllButtonPressed(DXVision.GUI.DXButton a)
         {
             Owner.RepairAllStructures();
         }
@@ -1074,7 +1074,7 @@ internal sealed partial class SelectionController : GameComponentBase
             return a;
         }
 
-        internal void OnRepairButtonPressed(DXVision.GUI.DXButton a)
+        internal void OnCancelCommandButtonPressed(DXVision.GUI.DXButton a)
         {
             Owner.ResetCommandState();
         }

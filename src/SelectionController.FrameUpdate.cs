@@ -114,9 +114,9 @@ internal sealed partial class SelectionController : GameComponentBase
 			{
 				pauseButton.ButtonImage = ImageCatalog.ImageGroupOne2.GetGalleryImage35();
 			}
-			buttonStop.Enabled = GetRepairableStructures().Any();
+			repairAllButton.Enabled = GetRepairableStructures().Any();
 			int num = GetStructures().Count();
-			buttonStop.Text = ((num != 0) ? num.ToString() : string.Empty);
+			repairAllButton.Text = ((num != 0) ? num.ToString() : string.Empty);
 			// The two bottom-panel children found here anchor every help place set below, so their
 			// layout has to be final before these lines run.
 			DXObject dXObject = bottomPanel[StringTable.Lookup(-474427776)];

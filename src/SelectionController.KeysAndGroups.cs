@@ -96,13 +96,13 @@ internal sealed partial class SelectionController : GameComponentBase
 
         if (KeyBindings.IsBoundTo(key, ZXKeyboardCommand.ShowMajors))
         {
-            buttonAttack.Activate();
+            missionOrMayorsButton.Activate();
             return true;
         }
         if (KeyBindings.IsBoundTo(key, ZXKeyboardCommand.RepairAll))
         {
-            if (buttonStop.Enabled == true)
-                buttonStop.Activate();
+            if (repairAllButton.Enabled == true)
+                repairAllButton.Activate();
             return true;
         }
 

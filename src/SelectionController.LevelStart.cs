@@ -174,11 +174,11 @@ internal sealed partial class SelectionController : GameComponentBase
             ((DXObject)infoClip)[StringTable.Lookup(-474428336)].Tag = helpAryasLifeHp;
             ((DXObject)infoClip)[StringTable.Lookup(-474427422)].Tag = helpAryasLifeHp;
             if (Hero.FindHero().Male)
-                buttonCancel.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage7184092659601093452();
+                commandCenterButton.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage7184092659601093452();
             else
-                buttonCancel.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage1412193335149067270();
-            buttonCancel.Help = new ZXHelp(ZXAlignment.MiddleRight, LookupText(StringTable.Lookup(-474422919)), LookupText(StringTable.Lookup(-474428338)), null, null, null);
-            ((DXObject)buttonStop).Visible = false;
+                commandCenterButton.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage1412193335149067270();
+            commandCenterButton.Help = new ZXHelp(ZXAlignment.MiddleRight, LookupText(StringTable.Lookup(-474422919)), LookupText(StringTable.Lookup(-474428338)), null, null, null);
+            ((DXObject)repairAllButton).Visible = false;
         }
         else if (ZXMission.Current() != null && ZXMission.Current().MissionType == ZXMissionType.Swarm)
         {
@@ -201,9 +201,9 @@ internal sealed partial class SelectionController : GameComponentBase
                 general.SteamButton.Activated += general.ShowConfirmDialog;
             }
 
-            buttonCancel.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage6640698398333437658();
-            buttonCancel.Help = new ZXHelp(ZXAlignment.MiddleRight, LookupText(StringTable.Lookup(-474434907)), LookupText(StringTable.Lookup(-474428404)), null, null, null);
-            ((DXObject)buttonStop).Visible = false;
+            commandCenterButton.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage6640698398333437658();
+            commandCenterButton.Help = new ZXHelp(ZXAlignment.MiddleRight, LookupText(StringTable.Lookup(-474434907)), LookupText(StringTable.Lookup(-474428404)), null, null, null);
+            ((DXObject)repairAllButton).Visible = false;
         }
         else
         {
@@ -211,8 +211,8 @@ internal sealed partial class SelectionController : GameComponentBase
             buttonClip = null;
             ((DXObject)infoClip).RemoveFromScene();
             infoClip = null;
-            buttonCancel.ButtonImage = ImageCatalog.ImageGroupOne2.GetGalleryImage31();
-            ((DXObject)buttonStop).Visible = true;
+            commandCenterButton.ButtonImage = ImageCatalog.ImageGroupOne2.GetGalleryImage31();
+            ((DXObject)repairAllButton).Visible = true;
         }
 
         Hero.FindHero()?.AddComponent<CMiniMapInfo>();

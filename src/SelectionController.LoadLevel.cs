@@ -56,7 +56,7 @@ internal sealed partial class SelectionController : GameComponentBase {
       ((ZXLevelExtension)a.Extension).UpdateLevel();
       ((ZXLevelExtension)a.Extension).MapDrawer.GetTheme().OnLevelLoaded(a);
       if (w) {
-        DXGame.Current.InvokeOnStartFrame(d.RefreshPanelHelp);
+        DXGame.Current.InvokeOnStartFrame(d.RefreshMinimapImage);
         // This blocks the loading thread until the start-frame callback queued just above has run
         // and signalled. If the game loop is not advancing frames, the wait never returns.
         renderSignal.WaitOne();
@@ -237,44 +237,44 @@ internal sealed partial class SelectionController : GameComponentBase {
           KeyboardCommand = ZXKeyboardCommand.Pause,
           Place = HelpPlaceUnit,
         };
-        buttonCancel = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419025), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage31(), 0.85f);
-        buttonCancel.Activated += d.OnUnitsButtonPressed;
-        buttonCancel.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447517)), GameComponentBase.LookupText(StringTable.Lookup(-474419126))) {
+        commandCenterButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419025), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage31(), 0.85f);
+        commandCenterButton.Activated += d.OnCommandCenterButtonPressed;
+        commandCenterButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447517)), GameComponentBase.LookupText(StringTable.Lookup(-474419126))) {
           KeyboardCommand = ZXKeyboardCommand.CommandCenter,
           Place = HelpPlaceArmy,
         };
         if (ZXGameState.GetCurrent().InCampaign) {
-          buttonAttack = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419100), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage19(), 0.5f);
-          buttonAttack.Activated += d.OnMissionStartPressed;
-          buttonAttack.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474419176)), GameComponentBase.LookupText(StringTable.Lookup(-474419188))) {
+          missionOrMayorsButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419100), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage19(), 0.5f);
+          missionOrMayorsButton.Activated += d.OnMissionInfoButtonPressed;
+          missionOrMayorsButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474419176)), GameComponentBase.LookupText(StringTable.Lookup(-474419188))) {
             KeyboardCommand = ZXKeyboardCommand.ShowMajors,
             Place = HelpPlaceArmy,
           };
-          buttonAttack.HueRotation = (float)(360.0/6);
+          missionOrMayorsButton.HueRotation = (float)(360.0/6);
           if (!ZXMissionState.GetCurrentMissionState().MissionInfoDisplayed && ZXMission.Current().MissionType!=ZXMissionType.Swarm) {
-            buttonAttack.Children.First().Animation.NewClip(true, false).NewTransition(300f).RangeContrast = new DXRange<float?>(0.5f, 1.5f);
-            buttonAttack.Children.First().Animation.Clips[0].AddTransitionsToSeamlessLoop();
+            missionOrMayorsButton.Children.First().Animation.NewClip(true, false).NewTransition(300f).RangeContrast = new DXRange<float?>(0.5f, 1.5f);
+            missionOrMayorsButton.Children.First().Animation.Clips[0].AddTransitionsToSeamlessLoop();
           }
         } else {
           if (ZXLevelExtension.GetCurrent().AllowMayors && ZXCampaign.GetCurrent() == null) {
-            buttonAttack = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419100), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage33(), 0.5f);
-            buttonAttack.Activated += DelegateCache.Instance.OpenMayorSlots;
-            buttonAttack.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447591)), GameComponentBase.LookupText(StringTable.Lookup(-474419164))) {
+            missionOrMayorsButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419100), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage33(), 0.5f);
+            missionOrMayorsButton.Activated += DelegateCache.Instance.OpenMayorSlots;
+            missionOrMayorsButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447591)), GameComponentBase.LookupText(StringTable.Lookup(-474419164))) {
               KeyboardCommand = ZXKeyboardCommand.ShowMajors,
               Place = HelpPlaceArmy,
             };
-            buttonAttack.HueRotation = 0;
+            missionOrMayorsButton.HueRotation = 0;
           }
         }
-        buttonMove = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474418721), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage34(), 0.4f);
-        buttonMove.Activated += d.OnReportButtonPressed;
-        buttonMove.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292))) {
+        menuButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474418721), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage34(), 0.4f);
+        menuButton.Activated += d.OnMenuButtonPressed;
+        menuButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292))) {
           KeyboardCommand = ZXKeyboardCommand.GameMenu,
           Place = HelpPlaceArmy,
         };
-        buttonStop = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474418704), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageCatalogPartA.GetGalleryImage264482395242969138(), 0.6f);
-        buttonStop.Activated += d.OnThirdButtonPressed;
-        buttonStop.Help = new ZXDynamicHelp(d.BuildRepairHelp);
+        repairAllButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474418704), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageCatalogPartA.GetGalleryImage264482395242969138(), 0.6f);
+        repairAllButton.Activated += d.OnRepairAllButtonPressed;
+        repairAllButton.Help = new ZXDynamicHelp(d.BuildRepairHelp);
         labelEnergy = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418709));
         dayText = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418790));
         hourText = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418807));
@@ -318,7 +318,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         QueueGrid.DefaultColWidth = (algar.Width - QueueGrid.DefaultCellSpacing.Width*4f)/5f;
         QueueGrid.DefaultRowHeight = QueueGrid.DefaultColWidth * 4f/3f;
         SelectionInfoPanel.ChangeObjectBy(StringTable.Lookup(-474418822), QueueGrid);
-        ZXButtonScreen.CreateScreenButton(SelectionInfoPanel, StringTable.Lookup(-474418833), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += d.OnRepairButtonPressed;
+        ZXButtonScreen.CreateScreenButton(SelectionInfoPanel, StringTable.Lookup(-474418833), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += d.OnCancelCommandButtonPressed;
         var border = DXShaderEffect_Border.NewFrame(Color.Wheat);
         // One queue cell is created per grid column. The handler keeps the index, so hover and
         // click act on that queue slot.
@@ -386,7 +386,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         siete.AddObject(selectionManager.ScnObject);
         siete.Image = null;
         TargetingPanel = (DXObject_ProjectClip)((DXObject)bottomPanel[StringTable.Lookup(-474427735)]);
-        ZXButtonScreen.CreateScreenButton(TargetingPanel, StringTable.Lookup(-474427838), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += d.HandleButtonClick;
+        ZXButtonScreen.CreateScreenButton(TargetingPanel, StringTable.Lookup(-474427838), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += d.OnCancelTargetingButtonPressed;
         panelTooltip = UiResources.CreateHighlightObject();
         gridObject.IsometricMiddle.AddObject(panelTooltip);
         // The fog and energy overlays draw the minimap's fog and energy layers directly, so the

@@ -368,7 +368,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			// listed lines.
 			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474366448)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417713)), ZXLevelState.GetCurrent().GetColonists()), lines.ToString().Trim('\r', '\n'), null, null, Owner.HelpPlaceArmy);
 		}
-		internal void HandleButtonClick(DXButton button) {
+		internal void OnCancelTargetingButtonPressed(DXButton button) {
 			// Any click on this button drops a pending command.
 			Owner.ClearPendingCommand();
 		}

@@ -55,10 +55,10 @@ internal sealed partial class SelectionController : GameComponentBase
     DXObject_ProjectClip buttonClip;
 
     ZXButtonMetal pauseButton;
-    ZXButtonMetal buttonCancel;
-    ZXButtonMetal buttonMove;
-    ZXButtonMetal buttonAttack;
-    ZXButtonMetal buttonStop;
+    ZXButtonMetal commandCenterButton;
+    ZXButtonMetal menuButton;
+    ZXButtonMetal missionOrMayorsButton;
+    ZXButtonMetal repairAllButton;
 
     OMiniMap miniMap;
 
