@@ -260,14 +260,14 @@ internal sealed partial class SelectionController : GameComponentBase
       if (this.LevelEvent.GameOver)
       {
         ZXLevelState.GetCurrent().EndStatus = ZXLevelEndStatusType.Lost;
-        // Grid view changes are deferred to the start of the next frame rather than applied
+        // The level end is deferred to the start of the next frame rather than applied
         // mid-frame.
-        DXGame.Current.InvokeOnStartFrame(new Action(this.Owner.DisableGridView));
+        DXGame.Current.InvokeOnStartFrame(new Action(this.Owner.EndLevelAsLost));
       }
       else if (this.LevelEvent.GameWon)
       {
         ZXLevelState.GetCurrent().EndStatus = ZXLevelEndStatusType.Won;
-        DXGame.Current.InvokeOnStartFrame(new Action(this.Owner.EnableGridView));
+        DXGame.Current.InvokeOnStartFrame(new Action(this.Owner.EndLevelAsWon));
       }
     }
   }

@@ -55,22 +55,22 @@ internal sealed partial class SelectionController : GameComponentBase
         return DXVision.DXExtensions_Point.DistanceFast(a.Entity.Cell, SpawnPoint);
     }
 
-    private void DisableGridView()
+    private void EndLevelAsLost()
     {
         EndLevel(false);
     }
 
-    private void EnableGridView()
+    private void EndLevelAsWon()
     {
         EndLevel(true);
     }
 
-    private void EnableGridViewWithHint()
+    private void EndLevelAsWonAfterScript()
     {
         EndLevel(true);
     }
 
-    private void DisableGridViewWithHint()
+    private void EndLevelAsLostAfterScript()
     {
         EndLevel(false);
     }

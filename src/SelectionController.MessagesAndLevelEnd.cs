@@ -432,11 +432,11 @@ internal sealed partial class SelectionController : GameComponentBase {
         // When no script is active, the level's won or lost script runs first and this method
         // returns; the end screen path below runs only while a script is active.
         if (a && ZXScript.ActiveScript == null) {
-            ZXLevelExtension.GetCurrent().ScriptOnGameWon.Execute(this.EnableGridViewWithHint);
+            ZXLevelExtension.GetCurrent().ScriptOnGameWon.Execute(this.EndLevelAsWonAfterScript);
             return;
         }
         if (!a && ZXScript.ActiveScript == null) {
-            ZXLevelExtension.GetCurrent().ScriptOnGameLost.Execute(this.DisableGridViewWithHint);
+            ZXLevelExtension.GetCurrent().ScriptOnGameLost.Execute(this.EndLevelAsLostAfterScript);
             return;
         }
         // This flag guards against running the end twice, for example when a win and a loss arrive
