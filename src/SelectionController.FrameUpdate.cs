@@ -46,12 +46,12 @@ internal sealed partial class SelectionController : GameComponentBase
 			LoadHudAsync();
 			UpdateEventHint();
 			Scene.OnPostProcessing = ApplyBloomEffect;
-			iconEnergy.Visible = !GameMain.isDemoOverride;
-			iconArmy.Visible = !GameMain.isDemoOverride;
-			iconFood.Visible = !GameMain.isDemoOverride;
-			iconGold.Visible = !GameMain.isDemoOverride;
-			buildingModeOverlayA.Visible = GameMain.isDemoOverride;
-			buildingModeOverlayB.Visible = GameMain.isDemoOverride;
+			mapLimitLeft.Visible = !GameMain.isDemoOverride;
+			mapLimitRight.Visible = !GameMain.isDemoOverride;
+			mapLimitTop.Visible = !GameMain.isDemoOverride;
+			mapLimitBottom.Visible = !GameMain.isDemoOverride;
+			cinemaBarTop.Visible = GameMain.isDemoOverride;
+			cinemaBarBottom.Visible = GameMain.isDemoOverride;
 			if (GameMain.isDemoOverride)
 			{
 				if (ZXMission.Current()?.MissionType != ZXMissionType.Tactic)

@@ -124,44 +124,44 @@ internal sealed partial class SelectionController : GameComponentBase {
       // offsets used to centre the top and bottom strips.
       var mapWallDim = (int) Math.Round(12f);
       var levelArea = a.PlayableArea;
-      iconEnergy = new DXObject(StringTable.Lookup(-474418309), energyBarImage) {
+      mapLimitLeft = new DXObject(StringTable.Lookup(-474418309), mapLimitImage) {
         Area = levelArea,
         Opacity = 0.5f,
         Width = mapWallDim,
         Z = 189999000,
       };
-      gridObject.AddObject(iconEnergy);
+      gridObject.AddObject(mapLimitLeft);
       // Each strip is cloned from one already placed, so only the properties changed here differ.
       // The right strip is the left one mirrored. The bottom strip is cloned from the rotated top
       // strip, so it keeps the 90-degree angle.
-      iconArmy = (DXObject)iconEnergy.Clone();
-      iconArmy.FlipX = true;
-      iconArmy.Right = levelArea.Right;
-      gridObject.AddObject(iconArmy);
-      iconFood = (DXObject)iconEnergy.Clone();
-      iconFood.Angle = 90f;
-      iconFood.CenterX = levelArea.GetCenter().X;
+      mapLimitRight = (DXObject)mapLimitLeft.Clone();
+      mapLimitRight.FlipX = true;
+      mapLimitRight.Right = levelArea.Right;
+      gridObject.AddObject(mapLimitRight);
+      mapLimitTop = (DXObject)mapLimitLeft.Clone();
+      mapLimitTop.Angle = 90f;
+      mapLimitTop.CenterX = levelArea.GetCenter().X;
       // The strip is rotated by 90 degrees, so its centre is set half the strip width, 6 units,
       // inside the top edge.
-      iconFood.CenterY = levelArea.Y + mapWallDim / 2f;
-      gridObject.AddObject(iconFood);
-      iconGold = (DXObject)iconFood.Clone();
-      iconGold.FlipX = true;
-      iconGold.CenterY = levelArea.Bottom - mapWallDim / 2f;
-      gridObject.AddObject(iconGold);
-      buildingModeOverlayA = new DXObject(StringTable.Lookup(-474418328), DXImage.FromColor(Color.Black)) {
+      mapLimitTop.CenterY = levelArea.Y + mapWallDim / 2f;
+      gridObject.AddObject(mapLimitTop);
+      mapLimitBottom = (DXObject)mapLimitTop.Clone();
+      mapLimitBottom.FlipX = true;
+      mapLimitBottom.CenterY = levelArea.Bottom - mapWallDim / 2f;
+      gridObject.AddObject(mapLimitBottom);
+      cinemaBarTop = new DXObject(StringTable.Lookup(-474418328), DXImage.FromColor(Color.Black)) {
         State = { AreaStyle = DXObjectState.TAreaStyle.Insert, Area = new RectangleF(0, 0, DXScene.ScreenArea.Width, DXScene.ScreenArea.Height*0.1f) },
         Optimization = DXObject.TOptimization.OptimizedNoFill,
         Z = int.MaxValue-20,
       };
-      gridObject.AddObject(buildingModeOverlayA);
-      buildingModeOverlayB = new DXObject(StringTable.Lookup(-474418408), DXImage.FromColor(Color.Black)) {
-        State = { AreaStyle = DXObjectState.TAreaStyle.Insert, Area = buildingModeOverlayA.State.Area },
+      gridObject.AddObject(cinemaBarTop);
+      cinemaBarBottom = new DXObject(StringTable.Lookup(-474418408), DXImage.FromColor(Color.Black)) {
+        State = { AreaStyle = DXObjectState.TAreaStyle.Insert, Area = cinemaBarTop.State.Area },
         Bottom = DXScene.ScreenArea.Height,
         Optimization = DXObject.TOptimization.OptimizedNoFill,
         Z = int.MaxValue-20,
       };
-      gridObject.AddObject(buildingModeOverlayB);
+      gridObject.AddObject(cinemaBarBottom);
       {
         var pa = a.PlayableArea.Enlarge(-2);
         // Every cell whose scene point lies outside the playable area shrunk by 2 gets flag 256
@@ -409,7 +409,7 @@ internal sealed partial class SelectionController : GameComponentBase {
           Visible = false,
         };
         gridObject.IsometricAbove.AddObject(debugOverlay);
-        energyMapOverlay = new DXObject(StringTable.Lookup(-474427888), goldMarkerImage);
+        energyMapOverlay = new DXObject(StringTable.Lookup(-474427888), energyCellImage);
         ImageCatalog.ImageGroupTwo2.GetGalleryImage6454071250461895961().SetImageFor(energyMapOverlay);
         energyMapOverlay.ImageStyle = DXObjectState.TImageStyle.Tile;
         energyMapOverlay.TileSize = new SizeF(1f, 1f);

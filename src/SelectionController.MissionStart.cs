@@ -77,10 +77,10 @@ internal sealed partial class SelectionController : GameComponentBase
                 current.AddComponent<CMiniMapInfo>();
             }
         }
-        this.iconEnergy.Visible = (ZXMission.Current().MissionType != ZXMissionType.Tactic);
-        this.iconArmy.Visible = (ZXMission.Current().MissionType != ZXMissionType.Tactic);
-        this.iconFood.Visible = (ZXMission.Current().MissionType != ZXMissionType.Tactic);
-        this.iconGold.Visible = (ZXMission.Current().MissionType != ZXMissionType.Tactic);
+        this.mapLimitLeft.Visible = (ZXMission.Current().MissionType != ZXMissionType.Tactic);
+        this.mapLimitRight.Visible = (ZXMission.Current().MissionType != ZXMissionType.Tactic);
+        this.mapLimitTop.Visible = (ZXMission.Current().MissionType != ZXMissionType.Tactic);
+        this.mapLimitBottom.Visible = (ZXMission.Current().MissionType != ZXMissionType.Tactic);
         // Starting units, counters and difficulty effects are applied only on a fresh start. A
         // loaded save already contains them, so redoing this would duplicate units and rescale
         // enemies twice.
