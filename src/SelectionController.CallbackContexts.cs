@@ -363,9 +363,9 @@ internal sealed partial class SelectionController : GameComponentBase
     }
   }
 
-  private sealed class HelpObjectIterator : IEnumerable<DXObject>, IEnumerable, IEnumerator<DXObject>, IDisposable, IEnumerator
+  private sealed class ResourceDisplayIterator : IEnumerable<DXObject>, IEnumerable, IEnumerator<DXObject>, IDisposable, IEnumerator
   {
-    private static readonly int[] HelpObjectKeys = new int[18]
+    private static readonly int[] ResourceDisplayKeys = new int[18]
     {
       -474418454,
       -474418533,
@@ -393,7 +393,7 @@ internal sealed partial class SelectionController : GameComponentBase
     public SelectionController Owner;
 
     [DebuggerHidden]
-    public HelpObjectIterator(int a)
+    public ResourceDisplayIterator(int a)
     {
       this.state = a;
       this.threadId = Environment.CurrentManagedThreadId;
@@ -411,16 +411,16 @@ internal sealed partial class SelectionController : GameComponentBase
     bool IEnumerator.MoveNext()
     {
       int index = this.state;
-      if (index < 0 || index > HelpObjectKeys.Length)
+      if (index < 0 || index > ResourceDisplayKeys.Length)
         return false;
       // Marks the iterator finished before the lookup, so if the panel indexer throws, later
       // MoveNext calls return false instead of retrying the same index.
       this.state = -1;
-      if (index == HelpObjectKeys.Length)
+      if (index == ResourceDisplayKeys.Length)
         return false;
       // Yields one child of the bottom panel per key, in table order; a key with no matching child
       // still yields whatever the indexer returns rather than being skipped.
-      this.current = ((DXObject) this.Owner.bottomPanel)[StringTable.Lookup(HelpObjectKeys[index])];
+      this.current = ((DXObject) this.Owner.bottomPanel)[StringTable.Lookup(ResourceDisplayKeys[index])];
       this.state = index + 1;
       return true;
     }
@@ -441,7 +441,7 @@ internal sealed partial class SelectionController : GameComponentBase
     [DebuggerHidden]
     IEnumerator<DXObject> IEnumerable<DXObject>.GetEnumerator()
     {
-      SelectionController.HelpObjectIterator iterator;
+      SelectionController.ResourceDisplayIterator iterator;
       // Only the thread that created the iterator may reuse it, and only once; any other caller or
       // a second enumeration gets a fresh copy starting at index 0, so concurrent loops never
       // share state.
@@ -451,7 +451,7 @@ internal sealed partial class SelectionController : GameComponentBase
         iterator = this;
       }
       else
-        iterator = new SelectionController.HelpObjectIterator(0)
+        iterator = new SelectionController.ResourceDisplayIterator(0)
         {
           Owner = this.Owner
         };

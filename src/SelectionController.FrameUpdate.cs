@@ -509,31 +509,31 @@ internal sealed partial class SelectionController : GameComponentBase
 		int num2 = ZXLevelState.GetCurrent().GetWorkersAvailable();
 		ZXLevelState.GetCurrent().GetWorkersTotal();
 		stringBuilder.Append(num2);
-		resourceCountTextA.Text = stringBuilder.ToString();
+		workersText.Text = stringBuilder.ToString();
 		stringBuilder.Clear();
 		// Negative values are drawn orange-red, positive ones light green and zero white; the same
 		// rule applies to the three texts below.
-		resourceCountTextA.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
+		workersText.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
 		num2 = ZXLevelState.GetCurrent().GetFoodSurplus();
 		ZXLevelState.GetCurrent().GetFoodProduction();
 		stringBuilder.Append(num2);
-		resourceCountTextB.Text = stringBuilder.ToString();
+		foodText.Text = stringBuilder.ToString();
 		stringBuilder.Clear();
-		resourceCountTextB.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
+		foodText.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
 		num2 = ZXLevelState.GetCurrent().GetColonists();
 		stringBuilder.Append(num2);
-		resourceCountTextC.Text = stringBuilder.ToString();
-		resourceCountTextC.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
+		colonistsText.Text = stringBuilder.ToString();
+		colonistsText.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
 		stringBuilder.Clear();
 		num2 = ZXLevelState.GetCurrent().GetEnergySurplus();
 		ZXLevelState.GetCurrent().GetEnergyProduction();
 		stringBuilder.Append(num2);
-		resourceCountTextD.Text = stringBuilder.ToString();
-		resourceCountTextD.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
+		energyText.Text = stringBuilder.ToString();
+		energyText.ColorHue = (num2 < 0) ? Color.OrangeRed : ((num2 > 0) ? Color.LightGreen : Color.White);
 		stringBuilder.Clear();
 		// Wood, stone, iron and oil share one storage limit; gold uses its own total storage.
-		CounterDisplay.UpdateCounter(panelBuild, ZXLevelState.GetCurrent().Wood, num, ZXLevelState.GetCurrent().WoodProduction);
-		CounterDisplay.UpdateCounter(panelUnits, ZXLevelState.GetCurrent().Stone, num, ZXLevelState.GetCurrent().StoneProduction);
+		CounterDisplay.UpdateCounter(woodPanel, ZXLevelState.GetCurrent().Wood, num, ZXLevelState.GetCurrent().WoodProduction);
+		CounterDisplay.UpdateCounter(stonePanel, ZXLevelState.GetCurrent().Stone, num, ZXLevelState.GetCurrent().StoneProduction);
 		CounterDisplay.UpdateCounter(ironPanel, ZXLevelState.GetCurrent().Iron, num, ZXLevelState.GetCurrent().IronProduction);
 		CounterDisplay.UpdateCounter(oilPanel, ZXLevelState.GetCurrent().Oil, num, ZXLevelState.GetCurrent().OilProduction);
 		CounterDisplay.UpdateCounter(goldPanel, ZXLevelState.GetCurrent().Gold, ZXLevelState.GetCurrent().TotalGoldStorage, ZXLevelState.GetCurrent().GoldProduction);

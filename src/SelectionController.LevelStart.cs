@@ -164,7 +164,7 @@ internal sealed partial class SelectionController : GameComponentBase
         buttonClip = ((DXObject)bottomPanel)[StringTable.Lookup(-474427615)] as DXObject_ProjectClip;
         if (ZXMission.Current() != null && ZXMission.Current().MissionType == ZXMissionType.Tactic)
         {
-            foreach (var childLayer in GetHelpObjects())
+            foreach (var childLayer in GetResourceDisplays())
                 childLayer.RemoveFromScene();
             ((DXObject)buttonClip).RemoveFromScene();
             var helpAryasLifeShield = new ZXHelp(LookupText(StringTable.Lookup(-474443549)), LookupText(StringTable.Lookup(-474428193)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceArmy);
@@ -182,7 +182,7 @@ internal sealed partial class SelectionController : GameComponentBase
         }
         else if (ZXMission.Current() != null && ZXMission.Current().MissionType == ZXMissionType.Swarm)
         {
-            foreach (var childLayer in GetHelpObjects())
+            foreach (var childLayer in GetResourceDisplays())
                 childLayer.RemoveFromScene();
             ((DXObject)infoClip).RemoveFromScene();
             infoClip = null;
@@ -229,11 +229,12 @@ internal sealed partial class SelectionController : GameComponentBase
     #region Methods
 
     /// <summary>
-    /// The help objects of the bottom panel, looked up one by one as the sequence is read.
+    /// The resource counters, panels and their icons on the bottom panel, looked up one by one as
+    /// the sequence is read.
     /// </summary>
-    private IEnumerable<DXObject> GetHelpObjects()
+    private IEnumerable<DXObject> GetResourceDisplays()
     {
-        return new HelpObjectIterator(-2) { Owner = this };
+        return new ResourceDisplayIterator(-2) { Owner = this };
     }
 
     private void RebuildMinimap()

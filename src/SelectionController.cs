@@ -79,19 +79,19 @@ internal sealed partial class SelectionController : GameComponentBase
     DXObject cinemaBarTop;
     DXObject cinemaBarBottom;
 
-    DXTextObject resourceCountTextC;
-    DXTextObject resourceCountTextA;
-    DXTextObject resourceCountTextB;
-    DXTextObject resourceCountTextD;
+    DXTextObject colonistsText;
+    DXTextObject workersText;
+    DXTextObject foodText;
+    DXTextObject energyText;
 
-    OMeter meterHealth;
-    OMeter meterEnergy;
-    OMeter meterProgress;
-    OMeter meterSupply;
-    OMeter meterExperience;
+    OMeter woodMeter;
+    OMeter stoneMeter;
+    OMeter ironMeter;
+    OMeter oilMeter;
+    OMeter goldMeter;
 
-    DXObject_ProjectClip panelBuild;
-    DXObject_ProjectClip panelUnits;
+    DXObject_ProjectClip woodPanel;
+    DXObject_ProjectClip stonePanel;
     DXObject_ProjectClip ironPanel;
     DXObject_ProjectClip oilPanel;
     DXObject_ProjectClip goldPanel;
