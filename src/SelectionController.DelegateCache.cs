@@ -1069,8 +1069,8 @@ internal sealed partial class SelectionController : GameComponentBase
                 }
             }
 
-            // Both the repair and the wood tooltips anchor at the army help placement.
-            a.Place = Owner.HelpPlaceArmy;
+            // Both the repair and the wood tooltips anchor at the resources help placement.
+            a.Place = Owner.HelpPlaceResources;
             return a;
         }
 
@@ -1147,7 +1147,7 @@ internal sealed partial class SelectionController : GameComponentBase
             // the signed total with current and maximum wood, and the body is trimmed so no blank
             // line trails the last entry.
             return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387207)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(b), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(b), ZXLevelState.GetCurrent().Wood, ZXLevelState.GetCurrent().GetResourcesStorage()), c.ToString()
-                .Trim(new char[] {'\r', '\n'}), null, null, Owner.HelpPlaceArmy);
+                .Trim(new char[] {'\r', '\n'}), null, null, Owner.HelpPlaceResources);
         }
     }
 }

@@ -167,8 +167,8 @@ internal sealed partial class SelectionController : GameComponentBase
             foreach (var childLayer in GetResourceDisplays())
                 childLayer.RemoveFromScene();
             ((DXObject)buttonClip).RemoveFromScene();
-            var helpAryasLifeShield = new ZXHelp(LookupText(StringTable.Lookup(-474443549)), LookupText(StringTable.Lookup(-474428193)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceArmy);
-            var helpAryasLifeHp = new ZXHelp(LookupText(StringTable.Lookup(-474443613)), LookupText(StringTable.Lookup(-474428257)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceArmy);
+            var helpAryasLifeShield = new ZXHelp(LookupText(StringTable.Lookup(-474443549)), LookupText(StringTable.Lookup(-474428193)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceResources);
+            var helpAryasLifeHp = new ZXHelp(LookupText(StringTable.Lookup(-474443613)), LookupText(StringTable.Lookup(-474428257)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceResources);
             ((DXObject)infoClip)[StringTable.Lookup(-474428232)].Tag = helpAryasLifeShield;
             ((DXObject)infoClip)[StringTable.Lookup(-474427495)].Tag = helpAryasLifeShield;
             ((DXObject)infoClip)[StringTable.Lookup(-474428336)].Tag = helpAryasLifeHp;

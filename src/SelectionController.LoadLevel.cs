@@ -235,20 +235,20 @@ internal sealed partial class SelectionController : GameComponentBase {
         pauseButton.Activated += DelegateCache.Instance.TogglePause;
         pauseButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447604)), GameComponentBase.LookupText(StringTable.Lookup(-474419019))) {
           KeyboardCommand = ZXKeyboardCommand.Pause,
-          Place = HelpPlaceUnit,
+          Place = HelpPlaceClock,
         };
         commandCenterButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419025), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage31(), 0.85f);
         commandCenterButton.Activated += d.OnCommandCenterButtonPressed;
         commandCenterButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447517)), GameComponentBase.LookupText(StringTable.Lookup(-474419126))) {
           KeyboardCommand = ZXKeyboardCommand.CommandCenter,
-          Place = HelpPlaceArmy,
+          Place = HelpPlaceResources,
         };
         if (ZXGameState.GetCurrent().InCampaign) {
           missionOrMayorsButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419100), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage19(), 0.5f);
           missionOrMayorsButton.Activated += d.OnMissionInfoButtonPressed;
           missionOrMayorsButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474419176)), GameComponentBase.LookupText(StringTable.Lookup(-474419188))) {
             KeyboardCommand = ZXKeyboardCommand.ShowMajors,
-            Place = HelpPlaceArmy,
+            Place = HelpPlaceResources,
           };
           missionOrMayorsButton.HueRotation = (float)(360.0/6);
           if (!ZXMissionState.GetCurrentMissionState().MissionInfoDisplayed && ZXMission.Current().MissionType!=ZXMissionType.Swarm) {
@@ -261,7 +261,7 @@ internal sealed partial class SelectionController : GameComponentBase {
             missionOrMayorsButton.Activated += DelegateCache.Instance.OpenMayorSlots;
             missionOrMayorsButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447591)), GameComponentBase.LookupText(StringTable.Lookup(-474419164))) {
               KeyboardCommand = ZXKeyboardCommand.ShowMajors,
-              Place = HelpPlaceArmy,
+              Place = HelpPlaceResources,
             };
             missionOrMayorsButton.HueRotation = 0;
           }
@@ -270,7 +270,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         menuButton.Activated += d.OnMenuButtonPressed;
         menuButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292))) {
           KeyboardCommand = ZXKeyboardCommand.GameMenu,
-          Place = HelpPlaceArmy,
+          Place = HelpPlaceResources,
         };
         repairAllButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474418704), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageCatalogPartA.GetGalleryImage264482395242969138(), 0.6f);
         repairAllButton.Activated += d.OnRepairAllButtonPressed;

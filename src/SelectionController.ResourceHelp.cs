@@ -63,7 +63,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387220)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(total), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(total), ZXLevelState.GetCurrent().Stone, ZXLevelState.GetCurrent().GetResourcesStorage()), lines.ToString().Trim(
 					'\r',
 					'\n'
-				), null, null, Owner.HelpPlaceArmy);
+				), null, null, Owner.HelpPlaceResources);
 			}
 		}
 		internal ZXHelp IronHelp() {
@@ -110,7 +110,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387304)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(total), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(total), ZXLevelState.GetCurrent().Iron, ZXLevelState.GetCurrent().GetResourcesStorage()), lines.ToString().Trim(
 					'\r',
 					'\n'
-				), null, null, Owner.HelpPlaceArmy);
+				), null, null, Owner.HelpPlaceResources);
 			}
 		}
 		internal ZXHelp OilHelp() {
@@ -159,7 +159,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 				return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387321)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(total), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(total), ZXLevelState.GetCurrent().Oil, ZXLevelState.GetCurrent().GetResourcesStorage()), lines.ToString().Trim(
 					'\r',
 					'\n'
-				), null, null, Owner.HelpPlaceArmy);
+				), null, null, Owner.HelpPlaceResources);
 			}
 		}
 		internal ZXHelp GoldHelp() {
@@ -243,7 +243,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 					StringTable.Lookup(-474387215) + GameComponentBase.LookupText(StringTable.Lookup(-474418054)),
 					-ZXLevelState.GetCurrent().ArmyFoodPenaltyCost
 				) : string.Empty
-			), Owner.HelpPlaceArmy);
+			), Owner.HelpPlaceResources);
 		}
 		internal ZXHelp FoodHelp() {
 			System.Text.StringBuilder lines = new System.Text.StringBuilder();
@@ -272,7 +272,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			}
 			// The header carries no number. The surplus, production and consumption come from the
 			// level state, not from the listed buildings.
-			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474418065)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474418175)), ZXLevelState.GetCurrent().GetFoodSurplus(), ZXLevelState.GetCurrent().GetFoodProduction(), ZXLevelState.GetCurrent().GetFoodConsumption()), lines.ToString().Trim('\r', '\n'), null, null, Owner.HelpPlaceArmy);
+			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474418065)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474418175)), ZXLevelState.GetCurrent().GetFoodSurplus(), ZXLevelState.GetCurrent().GetFoodProduction(), ZXLevelState.GetCurrent().GetFoodConsumption()), lines.ToString().Trim('\r', '\n'), null, null, Owner.HelpPlaceResources);
 		}
 		internal ZXHelp EnergyHelp() {
 			ZXEntityDefaultParams definition;
@@ -304,7 +304,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474418141)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474418175)), ZXLevelState.GetCurrent().GetEnergySurplus(), ZXLevelState.GetCurrent().GetEnergyProduction(), ZXLevelState.GetCurrent().GetEnergyConsumption()), lines.ToString().Trim(
 				'\r',
 				'\n'
-			), null, null, Owner.HelpPlaceArmy);
+			), null, null, Owner.HelpPlaceResources);
 		}
 		internal ZXHelp WorkersHelp() {
 			ZXEntityDefaultParams definition;
@@ -336,7 +336,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474371749)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417701)), ZXLevelState.GetCurrent().GetWorkersAvailable(), ZXLevelState.GetCurrent().GetWorkersTotal(), ZXLevelState.GetCurrent().GetWorkersInUse()), lines.ToString().Trim(
 				'\r',
 				'\n'
-			), null, null, Owner.HelpPlaceArmy);
+			), null, null, Owner.HelpPlaceResources);
 		}
 		internal ZXHelp ColonistsHelp() {
 			ZXEntityDefaultParams definition;
@@ -366,7 +366,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			}
 			// The headline count comes from the level state, so it can differ from the sum of the
 			// listed lines.
-			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474366448)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417713)), ZXLevelState.GetCurrent().GetColonists()), lines.ToString().Trim('\r', '\n'), null, null, Owner.HelpPlaceArmy);
+			return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474366448)), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417713)), ZXLevelState.GetCurrent().GetColonists()), lines.ToString().Trim('\r', '\n'), null, null, Owner.HelpPlaceResources);
 		}
 		internal void OnCancelTargetingButtonPressed(DXButton button) {
 			// Any click on this button drops a pending command.
@@ -585,7 +585,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			if (GroupIndex == 7) {
 				help.KeyboardCommand = ZXKeyboardCommand.SelectionGroup8;
 			}
-			help.Place = Owner.HelpPlaceResource;
+			help.Place = Owner.HelpPlaceGroups;
 			return help;
 		}
 	}

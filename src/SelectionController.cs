@@ -112,10 +112,10 @@ internal sealed partial class SelectionController : GameComponentBase
     internal ZXHelpPlace HelpPlaceMain = new ZXHelpPlace();
     ZXHelpPlace HelpPlaceSecondary = new ZXHelpPlace();
     ZXHelpPlace CategoryHelpPlace = new ZXHelpPlace();
-    ZXHelpPlace HelpPlaceArmy = new ZXHelpPlace();
-    ZXHelpPlace HelpPlaceBuild = new ZXHelpPlace();
-    ZXHelpPlace HelpPlaceUnit = new ZXHelpPlace();
-    ZXHelpPlace HelpPlaceResource = new ZXHelpPlace();
+    ZXHelpPlace HelpPlaceResources = new ZXHelpPlace();
+    ZXHelpPlace HelpPlaceMiniMap = new ZXHelpPlace();
+    ZXHelpPlace HelpPlaceClock = new ZXHelpPlace();
+    ZXHelpPlace HelpPlaceGroups = new ZXHelpPlace();
     ZXHelpPlace HelpPlaceExtra = new ZXHelpPlace();
 
     OMeter ProgressMeter;
