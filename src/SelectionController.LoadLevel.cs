@@ -275,7 +275,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         repairAllButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474418704), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageCatalogPartA.GetGalleryImage264482395242969138(), 0.6f);
         repairAllButton.Activated += d.OnRepairAllButtonPressed;
         repairAllButton.Help = new ZXDynamicHelp(d.BuildRepairHelp);
-        labelEnergy = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418709));
+        messageText = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418709));
         dayText = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418790));
         hourText = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418807));
         workersText = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418514));
@@ -387,8 +387,8 @@ internal sealed partial class SelectionController : GameComponentBase {
         siete.Image = null;
         TargetingPanel = (DXObject_ProjectClip)((DXObject)bottomPanel[StringTable.Lookup(-474427735)]);
         ZXButtonScreen.CreateScreenButton(TargetingPanel, StringTable.Lookup(-474427838), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += d.OnCancelTargetingButtonPressed;
-        panelTooltip = UiResources.CreateHighlightObject();
-        gridObject.IsometricMiddle.AddObject(panelTooltip);
+        targetIndicator = UiResources.CreateHighlightObject();
+        gridObject.IsometricMiddle.AddObject(targetIndicator);
         // The fog and energy overlays draw the minimap's fog and energy layers directly, so the
         // minimap must be created first.
         fogOverlay = new DXObject(StringTable.Lookup(-474427828), miniMap.ImageLayerFog) {

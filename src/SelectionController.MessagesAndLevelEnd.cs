@@ -118,18 +118,18 @@ internal sealed partial class SelectionController : GameComponentBase {
 
         // In demo mode no marker is drawn.
         if (!GameMain.isDemoOverride) {
-            ((DXObject)this.panelTooltip).Center = a;
+            ((DXObject)this.targetIndicator).Center = a;
 
-            this.panelTooltip.StartScript(0, false, 2f, false, 0);
+            this.targetIndicator.StartScript(0, false, 2f, false, 0);
 
             // Colours other than green and red keep the hue of the last marker.
             if (b == ZXCommandTargetIndicatorColor.Green) {
-                ((DXObject)this.panelTooltip).ColorHue = Color.LimeGreen;
+                ((DXObject)this.targetIndicator).ColorHue = Color.LimeGreen;
             } else if (b == ZXCommandTargetIndicatorColor.Red) {
-                ((DXObject)this.panelTooltip).ColorHue = Color.Red;
+                ((DXObject)this.targetIndicator).ColorHue = Color.Red;
             }
 
-            ((DXObject)this.panelTooltip).ScalingXY = c;
+            ((DXObject)this.targetIndicator).ScalingXY = c;
         }
     }
     public void IssueCommandToSelected(ZXCommand a, PointF b) {
@@ -145,19 +145,19 @@ internal sealed partial class SelectionController : GameComponentBase {
 
         // Asking for the same text while it is already showing does nothing, so the fade is not
         // restarted every frame.
-        if (this.labelEnergy.Text == a && ((DXObject)this.labelEnergy).Visible && ((DXObject)this.labelEnergy).Opacity > 0f) {
+        if (this.messageText.Text == a && ((DXObject)this.messageText).Visible && ((DXObject)this.messageText).Opacity > 0f) {
             return;
         }
 
-        ((DXObject)this.labelEnergy).Visible = true;
-        ((DXObject)this.labelEnergy).ColorHue = b;
-        ((DXObject)this.labelEnergy).Animation.Clips.Clear();
-        this.labelEnergy.Text = a;
-        this.labelEnergy.TextRenderer.ColorBackground = null;
+        ((DXObject)this.messageText).Visible = true;
+        ((DXObject)this.messageText).ColorHue = b;
+        ((DXObject)this.messageText).Animation.Clips.Clear();
+        this.messageText.Text = a;
+        this.messageText.TextRenderer.ColorBackground = null;
 
         // The background frame is built once, on first use, and reused afterwards; any existing
         // child counts as the frame.
-        if (((DXObject)this.labelEnergy).Children.Count() == 0) {
+        if (((DXObject)this.messageText).Children.Count() == 0) {
             DXSmartFrame d = new DXSmartFrame(ImageCatalog.ImageGroupTwo2.GetImage5947445704165372801());
             ((DXObject)d).State.Anchors = DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom;
 
@@ -165,9 +165,9 @@ internal sealed partial class SelectionController : GameComponentBase {
             ((DXObject)d).State.SetCurrentAreaForAnchorChilds();
 
             ((DXObject)d).Opacity = 0.7f;
-            ((DXObject)d).Size = ((DXObject)this.labelEnergy).Size;
+            ((DXObject)d).Size = ((DXObject)this.messageText).Size;
 
-            ((DXObject)this.labelEnergy).AddObject(d);
+            ((DXObject)this.messageText).AddObject(d);
 
             ((DXObject)d).DrawBeforeParent = true;
         }
@@ -176,13 +176,13 @@ internal sealed partial class SelectionController : GameComponentBase {
         // up until HideMessage.
         if (c <= 0) {
             // Instant
-            ((DXObject)this.labelEnergy).Opacity = 1;
+            ((DXObject)this.messageText).Opacity = 1;
             return;
         }
 
         // Fade in over 100 ms, hold for c ms, then fade out by reversing the first step; c = 3000
         // gives 100 + 3000 + 100 ms in all.
-        DXClip e = ((DXObject)this.labelEnergy).Animation.NewClip(false, false);
+        DXClip e = ((DXObject)this.messageText).Animation.NewClip(false, false);
         e.NewTransition(100).RangeOpacity = new DXRange<float?>(0, 1);
         e.NewTransition(c);
 
@@ -193,7 +193,7 @@ internal sealed partial class SelectionController : GameComponentBase {
             return;
         }
 
-        ((DXObject)this.labelEnergy).Visible = false;
+        ((DXObject)this.messageText).Visible = false;
     }
 
     /// <summary>

@@ -65,7 +65,7 @@ internal sealed partial class SelectionController : GameComponentBase
     DXObject fogOverlay;
     DXObject energyMapOverlay;
     DXObject debugOverlay;
-    DXTextObject labelEnergy;
+    DXTextObject messageText;
     DXTextObject dayText;
     DXTextObject hourText;
 
@@ -102,7 +102,7 @@ internal sealed partial class SelectionController : GameComponentBase
     OMessageQueue messageQueue;
     OMessageQueue alertQueue;
 
-    DXObject_ProjectClip panelTooltip;
+    DXObject_ProjectClip targetIndicator;
     DXObject_ProjectClip SelectionInfoPanel;
 
     ZXControlCommandsManager commandsManager;
