@@ -304,16 +304,16 @@ internal sealed partial class SelectionController : GameComponentBase
 
     public void RefreshMinimap()
     {
-        if (portraitImage != null)
+        if (minimapImage != null)
         {
-            portraitImage.Dispose();
-            portraitImage = null;
+            minimapImage.Dispose();
+            minimapImage = null;
         }
-        portraitImage = RenderMinimapImage();
-        if (portraitImage == null)
+        minimapImage = RenderMinimapImage();
+        if (minimapImage == null)
             DXGame.Current.InvokeOnStartFrame(RefreshMinimap);
         else
-            renderSignal.Set();
+            minimapRendered.Set();
     }
 
     public DXImage RenderMinimapImage()
@@ -346,7 +346,7 @@ internal sealed partial class SelectionController : GameComponentBase
             {
                 DXLog.Write(StringTable.Lookup(-474427973), ex, StringTable.Lookup(-474427973), StringTable.Lookup(-474417822), 2046);
                 image = null;
-                this.gridWidth++;
+                this.minimapRenderFailures++;
             }
         backgroundSceneObject.RemoveFromParent();
         if (image != null)

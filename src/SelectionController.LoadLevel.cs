@@ -59,7 +59,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         DXGame.Current.InvokeOnStartFrame(d.RefreshMinimapImage);
         // This blocks the loading thread until the start-frame callback queued just above has run
         // and signalled. If the game loop is not advancing frames, the wait never returns.
-        renderSignal.WaitOne();
+        minimapRendered.WaitOne();
       }
       // If the saved state belongs to another mission, this is a fresh start and the level state
       // is seeded from the level itself. Otherwise saved entities are restored on top of the
@@ -370,7 +370,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         oilPanel[StringTable.Lookup(-474367480)].Tag = oilPanel.Tag;
         DXIsometricGridObject.Current.GridVisible = false;
         miniMap = new OMiniMap();
-        miniMap.SetLevel(level, portraitImage);
+        miniMap.SetLevel(level, minimapImage);
         bottomPanel.ChangeObjectBy(StringTable.Lookup(-474427685), miniMap);
         gridObject.AddObject(bottomPanel);
         cellAreaCursor = new OCellAreaCursor();

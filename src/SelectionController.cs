@@ -70,7 +70,7 @@ internal sealed partial class SelectionController : GameComponentBase
     DXTextObject hourText;
 
     DXObject_ProjectClip levelEventPanel;
-    DXImage portraitImage;
+    DXImage minimapImage;
 
     DXObject mapLimitLeft;
     DXObject mapLimitRight;
@@ -142,10 +142,10 @@ internal sealed partial class SelectionController : GameComponentBase
     bool buildingModeActive = false;
     #endregion
 
-    AutoResetEvent renderSignal = new AutoResetEvent(false);
+    AutoResetEvent minimapRendered = new AutoResetEvent(false);
 
     bool[,] occupiedCells;
-    int gridWidth;
+    int minimapRenderFailures;
     int gridHeight;
     Rectangle scanRect;
 
