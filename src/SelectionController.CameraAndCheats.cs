@@ -32,12 +32,12 @@ sealed partial class SelectionController : GameComponentBase
 		if (isDataLoaded)
 		{
 			// Fraction of the 6000 ms intro that has passed, clamped to 0..1; for example, 3000 ms
-			// after activeCount gives 0.5.
-			pulseTime = DXMath.Limit(0, (DXScene.Current.VirtualTimeInt - activeCount) / 6000f, 1);
+			// after introStartTime gives 0.5.
+			introProgress = DXMath.Limit(0, (DXScene.Current.VirtualTimeInt - introStartTime) / 6000f, 1);
 			// Runs on the first intro frame only. It starts the blur fade, pushes the bottom panel
 			// down by 300 units, fixes the target bounds, and pauses the game with input off until
 			// the intro ends.
-			if (pulseTime == 0)
+			if (introProgress == 0)
 			{
 				blurAnimation = new DXAnimation();
 				blurAnimation
@@ -46,18 +46,18 @@ sealed partial class SelectionController : GameComponentBase
 					.RangeBlur = new DXRange<float?>(0.02f, 0f);
 
 				bottomPanel.Y = bottomPanel.Y + DXScene.Unit * 300;
-				cameraBounds = Scene.CameraArea;
+				introFinalArea = Scene.CameraArea;
 				// Tactic missions end the intro on a view 0.6 times the size of the full camera
 				// area.
 				if (ZXMission.Current()?.MissionType == ZXMissionType.Tactic)
-					cameraBounds = cameraBounds.Scale(0.6f, true);
+					introFinalArea = introFinalArea.Scale(0.6f, true);
 
 				DXGame.Current.Paused = true;
 				DXGame.Current.InputEnabled = false;
 			}
 			// The square root eases the zoom out of the start. At 0.25 of the time the camera is
 			// already halfway to the target.
-			pulseTime = (float)Math.Pow(pulseTime, 0.5);
+			introProgress = (float)Math.Pow(introProgress, 0.5);
 			var Limit_ZoomInicial = 5f;
 			// Larger maps start from a wider view. Maps of 256 or more cells start at 5x the
 			// target bounds, 128 or more at 2.5x, and smaller maps at 1.5x.
@@ -68,13 +68,13 @@ sealed partial class SelectionController : GameComponentBase
 			else
 				Limit_ZoomInicial = 1.5f;
 			CameraArea = DXHelper_Interpolator.Interpolate(
-				cameraBounds.Scale(Limit_ZoomInicial, true),
-				cameraBounds, pulseTime);
+				introFinalArea.Scale(Limit_ZoomInicial, true),
+				introFinalArea, introProgress);
 			ConstrainCameraArea(CameraArea);
 			// The intro is over: clear the blur, leave intro mode, and slide the bottom panel back
 			// up by the same 300 units. OnLevelStartAnimationEnded then runs when that slide
 			// finishes.
-			if (pulseTime >= 1)
+			if (introProgress >= 1)
 			{
 				Scene.RootObject.Blur = 0;
 				isDataLoaded = false;
@@ -224,12 +224,12 @@ sealed partial class SelectionController : GameComponentBase
                         if (ZXMission.Current()?.MissionType == ZXMissionType.Tactic)
                             MaxZoom_Increase = MaxZoom_Increase * 0.6f;
                     }
-				// cameraRotation only builds up while the zoom is running free; it resets as soon
+				// zoomSpeed only builds up while the zoom is running free; it resets as soon
 				// as a limit stops the zoom.
 				if (HardZoom == zoomFactor)
-					cameraRotation = cameraRotation + 0.3f;
+					zoomSpeed = zoomSpeed + 0.3f;
 				else
-					cameraRotation = 0;
+					zoomSpeed = 0;
 
 				if (zoomFactor > 1)
 				{
@@ -244,7 +244,7 @@ sealed partial class SelectionController : GameComponentBase
 			}
 			else
 			{
-				cameraRotation = 0;
+				zoomSpeed = 0;
 			}
 		}
 
@@ -258,12 +258,12 @@ sealed partial class SelectionController : GameComponentBase
 		// centre.
 		if (!InnerArea.Contains(CameraArea.GetCenter()))
 			CameraArea = CameraArea.SetCenter(Scene.RootObject.InnerCenter);
-		// Screen shake is a horizontal sine offset. Its size is 0.1 of minimapScale, which drops
+		// Screen shake is a horizontal sine offset. Its size is 0.1 of shakePower, which drops
 		// by 0.03/FrameSpeed each frame until it reaches 0.
-		if (minimapScale > 0)
+		if (shakePower > 0)
 		{
-			CameraArea.X += minimapScale * 0.1f * DXMath.Sin((int)((Scene.Render_Iteration * 100f / Scene.FrameSpeed)));
-			minimapScale = Math.Max(0, minimapScale - 0.03f / Scene.FrameSpeed);
+			CameraArea.X += shakePower * 0.1f * DXMath.Sin((int)((Scene.Render_Iteration * 100f / Scene.FrameSpeed)));
+			shakePower = Math.Max(0, shakePower - 0.03f / Scene.FrameSpeed);
 		}
 		// Constraining happens last so that panning, zoom and shake can never leave the view
 		// outside the playing area.
@@ -312,7 +312,7 @@ sealed partial class SelectionController : GameComponentBase
 		if (Zoom > 40)
 			Max_ *= (1 - (Zoom - 40f) / 40f);
 		// A new shake does not add to a running one; only the strongest one is kept.
-		minimapScale = Math.Max(minimapScale, Max_);
+		shakePower = Math.Max(shakePower, Max_);
 	}
 
 	internal Point? PickCellNearPoint(Point p, ZXBodyMask Mask)

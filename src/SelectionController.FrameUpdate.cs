@@ -154,18 +154,18 @@ internal sealed partial class SelectionController : GameComponentBase
 			HelpPlaceGroups.Width = DXScene.ScreenVirtualUnit * 240f;
 			if (GameMain.isDemoOverride)
 			{
-				buildingBounds.Y = 0.05f;
-				buildingBounds.Height = 0.9f;
-				DXGame.Current.CameraScaleFactorClipping = buildingBounds;
+				cameraClipWithGui.Y = 0.05f;
+				cameraClipWithGui.Height = 0.9f;
+				DXGame.Current.CameraScaleFactorClipping = cameraClipWithGui;
 			}
 			else if (bottomPanel.Visible && 9 * DXScene.ScreenArea.Width <= 16 * DXScene.ScreenArea.Height)
 			{
-				buildingBounds.Y = 0f;
+				cameraClipWithGui.Y = 0f;
 				// Fraction of the screen height left for the camera once 70% of the bottom panel's
 				// height is taken off, as a share of the virtual screen height. Example: a panel
 				// 200 units high on a 1000-unit screen gives 1 - 0.7 * 200 / 1000 = 0.86.
-				buildingBounds.Height = 1f - 0.7f * dXObject.Height / (DXScene.ScreenVirtualSize.Height * DXScene.ScreenVirtualUnit);
-				DXGame.Current.CameraScaleFactorClipping = buildingBounds;
+				cameraClipWithGui.Height = 1f - 0.7f * dXObject.Height / (DXScene.ScreenVirtualSize.Height * DXScene.ScreenVirtualUnit);
+				DXGame.Current.CameraScaleFactorClipping = cameraClipWithGui;
 			}
 			else
 			{

@@ -106,7 +106,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
             isDataLoaded = true;
             GameMain.GetInstance().PushWaitCursor();
-            activeCount = DXScene.Current.VirtualTimeInt;
+            introStartTime = DXScene.Current.VirtualTimeInt;
         }
         RebuildUnitPanel();
         Enabled = true;

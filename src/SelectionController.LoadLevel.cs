@@ -22,7 +22,7 @@ internal sealed partial class SelectionController : GameComponentBase {
     CCommandable.availableCommandsDictionary.Clear();
     Game.Paused = true;
     LastReminderTime = 0;
-    minimapScale = 0f;
+    shakePower = 0f;
     ShowDebugInfo = false;
     activeLevelEvent = null;
     // Entities with ID 0 are removed before anything else reads the entity list.

@@ -151,16 +151,16 @@ internal sealed partial class SelectionController : GameComponentBase
 
     public int LastReminderTime;
 
-    float cameraRotation;
+    float zoomSpeed;
 
     RectangleF defaultCameraClip = new RectangleF(0f, 0f, 1f, 1f);
-    RectangleF buildingBounds = new RectangleF(0f, 0f, 1f, 0.8f);
+    RectangleF cameraClipWithGui = new RectangleF(0f, 0f, 1f, 0.8f);
 
     float hudScale = 1f;
 
-    RectangleF cameraBounds;
+    RectangleF introFinalArea;
     bool cameraSuspended;
-    float minimapScale;
+    float shakePower;
     public double elapsedTime;
 
     int hoveredIndex = -1;
@@ -183,8 +183,8 @@ internal sealed partial class SelectionController : GameComponentBase
     private static DXAnimation blurAnimation = null;
 
     private static bool isDataLoaded = false;
-    private static int activeCount = 0;
-    private static float pulseTime = 0f;
+    private static int introStartTime = 0;
+    private static float introProgress = 0f;
 
     /// <summary>
     /// Shared, pre-sized buffer for selections. It is static, so every instance uses the same list.
