@@ -338,7 +338,7 @@ sealed partial class SelectionController : GameComponentBase
 		if (!GameMain.IsSuspended())
 			return true;
 
-		if (!DXWorldGrid.ExistCell(SpawnPoint))
+		if (!DXWorldGrid.ExistCell(cursorCell))
 			return true;
 
 		if (GameMain.GetInstance().Cursor != UiResources.CursorMap[ZXTypeOfCursor.Normal])
@@ -362,10 +362,10 @@ sealed partial class SelectionController : GameComponentBase
 					{
 						// Grid-aligned objects are never stacked on a cell that already holds the
 						// same template.
-						if (DXWorldGrid.IsAnyEntityOfTemplateAtCell(SpawnPoint, FromEntity.Template))
+						if (DXWorldGrid.IsAnyEntityOfTemplateAtCell(cursorCell, FromEntity.Template))
 							return false;
 						Instance = FromEntity.Template.CreateInstance();
-						Instance.Cell = SpawnPoint;
+						Instance.Cell = cursorCell;
 						// Templates with an even width above 1 are moved by half a cell so they
 						// sit centred on the cell grid.
 						if (Instance.Template.Width > 1 && ((int)Instance.Template.Width) % 2 == 0)
@@ -373,7 +373,7 @@ sealed partial class SelectionController : GameComponentBase
 					}
 					else
 					{
-						if (NCreateEntity == 1 && DXWorldGrid.IsAnyEntityOfTemplateAtCell(SpawnPoint, FromEntity.Template))
+						if (NCreateEntity == 1 && DXWorldGrid.IsAnyEntityOfTemplateAtCell(cursorCell, FromEntity.Template))
 							return false;
 						Instance = FromEntity.Template.CreateInstance();
 						// A single copy goes exactly under the cursor. Several copies are spread
@@ -381,7 +381,7 @@ sealed partial class SelectionController : GameComponentBase
 						if (NCreateEntity == 1)
 							Instance.Position = cursorWorldPosition;
 						else
-							Instance.Position = DXWorldGrid.AreaFromCell(SpawnPoint).GetRandomPoint(0);
+							Instance.Position = DXWorldGrid.AreaFromCell(cursorCell).GetRandomPoint(0);
 						Instance.Angle = 45;
 					}
 
@@ -406,10 +406,10 @@ sealed partial class SelectionController : GameComponentBase
 		if (DXMouseState.Current.LeftButtonPressed &&
 			DXInputState.Current.IsKeyPressed(DXKeys.D9))
 		{
-			if (Game.Entities.Any((a) => a.Template == TemplateCatalog.TemplateGroup07.GetTemplate07002() && a.Cell == SpawnPoint))
+			if (Game.Entities.Any((a) => a.Template == TemplateCatalog.TemplateGroup07.GetTemplate07002() && a.Cell == cursorCell))
 				return false;
 			Entity = TemplateCatalog.TemplateGroup07.GetTemplate07002().CreateInstance();
-			Entity.Position = DXWorldGrid.PointFromCell_Center(SpawnPoint);
+			Entity.Position = DXWorldGrid.PointFromCell_Center(cursorCell);
 			Entity.AddComponent<CSalvable>();
 			Entity.AddToScene();
 			return false;
@@ -418,7 +418,7 @@ sealed partial class SelectionController : GameComponentBase
 			DXInputState.Current.IsKeyPressed(DXKeys.NumPad4))
 		{
 			Entity = TemplateCatalog.TemplateGroup06.GetTemplate06007().CreateInstance();
-			Entity.Position = DXWorldGrid.PointFromCell_Center(SpawnPoint);
+			Entity.Position = DXWorldGrid.PointFromCell_Center(cursorCell);
 			Entity.AddToScene();
 			return false;
 		}
@@ -434,10 +434,10 @@ sealed partial class SelectionController : GameComponentBase
 				var TTemplate = DXLinq.RandomElement(ListEntities);
 				if (TTemplate.ForceAlignToGrid)
 				{
-					if (DXWorldGrid.IsAnyEntityOfTemplateAtCell(SpawnPoint, TTemplate))
+					if (DXWorldGrid.IsAnyEntityOfTemplateAtCell(cursorCell, TTemplate))
 						return false;
 					Instance2 = TTemplate.CreateInstance();
-					Instance2.Cell = SpawnPoint;
+					Instance2.Cell = cursorCell;
 				}
 				else
 				{
@@ -448,7 +448,7 @@ sealed partial class SelectionController : GameComponentBase
 					if (NCreateEntity == 1)
 						Instance2.Position = cursorWorldPosition;
 					else
-						Instance2.Position = DXWorldGrid.AreaFromCell(SpawnPoint).GetRandomPoint(0);
+						Instance2.Position = DXWorldGrid.AreaFromCell(cursorCell).GetRandomPoint(0);
 					Instance2.Angle = 45;
 				}
 				Instance2.AddToScene();
@@ -536,21 +536,21 @@ sealed partial class SelectionController : GameComponentBase
 				var TTemplate = DXRandom.Global.ChooseValueWithWeights(Objetos);
 				if (TTemplate.ForceAlignToGrid)
 				{
-					if (DXWorldGrid.IsAnyEntityOfTemplateAtCell(SpawnPoint, TTemplate))
+					if (DXWorldGrid.IsAnyEntityOfTemplateAtCell(cursorCell, TTemplate))
 						return false;
 					Instance2 = TTemplate.CreateInstance();
-					Instance2.Cell = SpawnPoint;
+					Instance2.Cell = cursorCell;
 				}
 				else
 				{
-					if (NCreateEntity == 1 && DXWorldGrid.IsAnyEntityOfTemplateAtCell(SpawnPoint, TTemplate))
+					if (NCreateEntity == 1 && DXWorldGrid.IsAnyEntityOfTemplateAtCell(cursorCell, TTemplate))
 						return false;
 
 					Instance2 = TTemplate.CreateInstance();
 					if (NCreateEntity == 1)
 						Instance2.Position = cursorWorldPosition;
 					else
-						Instance2.Position = DXWorldGrid.AreaFromCell(SpawnPoint).GetRandomPoint(0);
+						Instance2.Position = DXWorldGrid.AreaFromCell(cursorCell).GetRandomPoint(0);
 					if (NCreateEntity > 0)
 						Instance2.Position = Instance2.Position.GetRandom(2.5f);
 					Instance2.Angle = 45;
@@ -584,7 +584,7 @@ sealed partial class SelectionController : GameComponentBase
 			if (Game.Entities.Any((a) => a.Template == TemplateCatalog.TemplateGroup15.GetTemplate15035() && a.Position.InRange(cursorWorldPosition, 0.1f)))
 				return false;
 			Entity = TemplateCatalog.TemplateGroup15.GetTemplate15035().CreateInstance();
-			Entity.Cell = SpawnPoint;
+			Entity.Cell = cursorCell;
 			Entity.AddToScene();
 			return false;
 		}
@@ -613,7 +613,7 @@ sealed partial class SelectionController : GameComponentBase
 		}
 		string Text = null;
 		var ZXEntity = hoveredEntity as ZXEntity;
-		if (DXInputState.Current.IsKeyPressed(DXKeys.H) && DXWorldGrid.ExistCell(SpawnPoint))
+		if (DXInputState.Current.IsKeyPressed(DXKeys.H) && DXWorldGrid.ExistCell(cursorCell))
 		{
 			if (ZXEntity != null)
 			{
@@ -626,16 +626,16 @@ sealed partial class SelectionController : GameComponentBase
 
 				Text += "\r\n";
 			}
-			Text = Text + "Cell:" + SpawnPoint.X.ToString("000") + ", " + SpawnPoint.Y.ToString("000") + "\r\n";
+			Text = Text + "Cell:" + cursorCell.X.ToString("000") + ", " + cursorCell.Y.ToString("000") + "\r\n";
 
-			Text = Text + "Grid: " + TerrainResourceMap.GetCurrent()[SpawnPoint.X, SpawnPoint.Y].ToString();
-			Text += ", NCELLS :" + (ZXLevelState.GetCurrent().GetActivityAt(SpawnPoint.X, SpawnPoint.Y));
+			Text = Text + "Grid: " + TerrainResourceMap.GetCurrent()[cursorCell.X, cursorCell.Y].ToString();
+			Text += ", NCELLS :" + (ZXLevelState.GetCurrent().GetActivityAt(cursorCell.X, cursorCell.Y));
 
-			Text = Text + "\r\nVisibV: " + DXWorldGrid.VisibleCells[SpawnPoint.X, SpawnPoint.Y].ToString();
+			Text = Text + "\r\nVisibV: " + DXWorldGrid.VisibleCells[cursorCell.X, cursorCell.Y].ToString();
 
-			Text = Text + "\r\nGridM: " + ((ZXBlockMask)DXWorldGrid.Grid[SpawnPoint.X, SpawnPoint.Y]).GetFlagsActivated().ToFullString(
+			Text = Text + "\r\nGridM: " + ((ZXBlockMask)DXWorldGrid.Grid[cursorCell.X, cursorCell.Y]).GetFlagsActivated().ToFullString(
 				 " ", "", "");
-			Text = Text + "\r\nPlayArea: " + DXWorldGrid.IsCellOnPlayableArea(SpawnPoint).ToString();
+			Text = Text + "\r\nPlayArea: " + DXWorldGrid.IsCellOnPlayableArea(cursorCell).ToString();
 			if (hoveredEntity?.Body != null)
 			{
 				Text = Text + "\r\nCategory:" + ((ZXBodyMask)ZXEntity.BodyCategoryMask).ToString();
@@ -664,7 +664,7 @@ sealed partial class SelectionController : GameComponentBase
 				if (ZXEntity != null)
 					debugText.Center = hoveredEntity.SceneObject.Center;
 				else
-					debugText.Center = DXWorldGrid.ScenePointFromWorldCell(SpawnPoint);
+					debugText.Center = DXWorldGrid.ScenePointFromWorldCell(cursorCell);
 				debugText.Center = DXScene.Current.CameraCenter;
 			}
 			if (debugText.Scene == null)

@@ -50,9 +50,9 @@ internal sealed partial class SelectionController : GameComponentBase
 
     private int DistanceFromCursor(ZX.Components.CSelectable a)
     {
-        // Uses the fast distance between the entity's cell and SpawnPoint, suited to ordering and
+        // Uses the fast distance between the entity's cell and cursorCell, suited to ordering and
         // not to exact measures.
-        return DXVision.DXExtensions_Point.DistanceFast(a.Entity.Cell, SpawnPoint);
+        return DXVision.DXExtensions_Point.DistanceFast(a.Entity.Cell, cursorCell);
     }
 
     private void EndLevelAsLost()

@@ -180,13 +180,13 @@ internal sealed partial class SelectionController : GameComponentBase
 			ZXMapTheme.CurrentTheme().ApplyFadedLook(energyMapOverlay);
 			lastMousePoint = DXHelper_Mouse.ViewerPosition;
 			cursorWorldPosition = gridObject.IsometricBottom.PixelPointToObjectPoint(lastMousePoint, false);
-			SpawnPoint = DXWorldGrid.CellFromPoint(cursorWorldPosition);
+			cursorCell = DXWorldGrid.CellFromPoint(cursorWorldPosition);
 			hoveredEntity = null;
 			if (IsMouseOverGui())
 			{
 				hoveredEntity = null;
 			}
-			else if (!FogOfWarSystem.Current.IsRevealed(SpawnPoint) && !FogOfWarSystem.Current.IsRevealed(SpawnPoint.Add(-1, 0)) && !FogOfWarSystem.Current.IsRevealed(SpawnPoint.Add(0, -1)) && !FogOfWarSystem.Current.IsRevealed(SpawnPoint.Add(1, 0)) && !FogOfWarSystem.Current.IsRevealed(SpawnPoint.Add(0, 1)))
+			else if (!FogOfWarSystem.Current.IsRevealed(cursorCell) && !FogOfWarSystem.Current.IsRevealed(cursorCell.Add(-1, 0)) && !FogOfWarSystem.Current.IsRevealed(cursorCell.Add(0, -1)) && !FogOfWarSystem.Current.IsRevealed(cursorCell.Add(1, 0)) && !FogOfWarSystem.Current.IsRevealed(cursorCell.Add(0, 1)))
 			{
 				hoveredEntity = null;
 			}
@@ -254,13 +254,13 @@ internal sealed partial class SelectionController : GameComponentBase
 					entityFilter.Target = CSelectable.GetFirstSelectedEntity();
 					// While attacking with a selection, candidates pass the filter built for the
 					// selected target; otherwise only units under the pointer count.
-					hoveredEntity = ((activeCommand is Attack && entityFilter.Target != null) ? DXWorldGrid.EntitiesAtCellArea(new Rectangle(SpawnPoint.X - 1, SpawnPoint.Y - 1, 3, 3), 1024u).Where(entityFilter.IsSelectableAtCursor).OrderByDescending((DXEntity a) => a.Position.X + a.Position.Y)
-						.FirstOrDefault() : DXWorldGrid.EntitiesAtCellArea(new Rectangle(SpawnPoint.X - 1, SpawnPoint.Y - 1, 3, 3), 1024u).Where(IsUnitUnderPointer).OrderByDescending((DXEntity a) => a.Position.X + a.Position.Y)
+					hoveredEntity = ((activeCommand is Attack && entityFilter.Target != null) ? DXWorldGrid.EntitiesAtCellArea(new Rectangle(cursorCell.X - 1, cursorCell.Y - 1, 3, 3), 1024u).Where(entityFilter.IsSelectableAtCursor).OrderByDescending((DXEntity a) => a.Position.X + a.Position.Y)
+						.FirstOrDefault() : DXWorldGrid.EntitiesAtCellArea(new Rectangle(cursorCell.X - 1, cursorCell.Y - 1, 3, 3), 1024u).Where(IsUnitUnderPointer).OrderByDescending((DXEntity a) => a.Position.X + a.Position.Y)
 						.FirstOrDefault());
 				}
 				// A unit in a revealed but not currently visible cell is not hovered, so units
 				// hidden in fog are not shown.
-				if (hoveredEntity is Unit && !FogOfWarSystem.Current.IsVisible(SpawnPoint))
+				if (hoveredEntity is Unit && !FogOfWarSystem.Current.IsVisible(cursorCell))
 				{
 					hoveredEntity = null;
 				}
@@ -313,8 +313,8 @@ internal sealed partial class SelectionController : GameComponentBase
 					{
 						// The command's entity is moved to the pointer cell before attaching the
 						// footprint, so the placement error checked next describes that cell.
-						zXEntity2.Cell = SpawnPoint;
-						cellAreaCursor.Attach(zXEntity2, SpawnPoint);
+						zXEntity2.Cell = cursorCell;
+						cellAreaCursor.Attach(zXEntity2, cursorCell);
 						if (ZXEntity.PlacementError != null)
 						{
 							ShowMessage(ZXEntity.PlacementError, Color.Salmon, 0);
@@ -420,7 +420,7 @@ internal sealed partial class SelectionController : GameComponentBase
 				}
 				areaSelector.Visible = !GameMain.isDemoOverride;
 			}
-			if (isHelpVisible)
+			if (selectionChanged)
 			{
 				RefreshSelection();
 			}

@@ -123,7 +123,7 @@ internal sealed partial class SelectionController : GameComponentBase
         if (commandQueue != null && commandsManager != null && commandsManager.TryHandleKey(key) == true)
         {
             if (key == DXKeys.Escape)
-                elapsedTime = DXHelper_Environment.Ticks;
+                lastEscapeHandledTicks = DXHelper_Environment.Ticks;
             return true;
         }
 
@@ -137,7 +137,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
         // Escape on key up opens the pause menu only if 500 ticks have passed since a command
         // consumed Escape on key down, so cancelling a command does not also open the menu.
-        if (key == DXKeys.Escape && DXHelper_Environment.Ticks >= elapsedTime + 500d)
+        if (key == DXKeys.Escape && DXHelper_Environment.Ticks >= lastEscapeHandledTicks + 500d)
         {
             ShowPauseMenu();
             return true;
@@ -266,7 +266,7 @@ internal sealed partial class SelectionController : GameComponentBase
                     }
                     else if (key == DXKeys.Back && DXInputState.Current.IsKeyPressed(DXKeys.Control) == true)
                     {
-                        ZXLevelState.GetCurrent().SpawnZombiesOutOfView(SpawnPoint, 10000000);
+                        ZXLevelState.GetCurrent().SpawnZombiesOutOfView(cursorCell, 10000000);
                     }
                 }
             }
@@ -568,11 +568,11 @@ internal sealed partial class SelectionController : GameComponentBase
 
             // Pressing the same group key again within 500 virtual time units turns the selection
             // into a camera jump.
-            if (lastGroupIndex == index && Math.Abs(hoveredIndex - DXScene.Current.VirtualTimeInt) < 500)
+            if (lastGroupIndex == index && Math.Abs(lastGroupSelectTime - DXScene.Current.VirtualTimeInt) < 500)
                 move = true;
 
             lastGroupIndex = index;
-            hoveredIndex = DXScene.Current.VirtualTimeInt;
+            lastGroupSelectTime = DXScene.Current.VirtualTimeInt;
 
             CSelectable.ClearAllSelections();
             PointF center = new PointF();

@@ -447,7 +447,7 @@ internal sealed partial class SelectionController : GameComponentBase
         int rows = level.NCells / 8;
         for (int row = 0; row < rows; row++)
         {
-            scanRect.X = pendingCount * 8;
+            scanRect.X = bodyMaskColumn * 8;
             scanRect.Y = row * 8;
             scanRect.Width = 8;
             scanRect.Height = 8;
@@ -459,9 +459,9 @@ internal sealed partial class SelectionController : GameComponentBase
                 if (DXWorldGrid.ExistCell(entity.Cell) && entity.SceneObject != null && DXWorldGrid.IsCellOnPlayableArea(entity.Cell))
                     mask = (ZXBodyMask)((uint)mask | entities[i].BodyCategoryMask);
             }
-            BodyMasks[pendingCount, row] = mask;
+            BodyMasks[bodyMaskColumn, row] = mask;
         }
-        pendingCount = (pendingCount + 1) % rows;
+        bodyMaskColumn = (bodyMaskColumn + 1) % rows;
         ZXLevelState.GetCurrent().UpdateState();
         if (!ProcessLevelEvents())
             return;

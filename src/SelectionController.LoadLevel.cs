@@ -117,7 +117,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         // side times side and not just one side.
         Array.Clear(BodyMasks, 0, (a.NCells / 8) * (a.NCells / 8));
       }
-      pendingCount = 0;
+      bodyMaskColumn = 0;
       DXSystem.Get<FogOfWarSystem>().Initialize();
       DXSystem.Get<SoundManager>().SetLevelAmbience(a);
       // This is a constant width of 12. It is shared by the four edge strips and by the half-width
@@ -209,8 +209,8 @@ internal sealed partial class SelectionController : GameComponentBase {
           MarkSelectionChanged();
           GetInstance().PlaySelectedSound();
         };
-        gridObject.MouseDoubleClick += HandleLeftDownSelect;
-        gridObject.MouseMove += CancelBuildOnRightClick;
+        gridObject.MouseDoubleClick += HandleDoubleClickSelect;
+        gridObject.MouseMove += IssueBuildCommandOnMouseMove;
         var levelScreenRatio = ClipCatalog.ClipGroup10.GetClip41();
         DXHelper_Rectangle.FitInsideWithoutDeformation(new RectangleF(default(PointF), levelScreenRatio.Size), DXScene.ScreenVirtualArea);
         bottomPanel = levelScreenRatio.GetDXObject(DXScene.ScreenVirtualRatio);

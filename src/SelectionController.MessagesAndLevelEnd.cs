@@ -705,7 +705,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         this.PlaySelectedSound();
     }
     private bool IsTemplateOnCell(DXEntityTemplate a) {
-        return DXWorldGrid.IsAnyEntityOfTemplateAtCell(SpawnPoint, a);
+        return DXWorldGrid.IsAnyEntityOfTemplateAtCell(cursorCell, a);
     }
 
     private bool IsReferenceEntity(DXEntity a) {

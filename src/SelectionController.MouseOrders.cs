@@ -316,10 +316,10 @@ internal sealed partial class SelectionController : GameComponentBase
         }
     }
 
-    private void CancelBuildOnRightClick(DXObject a)
+    private void IssueBuildCommandOnMouseMove(DXObject a)
     {
-        // Right-click during building placement or bonus creation goes through the normal target
-        // path rather than cancelling.
+        // Moving the mouse while a build, bonus creation or contract command is pending goes
+        // through the normal target path, so holding the left button on the map keeps issuing it.
         if (this.activeCommand is Build || this.activeCommand is EntityBonusCreation || this.activeCommand is ContractEmpireResource)
         {
             this.TryIssueCommandAtTarget();
@@ -343,10 +343,11 @@ internal sealed partial class SelectionController : GameComponentBase
         {
             return;
         }
-        // Set on left-down; the matching click after a placement drag is swallowed here.
-        if (this.isPlacingBuilding)
+        // Set by the double-click handler, which runs just before this second press; the press is
+        // swallowed here.
+        if (this.justDoubleClicked)
         {
-            this.isPlacingBuilding = false;
+            this.justDoubleClicked = false;
             return;
         }
         if (this.SelectingTargetForCommand)
@@ -442,21 +443,21 @@ internal sealed partial class SelectionController : GameComponentBase
         this.gridObject.MouseDragEnabled = true;
     }
 
-    private void HandleLeftDownSelect(DXObject a)
+    private void HandleDoubleClickSelect(DXObject a)
     {
         if (this.SelectingTargetForCommand)
         {
             return;
         }
-        this.isPlacingBuilding = true;
+        this.justDoubleClicked = true;
         ZXEntity item = this.hoveredEntity as ZXEntity;
         if (item != null)
         {
             CSelectable cSelectable = item.GetSelectable();
             if (cSelectable != null && cSelectable.CanBeSelectedOnMap)
             {
-                // Pressing on a player entity selects all same-type player entities on screen, in
-                // order of distance from the cursor; an entity of another team is added by itself.
+                // Double-clicking a player entity selects all same-type player entities on screen,
+                // in order of distance from the cursor; an entity of another team is added by itself.
                 if (item.Team == ZXTeamType.Player)
                 {
                     var isUnit = hoveredEntity is Unit;
@@ -544,7 +545,7 @@ internal sealed partial class SelectionController : GameComponentBase
             }
             else if (GetCommandTargetType() == ZXTypeOfCommandTarget.Cell)
             {
-                this.commandTarget.SetCell(this.SpawnPoint);
+                this.commandTarget.SetCell(this.cursorCell);
             }
             else if (GetCommandTargetType() == ZXTypeOfCommandTarget.CellArea)
             {
@@ -587,7 +588,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
     public void MarkSelectionChanged()
     {
-        this.isHelpVisible = true;
+        this.selectionChanged = true;
     }
 
     /// <summary>
@@ -658,7 +659,7 @@ internal sealed partial class SelectionController : GameComponentBase
     /// </summary>
     private void RefreshSelection()
     {
-        isHelpVisible = false;
+        selectionChanged = false;
         CSelectable.selectionDirty = false;
         this.RefreshControlGroupButtons();
         this.ApplySelectionPriority();

@@ -28,10 +28,10 @@ internal sealed partial class SelectionController : GameComponentBase
 
     internal ZXBodyMask[,] BodyMasks;
 
-    int pendingCount;
+    int bodyMaskColumn;
     Point lastMousePoint;
     PointF cursorWorldPosition;
-    Point SpawnPoint;
+    Point cursorCell;
 
     DXSelectorByArea areaSelector = new DXSelectorByArea(new SizeF(100, 100), 1f, Color.RoyalBlue, Color.FromArgb(64, 0, 0, 255));
 
@@ -128,7 +128,7 @@ internal sealed partial class SelectionController : GameComponentBase
     #region move building mode
     OCellAreaCursor cellAreaCursor;
 
-    bool isPlacingBuilding = false;
+    bool justDoubleClicked = false;
     #endregion
 
     #region NEW MousePosition
@@ -161,9 +161,9 @@ internal sealed partial class SelectionController : GameComponentBase
     RectangleF introFinalArea;
     bool cameraSuspended;
     float shakePower;
-    public double elapsedTime;
+    public double lastEscapeHandledTicks;
 
-    int hoveredIndex = -1;
+    int lastGroupSelectTime = -1;
     int lastGroupIndex = -1;
 
     List<DXObject_ProjectClip> clipObjects = new List<DXObject_ProjectClip>();
@@ -171,7 +171,7 @@ internal sealed partial class SelectionController : GameComponentBase
     List<(HumanArmyUnit, int)> armyCounts;
 
     ZXCommandCategory CurrentCategory;
-    bool isHelpVisible;
+    bool selectionChanged;
 
     object BackCommandTag = new object();
     object CancelCommandTag = new object();
