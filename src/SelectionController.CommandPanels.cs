@@ -555,11 +555,11 @@ internal sealed partial class SelectionController : GameComponentBase
         // selected. Otherwise the previous list is kept.
         if(CSelectable.GetFirstSelectedEntity() != null && CSelectable.GetFirstSelectedEntity().GetCommandable() != null)
         {
-            commandQueue = CSelectable.GetFirstSelectedEntity().GetCommandable().AvailableCommands;
+            availableCommands = CSelectable.GetFirstSelectedEntity().GetCommandable().AvailableCommands;
         }
 
         // This drops a pending command that the new selection no longer offers.
-        if(activeCommand != null && !commandQueue.Contains(activeCommand))
+        if(activeCommand != null && !availableCommands.Contains(activeCommand))
         {
             ClearPendingCommand();
         }
@@ -629,7 +629,7 @@ internal sealed partial class SelectionController : GameComponentBase
     {
         try
         {
-            if(IsRefreshing)
+            if(isExecutingCommand)
             {
                 return;
             }
@@ -637,7 +637,7 @@ internal sealed partial class SelectionController : GameComponentBase
             // Set before any early return so the finally block always clears it. A call made while
             // the flag is set, including one reached from a command's own Execute, returns without
             // doing anything.
-            IsRefreshing = true;
+            isExecutingCommand = true;
             base.Scene.CheckSceneThread();
             // The selection is copied up front so every branch below works on the same list. If
             // selection changes while commands run, such as a unit dying, the loops still see the
@@ -746,7 +746,7 @@ internal sealed partial class SelectionController : GameComponentBase
                             GameMain.GetInstance().Paused = wasPaused;
                             // The call passes false so the confirmed run skips this prompt and
                             // does not ask again. It runs after the finally block has cleared
-                            // IsRefreshing, so the guard at the top does not block it.
+                            // isExecutingCommand, so the guard at the top does not block it.
                             ExecuteSelectedCommand(false);
                         }, () => GameMain.GetInstance().Paused = wasPaused);
                         // The return leaves the command pending and CommandExecuted false until
@@ -815,7 +815,7 @@ internal sealed partial class SelectionController : GameComponentBase
         }
         finally
         {
-            IsRefreshing = false;
+            isExecutingCommand = false;
         }
     }
 

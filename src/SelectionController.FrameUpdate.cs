@@ -351,7 +351,7 @@ internal sealed partial class SelectionController : GameComponentBase
 				}
 			}
 			ZXEntity selectedEntity = CSelectable.GetFirstSelectedEntity();
-			if (selectedEntity != null && selectedEntity.GetCommandable() != null && selectedEntity.GetCommandable().AvailableCommands != commandQueue)
+			if (selectedEntity != null && selectedEntity.GetCommandable() != null && selectedEntity.GetCommandable().AvailableCommands != availableCommands)
 			{
 				RefreshCommandPanel();
 			}

@@ -120,7 +120,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
         // The time Escape was consumed is recorded so the following key up does not also open the
         // pause menu.
-        if (commandQueue != null && commandsManager != null && commandsManager.TryHandleKey(key) == true)
+        if (availableCommands != null && commandsManager != null && commandsManager.TryHandleKey(key) == true)
         {
             if (key == DXKeys.Escape)
                 lastEscapeHandledTicks = DXHelper_Environment.Ticks;

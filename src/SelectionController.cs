@@ -43,7 +43,7 @@ internal sealed partial class SelectionController : GameComponentBase
     bool CommandExecuted;
     internal ZXCommandTarget commandTarget;
 
-    List<ZXCommand> commandQueue;
+    List<ZXCommand> availableCommands;
 
     ZXLevelEvent activeLevelEvent;
     PointF? newCameraCenter;
@@ -176,7 +176,7 @@ internal sealed partial class SelectionController : GameComponentBase
     object BackCommandTag = new object();
     object CancelCommandTag = new object();
 
-    bool IsRefreshing;
+    bool isExecutingCommand;
 
     private static DXShaderEffect_Bloom bloomEffect = new DXShaderEffect_Bloom();
 
