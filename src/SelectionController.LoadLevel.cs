@@ -23,7 +23,7 @@ internal sealed partial class SelectionController : GameComponentBase {
     Game.Paused = true;
     LastReminderTime = 0;
     shakePower = 0f;
-    ShowDebugInfo = false;
+    EndingLevel = false;
     activeLevelEvent = null;
     // Entities with ID 0 are removed before anything else reads the entity list.
     a.Entities.RemoveAll(or => or.ID == 0);

@@ -442,10 +442,10 @@ internal sealed partial class SelectionController : GameComponentBase {
         // This flag guards against running the end twice, for example when a win and a loss arrive
         // close together; only the first caller goes on.
         lock (this) {
-            if (ShowDebugInfo) {
+            if (EndingLevel) {
                 return;
             }
-            ShowDebugInfo = true;
+            EndingLevel = true;
         }
         if (a) {
             ZXLevelState.GetCurrent().EndStatus = ZXLevelEndStatusType.Won;
@@ -461,7 +461,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         // A lost tactic mission first zooms the camera onto the hero, at most 10 units wide, locks
         // input and plays at half speed for 2 s before showing defeat.
         if (!a && ZXMission.Current().MissionType == ZXMissionType.Tactic) {
-            ShowDebugInfo = true;
+            EndingLevel = true;
             DXGame.Current.InvokeOnStartFrame(delegate() {
                 RectangleF CameraArea = base.Scene.CameraArea;
                 CameraArea.Size = DXExtensions_Size.SetMaxDimension(CameraArea.Size, 10f);

@@ -334,7 +334,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 return;
             }
             this.buttonClip.ChangeObjectImage(StringTable.Lookup(-474367299), ImageCatalog.ImageCatalogPartA.GetGalleryImage8522722577588344464());
-            this.buttonClip.ChangeObjectText(StringTable.Lookup(-474427558), this.ShowDebugInfo ? StringTable.Lookup(-474371792) : (ZXMission.Current().TotalSwarmInfected - ZXLevelState.GetCurrent().NZombiesDead).ToString());
+            this.buttonClip.ChangeObjectText(StringTable.Lookup(-474427558), this.EndingLevel ? StringTable.Lookup(-474371792) : (ZXMission.Current().TotalSwarmInfected - ZXLevelState.GetCurrent().NZombiesDead).ToString());
         }
     }
 

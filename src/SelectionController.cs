@@ -19,7 +19,7 @@ internal sealed partial class SelectionController : GameComponentBase
     // El nivel
     DXLevel level = null;
     public bool AllowScrolling;
-    public bool ShowDebugInfo;
+    public bool EndingLevel;
     bool isHumanControlled;
     public static bool IsInitialized = false;
 
