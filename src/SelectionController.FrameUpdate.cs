@@ -42,7 +42,7 @@ internal sealed partial class SelectionController : GameComponentBase
 			{
 				return;
 			}
-			CheckIdleAlert();
+			CheckAutoSave();
 			LoadHudAsync();
 			UpdateEventHint();
 			Scene.OnPostProcessing = ApplyBloomEffect;

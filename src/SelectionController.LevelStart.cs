@@ -358,18 +358,18 @@ internal sealed partial class SelectionController : GameComponentBase
         return image;
     }
 
-    public void CheckIdleAlert()
+    public void CheckAutoSave()
     {
-        if (LastReminderTime == 0)
-            LastReminderTime = DXScene.Current.VirtualTimeInt;
-        else if (DXScene.Current.VirtualTimeInt >= (LastReminderTime + 1200000) && !ZXLevelState.GetCurrent().MiniMapIndicators.Any(DelegateCache.Instance.IsSwarmIndicator))
+        if (LastAutoSaveTime == 0)
+            LastAutoSaveTime = DXScene.Current.VirtualTimeInt;
+        else if (DXScene.Current.VirtualTimeInt >= (LastAutoSaveTime + 1200000) && !ZXLevelState.GetCurrent().MiniMapIndicators.Any(DelegateCache.Instance.IsSwarmIndicator))
         {
-            LastReminderTime = DXScene.Current.VirtualTimeInt;
-            SendAlertMessage();
+            LastAutoSaveTime = DXScene.Current.VirtualTimeInt;
+            SaveAutoBackup();
         }
     }
 
-    public void SendAlertMessage()
+    public void SaveAutoBackup()
     {
         GameMain.GetInstance().SaveGame(ZXGameState.GetCurrent().Name + StringTable.Lookup(-474444251), null, true, true);
     }

@@ -21,7 +21,7 @@ internal sealed partial class SelectionController : GameComponentBase {
     DXHelper_Task.ResetActionsCached();
     CCommandable.availableCommandsDictionary.Clear();
     Game.Paused = true;
-    LastReminderTime = 0;
+    LastAutoSaveTime = 0;
     shakePower = 0f;
     EndingLevel = false;
     activeLevelEvent = null;

@@ -149,7 +149,7 @@ internal sealed partial class SelectionController : GameComponentBase
     int gridHeight;
     Rectangle scanRect;
 
-    public int LastReminderTime;
+    public int LastAutoSaveTime;
 
     float zoomSpeed;
 

@@ -181,7 +181,7 @@ namespace Security.Tests
             colony.Wood = level.Wood;
             colony.SoldierId = soldier.ID;
             colony.SoldierLife = soldier.GetLife().Life;
-            ((SelectionController)driver.Game.CurrentGameSystem).LastReminderTime = DXScene.Current.VirtualTimeInt - 1200000;
+            ((SelectionController)driver.Game.CurrentGameSystem).LastAutoSaveTime = DXScene.Current.VirtualTimeInt - 1200000;
             driver.Frames(1);
             GameDriver.AtTitleMenu();
             Assert.Single(driver.Game.FindSaveFilesById("Keeper"));
