@@ -679,11 +679,11 @@ sealed partial class SelectionController : GameComponentBase
 
 	public override bool OnMouseDown(DXMouseState.TButton Button)
 	{
-		// Middle and side buttons toggle building mode and consume the click.
+		// Middle and side buttons toggle flat mode and consume the click.
 		if (Button == DXMouseState.TButton.Middle || Button == DXMouseState.TButton.XButton1 ||
 			Button == DXMouseState.TButton.XButton2)
 		{
-			buildingModeActive = !buildingModeActive;
+			flatModeActive = !flatModeActive;
 			return false;
 		}
 		return base.OnMouseDown(Button);

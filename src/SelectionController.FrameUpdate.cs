@@ -66,10 +66,10 @@ internal sealed partial class SelectionController : GameComponentBase
 			{
 				FogOfWarSystem.Current.ShadowEnabled = false;
 			}
-			// Entering building mode happens once, on the first frame the cursor object has no
+			// Entering flat mode happens once, on the first frame the flat-mode overlay has no
 			// scene. Wood, mountain and flat-mode objects are hidden and the grid is shown; the
 			// block below reverses this on leaving.
-			if (buildingModeActive && cursorObject.Scene == null)
+			if (flatModeActive && flatModeOverlay.Scene == null)
 			{
 				foreach (CTerrainResource item in DXGame.Current.ComponentsOfType<CTerrainResource>())
 				{
@@ -83,13 +83,13 @@ internal sealed partial class SelectionController : GameComponentBase
 				{
 					flatMode.Entity.SceneObject.Visible = false;
 				}
-				cursorObject.RemoveFromParent();
-				// The cursor object is moved under the grid's middle layer, and its Scene turns
+				flatModeOverlay.RemoveFromParent();
+				// The flat-mode overlay is moved under the grid's middle layer, and its Scene turns
 				// non-null. That stops this block from running again on later frames.
-				DXIsometricGridObject.Current.IsometricMiddle.AddObject(cursorObject);
+				DXIsometricGridObject.Current.IsometricMiddle.AddObject(flatModeOverlay);
 				DXIsometricGridObject.Current.GridVisible = true;
 			}
-			if (!buildingModeActive && cursorObject.Scene != null)
+			if (!flatModeActive && flatModeOverlay.Scene != null)
 			{
 				foreach (CTerrainResource item2 in DXGame.Current.ComponentsOfType<CTerrainResource>())
 				{
@@ -103,7 +103,7 @@ internal sealed partial class SelectionController : GameComponentBase
 				{
 					flatMode2.Entity.SceneObject.Visible = true;
 				}
-				cursorObject.RemoveFromScene();
+				flatModeOverlay.RemoveFromScene();
 				DXIsometricGridObject.Current.GridVisible = false;
 			}
 			if (GameMain.GetInstance().Paused)

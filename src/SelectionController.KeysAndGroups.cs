@@ -288,7 +288,7 @@ internal sealed partial class SelectionController : GameComponentBase
             DXInputState.Current.IsKeyPressed(DXKeys.Control) == false &&
             DXInputState.Current.IsKeyPressed(DXKeys.Menu) == false)
         {
-            buildingModeActive = !buildingModeActive;
+            flatModeActive = !flatModeActive;
             return true;
         }
         if (KeyBindings.IsBoundTo(key, ZXKeyboardCommand.SelectArmy) == true &&

@@ -237,11 +237,11 @@ internal sealed partial class SelectionController : GameComponentBase
         return new ResourceDisplayIterator(-2) { Owner = this };
     }
 
-    private void RebuildMinimap()
+    private void BuildFlatModeOverlay()
     {
-        buildingModeActive = false;
-        if (cursorObject != null)
-            cursorObject.Parent?.RemoveFromParent();
+        flatModeActive = false;
+        if (flatModeOverlay != null)
+            flatModeOverlay.Parent?.RemoveFromParent();
         var scene = level.Extension as ZXLevelExtension;
         var mapDrawerlayerObjects = scene.MapDrawer.LayerObjects.Clone();
         Bitmap bitmap = new Bitmap(level.NCells, level.NCells);
@@ -250,7 +250,7 @@ internal sealed partial class SelectionController : GameComponentBase
         for (int x = 0; x < level.NCells; x++)
             for (int y = 0; y < level.NCells; y++)
             {
-                if (!occupiedCells[x, y])
+                if (!playableCells[x, y])
                     lockImage.SetPixel(x, y, Color.FromArgb(255, 16, 16, 16));
                 if (mapDrawerlayerObjects[x, y] == ZXMapLayerObjectType.Mountain)
                     lockImage.SetPixel(x, y, Color.Black);
@@ -260,13 +260,13 @@ internal sealed partial class SelectionController : GameComponentBase
         foreach (var flatModeEntity in level.Entities.Where(a => a.HasComponent<CFlatMode>()))
             lockImage.SetRectangle(flatModeEntity.CellArea, flatModeEntity.GetComponent<CFlatMode>().Color);
         lockImage.UnlockBits();
-        cursorObject.Image?.Dispose();
-        cursorObject.Image = (DXImage)bitmap;
-        cursorObject.Opacity = 0.5f;
-        cursorObject.ImageFilter = DXObject.TImageFilter.DX_None;
-        cursorObject.ShaderEffect = new DXShaderEffect_Border(Color.White, 2, DXShaderEffect_Border.TBorderUnit.Pixels, DXShaderEffect_Border.TBorderType.AllEdges);
-        cursorObject.Z = int.MaxValue - 100;
-        cursorObject.Size = new SizeF(this.level.NCells, this.level.NCells);
+        flatModeOverlay.Image?.Dispose();
+        flatModeOverlay.Image = (DXImage)bitmap;
+        flatModeOverlay.Opacity = 0.5f;
+        flatModeOverlay.ImageFilter = DXObject.TImageFilter.DX_None;
+        flatModeOverlay.ShaderEffect = new DXShaderEffect_Border(Color.White, 2, DXShaderEffect_Border.TBorderUnit.Pixels, DXShaderEffect_Border.TBorderType.AllEdges);
+        flatModeOverlay.Z = int.MaxValue - 100;
+        flatModeOverlay.Size = new SizeF(this.level.NCells, this.level.NCells);
     }
 
     internal static bool[,] ComputePlayableMask(DXLevel level, int numberOfActors)
@@ -293,7 +293,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
     public bool IsWalkable(int x, int y)
     {
-        return occupiedCells[x, y];
+        return playableCells[x, y];
     }
 
     public override void OnWorldRemovedFromScene()

@@ -442,9 +442,9 @@ internal sealed partial class SelectionController : GameComponentBase {
           u.SceneObject.Optimization = DXObject.TOptimization.OptimizedNoFill;
         }
         // The playable mask is computed after the border cells were flagged. It is followed by the
-        // minimap rebuild, which is expected to read the mask.
-        occupiedCells = ComputePlayableMask(level, ZXLevelExtension.GetCurrent().ExtraCellsInBuildableLimit);
-        RebuildMinimap();
+        // flat-mode overlay build, which is expected to read the mask.
+        playableCells = ComputePlayableMask(level, ZXLevelExtension.GetCurrent().ExtraCellsInBuildableLimit);
+        BuildFlatModeOverlay();
         ((ZXLevelExtension)a.Extension).MapDrawer.GetTheme().OnLevelInitialized(a);
         // Transparency data is computed in parallel, once for each distinct image, and only for
         // images that do not have it yet.

@@ -132,19 +132,19 @@ internal sealed partial class SelectionController : GameComponentBase
     #endregion
 
     #region NEW MousePosition
-    DXObject cursorObject = new DXObject("mouse");
+    DXObject flatModeOverlay = new DXObject("mouse");
     #endregion
 
     int lastEmpirePoints;
     int lastResearchPoints;
 
     #region camera movement
-    bool buildingModeActive = false;
+    bool flatModeActive = false;
     #endregion
 
     AutoResetEvent minimapRendered = new AutoResetEvent(false);
 
-    bool[,] occupiedCells;
+    bool[,] playableCells;
     int minimapRenderFailures;
     int gridHeight;
     Rectangle scanRect;
