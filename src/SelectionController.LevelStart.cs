@@ -269,13 +269,13 @@ internal sealed partial class SelectionController : GameComponentBase
         flatModeOverlay.Size = new SizeF(this.level.NCells, this.level.NCells);
     }
 
-    internal static bool[,] ComputePlayableMask(DXLevel level, int numberOfActors)
+    internal static bool[,] ComputePlayableMask(DXLevel level, int extraCellsInBuildableLimit)
     {
         int n = level.NCells;
         float levelNCells = n * level.FactorPlayableArea;
         bool[,] walkableArea = new bool[n, n];
 
-        int offset = 12 + numberOfActors;
+        int offset = 12 + extraCellsInBuildableLimit;
 
         if (levelNCells < 200)
             offset -= 4;
