@@ -287,23 +287,23 @@ internal sealed partial class SelectionController : GameComponentBase
   private sealed class EndScreenContext
   {
     public SelectionController Owner;
-    public bool Replay;
+    public bool Won;
 
     public EndScreenContext()
     {
     }
 
-    internal void ReplayOnFinish() => this.Owner.ShowEndScreen(this.Replay, false);
+    internal void ShowResultAfterDefeat() => this.Owner.ShowEndScreen(this.Won, false);
 
-    internal void ReplayOnCancel() => this.Owner.ShowEndScreen(this.Replay, false);
+    internal void ShowResultAfterVictory() => this.Owner.ShowEndScreen(this.Won, false);
 
     /// <summary>
-    /// A campaign video plays only on replay, in a campaign mission, when a video is set; otherwise
+    /// A campaign video plays only after a win, in a campaign mission, when a video is set; otherwise
     /// control goes straight to the bridge action.
     /// </summary>
     internal void PlayCampaignVideo()
     {
-      if (this.Replay && ZXMission.Current().MissionType == ZXMissionType.Colony && ZXCampaign.GetCurrent().CurrentVideo != null)
+      if (this.Won && ZXMission.Current().MissionType == ZXMissionType.Colony && ZXCampaign.GetCurrent().CurrentVideo != null)
       {
         if (ZXCampaign.GetCurrent().CurrentIDVideoTextClip != null)
         {
@@ -338,14 +338,14 @@ internal sealed partial class SelectionController : GameComponentBase
   private sealed class SurvivalEndContext
   {
     public SelectionController Owner;
-    public bool Flag;
+    public bool Won;
     public ZXSurvivalGameFinished SurvivalResult;
 
     public SurvivalEndContext()
     {
     }
 
-    internal void ApplyFlag() => this.Owner.ShowSurvivalEnd(this.Flag, false);
+    internal void ShowResultAfterDefeat() => this.Owner.ShowSurvivalEnd(this.Won, false);
 
     /// <summary>
     /// A missing leaderboard skips the upload; the extra details are days survived and 1 for won, 0

@@ -427,15 +427,15 @@ internal sealed partial class SelectionController : GameComponentBase {
         return true;
     }
 
-    public void EndLevel(bool a) {
+    public void EndLevel(bool won) {
         SoundManager.Instance.StopAmbience(3000);
         // When no script is active, the level's won or lost script runs first and this method
         // returns; the end screen path below runs only while a script is active.
-        if (a && ZXScript.ActiveScript == null) {
+        if (won && ZXScript.ActiveScript == null) {
             ZXLevelExtension.GetCurrent().ScriptOnGameWon.Execute(this.EndLevelAsWonAfterScript);
             return;
         }
-        if (!a && ZXScript.ActiveScript == null) {
+        if (!won && ZXScript.ActiveScript == null) {
             ZXLevelExtension.GetCurrent().ScriptOnGameLost.Execute(this.EndLevelAsLostAfterScript);
             return;
         }
@@ -447,7 +447,7 @@ internal sealed partial class SelectionController : GameComponentBase {
             }
             EndingLevel = true;
         }
-        if (a) {
+        if (won) {
             ZXLevelState.GetCurrent().EndStatus = ZXLevelEndStatusType.Won;
         } else {
             ZXLevelState.GetCurrent().EndStatus = ZXLevelEndStatusType.Lost;
@@ -455,12 +455,12 @@ internal sealed partial class SelectionController : GameComponentBase {
         // Without a campaign the game is a survival or custom game and goes to the survival
         // screen.
         if (ZXCampaign.GetCurrent() == null) {
-            this.ShowSurvivalEnd(a, true);
+            this.ShowSurvivalEnd(won, true);
             return;
         }
         // A lost tactic mission first zooms the camera onto the hero, at most 10 units wide, locks
         // input and plays at half speed for 2 s before showing defeat.
-        if (!a && ZXMission.Current().MissionType == ZXMissionType.Tactic) {
+        if (!won && ZXMission.Current().MissionType == ZXMissionType.Tactic) {
             EndingLevel = true;
             DXGame.Current.InvokeOnStartFrame(delegate() {
                 RectangleF CameraArea = base.Scene.CameraArea;
@@ -477,27 +477,27 @@ internal sealed partial class SelectionController : GameComponentBase {
                 });
             });
         } else {
-            this.ShowEndScreen(a, true);
+            this.ShowEndScreen(won, true);
         }
     }
-    public void ShowEndScreen(bool a, bool b) {
+    public void ShowEndScreen(bool won, bool animate) {
         EndScreenContext c = new EndScreenContext();
         c.Owner = this;
-        c.Replay = a;
+        c.Won = won;
         // Pausing and clearing the selection come first, so no order can be given behind the end
         // screen.
         DXGame.Current.Paused = true;
         CSelectable.ClearAllSelections();
-        if (b) {
+        if (animate) {
             SoundManager.Instance.StopAllAudio(3000);
-            if (c.Replay) {
+            if (c.Won) {
                 SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicVictory(), false);
             } else {
                 SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicDefeat(), false);
             }
             // Defeat blurs and fades out the colour over 10 s, then for 5 s, then holds it for
             // 2000 s; the replay-or-exit step fires after 5 s while input stays off.
-            if (!c.Replay) {
+            if (!c.Won) {
                 blurAnimation = new DXAnimation();
                 DXTransition dxtransition = blurAnimation.NewClip(false, false).NewTransition(10000, -2f, false);
                 dxtransition.RangeBlur = new DXRange<float?>(0.005f);
@@ -508,37 +508,37 @@ internal sealed partial class SelectionController : GameComponentBase {
                 dxtransition = (DXTransition)dxtransition.Clone();
                 dxtransition.Duration = 2000000;
                 blurAnimation.Clips[0].Transitions.Add(dxtransition);
-                DXHelper_Task.ExecuteWithDelay(5000, c.ReplayOnFinish);
+                DXHelper_Task.ExecuteWithDelay(5000, c.ShowResultAfterDefeat);
                 ((DXObject)this.bottomPanel).Visible = false;
                 DXGame.Current.InputEnabled = false;
                 return;
             }
-            DXHelper_Task.ExecuteWithDelay(1000, c.ReplayOnCancel);
+            DXHelper_Task.ExecuteWithDelay(1000, c.ShowResultAfterVictory);
             return;
         }
         // Without audio the mission result is shown at once with input back on.
         DXGame.Current.InputEnabled = true;
-        CampaignMapScreen.ShowMissionResult(c.Replay, c.PlayCampaignVideo);
+        CampaignMapScreen.ShowMissionResult(c.Won, c.PlayCampaignVideo);
     }
-    public void ShowSurvivalEnd(bool a, bool b) {
+    public void ShowSurvivalEnd(bool won, bool animate) {
         SurvivalEndContext c = new SurvivalEndContext();
         c.Owner = this;
-        c.Flag = a;
+        c.Won = won;
         // Save files are deleted before anything else, so the finished survival game cannot be
         // loaded again.
         GameMain.GetInstance().DeleteSaveFiles(ZXGameState.GetCurrent().Name);
         DXGame.Current.Paused = true;
         CSelectable.ClearAllSelections();
-        if (b) {
+        if (animate) {
             SoundManager.Instance.StopAllAudio(3000);
-            if (c.Flag) {
+            if (c.Won) {
                 SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicVictory(), false);
             } else {
                 SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicDefeat(), false);
             }
             // A loss with audio turns the screen red and blurred and returns here through
-            // ApplyFlag after 1 s; the results window is built on that later call.
-            if (!c.Flag) {
+            // ShowResultAfterDefeat after 1 s; the results window is built on that later call.
+            if (!c.Won) {
                 blurAnimation = new DXAnimation();
                 DXTransition dxtransition = blurAnimation.NewClip(false, false).NewTransition(10000, -2f, false);
                 dxtransition.RangeBlur = new DXRange<float?>(0.01f);
@@ -546,14 +546,14 @@ internal sealed partial class SelectionController : GameComponentBase {
                 dxtransition = (DXTransition)dxtransition.Clone();
                 dxtransition.Duration = 2000000;
                 blurAnimation.Clips[0].Transitions.Add(dxtransition);
-                DXHelper_Task.ExecuteWithDelay(1000, c.ApplyFlag);
+                DXHelper_Task.ExecuteWithDelay(1000, c.ShowResultAfterDefeat);
                 ((DXObject)this.bottomPanel).Visible = false;
                 DXGame.Current.InputEnabled = false;
                 return;
             }
         }
         ZXWindow zxwindow = new ZXWindow(LookupText(StringTable.Lookup(-474429874)), ZXWindow.TWindowType.BigWindow);
-        if (c.Flag) {
+        if (c.Won) {
             zxwindow.Title = LookupText(StringTable.Lookup(-474429826));
             zxwindow.Show(DelegateCache.Instance.EnableInput, ZXWindowAnimationType.Blend);
             ((DXObject)this.bottomPanel).Visible = false;
@@ -582,7 +582,7 @@ internal sealed partial class SelectionController : GameComponentBase {
             ZXGameState.GetCurrent().SurvivalModeParams = new ZXRandomLevelParams();
         }
         int days = ZXLevelState.GetCurrent().ColonyDays;
-        if (c.Flag) {
+        if (c.Won) {
             zxwindow.Title = LookupText(StringTable.Lookup(-474429826));
             ((DXObject)dxobject_ProjectClip)[StringTable.Lookup(-474417512)].ColorHue = Color.YellowGreen;
             dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474366588), LookupText(StringTable.Lookup(-474429924)));
@@ -607,10 +607,10 @@ internal sealed partial class SelectionController : GameComponentBase {
         dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474430366), LookupText(StringTable.Lookup(-474416072)));
         // The score depends on the win flag and the score factor; the same value is shown and
         // uploaded.
-        int num = ZXGameState.GetCurrent().SurvivalModeParams.CalculateScore(ZXGameState.GetCurrent(), c.Flag);
+        int num = ZXGameState.GetCurrent().SurvivalModeParams.CalculateScore(ZXGameState.GetCurrent(), c.Won);
         dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474422764), num.ToString(StringTable.Lookup(-474441409)));
         c.SurvivalResult = new ZXSurvivalGameFinished();
-        c.SurvivalResult.Won = c.Flag;
+        c.SurvivalResult.Won = c.Won;
         c.SurvivalResult.Name = ZXGameState.GetCurrent().Name;
         c.SurvivalResult.Score = num;
         c.SurvivalResult.NDaysSurviving = days;
@@ -623,7 +623,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         // with a debugger attached they are thrown.
         try {
             if (ZXGameState.GetCurrent().GameMode == ZXGameModeType.Survival) {
-                SteamIntegration.SetOverlayPaused(c.Flag);
+                SteamIntegration.SetOverlayPaused(c.Won);
                 SteamIntegration.SaveProgress();
             }
             if (ZXGameState.GetCurrent().ChallengeType == ZXGameChallengeType.CommunityChallenge) {
