@@ -254,7 +254,7 @@ internal sealed partial class SelectionController : GameComponentBase
 					entityFilter.Target = CSelectable.GetFirstSelectedEntity();
 					// While attacking with a selection, candidates pass the filter built for the
 					// selected target; otherwise only units under the pointer count.
-					hoveredEntity = ((activeCommand is Attack && entityFilter.Target != null) ? DXWorldGrid.EntitiesAtCellArea(new Rectangle(cursorCell.X - 1, cursorCell.Y - 1, 3, 3), 1024u).Where(entityFilter.IsSelectableAtCursor).OrderByDescending((DXEntity a) => a.Position.X + a.Position.Y)
+					hoveredEntity = ((activeCommand is Attack && entityFilter.Target != null) ? DXWorldGrid.EntitiesAtCellArea(new Rectangle(cursorCell.X - 1, cursorCell.Y - 1, 3, 3), 1024u).Where(entityFilter.IsHostileUnitUnderPointer).OrderByDescending((DXEntity a) => a.Position.X + a.Position.Y)
 						.FirstOrDefault() : DXWorldGrid.EntitiesAtCellArea(new Rectangle(cursorCell.X - 1, cursorCell.Y - 1, 3, 3), 1024u).Where(IsUnitUnderPointer).OrderByDescending((DXEntity a) => a.Position.X + a.Position.Y)
 						.FirstOrDefault());
 				}

@@ -323,7 +323,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         // One queue cell is created per grid column. The handler keeps the index, so hover and
         // click act on that queue slot.
         for (var i = 0; i < QueueGrid.NCols; i++) {
-          var handler = new CellClickHandler();
+          var handler = new QueueSlotHandler();
           var o = DXPool.New<DXObject>();
           o.Size = new SizeF(QueueGrid.DefaultColWidth, QueueGrid.DefaultColWidth);
           o.Image = ImageCatalog.ImageGroupOne2.GetImage28();

@@ -20,7 +20,7 @@ internal sealed partial class SelectionController : GameComponentBase
         // indexed 0 to 7.
         for (int index = 0; index < 8; index++)
         {
-            CellButtonHandler handler = new CellButtonHandler();
+            GroupButtonHandler handler = new GroupButtonHandler();
             handler.Owner = this;
             handler.Members = ZXLevelState.GetCurrent().GetPlayerSelectionGroups()[index];
             DXObject_ProjectClip button = (DXObject_ProjectClip)groupPanel[string.Format(StringTable.Lookup(-474429185) + (index + 1).ToString())];

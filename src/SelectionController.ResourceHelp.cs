@@ -373,9 +373,9 @@ internal sealed partial class SelectionController : GameComponentBase {
 			Owner.ClearPendingCommand();
 		}
 	}
-	private sealed class CellClickHandler {
+	private sealed class QueueSlotHandler {
 		public int QueueIndex;
-		public CellClickHandler() {
+		public QueueSlotHandler() {
 		}
 		internal void HighlightIfQueued(DXObject cell) {
 			CCommandable commandable = CSelectable.GetFirstSelectedEntity()?.GetCommandable();
@@ -460,7 +460,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 		public SelectionController Owner;
 		public EntityFilter() {
 		}
-		internal bool IsSelectableAtCursor(DXEntity entity) {
+		internal bool IsHostileUnitUnderPointer(DXEntity entity) {
 			// Only living units that are hostile to Target and currently have a scene object are
 			// candidates. Everything else is rejected before the area test.
 			if (entity is Unit && (entity as Unit).GetLife()
@@ -539,11 +539,11 @@ internal sealed partial class SelectionController : GameComponentBase {
 			return DXVision.DXExtensions_Point.Distance2To(entity.Position, Origin);
 		}
 	}
-	private sealed class CellButtonHandler {
+	private sealed class GroupButtonHandler {
 		public int GroupIndex;
 		public System.Collections.Generic.List<ZXEntity> Members;
 		public SelectionController Owner;
-		public CellButtonHandler() {
+		public GroupButtonHandler() {
 		}
 		internal void SelectGroup(DXObject button) {
 			// The false argument is passed through unchanged. Selection behaviour depends on
