@@ -207,7 +207,7 @@ internal sealed partial class SelectionController : GameComponentBase
     public Point Position;
     public string Label;
     public DXProjectImage Image;
-    public int Flags;
+    public int BlinkDelay;
 
     public DelayedNotifyContext()
     {
@@ -215,7 +215,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
     internal void Display()
     {
-      this.Owner.miniMap.ShowPing(this.Position, this.Label, this.Image, this.Flags);
+      this.Owner.miniMap.ShowPing(this.Position, this.Label, this.Image, this.BlinkDelay);
     }
   }
 

@@ -625,7 +625,7 @@ internal sealed partial class SelectionController : GameComponentBase
         CommandExecuted = false;
     }
 
-    internal void ExecuteSelectedCommand(bool a)
+    internal void ExecuteSelectedCommand(bool alertWhenManyTargets)
     {
         try
         {
@@ -727,7 +727,7 @@ internal sealed partial class SelectionController : GameComponentBase
                     ShowTargetIndicator(commandTarget.TargetPosition, command.TargetIndicatorColor, 1f);
                 }
 
-                if(a && command.AlertWhenExecutedWithManyTargets)
+                if(alertWhenManyTargets && command.AlertWhenExecutedWithManyTargets)
                 {
                     // The && binds tighter than ||, so this reads as: the group holds every entity
                     // of the primary's type, or the first selected entity's type allows only one

@@ -17,10 +17,10 @@ using ZX.GUI;
 internal sealed partial class SelectionController : GameComponentBase {
     #region Methods
 
-    public void AssignMoveTargets(List<DXEntity> a, ZXCommand b, PointF c) {
+    public void AssignMoveTargets(List<DXEntity> entities, ZXCommand command, PointF position) {
         EntityDistanceSum l = new EntityDistanceSum();
-        l.Origin = c;
-        l.Entities = a;
+        l.Origin = position;
+        l.Entities = entities;
         this.ComputeScale(l.Entities.Count);
 
         DXEntity g;
@@ -57,10 +57,10 @@ internal sealed partial class SelectionController : GameComponentBase {
                 // Entities that cannot travel still use up a slot and leave the list, but they are
                 // given no command.
                 if (r.GetDefaultParams().CanTravel) {
-                    r.GetCommandable().SetCurrentCommand(b);
+                    r.GetCommandable().SetCurrentCommand(command);
                     // The behaviour is restarted, so the new order takes over, only for a Travel
                     // order when the rally path holds exactly one point.
-                    if (b is Travel && r.GetComponent<CRallyPoint>()?.Path?.Count == 1) {
+                    if (command is Travel && r.GetComponent<CRallyPoint>()?.Path?.Count == 1) {
                         r.GetBehaviour().SetResetRequested(true);
                     }
 
@@ -111,48 +111,48 @@ internal sealed partial class SelectionController : GameComponentBase {
             }
         }
     }
-    public void ShowTargetIndicator(PointF a, ZXCommandTargetIndicatorColor b, float c) {
+    public void ShowTargetIndicator(PointF position, ZXCommandTargetIndicatorColor color, float scale) {
         if (!base.Enabled) {
             return;
         }
 
         // In demo mode no marker is drawn.
         if (!GameMain.isDemoOverride) {
-            ((DXObject)this.targetIndicator).Center = a;
+            ((DXObject)this.targetIndicator).Center = position;
 
             this.targetIndicator.StartScript(0, false, 2f, false, 0);
 
             // Colours other than green and red keep the hue of the last marker.
-            if (b == ZXCommandTargetIndicatorColor.Green) {
+            if (color == ZXCommandTargetIndicatorColor.Green) {
                 ((DXObject)this.targetIndicator).ColorHue = Color.LimeGreen;
-            } else if (b == ZXCommandTargetIndicatorColor.Red) {
+            } else if (color == ZXCommandTargetIndicatorColor.Red) {
                 ((DXObject)this.targetIndicator).ColorHue = Color.Red;
             }
 
-            ((DXObject)this.targetIndicator).ScalingXY = c;
+            ((DXObject)this.targetIndicator).ScalingXY = scale;
         }
     }
-    public void IssueCommandToSelected(ZXCommand a, PointF b) {
+    public void IssueCommandToSelected(ZXCommand command, PointF position) {
         // Only selected objects that are both movable and commandable are passed on; the list is
         // copied first, so later changes to the selection do not touch it.
         List<DXEntity> c = CSelectable.SelectedObjects.ToList().Where(DelegateCache.Instance.HasMovableCommandable).Select<CSelectable, DXEntity>(d => d.Entity).ToList();
-        this.AssignMoveTargets(c, a, b);
+        this.AssignMoveTargets(c, command, position);
     }
-    public void ShowMessage(string a, Color b, int c) {
+    public void ShowMessage(string text, Color color, int durationMs) {
         if (!base.Enabled) {
             return;
         }
 
         // Asking for the same text while it is already showing does nothing, so the fade is not
         // restarted every frame.
-        if (this.messageText.Text == a && ((DXObject)this.messageText).Visible && ((DXObject)this.messageText).Opacity > 0f) {
+        if (this.messageText.Text == text && ((DXObject)this.messageText).Visible && ((DXObject)this.messageText).Opacity > 0f) {
             return;
         }
 
         ((DXObject)this.messageText).Visible = true;
-        ((DXObject)this.messageText).ColorHue = b;
+        ((DXObject)this.messageText).ColorHue = color;
         ((DXObject)this.messageText).Animation.Clips.Clear();
-        this.messageText.Text = a;
+        this.messageText.Text = text;
         this.messageText.TextRenderer.ColorBackground = null;
 
         // The background frame is built once, on first use, and reused afterwards; any existing
@@ -174,17 +174,17 @@ internal sealed partial class SelectionController : GameComponentBase {
 
         // Zero or a negative duration shows the text at full opacity and adds no fade, so it stays
         // up until HideMessage.
-        if (c <= 0) {
+        if (durationMs <= 0) {
             // Instant
             ((DXObject)this.messageText).Opacity = 1;
             return;
         }
 
-        // Fade in over 100 ms, hold for c ms, then fade out by reversing the first step; c = 3000
+        // Fade in over 100 ms, hold for durationMs, then fade out by reversing the first step; 3000
         // gives 100 + 3000 + 100 ms in all.
         DXClip e = ((DXObject)this.messageText).Animation.NewClip(false, false);
         e.NewTransition(100).RangeOpacity = new DXRange<float?>(0, 1);
-        e.NewTransition(c);
+        e.NewTransition(durationMs);
 
         e.Transitions.Add(e.Transitions[0].GetInverse());
     }
@@ -199,12 +199,12 @@ internal sealed partial class SelectionController : GameComponentBase {
     /// <summary>
     /// To show a message, simply specify <see cref="System.Action"/> = null;
     /// </summary>
-    public void ShowNotification(string a, Color b, DXProjectImage c, Action d) {
+    public void ShowNotification(string text, Color color, DXProjectImage image, Action onClick) {
         // The context is filled before the Enabled check so the callback can be captured; when
         // disabled, nothing is queued.
         MessageContext h = new MessageContext();
-        h.Text = a;
-        h.Callback = d;
+        h.Text = text;
+        h.Callback = onClick;
         if (!base.Enabled) {
             return;
         }
@@ -232,13 +232,13 @@ internal sealed partial class SelectionController : GameComponentBase {
             #endregion
 
             // The colour is brightened by 30% before use, so brightness 0.5 becomes 0.65.
-            b = DXExtensions_Color.SetBrightness(b, b.GetBrightness() * 1.3f);
+            color = DXExtensions_Color.SetBrightness(color, color.GetBrightness() * 1.3f);
 
             DXObject_ProjectClip g = ClipCatalog.ClipGroup10.GetClip11().GetDXObject(DXScene.ScreenVirtualRatio, 0);
             // With no image the notification cannot be clicked, even when a callback is given.
-            if (c != null) {
+            if (image != null) {
                 e = g[StringTable.Lookup(-474367312)];
-                c.SetImageFor(e);
+                image.SetImageFor(e);
                 e.ImageAreaFactor = null;
                 // The icon is made square, with its height set to its width.
                 e.Size = DXExtensions_Size.Set(new SizeF(), e.Width);
@@ -254,7 +254,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 
             DXTextObject i = (DXTextObject)g[StringTable.Lookup(-474373475)];
             i.Text = h.Text;
-            ((DXObject)i).ColorHue = b;
+            ((DXObject)i).ColorHue = color;
             i.AdjustMode = DXTextAdjustMode.Hyphen;
 
             // New entries start with a hidden counter of 1, and the repeat branch above counts up
@@ -267,34 +267,34 @@ internal sealed partial class SelectionController : GameComponentBase {
             this.messageQueue.Update();
         }
     }
-    public void ShowPointNotification(Point? a, string b, Color c, DXProjectImage d) {
+    public void ShowPointNotification(Point? cell, string text, Color color, DXProjectImage image) {
         CameraCentering e = new CameraCentering();
         e.Owner = this;
-        e.Cell = a;
+        e.Cell = cell;
         // With no cell the notification is only shown and cannot be clicked.
         if (!e.Cell.HasValue) {
-            this.ShowNotification(b, c, d, null);
+            this.ShowNotification(text, color, image, null);
         } else {
-            this.ShowNotification(b, c, d, e.CenterOnCell);
+            this.ShowNotification(text, color, image, e.CenterOnCell);
         }
     }
-    public void ShowEntityNotification(DXEntity a, string b, Color c, DXProjectImage d) {
+    public void ShowEntityNotification(DXEntity entity, string text, Color color, DXProjectImage image) {
         EntityNotifyContext e = new EntityNotifyContext();
         e.Owner = this;
-        e.Entity = a;
+        e.Entity = entity;
         if (e.Entity == null) {
-            this.ShowNotification(b, c, d, null);
+            this.ShowNotification(text, color, image, null);
         } else {
-            this.ShowNotification(b, c, d, e.CenterAndSelect);
+            this.ShowNotification(text, color, image, e.CenterAndSelect);
         }
     }
-    public void ShowDelayedNotification(Point a, string b, DXProjectImage c, int d) {
+    public void ShowDelayedNotification(Point cell, string text, DXProjectImage image, int blinkDelay) {
         DelayedNotifyContext e = new DelayedNotifyContext();
         e.Owner = this;
-        e.Position = a;
-        e.Label = b;
-        e.Image = c;
-        e.Flags = d;
+        e.Position = cell;
+        e.Label = text;
+        e.Image = image;
+        e.BlinkDelay = blinkDelay;
         // The context is built before the Enabled check; when disabled, nothing is scheduled.
         if (!base.Enabled) {
             return;
@@ -304,13 +304,13 @@ internal sealed partial class SelectionController : GameComponentBase {
         DXGame.Current.InvokeOnStartFrame(e.Display);
     }
 
-    public void ShowEntityInfoWindow(ZXEntity a) {
+    public void ShowEntityInfoWindow(ZXEntity entity) {
         EntityInfoContext p = new EntityInfoContext();
 
         #region Build window
 
         // Default params must be loaded before Description and Name are read below.
-        a.EnsureDefaultParams();
+        entity.EnsureDefaultParams();
 
         ZXWindow b = new ZXWindow(StringTable.Lookup(-474429144), ZXWindow.TWindowType.MessageBox);
         b.AddCloseButton(null, ZXWindow.TButtonPosition.Center);
@@ -320,12 +320,12 @@ internal sealed partial class SelectionController : GameComponentBase {
         DXObject_ProjectClip d = ClipCatalog.ClipGroup10.GetClip65().GetDXObject(DXScene.ScreenVirtualRatio, 0);
         b.OContent.AddObject(d);
 
-        d.ChangeObjectText(StringTable.Lookup(-474366543), a.GetDefaultParams().Description);
+        d.ChangeObjectText(StringTable.Lookup(-474366543), entity.GetDefaultParams().Description);
 
-        d.ChangeObjectText(StringTable.Lookup(-474429707), (a is Wonder ? ((Wonder)a).WonderBonusText : null));
-        d.ChangeObjectText(StringTable.Lookup(-474444347), a.GetDefaultParams().Name);
+        d.ChangeObjectText(StringTable.Lookup(-474429707), (entity is Wonder ? ((Wonder)entity).WonderBonusText : null));
+        d.ChangeObjectText(StringTable.Lookup(-474444347), entity.GetDefaultParams().Name);
 
-        p.Prefix = a.GetType().Name;
+        p.Prefix = entity.GetType().Name;
 
         // Parts of the clip are chosen by an id prefix equal to the entity's type name; when none
         // match, the window is never shown.
@@ -356,15 +356,15 @@ internal sealed partial class SelectionController : GameComponentBase {
 
         b.Show(null, ZXWindowAnimationType.Blend);
     }
-    public void ShowWindowMessage(ZXWindowMessage a, Point? b) {
-        if (b.HasValue) {
-            this.CenterCameraOn(b.Value, 20);
+    public void ShowWindowMessage(ZXWindowMessage message, Point? cell) {
+        if (cell.HasValue) {
+            this.CenterCameraOn(cell.Value, 20);
         }
 
-        MessageBoxes.CreateInfoWindow(a.Title, a.Text, null);
+        MessageBoxes.CreateInfoWindow(message.Title, message.Text, null);
     }
-    public void CenterCameraOn(Point a, int b = 20) {
-        base.Scene.SetCameraCenter(DXWorldGrid.ScenePointFromWorldCell(a), b);
+    public void CenterCameraOn(Point cell, int width = 20) {
+        base.Scene.SetCameraCenter(DXWorldGrid.ScenePointFromWorldCell(cell), width);
     }
     private bool ProcessLevelEvents() {
         if (DXGame.Current.Paused) {
