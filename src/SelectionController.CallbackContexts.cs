@@ -420,7 +420,7 @@ internal sealed partial class SelectionController : GameComponentBase
         return false;
       // Yields one child of the bottom panel per key, in table order; a key with no matching child
       // still yields whatever the indexer returns rather than being skipped.
-      this.current = ((DXObject) this.Owner.bottomPanel)[StringTable.Lookup(ResourceDisplayKeys[index])];
+      this.current = this.Owner.bottomPanel[StringTable.Lookup(ResourceDisplayKeys[index])];
       this.state = index + 1;
       return true;
     }

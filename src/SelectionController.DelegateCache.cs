@@ -1009,9 +1009,9 @@ internal sealed partial class SelectionController : GameComponentBase
         {
             // Stops the mission button's first child animation and restores normal contrast before
             // marking the mission info as displayed and closing it.
-            System.Linq.Enumerable.First(((DXVision.DXObject)Owner.missionOrMayorsButton).Children)
+            System.Linq.Enumerable.First(Owner.missionOrMayorsButton.Children)
                 .Animation.Clear();
-            System.Linq.Enumerable.First(((DXVision.DXObject)Owner.missionOrMayorsButton).Children)
+            System.Linq.Enumerable.First(Owner.missionOrMayorsButton.Children)
                 .Contrast = 1f;
             ZXMissionState.GetCurrentMissionState()
                 .MissionInfoDisplayed = true;

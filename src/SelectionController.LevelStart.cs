@@ -22,7 +22,7 @@ internal sealed partial class SelectionController : GameComponentBase
         DXSystem.Get<FogOfWarSystem>().FogEnabled = true;
         SoundManager.Instance.StopAllMusic(2000);
         Scene.Clear(false);
-        Scene.Init((DXObject)gridObject);
+        Scene.Init(gridObject);
         DXSystem.Get<FogOfWarSystem>().Rebuild();
         Scene.PostProcessingMaxZ = 180000001;
         Scene.GlobalLightEnable = true;
@@ -70,7 +70,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 }
             }
         }
-        ((DXObject)bottomPanel).InheritImageAttributes = false;
+        bottomPanel.InheritImageAttributes = false;
         if (GameMain.GetInstance().IsLoadingGame)
         {
             isDataLoaded = false;
@@ -83,7 +83,7 @@ internal sealed partial class SelectionController : GameComponentBase
         else
         {
             ZXLevelState.GetCurrent().AddInitialResources();
-            ZXLevelState.GetCurrent().LevelEvents.AddRange((IEnumerable<ZXLevelEvent>)ZXLevelExtension.GetCurrent().LevelEvents);
+            ZXLevelState.GetCurrent().LevelEvents.AddRange(ZXLevelExtension.GetCurrent().LevelEvents);
             if (ZXLevelExtension.GetCurrent().PlayIntroColonyMusicOnStartGame)
                 DXHelper_Task.ExecuteWithDelay(200, DelegateCache.Instance.PlayMusic);
             else
@@ -135,16 +135,16 @@ internal sealed partial class SelectionController : GameComponentBase
             }
         }
         MarkSelectionChanged();
-        (((DXObject)bottomPanel)[StringTable.Lookup(-474427547)] as DXObject_ProjectClip).FollowGameSpeed = false;
-        (((DXObject)bottomPanel)[StringTable.Lookup(-474427622)] as DXObject_ProjectClip).FollowGameSpeed = false;
-        (((DXObject)bottomPanel)[StringTable.Lookup(-474427547)] as DXObject_ProjectClip).StartScript(0, true, 1f, false, 1000);
-        (((DXObject)bottomPanel)[StringTable.Lookup(-474427622)] as DXObject_ProjectClip).StartScript(0, true, 1f, false, 1000);
+        (bottomPanel[StringTable.Lookup(-474427547)] as DXObject_ProjectClip).FollowGameSpeed = false;
+        (bottomPanel[StringTable.Lookup(-474427622)] as DXObject_ProjectClip).FollowGameSpeed = false;
+        (bottomPanel[StringTable.Lookup(-474427547)] as DXObject_ProjectClip).StartScript(0, true, 1f, false, 1000);
+        (bottomPanel[StringTable.Lookup(-474427622)] as DXObject_ProjectClip).StartScript(0, true, 1f, false, 1000);
         DXHelper_Task.ExecuteWithDelay(10, (() =>
         {
-            (((DXObject)bottomPanel)[StringTable.Lookup(-474427547)] as DXObject_ProjectClip).FollowGameSpeed = true;
-            (((DXObject)bottomPanel)[StringTable.Lookup(-474427622)] as DXObject_ProjectClip).FollowGameSpeed = true;
-            (((DXObject)bottomPanel)[StringTable.Lookup(-474427547)] as DXObject_ProjectClip).StartScript(0, true, 1f, false, 1000);
-            (((DXObject)bottomPanel)[StringTable.Lookup(-474427622)] as DXObject_ProjectClip).StartScript(0, true, 1f, false, 1000);
+            (bottomPanel[StringTable.Lookup(-474427547)] as DXObject_ProjectClip).FollowGameSpeed = true;
+            (bottomPanel[StringTable.Lookup(-474427622)] as DXObject_ProjectClip).FollowGameSpeed = true;
+            (bottomPanel[StringTable.Lookup(-474427547)] as DXObject_ProjectClip).StartScript(0, true, 1f, false, 1000);
+            (bottomPanel[StringTable.Lookup(-474427622)] as DXObject_ProjectClip).StartScript(0, true, 1f, false, 1000);
         }));
         CLife.SetMeterForced(false);
 
@@ -160,42 +160,42 @@ internal sealed partial class SelectionController : GameComponentBase
                 if (levelEvent != null)
                     SoundManager.Instance.PlayDelayedMusic(levelEvent.Music);
             }
-        infoClip = ((DXObject)bottomPanel)[StringTable.Lookup(-474427638)] as DXObject_ProjectClip;
-        buttonClip = ((DXObject)bottomPanel)[StringTable.Lookup(-474427615)] as DXObject_ProjectClip;
+        infoClip = bottomPanel[StringTable.Lookup(-474427638)] as DXObject_ProjectClip;
+        buttonClip = bottomPanel[StringTable.Lookup(-474427615)] as DXObject_ProjectClip;
         if (ZXMission.Current() != null && ZXMission.Current().MissionType == ZXMissionType.Tactic)
         {
             foreach (var childLayer in GetResourceDisplays())
                 childLayer.RemoveFromScene();
-            ((DXObject)buttonClip).RemoveFromScene();
+            buttonClip.RemoveFromScene();
             var helpAryasLifeShield = new ZXHelp(LookupText(StringTable.Lookup(-474443549)), LookupText(StringTable.Lookup(-474428193)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceResources);
             var helpAryasLifeHp = new ZXHelp(LookupText(StringTable.Lookup(-474443613)), LookupText(StringTable.Lookup(-474428257)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceResources);
-            ((DXObject)infoClip)[StringTable.Lookup(-474428232)].Tag = helpAryasLifeShield;
-            ((DXObject)infoClip)[StringTable.Lookup(-474427495)].Tag = helpAryasLifeShield;
-            ((DXObject)infoClip)[StringTable.Lookup(-474428336)].Tag = helpAryasLifeHp;
-            ((DXObject)infoClip)[StringTable.Lookup(-474427422)].Tag = helpAryasLifeHp;
+            infoClip[StringTable.Lookup(-474428232)].Tag = helpAryasLifeShield;
+            infoClip[StringTable.Lookup(-474427495)].Tag = helpAryasLifeShield;
+            infoClip[StringTable.Lookup(-474428336)].Tag = helpAryasLifeHp;
+            infoClip[StringTable.Lookup(-474427422)].Tag = helpAryasLifeHp;
             if (Hero.FindHero().Male)
                 commandCenterButton.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage7184092659601093452();
             else
                 commandCenterButton.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage1412193335149067270();
             commandCenterButton.Help = new ZXHelp(ZXAlignment.MiddleRight, LookupText(StringTable.Lookup(-474422919)), LookupText(StringTable.Lookup(-474428338)), null, null, null);
-            ((DXObject)repairAllButton).Visible = false;
+            repairAllButton.Visible = false;
         }
         else if (ZXMission.Current() != null && ZXMission.Current().MissionType == ZXMissionType.Swarm)
         {
             foreach (var childLayer in GetResourceDisplays())
                 childLayer.RemoveFromScene();
-            ((DXObject)infoClip).RemoveFromScene();
+            infoClip.RemoveFromScene();
             infoClip = null;
             if (!ZXLevelState.GetCurrent().InCampaignSwarmMissionDeploymentMode)
             {
-                ((DXGUIObjectInteractive)pauseButton).Enabled = true;
-                ((DXObject)buttonClip)[StringTable.Lookup(-474428317)].Visible = false;
+                pauseButton.Enabled = true;
+                buttonClip[StringTable.Lookup(-474428317)].Visible = false;
             }
             else
             {
                 var general = new DeploymentExitHandler();
                 general.Owner = this;
-                ((DXGUIObjectInteractive)pauseButton).Enabled = false;
+                pauseButton.Enabled = false;
                 general.SteamButton = ZXButtonSteam.CreateSteamButton(buttonClip, StringTable.Lookup(-474428317), LookupText(StringTable.Lookup(-474371914)), DXKeys.NONE, new ZXHelp(ZXAlignment.MiddleLeft, LookupText(StringTable.Lookup(-474417687)), LookupText(StringTable.Lookup(-474428394)), null, null, null));
                 general.SteamButton.MinTimeBetweenActivations = 1000;
                 general.SteamButton.Activated += general.ShowConfirmDialog;
@@ -203,16 +203,16 @@ internal sealed partial class SelectionController : GameComponentBase
 
             commandCenterButton.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage6640698398333437658();
             commandCenterButton.Help = new ZXHelp(ZXAlignment.MiddleRight, LookupText(StringTable.Lookup(-474434907)), LookupText(StringTable.Lookup(-474428404)), null, null, null);
-            ((DXObject)repairAllButton).Visible = false;
+            repairAllButton.Visible = false;
         }
         else
         {
-            ((DXObject)buttonClip).RemoveFromScene();
+            buttonClip.RemoveFromScene();
             buttonClip = null;
-            ((DXObject)infoClip).RemoveFromScene();
+            infoClip.RemoveFromScene();
             infoClip = null;
             commandCenterButton.ButtonImage = ImageCatalog.ImageGroupOne2.GetGalleryImage31();
-            ((DXObject)repairAllButton).Visible = true;
+            repairAllButton.Visible = true;
         }
 
         Hero.FindHero()?.AddComponent<CMiniMapInfo>();

@@ -308,7 +308,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         var score = SelectionInfoPanel[StringTable.Lookup(-474368681)];
         ProgressMeter = (OMeter) SelectionInfoPanel.ChangeObjectBy(StringTable.Lookup(-474368681), new OMeter((int) score.Width,UiResources.FramedGreenYellowMeterStyle));
         ProgressMeter.ApplyStyle();
-        var algar = (DXObject) SelectionInfoPanel[StringTable.Lookup(-474418822)];
+        var algar = SelectionInfoPanel[StringTable.Lookup(-474418822)];
         QueueGrid = DXGridLayout.NewHorizontalFlowLayout(algar.Height, 5);
         QueueGrid.GridMargin = new RectangleF();
         QueueGrid.GridMargin = new RectangleF();
@@ -374,7 +374,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         bottomPanel.ChangeObjectBy(StringTable.Lookup(-474427685), miniMap);
         gridObject.AddObject(bottomPanel);
         cellAreaCursor = new OCellAreaCursor();
-        eventHintPanel = (DXObject_ProjectClip)((DXObject)bottomPanel[StringTable.Lookup(-474427702)]);
+        eventHintPanel = (DXObject_ProjectClip)bottomPanel[StringTable.Lookup(-474427702)];
         eventHintPanel.Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474427653)), GameComponentBase.LookupText(StringTable.Lookup(-474427668)), null, null, null, ZXMiniMapIndicator.HelpPlace);
         var quado = bottomPanel[StringTable.Lookup(-474427776)];
         commandsManager = new ZXControlCommandsManager(quado.Size);
@@ -385,7 +385,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         selectionManager = new ZXControlSelectionManager(siete.Size);
         siete.AddObject(selectionManager.ScnObject);
         siete.Image = null;
-        TargetingPanel = (DXObject_ProjectClip)((DXObject)bottomPanel[StringTable.Lookup(-474427735)]);
+        TargetingPanel = (DXObject_ProjectClip)bottomPanel[StringTable.Lookup(-474427735)];
         ZXButtonScreen.CreateScreenButton(TargetingPanel, StringTable.Lookup(-474427838), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += d.OnCancelTargetingButtonPressed;
         targetIndicator = UiResources.CreateHighlightObject();
         gridObject.IsometricMiddle.AddObject(targetIndicator);

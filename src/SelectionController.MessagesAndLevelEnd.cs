@@ -118,18 +118,18 @@ internal sealed partial class SelectionController : GameComponentBase {
 
         // In demo mode no marker is drawn.
         if (!GameMain.isDemoOverride) {
-            ((DXObject)this.targetIndicator).Center = position;
+            this.targetIndicator.Center = position;
 
             this.targetIndicator.StartScript(0, false, 2f, false, 0);
 
             // Colours other than green and red keep the hue of the last marker.
             if (color == ZXCommandTargetIndicatorColor.Green) {
-                ((DXObject)this.targetIndicator).ColorHue = Color.LimeGreen;
+                this.targetIndicator.ColorHue = Color.LimeGreen;
             } else if (color == ZXCommandTargetIndicatorColor.Red) {
-                ((DXObject)this.targetIndicator).ColorHue = Color.Red;
+                this.targetIndicator.ColorHue = Color.Red;
             }
 
-            ((DXObject)this.targetIndicator).ScalingXY = scale;
+            this.targetIndicator.ScalingXY = scale;
         }
     }
     public void IssueCommandToSelected(ZXCommand command, PointF position) {
@@ -145,44 +145,44 @@ internal sealed partial class SelectionController : GameComponentBase {
 
         // Asking for the same text while it is already showing does nothing, so the fade is not
         // restarted every frame.
-        if (this.messageText.Text == text && ((DXObject)this.messageText).Visible && ((DXObject)this.messageText).Opacity > 0f) {
+        if (this.messageText.Text == text && this.messageText.Visible && this.messageText.Opacity > 0f) {
             return;
         }
 
-        ((DXObject)this.messageText).Visible = true;
-        ((DXObject)this.messageText).ColorHue = color;
-        ((DXObject)this.messageText).Animation.Clips.Clear();
+        this.messageText.Visible = true;
+        this.messageText.ColorHue = color;
+        this.messageText.Animation.Clips.Clear();
         this.messageText.Text = text;
         this.messageText.TextRenderer.ColorBackground = null;
 
         // The background frame is built once, on first use, and reused afterwards; any existing
         // child counts as the frame.
-        if (((DXObject)this.messageText).Children.Count() == 0) {
+        if (this.messageText.Children.Count() == 0) {
             DXSmartFrame d = new DXSmartFrame(ImageCatalog.ImageGroupTwo2.GetImage5947445704165372801());
-            ((DXObject)d).State.Anchors = DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom;
+            d.State.Anchors = DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom;
 
-            ((DXObject)d).SetSizeReScalingChildren(DXExtensions_Size.Set(new SizeF(), DXScene.Unit * 20f));
-            ((DXObject)d).State.SetCurrentAreaForAnchorChilds();
+            d.SetSizeReScalingChildren(DXExtensions_Size.Set(new SizeF(), DXScene.Unit * 20f));
+            d.State.SetCurrentAreaForAnchorChilds();
 
-            ((DXObject)d).Opacity = 0.7f;
-            ((DXObject)d).Size = ((DXObject)this.messageText).Size;
+            d.Opacity = 0.7f;
+            d.Size = this.messageText.Size;
 
-            ((DXObject)this.messageText).AddObject(d);
+            this.messageText.AddObject(d);
 
-            ((DXObject)d).DrawBeforeParent = true;
+            d.DrawBeforeParent = true;
         }
 
         // Zero or a negative duration shows the text at full opacity and adds no fade, so it stays
         // up until HideMessage.
         if (durationMs <= 0) {
             // Instant
-            ((DXObject)this.messageText).Opacity = 1;
+            this.messageText.Opacity = 1;
             return;
         }
 
         // Fade in over 100 ms, hold for durationMs, then fade out by reversing the first step; 3000
         // gives 100 + 3000 + 100 ms in all.
-        DXClip e = ((DXObject)this.messageText).Animation.NewClip(false, false);
+        DXClip e = this.messageText.Animation.NewClip(false, false);
         e.NewTransition(100).RangeOpacity = new DXRange<float?>(0, 1);
         e.NewTransition(durationMs);
 
@@ -193,7 +193,7 @@ internal sealed partial class SelectionController : GameComponentBase {
             return;
         }
 
-        ((DXObject)this.messageText).Visible = false;
+        this.messageText.Visible = false;
     }
 
     /// <summary>
@@ -220,10 +220,10 @@ internal sealed partial class SelectionController : GameComponentBase {
             if (e != null) {
                 // Can be a repeated message
                 DXTextObject f = (DXTextObject)e[StringTable.Lookup(-474367319)];
-                ((DXObject)f).Visible = true;
-                ((DXObject)f).Tag = (int)((DXObject)f).Tag + 1;
+                f.Visible = true;
+                f.Tag = (int)f.Tag + 1;
                 // The counter starts at 1 and is hidden, so the first repeat shows "2".
-                f.Text = ((DXObject)f).Tag.ToString();
+                f.Text = f.Tag.ToString();
 
                 this.messageQueue.Update();
                 return;
@@ -254,7 +254,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 
             DXTextObject i = (DXTextObject)g[StringTable.Lookup(-474373475)];
             i.Text = h.Text;
-            ((DXObject)i).ColorHue = color;
+            i.ColorHue = color;
             i.AdjustMode = DXTextAdjustMode.Hyphen;
 
             // New entries start with a hidden counter of 1, and the repeat branch above counts up
@@ -467,7 +467,7 @@ internal sealed partial class SelectionController : GameComponentBase {
                 CameraArea.Size = DXExtensions_Size.SetMaxDimension(CameraArea.Size, 10f);
                 CameraArea = DXExtensions_Rectangle.SetCenter(CameraArea, Hero.FindHero().SceneObject.Center);
                 this.ConstrainCameraArea(CameraArea);
-                ((DXObject)this.bottomPanel).Visible = false;
+                this.bottomPanel.Visible = false;
                 DXGame.Current.InputEnabled = false;
                 // The game is unpaused so the slow-motion scene keeps moving while input is off.
                 DXGame.Current.Paused = false;
@@ -509,7 +509,7 @@ internal sealed partial class SelectionController : GameComponentBase {
                 dxtransition.Duration = 2000000;
                 blurAnimation.Clips[0].Transitions.Add(dxtransition);
                 DXHelper_Task.ExecuteWithDelay(5000, c.ShowResultAfterDefeat);
-                ((DXObject)this.bottomPanel).Visible = false;
+                this.bottomPanel.Visible = false;
                 DXGame.Current.InputEnabled = false;
                 return;
             }
@@ -547,7 +547,7 @@ internal sealed partial class SelectionController : GameComponentBase {
                 dxtransition.Duration = 2000000;
                 blurAnimation.Clips[0].Transitions.Add(dxtransition);
                 DXHelper_Task.ExecuteWithDelay(1000, c.ShowResultAfterDefeat);
-                ((DXObject)this.bottomPanel).Visible = false;
+                this.bottomPanel.Visible = false;
                 DXGame.Current.InputEnabled = false;
                 return;
             }
@@ -556,7 +556,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         if (c.Won) {
             zxwindow.Title = LookupText(StringTable.Lookup(-474429826));
             zxwindow.Show(DelegateCache.Instance.EnableInput, ZXWindowAnimationType.Blend);
-            ((DXObject)this.bottomPanel).Visible = false;
+            this.bottomPanel.Visible = false;
             blurAnimation = new DXAnimation();
             DXTransition dxtransition = blurAnimation.NewClip(false, false).NewTransition(10000, -2f, false);
             dxtransition.RangeBlur = new DXRange<float?>(0.01f);
@@ -568,12 +568,12 @@ internal sealed partial class SelectionController : GameComponentBase {
             zxwindow.Show(delegate() {
                 DXGame.Current.InputEnabled = true;
             }, ZXWindowAnimationType.FromBottomSlow);
-            ((DXObject)zxwindow).Children.FirstOrDefault<DXObject>().Image = null;
+            zxwindow.Children.FirstOrDefault<DXObject>().Image = null;
         }
         DXObject_ProjectClip dxobject_ProjectClip = ClipCatalog.ClipGroup10.GetClip50().GetDXObject(DXScene.ScreenVirtualRatio, 0);
-        ((DXObject)dxobject_ProjectClip).Clip = true;
+        dxobject_ProjectClip.Clip = true;
         zxwindow.OContent.AddObject(dxobject_ProjectClip);
-        ((DXObject)dxobject_ProjectClip).Center = zxwindow.OContent.InnerCenter;
+        dxobject_ProjectClip.Center = zxwindow.OContent.InnerCenter;
         DXButton dxbutton = zxwindow.AddButton(ZXWindow.TButtonPosition.Center, LookupText(StringTable.Lookup(-474429847)), null, DXKeys.Enter, 0);
         dxbutton.Activated += DelegateCache.Instance.ShowDialogThenReset;
         // Old saves can lack survival params; defaults are made so the score factor and score
@@ -584,12 +584,12 @@ internal sealed partial class SelectionController : GameComponentBase {
         int days = ZXLevelState.GetCurrent().ColonyDays;
         if (c.Won) {
             zxwindow.Title = LookupText(StringTable.Lookup(-474429826));
-            ((DXObject)dxobject_ProjectClip)[StringTable.Lookup(-474417512)].ColorHue = Color.YellowGreen;
+            dxobject_ProjectClip[StringTable.Lookup(-474417512)].ColorHue = Color.YellowGreen;
             dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474366588), LookupText(StringTable.Lookup(-474429924)));
             dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429897), string.Format(LookupText(StringTable.Lookup(-474429909)), days));
         } else {
             zxwindow.Title = LookupText(StringTable.Lookup(-474429497));
-            ((DXObject)dxobject_ProjectClip)[StringTable.Lookup(-474417512)].ColorHue = Color.Orange;
+            dxobject_ProjectClip[StringTable.Lookup(-474417512)].ColorHue = Color.Orange;
             dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474366588), LookupText(StringTable.Lookup(-474429449)));
             dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474429897), string.Format(LookupText(StringTable.Lookup(-474429909)), days));
         }
@@ -698,7 +698,7 @@ internal sealed partial class SelectionController : GameComponentBase {
     }
     private void StartLevel() {
         DXGame.Current.Paused = ZXLevelExtension.GetCurrent().StartNewLevelPaused;
-        ((DXObject)this.bottomPanel).Opacity = 1f;
+        this.bottomPanel.Opacity = 1f;
         DXGame.Current.InputEnabled = true;
 
         GameMain.GetInstance().PopWaitCursor();
