@@ -82,7 +82,7 @@ internal sealed partial class SelectionController : GameComponentBase
     /// </summary>
     internal PointF ToWorldPoint(Point a)
     {
-      return new PointF(this.Owner.Origin.X + this.Scale * (float) a.X, this.Owner.Origin.Y + this.Scale * (float) a.Y);
+      return new PointF(this.Owner.Origin.X + this.Scale * a.X, this.Owner.Origin.Y + this.Scale * a.Y);
     }
   }
 
@@ -191,9 +191,7 @@ internal sealed partial class SelectionController : GameComponentBase
       CSelectable.ClearAllSelections();
       try
       {
-        ZXEntity entityById1 = this.Entity as ZXEntity;
-        CSelectable entityById2 = entityById1.GetSelectable();
-        entityById2.Selected = true;
+        (this.Entity as ZXEntity).GetSelectable().Selected = true;
       }
       catch
       {
@@ -245,7 +243,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
     internal void ShowEventMessage()
     {
-      this.Owner.ShowPointNotification(new Point?(), this.LevelEvent.BuildNotificationText(), Color.Red, (DXProjectImage) null);
+      this.Owner.ShowPointNotification(new Point?(), this.LevelEvent.BuildNotificationText(), Color.Red, null);
     }
 
     /// <summary>
@@ -255,7 +253,7 @@ internal sealed partial class SelectionController : GameComponentBase
     internal void HandleLevelEnd()
     {
       if (this.Owner.activeLevelEvent == this.LevelEvent)
-        this.Owner.activeLevelEvent = (ZXLevelEvent) null;
+        this.Owner.activeLevelEvent = null;
       // GameOver is checked first, so an event flagged both lost and won ends as Lost.
       if (this.LevelEvent.GameOver)
       {
@@ -310,23 +308,23 @@ internal sealed partial class SelectionController : GameComponentBase
           // Audio fades out over 2000 before the text card, so the card and video start without
           // game sound.
           SoundManager.Instance.StopAllAudio(2000);
-          GameMain.GetInstance().ShowTextCard(GameMain.FindLocalizedText(ZXCampaign.GetCurrent().CurrentIDVideoTextClip, true), (Action) (() => GameMain.GetInstance().PlayFullscreenVideo(ZXCampaign.GetCurrent().CurrentVideo, SelectionController.DelegateCache.CompleteCampaignOrLoadAction ?? (SelectionController.DelegateCache.CompleteCampaignOrLoadAction = new Action(SelectionController.DelegateCache.Instance.CompleteCampaignOrLoad)), ZXCampaign.GetCurrent().CurrentSubtitlesOffset)));
+          GameMain.GetInstance().ShowTextCard(GameMain.FindLocalizedText(ZXCampaign.GetCurrent().CurrentIDVideoTextClip, true), () => GameMain.GetInstance().PlayFullscreenVideo(ZXCampaign.GetCurrent().CurrentVideo, SelectionController.DelegateCache.CompleteCampaignOrLoadAction ?? (SelectionController.DelegateCache.CompleteCampaignOrLoadAction = new Action(SelectionController.DelegateCache.Instance.CompleteCampaignOrLoad)), ZXCampaign.GetCurrent().CurrentSubtitlesOffset));
         }
         else
-          GameMain.GetInstance().PlayFullscreenVideo(ZXCampaign.GetCurrent().CurrentVideo, (Action) (() =>
+          GameMain.GetInstance().PlayFullscreenVideo(ZXCampaign.GetCurrent().CurrentVideo, () =>
           {
             // A completed campaign shows stats and then restarts the intro; otherwise play
             // continues through the bridge action.
             if (ZXCampaignState.CurrentCampaignState().Completed)
             {
               SoundManager.Instance.PlayCustomEventSound(ZXCustomEventSoundType.Celebration);
-              CampaignMapScreen.ShowCampaignStats((Action) (() => GameMain.GetInstance().StartCampaignIntro(null)));
+              CampaignMapScreen.ShowCampaignStats(() => GameMain.GetInstance().StartCampaignIntro(null));
             }
             else
             {
               GameMain.GetInstance().InvokeBridgeAction(true, null);
             }
-          }), ZXCampaign.GetCurrent().CurrentSubtitlesOffset);
+          }, ZXCampaign.GetCurrent().CurrentSubtitlesOffset);
       }
       else
       {
@@ -359,7 +357,7 @@ internal sealed partial class SelectionController : GameComponentBase
       {
         this.SurvivalResult.NDaysSurviving,
         this.SurvivalResult.Won ? 1 : 0
-      }, (Action<bool>) (b => { }));
+      }, b => { });
     }
   }
 
@@ -435,7 +433,7 @@ internal sealed partial class SelectionController : GameComponentBase
 
     object IEnumerator.Current
     {
-      [DebuggerHidden] get => (object) this.current;
+      [DebuggerHidden] get => this.current;
     }
 
     [DebuggerHidden]
@@ -455,10 +453,10 @@ internal sealed partial class SelectionController : GameComponentBase
         {
           Owner = this.Owner
         };
-      return (IEnumerator<DXObject>) iterator;
+      return iterator;
     }
 
     [DebuggerHidden]
-    IEnumerator IEnumerable.GetEnumerator() => (IEnumerator) ((IEnumerable<DXObject>) this).GetEnumerator();
+    IEnumerator IEnumerable.GetEnumerator() => ((IEnumerable<DXObject>) this).GetEnumerator();
   }
 }

@@ -381,7 +381,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 			CCommandable commandable = CSelectable.GetFirstSelectedEntity()?.GetCommandable();
 			// Nothing is highlighted when nothing is selected, the selection has no commandable,
 			// or it has no queue.
-			if ((object) commandable == null || commandable.OrdersQueued == null) {
+			if (commandable == null || commandable.OrdersQueued == null) {
 				return;
 			}
 			// Slot 0 is the command currently running, and queued orders follow from slot 1. With
