@@ -135,10 +135,7 @@ internal sealed partial class SelectionController : GameComponentBase
 			HelpPlaceMiniMap.Width = miniMap.Width + 10f * DXScene.Unit;
 			ZXMiniMapIndicator.HelpPlace = HelpPlaceMiniMap;
 			HelpPlaceClock.Alignment = ZXAlignment.BottomCenter;
-			ZXHelpPlace zXHelpPlace = HelpPlaceClock;
-			float x = pauseButton.CenterX;
-			PointF position = CategoryHelpPlace.Position;
-			zXHelpPlace.Position = new PointF(x, position.Y);
+			HelpPlaceClock.Position = new PointF(pauseButton.CenterX, CategoryHelpPlace.Position.Y);
 			HelpPlaceClock.Width = pauseButton.Width * 3f;
 			HelpPlaceMain.Alignment = ZXAlignment.BottomRight;
 			HelpPlaceMain.Position = new PointF(dXObject.Left + DXScene.ScreenVirtualUnit * 0f, dXObject.Y - DXScene.ScreenVirtualUnit * 10f);
@@ -147,10 +144,7 @@ internal sealed partial class SelectionController : GameComponentBase
 			HelpPlaceSecondary.Position = new PointF(dXObject.Left - DXScene.ScreenVirtualUnit * 180f, dXObject.Y - DXScene.ScreenVirtualUnit * 10f);
 			HelpPlaceSecondary.Width = dXObject.Width;
 			HelpPlaceGroups.Alignment = ZXAlignment.BottomLeft;
-			ZXHelpPlace zXHelpPlace2 = HelpPlaceGroups;
-			float x2 = pauseButton.CenterX + DXScene.ScreenVirtualUnit * 80f;
-			position = CategoryHelpPlace.Position;
-			zXHelpPlace2.Position = new PointF(x2, position.Y);
+			HelpPlaceGroups.Position = new PointF(pauseButton.CenterX + DXScene.ScreenVirtualUnit * 80f, CategoryHelpPlace.Position.Y);
 			HelpPlaceGroups.Width = DXScene.ScreenVirtualUnit * 240f;
 			if (GameMain.isDemoOverride)
 			{

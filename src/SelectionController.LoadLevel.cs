@@ -122,7 +122,7 @@ internal sealed partial class SelectionController : GameComponentBase {
       DXSystem.Get<SoundManager>().SetLevelAmbience(a);
       // This is a constant width of 12. It is shared by the four edge strips and by the half-width
       // offsets used to centre the top and bottom strips.
-      var mapWallDim = (int) Math.Round(12f);
+      var mapWallDim = 12;
       var levelArea = a.PlayableArea;
       mapLimitLeft = new DXObject(StringTable.Lookup(-474418309), mapLimitImage) {
         Area = levelArea,
@@ -430,7 +430,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         DXEntity u = null;
         // b4 is 0, so this placement loop never runs. Because of that, u is never dereferenced
         // while it is still null.
-        var b4 = (int) Math.Sqrt(0);
+        var b4 = 0;
         var area9 = DXWorldGrid.GetSceneSquareArea(0, 1f);
         var hs = default(PointF);
         var paw = 10f;

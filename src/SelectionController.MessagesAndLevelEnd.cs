@@ -688,10 +688,9 @@ internal sealed partial class SelectionController : GameComponentBase {
     }
 
     private void OnLevelStartAnimationEnded(DXAnimation a) {
-        Action callbackAfter = this.StartLevel;
         // StartLevel runs before the start script, so the pause state and input are set before the
         // script can change them.
-        callbackAfter.Invoke();
+        this.StartLevel();
 
         // Level created!
         ZXLevelExtension.GetCurrent().ScriptOnGameStart.Execute(null);
