@@ -12,9 +12,9 @@ using ZX.GameSystems;
 
 internal sealed partial class SelectionController : GameComponentBase {
   public void LoadLevel(DXLevel a) {
-    var d = new LevelLoadContext();
-    d.Level = a;
-    d.Owner = this;
+    var context = new LevelLoadContext();
+    context.Level = a;
+    context.Owner = this;
     DXLog.Write(StringTable.Lookup(-474418258));
     blurAnimation = null;
     ZXScript.ActiveScript = null;
@@ -26,7 +26,7 @@ internal sealed partial class SelectionController : GameComponentBase {
     EndingLevel = false;
     activeLevelEvent = null;
     // Entities with ID 0 are removed before anything else reads the entity list.
-    a.Entities.RemoveAll(or => or.ID == 0);
+    a.Entities.RemoveAll(entity => entity.ID == 0);
     ZXLevelState.SetStarted(false);
     ZXDefaultParams.ResetAllParams();
     if (ZXCampaign.GetCurrent() == null) {
@@ -34,16 +34,17 @@ internal sealed partial class SelectionController : GameComponentBase {
       // after all params have been reset.
       ZXDefaultParams.ApplyModificators(((ZXLevelExtension)a.Extension).MapDrawer.GetTheme().Mods);
     }
-    DXGame.Current.InvokeOnStartFrame(d.AddStartingUnitTypes);
+    DXGame.Current.InvokeOnStartFrame(context.AddStartingUnitTypes);
     Game.ClearEntities();
     if (ZXLevelState.GetCurrent() == null) ZXLevelState.SetCurrent(new ZXLevelState());
-    foreach (ZXMayor yco in ZXLevelState.GetCurrent().Mayors) ZXDefaultParams.ApplyModificators(yco.Mods);
+    foreach (ZXMayor mayor in ZXLevelState.GetCurrent().Mayors) ZXDefaultParams.ApplyModificators(mayor.Mods);
     if (DXLevel.Current != null) DXLevel.Current.UnLoadData();
     {
-      // w is true only when a different level object is passed. Reloading the same level skips
-      // UnloadLevel and the help-panel refresh, but the rest of the state is still rebuilt.
-      bool w = level!=a;
-      if (w && level != null) UnloadLevel();
+      // isNewLevel is true only when a different level object is passed. Reloading the same
+      // level skips UnloadLevel and the minimap image refresh, but the rest of the state is
+      // still rebuilt.
+      bool isNewLevel = level!=a;
+      if (isNewLevel && level != null) UnloadLevel();
       level = a;
       if (((ZXLevelExtension)level.Extension).HideMapNotWatched) CMapWatcher.WatcherEnabled = true;
       else CMapWatcher.WatcherEnabled = false;
@@ -52,11 +53,11 @@ internal sealed partial class SelectionController : GameComponentBase {
       // When the level is not part of the project, CSalvable is attached to all of its entities.
       // These are the same entities the restore branch removes again before it re-adds the saved
       // ones.
-      if (!a.IsInProject) foreach (var ycn in a.Entities) ycn.AddComponent<CSalvable>();
+      if (!a.IsInProject) foreach (var levelEntity in a.Entities) levelEntity.AddComponent<CSalvable>();
       ((ZXLevelExtension)a.Extension).UpdateLevel();
       ((ZXLevelExtension)a.Extension).MapDrawer.GetTheme().OnLevelLoaded(a);
-      if (w) {
-        DXGame.Current.InvokeOnStartFrame(d.RefreshMinimapImage);
+      if (isNewLevel) {
+        DXGame.Current.InvokeOnStartFrame(context.RefreshMinimapImage);
         // This blocks the loading thread until the start-frame callback queued just above has run
         // and signalled. If the game loop is not advancing frames, the wait never returns.
         minimapRendered.WaitOne();
@@ -75,11 +76,11 @@ internal sealed partial class SelectionController : GameComponentBase {
         gridObject = level.CreateSceneObject();
         // These IDs are collected first, so a saved entity whose ID is already present keeps its
         // current scene object and is not created a second time.
-        var cache = DXLinq.ToHashSet(DXLevel.Current.Entities.Select(DelegateCache.Instance.GetEntityId));
-        foreach (var or in ZXLevelState.GetCurrent().LevelEntities.Values) {
-          if (!cache.Contains(or.ID)) DXLevel.Current.CreateEntitySceneObject(or);
+        var existingIds = DXLinq.ToHashSet(DXLevel.Current.Entities.Select(DelegateCache.Instance.GetEntityId));
+        foreach (var entity in ZXLevelState.GetCurrent().LevelEntities.Values) {
+          if (!existingIds.Contains(entity.ID)) DXLevel.Current.CreateEntitySceneObject(entity);
         }
-        cache.Clear();
+        existingIds.Clear();
         foreach (var kvp in ZXLevelState.GetCurrent().LevelFastSerializedEntities) {
           var template = DXProject.Current.EntityTemplateFromID(kvp.Key);
           // A template ID with no matching template in the project is silently skipped, together
@@ -163,11 +164,11 @@ internal sealed partial class SelectionController : GameComponentBase {
       };
       gridObject.AddObject(cinemaBarBottom);
       {
-        var pa = a.PlayableArea.Enlarge(-2);
+        var innerArea = a.PlayableArea.Enlarge(-2);
         // Every cell whose scene point lies outside the playable area shrunk by 2 gets flag 256
         // cleared. This has to run before CWall.InitializeGrid and before the playable mask is
         // computed, so the border cells already carry their final state.
-        for (var o = 0; o < a.NCells; o++) for (var p = 0; p < a.NCells; p++) if (pa.Contains(DXWorldGrid.ScenePointFromWorldCell(o,p)) == false) DXWorldGrid.SetCell(o, p, 256u, false);
+        for (var o = 0; o < a.NCells; o++) for (var p = 0; p < a.NCells; p++) if (innerArea.Contains(DXWorldGrid.ScenePointFromWorldCell(o,p)) == false) DXWorldGrid.SetCell(o, p, 256u, false);
         CWall.InitializeGrid(a.NCells);
         gridObject.MouseDragEnabled = true;
         gridObject.MouseClickInteractionEnabled = true;
@@ -192,10 +193,10 @@ internal sealed partial class SelectionController : GameComponentBase {
         gridObject.MouseDragFinish += delegate(DXObject d2, Point e) {
           if (SelectingTargetForCommand) return;
           areaSelector.Hide();
-          var a2 = Scene.RootObject.ObjectAreaToObjectArea(areaSelector, areaSelector.InnerArea);
+          var selectedArea = Scene.RootObject.ObjectAreaToObjectArea(areaSelector, areaSelector.InnerArea);
           // A box smaller than 1 unit in both dimensions counts as a click and does not change the
           // selection.
-          if (a2.Size.GetMaxDimension() < 1f) return;
+          if (selectedArea.Size.GetMaxDimension() < 1f) return;
           var items = GetSelectableInArea().ToList();
           // With Shift held, the boxed items are added to the current selection. Without Shift,
           // the selection is replaced.
@@ -211,9 +212,9 @@ internal sealed partial class SelectionController : GameComponentBase {
         };
         gridObject.MouseDoubleClick += HandleDoubleClickSelect;
         gridObject.MouseMove += IssueBuildCommandOnMouseMove;
-        var levelScreenRatio = ClipCatalog.ClipGroup10.GetClip41();
-        DXHelper_Rectangle.FitInsideWithoutDeformation(new RectangleF(default(PointF), levelScreenRatio.Size), DXScene.ScreenVirtualArea);
-        bottomPanel = levelScreenRatio.GetDXObject(DXScene.ScreenVirtualRatio);
+        var bottomPanelClip = ClipCatalog.ClipGroup10.GetClip41();
+        DXHelper_Rectangle.FitInsideWithoutDeformation(new RectangleF(default(PointF), bottomPanelClip.Size), DXScene.ScreenVirtualArea);
+        bottomPanel = bottomPanelClip.GetDXObject(DXScene.ScreenVirtualRatio);
         bottomPanel.Z = 400000000;
         bottomPanel.State.SetCurrentAreaForAnchorChilds();
         bottomPanel.Area = DXScreenParameters.Current.ViewArea;
@@ -238,14 +239,14 @@ internal sealed partial class SelectionController : GameComponentBase {
           Place = HelpPlaceClock,
         };
         commandCenterButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419025), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage31(), 0.85f);
-        commandCenterButton.Activated += d.OnCommandCenterButtonPressed;
+        commandCenterButton.Activated += context.OnCommandCenterButtonPressed;
         commandCenterButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474447517)), GameComponentBase.LookupText(StringTable.Lookup(-474419126))) {
           KeyboardCommand = ZXKeyboardCommand.CommandCenter,
           Place = HelpPlaceResources,
         };
         if (ZXGameState.GetCurrent().InCampaign) {
           missionOrMayorsButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474419100), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage19(), 0.5f);
-          missionOrMayorsButton.Activated += d.OnMissionInfoButtonPressed;
+          missionOrMayorsButton.Activated += context.OnMissionInfoButtonPressed;
           missionOrMayorsButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474419176)), GameComponentBase.LookupText(StringTable.Lookup(-474419188))) {
             KeyboardCommand = ZXKeyboardCommand.ShowMajors,
             Place = HelpPlaceResources,
@@ -267,14 +268,14 @@ internal sealed partial class SelectionController : GameComponentBase {
           }
         }
         menuButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474418721), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageGroupOne2.GetGalleryImage34(), 0.4f);
-        menuButton.Activated += d.OnMenuButtonPressed;
+        menuButton.Activated += context.OnMenuButtonPressed;
         menuButton.Help = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292))) {
           KeyboardCommand = ZXKeyboardCommand.GameMenu,
           Place = HelpPlaceResources,
         };
         repairAllButton = ZXButtonMetal.ReplaceWithMetalButton(bottomPanel, StringTable.Lookup(-474418704), ZXButtonMetal.ZXButtonMetalType.SquareSmall, ImageCatalog.ImageCatalogPartA.GetGalleryImage264482395242969138(), 0.6f);
-        repairAllButton.Activated += d.OnRepairAllButtonPressed;
-        repairAllButton.Help = new ZXDynamicHelp(d.BuildRepairHelp);
+        repairAllButton.Activated += context.OnRepairAllButtonPressed;
+        repairAllButton.Help = new ZXDynamicHelp(context.BuildRepairHelp);
         messageText = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418709));
         dayText = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418790));
         hourText = (DXTextObject) bottomPanel.GetObjectFromID(StringTable.Lookup(-474418807));
@@ -304,21 +305,21 @@ internal sealed partial class SelectionController : GameComponentBase {
         levelEventPanel.Visible = false;
         ZXButtonScreen.CreateStyledScreenButton(SelectionInfoPanel, StringTable.Lookup(-474367462), null, DXKeys.NONE, null).Activated += DelegateCache.Instance.ClearFirstSelection;
         woodPanel.PixelVisibilityMode = stonePanel.PixelVisibilityMode = ironPanel.PixelVisibilityMode = goldPanel.PixelVisibilityMode = oilPanel.PixelVisibilityMode = DXObject.TPixelVisibilityMode.Visible;
-        var halfArea = bottomPanel[StringTable.Lookup(-474418879)];
-        var score = SelectionInfoPanel[StringTable.Lookup(-474368681)];
-        ProgressMeter = (OMeter) SelectionInfoPanel.ChangeObjectBy(StringTable.Lookup(-474368681), new OMeter((int) score.Width,UiResources.FramedGreenYellowMeterStyle));
+        var resourcesArea = bottomPanel[StringTable.Lookup(-474418879)];
+        var progressPlaceholder = SelectionInfoPanel[StringTable.Lookup(-474368681)];
+        ProgressMeter = (OMeter) SelectionInfoPanel.ChangeObjectBy(StringTable.Lookup(-474368681), new OMeter((int) progressPlaceholder.Width,UiResources.FramedGreenYellowMeterStyle));
         ProgressMeter.ApplyStyle();
-        var algar = SelectionInfoPanel[StringTable.Lookup(-474418822)];
-        QueueGrid = DXGridLayout.NewHorizontalFlowLayout(algar.Height, 5);
+        var queuePlaceholder = SelectionInfoPanel[StringTable.Lookup(-474418822)];
+        QueueGrid = DXGridLayout.NewHorizontalFlowLayout(queuePlaceholder.Height, 5);
         QueueGrid.GridMargin = new RectangleF();
         QueueGrid.GridMargin = new RectangleF();
         QueueGrid.DefaultCellSpacing = new SizeF(DXScene.ScreenVirtualUnit * 3f,0f);
         // Five columns share the width left after four 3-unit gaps. Each row is 4/3 as tall as a
         // column is wide.
-        QueueGrid.DefaultColWidth = (algar.Width - QueueGrid.DefaultCellSpacing.Width*4f)/5f;
+        QueueGrid.DefaultColWidth = (queuePlaceholder.Width - QueueGrid.DefaultCellSpacing.Width*4f)/5f;
         QueueGrid.DefaultRowHeight = QueueGrid.DefaultColWidth * 4f/3f;
         SelectionInfoPanel.ChangeObjectBy(StringTable.Lookup(-474418822), QueueGrid);
-        ZXButtonScreen.CreateScreenButton(SelectionInfoPanel, StringTable.Lookup(-474418833), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += d.OnCancelCommandButtonPressed;
+        ZXButtonScreen.CreateScreenButton(SelectionInfoPanel, StringTable.Lookup(-474418833), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += context.OnCancelCommandButtonPressed;
         var border = DXShaderEffect_Border.NewFrame(Color.Wheat);
         // One queue cell is created per grid column. The handler keeps the index, so hover and
         // click act on that queue slot.
@@ -331,27 +332,27 @@ internal sealed partial class SelectionController : GameComponentBase {
           o.MouseClickInteractionEnabled = true;
           var help = (ZXHelp) (o.Tag = new ZXHelp());
           help.Alignment = ZXAlignment.TopCenter;
-          var a3 = DXPool.New<DXObject>();
-          a3.Image = DXImage.FromColor(Color.Transparent);
-          a3.ShaderEffect = border;
-          a3.Size = o.Size;
-          a3.PixelVisibilityMode = DXObject.TPixelVisibilityMode.ParentAreaInsert;
-          a3.State.Anchors = DXObjectState.TAnchor.StickLeft | DXObjectState.TAnchor.StickBottom | DXObjectState.TAnchor.StickRight | DXObjectState.TAnchor.StickTop;
-          o.AddObject(a3);
+          var slotFrame = DXPool.New<DXObject>();
+          slotFrame.Image = DXImage.FromColor(Color.Transparent);
+          slotFrame.ShaderEffect = border;
+          slotFrame.Size = o.Size;
+          slotFrame.PixelVisibilityMode = DXObject.TPixelVisibilityMode.ParentAreaInsert;
+          slotFrame.State.Anchors = DXObjectState.TAnchor.StickLeft | DXObjectState.TAnchor.StickBottom | DXObjectState.TAnchor.StickRight | DXObjectState.TAnchor.StickTop;
+          o.AddObject(slotFrame);
           handler.QueueIndex = i;
           o.MouseEnter += handler.HighlightIfQueued;
           o.MouseLeave += DelegateCache.Instance.ResetContrast;
           o.MouseLeftDown += handler.CancelOrder;
         }
-        woodPanel.Tag = new ZXDynamicHelp(d.BuildWoodHelp);
-        stonePanel.Tag = new ZXDynamicHelp(d.StoneHelp);
-        ironPanel.Tag = new ZXDynamicHelp(d.IronHelp);
-        oilPanel.Tag = new ZXDynamicHelp(d.OilHelp);
-        goldPanel.Tag = new ZXDynamicHelp(d.GoldHelp);
-        foodText.Tag = new ZXDynamicHelp(d.FoodHelp);
-        energyText.Tag = new ZXDynamicHelp(d.EnergyHelp);
-        workersText.Tag = new ZXDynamicHelp(d.WorkersHelp);
-        colonistsText.Tag = new ZXDynamicHelp(d.ColonistsHelp);
+        woodPanel.Tag = new ZXDynamicHelp(context.BuildWoodHelp);
+        stonePanel.Tag = new ZXDynamicHelp(context.StoneHelp);
+        ironPanel.Tag = new ZXDynamicHelp(context.IronHelp);
+        oilPanel.Tag = new ZXDynamicHelp(context.OilHelp);
+        goldPanel.Tag = new ZXDynamicHelp(context.GoldHelp);
+        foodText.Tag = new ZXDynamicHelp(context.FoodHelp);
+        energyText.Tag = new ZXDynamicHelp(context.EnergyHelp);
+        workersText.Tag = new ZXDynamicHelp(context.WorkersHelp);
+        colonistsText.Tag = new ZXDynamicHelp(context.ColonistsHelp);
         // The icons next to each counter share the same dynamic help object as the counter, so
         // hovering over either one shows the same tooltip.
         bottomPanel[StringTable.Lookup(-474418533)].Tag = colonistsText.Tag;
@@ -376,17 +377,17 @@ internal sealed partial class SelectionController : GameComponentBase {
         cellAreaCursor = new OCellAreaCursor();
         eventHintPanel = (DXObject_ProjectClip)bottomPanel[StringTable.Lookup(-474427702)];
         eventHintPanel.Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474427653)), GameComponentBase.LookupText(StringTable.Lookup(-474427668)), null, null, null, ZXMiniMapIndicator.HelpPlace);
-        var quado = bottomPanel[StringTable.Lookup(-474427776)];
-        commandsManager = new ZXControlCommandsManager(quado.Size);
-        quado.AddObject(commandsManager.ScnObject);
-        quado.Image = null;
+        var commandsArea = bottomPanel[StringTable.Lookup(-474427776)];
+        commandsManager = new ZXControlCommandsManager(commandsArea.Size);
+        commandsArea.AddObject(commandsManager.ScnObject);
+        commandsArea.Image = null;
         commandsManager.CommandInvoked = OnCommandButtonClicked;
-        var siete = bottomPanel[StringTable.Lookup(-474427724)];
-        selectionManager = new ZXControlSelectionManager(siete.Size);
-        siete.AddObject(selectionManager.ScnObject);
-        siete.Image = null;
+        var selectionArea = bottomPanel[StringTable.Lookup(-474427724)];
+        selectionManager = new ZXControlSelectionManager(selectionArea.Size);
+        selectionArea.AddObject(selectionManager.ScnObject);
+        selectionArea.Image = null;
         TargetingPanel = (DXObject_ProjectClip)bottomPanel[StringTable.Lookup(-474427735)];
-        ZXButtonScreen.CreateScreenButton(TargetingPanel, StringTable.Lookup(-474427838), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += d.OnCancelTargetingButtonPressed;
+        ZXButtonScreen.CreateScreenButton(TargetingPanel, StringTable.Lookup(-474427838), GameComponentBase.LookupText(StringTable.Lookup(-474418941)), DXKeys.Escape, new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474418887)), null, null, null)).Activated += context.OnCancelTargetingButtonPressed;
         targetIndicator = UiResources.CreateHighlightObject();
         gridObject.IsometricMiddle.AddObject(targetIndicator);
         // The fog and energy overlays draw the minimap's fog and energy layers directly, so the
@@ -398,10 +399,10 @@ internal sealed partial class SelectionController : GameComponentBase {
           ImageFilter = DXObject.TImageFilter.Linear,
         };
         gridObject.IsometricAbove.AddObject(fogOverlay);
-        var aa = DXSystem.Get<TerrainResourceMap>().CreateTerrainImage();
+        var terrainImage = DXSystem.Get<TerrainResourceMap>().CreateTerrainImage();
         // The debug overlay covers one scene unit per cell and stays hidden until it is toggled
         // on.
-        debugOverlay = new DXObject(StringTable.Lookup(-474427777), aa) {
+        debugOverlay = new DXObject(StringTable.Lookup(-474427777), terrainImage) {
           Area = new RectangleF(0,0,a.NCells,a.NCells),
           Z = int.MaxValue - 100,
           Opacity = 0.5f,
@@ -426,7 +427,7 @@ internal sealed partial class SelectionController : GameComponentBase {
         // Persistent scene objects with no finishing clips are removed before the remaining ones
         // are re-added to the new grid.
         ZXLevelState.GetCurrent().LevelPersistentSceneObjects.RemoveAll(DelegateCache.Instance.HasNoFinishingClips);
-        foreach (var ycm in ZXLevelState.GetCurrent().LevelPersistentSceneObjects) ycm.AddToIsometricLayer(gridObject);
+        foreach (var persistentObject in ZXLevelState.GetCurrent().LevelPersistentSceneObjects) persistentObject.AddToIsometricLayer(gridObject);
         DXEntity u = null;
         // b4 is 0, so this placement loop never runs. Because of that, u is never dereferenced
         // while it is still null.
@@ -448,8 +449,8 @@ internal sealed partial class SelectionController : GameComponentBase {
         ((ZXLevelExtension)a.Extension).MapDrawer.GetTheme().OnLevelInitialized(a);
         // Transparency data is computed in parallel, once for each distinct image, and only for
         // images that do not have it yet.
-        Parallel.ForEach(gridObject.Children.Where(let => let.Image != null).Select(DelegateCache.Instance.GetObjectImage).Distinct(), @new => {
-          if (@new.TransparencyData == null) @new.UpdateTransparencyData();
+        Parallel.ForEach(gridObject.Children.Where(child => child.Image != null).Select(DelegateCache.Instance.GetObjectImage).Distinct(), image => {
+          if (image.TransparencyData == null) image.UpdateTransparencyData();
         });
         DXLog.Write(StringTable.Lookup(-474427898));
       }
