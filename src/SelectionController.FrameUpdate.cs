@@ -119,17 +119,17 @@ internal sealed partial class SelectionController : GameComponentBase
 			repairAllButton.Text = ((num != 0) ? num.ToString() : string.Empty);
 			// The two bottom-panel children found here anchor every help place set below, so their
 			// layout has to be final before these lines run.
-			DXObject dXObject = bottomPanel[StringTable.Lookup(-474427776)];
-			DXObject dXObject2 = bottomPanel[StringTable.Lookup(-474418879)];
+			DXObject commandsArea = bottomPanel[StringTable.Lookup(-474427776)];
+			DXObject resourcesArea = bottomPanel[StringTable.Lookup(-474418879)];
 			CategoryHelpPlace.Alignment = ZXAlignment.BottomRight;
-			CategoryHelpPlace.Position = new PointF(dXObject.Right + DXScene.ScreenVirtualUnit * 10f, dXObject.Y - DXScene.ScreenVirtualUnit * 10f);
-			CategoryHelpPlace.Width = dXObject.Width * 1.3f;
+			CategoryHelpPlace.Position = new PointF(commandsArea.Right + DXScene.ScreenVirtualUnit * 10f, commandsArea.Y - DXScene.ScreenVirtualUnit * 10f);
+			CategoryHelpPlace.Width = commandsArea.Width * 1.3f;
 			HelpPlaceResources.Alignment = ZXAlignment.BottomRight;
-			HelpPlaceResources.Position = new PointF(dXObject2.Right, dXObject2.Y - DXScene.ScreenVirtualUnit * 15f);
-			HelpPlaceResources.Width = dXObject2.Width;
+			HelpPlaceResources.Position = new PointF(resourcesArea.Right, resourcesArea.Y - DXScene.ScreenVirtualUnit * 15f);
+			HelpPlaceResources.Width = resourcesArea.Width;
 			HelpPlaceExtra.Alignment = ZXAlignment.BottomRight;
 			HelpPlaceExtra.Position = bottomPanel.BottomRight;
-			HelpPlaceExtra.Width = dXObject2.Width;
+			HelpPlaceExtra.Width = resourcesArea.Width;
 			HelpPlaceMiniMap.Alignment = ZXAlignment.BottomLeft;
 			HelpPlaceMiniMap.Position = new PointF(miniMap.X - 5f * DXScene.Unit, miniMap.Y - DXScene.ScreenVirtualUnit * 5f);
 			HelpPlaceMiniMap.Width = miniMap.Width + 10f * DXScene.Unit;
@@ -138,11 +138,11 @@ internal sealed partial class SelectionController : GameComponentBase
 			HelpPlaceClock.Position = new PointF(pauseButton.CenterX, CategoryHelpPlace.Position.Y);
 			HelpPlaceClock.Width = pauseButton.Width * 3f;
 			HelpPlaceMain.Alignment = ZXAlignment.BottomRight;
-			HelpPlaceMain.Position = new PointF(dXObject.Left + DXScene.ScreenVirtualUnit * 0f, dXObject.Y - DXScene.ScreenVirtualUnit * 10f);
-			HelpPlaceMain.Width = dXObject.Width;
+			HelpPlaceMain.Position = new PointF(commandsArea.Left + DXScene.ScreenVirtualUnit * 0f, commandsArea.Y - DXScene.ScreenVirtualUnit * 10f);
+			HelpPlaceMain.Width = commandsArea.Width;
 			HelpPlaceSecondary.Alignment = ZXAlignment.BottomRight;
-			HelpPlaceSecondary.Position = new PointF(dXObject.Left - DXScene.ScreenVirtualUnit * 180f, dXObject.Y - DXScene.ScreenVirtualUnit * 10f);
-			HelpPlaceSecondary.Width = dXObject.Width;
+			HelpPlaceSecondary.Position = new PointF(commandsArea.Left - DXScene.ScreenVirtualUnit * 180f, commandsArea.Y - DXScene.ScreenVirtualUnit * 10f);
+			HelpPlaceSecondary.Width = commandsArea.Width;
 			HelpPlaceGroups.Alignment = ZXAlignment.BottomLeft;
 			HelpPlaceGroups.Position = new PointF(pauseButton.CenterX + DXScene.ScreenVirtualUnit * 80f, CategoryHelpPlace.Position.Y);
 			HelpPlaceGroups.Width = DXScene.ScreenVirtualUnit * 240f;
@@ -158,7 +158,7 @@ internal sealed partial class SelectionController : GameComponentBase
 				// Fraction of the screen height left for the camera once 70% of the bottom panel's
 				// height is taken off, as a share of the virtual screen height. Example: a panel
 				// 200 units high on a 1000-unit screen gives 1 - 0.7 * 200 / 1000 = 0.86.
-				cameraClipWithGui.Height = 1f - 0.7f * dXObject.Height / (DXScene.ScreenVirtualSize.Height * DXScene.ScreenVirtualUnit);
+				cameraClipWithGui.Height = 1f - 0.7f * commandsArea.Height / (DXScene.ScreenVirtualSize.Height * DXScene.ScreenVirtualUnit);
 				DXGame.Current.CameraScaleFactorClipping = cameraClipWithGui;
 			}
 			else
@@ -190,17 +190,17 @@ internal sealed partial class SelectionController : GameComponentBase
 				// a building, then alive units not inside a building, then any non-clip object
 				// that resolves to an entity. Each step runs only if the one before found nothing.
 				List<DXObject> lastObjectsAtMousePixel = Scene.LastObjectsAtMousePixel;
-				DXObject dXObject3 = null;
-				dXObject3 = lastObjectsAtMousePixel.Where(DelegateCache.Instance.IsNotProjectClipOutsideBuilding).FirstOrDefault(DelegateCache.Instance.IsPickableOrUnit);
-				if (dXObject3 == null)
+				DXObject hitObject = null;
+				hitObject = lastObjectsAtMousePixel.Where(DelegateCache.Instance.IsNotProjectClipOutsideBuilding).FirstOrDefault(DelegateCache.Instance.IsPickableOrUnit);
+				if (hitObject == null)
 				{
-					dXObject3 = lastObjectsAtMousePixel.Where((DXObject a) => !(a is DXObject_ProjectClip) && a.Entity?.HasComponent<CInsideBuilding>() != true).FirstOrDefault(DelegateCache.Instance.IsAliveUnitFromObject);
+					hitObject = lastObjectsAtMousePixel.Where((DXObject a) => !(a is DXObject_ProjectClip) && a.Entity?.HasComponent<CInsideBuilding>() != true).FirstOrDefault(DelegateCache.Instance.IsAliveUnitFromObject);
 				}
 				if (hoveredEntity == null)
 				{
-					if (dXObject3 == null)
+					if (hitObject == null)
 					{
-						dXObject3 = lastObjectsAtMousePixel.Where((DXObject a) => !(a is DXObject_ProjectClip)).FirstOrDefault(delegate(DXObject a)
+						hitObject = lastObjectsAtMousePixel.Where((DXObject a) => !(a is DXObject_ProjectClip)).FirstOrDefault(delegate(DXObject a)
 						{
 							ZXEntity zXEntity = a.Entity as ZXEntity;
 							if (zXEntity == null)
@@ -226,16 +226,16 @@ internal sealed partial class SelectionController : GameComponentBase
 							return true;
 						});
 					}
-					if (dXObject3 != null)
+					if (hitObject != null)
 					{
-						hoveredEntity = dXObject3.Entity;
+						hoveredEntity = hitObject.Entity;
 						if (hoveredEntity == null)
 						{
-							hoveredEntity = (dXObject3.Tag as DXEntity);
+							hoveredEntity = (hitObject.Tag as DXEntity);
 						}
 						if (hoveredEntity == null)
 						{
-							hoveredEntity = dXObject3.Parent.Entity;
+							hoveredEntity = hitObject.Parent.Entity;
 						}
 					}
 				}
@@ -302,18 +302,18 @@ internal sealed partial class SelectionController : GameComponentBase
 				}
 				if (activeCommand is EntityCommand && DXScene.Current.CurrentObjectAtMouse == gridObject)
 				{
-					ZXEntity zXEntity2 = (activeCommand as EntityCommand).Entity;
-					if (zXEntity2 != null)
+					ZXEntity placedEntity = (activeCommand as EntityCommand).Entity;
+					if (placedEntity != null)
 					{
 						// The command's entity is moved to the pointer cell before attaching the
 						// footprint, so the placement error checked next describes that cell.
-						zXEntity2.Cell = cursorCell;
-						cellAreaCursor.Attach(zXEntity2, cursorCell);
+						placedEntity.Cell = cursorCell;
+						cellAreaCursor.Attach(placedEntity, cursorCell);
 						if (ZXEntity.PlacementError != null)
 						{
 							ShowMessage(ZXEntity.PlacementError, Color.Salmon, 0);
 						}
-						else if (zXEntity2.Width != zXEntity2.Height)
+						else if (placedEntity.Width != placedEntity.Height)
 						{
 							ShowMessage(LookupText(StringTable.Lookup(-474428101)), Color.YellowGreen, 2000);
 						}
@@ -476,15 +476,15 @@ internal sealed partial class SelectionController : GameComponentBase
 			eventHintPanel.BottomRight = miniMap.BottomLeft.Add(0f - DXScene.Unit * 5f, 0f - DXScene.Unit * 5f);
 		}
 		// Of the upcoming swarm events, the one with the fewest days comes first.
-		ZXLevelEvent zXLevelEvent = ZXLevelState.GetCurrent().LevelEvents.Where(DelegateCache.Instance.IsUpcomingSwarm).OrderBy(DelegateCache.Instance.GetEventDays).FirstOrDefault();
-		if (zXLevelEvent == null)
+		ZXLevelEvent nextSwarm = ZXLevelState.GetCurrent().LevelEvents.Where(DelegateCache.Instance.IsUpcomingSwarm).OrderBy(DelegateCache.Instance.GetEventDays).FirstOrDefault();
+		if (nextSwarm == null)
 		{
 			eventHintPanel.Visible = false;
 			return;
 		}
 		eventHintPanel.Visible = true;
 		eventHintPanel.PixelVisibilityMode = DXObject.TPixelVisibilityMode.ReadPixels;
-		int num = zXLevelEvent.GetCurrentDay();
+		int num = nextSwarm.GetCurrentDay();
 		eventHintPanel.ChangeObjectText(StringTable.Lookup(-474428699), num.ToString());
 		eventHintPanel.ChangeObjectText(StringTable.Lookup(-474418991), LookupText(StringTable.Lookup(-474419007)));
 		(eventHintPanel.Tag as ZXHelp).Description = string.Format(LookupText(StringTable.Lookup(-474427668)), num);
