@@ -155,8 +155,8 @@ internal sealed partial class SelectionController : GameComponentBase
 			else if (bottomPanel.Visible && 9 * DXScene.ScreenArea.Width <= 16 * DXScene.ScreenArea.Height)
 			{
 				cameraClipWithGui.Y = 0f;
-				// Fraction of the screen height left for the camera once 70% of the bottom panel's
-				// height is taken off, as a share of the virtual screen height. Example: a panel
+				// Fraction of the screen height left for the camera once 70% of the commands area's
+				// height is taken off, as a share of the virtual screen height. Example: an area
 				// 200 units high on a 1000-unit screen gives 1 - 0.7 * 200 / 1000 = 0.86.
 				cameraClipWithGui.Height = 1f - 0.7f * commandsArea.Height / (DXScene.ScreenVirtualSize.Height * DXScene.ScreenVirtualUnit);
 				DXGame.Current.CameraScaleFactorClipping = cameraClipWithGui;
