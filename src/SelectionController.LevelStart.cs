@@ -167,12 +167,12 @@ internal sealed partial class SelectionController : GameComponentBase
             foreach (var childLayer in GetResourceDisplays())
                 childLayer.RemoveFromScene();
             buttonClip.RemoveFromScene();
-            var helpAryasLifeShield = new ZXHelp(LookupText(StringTable.Lookup(-474443549)), LookupText(StringTable.Lookup(-474428193)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceResources);
-            var helpAryasLifeHp = new ZXHelp(LookupText(StringTable.Lookup(-474443613)), LookupText(StringTable.Lookup(-474428257)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceResources);
-            infoClip[StringTable.Lookup(-474428232)].Tag = helpAryasLifeShield;
-            infoClip[StringTable.Lookup(-474427495)].Tag = helpAryasLifeShield;
-            infoClip[StringTable.Lookup(-474428336)].Tag = helpAryasLifeHp;
-            infoClip[StringTable.Lookup(-474427422)].Tag = helpAryasLifeHp;
+            var empirePointsHelp = new ZXHelp(LookupText(StringTable.Lookup(-474443549)), LookupText(StringTable.Lookup(-474428193)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceResources);
+            var researchPointsHelp = new ZXHelp(LookupText(StringTable.Lookup(-474443613)), LookupText(StringTable.Lookup(-474428257)), LookupText(StringTable.Lookup(-474428166)) + StringTable.Lookup(-474428271) + ZXMission.Current().BonusItemsPointsEmpire, null, null, HelpPlaceResources);
+            infoClip[StringTable.Lookup(-474428232)].Tag = empirePointsHelp;
+            infoClip[StringTable.Lookup(-474427495)].Tag = empirePointsHelp;
+            infoClip[StringTable.Lookup(-474428336)].Tag = researchPointsHelp;
+            infoClip[StringTable.Lookup(-474427422)].Tag = researchPointsHelp;
             if (Hero.FindHero().Male)
                 commandCenterButton.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage7184092659601093452();
             else
@@ -193,12 +193,12 @@ internal sealed partial class SelectionController : GameComponentBase
             }
             else
             {
-                var general = new DeploymentExitHandler();
-                general.Owner = this;
+                var exitHandler = new DeploymentExitHandler();
+                exitHandler.Owner = this;
                 pauseButton.Enabled = false;
-                general.SteamButton = ZXButtonSteam.CreateSteamButton(buttonClip, StringTable.Lookup(-474428317), LookupText(StringTable.Lookup(-474371914)), DXKeys.NONE, new ZXHelp(ZXAlignment.MiddleLeft, LookupText(StringTable.Lookup(-474417687)), LookupText(StringTable.Lookup(-474428394)), null, null, null));
-                general.SteamButton.MinTimeBetweenActivations = 1000;
-                general.SteamButton.Activated += general.ShowConfirmDialog;
+                exitHandler.SteamButton = ZXButtonSteam.CreateSteamButton(buttonClip, StringTable.Lookup(-474428317), LookupText(StringTable.Lookup(-474371914)), DXKeys.NONE, new ZXHelp(ZXAlignment.MiddleLeft, LookupText(StringTable.Lookup(-474417687)), LookupText(StringTable.Lookup(-474428394)), null, null, null));
+                exitHandler.SteamButton.MinTimeBetweenActivations = 1000;
+                exitHandler.SteamButton.Activated += exitHandler.ShowConfirmDialog;
             }
 
             commandCenterButton.ButtonImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage6640698398333437658();
