@@ -43,20 +43,20 @@ internal sealed partial class SelectionController : GameComponentBase
         // the perksById lookup below would throw on a stale saved ID.
         ZXCampaignState.CurrentCampaignState().HeroPerksTaken.RemoveAll((string a) => !ZXHeroPerk.perksById.ContainsKey(a));
         ZXCampaignState.CurrentCampaignState().IDResearchUnlocked.RemoveAll((string a) => !ZXResearch.ResearchById.ContainsKey(a));
-        foreach (ZXResearch current in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked)
+        foreach (ZXResearch research in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked)
         {
-            ZXDefaultParams.ApplyModificators(current.Mods);
+            ZXDefaultParams.ApplyModificators(research.Mods);
         }
-        foreach (string current2 in ZXCampaignState.CurrentCampaignState().HeroPerksTaken)
+        foreach (string perkId in ZXCampaignState.CurrentCampaignState().HeroPerksTaken)
         {
-            ZXDefaultParams.ApplyModificators(ZXHeroPerk.perksById[current2].Mods);
+            ZXDefaultParams.ApplyModificators(ZXHeroPerk.perksById[perkId].Mods);
         }
-        foreach (ZXMapCondition current3 in ZXMission.Current().MapConditions)
+        foreach (ZXMapCondition condition in ZXMission.Current().MapConditions)
         {
-            ZXDefaultParams.ApplyModificators(current3.Mods);
-            if (current3.WeatherEffect != ZXWeatherEffectType.None)
+            ZXDefaultParams.ApplyModificators(condition.Mods);
+            if (condition.WeatherEffect != ZXWeatherEffectType.None)
             {
-                ZXMapCondition.ApplyWeatherEffect(current3.WeatherEffect);
+                ZXMapCondition.ApplyWeatherEffect(condition.WeatherEffect);
             }
         }
         // Difficulty modifiers are applied last, after research, perks and map conditions.
@@ -70,11 +70,11 @@ internal sealed partial class SelectionController : GameComponentBase
             return;
         }
 
-        foreach (MapEntrance current in DXGame.Current.EntitiesOfType<MapEntrance>())
+        foreach (MapEntrance entrance in DXGame.Current.EntitiesOfType<MapEntrance>())
         {
-            if (current.IsExit)
+            if (entrance.IsExit)
             {
-                current.AddComponent<CMiniMapInfo>();
+                entrance.AddComponent<CMiniMapInfo>();
             }
         }
         this.mapLimitLeft.Visible = (ZXMission.Current().MissionType != ZXMissionType.Tactic);
@@ -106,15 +106,15 @@ internal sealed partial class SelectionController : GameComponentBase
                 }
                 if (ZXMission.Current().GeneratorsSpeed.HasValue)
                 {
-                    foreach (CUnitGenerator current2 in DXGame.Current.ComponentsOfType<CUnitGenerator>())
+                    foreach (CUnitGenerator generator in DXGame.Current.ComponentsOfType<CUnitGenerator>())
                     {
-                        current2.GeneratorSpeed = ZXMission.Current().GeneratorsSpeed.Value;
+                        generator.GeneratorSpeed = ZXMission.Current().GeneratorsSpeed.Value;
                     }
                 }
             }
-            foreach (ZXResearch current3 in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked)
+            foreach (ZXResearch research in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked)
             {
-                ZXCommand commandGranted = current3.CommandGranted;
+                ZXCommand commandGranted = research.CommandGranted;
                 if (commandGranted != null)
                 {
                     ZXLevelState.GetCurrent().SetCommandUsed(commandGranted, true);
@@ -123,45 +123,45 @@ internal sealed partial class SelectionController : GameComponentBase
             ZXBonusItemCategory.DistributeBonusItems(this.level, ZXMission.Current().BonusItemsPointsEmpire, ZXMission.Current().BonusItemsPointsResearch);
             // This works on a copy, so adding research units and the hero does not change the
             // mission's own InitialUnits.
-            Dictionary<ZXEntity, int> dictionary = ZXMission.Current().InitialUnits.ToDictionary((KeyValuePair<ZXEntity, int> a) => a.Key, (KeyValuePair<ZXEntity, int> a) => a.Value);
+            Dictionary<ZXEntity, int> initialUnits = ZXMission.Current().InitialUnits.ToDictionary((KeyValuePair<ZXEntity, int> a) => a.Key, (KeyValuePair<ZXEntity, int> a) => a.Value);
             if (ZXMission.Current().MissionType == ZXMissionType.Colony)
             {
-                foreach (DXEntityTemplate current4 in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked.SelectMany((ZXResearch a) => a.Entities))
+                foreach (DXEntityTemplate template in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked.SelectMany((ZXResearch a) => a.Entities))
                 {
-                    if (current4.Entity is Unit)
+                    if (template.Entity is Unit)
                     {
-                        ZXEntity key = current4.Entity as ZXEntity;
-                        if (dictionary.ContainsKey(key))
+                        ZXEntity key = template.Entity as ZXEntity;
+                        if (initialUnits.ContainsKey(key))
                         {
                             // A template unlocked by several researches adds one unit per unlock
                             // on top of the mission's count.
-                            dictionary[key] += 1;
+                            initialUnits[key] += 1;
                         }
                         else
                         {
-                            dictionary.Add(key, 1);
+                            initialUnits.Add(key, 1);
                         }
                     }
                     else if (ZXMission.Current().MissionType == ZXMissionType.Colony)
                     {
-                        ZXLevelState.GetCurrent().AddAvailableEntity(current4, 1);
+                        ZXLevelState.GetCurrent().AddAvailableEntity(template, 1);
                     }
                 }
             }
             if (ZXMission.Current().MissionType == ZXMissionType.Tactic)
             {
-                dictionary.Add(ZXCampaignState.CurrentCampaignState().GetHeroTemplate().Entity as ZXEntity, 1);
+                initialUnits.Add(ZXCampaignState.CurrentCampaignState().GetHeroTemplate().Entity as ZXEntity, 1);
             }
             // Border generators are only created when the space map has no generator of its own.
             // This avoids duplicating generators when a map already defines them.
             if (ZXLevelExtension.GetCurrent().LevelType == ZXTypeOfLevel.Exterior && DXGame.Current.FirstComponentOfType<CUnitGenerator>() == null)
             {
-                foreach (DXEntity current5 in LevelGenerator.CreateMapBorderGenerators(this.level))
+                foreach (DXEntity borderGenerator in LevelGenerator.CreateMapBorderGenerators(this.level))
                 {
-                    current5.AddToScene(null);
+                    borderGenerator.AddToScene(null);
                 }
             }
-            if (dictionary.Count > 0 && ZXMission.Current() != null)
+            if (initialUnits.Count > 0 && ZXMission.Current() != null)
             {
                 Point? point;
                 Point? nearestAvailableCell;
@@ -203,20 +203,20 @@ internal sealed partial class SelectionController : GameComponentBase
                 }
                 // This is the total number of units to place, summed over all counts. Example: 3
                 // of one type and 2 of another gives 5.
-                int num = DXLinq.SumFast<KeyValuePair<ZXEntity, int>>(dictionary, (KeyValuePair<ZXEntity, int> a) => a.Value);
+                int unitCount = DXLinq.SumFast<KeyValuePair<ZXEntity, int>>(initialUnits, (KeyValuePair<ZXEntity, int> a) => a.Value);
                 // Up to one free cell is taken per unit, in the order NearPoints yields them
                 // around the spawn cell. If fewer free cells exist than units, the units left over
                 // are not placed.
-                List<Point> list2 = (from a in nearestAvailableCell.Value.NearPoints(true)
+                List<Point> spawnCells = (from a in nearestAvailableCell.Value.NearPoints(true)
                                      where DXWorldGrid.IsCellAvailable(a)
-                                     select a).Take(num).ToList<Point>();
-                int num2 = 0;
-                foreach (KeyValuePair<ZXEntity, int> current6 in dictionary)
+                                     select a).Take(unitCount).ToList<Point>();
+                int placed = 0;
+                foreach (KeyValuePair<ZXEntity, int> entry in initialUnits)
                 {
-                    for (int i = 0; i < current6.Value && num2 < list2.Count; i++)
+                    for (int i = 0; i < entry.Value && placed < spawnCells.Count; i++)
                     {
-                        current6.Key.Template.CreateInstance(list2[num2], null).AddToScene(null);
-                        num2++;
+                        entry.Key.Template.CreateInstance(spawnCells[placed], null).AddToScene(null);
+                        placed++;
                     }
                 }
             }
@@ -224,42 +224,42 @@ internal sealed partial class SelectionController : GameComponentBase
             float factorPowerInfectedOnMap = ZXCampaignDifficulty.GetCurrentDifficulty().FactorPowerInfectedOnMap;
             if (factorPowerInfectedOnMap != 1f)
             {
-                foreach (IGrouping<DXEntityTemplate, Zombie> current7 in from a in DXGame.Current.Entities.OfType<Zombie>().ToList<Zombie>()
+                foreach (IGrouping<DXEntityTemplate, Zombie> templateGroup in from a in DXGame.Current.Entities.OfType<Zombie>().ToList<Zombie>()
                                                                          group a by a.Template)
                 {
-                    double power = GameMain.GetInstance().GetEntityDefaults(current7.Key).Power;
+                    double power = GameMain.GetInstance().GetEntityDefaults(templateGroup.Key).Power;
                     // Only templates with a default power of 10 or less are thinned or multiplied.
                     // Stronger infected are always kept at their placed count.
                     if (power <= 10.0)
                     {
-                        int num3 = current7.Count<Zombie>();
-                        if (num3 != 0)
+                        int count = templateGroup.Count<Zombie>();
+                        if (count != 0)
                         {
                             // The fraction to remove truncates toward zero. Example: 25 zombies at
                             // factor 0.7 gives (int)(25 * 0.3) = 7 removed, leaving 18. A factor
                             // above 1 gives a negative count.
-                            int num4 = (int)((float)num3 * (1f - factorPowerInfectedOnMap));
-                            if (num4 != 0)
+                            int toRemove = (int)((float)count * (1f - factorPowerInfectedOnMap));
+                            if (toRemove != 0)
                             {
-                                List<Zombie> list3 = current7.ToList<Zombie>();
-                                for (int j = 0; j < num4; j++)
+                                List<Zombie> zombies = templateGroup.ToList<Zombie>();
+                                for (int j = 0; j < toRemove; j++)
                                 {
                                     // Each pick is taken from the shrinking list and removed from
                                     // it right after disposal, so the same zombie is never chosen
                                     // twice.
-                                    int index = DXRandom.Global.Next(list3.Count);
-                                    list3[index].RemoveFromScene();
-                                    list3[index].Dispose();
-                                    list3.RemoveAt(index);
+                                    int index = DXRandom.Global.Next(zombies.Count);
+                                    zombies[index].RemoveFromScene();
+                                    zombies[index].Dispose();
+                                    zombies.RemoveAt(index);
                                 }
                                 // This loop runs only when the count is negative, meaning the
                                 // factor is above 1. It then adds copies at cells of randomly
                                 // chosen existing zombies of the same template. The removal loop
                                 // above does nothing in that case, so the list still holds every
                                 // original zombie.
-                                for (int k = num4; k < 0; k++)
+                                for (int k = toRemove; k < 0; k++)
                                 {
-                                    current7.Key.CreateInstance(list3[DXRandom.Global.Next(list3.Count)].Cell, null).AddToScene(null);
+                                    templateGroup.Key.CreateInstance(zombies[DXRandom.Global.Next(zombies.Count)].Cell, null).AddToScene(null);
                                 }
                             }
                         }
@@ -277,8 +277,8 @@ internal sealed partial class SelectionController : GameComponentBase
     {
         if (this.infoClip != null)
         {
-            bool flag = this.lastEmpirePoints != ZXMissionState.GetCurrentMissionState().EmpirePointsTaken;
-            bool flag2 = this.lastResearchPoints != ZXMissionState.GetCurrentMissionState().ResearchPointsTaken;
+            bool empireChanged = this.lastEmpirePoints != ZXMissionState.GetCurrentMissionState().EmpirePointsTaken;
+            bool researchChanged = this.lastResearchPoints != ZXMissionState.GetCurrentMissionState().ResearchPointsTaken;
             // On each frame where this check passes, the shown counters step by one toward the
             // real totals. A changed value shows in lime until it catches up.
             if (DXGame.Current.IsFrameSceneModule(8))
@@ -288,7 +288,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 // smaller real value.
                 this.lastResearchPoints = Math.Min(this.lastResearchPoints + 1, ZXMissionState.GetCurrentMissionState().ResearchPointsTaken);
                 this.lastEmpirePoints = Math.Min(this.lastEmpirePoints + 1, ZXMissionState.GetCurrentMissionState().EmpirePointsTaken);
-                if (flag2)
+                if (researchChanged)
                 {
                     this.infoClip[StringTable.Lookup(-474427422)].ColorHue = (Color.Lime);
                 }
@@ -296,7 +296,7 @@ internal sealed partial class SelectionController : GameComponentBase
                 {
                     this.infoClip[StringTable.Lookup(-474427422)].ColorHue = (Color.White);
                 }
-                if (flag)
+                if (empireChanged)
                 {
                     this.infoClip[StringTable.Lookup(-474427495)].ColorHue = (Color.Lime);
                 }
@@ -312,7 +312,7 @@ internal sealed partial class SelectionController : GameComponentBase
             }
             else
             {
-                this.infoClip.ChangeObjectText(StringTable.Lookup(-474427422), string.Format(StringTable.Lookup(-474427457), (flag2 ? StringTable.Lookup(-474427473) : string.Empty) + this.lastResearchPoints, ZXMission.Current().BonusItemsPointsResearch));
+                this.infoClip.ChangeObjectText(StringTable.Lookup(-474427422), string.Format(StringTable.Lookup(-474427457), (researchChanged ? StringTable.Lookup(-474427473) : string.Empty) + this.lastResearchPoints, ZXMission.Current().BonusItemsPointsResearch));
             }
             if (ZXMission.Current().BonusItemsPointsEmpire == 0)
             {
@@ -320,7 +320,7 @@ internal sealed partial class SelectionController : GameComponentBase
             }
             else
             {
-                this.infoClip.ChangeObjectText(StringTable.Lookup(-474427495), string.Format(StringTable.Lookup(-474427457), (flag ? StringTable.Lookup(-474427473) : string.Empty) + this.lastEmpirePoints, ZXMission.Current().BonusItemsPointsEmpire));
+                this.infoClip.ChangeObjectText(StringTable.Lookup(-474427495), string.Format(StringTable.Lookup(-474427457), (empireChanged ? StringTable.Lookup(-474427473) : string.Empty) + this.lastEmpirePoints, ZXMission.Current().BonusItemsPointsEmpire));
             }
         }
         if (this.buttonClip != null)
