@@ -18,78 +18,78 @@ internal sealed partial class SelectionController : GameComponentBase {
     #region Methods
 
     public void AssignMoveTargets(List<DXEntity> entities, ZXCommand command, PointF position) {
-        EntityDistanceSum l = new EntityDistanceSum();
-        l.Origin = position;
-        l.Entities = entities;
-        this.ComputeScale(l.Entities.Count);
+        EntityDistanceSum group = new EntityDistanceSum();
+        group.Origin = position;
+        group.Entities = entities;
+        this.ComputeScale(group.Entities.Count);
 
-        DXEntity g;
-        ZXEntity h;
+        DXEntity nearestEntity;
+        ZXEntity speaker;
         #region Find nearest entity
 
-        PointF f = l.Origin;
+        PointF markerPosition = group.Origin;
 
         {
-            AssignmentContext k = new AssignmentContext();
-            k.Owner = l;
-            k.Scale = 0.5f;
+            AssignmentContext slotMapper = new AssignmentContext();
+            slotMapper.Owner = group;
+            slotMapper.Scale = 0.5f;
 
-            float i = float.MaxValue;
+            float closestDistance = float.MaxValue;
 
             // Each selected entity gets one slot from the grid points near (0,0), so N entities
             // use the N nearest points; the slots are ordered farthest-first by summed distance,
             // so the outer slots are taken first.
-            foreach (PointF m in DXExtensions_Rectangle.NearPoints(new Point(0, 0), true)
-                .Take(k.Owner.Entities.Count)
-                .Select(k.ToWorldPoint)
-                .OrderByDescending(k.Owner.SumDistance).ToList()) {
+            foreach (PointF slotPoint in DXExtensions_Rectangle.NearPoints(new Point(0, 0), true)
+                .Take(slotMapper.Owner.Entities.Count)
+                .Select(slotMapper.ToWorldPoint)
+                .OrderByDescending(slotMapper.Owner.SumDistance).ToList()) {
 
-                CandidateTarget e = new CandidateTarget();
-                e.Center = m;
+                CandidateTarget slot = new CandidateTarget();
+                slot.Center = slotPoint;
                 // The entity nearest this slot is taken from the list and removed, so no entity is
                 // given two slots and the list is empty once the loop ends.
-                g = DXLinq.MinBy(k.Owner.Entities, e.EntityDistance);
+                nearestEntity = DXLinq.MinBy(slotMapper.Owner.Entities, slot.EntityDistance);
 
-                k.Owner.Entities.Remove(g);
+                slotMapper.Owner.Entities.Remove(nearestEntity);
 
                 // This cast is not null-checked, so every entity passed in must be a ZXEntity.
-                ZXEntity r = g as ZXEntity;
+                ZXEntity unit = nearestEntity as ZXEntity;
                 // Entities that cannot travel still use up a slot and leave the list, but they are
                 // given no command.
-                if (r.GetDefaultParams().CanTravel) {
-                    r.GetCommandable().SetCurrentCommand(command);
+                if (unit.GetDefaultParams().CanTravel) {
+                    unit.GetCommandable().SetCurrentCommand(command);
                     // The behaviour is restarted, so the new order takes over, only for a Travel
                     // order when the rally path holds exactly one point.
-                    if (command is Travel && r.GetComponent<CRallyPoint>()?.Path?.Count == 1) {
-                        r.GetBehaviour().SetResetRequested(true);
+                    if (command is Travel && unit.GetComponent<CRallyPoint>()?.Path?.Count == 1) {
+                        unit.GetBehaviour().SetResetRequested(true);
                     }
 
                     // A slot on a blocked cell falls back to the shared origin, and the nearest
                     // free spot is then looked for from there.
-                    if (!DXWorldGrid.IsCellAvailable(DXWorldGrid.CellFromPoint(e.Center))) {
-                        e.Center = k.Owner.Origin;
+                    if (!DXWorldGrid.IsCellAvailable(DXWorldGrid.CellFromPoint(slot.Center))) {
+                        slot.Center = slotMapper.Owner.Origin;
                     }
 
                     // The lookup can find no free position within range; then the unit keeps its
                     // new command but its travel destination is not changed.
-                    PointF? n = DXWorldGrid.GetNearestAvailablePositionNearToDestiny(g.GetComponent<CMovable>().GetRadiusCells(), g.Cell, e.Center, 100, true);
-                    if (n.HasValue) {
-                        e.Center = n.Value;
+                    PointF? freePosition = DXWorldGrid.GetNearestAvailablePositionNearToDestiny(nearestEntity.GetComponent<CMovable>().GetRadiusCells(), nearestEntity.Cell, slot.Center, 100, true);
+                    if (freePosition.HasValue) {
+                        slot.Center = freePosition.Value;
 
                         // The current travel is stopped and the entity target cleared before the
                         // new position is set, so the unit heads for the point and does not follow
                         // an old target.
-                        r.GetCommandable().commandTarget.Reset();
-                        r.GetCommandable().commandTarget.TargetPosition = e.Center;
-                        r.GetCommandable().commandTarget.ClearEntityRef();
+                        unit.GetCommandable().commandTarget.Reset();
+                        unit.GetCommandable().commandTarget.TargetPosition = slot.Center;
+                        unit.GetCommandable().commandTarget.ClearEntityRef();
 
                         // Squared distance is enough for comparing; the marker goes on the reached
                         // slot closest to the click, or stays on the click point if no slot got a
                         // free position.
-                        float j = e.Center.Distance2To(k.Owner.Origin);
-                        if (j < i) {
-                            f = e.Center;
-                            i = j;
+                        float distance = slot.Center.Distance2To(slotMapper.Owner.Origin);
+                        if (distance < closestDistance) {
+                            markerPosition = slot.Center;
+                            closestDistance = distance;
                         }
                     }
                 }
@@ -98,16 +98,16 @@ internal sealed partial class SelectionController : GameComponentBase {
         #endregion
 
         // The marker takes the colour of the active command, or green when no command is active.
-        this.ShowTargetIndicator(f, activeCommand != null ? activeCommand.TargetIndicatorColor : ZXCommandTargetIndicatorColor.Green, 1f);
+        this.ShowTargetIndicator(markerPosition, activeCommand != null ? activeCommand.TargetIndicatorColor : ZXCommandTargetIndicatorColor.Green, 1f);
 
         // Only the top selected entity speaks, so a group order plays one voice line and not one
         // per unit.
-        h = CSelectable.GetTopSelectedEntity();
-        if (h != null && h.GetDefaultParams().SoundsOnCommandGeneric != null) {
-            if (h is Unit) {
-                SoundManager.Instance.PlayUnitVoice(h.GetDefaultParams().SoundsOnCommandGeneric);
+        speaker = CSelectable.GetTopSelectedEntity();
+        if (speaker != null && speaker.GetDefaultParams().SoundsOnCommandGeneric != null) {
+            if (speaker is Unit) {
+                SoundManager.Instance.PlayUnitVoice(speaker.GetDefaultParams().SoundsOnCommandGeneric);
             } else {
-                SoundManager.Instance.PlayUniqueSoundFromList(ZXSoundCategory.UnitVoices, ZXUniqueSoundType.EntityVoice, h.GetDefaultParams().SoundsOnCommandGeneric);
+                SoundManager.Instance.PlayUniqueSoundFromList(ZXSoundCategory.UnitVoices, ZXUniqueSoundType.EntityVoice, speaker.GetDefaultParams().SoundsOnCommandGeneric);
             }
         }
     }
@@ -135,8 +135,8 @@ internal sealed partial class SelectionController : GameComponentBase {
     public void IssueCommandToSelected(ZXCommand command, PointF position) {
         // Only selected objects that are both movable and commandable are passed on; the list is
         // copied first, so later changes to the selection do not touch it.
-        List<DXEntity> c = CSelectable.SelectedObjects.ToList().Where(DelegateCache.Instance.HasMovableCommandable).Select<CSelectable, DXEntity>(d => d.Entity).ToList();
-        this.AssignMoveTargets(c, command, position);
+        List<DXEntity> entities = CSelectable.SelectedObjects.ToList().Where(DelegateCache.Instance.HasMovableCommandable).Select<CSelectable, DXEntity>(d => d.Entity).ToList();
+        this.AssignMoveTargets(entities, command, position);
     }
     public void ShowMessage(string text, Color color, int durationMs) {
         if (!base.Enabled) {
@@ -158,18 +158,18 @@ internal sealed partial class SelectionController : GameComponentBase {
         // The background frame is built once, on first use, and reused afterwards; any existing
         // child counts as the frame.
         if (this.messageText.Children.Count() == 0) {
-            DXSmartFrame d = new DXSmartFrame(ImageCatalog.ImageGroupTwo2.GetImage5947445704165372801());
-            d.State.Anchors = DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom;
+            DXSmartFrame frame = new DXSmartFrame(ImageCatalog.ImageGroupTwo2.GetImage5947445704165372801());
+            frame.State.Anchors = DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom;
 
-            d.SetSizeReScalingChildren(DXExtensions_Size.Set(new SizeF(), DXScene.Unit * 20f));
-            d.State.SetCurrentAreaForAnchorChilds();
+            frame.SetSizeReScalingChildren(DXExtensions_Size.Set(new SizeF(), DXScene.Unit * 20f));
+            frame.State.SetCurrentAreaForAnchorChilds();
 
-            d.Opacity = 0.7f;
-            d.Size = this.messageText.Size;
+            frame.Opacity = 0.7f;
+            frame.Size = this.messageText.Size;
 
-            this.messageText.AddObject(d);
+            this.messageText.AddObject(frame);
 
-            d.DrawBeforeParent = true;
+            frame.DrawBeforeParent = true;
         }
 
         // Zero or a negative duration shows the text at full opacity and adds no fade, so it stays
@@ -182,11 +182,11 @@ internal sealed partial class SelectionController : GameComponentBase {
 
         // Fade in over 100 ms, hold for durationMs, then fade out by reversing the first step; 3000
         // gives 100 + 3000 + 100 ms in all.
-        DXClip e = this.messageText.Animation.NewClip(false, false);
-        e.NewTransition(100).RangeOpacity = new DXRange<float?>(0, 1);
-        e.NewTransition(durationMs);
+        DXClip fade = this.messageText.Animation.NewClip(false, false);
+        fade.NewTransition(100).RangeOpacity = new DXRange<float?>(0, 1);
+        fade.NewTransition(durationMs);
 
-        e.Transitions.Add(e.Transitions[0].GetInverse());
+        fade.Transitions.Add(fade.Transitions[0].GetInverse());
     }
     public void HideMessage() {
         if (!base.Enabled) {
@@ -202,9 +202,9 @@ internal sealed partial class SelectionController : GameComponentBase {
     public void ShowNotification(string text, Color color, DXProjectImage image, Action onClick) {
         // The context is filled before the Enabled check so the callback can be captured; when
         // disabled, nothing is queued.
-        MessageContext h = new MessageContext();
-        h.Text = text;
-        h.Callback = onClick;
+        MessageContext context = new MessageContext();
+        context.Text = text;
+        context.Callback = onClick;
         if (!base.Enabled) {
             return;
         }
@@ -216,14 +216,14 @@ internal sealed partial class SelectionController : GameComponentBase {
 
             // Duplicate text is not queued again; the counter badge on the existing entry goes up
             // by one instead.
-            DXObject e = this.messageQueue.messages.FirstOrDefault(h.MatchesText);
+            DXObject e = this.messageQueue.messages.FirstOrDefault(context.MatchesText);
             if (e != null) {
                 // Can be a repeated message
-                DXTextObject f = (DXTextObject)e[StringTable.Lookup(-474367319)];
-                f.Visible = true;
-                f.Tag = (int)f.Tag + 1;
+                DXTextObject counter = (DXTextObject)e[StringTable.Lookup(-474367319)];
+                counter.Visible = true;
+                counter.Tag = (int)counter.Tag + 1;
                 // The counter starts at 1 and is hidden, so the first repeat shows "2".
-                f.Text = f.Tag.ToString();
+                counter.Text = counter.Tag.ToString();
 
                 this.messageQueue.Update();
                 return;
@@ -234,127 +234,127 @@ internal sealed partial class SelectionController : GameComponentBase {
             // The colour is brightened by 30% before use, so brightness 0.5 becomes 0.65.
             color = DXExtensions_Color.SetBrightness(color, color.GetBrightness() * 1.3f);
 
-            DXObject_ProjectClip g = ClipCatalog.ClipGroup10.GetClip11().GetDXObject(DXScene.ScreenVirtualRatio, 0);
+            DXObject_ProjectClip clip = ClipCatalog.ClipGroup10.GetClip11().GetDXObject(DXScene.ScreenVirtualRatio, 0);
             // With no image the notification cannot be clicked, even when a callback is given.
             if (image != null) {
-                e = g[StringTable.Lookup(-474367312)];
+                e = clip[StringTable.Lookup(-474367312)];
                 image.SetImageFor(e);
                 e.ImageAreaFactor = null;
                 // The icon is made square, with its height set to its width.
                 e.Size = DXExtensions_Size.Set(new SizeF(), e.Width);
 
-                if (h.Callback != null) {
+                if (context.Callback != null) {
                     e.MouseClickInteractionEnabled = true;
-                    e.MouseLeftDown += h.InvokeCallback;
+                    e.MouseLeftDown += context.InvokeCallback;
 
                     e.MouseEnter += DelegateCache.Instance.SetContrastHigh3;
                     e.MouseLeave += DelegateCache.Instance.ResetContrast4;
                 }
             }
 
-            DXTextObject i = (DXTextObject)g[StringTable.Lookup(-474373475)];
-            i.Text = h.Text;
-            i.ColorHue = color;
-            i.AdjustMode = DXTextAdjustMode.Hyphen;
+            DXTextObject textObject = (DXTextObject)clip[StringTable.Lookup(-474373475)];
+            textObject.Text = context.Text;
+            textObject.ColorHue = color;
+            textObject.AdjustMode = DXTextAdjustMode.Hyphen;
 
             // New entries start with a hidden counter of 1, and the repeat branch above counts up
             // from that.
-            DXObject j = g[StringTable.Lookup(-474367319)];
-            j.Visible = false;
-            j.Tag = 1;
+            DXObject counterObject = clip[StringTable.Lookup(-474367319)];
+            counterObject.Visible = false;
+            counterObject.Tag = 1;
 
-            this.messageQueue.EnqueueMessage(g);
+            this.messageQueue.EnqueueMessage(clip);
             this.messageQueue.Update();
         }
     }
     public void ShowPointNotification(Point? cell, string text, Color color, DXProjectImage image) {
-        CameraCentering e = new CameraCentering();
-        e.Owner = this;
-        e.Cell = cell;
+        CameraCentering context = new CameraCentering();
+        context.Owner = this;
+        context.Cell = cell;
         // With no cell the notification is only shown and cannot be clicked.
-        if (!e.Cell.HasValue) {
+        if (!context.Cell.HasValue) {
             this.ShowNotification(text, color, image, null);
         } else {
-            this.ShowNotification(text, color, image, e.CenterOnCell);
+            this.ShowNotification(text, color, image, context.CenterOnCell);
         }
     }
     public void ShowEntityNotification(DXEntity entity, string text, Color color, DXProjectImage image) {
-        EntityNotifyContext e = new EntityNotifyContext();
-        e.Owner = this;
-        e.Entity = entity;
-        if (e.Entity == null) {
+        EntityNotifyContext context = new EntityNotifyContext();
+        context.Owner = this;
+        context.Entity = entity;
+        if (context.Entity == null) {
             this.ShowNotification(text, color, image, null);
         } else {
-            this.ShowNotification(text, color, image, e.CenterAndSelect);
+            this.ShowNotification(text, color, image, context.CenterAndSelect);
         }
     }
     public void ShowDelayedNotification(Point cell, string text, DXProjectImage image, int blinkDelay) {
-        DelayedNotifyContext e = new DelayedNotifyContext();
-        e.Owner = this;
-        e.Position = cell;
-        e.Label = text;
-        e.Image = image;
-        e.BlinkDelay = blinkDelay;
+        DelayedNotifyContext context = new DelayedNotifyContext();
+        context.Owner = this;
+        context.Position = cell;
+        context.Label = text;
+        context.Image = image;
+        context.BlinkDelay = blinkDelay;
         // The context is built before the Enabled check; when disabled, nothing is scheduled.
         if (!base.Enabled) {
             return;
         }
 
         // Display runs at the start of the next frame, not inside this call.
-        DXGame.Current.InvokeOnStartFrame(e.Display);
+        DXGame.Current.InvokeOnStartFrame(context.Display);
     }
 
     public void ShowEntityInfoWindow(ZXEntity entity) {
-        EntityInfoContext p = new EntityInfoContext();
+        EntityInfoContext context = new EntityInfoContext();
 
         #region Build window
 
         // Default params must be loaded before Description and Name are read below.
         entity.EnsureDefaultParams();
 
-        ZXWindow b = new ZXWindow(StringTable.Lookup(-474429144), ZXWindow.TWindowType.MessageBox);
-        b.AddCloseButton(null, ZXWindow.TButtonPosition.Center);
+        ZXWindow infoWindow = new ZXWindow(StringTable.Lookup(-474429144), ZXWindow.TWindowType.MessageBox);
+        infoWindow.AddCloseButton(null, ZXWindow.TButtonPosition.Center);
 
         SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Interface, StringTable.Lookup(-474429757), false);
 
-        DXObject_ProjectClip d = ClipCatalog.ClipGroup10.GetClip65().GetDXObject(DXScene.ScreenVirtualRatio, 0);
-        b.OContent.AddObject(d);
+        DXObject_ProjectClip clip = ClipCatalog.ClipGroup10.GetClip65().GetDXObject(DXScene.ScreenVirtualRatio, 0);
+        infoWindow.OContent.AddObject(clip);
 
-        d.ChangeObjectText(StringTable.Lookup(-474366543), entity.GetDefaultParams().Description);
+        clip.ChangeObjectText(StringTable.Lookup(-474366543), entity.GetDefaultParams().Description);
 
-        d.ChangeObjectText(StringTable.Lookup(-474429707), (entity is Wonder ? ((Wonder)entity).WonderBonusText : null));
-        d.ChangeObjectText(StringTable.Lookup(-474444347), entity.GetDefaultParams().Name);
+        clip.ChangeObjectText(StringTable.Lookup(-474429707), (entity is Wonder ? ((Wonder)entity).WonderBonusText : null));
+        clip.ChangeObjectText(StringTable.Lookup(-474444347), entity.GetDefaultParams().Name);
 
-        p.Prefix = entity.GetType().Name;
+        context.Prefix = entity.GetType().Name;
 
         // Parts of the clip are chosen by an id prefix equal to the entity's type name; when none
         // match, the window is never shown.
-        List<DXObject> d2 = d.DescendantsZAscending.Where(p.HasIdPrefix).ToList();
-        if (d2.Count == 0) {
+        List<DXObject> typeParts = clip.DescendantsZAscending.Where(context.HasIdPrefix).ToList();
+        if (typeParts.Count == 0) {
             return;
         }
 
-        d[StringTable.Lookup(-474370488)].Visible = (p.Prefix == StringTable.Lookup(-474370488));
-        d[StringTable.Lookup(-474370378)].Visible = (p.Prefix == StringTable.Lookup(-474370378));
-        d[StringTable.Lookup(-474370399)].Visible = (p.Prefix == StringTable.Lookup(-474370399));
-        d[StringTable.Lookup(-474370474)].Visible = (p.Prefix == StringTable.Lookup(-474370474));
+        clip[StringTable.Lookup(-474370488)].Visible = (context.Prefix == StringTable.Lookup(-474370488));
+        clip[StringTable.Lookup(-474370378)].Visible = (context.Prefix == StringTable.Lookup(-474370378));
+        clip[StringTable.Lookup(-474370399)].Visible = (context.Prefix == StringTable.Lookup(-474370399));
+        clip[StringTable.Lookup(-474370474)].Visible = (context.Prefix == StringTable.Lookup(-474370474));
 
         // These three parts share one prefix test, so they show or hide together.
-        d[StringTable.Lookup(-474429722)].Visible = (p.Prefix == StringTable.Lookup(-474368974));
-        d[StringTable.Lookup(-474429793)].Visible = (p.Prefix == StringTable.Lookup(-474368974));
-        d[StringTable.Lookup(-474429772)].Visible = (p.Prefix == StringTable.Lookup(-474368974));
+        clip[StringTable.Lookup(-474429722)].Visible = (context.Prefix == StringTable.Lookup(-474368974));
+        clip[StringTable.Lookup(-474429793)].Visible = (context.Prefix == StringTable.Lookup(-474368974));
+        clip[StringTable.Lookup(-474429772)].Visible = (context.Prefix == StringTable.Lookup(-474368974));
 
-        d[StringTable.Lookup(-474370540)].Visible = (p.Prefix == StringTable.Lookup(-474370540));
+        clip[StringTable.Lookup(-474370540)].Visible = (context.Prefix == StringTable.Lookup(-474370540));
 
-        foreach (DXObject d3 in d2) {
-            d3.Animation.NewClip(false, false).NewTransition(2000).RangeOpacity = new DXRange<float?>(0, 1);
+        foreach (DXObject part in typeParts) {
+            part.Animation.NewClip(false, false).NewTransition(2000).RangeOpacity = new DXRange<float?>(0, 1);
         }
 
-        d[StringTable.Lookup(-474417512)].Animation.NewClip(false, false).NewTransition(2000).RangeOpacity = new DXRange<float?>(0, 1);
-        d[StringTable.Lookup(-474429779)].Animation.NewClip(false, false).NewTransition(2000).RangeOpacity = new DXRange<float?>(0, 1);
+        clip[StringTable.Lookup(-474417512)].Animation.NewClip(false, false).NewTransition(2000).RangeOpacity = new DXRange<float?>(0, 1);
+        clip[StringTable.Lookup(-474429779)].Animation.NewClip(false, false).NewTransition(2000).RangeOpacity = new DXRange<float?>(0, 1);
         #endregion
 
-        b.Show(null, ZXWindowAnimationType.Blend);
+        infoWindow.Show(null, ZXWindowAnimationType.Blend);
     }
     public void ShowWindowMessage(ZXWindowMessage message, Point? cell) {
         if (cell.HasValue) {
@@ -374,50 +374,50 @@ internal sealed partial class SelectionController : GameComponentBase {
 
         // Events are read by index from the live list and the count is checked each pass, so
         // events added during the loop are reached in the same pass.
-        for (int a = 0; a < ZXLevelState.GetCurrent().LevelEvents.Count; a++) {
-            LevelEventContext b = new LevelEventContext();
-            b.Owner = this;
-            b.LevelEvent = ZXLevelState.GetCurrent().LevelEvents[a];
+        for (int index = 0; index < ZXLevelState.GetCurrent().LevelEvents.Count; index++) {
+            LevelEventContext context = new LevelEventContext();
+            context.Owner = this;
+            context.LevelEvent = ZXLevelState.GetCurrent().LevelEvents[index];
 
             #region Notification
 
             // Events are initialised lazily on the first pass that reaches them.
-            if (!b.LevelEvent.Created) {
-                b.LevelEvent.Initialize();
+            if (!context.LevelEvent.Created) {
+                context.LevelEvent.Initialize();
             }
 
-            if (b.LevelEvent.ShouldNotifyNow) {
-                b.LevelEvent.NotifyPlayer();
+            if (context.LevelEvent.ShouldNotifyNow) {
+                context.LevelEvent.NotifyPlayer();
 
-                DXGame.Current.InvokeOnStartFrame(b.ShowEventMessage);
+                DXGame.Current.InvokeOnStartFrame(context.ShowEventMessage);
 
-                if (b.LevelEvent.ShowCountdown) {
+                if (context.LevelEvent.ShowCountdown) {
                     // Only one event per time can show a countdown
-                    this.activeLevelEvent = b.LevelEvent;
+                    this.activeLevelEvent = context.LevelEvent;
                 }
             }
 
             // An event still being notified with a countdown takes back the countdown slot if
             // another event took it.
-            if (b.LevelEvent.IsCurrentlyBeingNotified && b.LevelEvent.ShowCountdown && this.activeLevelEvent != b.LevelEvent) {
-                this.activeLevelEvent = b.LevelEvent;
+            if (context.LevelEvent.IsCurrentlyBeingNotified && context.LevelEvent.ShowCountdown && this.activeLevelEvent != context.LevelEvent) {
+                this.activeLevelEvent = context.LevelEvent;
             }
 
             #endregion
 
-            if (b.LevelEvent.ShouldTriggerNow) {
-                ScriptRunner c = new ScriptRunner();
-                c.Owner = b;
-                c.Owner.LevelEvent.TriggerEvent();
+            if (context.LevelEvent.ShouldTriggerNow) {
+                ScriptRunner runner = new ScriptRunner();
+                runner.Owner = context;
+                runner.Owner.LevelEvent.TriggerEvent();
                 // TriggerEvent runs now, but the script itself runs at the start of the next frame
                 // and ends the level through this callback.
-                c.Callback = c.Owner.HandleLevelEnd;
+                runner.Callback = runner.Owner.HandleLevelEnd;
 
-                DXGame.Current.InvokeOnStartFrame(c.RunScript);
+                DXGame.Current.InvokeOnStartFrame(runner.RunScript);
 
                 // Returning false after a won or lost event stops the later events in the list
                 // from firing this pass.
-                if (c.Owner.LevelEvent.GameOver || c.Owner.LevelEvent.GameWon) {
+                if (runner.Owner.LevelEvent.GameOver || runner.Owner.LevelEvent.GameWon) {
                     // Ends level, no more triggers in this level
                     return false;
                 }
@@ -481,23 +481,23 @@ internal sealed partial class SelectionController : GameComponentBase {
         }
     }
     public void ShowEndScreen(bool won, bool animate) {
-        EndScreenContext c = new EndScreenContext();
-        c.Owner = this;
-        c.Won = won;
+        EndScreenContext context = new EndScreenContext();
+        context.Owner = this;
+        context.Won = won;
         // Pausing and clearing the selection come first, so no order can be given behind the end
         // screen.
         DXGame.Current.Paused = true;
         CSelectable.ClearAllSelections();
         if (animate) {
             SoundManager.Instance.StopAllAudio(3000);
-            if (c.Won) {
+            if (context.Won) {
                 SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicVictory(), false);
             } else {
                 SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicDefeat(), false);
             }
             // Defeat blurs and fades out the colour over 10 s, then for 5 s, then holds it for
             // 2000 s; the replay-or-exit step fires after 5 s while input stays off.
-            if (!c.Won) {
+            if (!context.Won) {
                 blurAnimation = new DXAnimation();
                 DXTransition dxtransition = blurAnimation.NewClip(false, false).NewTransition(10000, -2f, false);
                 dxtransition.RangeBlur = new DXRange<float?>(0.005f);
@@ -508,22 +508,22 @@ internal sealed partial class SelectionController : GameComponentBase {
                 dxtransition = (DXTransition)dxtransition.Clone();
                 dxtransition.Duration = 2000000;
                 blurAnimation.Clips[0].Transitions.Add(dxtransition);
-                DXHelper_Task.ExecuteWithDelay(5000, c.ShowResultAfterDefeat);
+                DXHelper_Task.ExecuteWithDelay(5000, context.ShowResultAfterDefeat);
                 this.bottomPanel.Visible = false;
                 DXGame.Current.InputEnabled = false;
                 return;
             }
-            DXHelper_Task.ExecuteWithDelay(1000, c.ShowResultAfterVictory);
+            DXHelper_Task.ExecuteWithDelay(1000, context.ShowResultAfterVictory);
             return;
         }
         // Without audio the mission result is shown at once with input back on.
         DXGame.Current.InputEnabled = true;
-        CampaignMapScreen.ShowMissionResult(c.Won, c.PlayCampaignVideo);
+        CampaignMapScreen.ShowMissionResult(context.Won, context.PlayCampaignVideo);
     }
     public void ShowSurvivalEnd(bool won, bool animate) {
-        SurvivalEndContext c = new SurvivalEndContext();
-        c.Owner = this;
-        c.Won = won;
+        SurvivalEndContext context = new SurvivalEndContext();
+        context.Owner = this;
+        context.Won = won;
         // Save files are deleted before anything else, so the finished survival game cannot be
         // loaded again.
         GameMain.GetInstance().DeleteSaveFiles(ZXGameState.GetCurrent().Name);
@@ -531,14 +531,14 @@ internal sealed partial class SelectionController : GameComponentBase {
         CSelectable.ClearAllSelections();
         if (animate) {
             SoundManager.Instance.StopAllAudio(3000);
-            if (c.Won) {
+            if (context.Won) {
                 SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicVictory(), false);
             } else {
                 SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Music, Strings2.MessageKeys.MusicDefeat(), false);
             }
             // A loss with audio turns the screen red and blurred and returns here through
             // ShowResultAfterDefeat after 1 s; the results window is built on that later call.
-            if (!c.Won) {
+            if (!context.Won) {
                 blurAnimation = new DXAnimation();
                 DXTransition dxtransition = blurAnimation.NewClip(false, false).NewTransition(10000, -2f, false);
                 dxtransition.RangeBlur = new DXRange<float?>(0.01f);
@@ -546,14 +546,14 @@ internal sealed partial class SelectionController : GameComponentBase {
                 dxtransition = (DXTransition)dxtransition.Clone();
                 dxtransition.Duration = 2000000;
                 blurAnimation.Clips[0].Transitions.Add(dxtransition);
-                DXHelper_Task.ExecuteWithDelay(1000, c.ShowResultAfterDefeat);
+                DXHelper_Task.ExecuteWithDelay(1000, context.ShowResultAfterDefeat);
                 this.bottomPanel.Visible = false;
                 DXGame.Current.InputEnabled = false;
                 return;
             }
         }
         ZXWindow zxwindow = new ZXWindow(LookupText(StringTable.Lookup(-474429874)), ZXWindow.TWindowType.BigWindow);
-        if (c.Won) {
+        if (context.Won) {
             zxwindow.Title = LookupText(StringTable.Lookup(-474429826));
             zxwindow.Show(DelegateCache.Instance.EnableInput, ZXWindowAnimationType.Blend);
             this.bottomPanel.Visible = false;
@@ -582,7 +582,7 @@ internal sealed partial class SelectionController : GameComponentBase {
             ZXGameState.GetCurrent().SurvivalModeParams = new ZXRandomLevelParams();
         }
         int days = ZXLevelState.GetCurrent().ColonyDays;
-        if (c.Won) {
+        if (context.Won) {
             zxwindow.Title = LookupText(StringTable.Lookup(-474429826));
             dxobject_ProjectClip[StringTable.Lookup(-474417512)].ColorHue = Color.YellowGreen;
             dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474366588), LookupText(StringTable.Lookup(-474429924)));
@@ -607,23 +607,23 @@ internal sealed partial class SelectionController : GameComponentBase {
         dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474430366), LookupText(StringTable.Lookup(-474416072)));
         // The score depends on the win flag and the score factor; the same value is shown and
         // uploaded.
-        int num = ZXGameState.GetCurrent().SurvivalModeParams.CalculateScore(ZXGameState.GetCurrent(), c.Won);
-        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474422764), num.ToString(StringTable.Lookup(-474441409)));
-        c.SurvivalResult = new ZXSurvivalGameFinished();
-        c.SurvivalResult.Won = c.Won;
-        c.SurvivalResult.Name = ZXGameState.GetCurrent().Name;
-        c.SurvivalResult.Score = num;
-        c.SurvivalResult.NDaysSurviving = days;
-        c.SurvivalResult.InfectedDead = ZXLevelState.GetCurrent().NZombiesDead;
-        c.SurvivalResult.ColonistsInfected = ZXLevelState.GetCurrent().NColonistsInfected;
-        c.SurvivalResult.MaxColonists = ZXLevelState.GetCurrent().MaxColonists;
-        c.SurvivalResult.ScoreFactor = ZXGameState.GetCurrent().SurvivalModeParams.ScoreFactor;
-        c.SurvivalResult.Params = ZXGameState.GetCurrent().SurvivalModeParams;
+        int score = ZXGameState.GetCurrent().SurvivalModeParams.CalculateScore(ZXGameState.GetCurrent(), context.Won);
+        dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474422764), score.ToString(StringTable.Lookup(-474441409)));
+        context.SurvivalResult = new ZXSurvivalGameFinished();
+        context.SurvivalResult.Won = context.Won;
+        context.SurvivalResult.Name = ZXGameState.GetCurrent().Name;
+        context.SurvivalResult.Score = score;
+        context.SurvivalResult.NDaysSurviving = days;
+        context.SurvivalResult.InfectedDead = ZXLevelState.GetCurrent().NZombiesDead;
+        context.SurvivalResult.ColonistsInfected = ZXLevelState.GetCurrent().NColonistsInfected;
+        context.SurvivalResult.MaxColonists = ZXLevelState.GetCurrent().MaxColonists;
+        context.SurvivalResult.ScoreFactor = ZXGameState.GetCurrent().SurvivalModeParams.ScoreFactor;
+        context.SurvivalResult.Params = ZXGameState.GetCurrent().SurvivalModeParams;
         // Steam errors are logged and kept so they do not stop the local account update below;
         // with a debugger attached they are thrown.
         try {
             if (ZXGameState.GetCurrent().GameMode == ZXGameModeType.Survival) {
-                SteamIntegration.SetOverlayPaused(c.Won);
+                SteamIntegration.SetOverlayPaused(context.Won);
                 SteamIntegration.SaveProgress();
             }
             if (ZXGameState.GetCurrent().ChallengeType == ZXGameChallengeType.CommunityChallenge) {
@@ -632,20 +632,20 @@ internal sealed partial class SelectionController : GameComponentBase {
                 if (ZXGameState.GetCurrent()?.HUD ?? false) {
                     SteamIntegration.SetBanned(true);
                 }
-                SteamIntegration.ShouldShowTip(c.SurvivalResult.Params.GetTheme().ScoreFactor, c.SurvivalResult.Score);
+                SteamIntegration.ShouldShowTip(context.SurvivalResult.Params.GetTheme().ScoreFactor, context.SurvivalResult.Score);
                 // The score goes straight to the chosen leaderboard when its name matches the
                 // challenge; otherwise the board is created and ReportScore uploads once it is
                 // ready.
                 if (ZXGameState.GetCurrent().ChallengeID == SteamIntegration.selectedLeaderboard.Name) {
                     // Extra data sent with the score: days survived, then 1 for a win and 0 for a
                     // loss.
-                    SteamIntegration.selectedLeaderboard.UploadScore(c.SurvivalResult.Score, new int[]
+                    SteamIntegration.selectedLeaderboard.UploadScore(context.SurvivalResult.Score, new int[]
                     {
-                        c.SurvivalResult.NDaysSurviving,
-                        c.SurvivalResult.Won ? 1 : 0
+                        context.SurvivalResult.NDaysSurviving,
+                        context.SurvivalResult.Won ? 1 : 0
                     }, DelegateCache.Instance.OnScoreUploaded);
                 } else {
-                    SteamIntegration.Leaderboard.Create(ZXGameState.GetCurrent().ChallengeID, c.ReportScore);
+                    SteamIntegration.Leaderboard.Create(ZXGameState.GetCurrent().ChallengeID, context.ReportScore);
                 }
             }
         } catch (Exception x) when (!DXGame.IsDebuggerAttached) {
@@ -653,13 +653,13 @@ internal sealed partial class SelectionController : GameComponentBase {
         }
         try {
             if (ZXGameState.GetCurrent().GameMode == ZXGameModeType.Survival) {
-                ZXGameAccount.GetCurrent().RecordSurvivalGame(c.SurvivalResult);
+                ZXGameAccount.GetCurrent().RecordSurvivalGame(context.SurvivalResult);
             } else {
                 // Outside survival mode the totals are added by hand; the result is not recorded
                 // as a survival game.
-                ZXGameAccount.GetCurrent().TotalZombiesDead += (ulong)c.SurvivalResult.InfectedDead;
-                ZXGameAccount.GetCurrent().TotalColonistsInfected += (ulong)c.SurvivalResult.ColonistsInfected;
-                ZXGameAccount.GetCurrent().MaxColonyPopulation = Math.Max(c.SurvivalResult.MaxColonists, ZXGameAccount.GetCurrent().MaxColonyPopulation);
+                ZXGameAccount.GetCurrent().TotalZombiesDead += (ulong)context.SurvivalResult.InfectedDead;
+                ZXGameAccount.GetCurrent().TotalColonistsInfected += (ulong)context.SurvivalResult.ColonistsInfected;
+                ZXGameAccount.GetCurrent().MaxColonyPopulation = Math.Max(context.SurvivalResult.MaxColonists, ZXGameAccount.GetCurrent().MaxColonyPopulation);
                 GameMain.GetInstance().SaveGameAccount(true, true);
             }
             GameMain.GetInstance().SaveGameAccount(false, true);
