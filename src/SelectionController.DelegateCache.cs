@@ -31,13 +31,13 @@ internal sealed partial class SelectionController : GameComponentBase
             // Collects every entity of the exact runtime type of the clicked entry's tag, then
             // keeps only player units. The filter casts to Unit, so every entity of that type must
             // be a Unit.
-            System.Collections.Generic.List<DXVision.DXEntity> h = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(GameMain.GetInstance().EntitiesOfType(((object)a[StringTable.Lookup(-474367312)].Tag).GetType()), SelectionController.DelegateCache.PlayerUnitFilter ?? (SelectionController.DelegateCache.PlayerUnitFilter = SelectionController.DelegateCache.Instance.IsPlayerUnit)));
+            System.Collections.Generic.List<DXVision.DXEntity> playerUnits = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(GameMain.GetInstance().EntitiesOfType(((object)a[StringTable.Lookup(-474367312)].Tag).GetType()), SelectionController.DelegateCache.PlayerUnitFilter ?? (SelectionController.DelegateCache.PlayerUnitFilter = SelectionController.DelegateCache.Instance.IsPlayerUnit)));
             bool b = true;
             // Every matching unit is marked selected; Shift keeps the earlier selection, so this
             // only ever adds.
-            foreach (DXVision.DXEntity k in h)
+            foreach (DXVision.DXEntity unit in playerUnits)
             {
-                (k as ZX.Entities.Unit).GetSelectable().Selected = b;
+                (unit as ZX.Entities.Unit).GetSelectable().Selected = b;
             }
             // Raised once after the loop, not per unit, so listeners see the whole new selection
             // at once.
@@ -1034,44 +1034,44 @@ internal sealed partial class SelectionController : GameComponentBase
         /// </summary>
         internal ZXHelp BuildRepairHelp()
         {
-            ZXHelp a = new ZXHelp(ZXAlignment.MiddleLeft, GameComponentBase.LookupText(StringTable.Lookup(-474447582)), GameComponentBase.LookupText(StringTable.Lookup(-474417271)), null, null, null)
+            ZXHelp help = new ZXHelp(ZXAlignment.MiddleLeft, GameComponentBase.LookupText(StringTable.Lookup(-474447582)), GameComponentBase.LookupText(StringTable.Lookup(-474417271)), null, null, null)
             {
                 KeyboardCommand = ZXKeyboardCommand.RepairAll,
             };
-            System.Collections.Generic.List<ZX.Entities.Structure> b = Owner.GetStructures()
+            System.Collections.Generic.List<ZX.Entities.Structure> structures = Owner.GetStructures()
                 .ToList();
             // With no structures at all, the tooltip shows a single framed message instead of a
             // breakdown, and no error is set.
-            if (b.Count == 0)
+            if (structures.Count == 0)
             {
-                a.ExtraDescription = StringTable.Lookup(-474403737) + GameComponentBase.LookupText(StringTable.Lookup(-474417241)) + StringTable.Lookup(-474403729);
+                help.ExtraDescription = StringTable.Lookup(-474403737) + GameComponentBase.LookupText(StringTable.Lookup(-474417241)) + StringTable.Lookup(-474403729);
             }
             else
             {
-                System.Text.StringBuilder c = new System.Text.StringBuilder();
+                System.Text.StringBuilder lines = new System.Text.StringBuilder();
                 // Structures are grouped by shared default params and listed from the highest
                 // level down, one line per kind with its count and name.
-                foreach (System.Linq.IGrouping<ZXEntityDefaultParams, ZX.Entities.Structure> e in System.Linq.Enumerable.OrderByDescending(System.Linq.Enumerable.GroupBy(b, SelectionController.DelegateCache.StructureParamsSelector ?? (SelectionController.DelegateCache.StructureParamsSelector = SelectionController.DelegateCache.Instance.GetStructureParams)), SelectionController.DelegateCache.StructureLevelGroupKey ?? (SelectionController.DelegateCache.StructureLevelGroupKey = SelectionController.DelegateCache.Instance.GetGroupLevel)))
+                foreach (System.Linq.IGrouping<ZXEntityDefaultParams, ZX.Entities.Structure> group in System.Linq.Enumerable.OrderByDescending(System.Linq.Enumerable.GroupBy(structures, SelectionController.DelegateCache.StructureParamsSelector ?? (SelectionController.DelegateCache.StructureParamsSelector = SelectionController.DelegateCache.Instance.GetStructureParams)), SelectionController.DelegateCache.StructureLevelGroupKey ?? (SelectionController.DelegateCache.StructureLevelGroupKey = SelectionController.DelegateCache.Instance.GetGroupLevel)))
                 {
-                    DXVision.DXExtensions_StringBuilder.AppendLineFormat(c, StringTable.Lookup(-474417318), new object[]
+                    DXVision.DXExtensions_StringBuilder.AppendLineFormat(lines, StringTable.Lookup(-474417318), new object[]
                     {
-                        e.Count(),
-                        e.Key.Name
+                        group.Count(),
+                        group.Key.Name
                     });
                 }
 
-                a.ExtraDescription = c.ToString();
+                help.ExtraDescription = lines.ToString();
                 // Structures can exist while none of them qualifies for repair. The list is still
                 // shown, but an error text marks the command as not usable right now.
                 if (!System.Linq.Enumerable.Any(Owner.GetRepairableStructures()))
                 {
-                    a.Error = GameComponentBase.LookupText(StringTable.Lookup(-474417334));
+                    help.Error = GameComponentBase.LookupText(StringTable.Lookup(-474417334));
                 }
             }
 
             // Both the repair and the wood tooltips anchor at the resources help placement.
-            a.Place = Owner.HelpPlaceResources;
-            return a;
+            help.Place = Owner.HelpPlaceResources;
+            return help;
         }
 
         internal void OnCancelCommandButtonPressed(DXVision.GUI.DXButton a)
@@ -1084,69 +1084,69 @@ internal sealed partial class SelectionController : GameComponentBase
         /// </summary>
         internal ZXHelp BuildWoodHelp()
         {
-            int b;
-            System.Text.StringBuilder c = new System.Text.StringBuilder();
-            b = 0;
+            int total;
+            System.Text.StringBuilder lines = new System.Text.StringBuilder();
+            total = 0;
             // Only enabled buildings count, and they are grouped by their shared default params,
             // so every building of one kind adds to a single tooltip line and a single subtotal.
-            foreach (System.Linq.IGrouping<ZXEntityDefaultParams, ZX.Entities.Building> l in (from a in DXVision.DXGame.Current.EntitiesOfType<ZX.Entities.Building>()
+            foreach (System.Linq.IGrouping<ZXEntityDefaultParams, ZX.Entities.Building> group in (from a in DXVision.DXGame.Current.EntitiesOfType<ZX.Entities.Building>()
                 where a.Enabled
                 select a).GroupBy(SelectionController.DelegateCache.BuildingParamsSelector ?? (SelectionController.DelegateCache.BuildingParamsSelector = SelectionController.DelegateCache.Instance.GetBuildingParams)))
             {
-                int e;
-                ZXEntityDefaultParams g = l.Key;
-                int h = l.Count();
+                int supply;
+                ZXEntityDefaultParams definition = group.Key;
+                int count = group.Count();
                 // Sums the wood supply of every building in the group; a group whose total is zero
-                // adds no line and nothing to the running total b.
-                e = DXVision.DXLinq.SumFast(l, SelectionController.DelegateCache.BuildingWoodSupplySelector ?? (SelectionController.DelegateCache.BuildingWoodSupplySelector = SelectionController.DelegateCache.Instance.GetBuildingWoodSupply));
-                if (e != 0)
+                // adds no line and nothing to the running total.
+                supply = DXVision.DXLinq.SumFast(group, SelectionController.DelegateCache.BuildingWoodSupplySelector ?? (SelectionController.DelegateCache.BuildingWoodSupplySelector = SelectionController.DelegateCache.Instance.GetBuildingWoodSupply));
+                if (supply != 0)
                 {
                     // A group of one uses a format without a count; larger groups also show how
                     // many buildings share the total. For example, three buildings giving 2 each
                     // make one line with count 3 and total +6.
-                    if (h == 1)
+                    if (count == 1)
                     {
-                        DXVision.DXExtensions_StringBuilder.AppendLineFormat(c, StringTable.Lookup(-474417152), new object[]
+                        DXVision.DXExtensions_StringBuilder.AppendLineFormat(lines, StringTable.Lookup(-474417152), new object[]
                         {
-                            g.Name,
-                            TextHelper.FormatPositiveSigned(e)
+                            definition.Name,
+                            TextHelper.FormatPositiveSigned(supply)
                         });
                     }
                     else
                     {
-                        DXVision.DXExtensions_StringBuilder.AppendLineFormat(c, StringTable.Lookup(-474417309), new object[]
+                        DXVision.DXExtensions_StringBuilder.AppendLineFormat(lines, StringTable.Lookup(-474417309), new object[]
                         {
-                            g.Name,
-                            h,
-                            TextHelper.FormatPositiveSigned(e)
+                            definition.Name,
+                            count,
+                            TextHelper.FormatPositiveSigned(supply)
                         });
                     }
 
-                    // b builds up the net wood change per tick shown in the title, starting with
+                    // total builds up the net wood change per tick shown in the title, starting with
                     // building supply and adding human generation below.
-                    b += e;
+                    total += supply;
                 }
             }
 
             // Only player humans count toward wood generation; each adds the WoodGen value from
             // its default params.
-            int f = DXVision.DXLinq.SumFast(DXVision.DXGame.Current.EntitiesOfType<ZX.Entities.Human>().Where(a => a.Team == ZX.ZXTeamType.Player),
+            int fromHumans = DXVision.DXLinq.SumFast(DXVision.DXGame.Current.EntitiesOfType<ZX.Entities.Human>().Where(a => a.Team == ZX.ZXTeamType.Player),
                 SelectionController.DelegateCache.HumanWoodGenSelector ?? (SelectionController.DelegateCache.HumanWoodGenSelector = SelectionController.DelegateCache.Instance.GetHumanWoodGen));
             // Human generation gets its own line only when it is non-zero, and only then changes
-            // the total. Buildings +6 and humans +4 make b = 10.
-            if (f != 0)
+            // the total. Buildings +6 and humans +4 make a total of 10.
+            if (fromHumans != 0)
             {
-                b += f;
-                DXVision.DXExtensions_StringBuilder.AppendLineFormat(c, GameComponentBase.LookupText(StringTable.Lookup(-474417388)), new object[]
+                total += fromHumans;
+                DXVision.DXExtensions_StringBuilder.AppendLineFormat(lines, GameComponentBase.LookupText(StringTable.Lookup(-474417388)), new object[]
                 {
-                    TextHelper.FormatPositiveSigned(f)
+                    TextHelper.FormatPositiveSigned(fromHumans)
                 });
             }
 
-            // The title shows the signed total, or nothing when b is zero. The description gives
+            // The title shows the signed total, or nothing when it is zero. The description gives
             // the signed total with current and maximum wood, and the body is trimmed so no blank
             // line trails the last entry.
-            return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387207)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(b), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(b), ZXLevelState.GetCurrent().Wood, ZXLevelState.GetCurrent().GetResourcesStorage()), c.ToString()
+            return new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474387207)) + StringTable.Lookup(-474387228) + TextHelper.FormatSignedOrEmpty(total), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417399)), DXVision.DXExtensions_Int.ToStringSigned(total), ZXLevelState.GetCurrent().Wood, ZXLevelState.GetCurrent().GetResourcesStorage()), lines.ToString()
                 .Trim(new char[] {'\r', '\n'}), null, null, Owner.HelpPlaceResources);
         }
     }
