@@ -32,12 +32,11 @@ internal sealed partial class SelectionController : GameComponentBase
             // keeps only player units. The filter casts to Unit, so every entity of that type must
             // be a Unit.
             System.Collections.Generic.List<DXVision.DXEntity> playerUnits = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(GameMain.GetInstance().EntitiesOfType(((object)a[StringTable.Lookup(-474367312)].Tag).GetType()), SelectionController.DelegateCache.PlayerUnitFilter ?? (SelectionController.DelegateCache.PlayerUnitFilter = SelectionController.DelegateCache.Instance.IsPlayerUnit)));
-            bool b = true;
             // Every matching unit is marked selected; Shift keeps the earlier selection, so this
             // only ever adds.
             foreach (DXVision.DXEntity unit in playerUnits)
             {
-                (unit as ZX.Entities.Unit).GetSelectable().Selected = b;
+                (unit as ZX.Entities.Unit).GetSelectable().Selected = true;
             }
             // Raised once after the loop, not per unit, so listeners see the whole new selection
             // at once.
