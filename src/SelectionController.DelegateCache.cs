@@ -31,7 +31,7 @@ internal sealed partial class SelectionController : GameComponentBase
             // Collects every entity of the exact runtime type of the clicked entry's tag, then
             // keeps only player units. The filter casts to Unit, so every entity of that type must
             // be a Unit.
-            System.Collections.Generic.List<DXVision.DXEntity> playerUnits = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(GameMain.GetInstance().EntitiesOfType(((object)a[StringTable.Lookup(-474367312)].Tag).GetType()), SelectionController.DelegateCache.PlayerUnitFilter ?? (SelectionController.DelegateCache.PlayerUnitFilter = SelectionController.DelegateCache.Instance.IsPlayerUnit)));
+            System.Collections.Generic.List<DXVision.DXEntity> playerUnits = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(GameMain.GetInstance().EntitiesOfType(a[StringTable.Lookup(-474367312)].Tag.GetType()), SelectionController.DelegateCache.PlayerUnitFilter ?? (SelectionController.DelegateCache.PlayerUnitFilter = SelectionController.DelegateCache.Instance.IsPlayerUnit)));
             // Every matching unit is marked selected; Shift keeps the earlier selection, so this
             // only ever adds.
             foreach (DXVision.DXEntity unit in playerUnits)

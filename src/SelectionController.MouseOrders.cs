@@ -502,7 +502,7 @@ internal sealed partial class SelectionController : GameComponentBase
         this.commandTarget.Reset();
         // While the cursor shows the invalid shape no target is taken and the pending command
         // stays active.
-        if ((object)DXGame.Current.Cursor == UiResources.CursorMap[ZXTypeOfCursor.Invalid])
+        if (DXGame.Current.Cursor == UiResources.CursorMap[ZXTypeOfCursor.Invalid])
         {
             return false;
         }
