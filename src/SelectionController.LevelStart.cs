@@ -261,7 +261,7 @@ internal sealed partial class SelectionController : GameComponentBase
             lockImage.SetRectangle(flatModeEntity.CellArea, flatModeEntity.GetComponent<CFlatMode>().Color);
         lockImage.UnlockBits();
         flatModeOverlay.Image?.Dispose();
-        flatModeOverlay.Image = (DXImage)bitmap;
+        flatModeOverlay.Image = bitmap;
         flatModeOverlay.Opacity = 0.5f;
         flatModeOverlay.ImageFilter = DXObject.TImageFilter.DX_None;
         flatModeOverlay.ShaderEffect = new DXShaderEffect_Border(Color.White, 2, DXShaderEffect_Border.TBorderUnit.Pixels, DXShaderEffect_Border.TBorderType.AllEdges);

@@ -23,8 +23,8 @@ internal sealed partial class SelectionController : GameComponentBase
     bool isHumanControlled;
     public static bool IsInitialized = false;
 
-    private static DXImage energyCellImage = (DXImage)DXHelper_Image.RectBitmap(new Size(20, 20), Color.Gold, Color.Transparent);
-    private static DXImage mapLimitImage = (DXImage)DXHelper_Image.RectBitmap(new Size(100, 20), DXHelper_Image.TypeOfFill.Horizontal, Color.Black, Color.FromArgb(0, 0, 0, 0));
+    private static DXImage energyCellImage = DXHelper_Image.RectBitmap(new Size(20, 20), Color.Gold, Color.Transparent);
+    private static DXImage mapLimitImage = DXHelper_Image.RectBitmap(new Size(100, 20), DXHelper_Image.TypeOfFill.Horizontal, Color.Black, Color.FromArgb(0, 0, 0, 0));
 
     internal ZXBodyMask[,] BodyMasks;
 
