@@ -447,7 +447,7 @@ internal sealed partial class SelectionController : GameComponentBase
 				{
 					// Minutes are rounded up to whole hours, so 61 minutes shows 2 and 60 shows 1.
 					// The count picks the plural text when it is above 1.
-					int num4 = (int)Math.Ceiling((float)num3.Value / 60f);
+					int num4 = (int)Math.Ceiling(num3.Value / 60f);
 					levelEventPanel.ChangeObjectText(StringTable.Lookup(-474366588), string.Format(StringTable.Lookup(-474403772), num4.ToString(StringTable.Lookup(-474443395)), (num4 > 1) ? LookupText(StringTable.Lookup(-474428679)) : LookupText(StringTable.Lookup(-474418948))));
 					levelEventPanel.ChangeObjectText(StringTable.Lookup(-474373475), activeLevelEvent.BuildNotificationText());
 				}

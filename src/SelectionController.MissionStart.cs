@@ -238,7 +238,7 @@ internal sealed partial class SelectionController : GameComponentBase
                             // The fraction to remove truncates toward zero. Example: 25 zombies at
                             // factor 0.7 gives (int)(25 * 0.3) = 7 removed, leaving 18. A factor
                             // above 1 gives a negative count.
-                            int toRemove = (int)((float)count * (1f - factorPowerInfectedOnMap));
+                            int toRemove = (int)(count * (1f - factorPowerInfectedOnMap));
                             if (toRemove != 0)
                             {
                                 List<Zombie> zombies = templateGroup.ToList<Zombie>();

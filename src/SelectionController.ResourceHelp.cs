@@ -190,7 +190,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 					// Generated gold is count × (GoldGen + GoldGenPerColonist × colonists),
 					// rounded. For example, 2 × (10 + 0.5 × 30) = 50. Math.Round defaults to
 					// round-half-to-even, so 2.5 becomes 2, not 3.
-					generated = (int)System.Math.Round((double)(count * (context.Definition.GoldGen + (float)context.Definition.GoldGenPerColonist * ZXLevelState.GetCurrent().GetColonists())));
+					generated = (int)System.Math.Round(count * (context.Definition.GoldGen + context.Definition.GoldGenPerColonist * ZXLevelState.GetCurrent().GetColonists()));
 					if (count == 1) {
 						// The per-colonist format takes the flat part as text. An empty string is
 						// passed when GoldGen is 0, so the flat term is left out of the line.
@@ -226,7 +226,7 @@ internal sealed partial class SelectionController : GameComponentBase {
 					}
 					// This repeats the formula used for the line text, so the displayed figure and
 					// the running total agree. Changing one without the other makes them diverge.
-					total += (int)System.Math.Round((double)(count * (context.Definition.GoldGen + context.Definition.GoldGenPerColonist * ZXLevelState.GetCurrent().GetColonists())));
+					total += (int)System.Math.Round(count * (context.Definition.GoldGen + context.Definition.GoldGenPerColonist * ZXLevelState.GetCurrent().GetColonists()));
 				}
 			}
 			// Building income is reduced by army and structure upkeep, and the army food penalty
