@@ -12,7 +12,7 @@ internal static partial class KeyBindings
     /// free, because the WASD layout moves the camera there and attack and stop to Q and Z. Every
     /// call returns new lists, so the caller may change them.
     /// </summary>
-    private static Dictionary<ZXKeyboardCommand, List<DXKeys>> llu()
+    private static Dictionary<ZXKeyboardCommand, List<DXKeys>> BuildStandardBindings()
     {
         Dictionary<ZXKeyboardCommand, List<DXKeys>> bindings = new Dictionary<ZXKeyboardCommand, List<DXKeys>>();
         bindings[ZXKeyboardCommand.CameraUp] = ToKeyList(new DXKeys[1]

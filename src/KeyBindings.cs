@@ -34,7 +34,7 @@ internal static partial class KeyBindings
     {
         // Starts from the standard set and overrides only camera, attack and stop. Each camera
         // direction keeps its arrow key next to WASD.
-        Dictionary<ZXKeyboardCommand, List<DXKeys>> bindings = llu();
+        Dictionary<ZXKeyboardCommand, List<DXKeys>> bindings = BuildStandardBindings();
         bindings[ZXKeyboardCommand.CameraDown] = ToKeyList(new DXKeys[2]
         {
             DXKeys.S,
@@ -94,7 +94,7 @@ internal static partial class KeyBindings
         SetLayoutType(ZXGameConfiguration.GetInstance().KeyboardLayout);
         if (standardBindings == null)
         {
-            standardBindings = llu();
+            standardBindings = BuildStandardBindings();
         }
         if (wasdBindings == null)
         {
@@ -117,7 +117,7 @@ internal static partial class KeyBindings
             }
             if (ZXGameConfiguration.GetInstance().GetKeyBindings() == null)
             {
-                ZXGameConfiguration.GetInstance().SetKeyBindings(llu());
+                ZXGameConfiguration.GetInstance().SetKeyBindings(BuildStandardBindings());
             }
             else
             {
