@@ -368,8 +368,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         tr.ColorAreaBorder = Color.FromArgb(128, UiResources.BaseTintColor);
         tr.TextAlign = ContentAlignment.MiddleLeft;
         // News is listed in year order.
-        var ns = ZXNews.allNews.OrderBy(a => a.Year).ToList();
-        foreach (var n in ns)
+        var newsByYear = ZXNews.allNews.OrderBy(a => a.Year).ToList();
+        foreach (var n in newsByYear)
         {
             // Locked news shows only this placeholder. Unlocked news shows a label, its year and
             // its title.
@@ -382,17 +382,17 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 
         // The list height grows by 34 units per story plus 20 units, up to a cap of 500 units. For
         // example, 10 stories give 20 + 340 = 360 units.
-        lv.Height = Math.Min(DXScene.Unit * 500f, DXScene.Unit * 20f + ns.Count * DXScene.Unit * 34f);
+        lv.Height = Math.Min(DXScene.Unit * 500f, DXScene.Unit * 20f + newsByYear.Count * DXScene.Unit * 34f);
         lv.SelectedIndex = 0;
 
-        float zw = 1;
+        float previewScale = 1;
         var zoomw = ClipCatalog.ClipGroup10.GetClip62().GetDXObject(DXScene.ScreenVirtualRatio, 0);
         w.AddObject(zoomw);
         // The preview sits 30 units to the right of the window. The window is moved 250 units left
         // after it opens to leave room for it.
         zoomw.X = w.Width + DXScene.Unit * 30;
         zoomw.Y -= DXScene.Unit * 70;
-        zoomw.ScalingXY = zw;
+        zoomw.ScalingXY = previewScale;
         zoomw.Z = 1;
         RectangleF zoomra = zoomw.Area;
 
@@ -401,22 +401,21 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         var zoomp = ClipCatalog.ClipGroup10.GetClip62().GetDXObject(DXScene.ScreenVirtualRatio, 0);
         w.AddObject(zoomp);
         zoomp.Area = zoomw.Area;
-        zoomp.ScalingXY = zw;
+        zoomp.ScalingXY = previewScale;
         zoomp.Z = 1;
 
         // The first unread unlocked story is preselected. If there is none, the first unlocked
         // story is chosen instead.
-        var i = ns.FindIndex(a => a.Unlocked && !a.Watched);
-        if (i < 0) i = ns.FindIndex(a => a.Unlocked);
+        var i = newsByYear.FindIndex(a => a.Unlocked && !a.Watched);
+        if (i < 0) i = newsByYear.FindIndex(a => a.Unlocked);
         lv.SelectedIndex = i;
 
-        bool ini = true;
-        // li holds the last index shown, so the preview is rebuilt only when the selection
-        // actually changes.
-        int li = -1;
+        // lastShownIndex holds the last index shown, so the preview is rebuilt only when the
+        // selection actually changes.
+        int lastShownIndex = -1;
         var otr = (DXTextRenderer)((DXTextObject)zoomw[StringTable.Lookup(-474373475)]).TextRenderer.Clone();
-        var otrra = zoomw[StringTable.Lookup(-474373475)].Area;
-        Action<ZXNews> sn = (n) =>
+        var originalTextArea = zoomw[StringTable.Lookup(-474373475)].Area;
+        Action<ZXNews> showNews = (n) =>
         {
             {
                 //Update zoom image
@@ -466,7 +465,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                     DXAnimation.CreateEffectSimple(400, 1, (a) =>
                     {
                         ((DXTextObject)zoomw[StringTable.Lookup(-474373475)]).TextRenderer = (DXTextRenderer)(((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).Clone());
-                        zoomw[StringTable.Lookup(-474373475)].Area = otrra;
+                        zoomw[StringTable.Lookup(-474373475)].Area = originalTextArea;
                         zoomw[StringTable.Lookup(-474373475)].Blur = new DXBlurEffect((1 - a) * 1);
                     });
                 }
@@ -496,10 +495,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 
         lv.SelectedItemChanged += (a) =>
          {
-             if (lv.SelectedIndex != li)
+             if (lv.SelectedIndex != lastShownIndex)
              {
-                 sn(ns[lv.SelectedIndex]);
-                 li = lv.SelectedIndex;
+                 showNews(newsByYear[lv.SelectedIndex]);
+                 lastShownIndex = lv.SelectedIndex;
              }
          };
         lv.RowActivated += CachedDelegates.Shared.OnListViewChanged;
