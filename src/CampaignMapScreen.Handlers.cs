@@ -348,10 +348,10 @@ GameComponentBase
 	}
 	private sealed class MissionMatcher
 	{
-		public ZX.ZXMission Mission2;
+		public ZX.ZXMission Mission;
 		internal bool IsSameMission(CampaignMapScreen.OMission mission)
 		{
-			return mission.Mission == this.Mission2;
+			return mission.Mission == this.Mission;
 		}
 	}
 	private sealed class MissionIdMatcher
@@ -405,26 +405,26 @@ GameComponentBase
 		internal bool IsMissionAvailable(ZX.ZXMission mission)
 		{
 			CampaignMapScreen.MissionUnlockCheck check = new CampaignMapScreen.MissionUnlockCheck();
-			check.Mission3 = mission;
+			check.Mission = mission;
 			// A mission counts here only when it is neither completed nor already discovered on
 			// the world map, and some available mission lists it in MissionsToUnlock.
-			return !check.Mission3.CurrentState.Completed && !check.Mission3.CurrentState.DiscoveredOnWorldMap && this.AvailableMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission3));
+			return !check.Mission.CurrentState.Completed && !check.Mission.CurrentState.DiscoveredOnWorldMap && this.AvailableMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission));
 		}
 		internal bool IsMissionVisible(ZX.ZXMission mission)
 		{
 			CampaignMapScreen.MissionUnlockMatcher check = new CampaignMapScreen.MissionUnlockMatcher();
-			check.Mission4 = mission;
+			check.Mission = mission;
 			// Visible when completed, already available, or unlockable from a mission that is
 			// being unlocked.
-			return check.Mission4.CurrentState.Completed || this.AvailableMissions.Contains(check.Mission4) || this.UnlockingMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission4));
+			return check.Mission.CurrentState.Completed || this.AvailableMissions.Contains(check.Mission) || this.UnlockingMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission));
 		}
 		internal bool IsMissionCleared(ZX.ZXMission mission)
 		{
 			CampaignMapScreen.MissionUnlockMatcher2 check = new CampaignMapScreen.MissionUnlockMatcher2();
-			check.Mission5 = mission;
+			check.Mission = mission;
 			// Cleared when completed, in the completed list, or unlockable from a mission that is
 			// being unlocked.
-			return check.Mission5.CurrentState.Completed || this.CompletedMissions.Contains(check.Mission5) || this.UnlockingMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission5));
+			return check.Mission.CurrentState.Completed || this.CompletedMissions.Contains(check.Mission) || this.UnlockingMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission));
 		}
 		internal bool IsInResearchMissions(DXVision.DXObject obj)
 		{
@@ -461,10 +461,10 @@ GameComponentBase
 	}
 	private sealed class MissionUnlockCheck
 	{
-		public ZX.ZXMission Mission3;
+		public ZX.ZXMission Mission;
 		internal bool UnlocksMission(ZX.ZXMission mission)
 		{
-			return mission.MissionsToUnlock.Contains(this.Mission3);
+			return mission.MissionsToUnlock.Contains(this.Mission);
 		}
 	}
 	private sealed class CameraFocus
@@ -482,18 +482,18 @@ GameComponentBase
 	}
 	private sealed class MissionUnlockMatcher
 	{
-		public ZX.ZXMission Mission4;
+		public ZX.ZXMission Mission;
 		internal bool UnlocksMission(ZX.ZXMission mission)
 		{
-			return mission.MissionsToUnlock.Contains(this.Mission4);
+			return mission.MissionsToUnlock.Contains(this.Mission);
 		}
 	}
 	private sealed class MissionUnlockMatcher2
 	{
-		public ZX.ZXMission Mission5;
+		public ZX.ZXMission Mission;
 		internal bool UnlocksMission(ZX.ZXMission mission)
 		{
-			return mission.MissionsToUnlock.Contains(this.Mission5);
+			return mission.MissionsToUnlock.Contains(this.Mission);
 		}
 	}
 	private sealed class MissionIdObjectMatcher
@@ -519,26 +519,26 @@ GameComponentBase
 	}
 	private sealed class ObjectMissionLink
 	{
-		public ZX.ZXMission Mission6;
+		public ZX.ZXMission Mission;
 		internal bool IsSwarmMission1(CampaignMapScreen.InfoUnveilMission info)
 		{
-			return info.Mission == this.Mission6.SwarmMission1;
+			return info.Mission == this.Mission.SwarmMission1;
 		}
 		internal bool IsSwarmMission2(CampaignMapScreen.InfoUnveilMission info)
 		{
-			return info.Mission == this.Mission6.SwarmMission2;
+			return info.Mission == this.Mission.SwarmMission2;
 		}
 		internal bool IsMission(CampaignMapScreen.InfoUnveilMission info)
 		{
-			return info.Mission == this.Mission6;
+			return info.Mission == this.Mission;
 		}
 	}
 	private sealed class MissionPair
 	{
-		public ZX.ZXMission Mission7;
+		public ZX.ZXMission Mission;
 		internal bool IsMission(CampaignMapScreen.InfoUnveilMission info)
 		{
-			return info.Mission == this.Mission7;
+			return info.Mission == this.Mission;
 		}
 	}
 	private sealed class UnveilDistanceComparer
@@ -576,15 +576,15 @@ GameComponentBase
 	}
 	private sealed class MissionLinkContext
 	{
-		public ZX.ZXMission Mission8;
+		public ZX.ZXMission Mission;
 		public System.Func<DXVision.DXObject, bool> Filter;
 		internal bool IsMissionObject(DXVision.DXObject obj)
 		{
-			return obj.ID == this.Mission8.ID;
+			return obj.ID == this.Mission.ID;
 		}
 		internal bool IsMissionObjectCheck(DXVision.DXObject obj)
 		{
-			return obj.ID == this.Mission8.ID;
+			return obj.ID == this.Mission.ID;
 		}
 	}
 	private sealed class IdPrefixFilter
@@ -652,7 +652,7 @@ GameComponentBase
 	{
 		public CampaignMapScreen Owner;
 		public DXVision.DXObject Object;
-		public ZX.ZXMission Mission9;
+		public ZX.ZXMission Mission;
 		public ZX.GUI.ZXWindow Window;
 		public System.Action Callback;
 		public System.Action StartMissionAction;
@@ -685,14 +685,14 @@ GameComponentBase
 			GameMain.GetInstance().CurrentGameSystem = DXVision.DXSystem.Load<SelectionController>(false);
 			// The current mission ID is set before LoadLevel so the level starts with the right
 			// mission state.
-			ZX.ZXCampaignState.CurrentCampaignState().IDCurrentMission = this.Mission9.ID;
-			ZX.ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(this.Mission9);
-			(GameMain.GetInstance().CurrentGameSystem as SelectionController).LoadLevel(this.Mission9.Map);
+			ZX.ZXCampaignState.CurrentCampaignState().IDCurrentMission = this.Mission.ID;
+			ZX.ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(this.Mission);
+			(GameMain.GetInstance().CurrentGameSystem as SelectionController).LoadLevel(this.Mission.Map);
 		}
 		internal void ReplayMission(DXVision.GUI.DXButton button)
 		{
 			ZX.ZXMissionState missionState = new ZX.ZXMissionState();
-			missionState.IDMission = this.Mission9.ID;
+			missionState.IDMission = this.Mission.ID;
 			missionState.DifficultyType = ZX.ZXCampaignState.CurrentCampaignState().DefaultDifficultyType;
 			ZX.ZXCampaignState.CurrentCampaignState().ReplayingMissionState = missionState;
 			this.Callback();
@@ -702,12 +702,12 @@ GameComponentBase
 			// A Colony mission asks for confirmation while any research can still be unlocked; a
 			// Tactic mission asks while hero perks are unspent. Declining opens the matching
 			// section instead of starting.
-			if (this.Mission9.MissionType == ZX.ZXMissionType.Colony && ZX.ZXResearch.ResearchById.Values.Any(new System.Func<ZX.ZXResearch, bool>(CampaignMapScreen.CachedDelegates.Shared.IsResearchUnlocked)))
+			if (this.Mission.MissionType == ZX.ZXMissionType.Colony && ZX.ZXResearch.ResearchById.Values.Any(new System.Func<ZX.ZXResearch, bool>(CampaignMapScreen.CachedDelegates.Shared.IsResearchUnlocked)))
 			{
 				MessageBoxes.CreateChoiceWindow(GameComponentBase.LookupText(StringTable.Lookup(-474422045)), GameComponentBase.LookupText(StringTable.Lookup(-474422140)), this.ResearchCallback ?? (this.ResearchCallback = new System.Action(this.OnResearchConfirmed)), this.ResearchCancel ?? (this.ResearchCancel = new System.Action(this.ShowResearchWarning)));
 				return;
 			}
-			if (this.Mission9.MissionType == ZX.ZXMissionType.Tactic && ZX.ZXCampaignState.CurrentCampaignState().HeroPerksAvailable > 0)
+			if (this.Mission.MissionType == ZX.ZXMissionType.Tactic && ZX.ZXCampaignState.CurrentCampaignState().HeroPerksAvailable > 0)
 			{
 				MessageBoxes.CreateChoiceWindow(GameComponentBase.LookupText(StringTable.Lookup(-474422104)), GameComponentBase.LookupText(StringTable.Lookup(-474422199)), this.TacticCallback ?? (this.TacticCallback = new System.Action(this.OnTacticConfirmed)), this.TacticCancel ?? (this.TacticCancel = new System.Action(this.ShowHeroWarning)));
 				return;

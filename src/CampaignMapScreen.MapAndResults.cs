@@ -129,8 +129,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     foreach (ZXMission zxMission1 in ZXCampaign.GetCurrent().Missions)
     {
       context = new CampaignMapScreen.MissionLinkContext();
-      context.Mission8 = zxMission1;
-      OMission omission1 = this.FindMission(context.Mission8);
+      context.Mission = zxMission1;
+      OMission omission1 = this.FindMission(context.Mission);
       if (omission1 != null)
       {
         // Old curves for this mission are taken off the map and out of linkCurves before new ones
@@ -138,7 +138,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         foreach (DXObject oldCurve in this.linkCurves.Where<DXObject>(new Func<DXObject, bool>(context.IsMissionObject)))
           oldCurve.RemoveFromParent();
         this.linkCurves.RemoveAll(new Predicate<DXObject>(context.IsMissionObjectCheck));
-        foreach (ZXMission unlocked in context.Mission8.MissionsToUnlock)
+        foreach (ZXMission unlocked in context.Mission.MissionsToUnlock)
         {
           CampaignMapScreen.IdPrefixFilter filter = new CampaignMapScreen.IdPrefixFilter();
           // The unlocked mission's anchor is a world map object with the same ID, or else its
@@ -146,8 +146,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
           DXObject dxObject = ((DXObject) dxObjectProjectClip).ObjectByID(unlocked.ID) ?? (DXObject) this.FindMission(unlocked);
           if (dxObject == null)
             continue;
-          filter.FirstPrefix = $"ZXMission_{context.Mission8.ID}_Connection_{unlocked.ID}_";
-          filter.SecondPrefix = $"ZXMission_{context.Mission8.ID}_LinkDreamPath_{unlocked.ID}";
+          filter.FirstPrefix = $"ZXMission_{context.Mission.ID}_Connection_{unlocked.ID}_";
+          filter.SecondPrefix = $"ZXMission_{context.Mission.ID}_LinkDreamPath_{unlocked.ID}";
           // Waypoints are sorted by their ID segment so the curve passes through them in the
           // authored order.
           List<DXObject> list = ((IEnumerable<DXObject>) ((DXObject) dxObjectProjectClip).Children).Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefix)).OrderBy<DXObject, string>(new Func<DXObject, string>(CampaignMapScreen.CachedDelegates.Shared.GetIdSegment)).ToList<DXObject>();
@@ -173,7 +173,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
               // A link is shown as a finished path only when both ends are completed. Otherwise it
               // is drawn as small, faded black markers, re-centered after resizing so they stay on
               // the curve.
-              if (ZXCampaignState.CurrentCampaignState().IsMissionCompleted(context.Mission8) && ZXCampaignState.CurrentCampaignState().IsMissionCompleted(unlocked))
+              if (ZXCampaignState.CurrentCampaignState().IsMissionCompleted(context.Mission) && ZXCampaignState.CurrentCampaignState().IsMissionCompleted(unlocked))
               {
                 ImageCatalog.ImageGroupTwo2.GetGalleryImage7750625106027550757().SetImageFor(child);
                 child.ImageArea = new RectangleF?();
@@ -194,7 +194,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
               }
             }
             curve.Tag = (object) unlocked;
-            curve.ID = context.Mission8.ID + "/" + unlocked.ID;
+            curve.ID = context.Mission.ID + "/" + unlocked.ID;
             // The large base keeps curves above other map content, and adding Y makes lower curves
             // draw over higher ones.
             curve.Z = 2147453647 + (int) curve.Y;

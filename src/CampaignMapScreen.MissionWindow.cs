@@ -484,11 +484,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		{
 			return;
 		}
-		handlers.Mission9 = (handlers.Object as OMission).Mission;
+		handlers.Mission = (handlers.Object as OMission).Mission;
 		// The difficulty picker is shown once per campaign, on the first normal mission clicked.
 		// The flag is set before showing it, and the same click handler runs again after a choice
 		// is made.
-		if (handlers.Mission9.MissionType == ZX.ZXMissionType.Colony && !ZX.ZXCampaignState.CurrentCampaignState().DifficultyWindowDisplayed)
+		if (handlers.Mission.MissionType == ZX.ZXMissionType.Colony && !ZX.ZXCampaignState.CurrentCampaignState().DifficultyWindowDisplayed)
 		{
 			ZX.ZXCampaignState.CurrentCampaignState().DifficultyWindowDisplayed = true;
 			ShowDifficultyPicker(new Action(handlers.OnObjectClick));
@@ -498,25 +498,25 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		// and the map is rebuilt without opening a window.
 		if (GameMain.isDemoOverride)
 		{
-			handlers.Mission9.CurrentState.EmpirePointsTaken = handlers.Mission9.BonusItemsPointsEmpire;
-			handlers.Mission9.CurrentState.ResearchPointsTaken = handlers.Mission9.BonusItemsPointsResearch;
-			ZX.ZXCampaignState.CurrentCampaignState().CompleteMission(handlers.Mission9);
+			handlers.Mission.CurrentState.EmpirePointsTaken = handlers.Mission.BonusItemsPointsEmpire;
+			handlers.Mission.CurrentState.ResearchPointsTaken = handlers.Mission.BonusItemsPointsResearch;
+			ZX.ZXCampaignState.CurrentCampaignState().CompleteMission(handlers.Mission);
 			BuildWorldMap();
 			return;
 		}
 		// The last mission stays locked until every other normal mission is completed. Until then
 		// only an info box appears.
-		if (handlers.Mission9.IsLastMission && !ZX.ZXCampaign.GetCurrent().Missions.Where((ZX.ZXMission d) => d.MissionType == ZX.ZXMissionType.Colony && !d.IsLastMission).All((ZX.ZXMission e) => e.CurrentState.Completed))
+		if (handlers.Mission.IsLastMission && !ZX.ZXCampaign.GetCurrent().Missions.Where((ZX.ZXMission d) => d.MissionType == ZX.ZXMissionType.Colony && !d.IsLastMission).All((ZX.ZXMission e) => e.CurrentState.Completed))
 		{
-			MessageBoxes.CreateInfoWindow(handlers.Mission9.Name, GameComponentBase.LookupText(StringTable.Lookup(-474416793)), null);
+			MessageBoxes.CreateInfoWindow(handlers.Mission.Name, GameComponentBase.LookupText(StringTable.Lookup(-474416793)), null);
 			return;
 		}
-		handlers.Window = CreateMissionWindow(handlers.Mission9);
+		handlers.Window = CreateMissionWindow(handlers.Mission);
 		bool flag = false;
 		handlers.Callback = new Action(handlers.OnStartClick);
 		// Completed missions get a replay button. Others get a start button, enabled only when the
 		// campaign state reports the mission as available.
-		if (handlers.Mission9.CurrentState.Completed && !flag)
+		if (handlers.Mission.CurrentState.Completed && !flag)
 		{
 			handlers.Window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
 			handlers.Window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), new ZX.ZXHelp(ZX.ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), GameComponentBase.LookupText(StringTable.Lookup(-474416883))), DXVision.DXKeys.Enter, -120).Activated += handlers.ReplayMission;
@@ -526,7 +526,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			handlers.Window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
 			ZX.GUI.ZXButtonSteam zXButtonSteam = handlers.Window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416859)), null, DXVision.DXKeys.Enter, -30);
 			zXButtonSteam.Activated += handlers.OnMissionClick;
-			zXButtonSteam.Enabled = flag || ZX.ZXCampaignState.CurrentCampaignState().IsMissionAvailable(handlers.Mission9);
+			zXButtonSteam.Enabled = flag || ZX.ZXCampaignState.CurrentCampaignState().IsMissionAvailable(handlers.Mission);
 		}
 		handlers.Window.Show(null, ZX.ZXWindowAnimationType.Blend);
 	}

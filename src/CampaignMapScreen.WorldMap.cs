@@ -213,11 +213,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                     // The mission ID is the part before the first '.', '_' or '#'. For example
                     // "M3_PATH" and "M3.ROCK#2" both resolve to mission "M3".
                     missionId = id.Split(new char[]{'.', '_', '#'})[0];
-                    link.Mission6 = ZX.ZXCampaign.GetCurrent().FindMission(missionId);
+                    link.Mission = ZX.ZXCampaign.GetCurrent().FindMission(missionId);
                     // Objects whose ID prefix is not a mission are ornaments. They stay visible
                     // near any hero mission, are queued to fade in with the first nearby completed
                     // mission, or are hidden.
-                    if (link.Mission6 == null) {
+                    if (link.Mission == null) {
                         ZX.ZXMission ownerMission;
                         entry.Object.PixelVisibilityMode = (DXVision.DXObject.TPixelVisibilityMode)2;
                         if (System.Linq.Enumerable.Any<DXVision.DXObject>(heroObjects, new System.Func<DXVision.DXObject, bool>(entry.IsInRange))) {
@@ -242,18 +242,18 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                             }
                         }
                     } else {
-                        if (link.Mission6.MissionType == ZX.ZXMissionType.Swarm) {
+                        if (link.Mission.MissionType == ZX.ZXMissionType.Swarm) {
                             entry.Object.Z = 2147473647 + (int)entry.Object.Y;
                         }
-                        missionResearched = entry.Controller.ResearchMissions.Contains(link.Mission6);
-                        missionCompleted = entry.Controller.CompletedMissions.Contains(link.Mission6);
+                        missionResearched = entry.Controller.ResearchMissions.Contains(link.Mission);
+                        missionCompleted = entry.Controller.CompletedMissions.Contains(link.Mission);
                         if (id.Contains(StringTable.Lookup(-474415184))) {
                             pair = new CampaignMapScreen.MissionPair();
                             entry.Object.PixelVisibilityMode = (DXVision.DXObject.TPixelVisibilityMode)2;
                             entry.Object.Z = 2147453647 + (int)entry.Object.Y;
-                            pair.Mission7 = entry.Object.Tag as ZX.ZXMission;
-                            otherResearched = entry.Controller.ResearchMissions.Contains(pair.Mission7);
-                            otherCompleted = entry.Controller.CompletedMissions.Contains(pair.Mission7);
+                            pair.Mission = entry.Object.Tag as ZX.ZXMission;
+                            otherResearched = entry.Controller.ResearchMissions.Contains(pair.Mission);
+                            otherCompleted = entry.Controller.CompletedMissions.Contains(pair.Mission);
                             // A path is shown outright only when both endpoint missions were
                             // already researched; otherwise it is queued for animation under the
                             // far mission when both ends are at least completed and one is
@@ -265,11 +265,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                                 // (completed or researched on this end) and (completed or
                                 // researched on the other end).
                                 if (missionCompleted | missionResearched && otherCompleted | otherResearched) {
-                                    if (link.Mission6.CurrentState.Completed || pair.Mission7.CurrentState.Completed) {
+                                    if (link.Mission.CurrentState.Completed || pair.Mission.CurrentState.Completed) {
                                         pathUnveil = System.Linq.Enumerable.FirstOrDefault<CampaignMapScreen.InfoUnveilMission>(unveilList, new System.Func<CampaignMapScreen.InfoUnveilMission, bool>(pair.IsMission));
                                         if (pathUnveil == null) {
                                             pathUnveil = new CampaignMapScreen.InfoUnveilMission();
-                                            pathUnveil.Mission = pair.Mission7;
+                                            pathUnveil.Mission = pair.Mission;
                                             unveilList.Add(pathUnveil);
                                         }
                                         pathUnveil.Path = entry.Object;
@@ -281,27 +281,27 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                                 }
                                 entry.Object.Visible = false;
                             }
-                        } else if (link.Mission6.MissionType == ZX.ZXMissionType.Swarm) {
+                        } else if (link.Mission.MissionType == ZX.ZXMissionType.Swarm) {
                             // A swarm that is still available gets a step that fades its object
                             // out.
-                            if (entry.Controller.AvailableMissions.Contains(link.Mission6)) {
+                            if (entry.Controller.AvailableMissions.Contains(link.Mission)) {
                                 removeUnveil = new CampaignMapScreen.InfoUnveilMission();
-                                removeUnveil.Mission = link.Mission6;
+                                removeUnveil.Mission = link.Mission;
                                 removeUnveil.OrnamentsToRemove.Add(entry.Object);
                                 unveilList.Add(removeUnveil);
-                            } else if (entry.Controller.ResearchMissions.Contains(link.Mission6.SwarmMission1) && entry.Controller.ResearchMissions.Contains(link.Mission6.SwarmMission2)) {
-                                entry.Object.Visible = !link.Mission6.CurrentState.Completed || entry.Controller.AvailableMissions.Contains(link.Mission6);
+                            } else if (entry.Controller.ResearchMissions.Contains(link.Mission.SwarmMission1) && entry.Controller.ResearchMissions.Contains(link.Mission.SwarmMission2)) {
+                                entry.Object.Visible = !link.Mission.CurrentState.Completed || entry.Controller.AvailableMissions.Contains(link.Mission);
                             } else {
                                 // When exactly one linked mission was just completed and the other
                                 // is researched, the swarm object fades in as part of the path
                                 // reveal for the completed side; the second block handles the
                                 // mirrored case.
-                                if (entry.Controller.CompletedMissions.Contains(link.Mission6.SwarmMission1) && entry.Controller.ResearchMissions.Contains(link.Mission6.SwarmMission2)) {
-                                    if (link.Mission6.SwarmMission1.CurrentState.Completed || link.Mission6.SwarmMission2.CurrentState.Completed) {
+                                if (entry.Controller.CompletedMissions.Contains(link.Mission.SwarmMission1) && entry.Controller.ResearchMissions.Contains(link.Mission.SwarmMission2)) {
+                                    if (link.Mission.SwarmMission1.CurrentState.Completed || link.Mission.SwarmMission2.CurrentState.Completed) {
                                         swarmUnveil1 = System.Linq.Enumerable.FirstOrDefault<CampaignMapScreen.InfoUnveilMission>(unveilList, new System.Func<CampaignMapScreen.InfoUnveilMission, bool>(link.IsSwarmMission1));
                                         if (swarmUnveil1 == null) {
                                             swarmUnveil1 = new CampaignMapScreen.InfoUnveilMission();
-                                            swarmUnveil1.Mission = link.Mission6.SwarmMission1;
+                                            swarmUnveil1.Mission = link.Mission.SwarmMission1;
                                             unveilList.Add(swarmUnveil1);
                                         }
                                         // The OSwarm fade is only scheduled inside the Path branch
@@ -311,12 +311,12 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                                         continue;
                                     }
                                 }
-                                if (entry.Controller.CompletedMissions.Contains(link.Mission6.SwarmMission2) && entry.Controller.ResearchMissions.Contains(link.Mission6.SwarmMission1)) {
-                                    if (link.Mission6.SwarmMission1.CurrentState.Completed || link.Mission6.SwarmMission2.CurrentState.Completed) {
+                                if (entry.Controller.CompletedMissions.Contains(link.Mission.SwarmMission2) && entry.Controller.ResearchMissions.Contains(link.Mission.SwarmMission1)) {
+                                    if (link.Mission.SwarmMission1.CurrentState.Completed || link.Mission.SwarmMission2.CurrentState.Completed) {
                                         swarmUnveil2 = System.Linq.Enumerable.FirstOrDefault<CampaignMapScreen.InfoUnveilMission>(unveilList, new System.Func<CampaignMapScreen.InfoUnveilMission, bool>(link.IsSwarmMission2));
                                         if (swarmUnveil2 == null) {
                                             swarmUnveil2 = new CampaignMapScreen.InfoUnveilMission();
-                                            swarmUnveil2.Mission = link.Mission6.SwarmMission2;
+                                            swarmUnveil2.Mission = link.Mission.SwarmMission2;
                                             unveilList.Add(swarmUnveil2);
                                         }
                                         swarmUnveil2.OSwarm = entry.Object as CampaignMapScreen.OMission;
@@ -325,13 +325,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                                 }
                                 entry.Object.Visible = false;
                             }
-                        } else if (entry.Controller.ResearchMissions.Contains(link.Mission6)) {
+                        } else if (entry.Controller.ResearchMissions.Contains(link.Mission)) {
                             entry.Object.Visible = true;
-                        } else if (entry.Controller.CompletedMissions.Contains(link.Mission6)) {
+                        } else if (entry.Controller.CompletedMissions.Contains(link.Mission)) {
                             missionUnveil = System.Linq.Enumerable.FirstOrDefault<CampaignMapScreen.InfoUnveilMission>(unveilList, new System.Func<CampaignMapScreen.InfoUnveilMission, bool>(link.IsMission));
                             if (missionUnveil == null) {
                                 missionUnveil = new CampaignMapScreen.InfoUnveilMission();
-                                missionUnveil.Mission = link.Mission6;
+                                missionUnveil.Mission = link.Mission;
                                 unveilList.Add(missionUnveil);
                             }
                             if (entry.Object is CampaignMapScreen.OMission) {
