@@ -103,8 +103,8 @@ GameComponentBase
 	private sealed class ScreenHandlers
 	{
 		public CampaignMapScreen Owner;
-		public ZX.GUI.ZXButtonImage ImageButton;
-		internal void OnPrimaryClick(DXVision.GUI.DXButton button)
+		public ZX.GUI.ZXButtonImage DifficultyButton;
+		internal void OnMenuClick(DXVision.GUI.DXButton button)
 		{
 			if (!this.Owner.isMissionSelectionEnabled)
 			{
@@ -112,7 +112,7 @@ GameComponentBase
 			}
 			this.Owner.ShowSystemMenu();
 		}
-		internal void OnSecondaryClick(DXVision.GUI.DXButton button)
+		internal void OnNewsClick(DXVision.GUI.DXButton button)
 		{
 			if (!this.Owner.isMissionSelectionEnabled)
 			{
@@ -120,7 +120,7 @@ GameComponentBase
 			}
 			this.Owner.ShowNewsWindow();
 		}
-		internal void OnStaticClick(DXVision.GUI.DXButton button)
+		internal void OnStatsClick(DXVision.GUI.DXButton button)
 		{
 			if (!this.Owner.isMissionSelectionEnabled)
 			{
@@ -128,7 +128,7 @@ GameComponentBase
 			}
 			CampaignMapScreen.ShowCampaignStats(null);
 		}
-		internal void OnTertiaryClick(DXVision.GUI.DXButton button)
+		internal void OnDifficultyClick(DXVision.GUI.DXButton button)
 		{
 			if (!this.Owner.isMissionSelectionEnabled)
 			{
@@ -136,9 +136,9 @@ GameComponentBase
 			}
 			this.Owner.ShowDifficultyPicker(null);
 		}
-		internal void OnActivateRequested(DXVision.DXObject obj)
+		internal void ActivateDifficultyButton(DXVision.DXObject obj)
 		{
-			this.ImageButton.Activate();
+			this.DifficultyButton.Activate();
 		}
 		internal void OpenMissionsSection(DXVision.GUI.DXButton button)
 		{

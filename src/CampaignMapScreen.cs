@@ -95,23 +95,23 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         this.heroPortrait[StringTable.Lookup(-474422764)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
         this.heroPortrait.ChangeObjectText(StringTable.Lookup(-474422330), TextHelper.FormatPercent(ZXCampaignState.CurrentCampaignState().FactorProgressCompletion));
         DXButton dXButton = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422301), DXKeys.Escape, new ZXHelp(ZXAlignment.BottomLeft, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292)), null, null, null));
-        dXButton.Activated += new Action<DXButton>(handlers.OnPrimaryClick);
+        dXButton.Activated += new Action<DXButton>(handlers.OnMenuClick);
         // One help anchor, 20 units above the name label, shared by both the link button and the
-        // tertiary button below.
+        // difficulty button below.
         ZXHelpPlace place = new ZXHelpPlace(this.heroPortrait[StringTable.Lookup(-474421981)].TopCenter.Add(DXScene.Unit * 0f, -DXScene.Unit * 20f), ZXAlignment.TopCenter, DXScene.Unit * 200f);
-        ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422395), DXKeys.None, null).Activated += new Action<DXButton>(handlers.OnSecondaryClick);
+        ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422395), DXKeys.None, null).Activated += new Action<DXButton>(handlers.OnNewsClick);
         ZXButtonScreen zXButtonScreen = ZXButtonLink.CreateLink(this.heroPortrait, StringTable.Lookup(-474422342), GameComponentBase.LookupText(StringTable.Lookup(-474422364)), DXKeys.None, new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422364)), GameComponentBase.LookupText(StringTable.Lookup(-474422435)), null, null, null, null));
         (zXButtonScreen.Tag as ZXHelp).Place = place;
-        ((DXButton) zXButtonScreen).Activated += new Action<DXButton>(handlers.OnStaticClick);
+        ((DXButton) zXButtonScreen).Activated += new Action<DXButton>(handlers.OnStatsClick);
         zXButtonScreen.ColorHue = Color.YellowGreen;
 
-        handlers.ImageButton = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422411), DXKeys.X, null);
-        handlers.ImageButton.Activated += new Action<DXButton>(handlers.OnTertiaryClick);
+        handlers.DifficultyButton = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422411), DXKeys.X, null);
+        handlers.DifficultyButton.Activated += new Action<DXButton>(handlers.OnDifficultyClick);
         this.heroPortrait[StringTable.Lookup(-474422411)].Tag = new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474422510)), null, null, null);
         (this.heroPortrait[StringTable.Lookup(-474422411)].Tag as ZXHelp).Place = place;
         this.heroPortrait[StringTable.Lookup(-474422628)].MouseClickInteractionEnabled = true;
         this.heroPortrait[StringTable.Lookup(-474422628)].PixelVisibilityMode = DXObject.TPixelVisibilityMode.Rectangle;
-        this.heroPortrait[StringTable.Lookup(-474422628)].MouseLeftDown += new Action<DXObject>(handlers.OnActivateRequested);
+        this.heroPortrait[StringTable.Lookup(-474422628)].MouseLeftDown += new Action<DXObject>(handlers.ActivateDifficultyButton);
         // Sections are registered before their buttons are assigned, because the following lines
         // index the dictionary by section type.
         this.sections.Add(SectionType.Missions, new CampaignSection(SectionType.Missions));

@@ -37,11 +37,11 @@ namespace Security.Tests
         {
             var driver = CampaignTests.OpenNewCampaign("Statistician");
             // The map's menu: save and back to the title menu.
-            driver.Click("OnPrimaryClick");
+            driver.Click("OnMenuClick");
             driver.Click("StartCampaignGame");
             Assert.NotNull(driver.LoadTheSave<CampaignMapScreen>());
             driver.Frames(300);
-            driver.Click("OnStaticClick");
+            driver.Click("OnStatsClick");
             Assert.Contains(driver.Shown().OfType<ZX.GUI.ZXWindow>(), w => w.Title == GameComponentBase.LookupText("ZXMission_VictoryTitleCampaign"));
         }
     }
