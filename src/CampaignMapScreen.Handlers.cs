@@ -10,7 +10,7 @@ GameComponentBase
 {
 	private sealed partial class CachedDelegates
 	{
-		internal void ShowIntroWindow()
+		internal void ShowHeroTutorial()
 		{
 			ZX.GUI.ZXWindow window = MessageBoxes.CreateMessageWindowWithOk(new ZX.Editor.ZXWindowMessage(GameComponentBase.LookupText(StringTable.Lookup(-474421435)), GameComponentBase.LookupText(StringTable.Lookup(-474421378)), ZX.ZXCustomEventSoundType.Informative, StringTable.Lookup(-474421486)), null);
 			window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Center);
@@ -59,11 +59,11 @@ GameComponentBase
 		{
 			return condition.Mods.Count > 0;
 		}
-		internal void ExecuteCurrentSystemAction()
+		internal void ShowCurrentGameSystem()
 		{
 			GameMain.GetInstance().CurrentGameSystem.OnUpdate();
 		}
-		internal bool IsResearchUnlocked(ZX.ZXResearch research)
+		internal bool IsResearchUnlockable(ZX.ZXResearch research)
 		{
 			return ZX.ZXCampaignState.CurrentCampaignState().CanUnlockResearch(research.ID);
 		}
@@ -197,7 +197,7 @@ GameComponentBase
 			validator.Parent = this;
 			validator.Window = null;
 			// Names are limited to 16 characters by the input box.
-			validator.Window = MessageBoxes.CreateTextInputWindow(GameComponentBase.LookupText(StringTable.Lookup(-474384275)), GameComponentBase.LookupText(StringTable.Lookup(-474422079)), string.Empty, DXVision.DXEditBoxObject.TypeOfInput.Text, 16, this.Confirmed ?? (this.Confirmed = new System.Action<string>(this.OnNameEntered)), CampaignMapScreen.CachedDelegates.RefreshAction ?? (CampaignMapScreen.CachedDelegates.RefreshAction = new System.Action(CampaignMapScreen.CachedDelegates.Shared.NoOpHandler)), new System.Func<string, bool>(validator.Validate));
+			validator.Window = MessageBoxes.CreateTextInputWindow(GameComponentBase.LookupText(StringTable.Lookup(-474384275)), GameComponentBase.LookupText(StringTable.Lookup(-474422079)), string.Empty, DXVision.DXEditBoxObject.TypeOfInput.Text, 16, this.Confirmed ?? (this.Confirmed = new System.Action<string>(this.OnNameEntered)), CampaignMapScreen.CachedDelegates.NoOpAction ?? (CampaignMapScreen.CachedDelegates.NoOpAction = new System.Action(CampaignMapScreen.CachedDelegates.Shared.NoOpHandler)), new System.Func<string, bool>(validator.Validate));
 		}
 		internal void OnNameEntered(string name)
 		{
@@ -668,7 +668,7 @@ GameComponentBase
 		}
 		internal void OnStartClick()
 		{
-			GameMain.GetInstance().ShowLoadingScreen(8, this.StartMissionAction ?? (this.StartMissionAction = new System.Action(this.StartMission)), CampaignMapScreen.CachedDelegates.RefreshTreeAction ?? (CampaignMapScreen.CachedDelegates.RefreshTreeAction = new System.Action(CampaignMapScreen.CachedDelegates.Shared.ExecuteCurrentSystemAction)), null, true);
+			GameMain.GetInstance().ShowLoadingScreen(8, this.StartMissionAction ?? (this.StartMissionAction = new System.Action(this.StartMission)), CampaignMapScreen.CachedDelegates.ShowCurrentSystemAction ?? (CampaignMapScreen.CachedDelegates.ShowCurrentSystemAction = new System.Action(CampaignMapScreen.CachedDelegates.Shared.ShowCurrentGameSystem)), null, true);
 		}
 		internal void StartMission()
 		{
@@ -702,7 +702,7 @@ GameComponentBase
 			// A Colony mission asks for confirmation while any research can still be unlocked; a
 			// Tactic mission asks while hero perks are unspent. Declining opens the matching
 			// section instead of starting.
-			if (this.Mission.MissionType == ZX.ZXMissionType.Colony && ZX.ZXResearch.ResearchById.Values.Any(new System.Func<ZX.ZXResearch, bool>(CampaignMapScreen.CachedDelegates.Shared.IsResearchUnlocked)))
+			if (this.Mission.MissionType == ZX.ZXMissionType.Colony && ZX.ZXResearch.ResearchById.Values.Any(new System.Func<ZX.ZXResearch, bool>(CampaignMapScreen.CachedDelegates.Shared.IsResearchUnlockable)))
 			{
 				MessageBoxes.CreateChoiceWindow(GameComponentBase.LookupText(StringTable.Lookup(-474422045)), GameComponentBase.LookupText(StringTable.Lookup(-474422140)), this.ResearchCallback ?? (this.ResearchCallback = new System.Action(this.OnResearchConfirmed)), this.ResearchCancel ?? (this.ResearchCancel = new System.Action(this.ShowResearchWarning)));
 				return;

@@ -21,7 +21,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 
   private void DeferRecenterOnFrame()
   {
-    DXGame.Current.InvokeOnStartFrame(new Action(CampaignMapScreen.CachedDelegates.Shared.ShowIntroWindow));
+    DXGame.Current.InvokeOnStartFrame(new Action(CampaignMapScreen.CachedDelegates.Shared.ShowHeroTutorial));
   }
 
   /// <summary>

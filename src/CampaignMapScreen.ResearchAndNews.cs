@@ -542,7 +542,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     [Serializable]
     private sealed partial class CachedDelegates
     {
-        public static Action DefaultAction;
+        public static Action ScaleFontsAction;
         public static Func<DXObject, bool> ObjectPredicate;
         public static Action<DXObject> ObjectAction;
         public static Func<ZXCampaignDifficulty, float> DifficultyScoreSelector;
@@ -552,23 +552,23 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         public static Func<ZXResearch, bool> ResearchAvailableFilter;
         public static Action<DXButton> PrimaryButtonHandler;
         public static Action<DXButton> SecondaryButtonHandler;
-        public static Action<DXButton> TertiaryButtonHandler;
-        public static Action<DXButton> QuaternaryButtonHandler;
+        public static Action<DXButton> OptionsButtonHandler;
+        public static Action<DXButton> HelpButtonHandler;
         public static Action<string> StringAction;
-        public static Action RefreshAction;
+        public static Action NoOpAction;
         public static Action CloseAction;
-        public static Action<DXButton> ButtonClickAction;
+        public static Action<DXButton> SaveAndQuitButtonHandler;
         public static Action ShutdownAction;
         public static Func<string, int> TextLengthSelector;
         public static Func<ZXMission, bool> MissionCompletedFilter;
         public static Func<DXObject, bool> ObjectMissionMatchFilter;
         public static Func<DXObject, ZXMission> ObjectToMissionSelector;
         public static DXScript.Delegate_Script ScriptPlaySoundHandler;
-        public static DXScript.Delegate_Script ScriptHandlerB;
+        public static DXScript.Delegate_Script CampaignMusicHandler;
         public static DXScript.Delegate_Script ScriptHandlerC;
-        public static Action<DXAnimation> AnimationCompletedHandler;
-        public static DXScript.Delegate_Script ScriptHandlerD;
-        public static Func<ZXMission, bool> MissionUnlockedFilter;
+        public static Action<DXAnimation> AnimationStartedSoundHandler;
+        public static DXScript.Delegate_Script ScriptCueSoundHandler;
+        public static Func<ZXMission, bool> StandardMissionFilter;
         public static Func<ZXMission, bool> MissionVisibleFilter;
         public static Func<OMission, bool> MissionEntryFilter;
         public static Func<DXObject, PointF> ObjectPositionSelector;
@@ -594,7 +594,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         public static Action<DXButton> ButtonActivatedHandler;
         public static Func<ZXMission, bool> MissionActiveFilter;
         public static Func<ZXMission, bool> MissionFinishedFilter;
-        public static Action RefreshTreeAction;
+        public static Action ShowCurrentSystemAction;
         public static Func<ZXResearch, bool> ResearchDoneFilter;
         public static Action<DXObject> ObjectClickAction;
         public static Func<DXObject, float> ObjectWidthSelector;
@@ -644,22 +644,22 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             return ZXCampaignState.CurrentCampaignState().CanUnlockResearch(research.ID);
         }
 
-        internal void OpenCampaignPanel(DXButton button)
+        internal void ShowSaveDialog(DXButton button)
         {
             GameMain.GetInstance().ShowSaveDialog(null, null);
         }
 
-        internal void OpenSelectionPanel(DXButton button)
+        internal void ShowLoadDialog(DXButton button)
         {
             GameMain.GetInstance().ShowLoadDialog(null, null);
         }
 
-        internal void ClosePanel(DXButton button)
+        internal void ShowOptionsMenu(DXButton button)
         {
             GameMain.GetInstance().ShowOptionsMenu();
         }
 
-        internal void OpenMenuPanel(DXButton button)
+        internal void ShowHelpWindow(DXButton button)
         {
             GameMain.GetInstance().ShowHelpWindow();
         }
@@ -668,7 +668,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         {
         }
 
-        internal void StartCampaignGame(DXButton button)
+        internal void SaveAndReturnToMainMenu(DXButton button)
         {
             // The return to the main menu runs in the save callback, so the menu is shown only
             // after the save under the current game name is done.
@@ -703,7 +703,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             return obj.Tag as ZXMission;
         }
 
-        internal void PlayScriptSound(DXScript script)
+        internal void PlayCampaignMusic(DXScript script)
         {
             SoundManager.Instance.PlayMusicTrack(Strings2.MessageKeys.CampaignMusicTrack());
         }

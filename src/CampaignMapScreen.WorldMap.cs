@@ -356,7 +356,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
             context.IntroScript.OnScriptStarted += new DXVision.DXScript.Delegate_Script((DXVision.DXScript a) => {
                 SoundManager.Instance.PlayRandomSoundFromList(ZX.ZXSoundCategory.Interface, SoundManager.GetSoundFiles(ZX.ZXSoundCategory.Interface, StringTable.Lookup(-474421640)));
             } );
-            context.IntroScript.OnScriptFinished += CachedDelegates.ScriptHandlerB ?? (CachedDelegates.ScriptHandlerB = new DXVision.DXScript.Delegate_Script(CachedDelegates.Shared.PlayScriptSound));
+            context.IntroScript.OnScriptFinished += CachedDelegates.CampaignMusicHandler ?? (CachedDelegates.CampaignMusicHandler = new DXVision.DXScript.Delegate_Script(CachedDelegates.Shared.PlayCampaignMusic));
         }
         // Each mission's script can chain up to four steps in this order: remove swarm ornaments,
         // draw the path, fade in the icon, then fade in ornaments.
@@ -433,14 +433,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                                 swarm.UpdateSwarmAnimation();
                             } ));
                         } );
-                        animation.OnStarted += CachedDelegates.AnimationCompletedHandler ?? (CachedDelegates.AnimationCompletedHandler = new System.Action<DXVision.DXAnimation>(CachedDelegates.Shared.PlayAnimationSound));
+                        animation.OnStarted += CachedDelegates.AnimationStartedSoundHandler ?? (CachedDelegates.AnimationStartedSoundHandler = new System.Action<DXVision.DXAnimation>(CachedDelegates.Shared.PlayAnimationSound));
                     }
                 }
                 if (info.OMission != null) {
                     missionIconScript = new DXVision.DXScript(info.Mission.ID + StringTable.Lookup(-474415282));
                     missionScript.AddNextScript(missionIconScript);
                     delay = 0;
-                    missionIconScript.OnScriptStarted += CachedDelegates.ScriptHandlerD ?? (CachedDelegates.ScriptHandlerD = new DXVision.DXScript.Delegate_Script(CachedDelegates.Shared.PlayScriptCueSound));
+                    missionIconScript.OnScriptStarted += CachedDelegates.ScriptCueSoundHandler ?? (CachedDelegates.ScriptCueSoundHandler = new DXVision.DXScript.Delegate_Script(CachedDelegates.Shared.PlayScriptCueSound));
                     animation = new DXVision.DXAnimation();
                     animation.Delay = delay;
                     // The icon fades over 500 ms. Its children start 200 ms later and are
@@ -478,7 +478,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
         // The fallback for the camera target is first the mission matched by IsStandardMission,
         // then the first completed mission of type 0.
         if (ZX.ZXCampaignState.CurrentCampaignState().GetLastMissionPlayed() == null) {
-            ZX.ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(System.Linq.Enumerable.FirstOrDefault<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, CachedDelegates.MissionUnlockedFilter ?? (CachedDelegates.MissionUnlockedFilter = new System.Func<ZX.ZXMission, bool>(CachedDelegates.Shared.IsStandardMission))));
+            ZX.ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(System.Linq.Enumerable.FirstOrDefault<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, CachedDelegates.StandardMissionFilter ?? (CachedDelegates.StandardMissionFilter = new System.Func<ZX.ZXMission, bool>(CachedDelegates.Shared.IsStandardMission))));
         }
         if (ZX.ZXCampaignState.CurrentCampaignState().GetLastMissionPlayed() == null) {
             ZX.ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(System.Linq.Enumerable.FirstOrDefault<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, new System.Func<ZX.ZXMission, bool>((ZX.ZXMission a) => {

@@ -58,7 +58,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         DXTextObject.DefaultGPULife = DXImage.TGPULife.Long;
         // Font scaling for the current language runs only once per process, however often the
         // screen is loaded.
-        DXHelper_Task.ExecuteOnlyOnce(CachedDelegates.DefaultAction ?? (CachedDelegates.DefaultAction = new Action(CachedDelegates.Shared.ScaleFontsForLanguage)));
+        DXHelper_Task.ExecuteOnlyOnce(CachedDelegates.ScaleFontsAction ?? (CachedDelegates.ScaleFontsAction = new Action(CachedDelegates.Shared.ScaleFontsForLanguage)));
         base.OnLoad();
         // Reset on every load, so a reused instance does not carry over the previous index.
         this.lastSectionIndex = -1;
@@ -354,7 +354,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         {
             zXButtonLink2
         });
-        zXButtonLink2.Activated += CachedDelegates.TertiaryButtonHandler ?? (CachedDelegates.TertiaryButtonHandler = new Action<DXButton>(CachedDelegates.Shared.ClosePanel));
+        zXButtonLink2.Activated += CachedDelegates.OptionsButtonHandler ?? (CachedDelegates.OptionsButtonHandler = new Action<DXButton>(CachedDelegates.Shared.ShowOptionsMenu));
         ZXButtonLink zXButtonLink3 = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474382686)), new DXKeys[]
         {
             DXKeys.H
@@ -363,7 +363,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         {
             zXButtonLink3
         });
-        zXButtonLink3.Activated += CachedDelegates.QuaternaryButtonHandler ?? (CachedDelegates.QuaternaryButtonHandler = new Action<DXButton>(CachedDelegates.Shared.OpenMenuPanel));
+        zXButtonLink3.Activated += CachedDelegates.HelpButtonHandler ?? (CachedDelegates.HelpButtonHandler = new Action<DXButton>(CachedDelegates.Shared.ShowHelpWindow));
         dXGridLayout.AddRow(new DXObject[0]);
         ZXButtonLink zXButtonLink4 = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474422956)), new DXKeys[0]);
         dXGridLayout.AddRow(new DXObject[]
@@ -393,7 +393,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         {
             zXButtonLink5
         });
-        zXButtonLink5.Activated += CachedDelegates.ButtonClickAction ?? (CachedDelegates.ButtonClickAction = new Action<DXButton>(CachedDelegates.Shared.StartCampaignGame));
+        zXButtonLink5.Activated += CachedDelegates.SaveAndQuitButtonHandler ?? (CachedDelegates.SaveAndQuitButtonHandler = new Action<DXButton>(CachedDelegates.Shared.SaveAndReturnToMainMenu));
         // The menu is shown as a modal, which keeps input away from the map screen while it is
         // open.
         DXModalScreen.AddModal(handlers.Clip, null);

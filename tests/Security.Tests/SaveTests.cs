@@ -38,7 +38,7 @@ namespace Security.Tests
             var driver = CampaignTests.OpenNewCampaign("Statistician");
             // The map's menu: save and back to the title menu.
             driver.Click("OnMenuClick");
-            driver.Click("StartCampaignGame");
+            driver.Click("SaveAndReturnToMainMenu");
             Assert.NotNull(driver.LoadTheSave<CampaignMapScreen>());
             driver.Frames(300);
             driver.Click("OnStatsClick");
