@@ -88,7 +88,7 @@ GameComponentBase
 			selection.RankSource = leaderboard;
 			// The rank is stored before any upload, so it reflects the leaderboard as fetched, not
 			// the result of the upload below.
-			CampaignMapScreen.pendingSectionIndex = selection.RankSource.Rank;
+			CampaignMapScreen.leaderboardRank = selection.RankSource.Rank;
 			// Upload only when no score is on record or the local campaign score beats it; a lower
 			// or equal local score never replaces the remote one. A null Score counts as "no entry
 			// yet".

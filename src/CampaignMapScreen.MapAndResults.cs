@@ -248,7 +248,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       if (ZXCampaignState.CurrentCampaignState().Completed && !ZXCampaignState.CurrentCampaignState().ReplayingMission)
       {
         SteamIntegration.SetStatValue(SteamIntegration.TStats.MaxCampaignScore, ZXCampaignState.CurrentCampaignState().Score);
-        CampaignMapScreen.RegisterScreenHandler();
+        CampaignMapScreen.SubmitCampaignScore();
       }
       SteamIntegration.RefreshOverlay();
       // Swarm and Tactical missions have their own texts. Every other type uses the special texts

@@ -507,15 +507,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         lv.InvokeSelectedIndexChanged();
     }
 
-    internal static string GetScreenKey()
+    internal static string GetLeaderboardName()
     {
-        // The screen key is also used as the leaderboard name for the Steam lookup below.
         return StringTable.Lookup(-474417611);
     }
 
-    internal static void RegisterScreenHandler()
+    internal static void SubmitCampaignScore()
     {
-        SteamIntegration.Leaderboard.Find(GetScreenKey(), CachedDelegates.Shared.UpdateRankAndScore);
+        SteamIntegration.Leaderboard.Find(GetLeaderboardName(), CachedDelegates.Shared.UpdateRankAndScore);
     }
 
     private void OnAnimationCompleted(DXAnimation animation)

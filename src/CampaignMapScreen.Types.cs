@@ -159,13 +159,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         public SteamIntegration.Leaderboard RankSource;
 
         /// <summary>
-        /// The leaderboard rank only becomes the pending section when the flag is true.
+        /// The leaderboard rank is kept only when the score was uploaded.
         /// </summary>
-        internal void ApplyRank(bool a)
+        internal void ApplyRank(bool uploaded)
         {
-            if (a)
+            if (uploaded)
             {
-                pendingSectionIndex = RankSource.Rank;
+                leaderboardRank = RankSource.Rank;
             }
         }
     }

@@ -15,7 +15,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     private static string CachedLookupKeyOne = StringTable.Lookup(-474421994);
     private static string CachedLookupKeyTwo = StringTable.Lookup(-474422013);
     private static string CachedLookupKeyThree = StringTable.Lookup(-474421962);
-    private static int? pendingSectionIndex = null;
+    private static int? leaderboardRank = null;
     private DXObject_ProjectClip heroPortrait;
     private DXObject contentRoot;
     private DXObject sectionViewport;
