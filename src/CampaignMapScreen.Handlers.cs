@@ -324,7 +324,7 @@ GameComponentBase
 		{
 			if (!ZX.ZXGameAccount.GetCurrent().TutorialCampaignPanelMissionsShowed)
 			{
-				this.Owner.DeferCenterOnFrame();
+				this.Owner.ShowMissionsTutorialNextFrame();
 			}
 		}
 		internal void OnSecondHeroClick(DXVision.GUI.DXButton button)
@@ -342,7 +342,7 @@ GameComponentBase
 		{
 			if (!ZX.ZXGameAccount.GetCurrent().TutorialCampaignPanelMissionsShowed)
 			{
-				this.Owner.DeferCenterOnFrame();
+				this.Owner.ShowMissionsTutorialNextFrame();
 			}
 		}
 	}
@@ -373,7 +373,7 @@ GameComponentBase
 		public float ProximityRange;
 		public ZX.ZXMission SelectedMission;
 		public DXVision.DXScript IntroScript;
-		public System.Action ScriptCompleted;
+		public System.Action ShowHeroSelectionAction;
 		internal void OnDrag(DXVision.DXObject obj, System.Drawing.Point from, System.Drawing.Point to)
 		{
 			// Panning and zooming are blocked while mission selection is off, unless the demo
@@ -446,15 +446,15 @@ GameComponentBase
 		{
 			return mission.Mission == this.SelectedMission;
 		}
-		internal void PlayIntro(DXVision.DXScript script)
+		internal void OnIntroFinished(DXVision.DXScript script)
 		{
 			GameMain.GetInstance().PopWaitCursor();
 			// Selection is re-enabled here, before hero selection is shown on the next frame, so
 			// input handlers stop returning early.
 			this.Owner.isMissionSelectionEnabled = true;
-			DXVision.DXGame.Current.InvokeOnStartFrame(this.ScriptCompleted ?? (this.ScriptCompleted = new System.Action(this.RefreshScreen)));
+			DXVision.DXGame.Current.InvokeOnStartFrame(this.ShowHeroSelectionAction ?? (this.ShowHeroSelectionAction = new System.Action(this.ShowHeroSelection)));
 		}
-		internal void RefreshScreen()
+		internal void ShowHeroSelection()
 		{
 			this.Owner.ShowHeroSelection();
 		}

@@ -9,17 +9,17 @@ using ZX.GUI;
 
 internal sealed partial class CampaignMapScreen : GameComponentBase
 {
-  private void DeferCenterOnFrame()
+  private void ShowMissionsTutorialNextFrame()
   {
     DXGame.Current.InvokeOnStartFrame(new Action(CampaignMapScreen.CachedDelegates.Shared.ShowMissionsTutorial));
   }
 
-  private void DeferScaleOnFrame()
+  private void ShowResearchTutorialNextFrame()
   {
     DXGame.Current.InvokeOnStartFrame(new Action(CampaignMapScreen.CachedDelegates.Shared.ShowResearchTutorial));
   }
 
-  private void DeferRecenterOnFrame()
+  private void ShowHeroTutorialNextFrame()
   {
     DXGame.Current.InvokeOnStartFrame(new Action(CampaignMapScreen.CachedDelegates.Shared.ShowHeroTutorial));
   }

@@ -519,7 +519,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 
     private void OnAnimationCompleted(DXAnimation animation)
     {
-        DeferScaleOnFrame();
+        ShowResearchTutorialNextFrame();
     }
 
     private void OnTreeMouseWheel(DXObject sender, float delta)

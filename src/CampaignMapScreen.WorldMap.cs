@@ -516,7 +516,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                 System.Drawing.SizeF boundsSize = bounds.Size;
                 focus.Zoom = DXVision.DXMath.Max(focus.Zoom, new float[]{boundsSize.Width, boundsSize.Height * mapClip.Parent.Width / mapClip.Parent.Height});
             }
-            focus.Controller.IntroScript.OnScriptFinished += new DXVision.DXScript.Delegate_Script(focus.Controller.PlayIntro);
+            focus.Controller.IntroScript.OnScriptFinished += new DXVision.DXScript.Delegate_Script(focus.Controller.OnIntroFinished);
             // Zooming starts at 500 units and the intro plays once the zoom ends. The zoom
             // duration is 2000 ms in demo mode and 100 ms otherwise.
             ZoomIntoObject(focus.Position, DXVision.DXScene.Unit * 500f, new System.Action(focus.PlayScript), new System.Nullable<int>(GameMain.isDemoOverride ? 2000 : 100));

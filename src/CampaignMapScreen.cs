@@ -303,13 +303,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             DXAnimation researchAnimation = this.contentRoot.Animation;
             researchAnimation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished) Delegate.Combine(researchAnimation.OnFinished, new DXAnimation.Delegate_OnAnimationFinished(this.OnAnimationCompleted));
         }
-        // Same pattern for the hero panel. Recentering is deferred until the slide has finished.
+        // Same pattern for the hero panel. Its tutorial waits until the slide has finished.
         if (this.currentSection == SectionType.Hero && !ZXGameAccount.GetCurrent().TutorialCampaignPanelHeroShowed)
         {
             DXAnimation heroAnimation = this.contentRoot.Animation;
             heroAnimation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished) Delegate.Combine(heroAnimation.OnFinished, new DXAnimation.Delegate_OnAnimationFinished(delegate (DXAnimation finished)
             {
-                this.DeferRecenterOnFrame();
+                this.ShowHeroTutorialNextFrame();
             }));
         }
     }
