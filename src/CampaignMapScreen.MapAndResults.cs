@@ -290,13 +290,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       dxObject.ColorHue = Color.LightGreen;
       dxObject.Opacity = 0.6f;
       window.AddSpace(DXScene.Unit * 5f);
-      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.CachedLookupKeyTwo + LookupText("ZXMission_RewardsScoreBase") + StringTable.Lookup(-474414566) + (object) ZXMissionState.GetCurrentMissionState().ScoreBase, 0f)).ColorHue = Color.LightGreen;
+      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreBase") + StringTable.Lookup(-474414566) + (object) ZXMissionState.GetCurrentMissionState().ScoreBase, 0f)).ColorHue = Color.LightGreen;
       // The failure penalty line appears only after at least one failure and shows the share of
       // score kept (1 − penalty factor).
       if (ZXMissionState.GetCurrentMissionState().NTimesFailed > 0)
-        ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.CachedLookupKeyThree + (object) ZXMissionState.GetCurrentMissionState().NTimesFailed + StringTable.Lookup(-474387228) + LookupText(StringTable.Lookup(-474416126)) + StringTable.Lookup(-474416116) + TextHelper.FormatPercent(1f - ZXMissionState.GetCurrentMissionState().PenalizationFactorPerFails) + StringTable.Lookup(-474403729), 0f)).ColorHue = Color.DarkOrange;
-      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.CachedLookupKeyTwo + LookupText("ZXMission_RewardsScoreDifficulty") + StringTable.Lookup(-474414566) + TextHelper.ToDisplayName(ZXMissionState.GetCurrentMissionState().DifficultyType), 0f)).ColorHue = Color.LightGreen;
-      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.CachedLookupKeyTwo + LookupText("ZXMission_RewardsScoreDifficultyFactor") + StringTable.Lookup(-474414566) + TextHelper.FormatPercent(ZXMissionState.GetCurrentMissionState().Difficulty.ScoreFactor), 0f)).ColorHue = Color.LightGreen;
+        ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.FailedMark + (object) ZXMissionState.GetCurrentMissionState().NTimesFailed + StringTable.Lookup(-474387228) + LookupText(StringTable.Lookup(-474416126)) + StringTable.Lookup(-474416116) + TextHelper.FormatPercent(1f - ZXMissionState.GetCurrentMissionState().PenalizationFactorPerFails) + StringTable.Lookup(-474403729), 0f)).ColorHue = Color.DarkOrange;
+      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreDifficulty") + StringTable.Lookup(-474414566) + TextHelper.ToDisplayName(ZXMissionState.GetCurrentMissionState().DifficultyType), 0f)).ColorHue = Color.LightGreen;
+      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreDifficultyFactor") + StringTable.Lookup(-474414566) + TextHelper.FormatPercent(ZXMissionState.GetCurrentMissionState().Difficulty.ScoreFactor), 0f)).ColorHue = Color.LightGreen;
       window.AddText(GameProjects.TextRenderers.GetTextRenderer43(), LookupText("ZXMission_ScorePoints"), DXScene.Unit * 5f);
       ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer45(), ZXMissionState.GetCurrentMissionState().FinalScore.ToString("N0"), DXScene.Unit * 10f)).ColorHue = Color.Gold;
     }

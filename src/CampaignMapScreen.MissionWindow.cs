@@ -210,7 +210,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				zXWindow.AddSpace(DXVision.DXScene.Unit * 5f);
 				foreach (ZX.ZXMapCondition mapCondition in list2)
 				{
-					DXVision.DXObject conditionLine = (DXVision.DXObject)zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CachedLookupKeyTwo + mapCondition.Name + StringTable.Lookup(-474416599), 0f);
+					DXVision.DXObject conditionLine = (DXVision.DXObject)zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer23(), BulletMark + mapCondition.Name + StringTable.Lookup(-474416599), 0f);
 					conditionLine.ColorHue = System.Drawing.Color.Beige;
 					conditionLine.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, mapCondition.Name, DXVision.DXLinq.ToFullString(mapCondition.Mods, (ZX.ZXParameterModificator la) => StringTable.Lookup(-474368846) + la.Description.Replace(StringTable.Lookup(-474368637), StringTable.Lookup(-474421494)), StringTable.Lookup(-474387215), string.Empty, string.Empty));
 				}
@@ -356,18 +356,18 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		}
 		foreach (var item in list)
 		{
-			string text = CachedLookupKeyTwo;
+			string text = BulletMark;
 			// Item2 is either a bool or a float. A float is a fraction of bonus points taken: 1 or
 			// more counts as done, and anything lower is shown as a percentage instead of a mark.
 			if (item.Item2.Equals(true))
 			{
-				text = CachedLookupKeyOne;
+				text = DoneMark;
 			}
 			else if (item.Item2 is float)
 			{
 				if ((float)item.Item2 >= 1f)
 				{
-					text = CachedLookupKeyOne;
+					text = DoneMark;
 				}
 				else
 				{
@@ -419,10 +419,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		a.AddSpace(DXVision.DXScene.Unit * 5f);
 		foreach (var item in list)
 		{
-			string text = CachedLookupKeyTwo;
+			string text = BulletMark;
 			if (item.Item2)
 			{
-				text = CachedLookupKeyThree;
+				text = FailedMark;
 			}
 			string text2 = StringTable.Lookup(-474403713);
 			if (!item.Item1.EndsWith(StringTable.Lookup(-474403713)))

@@ -12,9 +12,9 @@ using ZX.GUI;
 internal sealed partial class CampaignMapScreen : GameComponentBase
 {
     private static DXShaderEffect_Bloom bloomEffect = new DXShaderEffect_Bloom();
-    private static string CachedLookupKeyOne = StringTable.Lookup(-474421994);
-    private static string CachedLookupKeyTwo = StringTable.Lookup(-474422013);
-    private static string CachedLookupKeyThree = StringTable.Lookup(-474421962);
+    private static string DoneMark = StringTable.Lookup(-474421994);
+    private static string BulletMark = StringTable.Lookup(-474422013);
+    private static string FailedMark = StringTable.Lookup(-474421962);
     private static int? leaderboardRank = null;
     private DXObject_ProjectClip heroPortrait;
     private DXObject contentRoot;
