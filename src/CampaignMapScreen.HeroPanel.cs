@@ -27,11 +27,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		}
 		if (hero.Male)
 		{
-			ImageCatalog.ImageCatalogPartA.GetGalleryImage1028087224887906776().SetImageFor(this.heroPortrait[StringTable.Lookup(-474423085)]);
+			ImageCatalog.ImageCatalogPartA.GetGalleryImage1028087224887906776().SetImageFor(this.screenClip[StringTable.Lookup(-474423085)]);
 		}
 		else
 		{
-			ImageCatalog.ImageCatalogPartA.GetGalleryImage3607471215210137865().SetImageFor(this.heroPortrait[StringTable.Lookup(-474423085)]);
+			ImageCatalog.ImageCatalogPartA.GetGalleryImage3607471215210137865().SetImageFor(this.screenClip[StringTable.Lookup(-474423085)]);
 		}
 		DXObject dXObject = this.heroPanel[StringTable.Lookup(-474415427)];
 		// Tiles are rebuilt on every refresh, so old ones are removed first to avoid duplicates.

@@ -57,7 +57,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
         mapHolder.X = 0f;
         mapHolder.Clip = true;
         contentRoot.AddObject(mapHolder);
-        heroPortrait.ChangeObjectText(StringTable.Lookup(-474415115), string.Concat(GameComponentBase.LookupText(StringTable.Lookup(-474415135)), StringTable.Lookup(-474387228), ZX.ZXCampaignState.CurrentCampaignState().CurrentYear));
+        screenClip.ChangeObjectText(StringTable.Lookup(-474415115), string.Concat(GameComponentBase.LookupText(StringTable.Lookup(-474415135)), StringTable.Lookup(-474387228), ZX.ZXCampaignState.CurrentCampaignState().CurrentYear));
         CampaignMapScreen.InfoUnveilMission ornamentUnveil, pathUnveil, swarmUnveil1, swarmUnveil2;
         DXVision.DXScript missionScript, missionIconScript;
         System.Collections.Generic.List<DXVision.DXObject> completedObjects;

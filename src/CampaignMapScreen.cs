@@ -16,7 +16,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     private static string BulletMark = StringTable.Lookup(-474422013);
     private static string FailedMark = StringTable.Lookup(-474421962);
     private static int? leaderboardRank = null;
-    private DXObject_ProjectClip heroPortrait;
+    private DXObject_ProjectClip screenClip;
     private DXObject contentRoot;
     private DXObject sectionViewport;
     private RectangleF viewportArea;
@@ -63,67 +63,67 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         // Reset on every load, so a reused instance does not carry over the previous index.
         this.lastSectionIndex = -1;
         SoundManager.Instance.StopAllAudio(3000);
-        this.heroPortrait = ClipCatalog.ClipGroup10.GetClip03().GetDXObject(DXScene.ScreenVirtualRatio, 0);
-        this.heroPortrait.Z = 400000000;
-        this.heroPortrait.State.SetCurrentAreaForAnchorChilds();
-        this.heroPortrait.Area = this.heroPortrait.Area.FitInsideWithoutDeformation(DXScreenParameters.Current.ViewArea);
-        this.heroPortrait.ChangeObjectText(StringTable.Lookup(-474421981), ZXCampaignState.CurrentCampaignState().UserName);
-        this.heroPortrait.ChangeObjectText(StringTable.Lookup(-474366588), ZXCampaign.GetCurrent().Name);
+        this.screenClip = ClipCatalog.ClipGroup10.GetClip03().GetDXObject(DXScene.ScreenVirtualRatio, 0);
+        this.screenClip.Z = 400000000;
+        this.screenClip.State.SetCurrentAreaForAnchorChilds();
+        this.screenClip.Area = this.screenClip.Area.FitInsideWithoutDeformation(DXScreenParameters.Current.ViewArea);
+        this.screenClip.ChangeObjectText(StringTable.Lookup(-474421981), ZXCampaignState.CurrentCampaignState().UserName);
+        this.screenClip.ChangeObjectText(StringTable.Lookup(-474366588), ZXCampaign.GetCurrent().Name);
         // These two labels are mutually exclusive. The second always shows exactly when the first
         // is hidden, which depends on whether the current language is the default (0).
-        this.heroPortrait[StringTable.Lookup(-474366588)].Visible = (GameMain.CurrentLanguage != 0);
-        this.heroPortrait[StringTable.Lookup(-474445768)].Visible = !this.heroPortrait[StringTable.Lookup(-474366588)].Visible;
+        this.screenClip[StringTable.Lookup(-474366588)].Visible = (GameMain.CurrentLanguage != 0);
+        this.screenClip[StringTable.Lookup(-474445768)].Visible = !this.screenClip[StringTable.Lookup(-474366588)].Visible;
         // Only children whose ID starts with the looked-up prefix get the swing animation in
         // SelectSection. The list is captured once here, so children added later are not animated.
-        this.animatedChildren = (from a in this.heroPortrait.Children
+        this.animatedChildren = (from a in this.screenClip.Children
             where a.ID != null && a.ID.StartsWith(StringTable.Lookup(-474388376))
             select a).ToList<DXObject>();
         // The meter style is sized from the placeholder's height before the placeholder is swapped
         // out for the meter on the next lines.
-        UiResources.FramedYellowMeterStyle = new OMeter.Style((int) this.heroPortrait[StringTable.Lookup(-474422573)].Height, UiResources.BorderWidth(), UiResources.MarginSize(), Color.Black, Color.Yellow, Color.DarkOrange, null);
-        OMeter oMeter = new OMeter((int) this.heroPortrait[StringTable.Lookup(-474422573)].Width, UiResources.FramedYellowMeterStyle);
-        this.heroPortrait.ChangeObjectBy(StringTable.Lookup(-474422573), oMeter);
+        UiResources.FramedYellowMeterStyle = new OMeter.Style((int) this.screenClip[StringTable.Lookup(-474422573)].Height, UiResources.BorderWidth(), UiResources.MarginSize(), Color.Black, Color.Yellow, Color.DarkOrange, null);
+        OMeter oMeter = new OMeter((int) this.screenClip[StringTable.Lookup(-474422573)].Width, UiResources.FramedYellowMeterStyle);
+        this.screenClip.ChangeObjectBy(StringTable.Lookup(-474422573), oMeter);
         oMeter.FactorValue = ZXCampaignState.CurrentCampaignState().FactorProgressCompletion;
         oMeter.Tag = new ZXHelp(ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474422578)), GameComponentBase.LookupText(StringTable.Lookup(-474422559)), null, null, null);
-        this.heroPortrait[StringTable.Lookup(-474422628)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422601)), GameComponentBase.LookupText(StringTable.Lookup(-474422612)), null, null, null);
-        this.heroPortrait.MouseClickInteractionEnabled = true;
-        this.heroPortrait.MouseLeftDown += delegate(DXObject clicked)
+        this.screenClip[StringTable.Lookup(-474422628)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422601)), GameComponentBase.LookupText(StringTable.Lookup(-474422612)), null, null, null);
+        this.screenClip.MouseClickInteractionEnabled = true;
+        this.screenClip.MouseLeftDown += delegate(DXObject clicked)
         {
         };
-        this.heroPortrait[StringTable.Lookup(-474422711)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474443549)), GameComponentBase.LookupText(StringTable.Lookup(-474422659)), null, null, null);
-        this.heroPortrait[StringTable.Lookup(-474422764)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
-        this.heroPortrait[StringTable.Lookup(-474422764)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
-        this.heroPortrait.ChangeObjectText(StringTable.Lookup(-474422330), TextHelper.FormatPercent(ZXCampaignState.CurrentCampaignState().FactorProgressCompletion));
-        DXButton dXButton = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422301), DXKeys.Escape, new ZXHelp(ZXAlignment.BottomLeft, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292)), null, null, null));
+        this.screenClip[StringTable.Lookup(-474422711)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474443549)), GameComponentBase.LookupText(StringTable.Lookup(-474422659)), null, null, null);
+        this.screenClip[StringTable.Lookup(-474422764)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
+        this.screenClip[StringTable.Lookup(-474422764)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
+        this.screenClip.ChangeObjectText(StringTable.Lookup(-474422330), TextHelper.FormatPercent(ZXCampaignState.CurrentCampaignState().FactorProgressCompletion));
+        DXButton dXButton = ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422301), DXKeys.Escape, new ZXHelp(ZXAlignment.BottomLeft, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292)), null, null, null));
         dXButton.Activated += new Action<DXButton>(handlers.OnMenuClick);
         // One help anchor, 20 units above the name label, shared by both the link button and the
         // difficulty button below.
-        ZXHelpPlace place = new ZXHelpPlace(this.heroPortrait[StringTable.Lookup(-474421981)].TopCenter.Add(DXScene.Unit * 0f, -DXScene.Unit * 20f), ZXAlignment.TopCenter, DXScene.Unit * 200f);
-        ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422395), DXKeys.None, null).Activated += new Action<DXButton>(handlers.OnNewsClick);
-        ZXButtonScreen zXButtonScreen = ZXButtonLink.CreateLink(this.heroPortrait, StringTable.Lookup(-474422342), GameComponentBase.LookupText(StringTable.Lookup(-474422364)), DXKeys.None, new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422364)), GameComponentBase.LookupText(StringTable.Lookup(-474422435)), null, null, null, null));
+        ZXHelpPlace place = new ZXHelpPlace(this.screenClip[StringTable.Lookup(-474421981)].TopCenter.Add(DXScene.Unit * 0f, -DXScene.Unit * 20f), ZXAlignment.TopCenter, DXScene.Unit * 200f);
+        ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422395), DXKeys.None, null).Activated += new Action<DXButton>(handlers.OnNewsClick);
+        ZXButtonScreen zXButtonScreen = ZXButtonLink.CreateLink(this.screenClip, StringTable.Lookup(-474422342), GameComponentBase.LookupText(StringTable.Lookup(-474422364)), DXKeys.None, new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422364)), GameComponentBase.LookupText(StringTable.Lookup(-474422435)), null, null, null, null));
         (zXButtonScreen.Tag as ZXHelp).Place = place;
         ((DXButton) zXButtonScreen).Activated += new Action<DXButton>(handlers.OnStatsClick);
         zXButtonScreen.ColorHue = Color.YellowGreen;
 
-        handlers.DifficultyButton = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422411), DXKeys.X, null);
+        handlers.DifficultyButton = ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422411), DXKeys.X, null);
         handlers.DifficultyButton.Activated += new Action<DXButton>(handlers.OnDifficultyClick);
-        this.heroPortrait[StringTable.Lookup(-474422411)].Tag = new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474422510)), null, null, null);
-        (this.heroPortrait[StringTable.Lookup(-474422411)].Tag as ZXHelp).Place = place;
-        this.heroPortrait[StringTable.Lookup(-474422628)].MouseClickInteractionEnabled = true;
-        this.heroPortrait[StringTable.Lookup(-474422628)].PixelVisibilityMode = DXObject.TPixelVisibilityMode.Rectangle;
-        this.heroPortrait[StringTable.Lookup(-474422628)].MouseLeftDown += new Action<DXObject>(handlers.ActivateDifficultyButton);
+        this.screenClip[StringTable.Lookup(-474422411)].Tag = new ZXHelp(null, GameComponentBase.LookupText(StringTable.Lookup(-474422510)), null, null, null);
+        (this.screenClip[StringTable.Lookup(-474422411)].Tag as ZXHelp).Place = place;
+        this.screenClip[StringTable.Lookup(-474422628)].MouseClickInteractionEnabled = true;
+        this.screenClip[StringTable.Lookup(-474422628)].PixelVisibilityMode = DXObject.TPixelVisibilityMode.Rectangle;
+        this.screenClip[StringTable.Lookup(-474422628)].MouseLeftDown += new Action<DXObject>(handlers.ActivateDifficultyButton);
         // Sections are registered before their buttons are assigned, because the following lines
         // index the dictionary by section type.
         this.sections.Add(SectionType.Missions, new CampaignSection(SectionType.Missions));
         this.sections.Add(SectionType.Research, new CampaignSection(SectionType.Research));
         this.sections.Add(SectionType.Hero, new CampaignSection(SectionType.Hero));
-        this.sections[SectionType.Missions].Button = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422515), DXKeys.None, null);
+        this.sections[SectionType.Missions].Button = ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422515), DXKeys.None, null);
         this.sections[SectionType.Missions].Button.Activated += new Action<DXButton>(handlers.OpenMissionsSection);
-        this.sections[SectionType.Research].Button = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474422494), DXKeys.None, null);
+        this.sections[SectionType.Research].Button = ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422494), DXKeys.None, null);
         this.sections[SectionType.Research].Button.Activated += new Action<DXButton>(handlers.OpenResearchSection);
-        this.sections[SectionType.Hero].Button = ZXButtonImage.ReplaceWithButton(this.heroPortrait, StringTable.Lookup(-474423085), DXKeys.None, null);
+        this.sections[SectionType.Hero].Button = ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474423085), DXKeys.None, null);
         this.sections[SectionType.Hero].Button.Activated += new Action<DXButton>(handlers.OpenHeroSection);
-        this.sectionViewport = this.heroPortrait[StringTable.Lookup(-474423076)];
+        this.sectionViewport = this.screenClip[StringTable.Lookup(-474423076)];
         this.viewportArea = this.sectionViewport.InnerArea;
         this.contentRoot = new DXObject(StringTable.Lookup(-474423092));
         this.contentRoot.Area = this.viewportArea;
@@ -152,7 +152,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         DXTextObject.DefaultGPULife = DXImage.TGPULife.Short;
         // Only text objects that already have an image are touched; text without a rendered image
         // is skipped.
-        foreach (DXObject current in from a in this.heroPortrait.ChildrenOrderedZAscending
+        foreach (DXObject current in from a in this.screenClip.ChildrenOrderedZAscending
                                      where a is DXTextObject && a.Image != null
                                      select a)
         {
@@ -183,13 +183,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             ZXGameState.GetCurrent().CampaignState.IDCurrentMission = null;
             ZXGameState.GetCurrent().LevelState = null;
         }
-        DXScene.Current.AddObject(this.heroPortrait, null);
-        // The scene is cleared and then initialised with the portrait as its root, so only this
+        DXScene.Current.AddObject(this.screenClip, null);
+        // The scene is cleared and then initialised with the screen clip as its root, so only this
         // screen's objects remain.
         base.Scene.Clear(false);
-        base.Scene.Init(this.heroPortrait);
+        base.Scene.Init(this.screenClip);
         base.Scene.BackgroundColor = Color.Black;
-        this.heroPortrait.Clip = false;
+        this.screenClip.Clip = false;
         base.Scene.GlobalLightEnable = false;
         this.UpdateTreeItemVisuals();
     }
