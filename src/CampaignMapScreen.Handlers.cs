@@ -365,11 +365,11 @@ GameComponentBase
 	private sealed class MapBuildContext
 	{
 		public CampaignMapScreen Owner;
-		public System.Collections.Generic.List<ZX.ZXMission> AvailableMissions;
-		public System.Collections.Generic.List<ZX.ZXMission> UnlockingMissions;
-		public System.Collections.Generic.List<ZX.ZXMission> CompletedMissions;
-		public System.Collections.Generic.List<ZX.ZXMission> ResearchMissions;
-		public System.Collections.Generic.List<ZX.ZXMission> HeroMissions;
+		public System.Collections.Generic.List<ZX.ZXMission> NewlyCompletedMissions;
+		public System.Collections.Generic.List<ZX.ZXMission> DiscoveredMissions;
+		public System.Collections.Generic.List<ZX.ZXMission> NewlyUnlockedMissions;
+		public System.Collections.Generic.List<ZX.ZXMission> ShownMissions;
+		public System.Collections.Generic.List<ZX.ZXMission> ShownAfterUnveilMissions;
 		public float ProximityRange;
 		public ZX.ZXMission SelectedMission;
 		public DXVision.DXScript IntroScript;
@@ -402,41 +402,41 @@ GameComponentBase
 			}
 			this.Owner.DisplayScale = this.Owner.mapClip.ScalingXY / 1.2f;
 		}
-		internal bool IsMissionAvailable(ZX.ZXMission mission)
+		internal bool IsNewlyUnlocked(ZX.ZXMission mission)
 		{
 			CampaignMapScreen.MissionUnlockCheck check = new CampaignMapScreen.MissionUnlockCheck();
 			check.Mission = mission;
 			// A mission counts here only when it is neither completed nor already discovered on
-			// the world map, and some available mission lists it in MissionsToUnlock.
-			return !check.Mission.CurrentState.Completed && !check.Mission.CurrentState.DiscoveredOnWorldMap && this.AvailableMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission));
+			// the world map, and some newly completed mission lists it in MissionsToUnlock.
+			return !check.Mission.CurrentState.Completed && !check.Mission.CurrentState.DiscoveredOnWorldMap && this.NewlyCompletedMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission));
 		}
-		internal bool IsMissionVisible(ZX.ZXMission mission)
+		internal bool IsShown(ZX.ZXMission mission)
 		{
 			CampaignMapScreen.MissionUnlockMatcher check = new CampaignMapScreen.MissionUnlockMatcher();
 			check.Mission = mission;
-			// Visible when completed, already available, or unlockable from a mission that is
-			// being unlocked.
-			return check.Mission.CurrentState.Completed || this.AvailableMissions.Contains(check.Mission) || this.UnlockingMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission));
+			// Shown when completed, newly completed, or unlockable from a mission already
+			// discovered on the world map.
+			return check.Mission.CurrentState.Completed || this.NewlyCompletedMissions.Contains(check.Mission) || this.DiscoveredMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission));
 		}
-		internal bool IsMissionCleared(ZX.ZXMission mission)
+		internal bool IsShownAfterUnveil(ZX.ZXMission mission)
 		{
 			CampaignMapScreen.MissionUnlockMatcher2 check = new CampaignMapScreen.MissionUnlockMatcher2();
 			check.Mission = mission;
-			// Cleared when completed, in the completed list, or unlockable from a mission that is
-			// being unlocked.
-			return check.Mission.CurrentState.Completed || this.CompletedMissions.Contains(check.Mission) || this.UnlockingMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission));
+			// Shown after the unveil when completed, newly unlocked, or unlockable from a mission
+			// already discovered on the world map.
+			return check.Mission.CurrentState.Completed || this.NewlyUnlockedMissions.Contains(check.Mission) || this.DiscoveredMissions.Any((ZX.ZXMission other) => other.MissionsToUnlock.Contains(check.Mission));
 		}
-		internal bool IsInResearchMissions(DXVision.DXObject obj)
+		internal bool IsInShownMissions(DXVision.DXObject obj)
 		{
-			return this.ResearchMissions.Contains(ZX.ZXCampaign.GetCurrent().FindMission(obj.ID));
+			return this.ShownMissions.Contains(ZX.ZXCampaign.GetCurrent().FindMission(obj.ID));
 		}
-		internal bool IsInCompletedMissions(DXVision.DXObject obj)
+		internal bool IsInNewlyUnlockedMissions(DXVision.DXObject obj)
 		{
-			return this.CompletedMissions.Contains(ZX.ZXCampaign.GetCurrent().FindMission(obj.ID));
+			return this.NewlyUnlockedMissions.Contains(ZX.ZXCampaign.GetCurrent().FindMission(obj.ID));
 		}
-		internal bool IsInHeroMissions(DXVision.DXObject obj)
+		internal bool IsInShownAfterUnveilMissions(DXVision.DXObject obj)
 		{
-			return this.HeroMissions.Contains(ZX.ZXCampaign.GetCurrent().FindMission(obj.ID));
+			return this.ShownAfterUnveilMissions.Contains(ZX.ZXCampaign.GetCurrent().FindMission(obj.ID));
 		}
 		internal bool IsSelectedMission(CampaignMapScreen.OMission mission)
 		{

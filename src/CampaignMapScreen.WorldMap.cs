@@ -60,13 +60,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
         screenClip.ChangeObjectText(StringTable.Lookup(-474415115), string.Concat(GameComponentBase.LookupText(StringTable.Lookup(-474415135)), StringTable.Lookup(-474387228), ZX.ZXCampaignState.CurrentCampaignState().CurrentYear));
         CampaignMapScreen.InfoUnveilMission ornamentUnveil, pathUnveil, swarmUnveil1, swarmUnveil2;
         DXVision.DXScript missionScript, missionIconScript;
-        System.Collections.Generic.List<DXVision.DXObject> completedObjects;
+        System.Collections.Generic.List<DXVision.DXObject> newlyUnlockedObjects;
         float labelWidth;
         CampaignMapScreen.InfoUnveilMission removeUnveil;
         System.Collections.Generic.IEnumerable<DXVision.DXObject> pathSegments;
         int segmentDuration;
         int zOffset;
-        bool missionResearched, otherResearched;
+        bool missionShown, otherShown;
         CampaignMapScreen.UnveilDistanceComparer comparer;
         DXVision.DXScript removeScript;
         bool reversed;
@@ -75,10 +75,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
         // The previous zoom and pan are captured before the old clip is removed, so rebuilding the
         // map keeps the view. The first build defaults to scale 2 at the origin.
         float scaling = mapClip == null ? 2f : mapClip.ScalingXY;
-        System.Collections.Generic.List<DXVision.DXObject> heroObjects;
+        System.Collections.Generic.List<DXVision.DXObject> shownAfterUnveilObjects;
         System.Drawing.Size textSize;
         string missionId;
-        bool missionCompleted, otherCompleted;
+        bool missionNewlyUnlocked, otherNewlyUnlocked;
         System.Drawing.RectangleF bounds;
         System.Drawing.PointF location = mapClip == null ? new System.Drawing.PointF(0f, 0f) : mapClip.Location;
         mapClip?.RemoveFromScene();
@@ -163,22 +163,22 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
             }
         }
         RebuildMissionLinks();
-        context.AvailableMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(System.Linq.Enumerable.Where<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, CachedDelegates.MissionCompletedFilter ?? (CachedDelegates.MissionCompletedFilter = new System.Func<ZX.ZXMission, bool>(CachedDelegates.Shared.IsMissionCompletedHidden))));
-        context.SelectedMission = CollectionHelper.SelectItem<ZX.ZXMission>(context.AvailableMissions);
-        context.UnlockingMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(ZX.ZXCampaignState.CurrentCampaignState().MissionsDiscoveredOnWorldMap);
-        context.CompletedMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(System.Linq.Enumerable.Where<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, new System.Func<ZX.ZXMission, bool>(context.IsMissionAvailable)));
-        context.ResearchMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(System.Linq.Enumerable.Where<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, new System.Func<ZX.ZXMission, bool>(context.IsMissionVisible)));
-        context.HeroMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(System.Linq.Enumerable.Where<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, new System.Func<ZX.ZXMission, bool>(context.IsMissionCleared)));
+        context.NewlyCompletedMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(System.Linq.Enumerable.Where<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, CachedDelegates.MissionCompletedFilter ?? (CachedDelegates.MissionCompletedFilter = new System.Func<ZX.ZXMission, bool>(CachedDelegates.Shared.IsMissionCompletedHidden))));
+        context.SelectedMission = CollectionHelper.SelectItem<ZX.ZXMission>(context.NewlyCompletedMissions);
+        context.DiscoveredMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(ZX.ZXCampaignState.CurrentCampaignState().MissionsDiscoveredOnWorldMap);
+        context.NewlyUnlockedMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(System.Linq.Enumerable.Where<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, new System.Func<ZX.ZXMission, bool>(context.IsNewlyUnlocked)));
+        context.ShownMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(System.Linq.Enumerable.Where<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, new System.Func<ZX.ZXMission, bool>(context.IsShown)));
+        context.ShownAfterUnveilMissions = System.Linq.Enumerable.ToList<ZX.ZXMission>(System.Linq.Enumerable.Where<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, new System.Func<ZX.ZXMission, bool>(context.IsShownAfterUnveil)));
         System.Collections.Generic.List<DXVision.DXObject> missionObjects = System.Linq.Enumerable.ToList<DXVision.DXObject>(System.Linq.Enumerable.Where<DXVision.DXObject>(mapClip.Children, CachedDelegates.ObjectMissionMatchFilter ?? (CachedDelegates.ObjectMissionMatchFilter = new System.Func<DXVision.DXObject, bool>(CachedDelegates.Shared.HasMatchingMission))));
-        completedObjects = System.Linq.Enumerable.ToList<DXVision.DXObject>(System.Linq.Enumerable.Where<DXVision.DXObject>(missionObjects, new System.Func<DXVision.DXObject, bool>(context.IsInCompletedMissions)));
-        heroObjects = System.Linq.Enumerable.ToList<DXVision.DXObject>(System.Linq.Enumerable.Where<DXVision.DXObject>(missionObjects, new System.Func<DXVision.DXObject, bool>(context.IsInHeroMissions)));
-        // Available missions are recorded as discovered, so on the next build they are no longer
-        // treated as newly unveiled.
-        foreach (ZX.ZXMission available in context.AvailableMissions) {
-            DXVision.DXLinq.AddIfNotPresent<string>(ZX.ZXCampaignState.CurrentCampaignState().IDMissionsDiscoveredOnWorldMap, available.ID);
+        newlyUnlockedObjects = System.Linq.Enumerable.ToList<DXVision.DXObject>(System.Linq.Enumerable.Where<DXVision.DXObject>(missionObjects, new System.Func<DXVision.DXObject, bool>(context.IsInNewlyUnlockedMissions)));
+        shownAfterUnveilObjects = System.Linq.Enumerable.ToList<DXVision.DXObject>(System.Linq.Enumerable.Where<DXVision.DXObject>(missionObjects, new System.Func<DXVision.DXObject, bool>(context.IsInShownAfterUnveilMissions)));
+        // Newly completed missions are recorded as discovered, so on the next build they are no
+        // longer treated as new.
+        foreach (ZX.ZXMission completed in context.NewlyCompletedMissions) {
+            DXVision.DXLinq.AddIfNotPresent<string>(ZX.ZXCampaignState.CurrentCampaignState().IDMissionsDiscoveredOnWorldMap, completed.ID);
         }
-        // This is the radius used by the range checks that tie ornaments to hero and completed
-        // mission objects.
+        // This is the radius used by the range checks that tie ornaments to the shown and newly
+        // unlocked mission objects.
         context.ProximityRange = DXVision.DXScene.Unit * 120f;
         unveilList = new System.Collections.Generic.List<CampaignMapScreen.InfoUnveilMission>();
         foreach (DXVision.DXObject child in System.Linq.Enumerable.ToList<DXVision.DXObject>(mapClip.Children)) {
@@ -215,15 +215,15 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                     missionId = id.Split(new char[]{'.', '_', '#'})[0];
                     link.Mission = ZX.ZXCampaign.GetCurrent().FindMission(missionId);
                     // Objects whose ID prefix is not a mission are ornaments. They stay visible
-                    // near any hero mission, are queued to fade in with the first nearby completed
-                    // mission, or are hidden.
+                    // near any mission shown after the unveil, are queued to fade in with the
+                    // first nearby newly unlocked mission, or are hidden.
                     if (link.Mission == null) {
                         ZX.ZXMission ownerMission;
                         entry.Object.PixelVisibilityMode = (DXVision.DXObject.TPixelVisibilityMode)2;
-                        if (System.Linq.Enumerable.Any<DXVision.DXObject>(heroObjects, new System.Func<DXVision.DXObject, bool>(entry.IsInRange))) {
+                        if (System.Linq.Enumerable.Any<DXVision.DXObject>(shownAfterUnveilObjects, new System.Func<DXVision.DXObject, bool>(entry.IsInRange))) {
                             entry.Object.Visible = true;
                         } else {
-                            ownerMission = System.Linq.Enumerable.FirstOrDefault<ZX.ZXMission>(System.Linq.Enumerable.Select<DXVision.DXObject, ZX.ZXMission>(System.Linq.Enumerable.Where<DXVision.DXObject>(completedObjects, new System.Func<DXVision.DXObject, bool>(entry.IsInRangeReverse)), CachedDelegates.ObjectToMissionSelector ?? (CachedDelegates.ObjectToMissionSelector = new System.Func<DXVision.DXObject, ZX.ZXMission>(CachedDelegates.Shared.GetMissionFromObject))));
+                            ownerMission = System.Linq.Enumerable.FirstOrDefault<ZX.ZXMission>(System.Linq.Enumerable.Select<DXVision.DXObject, ZX.ZXMission>(System.Linq.Enumerable.Where<DXVision.DXObject>(newlyUnlockedObjects, new System.Func<DXVision.DXObject, bool>(entry.IsInRangeReverse)), CachedDelegates.ObjectToMissionSelector ?? (CachedDelegates.ObjectToMissionSelector = new System.Func<DXVision.DXObject, ZX.ZXMission>(CachedDelegates.Shared.GetMissionFromObject))));
                             if (ownerMission != null) {
                                 // Several ornaments may share one owner mission, so an existing
                                 // unveil entry is reused rather than adding a duplicate step to
@@ -245,26 +245,26 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                         if (link.Mission.MissionType == ZX.ZXMissionType.Swarm) {
                             entry.Object.Z = 2147473647 + (int)entry.Object.Y;
                         }
-                        missionResearched = entry.Controller.ResearchMissions.Contains(link.Mission);
-                        missionCompleted = entry.Controller.CompletedMissions.Contains(link.Mission);
+                        missionShown = entry.Controller.ShownMissions.Contains(link.Mission);
+                        missionNewlyUnlocked = entry.Controller.NewlyUnlockedMissions.Contains(link.Mission);
                         if (id.Contains(StringTable.Lookup(-474415184))) {
                             pair = new CampaignMapScreen.MissionPair();
                             entry.Object.PixelVisibilityMode = (DXVision.DXObject.TPixelVisibilityMode)2;
                             entry.Object.Z = 2147453647 + (int)entry.Object.Y;
                             pair.Mission = entry.Object.Tag as ZX.ZXMission;
-                            otherResearched = entry.Controller.ResearchMissions.Contains(pair.Mission);
-                            otherCompleted = entry.Controller.CompletedMissions.Contains(pair.Mission);
+                            otherShown = entry.Controller.ShownMissions.Contains(pair.Mission);
+                            otherNewlyUnlocked = entry.Controller.NewlyUnlockedMissions.Contains(pair.Mission);
                             // A path is shown outright only when both endpoint missions were
-                            // already researched; otherwise it is queued for animation under the
-                            // far mission when both ends are at least completed and one is
-                            // actually completed, and hidden in every other case.
-                            if (missionResearched & otherResearched) {
+                            // already shown; otherwise it is queued for animation under the far
+                            // mission when each end is shown or newly unlocked and one end is
+                            // completed, and hidden in every other case.
+                            if (missionShown & otherShown) {
                                 entry.Object.Visible = true;
                             } else {
                                 // The & and | operators bind tighter than &&, so this reads as
-                                // (completed or researched on this end) and (completed or
-                                // researched on the other end).
-                                if (missionCompleted | missionResearched && otherCompleted | otherResearched) {
+                                // (newly unlocked or shown on this end) and (newly unlocked or
+                                // shown on the other end).
+                                if (missionNewlyUnlocked | missionShown && otherNewlyUnlocked | otherShown) {
                                     if (link.Mission.CurrentState.Completed || pair.Mission.CurrentState.Completed) {
                                         pathUnveil = System.Linq.Enumerable.FirstOrDefault<CampaignMapScreen.InfoUnveilMission>(unveilList, new System.Func<CampaignMapScreen.InfoUnveilMission, bool>(pair.IsMission));
                                         if (pathUnveil == null) {
@@ -282,21 +282,19 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                                 entry.Object.Visible = false;
                             }
                         } else if (link.Mission.MissionType == ZX.ZXMissionType.Swarm) {
-                            // A swarm that is still available gets a step that fades its object
-                            // out.
-                            if (entry.Controller.AvailableMissions.Contains(link.Mission)) {
+                            // A swarm just completed gets a step that fades its object out.
+                            if (entry.Controller.NewlyCompletedMissions.Contains(link.Mission)) {
                                 removeUnveil = new CampaignMapScreen.InfoUnveilMission();
                                 removeUnveil.Mission = link.Mission;
                                 removeUnveil.OrnamentsToRemove.Add(entry.Object);
                                 unveilList.Add(removeUnveil);
-                            } else if (entry.Controller.ResearchMissions.Contains(link.Mission.SwarmMission1) && entry.Controller.ResearchMissions.Contains(link.Mission.SwarmMission2)) {
-                                entry.Object.Visible = !link.Mission.CurrentState.Completed || entry.Controller.AvailableMissions.Contains(link.Mission);
+                            } else if (entry.Controller.ShownMissions.Contains(link.Mission.SwarmMission1) && entry.Controller.ShownMissions.Contains(link.Mission.SwarmMission2)) {
+                                entry.Object.Visible = !link.Mission.CurrentState.Completed || entry.Controller.NewlyCompletedMissions.Contains(link.Mission);
                             } else {
-                                // When exactly one linked mission was just completed and the other
-                                // is researched, the swarm object fades in as part of the path
-                                // reveal for the completed side; the second block handles the
-                                // mirrored case.
-                                if (entry.Controller.CompletedMissions.Contains(link.Mission.SwarmMission1) && entry.Controller.ResearchMissions.Contains(link.Mission.SwarmMission2)) {
+                                // When one linked mission was just unlocked and the other is
+                                // shown, the swarm object fades in as part of the path reveal for
+                                // the unlocked side; the second block handles the mirrored case.
+                                if (entry.Controller.NewlyUnlockedMissions.Contains(link.Mission.SwarmMission1) && entry.Controller.ShownMissions.Contains(link.Mission.SwarmMission2)) {
                                     if (link.Mission.SwarmMission1.CurrentState.Completed || link.Mission.SwarmMission2.CurrentState.Completed) {
                                         swarmUnveil1 = System.Linq.Enumerable.FirstOrDefault<CampaignMapScreen.InfoUnveilMission>(unveilList, new System.Func<CampaignMapScreen.InfoUnveilMission, bool>(link.IsSwarmMission1));
                                         if (swarmUnveil1 == null) {
@@ -311,7 +309,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                                         continue;
                                     }
                                 }
-                                if (entry.Controller.CompletedMissions.Contains(link.Mission.SwarmMission2) && entry.Controller.ResearchMissions.Contains(link.Mission.SwarmMission1)) {
+                                if (entry.Controller.NewlyUnlockedMissions.Contains(link.Mission.SwarmMission2) && entry.Controller.ShownMissions.Contains(link.Mission.SwarmMission1)) {
                                     if (link.Mission.SwarmMission1.CurrentState.Completed || link.Mission.SwarmMission2.CurrentState.Completed) {
                                         swarmUnveil2 = System.Linq.Enumerable.FirstOrDefault<CampaignMapScreen.InfoUnveilMission>(unveilList, new System.Func<CampaignMapScreen.InfoUnveilMission, bool>(link.IsSwarmMission2));
                                         if (swarmUnveil2 == null) {
@@ -325,9 +323,9 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                                 }
                                 entry.Object.Visible = false;
                             }
-                        } else if (entry.Controller.ResearchMissions.Contains(link.Mission)) {
+                        } else if (entry.Controller.ShownMissions.Contains(link.Mission)) {
                             entry.Object.Visible = true;
-                        } else if (entry.Controller.CompletedMissions.Contains(link.Mission)) {
+                        } else if (entry.Controller.NewlyUnlockedMissions.Contains(link.Mission)) {
                             missionUnveil = System.Linq.Enumerable.FirstOrDefault<CampaignMapScreen.InfoUnveilMission>(unveilList, new System.Func<CampaignMapScreen.InfoUnveilMission, bool>(link.IsMission));
                             if (missionUnveil == null) {
                                 missionUnveil = new CampaignMapScreen.InfoUnveilMission();
@@ -501,14 +499,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
             GameMain.GetInstance().PushWaitCursor();
             isMissionSelectionEnabled = false;
             selectedObject = System.Linq.Enumerable.FirstOrDefault<CampaignMapScreen.OMission>(missionList, new System.Func<CampaignMapScreen.OMission, bool>(focus.Controller.IsSelectedMissionCheck));
-            System.Collections.Generic.List<DXVision.DXObject> focusObjects = System.Linq.Enumerable.ToList<DXVision.DXObject>(completedObjects);
+            System.Collections.Generic.List<DXVision.DXObject> focusObjects = System.Linq.Enumerable.ToList<DXVision.DXObject>(newlyUnlockedObjects);
             focusObjects.Add(selectedObject);
             focus.Zoom = DXVision.DXScene.Unit * 500f;
             focus.Position = selectedObject.Center;
             if (focusObjects.Count > 1) {
-                // The camera frames every completed mission plus the selected one, in a box scaled
-                // 1.8 times. Zoom is at least 500 units, and box height is converted to width
-                // through the parent's aspect ratio.
+                // The camera frames every newly unlocked mission plus the selected one, in a box
+                // scaled 1.8 times. Zoom is at least 500 units, and box height is converted to
+                // width through the parent's aspect ratio.
                 bounds = DXVision.DXExtensions_Rectangle.Scale(DXVision.DXHelper_Rectangle.RectContaining(System.Linq.Enumerable.ToArray<System.Drawing.PointF>(System.Linq.Enumerable.Select<DXVision.DXObject, System.Drawing.PointF>(focusObjects, new System.Func<DXVision.DXObject, System.Drawing.PointF>((DXVision.DXObject a) => {
                     return a.Center;
                 } )))), 1.8f, true);
