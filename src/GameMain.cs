@@ -185,7 +185,7 @@ internal sealed partial class GameMain : DXGame
     /// <summary>
     /// The custom levels folder: the editor exports levels here and the title menu lists them.
     /// </summary>
-    public static string GetLogsFolder()
+    public static string GetCustomLevelsFolder()
     {
         return EnsureFolder(Path.Combine(GetSaveRootFolder(), "CustomLevels"));
     }

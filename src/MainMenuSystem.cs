@@ -726,7 +726,7 @@ internal sealed class MainMenuSystem : GameComponentBase
         // attached, in which case the exception propagates.
         Action loadFiles = () =>
         {
-            foreach (string path in Directory.GetFiles(GameMain.GetLogsFolder(), StringTable.Lookup(-474430899), SearchOption.AllDirectories))
+            foreach (string path in Directory.GetFiles(GameMain.GetCustomLevelsFolder(), StringTable.Lookup(-474430899), SearchOption.AllDirectories))
             {
                 try
                 {

@@ -97,7 +97,7 @@ namespace ZX.Editor
             // projectPath is used without a null check; an unsaved project gives a null name here
             // and Path.Combine then throws.
             string levelName = Path.GetFileNameWithoutExtension(projectPath);
-            string exportFolder = Path.Combine(GameMain.GetLogsFolder(), levelName);
+            string exportFolder = Path.Combine(GameMain.GetCustomLevelsFolder(), levelName);
 
             if (!Directory.Exists(exportFolder))
             {
