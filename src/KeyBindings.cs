@@ -20,14 +20,14 @@ internal static partial class KeyBindings
         return layoutType;
     }
 
-    private static void SetLayoutType(ZXKeyboardLayoutType a)
+    private static void SetLayoutType(ZXKeyboardLayoutType layout)
     {
-        layoutType = a;
+        layoutType = layout;
     }
 
-    private static List<DXKeys> ToKeyList(DXKeys[] a)
+    private static List<DXKeys> ToKeyList(DXKeys[] keys)
     {
-        return a.ToList();
+        return keys.ToList();
     }
 
     public static Dictionary<ZXKeyboardCommand, List<DXKeys>> BuildWasdBindings()
@@ -66,23 +66,23 @@ internal static partial class KeyBindings
         return bindings;
     }
 
-    public static void ResetBinding(ZXKeyboardCommand a)
+    public static void ResetBinding(ZXKeyboardCommand command)
     {
         // Copies the standard list so later edits to the custom set cannot change the standard
         // defaults.
-        ZXGameConfiguration.GetInstance().GetKeyBindings()[a] = standardBindings[a].ToList();
+        ZXGameConfiguration.GetInstance().GetKeyBindings()[command] = standardBindings[command].ToList();
     }
 
-    public static void ClearBinding(ZXKeyboardCommand a)
+    public static void ClearBinding(ZXKeyboardCommand command)
     {
-        ZXGameConfiguration.GetInstance().GetKeyBindings()[a] = new List<DXKeys>();
+        ZXGameConfiguration.GetInstance().GetKeyBindings()[command] = new List<DXKeys>();
     }
 
-    public static void AddBinding(ZXKeyboardCommand a, DXKeys b)
+    public static void AddBinding(ZXKeyboardCommand command, DXKeys key)
     {
         // Assumes the custom set holds the command. Reload fills missing commands from the
         // standard set first, so call it before this.
-        DXLinq.AddIfNotPresent(ZXGameConfiguration.GetInstance().GetKeyBindings()[a], b);
+        DXLinq.AddIfNotPresent(ZXGameConfiguration.GetInstance().GetKeyBindings()[command], key);
     }
 
     /// <summary>
@@ -133,11 +133,11 @@ internal static partial class KeyBindings
         }
     }
 
-    public static DXKeys GetPrimaryKey(ZXKeyboardCommand a)
+    public static DXKeys GetPrimaryKey(ZXKeyboardCommand command)
     {
         // These lookups expect Reload to have run. Only IsPressed loads the bindings itself when
         // they are missing.
-        if (activeBindings.TryGetValue(a, out var value))
+        if (activeBindings.TryGetValue(command, out var value))
         {
             if (value.Count == 0)
             {
@@ -149,9 +149,9 @@ internal static partial class KeyBindings
         return DXKeys.None;
     }
 
-    public static List<DXKeys> GetKeys(ZXKeyboardCommand a)
+    public static List<DXKeys> GetKeys(ZXKeyboardCommand command)
     {
-        if (activeBindings.TryGetValue(a, out var value))
+        if (activeBindings.TryGetValue(command, out var value))
         {
             return value;
         }
@@ -159,13 +159,13 @@ internal static partial class KeyBindings
         return emptyKeys;
     }
 
-    public static bool IsPressed(ZXKeyboardCommand a)
+    public static bool IsPressed(ZXKeyboardCommand command)
     {
         if (activeBindings == null)
         {
             Reload();
         }
-        if (!activeBindings.TryGetValue(a, out var value))
+        if (!activeBindings.TryGetValue(command, out var value))
         {
             return false;
         }
@@ -179,8 +179,8 @@ internal static partial class KeyBindings
         return false;
     }
 
-    public static bool IsBoundTo(DXKeys a, ZXKeyboardCommand b)
+    public static bool IsBoundTo(DXKeys key, ZXKeyboardCommand command)
     {
-        return GetKeys(b).Contains(a);
+        return GetKeys(command).Contains(key);
     }
 }
