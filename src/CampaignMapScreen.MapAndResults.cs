@@ -25,15 +25,16 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
   }
 
   /// <summary>
-  /// Zooms the map so a region b wide (in map coordinates) around point a fills the map's width.
-  /// When d is 0 the zoom is applied at once; otherwise it is animated for d milliseconds. When d
-  /// is null the length comes from the travel distance. c runs when the zoom is done, or
-  /// immediately in the demo override, where the map is left untouched.
+  /// Zooms the map so a region regionWidth wide (in map coordinates) around center fills the map's
+  /// width. When durationMs is 0 the zoom is applied at once; otherwise it is animated for
+  /// durationMs milliseconds. When durationMs is null the length comes from the travel distance.
+  /// onDone runs when the zoom is done, or immediately in the demo override, where the map is left
+  /// untouched.
   /// </summary>
-  private void ZoomIntoObject(PointF a, float b, Action c, int? d)
+  private void ZoomIntoObject(PointF center, float regionWidth, Action onDone, int? durationMs)
   {
     CampaignMapScreen.AnimationHandlers handlers = new CampaignMapScreen.AnimationHandlers();
-    handlers.Callback = c;
+    handlers.Callback = onDone;
     handlers.Owner = this;
     if (GameMain.isDemoOverride)
     {
@@ -43,17 +44,19 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       return;
     }
     this.DisplayScale = ((DXObject) this.mapClip).ScalingXY;
-    // For an immediate zoom the scale is mapClip.Width / b. For example, a width of 2000 and a b
-    // of 500 give a scale of 4, which ClampMapToParent then cuts to 3 (6 in the demo override).
-    if (d.HasValue && d.Value == 0)
+    // For an immediate zoom the scale is mapClip.Width / regionWidth. For example, a width of 2000
+    // and a regionWidth of 500 give a scale of 4, which ClampMapToParent then cuts to 3 (6 in the
+    // demo override).
+    if (durationMs.HasValue && durationMs.Value == 0)
     {
-      float num1 = ((DXObject) this.mapClip).Width / b;
+      float num1 = ((DXObject) this.mapClip).Width / regionWidth;
       ((DXObject) this.mapClip).ScalingXY = num1;
       this.DisplayScale = num1;
-      // This shifts the map so that point a lands on the parent's center. The offset (parent
-      // center minus a) is measured in unscaled map units, so it is multiplied by the new scale.
+      // This shifts the map so that center lands on the parent's center. The offset (parent
+      // center minus center) is measured in unscaled map units, so it is multiplied by the new
+      // scale.
       PointF pointF = ((DXObject) this.mapClip).ObjectPointToObjectPoint(((DXObject) this.mapClip).Parent, ((DXObject) this.mapClip).Parent.Center);
-      PointF point = ((DXObject) this.mapClip).Center.Add(pointF.Minus(a).Multiply(num1));
+      PointF point = ((DXObject) this.mapClip).Center.Add(pointF.Minus(center).Multiply(num1));
       ((DXObject) this.mapClip).Center = point;
       Action action1 = handlers.Callback;
       if (action1 != null)
@@ -64,17 +67,17 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       // The target scale is set only briefly so that the parent's center can be converted at that
       // scale. The old scale is then restored, so the animation starts from where the map is now.
       float scalingXy = ((DXObject) this.mapClip).ScalingXY;
-      float num2 = ((DXObject) this.mapClip).Width / b;
+      float num2 = ((DXObject) this.mapClip).Width / regionWidth;
       ((DXObject) this.mapClip).ScalingXY = num2;
       PointF objectPoint = ((DXObject) this.mapClip).ObjectPointToObjectPoint(((DXObject) this.mapClip).Parent, ((DXObject) this.mapClip).Parent.Center);
-      PointF pointF1 = ((DXObject) this.mapClip).Center.Add(objectPoint.Minus(a).Multiply(num2));
+      PointF pointF1 = ((DXObject) this.mapClip).Center.Add(objectPoint.Minus(center).Multiply(num2));
       ((DXObject) this.mapClip).ScalingXY = scalingXy;
       ((DXObject) this.mapClip).Animation = new DXAnimation();
       // The duration is the travel distance in scene units, limited to 600..2000 ms. A 100-unit
       // move still takes 600 ms, and a 5000-unit move takes 2000 ms.
-      if (!d.HasValue)
-        d = new int?((int) DXMath.Limit(600f, pointF1.DistanceTo(((DXObject) this.mapClip).Center) / DXScene.Unit, 2000f));
-      DXTransition dxTransition = ((DXObject) this.mapClip).Animation.NewClip(false, false).NewTransition(d.Value, 1f, true);
+      if (!durationMs.HasValue)
+        durationMs = new int?((int) DXMath.Limit(600f, pointF1.DistanceTo(((DXObject) this.mapClip).Center) / DXScene.Unit, 2000f));
+      DXTransition dxTransition = ((DXObject) this.mapClip).Animation.NewClip(false, false).NewTransition(durationMs.Value, 1f, true);
       dxTransition.RangeCenter = new DXRange<PointF?>(new PointF?(((DXObject) this.mapClip).Center), new PointF?(pointF1));
       dxTransition.RangeScalingXY = new DXRange<float?>(new float?(scalingXy), new float?(num2));
       DXAnimation animation1 = ((DXObject) this.mapClip).Animation;
@@ -213,19 +216,19 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
   }
 
   /// <summary>
-  /// Records the outcome of the current mission and shows the victory (a true) or defeat window.
-  /// Closing the window runs ClearReplay, which holds b. The play count goes up on both outcomes.
+  /// Records the outcome of the current mission and shows the victory or defeat window. Closing
+  /// the window runs ClearReplay, which holds onClosed. The play count goes up on both outcomes.
   /// </summary>
-  internal static void ShowMissionResult(bool a, Action b)
+  internal static void ShowMissionResult(bool victory, Action onClosed)
   {
     CampaignMapScreen.ReplayClearHandler replayClearHandler = new CampaignMapScreen.ReplayClearHandler();
-    replayClearHandler.Callback = b;
+    replayClearHandler.Callback = onClosed;
     string str1 = (string) null;
     string str2 = (string) null;
     ZXMissionState currentState1 = ZXMission.Current().CurrentState;
     int nTimesPlayed = currentState1.NTimesPlayed;
     currentState1.NTimesPlayed = nTimesPlayed + 1;
-    if (a)
+    if (victory)
     {
       // On a replay the mission is only flagged as completed and remembered as the last one
       // played. CompleteMission and loading from the level state run only on the first clear.
@@ -276,11 +279,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     }
     ZXWindow window = new ZXWindow(str1, ZXWindow.TWindowType.MessageBox);
     window.AddText(GameProjects.TextRenderers.GetTextRenderer24(), str2, 0f);
-    if (a)
+    if (victory)
       CampaignMapScreen.AddGoalsSection(window, ZXMission.Current(), true);
     else
       CampaignMapScreen.AddDefeatConditionsSection(window, ZXMission.Current());
-    if (a)
+    if (victory)
     {
       DXTextRenderer dxTextRenderer1 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
       dxTextRenderer1.TextAlign = ContentAlignment.MiddleLeft;
@@ -306,13 +309,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 
   /// <summary>
   /// Shows the end-of-campaign summary in two columns. Column 0 holds score, missions and colonies;
-  /// column 1 holds units created per human template. The totals follow below. a runs on close.
+  /// column 1 holds units created per human template. The totals follow below. onClosed runs on close.
   /// </summary>
-  internal static void ShowCampaignStats(Action a)
+  internal static void ShowCampaignStats(Action onClosed)
   {
     CampaignMapScreen.LabelCloner labelCloner = new CampaignMapScreen.LabelCloner();
     ZXWindow window = new ZXWindow(LookupText("ZXMission_VictoryTitleCampaign"), ZXWindow.TWindowType.MessageBox);
-    window.AddCloseButton(a, ZXWindow.TButtonPosition.Center);
+    window.AddCloseButton(onClosed, ZXWindow.TButtonPosition.Center);
     DXTextRenderer dxTextRenderer1 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer43().Clone();
     dxTextRenderer1.GlowSize = 0.0f;
     DXTextRenderer dxTextRenderer2 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer44().Clone();

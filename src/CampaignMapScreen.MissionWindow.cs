@@ -4,27 +4,27 @@ using System.Linq;
 
 internal sealed partial class CampaignMapScreen : GameComponentBase
 {
-	private static ZX.GUI.ZXWindow CreateMissionWindow(ZX.ZXMission a)
+	private static ZX.GUI.ZXWindow CreateMissionWindow(ZX.ZXMission mission)
 	{
 		// Special missions skip the full briefing and show only a message box. One specific ID
 		// gets a positive sound and an image.
-		if (a.MissionType == ZX.ZXMissionType.Special)
+		if (mission.MissionType == ZX.ZXMissionType.Special)
 		{
-			if (a.ID == StringTable.Lookup(-474423179))
+			if (mission.ID == StringTable.Lookup(-474423179))
 			{
-				return MessageBoxes.CreateMessageWindow(new ZX.Editor.ZXWindowMessage(a.Name, a.Description, ZX.ZXCustomEventSoundType.Positive, ImageCatalog.ImageGroupThree2.GetImageId2159982815282905875().ToString()));
+				return MessageBoxes.CreateMessageWindow(new ZX.Editor.ZXWindowMessage(mission.Name, mission.Description, ZX.ZXCustomEventSoundType.Positive, ImageCatalog.ImageGroupThree2.GetImageId2159982815282905875().ToString()));
 			}
-			return MessageBoxes.CreateMessageWindow(new ZX.Editor.ZXWindowMessage(a.Name, a.Description, ZX.ZXCustomEventSoundType.Informative, null));
+			return MessageBoxes.CreateMessageWindow(new ZX.Editor.ZXWindowMessage(mission.Name, mission.Description, ZX.ZXCustomEventSoundType.Informative, null));
 		}
-		string title = a.Name;
-		string description = StringTable.Lookup(-474371483) + a.Description.Trim();
+		string title = mission.Name;
+		string description = StringTable.Lookup(-474371483) + mission.Description.Trim();
 		// Swarm missions replace the title and description with a text built around the total
 		// number of infected.
-		if (a.MissionType == ZX.ZXMissionType.Swarm)
+		if (mission.MissionType == ZX.ZXMissionType.Swarm)
 		{
 			title = GameComponentBase.LookupText(StringTable.Lookup(-474379164));
 			string text = StringTable.Lookup(-474371483) + GameComponentBase.LookupText(StringTable.Lookup(-474415821));
-			int totalSwarmInfected = a.TotalSwarmInfected;
+			int totalSwarmInfected = mission.TotalSwarmInfected;
 			description = string.Format(text, totalSwarmInfected.ToString(StringTable.Lookup(-474441409)));
 		}
 		ZX.GUI.ZXWindow zXWindow = new ZX.GUI.ZXWindow(title, ZX.GUI.ZXWindow.TWindowType.MessageBox);
@@ -33,7 +33,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		dXObject_ProjectClip.TopRight = DXVision.DXExtensions_Point.Add(zXWindow.OContent.TopLeft, -DXVision.DXScene.Unit * 34f, 0f);
 		// A Z close to the int maximum keeps the level badge drawn above the other window content.
 		dXObject_ProjectClip.Z = 2147483547;
-		dXObject_ProjectClip.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, GameComponentBase.LookupText(StringTable.Lookup(-474415835)), GameComponentBase.LookupText(StringTable.Lookup(-474416419)) + StringTable.Lookup(-474441242) + GameComponentBase.LookupText(StringTable.Lookup(-474415835)) + string.Format(StringTable.Lookup(-474415391), (object)a.Level), a.LevelAsStringSymbols);
+		dXObject_ProjectClip.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, GameComponentBase.LookupText(StringTable.Lookup(-474415835)), GameComponentBase.LookupText(StringTable.Lookup(-474416419)) + StringTable.Lookup(-474441242) + GameComponentBase.LookupText(StringTable.Lookup(-474415835)) + string.Format(StringTable.Lookup(-474415391), (object)mission.Level), mission.LevelAsStringSymbols);
 		dXObject_ProjectClip.Brightness = 0.95f;
 		for (int i = 1; i <= 5; i++)
 		{
@@ -43,38 +43,38 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			dXObject[StringTable.Lookup(-474366570)].HueRotation = -120f;
 			// Stars above the mission level are dimmed and lose their second part. For example,
 			// level 3 dims stars 4 and 5.
-			if (i > a.Level)
+			if (i > mission.Level)
 			{
 				dXObject[StringTable.Lookup(-474366570)].Contrast = 0.3f;
 				dXObject[StringTable.Lookup(-474366570)].Saturation = 0.5f;
 				dXObject[StringTable.Lookup(-474367299)].Visible = false;
 			}
 		}
-		if (a.CurrentState.Completed)
+		if (mission.CurrentState.Completed)
 		{
 			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer43(), GameComponentBase.LookupText(StringTable.Lookup(-474421791)), 0f).ColorHue = System.Drawing.Color.YellowGreen;
-			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer40(), GameComponentBase.LookupText(StringTable.Lookup(-474415649)) + StringTable.Lookup(-474387228) + a.CurrentState.FinalScore, DXVision.DXScene.Unit * 5f);
+			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer40(), GameComponentBase.LookupText(StringTable.Lookup(-474415649)) + StringTable.Lookup(-474387228) + mission.CurrentState.FinalScore, DXVision.DXScene.Unit * 5f);
 			// Completed missions show a completion label and the final score before the rewards.
 			zXWindow.AddSpace(DXVision.DXScene.Unit * 20f);
 		}
 		DXVision.DXObject_ProjectClip dXObject_ProjectClip2 = ClipCatalog.ClipGroup10.GetClip18().GetDXObject(DXVision.DXScene.ScreenVirtualRatio, 0);
 		DXVision.DXTextObject dXTextObject = dXObject_ProjectClip2[StringTable.Lookup(-474416410)] as DXVision.DXTextObject;
 		DXVision.DXTextObject dXTextObject2 = dXObject_ProjectClip2[StringTable.Lookup(-474416491)] as DXVision.DXTextObject;
-		int num = a.EmpirePointsReward + a.BonusItemsPointsEmpire;
-		int num2 = a.ResearchPointsReward + a.BonusItemsPointsResearch;
+		int num = mission.EmpirePointsReward + mission.BonusItemsPointsEmpire;
+		int num2 = mission.ResearchPointsReward + mission.BonusItemsPointsResearch;
 		// The rewards row is added only when empire and research rewards together are above zero.
 		if (num + num2 > 0)
 		{
-			ZX.ZXHelp obj = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443549)), (a.EmpirePointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + a.EmpirePointsReward), null, null);
-			ZX.ZXHelp obj2 = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443613)), (a.ResearchPointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + a.ResearchPointsReward), null, null);
+			ZX.ZXHelp obj = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443549)), (mission.EmpirePointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + mission.EmpirePointsReward), null, null);
+			ZX.ZXHelp obj2 = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443613)), (mission.ResearchPointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + mission.ResearchPointsReward), null, null);
 			dXTextObject.Tag = obj;
 			dXTextObject2.Tag = obj2;
-			if (a.CurrentState.Completed)
+			if (mission.CurrentState.Completed)
 			{
 				// A completed mission shows the base reward plus the bonus points actually taken.
 				// Otherwise it shows everything that can still be earned.
-				int num3 = a.EmpirePointsReward + a.CurrentState.EmpirePointsTaken;
-				int num4 = a.ResearchPointsReward + a.CurrentState.ResearchPointsTaken;
+				int num3 = mission.EmpirePointsReward + mission.CurrentState.EmpirePointsTaken;
+				int num4 = mission.ResearchPointsReward + mission.CurrentState.ResearchPointsTaken;
 				dXTextObject.Text = num3.ToString();
 				dXTextObject2.Text = num4.ToString();
 			}
@@ -85,40 +85,40 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			}
 			// A marker on the number flags that part of the reward comes from bonus items. The
 			// tooltip text depends on whether those points were already earned.
-			if (a.BonusItemsPointsEmpire > 0)
+			if (mission.BonusItemsPointsEmpire > 0)
 			{
 				dXTextObject.Text += StringTable.Lookup(-474404968);
-				if (a.CurrentState.Completed)
+				if (mission.CurrentState.Completed)
 				{
-					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), (object)a.BonusItemsPointsEmpire);
+					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), (object)mission.BonusItemsPointsEmpire);
 				}
 				else
 				{
-					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), (object)a.BonusItemsPointsEmpire);
+					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), (object)mission.BonusItemsPointsEmpire);
 				}
 			}
-			if (a.BonusItemsPointsResearch > 0)
+			if (mission.BonusItemsPointsResearch > 0)
 			{
 				dXTextObject2.Text += StringTable.Lookup(-474404968);
-				if (a.CurrentState.Completed)
+				if (mission.CurrentState.Completed)
 				{
-					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), (object)a.BonusItemsPointsResearch);
+					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), (object)mission.BonusItemsPointsResearch);
 				}
 				else
 				{
-					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), (object)a.BonusItemsPointsResearch);
+					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), (object)mission.BonusItemsPointsResearch);
 				}
 			}
 			zXWindow.AddContent(dXObject_ProjectClip2, DXVision.DXScene.Unit * 0f);
 		}
-		if (a.MissionType == ZX.ZXMissionType.Swarm && a.DefaultLevelEvents.Count > 0)
+		if (mission.MissionType == ZX.ZXMissionType.Swarm && mission.DefaultLevelEvents.Count > 0)
 		{
 			zXWindow.AddSeparator(DXVision.DXScene.Unit * 0f);
-			int totalSwarmInfected = a.TotalSwarmInfected;
+			int totalSwarmInfected = mission.TotalSwarmInfected;
 			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer43(), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416621)), totalSwarmInfected.ToString(StringTable.Lookup(-474441409))), DXVision.DXScene.Unit * 10f).HueRotation = -20f;
 			zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
 			List<(ZX.Entities.Zombie, int)> list = new List<(ZX.Entities.Zombie, int)>();
-			List<ZX.GameSystems.ZXLevelEvent> levelEvents = a.DefaultLevelEventsForCurrentDifficutly;
+			List<ZX.GameSystems.ZXLevelEvent> levelEvents = mission.DefaultLevelEventsForCurrentDifficutly;
 			// Templates are ordered by power ascending, so the icons run from the weakest enemy to
 			// the strongest.
 			IEnumerator<ZX.Entities.Zombie> enumerator = GameMain.GetInstance().EntitiesOfTemplates.OfType<ZX.Entities.Zombie>().OrderBy(new Func<ZX.Entities.Zombie, int>(CachedDelegates.Shared.GetZombiePower)).GetEnumerator();
@@ -197,7 +197,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			}
 
 			// Only map conditions that carry modifiers are listed.
-			List<ZX.ZXMapCondition> list2 = a.MapConditions.Where(new Func<ZX.ZXMapCondition, bool>(CachedDelegates.Shared.HasMods)).ToList();
+			List<ZX.ZXMapCondition> list2 = mission.MapConditions.Where(new Func<ZX.ZXMapCondition, bool>(CachedDelegates.Shared.HasMods)).ToList();
 			if (list2.Count > 0)
 			{
 				DXVision.DXTextRenderer dXTextRenderer4 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
@@ -216,15 +216,15 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				}
 			}
 
-			AddGoalsSection(zXWindow, a, false);
+			AddGoalsSection(zXWindow, mission, false);
 
 			// Defeat conditions are dropped once the mission is completed.
-			if (!a.CurrentState.Completed)
+			if (!mission.CurrentState.Completed)
 			{
-				AddDefeatConditionsSection(zXWindow, a);
+				AddDefeatConditionsSection(zXWindow, mission);
 			}
 
-			int num9 = a.CurrentState.NTimesFailed;
+			int num9 = mission.CurrentState.NTimesFailed;
 			if (num9 > 0)
 			{
 				DXVision.DXTextRenderer dXTextRenderer5 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(1.2f);
@@ -246,64 +246,64 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 	}
 
 	/// <summary>
-	/// c marks the tactic goal as met. The in-game goals window passes true and the map window
-	/// passes false.
+	/// tacticGoalMet marks the tactic goal as met. The in-game goals window passes true and the map
+	/// window passes false.
 	/// </summary>
-	private static void AddGoalsSection(ZX.GUI.ZXWindow a, ZX.ZXMission b, bool c)
+	private static void AddGoalsSection(ZX.GUI.ZXWindow window, ZX.ZXMission mission, bool tacticGoalMet)
 	{
 		DXVision.DXTextRenderer dXTextRenderer = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
 		dXTextRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		dXTextRenderer.GlowSize = 0f;
-		a.AddSeparator(DXVision.DXScene.Unit * 10f);
-		DXVision.DXObject dXObject = (DXVision.DXObject)a.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416134)), DXVision.DXScene.Unit * 10f);
+		window.AddSeparator(DXVision.DXScene.Unit * 10f);
+		DXVision.DXObject dXObject = (DXVision.DXObject)window.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416134)), DXVision.DXScene.Unit * 10f);
 		dXObject.ColorHue = System.Drawing.Color.LightGreen;
 		dXObject.Opacity = 0.6f;
-		a.AddSpace(DXVision.DXScene.Unit * 5f);
+		window.AddSpace(DXVision.DXScene.Unit * 5f);
 		// Once the mission is completed and not being played, every goal below is shown as met,
 		// whatever its own flag says.
-		bool flag = b.CurrentState.Completed && !b.IsPlaying;
+		bool flag = mission.CurrentState.Completed && !mission.IsPlaying;
 		List<(string, object)> list = new List<(string, object)>();
-		if (b.GoalAllInfectedKilled)
+		if (mission.GoalAllInfectedKilled)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416238)), b.CompletedGoalAllInfectedKilled || flag));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416238)), mission.CompletedGoalAllInfectedKilled || flag));
 		}
-		if (b.GoalColonists > 0)
+		if (mission.GoalColonists > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474445093)) + StringTable.Lookup(-474414566) + b.GoalColonists, b.CompleteGoalColonists || flag));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474445093)) + StringTable.Lookup(-474414566) + mission.GoalColonists, mission.CompleteGoalColonists || flag));
 		}
-		if (b.GoalDaysAlive > 0)
+		if (mission.GoalDaysAlive > 0)
 		{
-			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416206)), b.GoalDaysAlive), b.CompletedGoalDaysAlive || flag));
+			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416206)), mission.GoalDaysAlive), mission.CompletedGoalDaysAlive || flag));
 		}
-		if (b.GoalGold > 0)
+		if (mission.GoalGold > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416223)) + StringTable.Lookup(-474414566) + b.GoalGold, b.CompletedGoalGold || flag));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416223)) + StringTable.Lookup(-474414566) + mission.GoalGold, mission.CompletedGoalGold || flag));
 		}
-		if (b.GoalWood > 0)
+		if (mission.GoalWood > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416294)) + StringTable.Lookup(-474414566) + b.GoalWood, b.CompletedGoalWood || flag));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416294)) + StringTable.Lookup(-474414566) + mission.GoalWood, mission.CompletedGoalWood || flag));
 		}
-		if (b.GoalStone > 0)
+		if (mission.GoalStone > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416305)) + StringTable.Lookup(-474414566) + b.GoalStone, b.CompletedGoalStone || flag));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416305)) + StringTable.Lookup(-474414566) + mission.GoalStone, mission.CompletedGoalStone || flag));
 		}
-		if (b.GoalIron > 0)
+		if (mission.GoalIron > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416287)) + StringTable.Lookup(-474414566) + b.GoalIron, b.CompletedGoalIron || flag));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416287)) + StringTable.Lookup(-474414566) + mission.GoalIron, mission.CompletedGoalIron || flag));
 		}
-		if (b.GoalOil > 0)
+		if (mission.GoalOil > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416358)) + StringTable.Lookup(-474414566) + b.GoalOil, b.CompletedGoalOil || flag));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416358)) + StringTable.Lookup(-474414566) + mission.GoalOil, mission.CompletedGoalOil || flag));
 		}
-		if (b.GoalResistAllSwarms)
+		if (mission.GoalResistAllSwarms)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416370)), b.CompletedGoalResistAllSwarms || flag));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416370)), mission.CompletedGoalResistAllSwarms || flag));
 		}
-		if (b.GoalDoomVillagesDestroyed)
+		if (mission.GoalDoomVillagesDestroyed)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416348)), b.CompletedGoalDoomVillagesDestroyed || flag));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416348)), mission.CompletedGoalDoomVillagesDestroyed || flag));
 		}
-		foreach (KeyValuePair<ZX.Entities.ZXEntity, int> goalEntity in b.GetTakenEntities())
+		foreach (KeyValuePair<ZX.Entities.ZXEntity, int> goalEntity in mission.GetTakenEntities())
 		{
 			if (goalEntity.Key is ZX.Entities.MissionArtifact)
 			{
@@ -316,30 +316,30 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			// A count of one omits the number and shows only the entity name.
 			if (goalEntity.Value == 1)
 			{
-				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416959)) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, b.IsGoalEntityMet(goalEntity.Key) || flag));
+				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416959)) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, mission.IsGoalEntityMet(goalEntity.Key) || flag));
 			}
 			else
 			{
-				list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416900)), goalEntity.Value) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, b.IsGoalEntityMet(goalEntity.Key) || flag));
+				list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416900)), goalEntity.Value) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, mission.IsGoalEntityMet(goalEntity.Key) || flag));
 			}
 		}
-		// A tactic goal counts as met when the caller passes c as true, or when the mission is
-		// completed and not being played.
-		if (b.MissionType == ZX.ZXMissionType.Tactic)
+		// A tactic goal counts as met when the caller passes tacticGoalMet as true, or when the
+		// mission is completed and not being played.
+		if (mission.MissionType == ZX.ZXMissionType.Tactic)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), c || (!b.IsPlaying && b.CurrentState.Completed)));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), tacticGoalMet || (!mission.IsPlaying && mission.CurrentState.Completed)));
 		}
-		if (b.BonusItemsPointsEmpire > 0)
+		if (mission.BonusItemsPointsEmpire > 0)
 		{
-			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417011)), b.BonusItemsPointsEmpire), b.FactorBonusEmpirePointsTaken));
+			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417011)), mission.BonusItemsPointsEmpire), mission.FactorBonusEmpirePointsTaken));
 		}
-		if (b.BonusItemsPointsResearch > 0)
+		if (mission.BonusItemsPointsResearch > 0)
 		{
-			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416987)), b.BonusItemsPointsResearch), (object)b.FactorBonusResearchPointsTaken));
+			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416987)), mission.BonusItemsPointsResearch), (object)mission.FactorBonusResearchPointsTaken));
 		}
 		// Structures and units get their own prefixes. Any other entity uses the plain
 		// count-and-name format.
-		foreach (KeyValuePair<ZX.Entities.ZXEntity, int> goalEntity2 in b.GoalEntities)
+		foreach (KeyValuePair<ZX.Entities.ZXEntity, int> goalEntity2 in mission.GoalEntities)
 		{
 			if (goalEntity2.Key is ZX.Entities.Structure)
 			{
@@ -385,38 +385,38 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			{
 				text2 = string.Empty;
 			}
-			(a.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.LightGreen;
+			(window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.LightGreen;
 		}
 	}
 
-	private static void AddDefeatConditionsSection(ZX.GUI.ZXWindow a, ZX.ZXMission b)
+	private static void AddDefeatConditionsSection(ZX.GUI.ZXWindow window, ZX.ZXMission mission)
 	{
 		DXVision.DXTextRenderer dXTextRenderer = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
 		dXTextRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		dXTextRenderer.GlowSize = 0f;
 		List<(string, bool)> list = new List<(string, bool)>();
 		// The day limit is listed only for normal missions with a positive MaxTime.
-		if (b.MaxTime > 0 && b.MissionType == ZX.ZXMissionType.Colony)
+		if (mission.MaxTime > 0 && mission.MissionType == ZX.ZXMissionType.Colony)
 		{
-			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417101)), b.MaxTime), b.FailedByMaxDaysLimit));
+			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417101)), mission.MaxTime), mission.FailedByMaxDaysLimit));
 		}
-		if (b.MissionType == ZX.ZXMissionType.Colony)
+		if (mission.MissionType == ZX.ZXMissionType.Colony)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417115)), b.FailedByCommandCenterInfected));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417115)), mission.FailedByCommandCenterInfected));
 		}
-		if (b.MissionType == ZX.ZXMissionType.Swarm)
+		if (mission.MissionType == ZX.ZXMissionType.Swarm)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416698)), b.FailedByOutpostInfected));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416698)), mission.FailedByOutpostInfected));
 		}
-		if (b.MissionType == ZX.ZXMissionType.Tactic)
+		if (mission.MissionType == ZX.ZXMissionType.Tactic)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), b.FailedByHeroDead));
+			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), mission.FailedByHeroDead));
 		}
 		// The header is added after the list is built. Completed missions never reach this method.
-		DXVision.DXObject dXObject = (DXVision.DXObject)a.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416647)), DXVision.DXScene.Unit * 10f);
+		DXVision.DXObject dXObject = (DXVision.DXObject)window.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416647)), DXVision.DXScene.Unit * 10f);
 		dXObject.ColorHue = System.Drawing.Color.Orange;
 		dXObject.Opacity = 0.6f;
-		a.AddSpace(DXVision.DXScene.Unit * 5f);
+		window.AddSpace(DXVision.DXScene.Unit * 5f);
 		foreach (var item in list)
 		{
 			string text = BulletMark;
@@ -433,7 +433,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			{
 				text2 = string.Empty;
 			}
-			(a.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.Orange;
+			(window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.Orange;
 		}
 	}
 
@@ -475,11 +475,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		zXWindow.Show(null, ZX.ZXWindowAnimationType.Blend);
 	}
 
-	private void OnMissionObjectClick(DXVision.DXObject a)
+	private void OnMissionObjectClick(DXVision.DXObject clicked)
 	{
 		MissionButtonHandlers handlers = new MissionButtonHandlers();
 		handlers.Owner = this;
-		handlers.Object = a;
+		handlers.Object = clicked;
 		if (!isMissionSelectionEnabled)
 		{
 			return;
@@ -535,10 +535,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 	/// Removes the research from the recently unlocked set, then does the same for all its
 	/// descendants recursively.
 	/// </summary>
-	private void RemoveRecentlyUnlockedResearch(string a)
+	private void RemoveRecentlyUnlockedResearch(string researchId)
 	{
-		ZX.ZXCampaignState.CurrentCampaignState().IDResearchsRecentUnlocked.Remove(a);
-		foreach (ZX.ZXResearch child in ZX.ZXResearch.ResearchById[a].Children)
+		ZX.ZXCampaignState.CurrentCampaignState().IDResearchsRecentUnlocked.Remove(researchId);
+		foreach (ZX.ZXResearch child in ZX.ZXResearch.ResearchById[researchId].Children)
 		{
 			RemoveRecentlyUnlockedResearch(child.ID);
 		}

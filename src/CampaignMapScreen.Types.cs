@@ -14,9 +14,9 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         /// Shows one news item on the card pair, animating a flip when a card was already showing.
         /// A locked item hides both cards and only records the selection.
         /// </summary>
-        internal void ShowNews(ZXNews a)
+        internal void ShowNews(ZXNews item)
         {
-            if (!a.Unlocked)
+            if (!item.Unlocked)
             {
                 Clip.Visible = false;
                 BackCard.Visible = false;
@@ -25,7 +25,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             }
             // Trimming first keeps the two leading blank lines from piling up when the same item
             // is shown again.
-            a.Text = "\n\n" + a.Text.Trim();
+            item.Text = "\n\n" + item.Text.Trim();
             SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Interface, Strings2.LogMessages.hro(), false);
             // Any flip still running is pushed forward by a full second, so the cards settle
             // before new animations and texts are set on them.
@@ -64,7 +64,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             }
             // Marks the item as watched in the campaign state. AddIfNotPresent keeps repeat views
             // from adding duplicates.
-            DXLinq.AddIfNotPresent(ZXCampaignState.CurrentCampaignState().NewsWatched, a.N);
+            DXLinq.AddIfNotPresent(ZXCampaignState.CurrentCampaignState().NewsWatched, item.N);
             Clip.Visible = true;
             BackCard.Visible = true;
             DXObject_ProjectClip outgoing = Clip;
@@ -112,14 +112,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                 Clip.Z = 0;
                 Flag = !Flag;
             }
-            incoming.ChangeObjectText("NewsSubject", a.Title);
-            incoming.ChangeObjectText("NewsText", a.Text);
-            incoming.ChangeObjectText("NewsDate", a.DateText);
-            incoming.ChangeObjectText("NewsNumber", a.NumberText);
+            incoming.ChangeObjectText("NewsSubject", item.Title);
+            incoming.ChangeObjectText("NewsText", item.Text);
+            incoming.ChangeObjectText("NewsDate", item.DateText);
+            incoming.ChangeObjectText("NewsNumber", item.NumberText);
             incoming.ChangeObjectText("NewsFrom", LookupText("@NewsFrom@"));
             incoming.ChangeObjectText("NewsTo", LookupText("@NewsTo@"));
             incoming.ChangeObjectText("NewsCC", LookupText("@NewsCC@"));
-            a.Image?.SetImageFor(incoming["NewsPicture"]);
+            item.Image?.SetImageFor(incoming["NewsPicture"]);
             DXTextObject dXTextObject = (DXTextObject)incoming["NewsText"];
             dXTextObject.TextRenderer = TextRenderer;
             dXTextObject.Area = Bounds2;
@@ -141,14 +141,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             Index = ListView.SelectedIndex;
         }
 
-        internal void OnNewsSelected(DXListView a)
+        internal void OnNewsSelected(DXListView listView)
         {
             // Passes the item at the selected row, so NewsItems must match the list's rows by
             // position.
             NewsCallback(NewsItems[ListView.SelectedIndex]);
         }
 
-        internal void OnCloseClicked(DXButton a)
+        internal void OnCloseClicked(DXButton button)
         {
             ParentWindow.Close(null);
         }
@@ -178,9 +178,9 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 
         private DXObject content;
 
-        public CampaignSection(SectionType a)
+        public CampaignSection(SectionType section)
         {
-            Section = a;
+            Section = section;
         }
 
         public SectionType Section
@@ -335,17 +335,17 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             }
         }
 
-        public OMission(ZXMission a, PointF b)
+        public OMission(ZXMission mission, PointF center)
         {
-            base.ID = a.ID;
-            Mission = a;
+            base.ID = mission.ID;
+            Mission = mission;
             base.Size = new SizeF(DXScene.ScreenVirtualUnit * 28f, DXScene.ScreenVirtualUnit * 28f);
-            base.Center = b;
-            if (a.MissionType == ZXMissionType.Colony || a.MissionType == ZXMissionType.Special)
+            base.Center = center;
+            if (mission.MissionType == ZXMissionType.Colony || mission.MissionType == ZXMissionType.Special)
             {
                 ImageCatalog.ImageCatalogPartA.GetGalleryImage8456179900383657724().SetImageFor(this);
             }
-            else if (a.MissionType == ZXMissionType.Tactic)
+            else if (mission.MissionType == ZXMissionType.Tactic)
             {
                 ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage36().SetImageFor(this);
             }
