@@ -82,25 +82,25 @@ internal static class BehaviourBenchmark {
             {
             }
 
-            internal DXVision.IARes ReturnSuccess(BehaviourBenchmark.MyData a)
+            internal DXVision.IARes ReturnSuccess(BehaviourBenchmark.MyData data)
             {
                 return DXVision.IARes.Succeeded;
             }
 
-            internal void DoNothing(BehaviourBenchmark.MyData a)
+            internal void DoNothing(BehaviourBenchmark.MyData data)
             {
             }
 
-            internal DXVision.IARes AlwaysSucceed(BehaviourBenchmark.MyData a)
+            internal DXVision.IARes AlwaysSucceed(BehaviourBenchmark.MyData data)
             {
                 return DXVision.IARes.Succeeded;
             }
 
-            internal void NoOpInit(BehaviourBenchmark.MyData a)
+            internal void NoOpInit(BehaviourBenchmark.MyData data)
             {
             }
 
-            internal void NoOpReset(BehaviourBenchmark.MyData a)
+            internal void NoOpReset(BehaviourBenchmark.MyData data)
             {
             }
         }
@@ -112,11 +112,11 @@ internal static class BehaviourBenchmark {
             {
             }
 
-            internal void ApplyMax(BehaviourBenchmark.MyData a)
+            internal void ApplyMax(BehaviourBenchmark.MyData data)
             {
                 // Applies the captured limit when the node initialises, before the count node
                 // compares against it.
-                a.IMax = this.MaxValue;
+                data.IMax = this.MaxValue;
             }
         }
     }

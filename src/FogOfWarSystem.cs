@@ -339,12 +339,12 @@ internal sealed class FogOfWarSystem : GameComponentBase
         return energyMap[p.X, p.Y];
     }
 
-    public bool CanReachCommandCenter(Point a)
+    public bool CanReachCommandCenter(Point from)
     {
         foreach (var cc in DXGame.Current.EntitiesOfType<CommandCenter>())
         {
             // A path on energized cells to any command centre is enough.
-            if (pathFinder.FindPath(a, cc.Cell, uint.MaxValue, false) != null)
+            if (pathFinder.FindPath(from, cc.Cell, uint.MaxValue, false) != null)
             {
                 return true;
             }
@@ -352,9 +352,9 @@ internal sealed class FogOfWarSystem : GameComponentBase
         return false;
     }
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public bool CanReach(Point a, Point b)
+    public bool CanReach(Point from, Point to)
     {
-        if (pathFinder.FindPath(a, b, uint.MaxValue, false) != null)
+        if (pathFinder.FindPath(from, to, uint.MaxValue, false) != null)
         {
             return true;
         }
