@@ -395,7 +395,7 @@ GameComponentBase
 			}
 			// Each wheel step scales by a factor of 1.2; any zero or negative delta zooms out.
 			// From scale 1.0, one step in gives 1.2 and one step out gives about 0.833.
-			if ((double)delta > 0.0)
+			if (delta > 0f)
 			{
 				this.Owner.DisplayScale = this.Owner.mapClip.ScalingXY * 1.2f;
 				return;

@@ -43,21 +43,21 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         action();
       return;
     }
-    this.DisplayScale = ((DXObject) this.mapClip).ScalingXY;
+    this.DisplayScale = this.mapClip.ScalingXY;
     // For an immediate zoom the scale is mapClip.Width / regionWidth. For example, a width of 2000
     // and a regionWidth of 500 give a scale of 4, which ClampMapToParent then cuts to 3 (6 in the
     // demo override).
     if (durationMs.HasValue && durationMs.Value == 0)
     {
-      float num1 = ((DXObject) this.mapClip).Width / regionWidth;
-      ((DXObject) this.mapClip).ScalingXY = num1;
+      float num1 = this.mapClip.Width / regionWidth;
+      this.mapClip.ScalingXY = num1;
       this.DisplayScale = num1;
       // This shifts the map so that center lands on the parent's center. The offset (parent
       // center minus center) is measured in unscaled map units, so it is multiplied by the new
       // scale.
-      PointF pointF = ((DXObject) this.mapClip).ObjectPointToObjectPoint(((DXObject) this.mapClip).Parent, ((DXObject) this.mapClip).Parent.Center);
-      PointF point = ((DXObject) this.mapClip).Center.Add(pointF.Minus(center).Multiply(num1));
-      ((DXObject) this.mapClip).Center = point;
+      PointF pointF = this.mapClip.ObjectPointToObjectPoint(this.mapClip.Parent, this.mapClip.Parent.Center);
+      PointF point = this.mapClip.Center.Add(pointF.Minus(center).Multiply(num1));
+      this.mapClip.Center = point;
       Action action1 = handlers.Callback;
       if (action1 != null)
         action1();
@@ -66,25 +66,25 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     {
       // The target scale is set only briefly so that the parent's center can be converted at that
       // scale. The old scale is then restored, so the animation starts from where the map is now.
-      float scalingXy = ((DXObject) this.mapClip).ScalingXY;
-      float num2 = ((DXObject) this.mapClip).Width / regionWidth;
-      ((DXObject) this.mapClip).ScalingXY = num2;
-      PointF objectPoint = ((DXObject) this.mapClip).ObjectPointToObjectPoint(((DXObject) this.mapClip).Parent, ((DXObject) this.mapClip).Parent.Center);
-      PointF pointF1 = ((DXObject) this.mapClip).Center.Add(objectPoint.Minus(center).Multiply(num2));
-      ((DXObject) this.mapClip).ScalingXY = scalingXy;
-      ((DXObject) this.mapClip).Animation = new DXAnimation();
+      float scalingXy = this.mapClip.ScalingXY;
+      float num2 = this.mapClip.Width / regionWidth;
+      this.mapClip.ScalingXY = num2;
+      PointF objectPoint = this.mapClip.ObjectPointToObjectPoint(this.mapClip.Parent, this.mapClip.Parent.Center);
+      PointF pointF1 = this.mapClip.Center.Add(objectPoint.Minus(center).Multiply(num2));
+      this.mapClip.ScalingXY = scalingXy;
+      this.mapClip.Animation = new DXAnimation();
       // The duration is the travel distance in scene units, limited to 600..2000 ms. A 100-unit
       // move still takes 600 ms, and a 5000-unit move takes 2000 ms.
       if (!durationMs.HasValue)
-        durationMs = new int?((int) DXMath.Limit(600f, pointF1.DistanceTo(((DXObject) this.mapClip).Center) / DXScene.Unit, 2000f));
-      DXTransition dxTransition = ((DXObject) this.mapClip).Animation.NewClip(false, false).NewTransition(durationMs.Value, 1f, true);
-      dxTransition.RangeCenter = new DXRange<PointF?>(new PointF?(((DXObject) this.mapClip).Center), new PointF?(pointF1));
+        durationMs = new int?((int) DXMath.Limit(600f, pointF1.DistanceTo(this.mapClip.Center) / DXScene.Unit, 2000f));
+      DXTransition dxTransition = this.mapClip.Animation.NewClip(false, false).NewTransition(durationMs.Value, 1f, true);
+      dxTransition.RangeCenter = new DXRange<PointF?>(new PointF?(this.mapClip.Center), new PointF?(pointF1));
       dxTransition.RangeScalingXY = new DXRange<float?>(new float?(scalingXy), new float?(num2));
-      DXAnimation animation1 = ((DXObject) this.mapClip).Animation;
+      DXAnimation animation1 = this.mapClip.Animation;
       // The handlers are added to the new animation's delegates rather than replacing them, so the
       // callback fires when the animation finishes.
       animation1.OnFinished = (DXAnimation.Delegate_OnAnimationFinished) System.Delegate.Combine(animation1.OnFinished, new DXAnimation.Delegate_OnAnimationFinished(handlers.OnAnimationEnd));
-      DXAnimation animation3 = ((DXObject) this.mapClip).Animation;
+      DXAnimation animation3 = this.mapClip.Animation;
       animation3.OnAdvance = (Action<DXObject, DXObjectState, double>) System.Delegate.Combine(animation3.OnAdvance, new Action<DXObject, DXObjectState, double>(handlers.OnStateChanged));
     }
     // On the animated path this clamps the map's current, pre-animation state, not the target of
@@ -100,21 +100,21 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
   private void ClampMapToParent()
   {
     this.DisplayScale = DXMath.Limit(1f, this.DisplayScale, GameMain.isDemoOverride ? 6f : 3f);
-    ((DXObject) this.mapClip).ScalingXY = DXMath.Limit(1f, ((DXObject) this.mapClip).ScalingXY, GameMain.isDemoOverride ? 6f : 3f);
-    PointF point1 = ((DXObject) this.mapClip).Parent.ObjectPointToObjectPoint((DXObject) this.mapClip, ((DXObject) this.mapClip).InnerTopLeft);
-    PointF point2 = ((DXObject) this.mapClip).Parent.ObjectPointToObjectPoint((DXObject) this.mapClip, ((DXObject) this.mapClip).InnerBottomRight);
-    float width = ((DXObject) this.mapClip).Parent.Width;
-    float height = ((DXObject) this.mapClip).Parent.Height;
-    if ((double) point1.X > 0.0)
-      ((DXObject) this.mapClip).X -= point1.X;
-    if ((double) point1.Y > 0.0)
-      ((DXObject) this.mapClip).Y -= point1.Y;
-    if ((double) point2.X < (double) width)
-      ((DXObject) this.mapClip).X += width - point2.X;
+    this.mapClip.ScalingXY = DXMath.Limit(1f, this.mapClip.ScalingXY, GameMain.isDemoOverride ? 6f : 3f);
+    PointF point1 = this.mapClip.Parent.ObjectPointToObjectPoint(this.mapClip, this.mapClip.InnerTopLeft);
+    PointF point2 = this.mapClip.Parent.ObjectPointToObjectPoint(this.mapClip, this.mapClip.InnerBottomRight);
+    float width = this.mapClip.Parent.Width;
+    float height = this.mapClip.Parent.Height;
+    if (point1.X > 0f)
+      this.mapClip.X -= point1.X;
+    if (point1.Y > 0f)
+      this.mapClip.Y -= point1.Y;
+    if (point2.X < width)
+      this.mapClip.X += width - point2.X;
     // The early return only skips the bottom shift, because it is the last step.
-    if ((double) point2.Y >= (double) height)
+    if (point2.Y >= height)
       return;
-    ((DXObject) this.mapClip).Y += height - point2.Y;
+    this.mapClip.Y += height - point2.Y;
   }
 
   /// <summary>
@@ -146,14 +146,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
           CampaignMapScreen.IdPrefixFilter filter = new CampaignMapScreen.IdPrefixFilter();
           // The unlocked mission's anchor is a world map object with the same ID, or else its
           // marker on the map. Links with neither are skipped.
-          DXObject dxObject = ((DXObject) dxObjectProjectClip).ObjectByID(unlocked.ID) ?? (DXObject) this.FindMission(unlocked);
+          DXObject dxObject = ((DXObject) dxObjectProjectClip).ObjectByID(unlocked.ID) ?? this.FindMission(unlocked);
           if (dxObject == null)
             continue;
           filter.FirstPrefix = $"ZXMission_{context.Mission.ID}_Connection_{unlocked.ID}_";
           filter.SecondPrefix = $"ZXMission_{context.Mission.ID}_LinkDreamPath_{unlocked.ID}";
           // Waypoints are sorted by their ID segment so the curve passes through them in the
           // authored order.
-          List<DXObject> list = ((IEnumerable<DXObject>) ((DXObject) dxObjectProjectClip).Children).Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefix)).OrderBy<DXObject, string>(new Func<DXObject, string>(CampaignMapScreen.CachedDelegates.Shared.GetIdSegment)).ToList<DXObject>();
+          List<DXObject> list = dxObjectProjectClip.Children.Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefix)).OrderBy<DXObject, string>(new Func<DXObject, string>(CampaignMapScreen.CachedDelegates.Shared.GetIdSegment)).ToList<DXObject>();
           if (list.Count != 0)
           {
             // If the first waypoint's ID starts with the source mission's ID, the path runs from
@@ -196,18 +196,18 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                 child.ImageStyle = DXObjectState.TImageStyle.Fit;
               }
             }
-            curve.Tag = (object) unlocked;
+            curve.Tag = unlocked;
             curve.ID = context.Mission.ID + "/" + unlocked.ID;
             // The large base keeps curves above other map content, and adding Y makes lower curves
             // draw over higher ones.
             curve.Z = 2147453647 + (int) curve.Y;
-            ((DXObject) this.mapClip).AddObject(curve);
+            this.mapClip.AddObject(curve);
             this.linkCurves.Add(curve);
             // The waypoint markers used for the curve are removed so they do not appear as
             // separate objects. Matching leftovers on the map clip are removed too.
             foreach (DXObject dxObject1 in list)
               dxObject1.RemoveFromParent();
-            foreach (DXObject dxObject1 in ((IEnumerable<DXObject>) ((DXObject) this.mapClip).Children).Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefixCheck)).OrderBy<DXObject, string>((Func<DXObject, string>) (a => a.ID)).ToList<DXObject>())
+            foreach (DXObject dxObject1 in this.mapClip.Children.Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefixCheck)).OrderBy<DXObject, string>((Func<DXObject, string>) (a => a.ID)).ToList<DXObject>())
               dxObject1.RemoveFromParent();
           }
         }
@@ -223,8 +223,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
   {
     CampaignMapScreen.ReplayClearHandler replayClearHandler = new CampaignMapScreen.ReplayClearHandler();
     replayClearHandler.Callback = onClosed;
-    string str1 = (string) null;
-    string str2 = (string) null;
+    string str1 = null;
+    string str2 = null;
     ZXMissionState currentState1 = ZXMission.Current().CurrentState;
     int nTimesPlayed = currentState1.NTimesPlayed;
     currentState1.NTimesPlayed = nTimesPlayed + 1;
@@ -269,7 +269,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       else
       {
         str1 = LookupText("ZXMission_VictorySpecial");
-        str2 = string.Format(LookupText("ZXMission_LoadingScreen_LoadNextMissionSpecial"), (object) ZXMission.Current().Name);
+        str2 = string.Format(LookupText("ZXMission_LoadingScreen_LoadNextMissionSpecial"), ZXMission.Current().Name);
       }
     }
     else
@@ -285,23 +285,23 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       CampaignMapScreen.AddDefeatConditionsSection(window, ZXMission.Current());
     if (victory)
     {
-      DXTextRenderer dxTextRenderer1 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+      DXTextRenderer dxTextRenderer1 = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
       dxTextRenderer1.TextAlign = ContentAlignment.MiddleLeft;
       dxTextRenderer1.GlowSize = 0.0f;
       window.AddSeparator(DXScene.Unit * 10f);
-      DXObject dxObject = (DXObject) window.AddText(dxTextRenderer1, LookupText("ZXMission_VictoryConditions"), DXScene.Unit * 10f);
+      DXObject dxObject = window.AddText(dxTextRenderer1, LookupText("ZXMission_VictoryConditions"), DXScene.Unit * 10f);
       dxObject.ColorHue = Color.LightGreen;
       dxObject.Opacity = 0.6f;
       window.AddSpace(DXScene.Unit * 5f);
-      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreBase") + StringTable.Lookup(-474414566) + (object) ZXMissionState.GetCurrentMissionState().ScoreBase, 0f)).ColorHue = Color.LightGreen;
+      window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreBase") + StringTable.Lookup(-474414566) + ZXMissionState.GetCurrentMissionState().ScoreBase, 0f).ColorHue = Color.LightGreen;
       // The failure penalty line appears only after at least one failure and shows the share of
       // score kept (1 − penalty factor).
       if (ZXMissionState.GetCurrentMissionState().NTimesFailed > 0)
-        ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.FailedMark + (object) ZXMissionState.GetCurrentMissionState().NTimesFailed + StringTable.Lookup(-474387228) + LookupText(StringTable.Lookup(-474416126)) + StringTable.Lookup(-474416116) + TextHelper.FormatPercent(1f - ZXMissionState.GetCurrentMissionState().PenalizationFactorPerFails) + StringTable.Lookup(-474403729), 0f)).ColorHue = Color.DarkOrange;
-      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreDifficulty") + StringTable.Lookup(-474414566) + TextHelper.ToDisplayName(ZXMissionState.GetCurrentMissionState().DifficultyType), 0f)).ColorHue = Color.LightGreen;
-      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreDifficultyFactor") + StringTable.Lookup(-474414566) + TextHelper.FormatPercent(ZXMissionState.GetCurrentMissionState().Difficulty.ScoreFactor), 0f)).ColorHue = Color.LightGreen;
+        window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.FailedMark + ZXMissionState.GetCurrentMissionState().NTimesFailed + StringTable.Lookup(-474387228) + LookupText(StringTable.Lookup(-474416126)) + StringTable.Lookup(-474416116) + TextHelper.FormatPercent(1f - ZXMissionState.GetCurrentMissionState().PenalizationFactorPerFails) + StringTable.Lookup(-474403729), 0f).ColorHue = Color.DarkOrange;
+      window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreDifficulty") + StringTable.Lookup(-474414566) + TextHelper.ToDisplayName(ZXMissionState.GetCurrentMissionState().DifficultyType), 0f).ColorHue = Color.LightGreen;
+      window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreDifficultyFactor") + StringTable.Lookup(-474414566) + TextHelper.FormatPercent(ZXMissionState.GetCurrentMissionState().Difficulty.ScoreFactor), 0f).ColorHue = Color.LightGreen;
       window.AddText(GameProjects.TextRenderers.GetTextRenderer43(), LookupText("ZXMission_ScorePoints"), DXScene.Unit * 5f);
-      ((DXObject) window.AddText(GameProjects.TextRenderers.GetTextRenderer45(), ZXMissionState.GetCurrentMissionState().FinalScore.ToString("N0"), DXScene.Unit * 10f)).ColorHue = Color.Gold;
+      window.AddText(GameProjects.TextRenderers.GetTextRenderer45(), ZXMissionState.GetCurrentMissionState().FinalScore.ToString("N0"), DXScene.Unit * 10f).ColorHue = Color.Gold;
     }
     window.AddCloseButton(new Action(replayClearHandler.ClearReplay), ZXWindow.TButtonPosition.Center);
     window.Show(null, ZXWindowAnimationType.Blend);
@@ -316,14 +316,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     CampaignMapScreen.LabelCloner labelCloner = new CampaignMapScreen.LabelCloner();
     ZXWindow window = new ZXWindow(LookupText("ZXMission_VictoryTitleCampaign"), ZXWindow.TWindowType.MessageBox);
     window.AddCloseButton(onClosed, ZXWindow.TButtonPosition.Center);
-    DXTextRenderer dxTextRenderer1 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer43().Clone();
+    DXTextRenderer dxTextRenderer1 = GameProjects.TextRenderers.GetTextRenderer43().Clone();
     dxTextRenderer1.GlowSize = 0.0f;
-    DXTextRenderer dxTextRenderer2 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer44().Clone();
+    DXTextRenderer dxTextRenderer2 = GameProjects.TextRenderers.GetTextRenderer44().Clone();
     dxTextRenderer2.Scale(0.75f);
     dxTextRenderer2.ColorText = Color.YellowGreen;
     dxTextRenderer2.TextDrawing = DXTextRenderer.TTypeOfTextDrawing.Normal;
     dxTextRenderer2.GlowOpacity = 0.05f;
-    labelCloner.Renderer = (DXTextRenderer) dxTextRenderer2.Clone();
+    labelCloner.Renderer = dxTextRenderer2.Clone();
     labelCloner.Renderer.TextAlign = ContentAlignment.MiddleRight;
     labelCloner.Renderer.ColorText = Color.White;
     dxTextRenderer1.TextAlign = ContentAlignment.MiddleLeft;
@@ -379,11 +379,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     int infectedDead = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), new Func<ZXMissionState, int>(CampaignMapScreen.CachedDelegates.Shared.GetTotalInfectedDead));
     setValue(window.AddText(dxTextRenderer1, LookupText(StringTable.Lookup(-474415851)), num1 * 0.8f), infectedDead.ToString("N0"));
     window.AddSeparator(num1);
-    DXTextRenderer dxTextRenderer8 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer43().Clone();
-    DXTextRenderer dxTextRenderer9 = (DXTextRenderer) GameProjects.TextRenderers.GetTextRenderer46().Clone();
+    DXTextRenderer dxTextRenderer8 = GameProjects.TextRenderers.GetTextRenderer43().Clone();
+    DXTextRenderer dxTextRenderer9 = GameProjects.TextRenderers.GetTextRenderer46().Clone();
     dxTextRenderer9.Scale(1.5f);
     window.AddText(dxTextRenderer8, LookupText("ZXMission_VictoryAmount"), num1 * 0.8f);
-    ((DXObject) window.AddText(dxTextRenderer9, ZXCampaignState.CurrentCampaignState().Score.ToString("N0"), height * 1.5f)).ColorHue = Color.YellowGreen;
+    window.AddText(dxTextRenderer9, ZXCampaignState.CurrentCampaignState().Score.ToString("N0"), height * 1.5f).ColorHue = Color.YellowGreen;
     window.Show(null, ZXWindowAnimationType.Blend);
   }
 }

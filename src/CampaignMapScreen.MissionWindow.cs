@@ -33,7 +33,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		dXObject_ProjectClip.TopRight = DXVision.DXExtensions_Point.Add(zXWindow.OContent.TopLeft, -DXVision.DXScene.Unit * 34f, 0f);
 		// A Z close to the int maximum keeps the level badge drawn above the other window content.
 		dXObject_ProjectClip.Z = 2147483547;
-		dXObject_ProjectClip.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, GameComponentBase.LookupText(StringTable.Lookup(-474415835)), GameComponentBase.LookupText(StringTable.Lookup(-474416419)) + StringTable.Lookup(-474441242) + GameComponentBase.LookupText(StringTable.Lookup(-474415835)) + string.Format(StringTable.Lookup(-474415391), (object)mission.Level), mission.LevelAsStringSymbols);
+		dXObject_ProjectClip.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, GameComponentBase.LookupText(StringTable.Lookup(-474415835)), GameComponentBase.LookupText(StringTable.Lookup(-474416419)) + StringTable.Lookup(-474441242) + GameComponentBase.LookupText(StringTable.Lookup(-474415835)) + string.Format(StringTable.Lookup(-474415391), mission.Level), mission.LevelAsStringSymbols);
 		dXObject_ProjectClip.Brightness = 0.95f;
 		for (int i = 1; i <= 5; i++)
 		{
@@ -90,11 +90,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				dXTextObject.Text += StringTable.Lookup(-474404968);
 				if (mission.CurrentState.Completed)
 				{
-					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), (object)mission.BonusItemsPointsEmpire);
+					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), mission.BonusItemsPointsEmpire);
 				}
 				else
 				{
-					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), (object)mission.BonusItemsPointsEmpire);
+					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), mission.BonusItemsPointsEmpire);
 				}
 			}
 			if (mission.BonusItemsPointsResearch > 0)
@@ -102,11 +102,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				dXTextObject2.Text += StringTable.Lookup(-474404968);
 				if (mission.CurrentState.Completed)
 				{
-					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), (object)mission.BonusItemsPointsResearch);
+					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), mission.BonusItemsPointsResearch);
 				}
 				else
 				{
-					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), (object)mission.BonusItemsPointsResearch);
+					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), mission.BonusItemsPointsResearch);
 				}
 			}
 			zXWindow.AddContent(dXObject_ProjectClip2, DXVision.DXScene.Unit * 0f);
@@ -151,12 +151,12 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			// units per icon and 5 - 2.1 = 2.9 units of spacing.
 			if (list.Count > 7)
 			{
-				num6 -= (float)(list.Count - 7) * DXVision.DXScene.Unit * 8f;
-				num5 -= (float)(list.Count - 7) * DXVision.DXScene.Unit * 0.7f;
+				num6 -= (list.Count - 7) * DXVision.DXScene.Unit * 8f;
+				num5 -= (list.Count - 7) * DXVision.DXScene.Unit * 0.7f;
 			}
 			DXVision.GUI.DXGridLayout dXGridLayout = DXVision.GUI.DXGridLayout.NewHorizontalFlowLayout(num6, 0, true);
 			dXGridLayout.DefaultCellSpacing = new System.Drawing.SizeF(num5, 0f);
-			DXVision.DXTextRenderer dXTextRenderer = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone();
+			DXVision.DXTextRenderer dXTextRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone();
 			dXTextRenderer.Scale(0.9f);
 			foreach (var (zombie, num7) in list)
 			{
@@ -183,7 +183,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		}
 		zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
 		{
-			DXVision.DXTextRenderer dXTextRenderer3 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer23().Clone();
+			DXVision.DXTextRenderer dXTextRenderer3 = GameProjects.TextRenderers.GetTextRenderer23().Clone();
 			dXTextRenderer3.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 
 			DXVision.DXTextObject v = zXWindow.AddText(dXTextRenderer3, description, DXVision.DXScene.Unit * 20f);
@@ -200,17 +200,17 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			List<ZX.ZXMapCondition> list2 = mission.MapConditions.Where(new Func<ZX.ZXMapCondition, bool>(CachedDelegates.Shared.HasMods)).ToList();
 			if (list2.Count > 0)
 			{
-				DXVision.DXTextRenderer dXTextRenderer4 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+				DXVision.DXTextRenderer dXTextRenderer4 = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
 				dXTextRenderer4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 				dXTextRenderer4.GlowSize = 0f;
 				zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
-				DXVision.DXObject conditionsHeader = (DXVision.DXObject)zXWindow.AddText(dXTextRenderer4, GameComponentBase.LookupText(StringTable.Lookup(-474416592)), DXVision.DXScene.Unit * 10f);
+				DXVision.DXObject conditionsHeader = zXWindow.AddText(dXTextRenderer4, GameComponentBase.LookupText(StringTable.Lookup(-474416592)), DXVision.DXScene.Unit * 10f);
 				conditionsHeader.ColorHue = System.Drawing.Color.Beige;
 				conditionsHeader.Opacity = 1f;
 				zXWindow.AddSpace(DXVision.DXScene.Unit * 5f);
 				foreach (ZX.ZXMapCondition mapCondition in list2)
 				{
-					DXVision.DXObject conditionLine = (DXVision.DXObject)zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer23(), BulletMark + mapCondition.Name + StringTable.Lookup(-474416599), 0f);
+					DXVision.DXObject conditionLine = zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer23(), BulletMark + mapCondition.Name + StringTable.Lookup(-474416599), 0f);
 					conditionLine.ColorHue = System.Drawing.Color.Beige;
 					conditionLine.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, mapCondition.Name, DXVision.DXLinq.ToFullString(mapCondition.Mods, (ZX.ZXParameterModificator la) => StringTable.Lookup(-474368846) + la.Description.Replace(StringTable.Lookup(-474368637), StringTable.Lookup(-474421494)), StringTable.Lookup(-474387215), string.Empty, string.Empty));
 				}
@@ -227,7 +227,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			int num9 = mission.CurrentState.NTimesFailed;
 			if (num9 > 0)
 			{
-				DXVision.DXTextRenderer dXTextRenderer5 = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(1.2f);
+				DXVision.DXTextRenderer dXTextRenderer5 = GameProjects.TextRenderers.GetTextRenderer44().Clone(1.2f);
 				dXTextRenderer5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 				DXVision.DXTextObject dXTextObject4 = dXTextRenderer5.CreateObject(StringTable.Lookup(-474421900) + num9, DXVision.DXScene.Unit * 10f);
 				dXTextObject4.Width = DXVision.DXScene.Unit * 50f;
@@ -251,11 +251,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 	/// </summary>
 	private static void AddGoalsSection(ZX.GUI.ZXWindow window, ZX.ZXMission mission, bool tacticGoalMet)
 	{
-		DXVision.DXTextRenderer dXTextRenderer = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+		DXVision.DXTextRenderer dXTextRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
 		dXTextRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		dXTextRenderer.GlowSize = 0f;
 		window.AddSeparator(DXVision.DXScene.Unit * 10f);
-		DXVision.DXObject dXObject = (DXVision.DXObject)window.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416134)), DXVision.DXScene.Unit * 10f);
+		DXVision.DXObject dXObject = window.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416134)), DXVision.DXScene.Unit * 10f);
 		dXObject.ColorHue = System.Drawing.Color.LightGreen;
 		dXObject.Opacity = 0.6f;
 		window.AddSpace(DXVision.DXScene.Unit * 5f);
@@ -335,7 +335,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		}
 		if (mission.BonusItemsPointsResearch > 0)
 		{
-			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416987)), mission.BonusItemsPointsResearch), (object)mission.FactorBonusResearchPointsTaken));
+			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416987)), mission.BonusItemsPointsResearch), mission.FactorBonusResearchPointsTaken));
 		}
 		// Structures and units get their own prefixes. Any other entity uses the plain
 		// count-and-name format.
@@ -343,15 +343,15 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		{
 			if (goalEntity2.Key is ZX.Entities.Structure)
 			{
-				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417088)) + string.Format(StringTable.Lookup(-474417026), (object)goalEntity2.Value, (object)goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
+				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417088)) + string.Format(StringTable.Lookup(-474417026), goalEntity2.Value, goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
 			}
 			else if (goalEntity2.Key is ZX.Entities.Unit)
 			{
-				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417044)) + string.Format(StringTable.Lookup(-474417026), (object)goalEntity2.Value, (object)goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
+				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417044)) + string.Format(StringTable.Lookup(-474417026), goalEntity2.Value, goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
 			}
 			else
 			{
-				list.Add((string.Format(StringTable.Lookup(-474417152), (object)goalEntity2.Value, (object)goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
+				list.Add((string.Format(StringTable.Lookup(-474417152), goalEntity2.Value, goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
 			}
 		}
 		foreach (var item in list)
@@ -385,13 +385,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			{
 				text2 = string.Empty;
 			}
-			(window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.LightGreen;
+			window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f).ColorHue = System.Drawing.Color.LightGreen;
 		}
 	}
 
 	private static void AddDefeatConditionsSection(ZX.GUI.ZXWindow window, ZX.ZXMission mission)
 	{
-		DXVision.DXTextRenderer dXTextRenderer = (DXVision.DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+		DXVision.DXTextRenderer dXTextRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
 		dXTextRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		dXTextRenderer.GlowSize = 0f;
 		List<(string, bool)> list = new List<(string, bool)>();
@@ -413,7 +413,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), mission.FailedByHeroDead));
 		}
 		// The header is added after the list is built. Completed missions never reach this method.
-		DXVision.DXObject dXObject = (DXVision.DXObject)window.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416647)), DXVision.DXScene.Unit * 10f);
+		DXVision.DXObject dXObject = window.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416647)), DXVision.DXScene.Unit * 10f);
 		dXObject.ColorHue = System.Drawing.Color.Orange;
 		dXObject.Opacity = 0.6f;
 		window.AddSpace(DXVision.DXScene.Unit * 5f);
@@ -433,7 +433,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			{
 				text2 = string.Empty;
 			}
-			(window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f) as DXVision.DXObject).ColorHue = System.Drawing.Color.Orange;
+			window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f).ColorHue = System.Drawing.Color.Orange;
 		}
 	}
 

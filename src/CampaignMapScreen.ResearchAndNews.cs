@@ -360,7 +360,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         lv.OSelector.BlendMode = DXObject.TBlendMode.Screen;
 
         DXShaderEffect_Border.NewFrame(UiResources.BaseTintColor, UiResources.ScaleUnit(1));
-        var tr = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer43().Clone();
+        var tr = GameProjects.TextRenderers.GetTextRenderer43().Clone();
         tr.Scale(0.75f);
         tr.Padding = new RectangleF(20, 0, 20, 0).Scale(DXScene.Unit);
         tr.ColorBackground = UiResources.ShadowColor;
@@ -413,7 +413,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         // lastShownIndex holds the last index shown, so the preview is rebuilt only when the
         // selection actually changes.
         int lastShownIndex = -1;
-        var otr = (DXTextRenderer)((DXTextObject)zoomw[StringTable.Lookup(-474373475)]).TextRenderer.Clone();
+        var otr = ((DXTextObject)zoomw[StringTable.Lookup(-474373475)]).TextRenderer.Clone();
         var originalTextArea = zoomw[StringTable.Lookup(-474373475)].Area;
         Action<ZXNews> showNews = (n) =>
         {
@@ -427,26 +427,26 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                     // used when there is none.
                     var colorTextTitle = (ev1.TextTitle.ColorsHue.FirstOrDefault(a => (a.Item1).X == 0 && (a.Item1).Y == 0).Item2 ?? Color.FromArgb(255, 255, 255));
 
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).Text = ev1.TextTitle.Text.Text;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).ColorDefault = colorTextTitle;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).ColorBackground = Color.Transparent;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).ColorAreaBorder = Color.Transparent;
-                    zoomw[StringTable.Lookup(-474422853)] = (DXTextObject)((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).CreateObject().Clone();
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.Text = ev1.TextTitle.Text.Text;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.ColorDefault = colorTextTitle;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.ColorBackground = Color.Transparent;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.ColorAreaBorder = Color.Transparent;
+                    zoomw[StringTable.Lookup(-474422853)] = (DXTextObject)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.CreateObject().Clone();
                     zoomw[StringTable.Lookup(-474422853)].ColorHue = colorTextTitle;
                     zoomw[StringTable.Lookup(-474422853)].Blur = new DXBlurEffect(1.5f);
                 }
 
                 if (ev1.TextDescription != null)
                 {
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).Text = ev1.TextDescription.Text.Text;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).TextAlign = ev1.TextDescription.TextAlign;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).ColorDefault = (ev1.TextDescription.ColorsHue.FirstOrDefault(a => (a.Item1).X == 0 && (a.Item1).Y == 0).Item2 ?? Color.FromArgb(255, 255, 197));
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).ColorBackground = Color.Transparent;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).ColorAreaBorder = Color.Transparent;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.Text = ev1.TextDescription.Text.Text;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.TextAlign = ev1.TextDescription.TextAlign;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.ColorDefault = (ev1.TextDescription.ColorsHue.FirstOrDefault(a => (a.Item1).X == 0 && (a.Item1).Y == 0).Item2 ?? Color.FromArgb(255, 255, 197));
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.ColorBackground = Color.Transparent;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.ColorAreaBorder = Color.Transparent;
                     // The new description starts invisible and inset from the preview area: 20
                     // units in from the left, 30 units down, and 40 units smaller in each
                     // dimension.
-                    zoomw[StringTable.Lookup(-474373475)] = ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).CreateObject();
+                    zoomw[StringTable.Lookup(-474373475)] = ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.CreateObject();
                     zoomw[StringTable.Lookup(-474373475)].Area = zoomra;
                     zoomw[StringTable.Lookup(-474373475)].X += DXScene.Unit * 20;
                     zoomw[StringTable.Lookup(-474373475)].Y += DXScene.Unit * 30;
@@ -454,17 +454,17 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                     zoomw[StringTable.Lookup(-474373475)].Height -= DXScene.Unit * 40;
                     zoomw[StringTable.Lookup(-474373475)].Opacity = 0;
                     zoomw[StringTable.Lookup(-474373475)].ColorHue = Color.LightBlue;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).Text = ev1.TextDescription.Text.Text;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).TextAlign = ev1.TextDescription.TextAlign;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).ColorDefault = (ev1.TextDescription.ColorsHue.FirstOrDefault(a => (a.Item1).X == 0 && (a.Item1).Y == 0).Item2 ?? Color.FromArgb(255, 255, 197));
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).ColorBackground = Color.Transparent;
-                    ((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).ColorAreaBorder = Color.Transparent;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.Text = ev1.TextDescription.Text.Text;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.TextAlign = ev1.TextDescription.TextAlign;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.ColorDefault = (ev1.TextDescription.ColorsHue.FirstOrDefault(a => (a.Item1).X == 0 && (a.Item1).Y == 0).Item2 ?? Color.FromArgb(255, 255, 197));
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.ColorBackground = Color.Transparent;
+                    ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.ColorAreaBorder = Color.Transparent;
                     // The callback gets a progress value a. The blur goes from 1 down to 0 as a
                     // rises, so the text comes into focus. The area is also reset to the layout
                     // read before the first change.
                     DXAnimation.CreateEffectSimple(400, 1, (a) =>
                     {
-                        ((DXTextObject)zoomw[StringTable.Lookup(-474373475)]).TextRenderer = (DXTextRenderer)(((DXTextRenderer)((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer).Clone());
+                        ((DXTextObject)zoomw[StringTable.Lookup(-474373475)]).TextRenderer = ((DXTextObject)zoomp[StringTable.Lookup(-474416335)]).TextRenderer.Clone();
                         zoomw[StringTable.Lookup(-474373475)].Area = originalTextArea;
                         zoomw[StringTable.Lookup(-474373475)].Blur = new DXBlurEffect((1 - a) * 1);
                     });

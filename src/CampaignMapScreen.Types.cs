@@ -133,8 +133,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                     break;
                 }
                 dXTextObject.Area = dXTextObject.Area.Enlarge(DXScene.Unit * 5f, 0f);
-                dXTextObject.TextRenderer = (DXTextRenderer)TextRenderer.Clone();
-                dXTextObject.TextRenderer.Scale(1f - (float)i * 0.05f);
+                dXTextObject.TextRenderer = TextRenderer.Clone();
+                dXTextObject.TextRenderer.Scale(1f - i * 0.05f);
             }
             // Saved after the text is set, so the next call knows which item the outgoing card
             // holds.

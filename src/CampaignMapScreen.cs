@@ -102,7 +102,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422395), DXKeys.None, null).Activated += new Action<DXButton>(handlers.OnNewsClick);
         ZXButtonScreen zXButtonScreen = ZXButtonLink.CreateLink(this.screenClip, StringTable.Lookup(-474422342), GameComponentBase.LookupText(StringTable.Lookup(-474422364)), DXKeys.None, new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422364)), GameComponentBase.LookupText(StringTable.Lookup(-474422435)), null, null, null, null));
         (zXButtonScreen.Tag as ZXHelp).Place = place;
-        ((DXButton) zXButtonScreen).Activated += new Action<DXButton>(handlers.OnStatsClick);
+        zXButtonScreen.Activated += new Action<DXButton>(handlers.OnStatsClick);
         zXButtonScreen.ColorHue = Color.YellowGreen;
 
         handlers.DifficultyButton = ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422411), DXKeys.X, null);
@@ -129,7 +129,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         this.contentRoot.Area = this.viewportArea;
         // The content strip holds every section side by side. With 3 sections and a 400-wide
         // viewport, the strip is 1200 wide and the viewport shows one third at a time.
-        this.contentRoot.Width = (float) this.sections.Count * this.contentRoot.Width;
+        this.contentRoot.Width = this.sections.Count * this.contentRoot.Width;
         this.sectionViewport.AddObject(this.contentRoot);
         this.sectionViewport.ShaderEffect = DXShaderEffect_Border.NewFrame(Color.DarkOliveGreen, (int) DXScene.ScreenVirtualUnit);
         this.sectionViewport.Image = Color.Transparent;
@@ -476,8 +476,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                     cell.Clip.ChangeObjectText(StringTable.Lookup(-474444398), TextHelper.ToRoman(cell.Perk.Level));
                     // Cells are laid out on a grid of clip size. Column 3 with a 40-wide clip is
                     // placed at X 120.
-                    cell.Clip.X = cell.Clip.Width * (float) cell.Matcher.ColumnContext.Column;
-                    cell.Clip.Y = cell.Clip.Height * (float) cell.Matcher.Row;
+                    cell.Clip.X = cell.Clip.Width * cell.Matcher.ColumnContext.Column;
+                    cell.Clip.Y = cell.Clip.Height * cell.Matcher.Row;
                     // Perk cells keep their own colour attributes, so hover and selection effects
                     // do not inherit the container's styling.
                     cell.Clip.InheritImageAttributes = false;

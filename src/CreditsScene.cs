@@ -141,12 +141,12 @@ internal sealed class CreditsScene : GameComponentBase
 		
 		AddCentered(logo, 0.0f, spacing * 0.2f) ;
 
-		headerRenderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer06().Clone();
-		titleRenderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer06().Clone();
+		headerRenderer = GameProjects.TextRenderers.GetTextRenderer06().Clone();
+		titleRenderer = GameProjects.TextRenderers.GetTextRenderer06().Clone();
 		bodyRenderer = GameProjects.TextRenderers.GetTextRenderer05();
-		largeNameRenderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer05().Clone();
-		mediumNameRenderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer05().Clone();
-		smallNameRenderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer05().Clone();
+		largeNameRenderer = GameProjects.TextRenderers.GetTextRenderer05().Clone();
+		mediumNameRenderer = GameProjects.TextRenderers.GetTextRenderer05().Clone();
+		smallNameRenderer = GameProjects.TextRenderers.GetTextRenderer05().Clone();
 
 		bodyRenderer.Scale(0.9f);
 		largeNameRenderer.Scale(0.8f);
@@ -219,13 +219,13 @@ internal sealed class CreditsScene : GameComponentBase
 
 		AddCentered(titleRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474381499)), spacing * 2.0f, DXScene.Unit * 30.0f);
 		KeyValuePair<string, DXTable>
-			namesTable = (ZipSerializer.ReadCrypted(StringTable.Lookup(-474381447), (string)null) as DXTableManager).Tables.First();
+			namesTable = (ZipSerializer.ReadCrypted(StringTable.Lookup(-474381447), null) as DXTableManager).Tables.First();
 		// Names are read from column 2, duplicates are removed and the list is sorted before
 		// layout.
 		AddColumns(namesTable.Value.Rows.Select(nameRow => nameRow.Value[2]).Distinct().OrderBy(name => name), mediumNameRenderer, smallNameRenderer, 3);
 
 		AddCentered(titleRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474381551)), spacing * 2.0f, DXScene.Unit * 30.0f);
-		namesTable = (ZipSerializer.ReadCrypted(StringTable.Lookup(-474381558), (string)null) as DXTableManager).Tables.First();
+		namesTable = (ZipSerializer.ReadCrypted(StringTable.Lookup(-474381558), null) as DXTableManager).Tables.First();
 		AddColumns(namesTable.Value.Rows.Select(nameRow => nameRow.Value[2]).Distinct().OrderBy(name => name), smallNameRenderer, smallNameRenderer, 5);
 
 		AddCentered(bodyRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474381533)), DXScene.Unit * 400.0f, 0.0f);
@@ -255,7 +255,7 @@ internal sealed class CreditsScene : GameComponentBase
 		topMask.InheritImageAttributes = false;
 		content.AddObject(topMask);
 		
-		bottomMask = (DXObject)topMask.Clone();
+		bottomMask = topMask.Clone();
 		content.AddObject(bottomMask);
 		bottomMask.Top = content.PixelArea.Top + DXScene.Unit * 620.0f;
 		bottomMask.Z = 100000;
