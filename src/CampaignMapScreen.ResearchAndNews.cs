@@ -567,7 +567,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         public static DXScript.Delegate_Script ScriptHandlerC;
         public static Action<DXAnimation> AnimationStartedSoundHandler;
         public static DXScript.Delegate_Script ScriptCueSoundHandler;
-        public static Func<ZXMission, bool> StandardMissionFilter;
+        public static Func<ZXMission, bool> AvailableColonyMissionFilter;
         public static Func<ZXMission, bool> MissionVisibleFilter;
         public static Func<OMission, bool> MissionEntryFilter;
         public static Func<DXObject, PointF> ObjectPositionSelector;
@@ -717,11 +717,9 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Interface, SoundManager.GetSoundFiles(ZXSoundCategory.Interface, StringTable.Lookup(-474421705)));
         }
 
-        internal bool IsStandardMission(ZXMission mission)
+        internal bool IsAvailableColonyMission(ZXMission mission)
         {
-            // Only missions with MissionType 0 that are also available in the current campaign
-            // state count as standard.
-            return mission.MissionType == 0 && ZXCampaignState.CurrentCampaignState().IsMissionAvailable(mission);
+            return mission.MissionType == ZXMissionType.Colony && ZXCampaignState.CurrentCampaignState().IsMissionAvailable(mission);
         }
 
         internal void ShowMissionsTutorial()

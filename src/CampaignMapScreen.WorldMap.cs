@@ -136,7 +136,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                     missionObject.Size = mapObject.Size;
                     missionObject.Z = 2147463647 + (int)missionObject.Y;
                 }
-                if (mission.MissionType == 0 || mission.MissionType == ZX.ZXMissionType.Tactic) {
+                if (mission.MissionType == ZX.ZXMissionType.Colony || mission.MissionType == ZX.ZXMissionType.Tactic) {
                     label = new DXVision.DXTextObject();
                     label.ID = mission.ID + StringTable.Lookup(-474415124);
                     label.TextRenderer = GameProjects.TextRenderers.GetTextRenderer51();
@@ -473,14 +473,14 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                 }
             }
         }
-        // The fallback for the camera target is first the mission matched by IsStandardMission,
-        // then the first completed mission of type 0.
+        // The fallback for the camera target is first the first available colony mission, then
+        // the first completed colony mission.
         if (ZX.ZXCampaignState.CurrentCampaignState().GetLastMissionPlayed() == null) {
-            ZX.ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(System.Linq.Enumerable.FirstOrDefault<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, CachedDelegates.StandardMissionFilter ?? (CachedDelegates.StandardMissionFilter = new System.Func<ZX.ZXMission, bool>(CachedDelegates.Shared.IsStandardMission))));
+            ZX.ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(System.Linq.Enumerable.FirstOrDefault<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, CachedDelegates.AvailableColonyMissionFilter ?? (CachedDelegates.AvailableColonyMissionFilter = new System.Func<ZX.ZXMission, bool>(CachedDelegates.Shared.IsAvailableColonyMission))));
         }
         if (ZX.ZXCampaignState.CurrentCampaignState().GetLastMissionPlayed() == null) {
             ZX.ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(System.Linq.Enumerable.FirstOrDefault<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, new System.Func<ZX.ZXMission, bool>((ZX.ZXMission a) => {
-                return a.MissionType == 0 && a.CurrentState.Completed;
+                return a.MissionType == ZX.ZXMissionType.Colony && a.CurrentState.Completed;
             } )));
         }
         if (!GameMain.isDemoOverride) {
