@@ -473,8 +473,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase {
                 }
             }
         }
-        // The fallback for the camera target is first the first available colony mission, then
-        // the first completed colony mission.
+        // The camera's fallback target is the first available colony mission, then the first
+        // completed colony mission.
         if (ZX.ZXCampaignState.CurrentCampaignState().GetLastMissionPlayed() == null) {
             ZX.ZXCampaignState.CurrentCampaignState().SetLastMissionPlayed(System.Linq.Enumerable.FirstOrDefault<ZX.ZXMission>(ZX.ZXCampaign.GetCurrent().Missions, CachedDelegates.AvailableColonyMissionFilter ?? (CachedDelegates.AvailableColonyMissionFilter = new System.Func<ZX.ZXMission, bool>(CachedDelegates.Shared.IsAvailableColonyMission))));
         }
