@@ -307,7 +307,7 @@ internal sealed class MainMenuSystem : GameComponentBase
             GridButtons.DefaultRowHeight = GridButtons.DefaultRowHeight * 1.6f;
             // One cloned renderer, scaled by 1.2, is shared by every non-null button in every
             // category. Cloning leaves the renderer of the source button unchanged.
-            var textRenderer = (DXTextRenderer)ButtonCustomLevel.TextRenderer.Clone();
+            var textRenderer = ButtonCustomLevel.TextRenderer.Clone();
             textRenderer.Scale(1.2f);
 
             // Relies on MenuList holding a list for every enum value. A new TMenuCategory value
@@ -696,7 +696,7 @@ internal sealed class MainMenuSystem : GameComponentBase
         // tagged title per file, then selects the first file.
         Action fillRows = () =>
         {
-            DXTextRenderer renderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer24().Clone();
+            DXTextRenderer renderer = GameProjects.TextRenderers.GetTextRenderer24().Clone();
             renderer.Padding = new RectangleF(10f, 10f, 5f, 5f).Scale(DXScene.Unit, false);
             foreach (ZXFileInfo file in files)
             {
@@ -1271,10 +1271,10 @@ internal sealed class MainMenuSystem : GameComponentBase
         Grid.OIluminator.BlendMode = DXObject.TBlendMode.Additive;
         Grid.OSelector.BlendMode = DXObject.TBlendMode.Additive;
 
-        DXTextRenderer nameRenderer = GameProjects.TextRenderers.GetTextRenderer43().Clone() as DXTextRenderer;
+        DXTextRenderer nameRenderer = GameProjects.TextRenderers.GetTextRenderer43().Clone();
         nameRenderer.Scale(0.9f);
         nameRenderer.Padding = new RectangleF(0f, 0f, DXScene.Unit * 20f, 0f);
-        DXTextRenderer deleteRenderer = GameProjects.TextRenderers.GetTextRenderer29().Clone() as DXTextRenderer;
+        DXTextRenderer deleteRenderer = GameProjects.TextRenderers.GetTextRenderer29().Clone();
         deleteRenderer.Scale(0.9f);
         Action<DXObject> onDeleteEnter = hovered =>
         {

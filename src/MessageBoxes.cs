@@ -189,7 +189,7 @@ static class MessageBoxes
         listView.OIluminator.BlendMode = DXVision.DXObject.TBlendMode.NormalColorAdd;
         listView.OSelector.BlendMode = DXVision.DXObject.TBlendMode.NormalColorAdd;
         DXShaderEffect_Border.NewFrame(UiResources.BaseTintColor, UiResources.ScaleUnit(1));
-        DXTextRenderer renderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer26().Clone();
+        DXTextRenderer renderer = GameProjects.TextRenderers.GetTextRenderer26().Clone();
         renderer.Scale(1f);
         renderer.Padding = new RectangleF(20f, 0.0f, 20f, 0.0f).Scale(DXScene.Unit);
         renderer.ColorBackground = new System.Drawing.Color?(UiResources.ShadowColor);
@@ -233,7 +233,7 @@ static class MessageBoxes
         ZX.GUI.ZXWindow window = new ZX.GUI.ZXWindow(ZXCompiler.EvaluateEmbeddedExpressions(title), ZX.GUI.ZXWindow.TWindowType.MessageBox);
         float contentOffset = 0.0f;
         if (windowMessage.WindowType == ZX.Editor.ZXWindowMessage.TypeOfWindow.SpecialMapSign) {
-            DXTextRenderer renderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer45().Clone(1.1f);
+            DXTextRenderer renderer = GameProjects.TextRenderers.GetTextRenderer45().Clone(1.1f);
             renderer.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             window.AddText(renderer, ZXCompiler.EvaluateEmbeddedExpressions(windowMessage.Title), 0.0f);
         }
@@ -309,7 +309,7 @@ static class MessageBoxes
             if (!string.IsNullOrEmpty(windowMessage.Text)) {
                 window.AddSpace(DXScene.Unit * 10f);
                 string text = windowMessage.Text;
-                DXTextRenderer renderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer46().Clone(1f);
+                DXTextRenderer renderer = GameProjects.TextRenderers.GetTextRenderer46().Clone(1f);
                 renderer.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                 DXTextObject textObject = window.AddText(renderer, StringTable.Lookup(-474369392) + ZXCompiler.EvaluateEmbeddedExpressions(text) + StringTable.Lookup(-474369383), DXScene.Unit * 10f);
                 textObject.ColorHue = Color.YellowGreen;
@@ -385,7 +385,7 @@ static class MessageBoxes
             items.Add((ImageCatalog.ImageCatalogPartA.GetGalleryImage5911213547410296761(), resources.Workers.ToStringSigned(), Translate(StringTable.Lookup(-474371749))));
         if (resources.Energy != 0)
             items.Add((ImageCatalog.ImageCatalogPartA.GetGalleryImage464484029086208897(), resources.Energy.ToStringSigned(), Translate(StringTable.Lookup(-474389935))));
-        DXTextRenderer renderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer26().Clone();
+        DXTextRenderer renderer = GameProjects.TextRenderers.GetTextRenderer26().Clone();
         renderer.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         foreach ((DXProjectImage projectImage, string amount, string resourceName) in items) {
             DXObject iconObject = new DXObject(projectImage);
@@ -453,7 +453,7 @@ static class MessageBoxes
             if (entityBonus.Template.Entity is ZXEntity entity)
                 items.Add((entity.GetIconImage(), entityBonus.Quantity.ToString(), new ZX.ZXHelp(ZX.ZXAlignment.MiddleLeft, entity.GetDefaultParams().Name, entity.Description, (string)null, (string)null, (string)null)));
         }
-        DXTextRenderer renderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer26().Clone();
+        DXTextRenderer renderer = GameProjects.TextRenderers.GetTextRenderer26().Clone();
         renderer.TextAlign = System.Drawing.ContentAlignment.TopCenter;
         foreach ((DXProjectImage projectImage, string quantity, ZX.ZXHelp tag) in items)
         {
@@ -521,7 +521,7 @@ static class MessageBoxes
             items.Add((command.GetMinimapImage((ZXEntity)null),
                 command.GetTitle((ZXEntity)null),
                 new ZX.ZXHelp(ZX.ZXAlignment.MiddleLeft, command.GetTitle((ZXEntity)null), command.EntitiesProvidedDescription, (string)null, (string)null, (string)null)));
-        DXTextRenderer renderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer26().Clone();
+        DXTextRenderer renderer = GameProjects.TextRenderers.GetTextRenderer26().Clone();
         renderer.TextAlign = System.Drawing.ContentAlignment.TopCenter;
         foreach ((DXProjectImage projectImage, string title, ZX.ZXHelp tag) in items)
         {
