@@ -368,15 +368,15 @@ internal sealed class FogOfWarSystem : GameComponentBase
         {
             return;
         }
-        int num = pos.Y * DXWorldGrid.NCells + pos.X;
+        int index = pos.Y * DXWorldGrid.NCells + pos.X;
         // Zero marks an unpainted cell; otherwise the larger ARGB int wins, so overlapping
         // entities resolve the same way whatever order they are painted in.
-        if (entityColorsBack[num] == 0)
+        if (entityColorsBack[index] == 0)
         {
-            entityColorsBack[num] = color.ToArgb();
+            entityColorsBack[index] = color.ToArgb();
             return;
         }
-        entityColorsBack[num] = Max(entityColorsBack[num], color.ToArgb());
+        entityColorsBack[index] = Max(entityColorsBack[index], color.ToArgb());
     }
 
     public void PaintAreaColor(Rectangle r, Color color)
@@ -385,17 +385,17 @@ internal sealed class FogOfWarSystem : GameComponentBase
         // large maps, e.g. two cells across when NCells is 256.
         r.Width = Max(r.Width, minShadeSize);
         r.Height = Max(r.Height, minShadeSize);
-        int num = color.ToArgb();
-        // num2 is the flat index of the row-major cell (Left, Top) and is advanced cell by cell;
+        int argb = color.ToArgb();
+        // index is the flat index of the row-major cell (Left, Top) and is advanced cell by cell;
         // off-grid cells still advance it so the row stride stays aligned.
-        int num2 = r.Top * DXWorldGrid.NCells + r.Left;
+        int index = r.Top * DXWorldGrid.NCells + r.Left;
         for (int i = r.Top; i < r.Bottom; i++)
         {
             if (i < 0 || i >= DXWorldGrid.NCells)
             {
                 // A row outside the grid is skipped whole by adding one row stride to the running
                 // index.
-                num2 += DXWorldGrid.NCells;
+                index += DXWorldGrid.NCells;
             }
             else
             {
@@ -403,24 +403,24 @@ internal sealed class FogOfWarSystem : GameComponentBase
                 {
                     if (j < 0 || j >= DXWorldGrid.NCells)
                     {
-                        num2++;
+                        index++;
                     }
                     else
                     {
-                        if (entityColorsBack[num2] == 0)
+                        if (entityColorsBack[index] == 0)
                         {
-                            entityColorsBack[num2] = num;
+                            entityColorsBack[index] = argb;
                         }
                         else
                         {
-                            entityColorsBack[num2] = Max(entityColorsBack[num2], num);
+                            entityColorsBack[index] = Max(entityColorsBack[index], argb);
                         }
-                        num2++;
+                        index++;
                     }
                 }
                 // Rewinds by the width walked and steps one row down, e.g. NCells 128, Width 3:
                 // index +3 -3 +128.
-                num2 = num2 - r.Width + DXWorldGrid.NCells;
+                index = index - r.Width + DXWorldGrid.NCells;
             }
         }
     }
@@ -430,48 +430,48 @@ internal sealed class FogOfWarSystem : GameComponentBase
         // Widening the radius by one and testing dx²+dy² < r² strictly gives a disc that includes
         // cells at the nominal radius.
         radius++;
-        int num3 = radius * radius;
-        int num4;
-        int num5;
-        int num6;
-        int num7 = 0;
-        int num8 = 0;
-        int num9;
+        int radiusSquared = radius * radius;
+        int dy;
+        int dx;
+        int x;
+        int row = 0;
+        int dySquared = 0;
+        int index;
         Point last = default(Point);
         var grid = DXWorldGrid.Grid;
         int ExtraBonusOpaqueCellsVisible = ZXLevelExtension.GetCurrent().MaxOpaqueCellsVisible;
-        for (num4 = -radius; num4 <= radius; num4++)
+        for (dy = -radius; dy <= radius; dy++)
         {
-            num7 = pos.Y + num4;
-            if (num7 < 0 || num7 >= DXWorldGrid.NCells)
+            row = pos.Y + dy;
+            if (row < 0 || row >= DXWorldGrid.NCells)
             {
                 continue;
             }
-            last.Y = num7;
-            num8 = num4 * num4;
-            num7 *= DXWorldGrid.NCells;
-            for (num5 = -radius; num5 <= radius; num5++)
+            last.Y = row;
+            dySquared = dy * dy;
+            row *= DXWorldGrid.NCells;
+            for (dx = -radius; dx <= radius; dx++)
             {
-                num6 = pos.X + num5;
-                last.X = num6;
+                x = pos.X + dx;
+                last.X = x;
                 // last.X is set before the bounds test, so it always matches the column under
                 // consideration when the line-of-sight test runs.
-                if (num6 < 0 || num6 >= DXWorldGrid.NCells || num8 + num5 * num5 >= num3)
+                if (x < 0 || x >= DXWorldGrid.NCells || dySquared + dx * dx >= radiusSquared)
                 {
                     continue;
                 }
-                num9 = num7 + num6;
+                index = row + x;
                 if (watchThroughOpaque)
                 {
                     // Checks before writing avoid needless stores and let LayerFogUpdated be
                     // raised only when a cell turns explored for the first time.
-                    if (shadowBack[num9] != 0)
+                    if (shadowBack[index] != 0)
                     {
-                        shadowBack[num9] = 0;
+                        shadowBack[index] = 0;
                     }
-                    if (fogMap[num9] != 0)
+                    if (fogMap[index] != 0)
                     {
-                        fogMap[num9] = 0;
+                        fogMap[index] = 0;
                         LayerFogUpdated = true;
                     }
                 }
@@ -480,11 +480,11 @@ internal sealed class FogOfWarSystem : GameComponentBase
                     // Without see-through, each still-hidden cell needs a line-of-sight test from
                     // the watcher; the level setting sets how many opaque cells the sight line may
                     // cross.
-                    if (shadowBack[num9] != 0 && DXWorldGrid.IsCellVisibleThoughOpaqueFrom(pos, last, 2, ExtraBonusOpaqueCellsVisible))
-                        shadowBack[num9] = 0;
-                    if (fogMap[num9] != 0 && DXWorldGrid.IsCellVisibleThoughOpaqueFrom(pos, last, 2, ExtraBonusOpaqueCellsVisible))
+                    if (shadowBack[index] != 0 && DXWorldGrid.IsCellVisibleThoughOpaqueFrom(pos, last, 2, ExtraBonusOpaqueCellsVisible))
+                        shadowBack[index] = 0;
+                    if (fogMap[index] != 0 && DXWorldGrid.IsCellVisibleThoughOpaqueFrom(pos, last, 2, ExtraBonusOpaqueCellsVisible))
                     {
-                        fogMap[num9] = 0;
+                        fogMap[index] = 0;
                         LayerFogUpdated = true;
                     }
                 }
@@ -715,13 +715,13 @@ internal sealed class FogOfWarSystem : GameComponentBase
             lastCell.X = cellX;
             lastCell.Y = cellY;
             int NCells = DXWorldGrid.NCells;
-            uint num = owner.energyMap[cellX, cellY];
+            uint energy = owner.energyMap[cellX, cellY];
             // Never drops below zero: a removal on a cell already at zero leaves it unchanged.
-            if ((long)num + amount < 0L)
+            if ((long)energy + amount < 0L)
             {
                 return;
             }
-            owner.energyMap[cellX, cellY] = (uint)((long)num + amount);
+            owner.energyMap[cellX, cellY] = (uint)((long)energy + amount);
         }
     }
 
