@@ -41,13 +41,13 @@ internal static class EntityEffects
       int Angle_ForRandom = 30)
     {
         if (Template == null)
-            return (DXVision.DXEntity)null;
+            return null;
         DXVision.DXEntity dxEntity = EntityEffects.CreateEntity(Template, Position, Size, DistanceInY_InMeters, FollowGameSpeed);
-        dxEntity.CreateSceneObject((DXVision.DXObjectState)null);
+        dxEntity.CreateSceneObject(null);
         // The rotation is a whole number of degrees from -Angle_ForRandom up to the upper bound as
         // Next allows.
-        dxEntity.SceneObject.Angle = (float)DXVision.DXRandom.Global.Next(-Angle_ForRandom, Angle_ForRandom);
-        dxEntity.InvokeAddToScene((DXVision.DXObject)null);
+        dxEntity.SceneObject.Angle = DXVision.DXRandom.Global.Next(-Angle_ForRandom, Angle_ForRandom);
+        dxEntity.InvokeAddToScene(null);
         return dxEntity;
     }
 
@@ -59,7 +59,7 @@ internal static class EntityEffects
     {
         EntityEffects.EntityPlacementState placement = new EntityEffects.EntityPlacementState();
         if (Template == null)
-            return (DXVision.DXEntity)null;
+            return null;
         // Splatters are forced square using the smaller side, so a 0.4 by 0.6 size becomes 0.4 by
         // 0.4.
         float Width = Math.Min(Size.Width, Size.Height);
@@ -72,7 +72,7 @@ internal static class EntityEffects
         float DistanceInY_InMeters = DXVision.DXRandom.Global.NextFloat() * (e as ZXEntity).GetDefaultParams().Height * 0.3f;
         placement.Entity = EntityEffects.CreateEntity(Template, placement.Position, Size, 0.0f, FollowGameSpeed);
         placement.Entity.H = DistanceInY_InMeters;
-        placement.Entity.CreateSceneObject((DXVision.DXObjectState)null);
+        placement.Entity.CreateSceneObject(null);
         if (e is Zombie)
             placement.Entity.SceneObject.Brightness = 0.8f;
         else
@@ -122,18 +122,18 @@ internal static class EntityEffects
                 EntityEffects.SpawnNearEntity(TemplateCatalog.TemplateGroup06.GetTemplate06017(), state.Context.Target, EntityEffects.DefaultSplatterSize);
             state.Effect = DXVision.DXPool.New<DXVision.DXObject>();
             // This image is always replaced by one of the two branches below.
-            ImageCatalog.Effects.ThirdGroupGallery19().SetImageFor((DXVision.DXObject)state.Effect);
+            ImageCatalog.Effects.ThirdGroupGallery19().SetImageFor(state.Effect);
             state.Effect.Size = new SizeF(1f, 1f);
             float num = 1f;
             if (DamageType == ZXDamageType.ZombieVenom)
             {
-                ImageCatalog.Effects.ThirdGroupGallery19().SetImageFor((DXVision.DXObject)state.Effect);
+                ImageCatalog.Effects.ThirdGroupGallery19().SetImageFor(state.Effect);
                 state.Effect.Opacity = 0.5f;
                 num = 1f;
             }
             else
             {
-                ImageCatalog.Effects.ThirdGroupGallery4().SetImageFor((DXVision.DXObject)state.Effect);
+                ImageCatalog.Effects.ThirdGroupGallery4().SetImageFor(state.Effect);
                 state.Effect.Opacity = 0.8f;
                 num = 1f;
             }
@@ -154,7 +154,7 @@ internal static class EntityEffects
             }
             state.Effect.SaveInThePoolWhenRemovedFromScene = true;
             state.Effect.Center = state.Context.Target.Position;
-            state.Effect.Angle = (float)DXVision.DXRandom.Global.Next(360);
+            state.Effect.Angle = DXVision.DXRandom.Global.Next(360);
             DXVision.DXClip dxClip = state.Effect.Animation.NewClip(false, true);
             state.Effect.Animation.FollowGameSpeed = true;
             // Grows over one second from 0.1 to 2.2–2.8 times the target width; for a width of 1
@@ -171,7 +171,7 @@ internal static class EntityEffects
     public static DXVision.DXEntityTemplate GetExplosionTemplate(ZXExplosionType ExplosionType)
     {
         if (ExplosionType == ZXExplosionType.None)
-            return (DXVision.DXEntityTemplate)null;
+            return null;
         // Incremented for every non-None request, so any type advances the alternation used by
         // WoodAndStoneBig.
         ++EntityEffects.ExplosionCounter;
@@ -257,7 +257,7 @@ internal static class EntityEffects
         dxObject.Center = scenePosition;
         dxObject.Animation.NewClip(false, true).NewTransition(milliseconds, -1f, false);
         dxObject.Animation.FollowGameSpeed = true;
-        DXVision.DXIsometricGridObject.Current.IsometricTop.AddObject((DXVision.DXObject)dxObject);
+        DXVision.DXIsometricGridObject.Current.IsometricTop.AddObject(dxObject);
     }
 
     public static void ShowColoredPuff(
@@ -277,7 +277,7 @@ internal static class EntityEffects
         dxObject.Opacity = (float)color.A / (float)byte.MaxValue;
         dxObject.Animation.NewClip(false, true).NewTransition(milliseconds, -1f, false);
         dxObject.Animation.FollowGameSpeed = true;
-        DXVision.DXIsometricGridObject.Current.IsometricTop.AddObject((DXVision.DXObject)dxObject);
+        DXVision.DXIsometricGridObject.Current.IsometricTop.AddObject(dxObject);
     }
 
     public static DXVision.DXEntity CreateBeam(
@@ -308,7 +308,7 @@ internal static class EntityEffects
         line.Entity.Width = num;
         line.Entity.Position = Start.Add(End.Minus(Start).Multiply(0.5f));
         line.Entity.Angle = DXVision.DXHelper_Point.AngleToLookAt(Start, End);
-        line.Entity.CreateSceneObject((DXVision.DXObjectState)null);
+        line.Entity.CreateSceneObject(null);
         // Adding to the scene is deferred to the start of the next frame; the entity is returned
         // before it is on screen.
         DXVision.DXGame.Current.InvokeOnStartFrame(new Action(line.AddLineToScene));
@@ -324,12 +324,12 @@ internal static class EntityEffects
     {
         PointF pointF = DXVision.DXWorldGrid.ScenePointFromWorldPoint(cellPosition);
         if (EntityEffects.DebrisImages == null)
-            EntityEffects.DebrisImages = Enumerable.ToList<DXVision.DXProjectImage>(Enumerable.Where<DXVision.DXProjectImage>((IEnumerable<DXVision.DXProjectImage>)DXVision.DXProject.Current.CategoryFromName(StringTable.Lookup(-474372736)).Images, (Func<DXVision.DXProjectImage, bool>)(j => ((DXVision.DXProjectElement)j).Name.StartsWith(StringTable.Lookup(-474372620)))));
+            EntityEffects.DebrisImages = Enumerable.ToList<DXVision.DXProjectImage>(Enumerable.Where<DXVision.DXProjectImage>(DXVision.DXProject.Current.CategoryFromName(StringTable.Lookup(-474372736)).Images, j => j.Name.StartsWith(StringTable.Lookup(-474372620))));
         for (int index = 0; index < howManyObjects; ++index)
         {
             EntityEffects.ImageParticleState particle = new EntityEffects.ImageParticleState();
             particle.Image = DXVision.DXPool.New<DXVision.DXObject>();
-            DXVision.DXLinq.RandomElement<DXVision.DXProjectImage>((IEnumerable<DXVision.DXProjectImage>)EntityEffects.DebrisImages).SetImageFor((DXVision.DXObject)particle.Image);
+            DXVision.DXLinq.RandomElement<DXVision.DXProjectImage>(EntityEffects.DebrisImages).SetImageFor(particle.Image);
             particle.Image.Size = new SizeF(0.5f, 0.5f).Scale(DXVision.DXRandom.Global.NextFloat(0.8f, 1.2f));
             particle.Image.Z = DXVision.DXWorldGrid.GetZ(cellPosition, 0.0f) + 10;
             particle.Image.Center = DXVision.DXExtensions_Point.GetRandom(pointF, radius, false, true);
@@ -339,7 +339,7 @@ internal static class EntityEffects
             DXVision.DXTransition moveTransition = particle.Image.Animation.NewClip(StringTable.Lookup(-474372686), true, false).NewTransition(num, -1f, false);
             // Drifts upward by velocityInY, randomised within half that value.
             moveTransition.DeltaCenter = new PointF?(DXVision.DXExtensions_Point.GetRandom(new PointF(0.0f, -velocityInY), velocityInY / 2f));
-            moveTransition.DeltaAngle = new float?((float)DXVision.DXRandom.Global.Next(0, 90));
+            moveTransition.DeltaAngle = new float?(DXVision.DXRandom.Global.Next(0, 90));
             // Hidden until its delay elapses, then shown by the animation; particles start 20 ms
             // apart.
             particle.Image.Visible = false;
@@ -367,7 +367,7 @@ internal static class EntityEffects
 
         internal void AddLineToScene()
         {
-            Entity.AddToScene((DXVision.DXObject)null);
+            Entity.AddToScene(null);
             Entity.SceneObject.Z = DXVision.DXWorldGrid.GetZ(Entity.Position, Depth);
             // The offset is applied after the entity is added and its Z is computed, lifting the
             // beam above objects at the same grid depth.
@@ -381,7 +381,7 @@ internal static class EntityEffects
 
         internal void AddImageToScene()
         {
-            DXVision.DXScene.Current.AddObject(Image, (DXVision.DXObject)null);
+            DXVision.DXScene.Current.AddObject(Image, null);
         }
     }
 
@@ -393,7 +393,7 @@ internal static class EntityEffects
         internal void PlaceEntity()
         {
             Entity.Position = Position;
-            Entity.AddToScene((DXVision.DXObject)null);
+            Entity.AddToScene(null);
         }
     }
 
@@ -409,7 +409,7 @@ internal static class EntityEffects
 
         internal void RegisterEffect()
         {
-            ((DXVision.DXObject)DXVision.DXIsometricGridObject.Current).AddObject(Effect);
+            DXVision.DXIsometricGridObject.Current.AddObject(Effect);
             // Linking the effect to the target's CLinkedObject component ties the effect to that
             // unit.
             Context.Target.AddComponent<CLinkedObject>().GetLinkedObjects().Add(Effect);
