@@ -111,8 +111,8 @@ internal static class EntityEffects
             EntityEffects.EffectState state = new EntityEffects.EffectState();
             state.Context = target;
             // Burning takes priority over venom and unit type when choosing the splatter.
-            bool flag = state.Context.Target.GetComponent<CInflamable>() is CInflamable component && component.IsBurning;
-            if (flag)
+            bool isBurning = state.Context.Target.GetComponent<CInflamable>() is CInflamable component && component.IsBurning;
+            if (isBurning)
                 EntityEffects.SpawnNearEntity(TemplateCatalog.TemplateGroup06.GetTemplate06020(), state.Context.Target, EntityEffects.DefaultSplatterSize);
             else if (DamageType == ZXDamageType.ZombieVenom)
                 EntityEffects.SpawnNearEntity(TemplateCatalog.TemplateGroup06.GetTemplate06021(), state.Context.Target, EntityEffects.DefaultSplatterSize.Scale(1.5f));
@@ -124,18 +124,18 @@ internal static class EntityEffects
             // This image is always replaced by one of the two branches below.
             ImageCatalog.Effects.ThirdGroupGallery19().SetImageFor(state.Effect);
             state.Effect.Size = new SizeF(1f, 1f);
-            float num = 1f;
+            float scaleFactor = 1f;
             if (DamageType == ZXDamageType.ZombieVenom)
             {
                 ImageCatalog.Effects.ThirdGroupGallery19().SetImageFor(state.Effect);
                 state.Effect.Opacity = 0.5f;
-                num = 1f;
+                scaleFactor = 1f;
             }
             else
             {
                 ImageCatalog.Effects.ThirdGroupGallery4().SetImageFor(state.Effect);
                 state.Effect.Opacity = 0.8f;
-                num = 1f;
+                scaleFactor = 1f;
             }
             if (state.Context.Target is Human)
             {
@@ -147,7 +147,7 @@ internal static class EntityEffects
                 state.Effect.ColorHue = Color.DarkRed;
             }
             // Burning targets override the brightness set above with a darker, desaturated look.
-            if (flag)
+            if (isBurning)
             {
                 state.Effect.Saturation = 0.3f;
                 state.Effect.Brightness = 0.5f;
@@ -159,7 +159,7 @@ internal static class EntityEffects
             state.Effect.Animation.FollowGameSpeed = true;
             // Grows over one second from 0.1 to 2.2–2.8 times the target width; for a width of 1
             // that ends between 2.2 and 2.8.
-            dxClip.NewTransition(1000).RangeScalingXY = new DXVision.DXRange<float?>(new float?(0.1f), new float?(state.Context.Target.Width * DXVision.DXRandom.Global.NextFloat(2.2f, 2.8f) * num));
+            dxClip.NewTransition(1000).RangeScalingXY = new DXVision.DXRange<float?>(new float?(0.1f), new float?(state.Context.Target.Width * DXVision.DXRandom.Global.NextFloat(2.2f, 2.8f) * scaleFactor));
             // Then fades to zero over ten seconds.
             dxClip.NewTransition(10000).RangeOpacity = new DXVision.DXRange<float?>(new float?(0.0f), new float?());
             state.Effect.Z = DXVision.DXWorldGrid.GetZ(DXVision.DXTypeOfLevelZ.Z_Dust, state.Context.Target.Position);
@@ -297,15 +297,15 @@ internal static class EntityEffects
         End = DXVision.DXWorldGrid.ScenePointFromWorldPoint(End, line.Depth);
         // The beam length is the scene-space distance scaled by the multiplier; for a distance of
         // 4 and a multiplier of 0.5, the beam is 2 long and ends halfway.
-        float num = End.DistanceTo(Start) * MultiplyByThisNumberTheEndOfTheLine;
+        float length = End.DistanceTo(Start) * MultiplyByThisNumberTheEndOfTheLine;
         // Moves End along the same direction so it sits at the scaled length from Start; the angle
         // therefore stays unchanged.
-        End = Start.Add(End.Minus(Start).Normalize().Multiply(num));
+        End = Start.Add(End.Minus(Start).Normalize().Multiply(length));
         // The result of this call is discarded; the midpoint used for Position is computed again
         // below.
         Start.Add(End.Minus(Start).Multiply(0.5f));
         line.Entity.Height = Height;
-        line.Entity.Width = num;
+        line.Entity.Width = length;
         line.Entity.Position = Start.Add(End.Minus(Start).Multiply(0.5f));
         line.Entity.Angle = DXVision.DXHelper_Point.AngleToLookAt(Start, End);
         line.Entity.CreateSceneObject(null);
@@ -335,8 +335,8 @@ internal static class EntityEffects
             particle.Image.Center = DXVision.DXExtensions_Point.GetRandom(pointF, radius, false, true);
             // Each particle lives the base time plus up to a quarter more; with 800 ms that is 800
             // to 999 ms.
-            int num = totalMilliseconds + DXVision.DXRandom.Global.Next(totalMilliseconds / 4);
-            DXVision.DXTransition moveTransition = particle.Image.Animation.NewClip(StringTable.Lookup(-474372686), true, false).NewTransition(num, -1f, false);
+            int lifeMs = totalMilliseconds + DXVision.DXRandom.Global.Next(totalMilliseconds / 4);
+            DXVision.DXTransition moveTransition = particle.Image.Animation.NewClip(StringTable.Lookup(-474372686), true, false).NewTransition(lifeMs, -1f, false);
             // Drifts upward by velocityInY, randomised within half that value.
             moveTransition.DeltaCenter = new PointF?(DXVision.DXExtensions_Point.GetRandom(new PointF(0.0f, -velocityInY), velocityInY / 2f));
             moveTransition.DeltaAngle = new float?(DXVision.DXRandom.Global.Next(0, 90));
@@ -346,13 +346,13 @@ internal static class EntityEffects
             particle.Image.Animation.FollowGameSpeed = true;
             particle.Image.Animation.Delay = index * 20;
             particle.Image.Animation.MakeObjectVisible = true;
-            DXVision.DXTransition dxTransition = particle.Image.Animation.NewClip(StringTable.Lookup(-474396941), false, false).NewTransition(num, -4f, false);
+            DXVision.DXTransition dxTransition = particle.Image.Animation.NewClip(StringTable.Lookup(-474396941), false, false).NewTransition(lifeMs, -4f, false);
             // The fade clip fades from half opacity to zero and lowers contrast over the
             // particle's life.
             dxTransition.RangeOpacity = new DXVision.DXRange<float?>(new float?(0.5f), new float?(0.0f));
             dxTransition.RangeContrast = new DXVision.DXRange<float?>(new float?(1f), new float?(0.7f));
             // Each particle grows from 1.5 to 16 times its size over its life.
-            particle.Image.Animation.NewClip(StringTable.Lookup(-474372675), false, false).NewTransition(num).RangeScalingXY = new DXVision.DXRange<float?>(new float?(1.5f), new float?(16f));
+            particle.Image.Animation.NewClip(StringTable.Lookup(-474372675), false, false).NewTransition(lifeMs).RangeScalingXY = new DXVision.DXRange<float?>(new float?(1.5f), new float?(16f));
             particle.Image.SaveInThePoolWhenRemovedFromScene = true;
             // This overwrites the Z set earlier, so the +10 offset has no effect.
             particle.Image.Z = DXVision.DXWorldGrid.GetZ(cellPosition, 0.0f);
