@@ -24,8 +24,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		{
 			title = GameComponentBase.LookupText(StringTable.Lookup(-474379164));
 			string text = StringTable.Lookup(-474371483) + GameComponentBase.LookupText(StringTable.Lookup(-474415821));
-			int totalSwarmInfected = mission.TotalSwarmInfected;
-			description = string.Format(text, totalSwarmInfected.ToString(StringTable.Lookup(-474441409)));
+			description = string.Format(text, mission.TotalSwarmInfected.ToString(StringTable.Lookup(-474441409)));
 		}
 		ZX.GUI.ZXWindow zXWindow = new ZX.GUI.ZXWindow(title, ZX.GUI.ZXWindow.TWindowType.MessageBox);
 		DXVision.DXObject_ProjectClip dXObject_ProjectClip = ClipCatalog.ClipGroup10.GetClip16().GetDXObject(DXVision.DXScene.ScreenVirtualRatio, 0);
@@ -114,8 +113,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		if (mission.MissionType == ZX.ZXMissionType.Swarm && mission.DefaultLevelEvents.Count > 0)
 		{
 			zXWindow.AddSeparator(DXVision.DXScene.Unit * 0f);
-			int totalSwarmInfected = mission.TotalSwarmInfected;
-			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer43(), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416621)), totalSwarmInfected.ToString(StringTable.Lookup(-474441409))), DXVision.DXScene.Unit * 10f).HueRotation = -20f;
+			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer43(), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416621)), mission.TotalSwarmInfected.ToString(StringTable.Lookup(-474441409))), DXVision.DXScene.Unit * 10f).HueRotation = -20f;
 			zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
 			List<(ZX.Entities.Zombie, int)> list = new List<(ZX.Entities.Zombie, int)>();
 			List<ZX.GameSystems.ZXLevelEvent> levelEvents = mission.DefaultLevelEventsForCurrentDifficutly;
@@ -163,17 +161,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				DXVision.DXObject dXObject2 = new DXVision.DXObject(zombie.GetPortraitImage());
 				dXObject2.MaxDimension = num6;
 				dXObject2.BlendMode = DXVision.DXObject.TBlendMode.Blend;
-				DXVision.DXTextRenderer dXTextRenderer2 = dXTextRenderer;
-				int num8 = num7;
 				// The spawn count is drawn as text over the bottom centre of each enemy icon.
-				DXVision.DXTextObject dXTextObject3 = dXTextRenderer2.CreateObject(num8.ToString(StringTable.Lookup(-474441409)), DXVision.DXScene.Unit * 50f);
+				DXVision.DXTextObject dXTextObject3 = dXTextRenderer.CreateObject(num7.ToString(StringTable.Lookup(-474441409)), DXVision.DXScene.Unit * 50f);
 				dXObject2.AddObject(dXTextObject3);
 				dXTextObject3.BottomCenter = dXObject2.InnerBottomCenter;
 				dXTextObject3.PixelVisibilityMode = DXVision.DXObject.TPixelVisibilityMode.Fractional;
 				dXGridLayout.AddCol(dXObject2);
-				DXVision.DXObject dXObject3 = dXObject2;
-				object obj3 = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, zombie.GetDefaultParams().Name, zombie.GetDefaultParams().Description, GameComponentBase.LookupText(StringTable.Lookup(-474416636)) + StringTable.Lookup(-474414566) + num7);
-				dXObject3.Tag = obj3;
+				dXObject2.Tag = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, zombie.GetDefaultParams().Name, zombie.GetDefaultParams().Description, GameComponentBase.LookupText(StringTable.Lookup(-474416636)) + StringTable.Lookup(-474414566) + num7);
 			}
 			// The layout is updated before it is added and centred, so its size is known when
 			// CenterX is set.
@@ -512,11 +506,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			return;
 		}
 		handlers.Window = CreateMissionWindow(handlers.Mission);
-		bool flag = false;
 		handlers.Callback = new Action(handlers.OnStartClick);
 		// Completed missions get a replay button. Others get a start button, enabled only when the
 		// campaign state reports the mission as available.
-		if (handlers.Mission.CurrentState.Completed && !flag)
+		if (handlers.Mission.CurrentState.Completed)
 		{
 			handlers.Window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
 			handlers.Window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), new ZX.ZXHelp(ZX.ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474416871)), GameComponentBase.LookupText(StringTable.Lookup(-474416883))), DXVision.DXKeys.Enter, -120).Activated += handlers.ReplayMission;
@@ -526,7 +519,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			handlers.Window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
 			ZX.GUI.ZXButtonSteam zXButtonSteam = handlers.Window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416859)), null, DXVision.DXKeys.Enter, -30);
 			zXButtonSteam.Activated += handlers.OnMissionClick;
-			zXButtonSteam.Enabled = flag || ZX.ZXCampaignState.CurrentCampaignState().IsMissionAvailable(handlers.Mission);
+			zXButtonSteam.Enabled = ZX.ZXCampaignState.CurrentCampaignState().IsMissionAvailable(handlers.Mission);
 		}
 		handlers.Window.Show(null, ZX.ZXWindowAnimationType.Blend);
 	}
