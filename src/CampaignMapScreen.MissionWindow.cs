@@ -23,99 +23,99 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		if (mission.MissionType == ZX.ZXMissionType.Swarm)
 		{
 			title = GameComponentBase.LookupText(StringTable.Lookup(-474379164));
-			string text = StringTable.Lookup(-474371483) + GameComponentBase.LookupText(StringTable.Lookup(-474415821));
-			description = string.Format(text, mission.TotalSwarmInfected.ToString(StringTable.Lookup(-474441409)));
+			string format = StringTable.Lookup(-474371483) + GameComponentBase.LookupText(StringTable.Lookup(-474415821));
+			description = string.Format(format, mission.TotalSwarmInfected.ToString(StringTable.Lookup(-474441409)));
 		}
-		ZX.GUI.ZXWindow zXWindow = new ZX.GUI.ZXWindow(title, ZX.GUI.ZXWindow.TWindowType.MessageBox);
-		DXVision.DXObject_ProjectClip dXObject_ProjectClip = ClipCatalog.ClipGroup10.GetClip16().GetDXObject(DXVision.DXScene.ScreenVirtualRatio, 0);
-		zXWindow.AddObject(dXObject_ProjectClip);
-		dXObject_ProjectClip.TopRight = DXVision.DXExtensions_Point.Add(zXWindow.OContent.TopLeft, -DXVision.DXScene.Unit * 34f, 0f);
+		ZX.GUI.ZXWindow window = new ZX.GUI.ZXWindow(title, ZX.GUI.ZXWindow.TWindowType.MessageBox);
+		DXVision.DXObject_ProjectClip levelBadge = ClipCatalog.ClipGroup10.GetClip16().GetDXObject(DXVision.DXScene.ScreenVirtualRatio, 0);
+		window.AddObject(levelBadge);
+		levelBadge.TopRight = DXVision.DXExtensions_Point.Add(window.OContent.TopLeft, -DXVision.DXScene.Unit * 34f, 0f);
 		// A Z close to the int maximum keeps the level badge drawn above the other window content.
-		dXObject_ProjectClip.Z = 2147483547;
-		dXObject_ProjectClip.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, GameComponentBase.LookupText(StringTable.Lookup(-474415835)), GameComponentBase.LookupText(StringTable.Lookup(-474416419)) + StringTable.Lookup(-474441242) + GameComponentBase.LookupText(StringTable.Lookup(-474415835)) + string.Format(StringTable.Lookup(-474415391), mission.Level), mission.LevelAsStringSymbols);
-		dXObject_ProjectClip.Brightness = 0.95f;
+		levelBadge.Z = 2147483547;
+		levelBadge.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, GameComponentBase.LookupText(StringTable.Lookup(-474415835)), GameComponentBase.LookupText(StringTable.Lookup(-474416419)) + StringTable.Lookup(-474441242) + GameComponentBase.LookupText(StringTable.Lookup(-474415835)) + string.Format(StringTable.Lookup(-474415391), mission.Level), mission.LevelAsStringSymbols);
+		levelBadge.Brightness = 0.95f;
 		for (int i = 1; i <= 5; i++)
 		{
-			DXVision.DXObject dXObject = dXObject_ProjectClip[StringTable.Lookup(-474416396) + i];
-			dXObject.Contrast = 1f;
-			dXObject.Saturation = 1f;
-			dXObject[StringTable.Lookup(-474366570)].HueRotation = -120f;
+			DXVision.DXObject star = levelBadge[StringTable.Lookup(-474416396) + i];
+			star.Contrast = 1f;
+			star.Saturation = 1f;
+			star[StringTable.Lookup(-474366570)].HueRotation = -120f;
 			// Stars above the mission level are dimmed and lose their second part. For example,
 			// level 3 dims stars 4 and 5.
 			if (i > mission.Level)
 			{
-				dXObject[StringTable.Lookup(-474366570)].Contrast = 0.3f;
-				dXObject[StringTable.Lookup(-474366570)].Saturation = 0.5f;
-				dXObject[StringTable.Lookup(-474367299)].Visible = false;
+				star[StringTable.Lookup(-474366570)].Contrast = 0.3f;
+				star[StringTable.Lookup(-474366570)].Saturation = 0.5f;
+				star[StringTable.Lookup(-474367299)].Visible = false;
 			}
 		}
 		if (mission.CurrentState.Completed)
 		{
-			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer43(), GameComponentBase.LookupText(StringTable.Lookup(-474421791)), 0f).ColorHue = System.Drawing.Color.YellowGreen;
-			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer40(), GameComponentBase.LookupText(StringTable.Lookup(-474415649)) + StringTable.Lookup(-474387228) + mission.CurrentState.FinalScore, DXVision.DXScene.Unit * 5f);
+			window.AddText(GameProjects.TextRenderers.GetTextRenderer43(), GameComponentBase.LookupText(StringTable.Lookup(-474421791)), 0f).ColorHue = System.Drawing.Color.YellowGreen;
+			window.AddText(GameProjects.TextRenderers.GetTextRenderer40(), GameComponentBase.LookupText(StringTable.Lookup(-474415649)) + StringTable.Lookup(-474387228) + mission.CurrentState.FinalScore, DXVision.DXScene.Unit * 5f);
 			// Completed missions show a completion label and the final score before the rewards.
-			zXWindow.AddSpace(DXVision.DXScene.Unit * 20f);
+			window.AddSpace(DXVision.DXScene.Unit * 20f);
 		}
-		DXVision.DXObject_ProjectClip dXObject_ProjectClip2 = ClipCatalog.ClipGroup10.GetClip18().GetDXObject(DXVision.DXScene.ScreenVirtualRatio, 0);
-		DXVision.DXTextObject dXTextObject = dXObject_ProjectClip2[StringTable.Lookup(-474416410)] as DXVision.DXTextObject;
-		DXVision.DXTextObject dXTextObject2 = dXObject_ProjectClip2[StringTable.Lookup(-474416491)] as DXVision.DXTextObject;
-		int num = mission.EmpirePointsReward + mission.BonusItemsPointsEmpire;
-		int num2 = mission.ResearchPointsReward + mission.BonusItemsPointsResearch;
+		DXVision.DXObject_ProjectClip rewardsClip = ClipCatalog.ClipGroup10.GetClip18().GetDXObject(DXVision.DXScene.ScreenVirtualRatio, 0);
+		DXVision.DXTextObject empireText = rewardsClip[StringTable.Lookup(-474416410)] as DXVision.DXTextObject;
+		DXVision.DXTextObject researchText = rewardsClip[StringTable.Lookup(-474416491)] as DXVision.DXTextObject;
+		int empireReward = mission.EmpirePointsReward + mission.BonusItemsPointsEmpire;
+		int researchReward = mission.ResearchPointsReward + mission.BonusItemsPointsResearch;
 		// The rewards row is added only when empire and research rewards together are above zero.
-		if (num + num2 > 0)
+		if (empireReward + researchReward > 0)
 		{
-			ZX.ZXHelp obj = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443549)), (mission.EmpirePointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + mission.EmpirePointsReward), null, null);
-			ZX.ZXHelp obj2 = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443613)), (mission.ResearchPointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + mission.ResearchPointsReward), null, null);
-			dXTextObject.Tag = obj;
-			dXTextObject2.Tag = obj2;
+			ZX.ZXHelp empireHelp = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443549)), (mission.EmpirePointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + mission.EmpirePointsReward), null, null);
+			ZX.ZXHelp researchHelp = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, GameComponentBase.LookupText(StringTable.Lookup(-474443613)), (mission.ResearchPointsReward <= 0) ? null : (GameComponentBase.LookupText(StringTable.Lookup(-474416498)) + StringTable.Lookup(-474414566) + mission.ResearchPointsReward), null, null);
+			empireText.Tag = empireHelp;
+			researchText.Tag = researchHelp;
 			if (mission.CurrentState.Completed)
 			{
 				// A completed mission shows the base reward plus the bonus points actually taken.
 				// Otherwise it shows everything that can still be earned.
-				int num3 = mission.EmpirePointsReward + mission.CurrentState.EmpirePointsTaken;
-				int num4 = mission.ResearchPointsReward + mission.CurrentState.ResearchPointsTaken;
-				dXTextObject.Text = num3.ToString();
-				dXTextObject2.Text = num4.ToString();
+				int empireTaken = mission.EmpirePointsReward + mission.CurrentState.EmpirePointsTaken;
+				int researchTaken = mission.ResearchPointsReward + mission.CurrentState.ResearchPointsTaken;
+				empireText.Text = empireTaken.ToString();
+				researchText.Text = researchTaken.ToString();
 			}
 			else
 			{
-				dXTextObject.Text = num.ToString();
-				dXTextObject2.Text = num2.ToString();
+				empireText.Text = empireReward.ToString();
+				researchText.Text = researchReward.ToString();
 			}
 			// A marker on the number flags that part of the reward comes from bonus items. The
 			// tooltip text depends on whether those points were already earned.
 			if (mission.BonusItemsPointsEmpire > 0)
 			{
-				dXTextObject.Text += StringTable.Lookup(-474404968);
+				empireText.Text += StringTable.Lookup(-474404968);
 				if (mission.CurrentState.Completed)
 				{
-					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), mission.BonusItemsPointsEmpire);
+					empireHelp.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), mission.BonusItemsPointsEmpire);
 				}
 				else
 				{
-					obj.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), mission.BonusItemsPointsEmpire);
+					empireHelp.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), mission.BonusItemsPointsEmpire);
 				}
 			}
 			if (mission.BonusItemsPointsResearch > 0)
 			{
-				dXTextObject2.Text += StringTable.Lookup(-474404968);
+				researchText.Text += StringTable.Lookup(-474404968);
 				if (mission.CurrentState.Completed)
 				{
-					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), mission.BonusItemsPointsResearch);
+					researchHelp.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416555)), mission.BonusItemsPointsResearch);
 				}
 				else
 				{
-					obj2.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), mission.BonusItemsPointsResearch);
+					researchHelp.ExtraDescription = string.Format(StringTable.Lookup(-474416466) + GameComponentBase.LookupText(StringTable.Lookup(-474416528)), mission.BonusItemsPointsResearch);
 				}
 			}
-			zXWindow.AddContent(dXObject_ProjectClip2, DXVision.DXScene.Unit * 0f);
+			window.AddContent(rewardsClip, DXVision.DXScene.Unit * 0f);
 		}
 		if (mission.MissionType == ZX.ZXMissionType.Swarm && mission.DefaultLevelEvents.Count > 0)
 		{
-			zXWindow.AddSeparator(DXVision.DXScene.Unit * 0f);
-			zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer43(), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416621)), mission.TotalSwarmInfected.ToString(StringTable.Lookup(-474441409))), DXVision.DXScene.Unit * 10f).HueRotation = -20f;
-			zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
-			List<(ZX.Entities.Zombie, int)> list = new List<(ZX.Entities.Zombie, int)>();
+			window.AddSeparator(DXVision.DXScene.Unit * 0f);
+			window.AddText(GameProjects.TextRenderers.GetTextRenderer43(), string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416621)), mission.TotalSwarmInfected.ToString(StringTable.Lookup(-474441409))), DXVision.DXScene.Unit * 10f).HueRotation = -20f;
+			window.AddSeparator(DXVision.DXScene.Unit * 10f);
+			List<(ZX.Entities.Zombie, int)> spawnCounts = new List<(ZX.Entities.Zombie, int)>();
 			List<ZX.GameSystems.ZXLevelEvent> levelEvents = mission.DefaultLevelEventsForCurrentDifficutly;
 			// Templates are ordered by power ascending, so the icons run from the weakest enemy to
 			// the strongest.
@@ -128,10 +128,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 					counter.Zombie = enumerator.Current;
 					// A type's count is summed over all level events for the current difficulty.
 					// Only types that spawn at least once get an icon.
-					int item = DXVision.DXLinq.SumFast(levelEvents, new Func<ZX.GameSystems.ZXLevelEvent, int>(counter.CountZombieSpawns));
-					if (item > 0)
+					int spawnCount = DXVision.DXLinq.SumFast(levelEvents, new Func<ZX.GameSystems.ZXLevelEvent, int>(counter.CountZombieSpawns));
+					if (spawnCount > 0)
 					{
-						list.Add((counter.Zombie, item));
+						spawnCounts.Add((counter.Zombie, spawnCount));
 					}
 				}
 			}
@@ -142,100 +142,100 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 					enumerator.Dispose();
 				}
 			}
-			float num5 = DXVision.DXScene.Unit * 5f;
-			float num6 = DXVision.DXScene.Unit * 80f;
+			float iconSpacing = DXVision.DXScene.Unit * 5f;
+			float iconSize = DXVision.DXScene.Unit * 80f;
 			// Past 7 enemy types, each extra type shrinks the icon size by 8 units and the spacing
 			// by 0.7 units, so the row keeps its width. For example, 10 types give 80 - 24 = 56
 			// units per icon and 5 - 2.1 = 2.9 units of spacing.
-			if (list.Count > 7)
+			if (spawnCounts.Count > 7)
 			{
-				num6 -= (list.Count - 7) * DXVision.DXScene.Unit * 8f;
-				num5 -= (list.Count - 7) * DXVision.DXScene.Unit * 0.7f;
+				iconSize -= (spawnCounts.Count - 7) * DXVision.DXScene.Unit * 8f;
+				iconSpacing -= (spawnCounts.Count - 7) * DXVision.DXScene.Unit * 0.7f;
 			}
-			DXVision.GUI.DXGridLayout dXGridLayout = DXVision.GUI.DXGridLayout.NewHorizontalFlowLayout(num6, 0, true);
-			dXGridLayout.DefaultCellSpacing = new System.Drawing.SizeF(num5, 0f);
-			DXVision.DXTextRenderer dXTextRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone();
-			dXTextRenderer.Scale(0.9f);
-			foreach (var (zombie, num7) in list)
+			DXVision.GUI.DXGridLayout iconRow = DXVision.GUI.DXGridLayout.NewHorizontalFlowLayout(iconSize, 0, true);
+			iconRow.DefaultCellSpacing = new System.Drawing.SizeF(iconSpacing, 0f);
+			DXVision.DXTextRenderer countRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone();
+			countRenderer.Scale(0.9f);
+			foreach (var (zombie, count) in spawnCounts)
 			{
-				DXVision.DXObject dXObject2 = new DXVision.DXObject(zombie.GetPortraitImage());
-				dXObject2.MaxDimension = num6;
-				dXObject2.BlendMode = DXVision.DXObject.TBlendMode.Blend;
+				DXVision.DXObject icon = new DXVision.DXObject(zombie.GetPortraitImage());
+				icon.MaxDimension = iconSize;
+				icon.BlendMode = DXVision.DXObject.TBlendMode.Blend;
 				// The spawn count is drawn as text over the bottom centre of each enemy icon.
-				DXVision.DXTextObject dXTextObject3 = dXTextRenderer.CreateObject(num7.ToString(StringTable.Lookup(-474441409)), DXVision.DXScene.Unit * 50f);
-				dXObject2.AddObject(dXTextObject3);
-				dXTextObject3.BottomCenter = dXObject2.InnerBottomCenter;
-				dXTextObject3.PixelVisibilityMode = DXVision.DXObject.TPixelVisibilityMode.Fractional;
-				dXGridLayout.AddCol(dXObject2);
-				dXObject2.Tag = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, zombie.GetDefaultParams().Name, zombie.GetDefaultParams().Description, GameComponentBase.LookupText(StringTable.Lookup(-474416636)) + StringTable.Lookup(-474414566) + num7);
+				DXVision.DXTextObject countText = countRenderer.CreateObject(count.ToString(StringTable.Lookup(-474441409)), DXVision.DXScene.Unit * 50f);
+				icon.AddObject(countText);
+				countText.BottomCenter = icon.InnerBottomCenter;
+				countText.PixelVisibilityMode = DXVision.DXObject.TPixelVisibilityMode.Fractional;
+				iconRow.AddCol(icon);
+				icon.Tag = new ZX.ZXHelp(ZX.ZXAlignment.BottomCenter, zombie.GetDefaultParams().Name, zombie.GetDefaultParams().Description, GameComponentBase.LookupText(StringTable.Lookup(-474416636)) + StringTable.Lookup(-474414566) + count);
 			}
 			// The layout is updated before it is added and centred, so its size is known when
 			// CenterX is set.
-			dXGridLayout.Update();
-			zXWindow.AddContent(dXGridLayout, DXVision.DXScene.Unit * 10f);
-			dXGridLayout.CenterX = zXWindow.OContent.InnerCenter.X;
+			iconRow.Update();
+			window.AddContent(iconRow, DXVision.DXScene.Unit * 10f);
+			iconRow.CenterX = window.OContent.InnerCenter.X;
 		}
-		zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
+		window.AddSeparator(DXVision.DXScene.Unit * 10f);
 		{
-			DXVision.DXTextRenderer dXTextRenderer3 = GameProjects.TextRenderers.GetTextRenderer23().Clone();
-			dXTextRenderer3.TextAlign = System.Drawing.ContentAlignment.TopLeft;
+			DXVision.DXTextRenderer descriptionRenderer = GameProjects.TextRenderers.GetTextRenderer23().Clone();
+			descriptionRenderer.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 
-			DXVision.DXTextObject v = zXWindow.AddText(dXTextRenderer3, description, DXVision.DXScene.Unit * 20f);
-			v.ColorHue = System.Drawing.Color.White;
+			DXVision.DXTextObject descriptionText = window.AddText(descriptionRenderer, description, DXVision.DXScene.Unit * 20f);
+			descriptionText.ColorHue = System.Drawing.Color.White;
 
 			// Descriptions 110 units or taller are moved into a scroll panel 120 units high, so
 			// the window does not grow without limit.
-			if (v.Height >= DXVision.DXScene.Unit * 110f)
+			if (descriptionText.Height >= DXVision.DXScene.Unit * 110f)
 			{
-				ScrollPanelHelper.WrapInScrollPanel(v, zXWindow.OContent.Width, DXVision.DXScene.Unit * 120f);
+				ScrollPanelHelper.WrapInScrollPanel(descriptionText, window.OContent.Width, DXVision.DXScene.Unit * 120f);
 			}
 
 			// Only map conditions that carry modifiers are listed.
-			List<ZX.ZXMapCondition> list2 = mission.MapConditions.Where(new Func<ZX.ZXMapCondition, bool>(CachedDelegates.Shared.HasMods)).ToList();
-			if (list2.Count > 0)
+			List<ZX.ZXMapCondition> conditions = mission.MapConditions.Where(new Func<ZX.ZXMapCondition, bool>(CachedDelegates.Shared.HasMods)).ToList();
+			if (conditions.Count > 0)
 			{
-				DXVision.DXTextRenderer dXTextRenderer4 = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
-				dXTextRenderer4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-				dXTextRenderer4.GlowSize = 0f;
-				zXWindow.AddSeparator(DXVision.DXScene.Unit * 10f);
-				DXVision.DXObject conditionsHeader = zXWindow.AddText(dXTextRenderer4, GameComponentBase.LookupText(StringTable.Lookup(-474416592)), DXVision.DXScene.Unit * 10f);
+				DXVision.DXTextRenderer headerRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+				headerRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+				headerRenderer.GlowSize = 0f;
+				window.AddSeparator(DXVision.DXScene.Unit * 10f);
+				DXVision.DXObject conditionsHeader = window.AddText(headerRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416592)), DXVision.DXScene.Unit * 10f);
 				conditionsHeader.ColorHue = System.Drawing.Color.Beige;
 				conditionsHeader.Opacity = 1f;
-				zXWindow.AddSpace(DXVision.DXScene.Unit * 5f);
-				foreach (ZX.ZXMapCondition mapCondition in list2)
+				window.AddSpace(DXVision.DXScene.Unit * 5f);
+				foreach (ZX.ZXMapCondition mapCondition in conditions)
 				{
-					DXVision.DXObject conditionLine = zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer23(), BulletMark + mapCondition.Name + StringTable.Lookup(-474416599), 0f);
+					DXVision.DXObject conditionLine = window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), BulletMark + mapCondition.Name + StringTable.Lookup(-474416599), 0f);
 					conditionLine.ColorHue = System.Drawing.Color.Beige;
 					conditionLine.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopRight, mapCondition.Name, DXVision.DXLinq.ToFullString(mapCondition.Mods, (ZX.ZXParameterModificator la) => StringTable.Lookup(-474368846) + la.Description.Replace(StringTable.Lookup(-474368637), StringTable.Lookup(-474421494)), StringTable.Lookup(-474387215), string.Empty, string.Empty));
 				}
 			}
 
-			AddGoalsSection(zXWindow, mission, false);
+			AddGoalsSection(window, mission, false);
 
 			// Defeat conditions are dropped once the mission is completed.
 			if (!mission.CurrentState.Completed)
 			{
-				AddDefeatConditionsSection(zXWindow, mission);
+				AddDefeatConditionsSection(window, mission);
 			}
 
-			int num9 = mission.CurrentState.NTimesFailed;
-			if (num9 > 0)
+			int timesFailed = mission.CurrentState.NTimesFailed;
+			if (timesFailed > 0)
 			{
-				DXVision.DXTextRenderer dXTextRenderer5 = GameProjects.TextRenderers.GetTextRenderer44().Clone(1.2f);
-				dXTextRenderer5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-				DXVision.DXTextObject dXTextObject4 = dXTextRenderer5.CreateObject(StringTable.Lookup(-474421900) + num9, DXVision.DXScene.Unit * 10f);
-				dXTextObject4.Width = DXVision.DXScene.Unit * 50f;
-				dXTextObject4.Right = zXWindow.OContent.Width;
-				dXTextObject4.ColorHue = System.Drawing.Color.OrangeRed;
-				dXTextObject4.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474416166)), GameComponentBase.LookupText(StringTable.Lookup(-474416188)));
-				zXWindow.OContent.AddObject(dXTextObject4);
-				dXTextObject4.BottomRight = zXWindow.OContent.InnerBottomRight;
+				DXVision.DXTextRenderer failuresRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone(1.2f);
+				failuresRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+				DXVision.DXTextObject failuresText = failuresRenderer.CreateObject(StringTable.Lookup(-474421900) + timesFailed, DXVision.DXScene.Unit * 10f);
+				failuresText.Width = DXVision.DXScene.Unit * 50f;
+				failuresText.Right = window.OContent.Width;
+				failuresText.ColorHue = System.Drawing.Color.OrangeRed;
+				failuresText.Tag = new ZX.ZXHelp(ZX.ZXAlignment.TopCenter, GameComponentBase.LookupText(StringTable.Lookup(-474416166)), GameComponentBase.LookupText(StringTable.Lookup(-474416188)));
+				window.OContent.AddObject(failuresText);
+				failuresText.BottomRight = window.OContent.InnerBottomRight;
 				// The failure counter is placed near the top of the content area, not in the
 				// normal flow of lines.
-				dXTextObject4.Bottom = zXWindow.ContentY + DXVision.DXScene.Unit * 15f;
+				failuresText.Bottom = window.ContentY + DXVision.DXScene.Unit * 15f;
 			}
 
-			return zXWindow;
+			return window;
 		}
 	}
 
@@ -245,57 +245,57 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 	/// </summary>
 	private static void AddGoalsSection(ZX.GUI.ZXWindow window, ZX.ZXMission mission, bool tacticGoalMet)
 	{
-		DXVision.DXTextRenderer dXTextRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
-		dXTextRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-		dXTextRenderer.GlowSize = 0f;
+		DXVision.DXTextRenderer headerRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+		headerRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		headerRenderer.GlowSize = 0f;
 		window.AddSeparator(DXVision.DXScene.Unit * 10f);
-		DXVision.DXObject dXObject = window.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416134)), DXVision.DXScene.Unit * 10f);
-		dXObject.ColorHue = System.Drawing.Color.LightGreen;
-		dXObject.Opacity = 0.6f;
+		DXVision.DXObject header = window.AddText(headerRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416134)), DXVision.DXScene.Unit * 10f);
+		header.ColorHue = System.Drawing.Color.LightGreen;
+		header.Opacity = 0.6f;
 		window.AddSpace(DXVision.DXScene.Unit * 5f);
 		// Once the mission is completed and not being played, every goal below is shown as met,
 		// whatever its own flag says.
-		bool flag = mission.CurrentState.Completed && !mission.IsPlaying;
-		List<(string, object)> list = new List<(string, object)>();
+		bool completedAndNotPlaying = mission.CurrentState.Completed && !mission.IsPlaying;
+		List<(string, object)> goals = new List<(string, object)>();
 		if (mission.GoalAllInfectedKilled)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416238)), mission.CompletedGoalAllInfectedKilled || flag));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416238)), mission.CompletedGoalAllInfectedKilled || completedAndNotPlaying));
 		}
 		if (mission.GoalColonists > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474445093)) + StringTable.Lookup(-474414566) + mission.GoalColonists, mission.CompleteGoalColonists || flag));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474445093)) + StringTable.Lookup(-474414566) + mission.GoalColonists, mission.CompleteGoalColonists || completedAndNotPlaying));
 		}
 		if (mission.GoalDaysAlive > 0)
 		{
-			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416206)), mission.GoalDaysAlive), mission.CompletedGoalDaysAlive || flag));
+			goals.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416206)), mission.GoalDaysAlive), mission.CompletedGoalDaysAlive || completedAndNotPlaying));
 		}
 		if (mission.GoalGold > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416223)) + StringTable.Lookup(-474414566) + mission.GoalGold, mission.CompletedGoalGold || flag));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416223)) + StringTable.Lookup(-474414566) + mission.GoalGold, mission.CompletedGoalGold || completedAndNotPlaying));
 		}
 		if (mission.GoalWood > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416294)) + StringTable.Lookup(-474414566) + mission.GoalWood, mission.CompletedGoalWood || flag));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416294)) + StringTable.Lookup(-474414566) + mission.GoalWood, mission.CompletedGoalWood || completedAndNotPlaying));
 		}
 		if (mission.GoalStone > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416305)) + StringTable.Lookup(-474414566) + mission.GoalStone, mission.CompletedGoalStone || flag));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416305)) + StringTable.Lookup(-474414566) + mission.GoalStone, mission.CompletedGoalStone || completedAndNotPlaying));
 		}
 		if (mission.GoalIron > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416287)) + StringTable.Lookup(-474414566) + mission.GoalIron, mission.CompletedGoalIron || flag));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416287)) + StringTable.Lookup(-474414566) + mission.GoalIron, mission.CompletedGoalIron || completedAndNotPlaying));
 		}
 		if (mission.GoalOil > 0)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416358)) + StringTable.Lookup(-474414566) + mission.GoalOil, mission.CompletedGoalOil || flag));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416358)) + StringTable.Lookup(-474414566) + mission.GoalOil, mission.CompletedGoalOil || completedAndNotPlaying));
 		}
 		if (mission.GoalResistAllSwarms)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416370)), mission.CompletedGoalResistAllSwarms || flag));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416370)), mission.CompletedGoalResistAllSwarms || completedAndNotPlaying));
 		}
 		if (mission.GoalDoomVillagesDestroyed)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416348)), mission.CompletedGoalDoomVillagesDestroyed || flag));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416348)), mission.CompletedGoalDoomVillagesDestroyed || completedAndNotPlaying));
 		}
 		foreach (KeyValuePair<ZX.Entities.ZXEntity, int> goalEntity in mission.GetTakenEntities())
 		{
@@ -310,139 +310,139 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 			// A count of one omits the number and shows only the entity name.
 			if (goalEntity.Value == 1)
 			{
-				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416959)) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, mission.IsGoalEntityMet(goalEntity.Key) || flag));
+				goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416959)) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, mission.IsGoalEntityMet(goalEntity.Key) || completedAndNotPlaying));
 			}
 			else
 			{
-				list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416900)), goalEntity.Value) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, mission.IsGoalEntityMet(goalEntity.Key) || flag));
+				goals.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416900)), goalEntity.Value) + StringTable.Lookup(-474414566) + goalEntity.Key.GetDefaultParams().Name, mission.IsGoalEntityMet(goalEntity.Key) || completedAndNotPlaying));
 			}
 		}
 		// A tactic goal counts as met when the caller passes tacticGoalMet as true, or when the
 		// mission is completed and not being played.
 		if (mission.MissionType == ZX.ZXMissionType.Tactic)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), tacticGoalMet || (!mission.IsPlaying && mission.CurrentState.Completed)));
+			goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), tacticGoalMet || (!mission.IsPlaying && mission.CurrentState.Completed)));
 		}
 		if (mission.BonusItemsPointsEmpire > 0)
 		{
-			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417011)), mission.BonusItemsPointsEmpire), mission.FactorBonusEmpirePointsTaken));
+			goals.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417011)), mission.BonusItemsPointsEmpire), mission.FactorBonusEmpirePointsTaken));
 		}
 		if (mission.BonusItemsPointsResearch > 0)
 		{
-			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416987)), mission.BonusItemsPointsResearch), mission.FactorBonusResearchPointsTaken));
+			goals.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474416987)), mission.BonusItemsPointsResearch), mission.FactorBonusResearchPointsTaken));
 		}
 		// Structures and units get their own prefixes. Any other entity uses the plain
 		// count-and-name format.
-		foreach (KeyValuePair<ZX.Entities.ZXEntity, int> goalEntity2 in mission.GoalEntities)
+		foreach (KeyValuePair<ZX.Entities.ZXEntity, int> goalEntity in mission.GoalEntities)
 		{
-			if (goalEntity2.Key is ZX.Entities.Structure)
+			if (goalEntity.Key is ZX.Entities.Structure)
 			{
-				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417088)) + string.Format(StringTable.Lookup(-474417026), goalEntity2.Value, goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
+				goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417088)) + string.Format(StringTable.Lookup(-474417026), goalEntity.Value, goalEntity.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity.Key, goalEntity.Value) || completedAndNotPlaying));
 			}
-			else if (goalEntity2.Key is ZX.Entities.Unit)
+			else if (goalEntity.Key is ZX.Entities.Unit)
 			{
-				list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417044)) + string.Format(StringTable.Lookup(-474417026), goalEntity2.Value, goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
+				goals.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417044)) + string.Format(StringTable.Lookup(-474417026), goalEntity.Value, goalEntity.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity.Key, goalEntity.Value) || completedAndNotPlaying));
 			}
 			else
 			{
-				list.Add((string.Format(StringTable.Lookup(-474417152), goalEntity2.Value, goalEntity2.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity2.Key, goalEntity2.Value) || flag));
+				goals.Add((string.Format(StringTable.Lookup(-474417152), goalEntity.Value, goalEntity.Key.Name), ZX.ZXMission.HasEnoughOfType(goalEntity.Key, goalEntity.Value) || completedAndNotPlaying));
 			}
 		}
-		foreach (var item in list)
+		foreach (var goal in goals)
 		{
-			string text = BulletMark;
+			string mark = BulletMark;
 			// Item2 is either a bool or a float. A float is a fraction of bonus points taken: 1 or
 			// more counts as done, and anything lower is shown as a percentage instead of a mark.
-			if (item.Item2.Equals(true))
+			if (goal.Item2.Equals(true))
 			{
-				text = DoneMark;
+				mark = DoneMark;
 			}
-			else if (item.Item2 is float)
+			else if (goal.Item2 is float)
 			{
-				if ((float)item.Item2 >= 1f)
+				if ((float)goal.Item2 >= 1f)
 				{
-					text = DoneMark;
+					mark = DoneMark;
 				}
 				else
 				{
-					text = StringTable.Lookup(-474371483) + TextHelper.FormatPercent((float)item.Item2) + StringTable.Lookup(-474374969);
+					mark = StringTable.Lookup(-474371483) + TextHelper.FormatPercent((float)goal.Item2) + StringTable.Lookup(-474374969);
 				}
 			}
-			string text2 = StringTable.Lookup(-474403713);
+			string suffix = StringTable.Lookup(-474403713);
 			// The closing suffix is added only when the line does not already end with it, so it
 			// never appears twice.
-			if (!item.Item1.EndsWith(StringTable.Lookup(-474403713)))
+			if (!goal.Item1.EndsWith(StringTable.Lookup(-474403713)))
 			{
-				text2 = StringTable.Lookup(-474403713);
+				suffix = StringTable.Lookup(-474403713);
 			}
 			else
 			{
-				text2 = string.Empty;
+				suffix = string.Empty;
 			}
-			window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f).ColorHue = System.Drawing.Color.LightGreen;
+			window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), mark + goal.Item1 + suffix, 0f).ColorHue = System.Drawing.Color.LightGreen;
 		}
 	}
 
 	private static void AddDefeatConditionsSection(ZX.GUI.ZXWindow window, ZX.ZXMission mission)
 	{
-		DXVision.DXTextRenderer dXTextRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
-		dXTextRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-		dXTextRenderer.GlowSize = 0f;
-		List<(string, bool)> list = new List<(string, bool)>();
+		DXVision.DXTextRenderer headerRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+		headerRenderer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		headerRenderer.GlowSize = 0f;
+		List<(string, bool)> conditions = new List<(string, bool)>();
 		// The day limit is listed only for normal missions with a positive MaxTime.
 		if (mission.MaxTime > 0 && mission.MissionType == ZX.ZXMissionType.Colony)
 		{
-			list.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417101)), mission.MaxTime), mission.FailedByMaxDaysLimit));
+			conditions.Add((string.Format(GameComponentBase.LookupText(StringTable.Lookup(-474417101)), mission.MaxTime), mission.FailedByMaxDaysLimit));
 		}
 		if (mission.MissionType == ZX.ZXMissionType.Colony)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417115)), mission.FailedByCommandCenterInfected));
+			conditions.Add((GameComponentBase.LookupText(StringTable.Lookup(-474417115)), mission.FailedByCommandCenterInfected));
 		}
 		if (mission.MissionType == ZX.ZXMissionType.Swarm)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416698)), mission.FailedByOutpostInfected));
+			conditions.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416698)), mission.FailedByOutpostInfected));
 		}
 		if (mission.MissionType == ZX.ZXMissionType.Tactic)
 		{
-			list.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), mission.FailedByHeroDead));
+			conditions.Add((GameComponentBase.LookupText(StringTable.Lookup(-474416999)), mission.FailedByHeroDead));
 		}
 		// The header is added after the list is built. Completed missions never reach this method.
-		DXVision.DXObject dXObject = window.AddText(dXTextRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416647)), DXVision.DXScene.Unit * 10f);
-		dXObject.ColorHue = System.Drawing.Color.Orange;
-		dXObject.Opacity = 0.6f;
+		DXVision.DXObject header = window.AddText(headerRenderer, GameComponentBase.LookupText(StringTable.Lookup(-474416647)), DXVision.DXScene.Unit * 10f);
+		header.ColorHue = System.Drawing.Color.Orange;
+		header.Opacity = 0.6f;
 		window.AddSpace(DXVision.DXScene.Unit * 5f);
-		foreach (var item in list)
+		foreach (var condition in conditions)
 		{
-			string text = BulletMark;
-			if (item.Item2)
+			string mark = BulletMark;
+			if (condition.Item2)
 			{
-				text = FailedMark;
+				mark = FailedMark;
 			}
-			string text2 = StringTable.Lookup(-474403713);
-			if (!item.Item1.EndsWith(StringTable.Lookup(-474403713)))
+			string suffix = StringTable.Lookup(-474403713);
+			if (!condition.Item1.EndsWith(StringTable.Lookup(-474403713)))
 			{
-				text2 = StringTable.Lookup(-474403713);
+				suffix = StringTable.Lookup(-474403713);
 			}
 			else
 			{
-				text2 = string.Empty;
+				suffix = string.Empty;
 			}
-			window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), text + item.Item1 + text2, 0f).ColorHue = System.Drawing.Color.Orange;
+			window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), mark + condition.Item1 + suffix, 0f).ColorHue = System.Drawing.Color.Orange;
 		}
 	}
 
 	internal static void ShowCurrentMissionWindow()
 	{
-		ZX.GUI.ZXWindow zXWindow = CreateMissionWindow(ZX.ZXMission.Current());
-		ZX.GUI.ZXButtonSteam continueButton = zXWindow.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416752)), null, DXVision.DXKeys.Enter, -30);
+		ZX.GUI.ZXWindow window = CreateMissionWindow(ZX.ZXMission.Current());
+		ZX.GUI.ZXButtonSteam continueButton = window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416752)), null, DXVision.DXKeys.Enter, -30);
 		// Escape is bound as well, so either key just closes the window and returns to the
 		// mission.
 		continueButton.Keys.Add(DXVision.DXKeys.Escape);
 		continueButton.Activated += delegate
 		{
-			zXWindow.Close(null);
+			window.Close(null);
 		};
-		zXWindow.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, GameComponentBase.LookupText(StringTable.Lookup(-474416757)), new ZX.ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474421455)), GameComponentBase.LookupText(StringTable.Lookup(-474416716))), DXVision.DXKeys.None, -120).Activated += delegate
+		window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Left, GameComponentBase.LookupText(StringTable.Lookup(-474416757)), new ZX.ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474421455)), GameComponentBase.LookupText(StringTable.Lookup(-474416716))), DXVision.DXKeys.None, -120).Activated += delegate
 		{
 			MessageBoxes.CreateChoiceWindow(GameComponentBase.LookupText(StringTable.Lookup(-474421455)), GameComponentBase.LookupText(StringTable.Lookup(-474421467)), delegate
 			{
@@ -455,18 +455,18 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 				});
 			}, null);
 		};
-		zXWindow.Show(null, ZX.ZXWindowAnimationType.Blend);
+		window.Show(null, ZX.ZXWindowAnimationType.Blend);
 	}
 
 	internal static void ShowMissionGoalsWindow()
 	{
-		ZX.GUI.ZXWindow zXWindow = new ZX.GUI.ZXWindow(GameComponentBase.LookupText(StringTable.Lookup(-474416724)), ZX.GUI.ZXWindow.TWindowType.MessageBox);
-		zXWindow.AddText(GameProjects.TextRenderers.GetTextRenderer24(), GameComponentBase.LookupText(StringTable.Lookup(-474416824)), DXVision.DXScene.Unit * 5f);
+		ZX.GUI.ZXWindow window = new ZX.GUI.ZXWindow(GameComponentBase.LookupText(StringTable.Lookup(-474416724)), ZX.GUI.ZXWindow.TWindowType.MessageBox);
+		window.AddText(GameProjects.TextRenderers.GetTextRenderer24(), GameComponentBase.LookupText(StringTable.Lookup(-474416824)), DXVision.DXScene.Unit * 5f);
 		// The goals shown here are for the mission being played now, with the tactic goal marked
 		// as met.
-		AddGoalsSection(zXWindow, ZX.ZXMission.Current(), true);
-		zXWindow.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Center);
-		zXWindow.Show(null, ZX.ZXWindowAnimationType.Blend);
+		AddGoalsSection(window, ZX.ZXMission.Current(), true);
+		window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Center);
+		window.Show(null, ZX.ZXWindowAnimationType.Blend);
 	}
 
 	private void OnMissionObjectClick(DXVision.DXObject clicked)
@@ -517,9 +517,9 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		else
 		{
 			handlers.Window.AddCloseButton(null, ZX.GUI.ZXWindow.TButtonPosition.Left).Text = GameComponentBase.LookupText(StringTable.Lookup(-474412188));
-			ZX.GUI.ZXButtonSteam zXButtonSteam = handlers.Window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416859)), null, DXVision.DXKeys.Enter, -30);
-			zXButtonSteam.Activated += handlers.OnMissionClick;
-			zXButtonSteam.Enabled = ZX.ZXCampaignState.CurrentCampaignState().IsMissionAvailable(handlers.Mission);
+			ZX.GUI.ZXButtonSteam startButton = handlers.Window.AddButton(ZX.GUI.ZXWindow.TButtonPosition.Right, GameComponentBase.LookupText(StringTable.Lookup(-474416859)), null, DXVision.DXKeys.Enter, -30);
+			startButton.Activated += handlers.OnMissionClick;
+			startButton.Enabled = ZX.ZXCampaignState.CurrentCampaignState().IsMissionAvailable(handlers.Mission);
 		}
 		handlers.Window.Show(null, ZX.ZXWindowAnimationType.Blend);
 	}
