@@ -33,11 +33,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		{
 			ImageCatalog.ImageCatalogPartA.GetGalleryImage3607471215210137865().SetImageFor(this.screenClip[StringTable.Lookup(-474423085)]);
 		}
-		DXObject dXObject = this.heroPanel[StringTable.Lookup(-474415427)];
+		DXObject featureTiles = this.heroPanel[StringTable.Lookup(-474415427)];
 		// Tiles are rebuilt on every refresh, so old ones are removed first to avoid duplicates.
-		dXObject.RemoveAllChildren();
-		dXObject.Image = null;
-		ZXCommandDefaultParams zXCommandDefaultParams = hero.CurrentAttackCommand.GetDefaultParams();
+		featureTiles.RemoveAllChildren();
+		featureTiles.Image = null;
+		ZXCommandDefaultParams attackParams = hero.CurrentAttackCommand.GetDefaultParams();
 		this.heroPanel.ChangeObjectText(StringTable.Lookup(-474415534), hero.GetDefaultParams().Life.ToString());
 		List<ValueTuple<DXProjectImage, string, ZXHelp>> features = new List<ValueTuple<DXProjectImage, string, ZXHelp>>();
 		ZXHelp armorHelp = ZXFeaturesManager.armorHelp;
@@ -56,82 +56,82 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		int watchRange = hero.GetDefaultParams().WatchRange;
 		features.Add(new ValueTuple<DXProjectImage, string, ZXHelp>(watchRangeImage, watchRange.ToString(), ZXFeaturesManager.watchRangeHelp));
 		DXProjectImage damageImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage4254218385957644806();
-		int damage = zXCommandDefaultParams.Damage;
+		int damage = attackParams.Damage;
 		features.Add(new ValueTuple<DXProjectImage, string, ZXHelp>(damageImage, damage.ToString(), ZXFeaturesManager.damageHelp));
 		DXProjectImage actionRangeImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage2687961852439135586();
-		float actionRange = zXCommandDefaultParams.ActionRange;
+		float actionRange = attackParams.ActionRange;
 		features.Add(new ValueTuple<DXProjectImage, string, ZXHelp>(actionRangeImage, actionRange.ToString(), ZXFeaturesManager.actionRangeHelp));
 		DXProjectImage attackSpeedImage = ImageCatalog.ImageCatalogPartA.GetGalleryImage1503026911739874452();
 		// Attack rate in actions per second from the three phase times in milliseconds, e.g. 200 +
 		// 300 + 500 = 1000 gives 1.0. A zero total gives infinity rather than an exception, since
 		// this is float division.
-		float attackSpeed = 1000f / (zXCommandDefaultParams.TimeAction + zXCommandDefaultParams.TimePreAction + zXCommandDefaultParams.TimePostAction);
+		float attackSpeed = 1000f / (attackParams.TimeAction + attackParams.TimePreAction + attackParams.TimePostAction);
 		features.Add(new ValueTuple<DXProjectImage, string, ZXHelp>(attackSpeedImage, attackSpeed.ToString(StringTable.Lookup(-474366761)), ZXFeaturesManager.attackSpeedHelp));
-		int num = 0;
+		int tileIndex = 0;
 		foreach (ValueTuple<DXProjectImage, string, ZXHelp> current in features)
 		{
-			DXObject_ProjectClip dXObject_ProjectClip = ClipCatalog.ClipGroup10.GetClip13().GetDXObject(DXScene.ScreenVirtualRatio, 0);
-			dXObject.AddObject(dXObject_ProjectClip);
+			DXObject_ProjectClip tile = ClipCatalog.ClipGroup10.GetClip13().GetDXObject(DXScene.ScreenVirtualRatio, 0);
+			featureTiles.AddObject(tile);
 			// Six tiles per row: index 0..5 sits in row 0 with X = Width * index.
-			dXObject_ProjectClip.X = dXObject_ProjectClip.Width * (num % 6);
+			tile.X = tile.Width * (tileIndex % 6);
 			// The row index is capped at 1, so index 12 and later share row 1 with indices 6..11.
-			dXObject_ProjectClip.Y = dXObject_ProjectClip.Height * Math.Min(1, num / 6);
-			dXObject_ProjectClip.InheritImageAttributes = false;
-			dXObject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474373475), current.Item2);
-			dXObject_ProjectClip.Tag = current.Item3;
-			(dXObject_ProjectClip.Tag as ZXHelp).Alignment = new ZXAlignment?(ZXAlignment.Center);
-			dXObject_ProjectClip.ChangeObjectImage(StringTable.Lookup(-474367312), current.Item1);
-			dXObject_ProjectClip.PixelVisibilityMode = TPixelVisibilityMode.Visibility;
-			num++;
+			tile.Y = tile.Height * Math.Min(1, tileIndex / 6);
+			tile.InheritImageAttributes = false;
+			tile.ChangeObjectText(StringTable.Lookup(-474373475), current.Item2);
+			tile.Tag = current.Item3;
+			(tile.Tag as ZXHelp).Alignment = new ZXAlignment?(ZXAlignment.Center);
+			tile.ChangeObjectImage(StringTable.Lookup(-474367312), current.Item1);
+			tile.PixelVisibilityMode = TPixelVisibilityMode.Visibility;
+			tileIndex++;
 		}
 		this.heroPanel.ChangeObjectText(StringTable.Lookup(-474415407), GameComponentBase.LookupText(StringTable.Lookup(-474415412)) + string.Format(StringTable.Lookup(-474415391), ZXCampaignState.CurrentCampaignState().HeroPerksAvailable));
-		DXObject dXObject2 = this.heroPanel[StringTable.Lookup(-474422888)];
-		dXObject2.Image = null;
+		DXObject perkArea = this.heroPanel[StringTable.Lookup(-474422888)];
+		perkArea.Image = null;
 		for (int i = 0; i < 8; i++)
 		{
 			for (int j = 0; j < 4; j++)
 			{
-				DXObject_ProjectClip dXObject_ProjectClip2 = this.perkGrid[i, j];
-				if (dXObject_ProjectClip2 != null)
+				DXObject_ProjectClip perkClip = this.perkGrid[i, j];
+				if (perkClip != null)
 				{
 					// The perk is the one BuildHeroSection put in this cell: the grid is indexed by
 					// column and row from 0, the perk's Col and Row count from 1.
-					ZXHeroPerk zXHeroPerk = Enumerable.FirstOrDefault<ZXHeroPerk>(ZXHeroPerk.perksById.Values, (ZXHeroPerk perk) => perk.Col == i + 1 && perk.Row == j + 1 && perk.IsAvailableForCurrentHero);
-					if (zXHeroPerk != null)
+					ZXHeroPerk heroPerk = Enumerable.FirstOrDefault<ZXHeroPerk>(ZXHeroPerk.perksById.Values, (ZXHeroPerk perk) => perk.Col == i + 1 && perk.Row == j + 1 && perk.IsAvailableForCurrentHero);
+					if (heroPerk != null)
 					{
-						dXObject_ProjectClip2.InheritImageAttributes = false;
-						dXObject2.Contrast = 1f;
-						dXObject2.Brightness = 1f;
-						dXObject2.Saturation = 1f;
-						dXObject2.HueRotation = 0f;
-						dXObject2.ColorHue = Color.White;
+						perkClip.InheritImageAttributes = false;
+						perkArea.Contrast = 1f;
+						perkArea.Brightness = 1f;
+						perkArea.Saturation = 1f;
+						perkArea.HueRotation = 0f;
+						perkArea.ColorHue = Color.White;
 						// Taken perks get extra contrast and saturation. Available perks get the
 						// same contrast with a -25 hue shift. Locked perks are desaturated, dimmed
 						// and made unclickable. Each branch sets every property it uses, so a
 						// perk's look never carries over from an earlier state.
-						if (ZXCampaignState.CurrentCampaignState().HeroPerksTaken.Contains(zXHeroPerk.ID))
+						if (ZXCampaignState.CurrentCampaignState().HeroPerksTaken.Contains(heroPerk.ID))
 						{
-							dXObject_ProjectClip2.MouseClickInteractionEnabled = true;
-							dXObject_ProjectClip2[StringTable.Lookup(-474415549)].Visible = true;
-							dXObject_ProjectClip2.Contrast = 1.2f;
-							dXObject_ProjectClip2.Saturation = 1.2f;
-							dXObject_ProjectClip2.HueRotation = 0f;
+							perkClip.MouseClickInteractionEnabled = true;
+							perkClip[StringTable.Lookup(-474415549)].Visible = true;
+							perkClip.Contrast = 1.2f;
+							perkClip.Saturation = 1.2f;
+							perkClip.HueRotation = 0f;
 						}
-						else if (ZXCampaignState.CurrentCampaignState().CanTakePerk(zXHeroPerk))
+						else if (ZXCampaignState.CurrentCampaignState().CanTakePerk(heroPerk))
 						{
-							dXObject_ProjectClip2.Saturation = 1f;
-							dXObject_ProjectClip2.Contrast = 1.2f;
-							dXObject_ProjectClip2.HueRotation = -25f;
-							dXObject_ProjectClip2.MouseClickInteractionEnabled = true;
-							dXObject_ProjectClip2[StringTable.Lookup(-474415549)].Visible = true;
+							perkClip.Saturation = 1f;
+							perkClip.Contrast = 1.2f;
+							perkClip.HueRotation = -25f;
+							perkClip.MouseClickInteractionEnabled = true;
+							perkClip[StringTable.Lookup(-474415549)].Visible = true;
 						}
 						else
 						{
-							dXObject_ProjectClip2.Saturation = 0f;
-							dXObject_ProjectClip2.Contrast = 0.25f;
-							dXObject_ProjectClip2.HueRotation = 0f;
-							dXObject_ProjectClip2.MouseClickInteractionEnabled = false;
-							dXObject_ProjectClip2[StringTable.Lookup(-474415549)].Visible = false;
+							perkClip.Saturation = 0f;
+							perkClip.Contrast = 0.25f;
+							perkClip.HueRotation = 0f;
+							perkClip.MouseClickInteractionEnabled = false;
+							perkClip[StringTable.Lookup(-474415549)].Visible = false;
 						}
 					}
 				}
@@ -156,19 +156,19 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
 		// counts as chosen.
 		ZXCampaignState.CurrentCampaignState().IsHeroChosen = true;
 		dialog.Window = new ZXWindow(GameComponentBase.LookupText(StringTable.Lookup(-474415540)), ZXWindow.TWindowType.BigWindow);
-		DXObject_ProjectClip dxobject_ProjectClip = ClipCatalog.ClipGroup10.GetClip05().GetDXObject(DXScene.ScreenVirtualRatio, 0);
-		dialog.Window.AddContent(dxobject_ProjectClip, 0f);
+		DXObject_ProjectClip content = ClipCatalog.ClipGroup10.GetClip05().GetDXObject(DXScene.ScreenVirtualRatio, 0);
+		dialog.Window.AddContent(content, 0f);
 		MaleHero maleHero = new MaleHero();
 		FemaleHero femaleHero = new FemaleHero();
 		// Names are read from the per-type defaults, while biographies come from the fresh
 		// instances.
-		ZXEntityDefaultParams zXEntityDefaultParams = GameMain.GetInstance().GetEntityDefaultsByType(maleHero.GetType());
-		ZXEntityDefaultParams zXEntityDefaultParams2 = GameMain.GetInstance().GetEntityDefaultsByType(femaleHero.GetType());
-		dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474373475), GameComponentBase.LookupText(StringTable.Lookup(-474415519)));
-		dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474415590), zXEntityDefaultParams.Name);
-		dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474415612), zXEntityDefaultParams2.Name);
-		dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474415562), maleHero.Biography);
-		dxobject_ProjectClip.ChangeObjectText(StringTable.Lookup(-474415573), femaleHero.Biography);
+		ZXEntityDefaultParams maleDefaults = GameMain.GetInstance().GetEntityDefaultsByType(maleHero.GetType());
+		ZXEntityDefaultParams femaleDefaults = GameMain.GetInstance().GetEntityDefaultsByType(femaleHero.GetType());
+		content.ChangeObjectText(StringTable.Lookup(-474373475), GameComponentBase.LookupText(StringTable.Lookup(-474415519)));
+		content.ChangeObjectText(StringTable.Lookup(-474415590), maleDefaults.Name);
+		content.ChangeObjectText(StringTable.Lookup(-474415612), femaleDefaults.Name);
+		content.ChangeObjectText(StringTable.Lookup(-474415562), maleHero.Biography);
+		content.ChangeObjectText(StringTable.Lookup(-474415573), femaleHero.Biography);
 		// Both buttons use the same label. Which hero is picked depends only on the handler, left
 		// for the first hero and right for the second.
 		dialog.Window.AddButton(ZXWindow.TButtonPosition.Left, GameComponentBase.LookupText(StringTable.Lookup(-474444528)), null, DXKeys.None, -30).Activated += new Action<DXButton>(dialog.OnFirstHeroClick);
