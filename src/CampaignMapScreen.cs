@@ -94,16 +94,16 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         this.screenClip[StringTable.Lookup(-474422764)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
         this.screenClip[StringTable.Lookup(-474422764)].Tag = new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422774)), GameComponentBase.LookupText(StringTable.Lookup(-474422746)), null, null, null);
         this.screenClip.ChangeObjectText(StringTable.Lookup(-474422330), TextHelper.FormatPercent(ZXCampaignState.CurrentCampaignState().FactorProgressCompletion));
-        DXButton dXButton = ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422301), DXKeys.Escape, new ZXHelp(ZXAlignment.BottomLeft, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292)), null, null, null));
-        dXButton.Activated += new Action<DXButton>(handlers.OnMenuClick);
+        DXButton menuButton = ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422301), DXKeys.Escape, new ZXHelp(ZXAlignment.BottomLeft, GameComponentBase.LookupText(StringTable.Lookup(-474439980)), GameComponentBase.LookupText(StringTable.Lookup(-474422292)), null, null, null));
+        menuButton.Activated += new Action<DXButton>(handlers.OnMenuClick);
         // One help anchor, 20 units above the name label, shared by both the link button and the
         // difficulty button below.
         ZXHelpPlace place = new ZXHelpPlace(this.screenClip[StringTable.Lookup(-474421981)].TopCenter.Add(DXScene.Unit * 0f, -DXScene.Unit * 20f), ZXAlignment.TopCenter, DXScene.Unit * 200f);
         ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422395), DXKeys.None, null).Activated += new Action<DXButton>(handlers.OnNewsClick);
-        ZXButtonScreen zXButtonScreen = ZXButtonLink.CreateLink(this.screenClip, StringTable.Lookup(-474422342), GameComponentBase.LookupText(StringTable.Lookup(-474422364)), DXKeys.None, new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422364)), GameComponentBase.LookupText(StringTable.Lookup(-474422435)), null, null, null, null));
-        (zXButtonScreen.Tag as ZXHelp).Place = place;
-        zXButtonScreen.Activated += new Action<DXButton>(handlers.OnStatsClick);
-        zXButtonScreen.ColorHue = Color.YellowGreen;
+        ZXButtonScreen statsLink = ZXButtonLink.CreateLink(this.screenClip, StringTable.Lookup(-474422342), GameComponentBase.LookupText(StringTable.Lookup(-474422364)), DXKeys.None, new ZXHelp(GameComponentBase.LookupText(StringTable.Lookup(-474422364)), GameComponentBase.LookupText(StringTable.Lookup(-474422435)), null, null, null, null));
+        (statsLink.Tag as ZXHelp).Place = place;
+        statsLink.Activated += new Action<DXButton>(handlers.OnStatsClick);
+        statsLink.ColorHue = Color.YellowGreen;
 
         handlers.DifficultyButton = ZXButtonImage.ReplaceWithButton(this.screenClip, StringTable.Lookup(-474422411), DXKeys.X, null);
         handlers.DifficultyButton.Activated += new Action<DXButton>(handlers.OnDifficultyClick);
@@ -284,16 +284,16 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         // A 500 ms slide with speed -2; the same timing is reused for the child swing so both
         // finish together.
         this.contentRoot.Animation.NewClip(false, false).NewTransition(time, speed, false).RangeLocation = new DXRange<PointF?>(new PointF(this.stripTargetX, this.contentRoot.Y));
-        IEnumerator<DXObject> enumerator2 = this.animatedChildren.GetEnumerator();
+        IEnumerator<DXObject> childEnumerator = this.animatedChildren.GetEnumerator();
         {
-            while (enumerator2.MoveNext())
+            while (childEnumerator.MoveNext())
             {
-                DXObject current2 = enumerator2.Current;
+                DXObject child = childEnumerator.Current;
                 // Existing clips are cleared first, or repeated switches would stack rotations.
-                current2.Animation.Clips.Clear();
+                child.Animation.Clips.Clear();
                 // The swing angle is proportional to the distance still to travel. Moving from X 0
                 // to -800 with a unit of 10 gives 0.05 * -80 = -4.
-                current2.Animation.NewClip(false, false).NewTransition(time, speed, false).DeltaAngle = new float?(0.05f * (this.stripTargetX - this.contentRoot.X) / DXScene.Unit);
+                child.Animation.NewClip(false, false).NewTransition(time, speed, false).DeltaAngle = new float?(0.05f * (this.stripTargetX - this.contentRoot.X) / DXScene.Unit);
             }
         }
         // The research tutorial is hooked to the end of the slide, so it appears only after the
@@ -327,48 +327,48 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         handlers.Clip.State.AreaStyle = DXObjectState.TAreaStyle.Stretch;
         // A near-opaque dark backdrop covers the game behind the modal menu.
         handlers.Clip[StringTable.Lookup(-474366570)].Image = DXImage.FromColor(Color.FromArgb(220, 8, 0, 0));
-        DXObject dXObject2 = handlers.Clip[StringTable.Lookup(-474422903)];
-        DXGridLayout dXGridLayout = DXGridLayout.NewVerticalFlowLayout(dXObject2.Width, 0, false);
+        DXObject placeholder = handlers.Clip[StringTable.Lookup(-474422903)];
+        DXGridLayout layout = DXGridLayout.NewVerticalFlowLayout(placeholder.Width, 0, false);
         // The layout takes over the placeholder's slot and width; its position is copied from the
         // placeholder right after.
-        handlers.Clip.ChangeObjectBy(StringTable.Lookup(-474422903), dXGridLayout);
-        dXGridLayout.Location = dXObject2.Location;
-        dXGridLayout.DefaultCellSpacing = new SizeF(DXScene.ScreenVirtualUnit * 10f, DXScene.ScreenVirtualUnit * 10f);
-        dXGridLayout.DefaultRowHeight = DXScene.ScreenVirtualUnit * 20f;
-        ZXButtonLink zXButtonLink = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474422851)), new DXKeys[]
+        handlers.Clip.ChangeObjectBy(StringTable.Lookup(-474422903), layout);
+        layout.Location = placeholder.Location;
+        layout.DefaultCellSpacing = new SizeF(DXScene.ScreenVirtualUnit * 10f, DXScene.ScreenVirtualUnit * 10f);
+        layout.DefaultRowHeight = DXScene.ScreenVirtualUnit * 20f;
+        ZXButtonLink resumeButton = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474422851)), new DXKeys[]
         {
             DXKeys.Escape
         });
-        dXGridLayout.AddRow(new DXObject[]
+        layout.AddRow(new DXObject[]
         {
-            zXButtonLink
+            resumeButton
         });
-        zXButtonLink.Activated += new Action<DXButton>(handlers.CloseDialog);
+        resumeButton.Activated += new Action<DXButton>(handlers.CloseDialog);
         // Empty rows act as visual separators between button groups.
-        dXGridLayout.AddRow(new DXObject[0]);
-        ZXButtonLink zXButtonLink2 = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474446317)), new DXKeys[]
+        layout.AddRow(new DXObject[0]);
+        ZXButtonLink optionsButton = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474446317)), new DXKeys[]
         {
             DXKeys.O
         });
-        dXGridLayout.AddRow(new DXObject[]
+        layout.AddRow(new DXObject[]
         {
-            zXButtonLink2
+            optionsButton
         });
-        zXButtonLink2.Activated += CachedDelegates.OptionsButtonHandler ?? (CachedDelegates.OptionsButtonHandler = new Action<DXButton>(CachedDelegates.Shared.ShowOptionsMenu));
-        ZXButtonLink zXButtonLink3 = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474382686)), new DXKeys[]
+        optionsButton.Activated += CachedDelegates.OptionsButtonHandler ?? (CachedDelegates.OptionsButtonHandler = new Action<DXButton>(CachedDelegates.Shared.ShowOptionsMenu));
+        ZXButtonLink helpButton = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474382686)), new DXKeys[]
         {
             DXKeys.H
         });
-        dXGridLayout.AddRow(new DXObject[]
+        layout.AddRow(new DXObject[]
         {
-            zXButtonLink3
+            helpButton
         });
-        zXButtonLink3.Activated += CachedDelegates.HelpButtonHandler ?? (CachedDelegates.HelpButtonHandler = new Action<DXButton>(CachedDelegates.Shared.ShowHelpWindow));
-        dXGridLayout.AddRow(new DXObject[0]);
-        ZXButtonLink zXButtonLink4 = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474422956)), new DXKeys[0]);
-        dXGridLayout.AddRow(new DXObject[]
+        helpButton.Activated += CachedDelegates.HelpButtonHandler ?? (CachedDelegates.HelpButtonHandler = new Action<DXButton>(CachedDelegates.Shared.ShowHelpWindow));
+        layout.AddRow(new DXObject[0]);
+        ZXButtonLink saveAsButton = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474422956)), new DXKeys[0]);
+        layout.AddRow(new DXObject[]
         {
-            zXButtonLink4
+            saveAsButton
         });
         // Save-as temporarily gives the running game and campaign the new name and a file-safe ID,
         // saves, then puts the old values back. The open campaign therefore keeps its own identity
@@ -387,13 +387,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             ZXCampaignState.CurrentCampaignState().UserName = name;
             ZXCampaignState.CurrentCampaignState().ID = id;
         };
-        zXButtonLink4.Activated += new Action<DXButton>(handlers.ShowNameInput);
-        ZXButtonLink zXButtonLink5 = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474422971)), new DXKeys[0]);
-        dXGridLayout.AddRow(new DXObject[]
+        saveAsButton.Activated += new Action<DXButton>(handlers.ShowNameInput);
+        ZXButtonLink saveAndQuitButton = new ZXButtonLink(GameComponentBase.LookupText(StringTable.Lookup(-474422971)), new DXKeys[0]);
+        layout.AddRow(new DXObject[]
         {
-            zXButtonLink5
+            saveAndQuitButton
         });
-        zXButtonLink5.Activated += CachedDelegates.SaveAndQuitButtonHandler ?? (CachedDelegates.SaveAndQuitButtonHandler = new Action<DXButton>(CachedDelegates.Shared.SaveAndReturnToMainMenu));
+        saveAndQuitButton.Activated += CachedDelegates.SaveAndQuitButtonHandler ?? (CachedDelegates.SaveAndQuitButtonHandler = new Action<DXButton>(CachedDelegates.Shared.SaveAndReturnToMainMenu));
         // The menu is shown as a modal, which keeps input away from the map screen while it is
         // open.
         DXModalScreen.AddModal(handlers.Clip, null);
@@ -447,11 +447,11 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         {
             this.heroPanel[StringTable.Lookup(-474415460)].Visible = false;
         }
-        DXObject dXObject = this.heroPanel[StringTable.Lookup(-474422888)];
-        dXObject.Image = null;
+        DXObject perkArea = this.heroPanel[StringTable.Lookup(-474422888)];
+        perkArea.Image = null;
         // The perk help anchor is converted to root coordinates, because tooltips are positioned
         // in scene space, not inside the perk container.
-        this.perkHelpPlace = new ZXHelpPlace(DXScene.Current.RootObject.ObjectPointToObjectPoint(dXObject, dXObject.InnerBottomCenter), ZXAlignment.TopCenter, DXScene.Unit * 250f);
+        this.perkHelpPlace = new ZXHelpPlace(DXScene.Current.RootObject.ObjectPointToObjectPoint(perkArea, perkArea.InnerBottomCenter), ZXAlignment.TopCenter, DXScene.Unit * 250f);
         PerkColumnContext column = new PerkColumnContext();
         column.Screen = this;
         column.Column = 0;
@@ -472,7 +472,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                 if (cell.Perk != null)
                 {
                     cell.Clip = ClipCatalog.ClipGroup10.GetClip14().GetDXObject(DXScene.ScreenVirtualRatio, 0);
-                    dXObject.AddObject(cell.Clip);
+                    perkArea.AddObject(cell.Clip);
                     cell.Clip.ChangeObjectText(StringTable.Lookup(-474444398), TextHelper.ToRoman(cell.Perk.Level));
                     // Cells are laid out on a grid of clip size. Column 3 with a 40-wide clip is
                     // placed at X 120.
@@ -487,10 +487,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                     (cell.Clip.Tag as ZXHelp).Place = this.perkHelpPlace;
                     // Only the first parameter modifier of a perk supplies its icon. Perks without
                     // one keep the clip's default image.
-                    ZXParameterModificator zXParameterModificator = CollectionHelper.FirstOfType<ZXParameterModificator>(cell.Perk.Mods);
-                    if (zXParameterModificator != null)
+                    ZXParameterModificator firstModifier = CollectionHelper.FirstOfType<ZXParameterModificator>(cell.Perk.Mods);
+                    if (firstModifier != null)
                     {
-                        zXParameterModificator.ProjectImage.SetImageFor(cell.Clip[StringTable.Lookup(-474367312)]);
+                        firstModifier.ProjectImage.SetImageFor(cell.Clip[StringTable.Lookup(-474367312)]);
                     }
                     // Each cell's handlers capture their own state object, so hover and click
                     // always act on that cell's perk.
