@@ -38,9 +38,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     handlers.Owner = this;
     if (GameMain.isDemoOverride)
     {
-      Action action = handlers.Callback;
-      if (action != null)
-        action();
+      handlers.Callback?.Invoke();
       return;
     }
     this.DisplayScale = this.mapClip.ScalingXY;
@@ -58,9 +56,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       PointF pointF = this.mapClip.ObjectPointToObjectPoint(this.mapClip.Parent, this.mapClip.Parent.Center);
       PointF point = this.mapClip.Center.Add(pointF.Minus(center).Multiply(num1));
       this.mapClip.Center = point;
-      Action action1 = handlers.Callback;
-      if (action1 != null)
-        action1();
+      handlers.Callback?.Invoke();
     }
     else
     {
@@ -80,12 +76,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       DXTransition dxTransition = this.mapClip.Animation.NewClip(false, false).NewTransition(durationMs.Value, 1f, true);
       dxTransition.RangeCenter = new DXRange<PointF?>(new PointF?(this.mapClip.Center), new PointF?(pointF1));
       dxTransition.RangeScalingXY = new DXRange<float?>(new float?(scalingXy), new float?(num2));
-      DXAnimation animation1 = this.mapClip.Animation;
       // The handlers are added to the new animation's delegates rather than replacing them, so the
       // callback fires when the animation finishes.
-      animation1.OnFinished = (DXAnimation.Delegate_OnAnimationFinished) System.Delegate.Combine(animation1.OnFinished, new DXAnimation.Delegate_OnAnimationFinished(handlers.OnAnimationEnd));
-      DXAnimation animation3 = this.mapClip.Animation;
-      animation3.OnAdvance = (Action<DXObject, DXObjectState, double>) System.Delegate.Combine(animation3.OnAdvance, new Action<DXObject, DXObjectState, double>(handlers.OnStateChanged));
+      this.mapClip.Animation.OnFinished += new DXAnimation.Delegate_OnAnimationFinished(handlers.OnAnimationEnd);
+      this.mapClip.Animation.OnAdvance += new Action<DXObject, DXObjectState, double>(handlers.OnStateChanged);
     }
     // On the animated path this clamps the map's current, pre-animation state, not the target of
     // the transition.
@@ -225,9 +219,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     replayClearHandler.Callback = onClosed;
     string str1 = null;
     string str2 = null;
-    ZXMissionState currentState1 = ZXMission.Current().CurrentState;
-    int nTimesPlayed = currentState1.NTimesPlayed;
-    currentState1.NTimesPlayed = nTimesPlayed + 1;
+    ZXMission.Current().CurrentState.NTimesPlayed++;
     if (victory)
     {
       // On a replay the mission is only flagged as completed and remembered as the last one

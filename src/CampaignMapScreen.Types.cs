@@ -92,16 +92,15 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                 // slides it left by half its width.
                 dXClip.NewTransition(millis).RangeScaling = new DXRange<SizeF?>(new SizeF?(new SizeF(0f, Speed)));
                 outgoing.Animation.NewClip().NewTransition(millis).DeltaCenter = new PointF?(new PointF(0f - outgoing.Width / 2f, 0f));
-                DXAnimation animation = outgoing.Animation;
                 // When the flip ends the cards swap depth, and the outgoing card gets its area and
                 // scale back so it can be reused as the next incoming card.
-                animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)Delegate.Combine(animation.OnFinished, new DXAnimation.Delegate_OnAnimationFinished(_ =>
+                outgoing.Animation.OnFinished += new DXAnimation.Delegate_OnAnimationFinished(_ =>
                 {
                     outgoing.Z = 0;
                     incoming.Z = 1;
                     outgoing.Area = Bounds;
                     outgoing.ScalingXY = Speed;
-                }));
+                });
                 incoming.Area = Bounds;
                 incoming.ScalingXY = Speed;
             }

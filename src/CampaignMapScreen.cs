@@ -300,17 +300,15 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         // panel is fully in view, and only until the account has seen it.
         if (this.currentSection == SectionType.Research && !ZXGameAccount.GetCurrent().TutorialCampaignPanelResearchShowed)
         {
-            DXAnimation researchAnimation = this.contentRoot.Animation;
-            researchAnimation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished) Delegate.Combine(researchAnimation.OnFinished, new DXAnimation.Delegate_OnAnimationFinished(this.OnAnimationCompleted));
+            this.contentRoot.Animation.OnFinished += new DXAnimation.Delegate_OnAnimationFinished(this.OnAnimationCompleted);
         }
         // Same pattern for the hero panel. Its tutorial waits until the slide has finished.
         if (this.currentSection == SectionType.Hero && !ZXGameAccount.GetCurrent().TutorialCampaignPanelHeroShowed)
         {
-            DXAnimation heroAnimation = this.contentRoot.Animation;
-            heroAnimation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished) Delegate.Combine(heroAnimation.OnFinished, new DXAnimation.Delegate_OnAnimationFinished(delegate (DXAnimation finished)
+            this.contentRoot.Animation.OnFinished += new DXAnimation.Delegate_OnAnimationFinished(delegate (DXAnimation finished)
             {
                 this.ShowHeroTutorialNextFrame();
-            }));
+            });
         }
     }
 
