@@ -47,35 +47,35 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     // demo override).
     if (durationMs.HasValue && durationMs.Value == 0)
     {
-      float num1 = this.mapClip.Width / regionWidth;
-      this.mapClip.ScalingXY = num1;
-      this.DisplayScale = num1;
+      float scale = this.mapClip.Width / regionWidth;
+      this.mapClip.ScalingXY = scale;
+      this.DisplayScale = scale;
       // This shifts the map so that center lands on the parent's center. The offset (parent
       // center minus center) is measured in unscaled map units, so it is multiplied by the new
       // scale.
-      PointF pointF = this.mapClip.ObjectPointToObjectPoint(this.mapClip.Parent, this.mapClip.Parent.Center);
-      PointF point = this.mapClip.Center.Add(pointF.Minus(center).Multiply(num1));
-      this.mapClip.Center = point;
+      PointF parentCenter = this.mapClip.ObjectPointToObjectPoint(this.mapClip.Parent, this.mapClip.Parent.Center);
+      PointF newCenter = this.mapClip.Center.Add(parentCenter.Minus(center).Multiply(scale));
+      this.mapClip.Center = newCenter;
       handlers.Callback?.Invoke();
     }
     else
     {
       // The target scale is set only briefly so that the parent's center can be converted at that
       // scale. The old scale is then restored, so the animation starts from where the map is now.
-      float scalingXy = this.mapClip.ScalingXY;
-      float num2 = this.mapClip.Width / regionWidth;
-      this.mapClip.ScalingXY = num2;
-      PointF objectPoint = this.mapClip.ObjectPointToObjectPoint(this.mapClip.Parent, this.mapClip.Parent.Center);
-      PointF pointF1 = this.mapClip.Center.Add(objectPoint.Minus(center).Multiply(num2));
-      this.mapClip.ScalingXY = scalingXy;
+      float startScale = this.mapClip.ScalingXY;
+      float targetScale = this.mapClip.Width / regionWidth;
+      this.mapClip.ScalingXY = targetScale;
+      PointF parentCenter = this.mapClip.ObjectPointToObjectPoint(this.mapClip.Parent, this.mapClip.Parent.Center);
+      PointF targetCenter = this.mapClip.Center.Add(parentCenter.Minus(center).Multiply(targetScale));
+      this.mapClip.ScalingXY = startScale;
       this.mapClip.Animation = new DXAnimation();
       // The duration is the travel distance in scene units, limited to 600..2000 ms. A 100-unit
       // move still takes 600 ms, and a 5000-unit move takes 2000 ms.
       if (!durationMs.HasValue)
-        durationMs = new int?((int) DXMath.Limit(600f, pointF1.DistanceTo(this.mapClip.Center) / DXScene.Unit, 2000f));
-      DXTransition dxTransition = this.mapClip.Animation.NewClip(false, false).NewTransition(durationMs.Value, 1f, true);
-      dxTransition.RangeCenter = new DXRange<PointF?>(new PointF?(this.mapClip.Center), new PointF?(pointF1));
-      dxTransition.RangeScalingXY = new DXRange<float?>(new float?(scalingXy), new float?(num2));
+        durationMs = new int?((int) DXMath.Limit(600f, targetCenter.DistanceTo(this.mapClip.Center) / DXScene.Unit, 2000f));
+      DXTransition transition = this.mapClip.Animation.NewClip(false, false).NewTransition(durationMs.Value, 1f, true);
+      transition.RangeCenter = new DXRange<PointF?>(new PointF?(this.mapClip.Center), new PointF?(targetCenter));
+      transition.RangeScalingXY = new DXRange<float?>(new float?(startScale), new float?(targetScale));
       // The handlers are added to the new animation's delegates rather than replacing them, so the
       // callback fires when the animation finishes.
       this.mapClip.Animation.OnFinished += new DXAnimation.Delegate_OnAnimationFinished(handlers.OnAnimationEnd);
@@ -122,13 +122,13 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       omission.RefreshAppearance();
     // Waypoint markers are read from the world map clip at the viewport size. Their IDs encode the
     // source mission, the target mission and an order segment.
-    DXObject_ProjectClip dxObjectProjectClip = ZXCampaign.GetCurrent().ClipWorldMap.GetDXObject(new SizeF?(this.viewportArea.Size), 0);
-    foreach (ZXMission zxMission1 in ZXCampaign.GetCurrent().Missions)
+    DXObject_ProjectClip worldMapClip = ZXCampaign.GetCurrent().ClipWorldMap.GetDXObject(new SizeF?(this.viewportArea.Size), 0);
+    foreach (ZXMission mission in ZXCampaign.GetCurrent().Missions)
     {
       context = new CampaignMapScreen.MissionLinkContext();
-      context.Mission = zxMission1;
-      OMission omission1 = this.FindMission(context.Mission);
-      if (omission1 != null)
+      context.Mission = mission;
+      OMission marker = this.FindMission(context.Mission);
+      if (marker != null)
       {
         // Old curves for this mission are taken off the map and out of linkCurves before new ones
         // are built, so calling this again does not stack duplicate paths.
@@ -140,31 +140,31 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
           CampaignMapScreen.IdPrefixFilter filter = new CampaignMapScreen.IdPrefixFilter();
           // The unlocked mission's anchor is a world map object with the same ID, or else its
           // marker on the map. Links with neither are skipped.
-          DXObject dxObject = ((DXObject) dxObjectProjectClip).ObjectByID(unlocked.ID) ?? this.FindMission(unlocked);
-          if (dxObject == null)
+          DXObject target = ((DXObject) worldMapClip).ObjectByID(unlocked.ID) ?? this.FindMission(unlocked);
+          if (target == null)
             continue;
           filter.FirstPrefix = $"ZXMission_{context.Mission.ID}_Connection_{unlocked.ID}_";
           filter.SecondPrefix = $"ZXMission_{context.Mission.ID}_LinkDreamPath_{unlocked.ID}";
           // Waypoints are sorted by their ID segment so the curve passes through them in the
           // authored order.
-          List<DXObject> list = dxObjectProjectClip.Children.Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefix)).OrderBy<DXObject, string>(new Func<DXObject, string>(CampaignMapScreen.CachedDelegates.Shared.GetIdSegment)).ToList<DXObject>();
-          if (list.Count != 0)
+          List<DXObject> waypoints = worldMapClip.Children.Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefix)).OrderBy<DXObject, string>(new Func<DXObject, string>(CampaignMapScreen.CachedDelegates.Shared.GetIdSegment)).ToList<DXObject>();
+          if (waypoints.Count != 0)
           {
             // If the first waypoint's ID starts with the source mission's ID, the path runs from
             // the source to the unlocked mission; otherwise the endpoints are swapped. Each
             // endpoint sits 10 units above the marker's bottom center.
-            bool flag = list[0].ID.StartsWith(omission1.ID);
-            List<PointF> pointFList = new List<PointF>(10);
-            if (flag)
-              pointFList.Add(omission1.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
+            bool startsAtSource = waypoints[0].ID.StartsWith(marker.ID);
+            List<PointF> points = new List<PointF>(10);
+            if (startsAtSource)
+              points.Add(marker.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
             else
-              pointFList.Add(dxObject.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
-            pointFList.AddRange(list.Select<DXObject, PointF>(new Func<DXObject, PointF>(CampaignMapScreen.CachedDelegates.Shared.GetCenter)));
-            if (!flag)
-              pointFList.Add(omission1.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
+              points.Add(target.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
+            points.AddRange(waypoints.Select<DXObject, PointF>(new Func<DXObject, PointF>(CampaignMapScreen.CachedDelegates.Shared.GetCenter)));
+            if (!startsAtSource)
+              points.Add(marker.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
             else
-              pointFList.Add(dxObject.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
-            DXObject curve = DXHelper_Curve.CreateCurve(pointFList, 28, DXScene.ScreenVirtualUnit * 5f * 1.1f, ImageCatalog.ImageGroupTwo2.GetImage2746861934254010969(), 0.5f);
+              points.Add(target.BottomCenter.Add(0.0f, -10f * DXScene.Unit));
+            DXObject curve = DXHelper_Curve.CreateCurve(points, 28, DXScene.ScreenVirtualUnit * 5f * 1.1f, ImageCatalog.ImageGroupTwo2.GetImage2746861934254010969(), 0.5f);
             foreach (DXObject child in curve.Children)
             {
               // A link is shown as a finished path only when both ends are completed. Otherwise it
@@ -184,9 +184,9 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                 ImageCatalog.ImageGroupOne2.GetGalleryImage6335228834032318038().SetImageFor(child);
                 child.ColorHue = Color.Black;
                 child.Opacity = 0.75f;
-                PointF bc = child.Center;
+                PointF center = child.Center;
                 child.Size = SizeF.Empty.Set(DXScene.ScreenVirtualUnit * 1.8f);
-                child.Center = bc;
+                child.Center = center;
                 child.ImageStyle = DXObjectState.TImageStyle.Fit;
               }
             }
@@ -199,10 +199,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             this.linkCurves.Add(curve);
             // The waypoint markers used for the curve are removed so they do not appear as
             // separate objects. Matching leftovers on the map clip are removed too.
-            foreach (DXObject dxObject1 in list)
-              dxObject1.RemoveFromParent();
-            foreach (DXObject dxObject1 in this.mapClip.Children.Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefixCheck)).OrderBy<DXObject, string>((Func<DXObject, string>) (a => a.ID)).ToList<DXObject>())
-              dxObject1.RemoveFromParent();
+            foreach (DXObject waypoint in waypoints)
+              waypoint.RemoveFromParent();
+            foreach (DXObject waypoint in this.mapClip.Children.Where<DXObject>(new Func<DXObject, bool>(filter.HasPrefixCheck)).OrderBy<DXObject, string>((Func<DXObject, string>) (a => a.ID)).ToList<DXObject>())
+              waypoint.RemoveFromParent();
           }
         }
       }
@@ -217,8 +217,8 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
   {
     CampaignMapScreen.ReplayClearHandler replayClearHandler = new CampaignMapScreen.ReplayClearHandler();
     replayClearHandler.Callback = onClosed;
-    string str1 = null;
-    string str2 = null;
+    string title = null;
+    string text = null;
     ZXMission.Current().CurrentState.NTimesPlayed++;
     if (victory)
     {
@@ -250,40 +250,40 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
       // with the mission name.
       if (ZXMission.Current().MissionType == ZXMissionType.Swarm)
       {
-        str1 = LookupText("ZXMission_Victory");
-        str2 = LookupText("ZXMission_LoadingScreen_LoadNextMission");
+        title = LookupText("ZXMission_Victory");
+        text = LookupText("ZXMission_LoadingScreen_LoadNextMission");
       }
       else if (ZXMission.Current().MissionType == ZXMissionType.Tactic)
       {
-        str1 = LookupText("ZXMission_VictoryTactical");
-        str2 = LookupText("ZXMission_LoadingScreen_LoadNextMissionTactical");
+        title = LookupText("ZXMission_VictoryTactical");
+        text = LookupText("ZXMission_LoadingScreen_LoadNextMissionTactical");
       }
       else
       {
-        str1 = LookupText("ZXMission_VictorySpecial");
-        str2 = string.Format(LookupText("ZXMission_LoadingScreen_LoadNextMissionSpecial"), ZXMission.Current().Name);
+        title = LookupText("ZXMission_VictorySpecial");
+        text = string.Format(LookupText("ZXMission_LoadingScreen_LoadNextMissionSpecial"), ZXMission.Current().Name);
       }
     }
     else
     {
-      str1 = LookupText("ZXMission_Defeat");
-      str2 = LookupText("ZXMission_LoadingScreen_LoadNextMissionAfterDefeat");
+      title = LookupText("ZXMission_Defeat");
+      text = LookupText("ZXMission_LoadingScreen_LoadNextMissionAfterDefeat");
     }
-    ZXWindow window = new ZXWindow(str1, ZXWindow.TWindowType.MessageBox);
-    window.AddText(GameProjects.TextRenderers.GetTextRenderer24(), str2, 0f);
+    ZXWindow window = new ZXWindow(title, ZXWindow.TWindowType.MessageBox);
+    window.AddText(GameProjects.TextRenderers.GetTextRenderer24(), text, 0f);
     if (victory)
       CampaignMapScreen.AddGoalsSection(window, ZXMission.Current(), true);
     else
       CampaignMapScreen.AddDefeatConditionsSection(window, ZXMission.Current());
     if (victory)
     {
-      DXTextRenderer dxTextRenderer1 = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
-      dxTextRenderer1.TextAlign = ContentAlignment.MiddleLeft;
-      dxTextRenderer1.GlowSize = 0.0f;
+      DXTextRenderer headerRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone(0.8f);
+      headerRenderer.TextAlign = ContentAlignment.MiddleLeft;
+      headerRenderer.GlowSize = 0.0f;
       window.AddSeparator(DXScene.Unit * 10f);
-      DXObject dxObject = window.AddText(dxTextRenderer1, LookupText("ZXMission_VictoryConditions"), DXScene.Unit * 10f);
-      dxObject.ColorHue = Color.LightGreen;
-      dxObject.Opacity = 0.6f;
+      DXObject header = window.AddText(headerRenderer, LookupText("ZXMission_VictoryConditions"), DXScene.Unit * 10f);
+      header.ColorHue = Color.LightGreen;
+      header.Opacity = 0.6f;
       window.AddSpace(DXScene.Unit * 5f);
       window.AddText(GameProjects.TextRenderers.GetTextRenderer23(), CampaignMapScreen.BulletMark + LookupText("ZXMission_RewardsScoreBase") + StringTable.Lookup(-474414566) + ZXMissionState.GetCurrentMissionState().ScoreBase, 0f).ColorHue = Color.LightGreen;
       // The failure penalty line appears only after at least one failure and shows the share of
@@ -308,42 +308,41 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
     CampaignMapScreen.LabelCloner labelCloner = new CampaignMapScreen.LabelCloner();
     ZXWindow window = new ZXWindow(LookupText("ZXMission_VictoryTitleCampaign"), ZXWindow.TWindowType.MessageBox);
     window.AddCloseButton(onClosed, ZXWindow.TButtonPosition.Center);
-    DXTextRenderer dxTextRenderer1 = GameProjects.TextRenderers.GetTextRenderer43().Clone();
-    dxTextRenderer1.GlowSize = 0.0f;
-    DXTextRenderer dxTextRenderer2 = GameProjects.TextRenderers.GetTextRenderer44().Clone();
-    dxTextRenderer2.Scale(0.75f);
-    dxTextRenderer2.ColorText = Color.YellowGreen;
-    dxTextRenderer2.TextDrawing = DXTextRenderer.TTypeOfTextDrawing.Normal;
-    dxTextRenderer2.GlowOpacity = 0.05f;
-    labelCloner.Renderer = dxTextRenderer2.Clone();
+    DXTextRenderer titleRenderer = GameProjects.TextRenderers.GetTextRenderer43().Clone();
+    titleRenderer.GlowSize = 0.0f;
+    DXTextRenderer labelRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone();
+    labelRenderer.Scale(0.75f);
+    labelRenderer.ColorText = Color.YellowGreen;
+    labelRenderer.TextDrawing = DXTextRenderer.TTypeOfTextDrawing.Normal;
+    labelRenderer.GlowOpacity = 0.05f;
+    labelCloner.Renderer = labelRenderer.Clone();
     labelCloner.Renderer.TextAlign = ContentAlignment.MiddleRight;
     labelCloner.Renderer.ColorText = Color.White;
-    dxTextRenderer1.TextAlign = ContentAlignment.MiddleLeft;
-    dxTextRenderer2.TextAlign = ContentAlignment.MiddleLeft;
-    float num1 = DXScene.Unit * 14f;
-    float height = DXScene.Unit * 4f;
+    titleRenderer.TextAlign = ContentAlignment.MiddleLeft;
+    labelRenderer.TextAlign = ContentAlignment.MiddleLeft;
+    float titleSpacing = DXScene.Unit * 14f;
+    float lineSpacing = DXScene.Unit * 4f;
     window.SetColumns(2);
     // Each call adds the value as a right-aligned clone of the label, using the white renderer
     // stored in labelCloner.
     Action<DXTextObject, string> setValue = new Action<DXTextObject, string>(labelCloner.CloneLabel);
-    window.AddColumnText(0, dxTextRenderer1, LookupText("ZXMission_VictoryTitleScore"), num1);
-    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryAmount"), height * 2f), ZXCampaignState.CurrentCampaignState().Score.ToString("N0"));
+    window.AddColumnText(0, titleRenderer, LookupText("ZXMission_VictoryTitleScore"), titleSpacing);
+    setValue(window.AddColumnText(0, labelRenderer, " " + LookupText("ZXMission_VictoryAmount"), lineSpacing * 2f), ZXCampaignState.CurrentCampaignState().Score.ToString("N0"));
     // The finished percentage counts only non-Special missions in the denominator. For example, 12
     // finished out of 16 such missions shows 75%.
-    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleMissionsFinished"), height), ZXCampaignState.CurrentCampaignState().NMissionsFinished.ToString() + StringTable.Lookup(-474412778) + TextHelper.FormatPercent((float) ZXCampaignState.CurrentCampaignState().NMissionsFinished / (float) ZXCampaign.GetCurrent().Missions.Count<ZXMission>((Func<ZXMission, bool>) (o => o.MissionType != ZXMissionType.Special))) + StringTable.Lookup(-474403729));
-    window.AddColumnText(0, dxTextRenderer1, LookupText("ZXMission_VictoryTitleColoniesBuilt"), num1);
-    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText(StringTable.Lookup(-474415742)), height * 2f), ZXCampaign.GetCurrent().NColoniesBuilt.ToString());
-    int num8 = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), (Func<ZXMissionState, int>) (p => p.StatsColonyPopulation));
-    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleColoniesPopulation"), height), num8.ToString("N0"));
-    int num11 = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), (Func<ZXMissionState, int>) (z => z.StatsNColonistsDead));
-    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleColonistsLost"), height), num11.ToString("N0"));
-    int num14 = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), new Func<ZXMissionState, int>(CampaignMapScreen.CachedDelegates.Shared.GetColonistsInfected));
-    setValue(window.AddColumnText(0, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleCreaturesLost"), height), num14.ToString("N0"));
-    int num17 = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), (Func<ZXMissionState, int>) (@as => @as.StatsNTotalSoldiersCreated));
-    string str10 = num17.ToString("N0");
-    window.AddColumnText(1, dxTextRenderer1, LookupText(StringTable.Lookup(-474415751)), num1);
-    setValue(window.AddColumnText(1, dxTextRenderer2, " " + LookupText("ZXMission_VictoryTitleCreaturesKilled"), height * 2f), str10);
-    Dictionary<DXEntityTemplate, int> dictionary = new Dictionary<DXEntityTemplate, int>();
+    setValue(window.AddColumnText(0, labelRenderer, " " + LookupText("ZXMission_VictoryTitleMissionsFinished"), lineSpacing), ZXCampaignState.CurrentCampaignState().NMissionsFinished.ToString() + StringTable.Lookup(-474412778) + TextHelper.FormatPercent((float) ZXCampaignState.CurrentCampaignState().NMissionsFinished / (float) ZXCampaign.GetCurrent().Missions.Count<ZXMission>((Func<ZXMission, bool>) (o => o.MissionType != ZXMissionType.Special))) + StringTable.Lookup(-474403729));
+    window.AddColumnText(0, titleRenderer, LookupText("ZXMission_VictoryTitleColoniesBuilt"), titleSpacing);
+    setValue(window.AddColumnText(0, labelRenderer, " " + LookupText(StringTable.Lookup(-474415742)), lineSpacing * 2f), ZXCampaign.GetCurrent().NColoniesBuilt.ToString());
+    int population = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), (Func<ZXMissionState, int>) (p => p.StatsColonyPopulation));
+    setValue(window.AddColumnText(0, labelRenderer, " " + LookupText("ZXMission_VictoryTitleColoniesPopulation"), lineSpacing), population.ToString("N0"));
+    int colonistsLost = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), (Func<ZXMissionState, int>) (z => z.StatsNColonistsDead));
+    setValue(window.AddColumnText(0, labelRenderer, " " + LookupText("ZXMission_VictoryTitleColonistsLost"), lineSpacing), colonistsLost.ToString("N0"));
+    int colonistsInfected = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), new Func<ZXMissionState, int>(CampaignMapScreen.CachedDelegates.Shared.GetColonistsInfected));
+    setValue(window.AddColumnText(0, labelRenderer, " " + LookupText("ZXMission_VictoryTitleCreaturesLost"), lineSpacing), colonistsInfected.ToString("N0"));
+    int soldiersCreated = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), (Func<ZXMissionState, int>) (@as => @as.StatsNTotalSoldiersCreated));
+    window.AddColumnText(1, titleRenderer, LookupText(StringTable.Lookup(-474415751)), titleSpacing);
+    setValue(window.AddColumnText(1, labelRenderer, " " + LookupText("ZXMission_VictoryTitleCreaturesKilled"), lineSpacing * 2f), soldiersCreated.ToString("N0"));
+    Dictionary<DXEntityTemplate, int> createdPerTemplate = new Dictionary<DXEntityTemplate, int>();
     // Creation counts are merged across all mission states by template. Only templates whose
     // entity is a Human are listed.
     foreach (ZXMissionState missionState in ZXMissionState.GetAllMissionStates())
@@ -353,29 +352,29 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
         DXEntityTemplate key = DXProject.Current.EntityTemplateFromID(keyValuePair.Key);
         if (key.Entity is Human)
         {
-          if (!dictionary.ContainsKey(key))
-            dictionary.Add(key, 0);
-          dictionary[key] += keyValuePair.Value;
+          if (!createdPerTemplate.ContainsKey(key))
+            createdPerTemplate.Add(key, 0);
+          createdPerTemplate[key] += keyValuePair.Value;
         }
       }
     }
     bool first = true;
-    foreach (KeyValuePair<DXEntityTemplate, int> entry in dictionary)
+    foreach (KeyValuePair<DXEntityTemplate, int> entry in createdPerTemplate)
     {
       // The first entry gets double spacing to separate it from the column heading, matching the
       // first rows of column 0.
-      setValue(window.AddColumnText(1, dxTextRenderer2, " " + GameMain.GetInstance().GetEntityDefaults(entry.Key).Name, (first ? 2f : 1f) * height), entry.Value.ToString("N0"));
+      setValue(window.AddColumnText(1, labelRenderer, " " + GameMain.GetInstance().GetEntityDefaults(entry.Key).Name, (first ? 2f : 1f) * lineSpacing), entry.Value.ToString("N0"));
       first = false;
     }
-    window.AddSeparator(num1);
+    window.AddSeparator(titleSpacing);
     int infectedDead = DXLinq.SumFast<ZXMissionState>(ZXMissionState.GetAllMissionStates(), new Func<ZXMissionState, int>(CampaignMapScreen.CachedDelegates.Shared.GetTotalInfectedDead));
-    setValue(window.AddText(dxTextRenderer1, LookupText(StringTable.Lookup(-474415851)), num1 * 0.8f), infectedDead.ToString("N0"));
-    window.AddSeparator(num1);
-    DXTextRenderer dxTextRenderer8 = GameProjects.TextRenderers.GetTextRenderer43().Clone();
-    DXTextRenderer dxTextRenderer9 = GameProjects.TextRenderers.GetTextRenderer46().Clone();
-    dxTextRenderer9.Scale(1.5f);
-    window.AddText(dxTextRenderer8, LookupText("ZXMission_VictoryAmount"), num1 * 0.8f);
-    window.AddText(dxTextRenderer9, ZXCampaignState.CurrentCampaignState().Score.ToString("N0"), height * 1.5f).ColorHue = Color.YellowGreen;
+    setValue(window.AddText(titleRenderer, LookupText(StringTable.Lookup(-474415851)), titleSpacing * 0.8f), infectedDead.ToString("N0"));
+    window.AddSeparator(titleSpacing);
+    DXTextRenderer totalLabelRenderer = GameProjects.TextRenderers.GetTextRenderer43().Clone();
+    DXTextRenderer totalRenderer = GameProjects.TextRenderers.GetTextRenderer46().Clone();
+    totalRenderer.Scale(1.5f);
+    window.AddText(totalLabelRenderer, LookupText("ZXMission_VictoryAmount"), titleSpacing * 0.8f);
+    window.AddText(totalRenderer, ZXCampaignState.CurrentCampaignState().Score.ToString("N0"), lineSpacing * 1.5f).ColorHue = Color.YellowGreen;
     window.Show(null, ZXWindowAnimationType.Blend);
   }
 }
