@@ -14,31 +14,31 @@ internal static class CounterDisplay
     /// </summary>
     public static void UpdateCounter(DXObject_ProjectClip oProject, int iActual, int iMax, int iEstimated)
     {
-        DXTextObject textObject = oProject[StringTable.Lookup(-474373475)] as DXTextObject;
+        DXTextObject amountText = oProject[StringTable.Lookup(-474373475)] as DXTextObject;
         OMeter oMeter = oProject[StringTable.Lookup(-474367262)] as OMeter;
         // Clamps the fill ratio to the range 0 to 1. A negative or over-capacity amount still
         // draws an empty or full meter. For example, 30 of 120 gives 0.25.
         oMeter.FactorValue = DXMath.Limit(0f, (float)iActual / (float)iMax, 1f);
         // Applies the style only after FactorValue is set, so that the new fill is drawn.
         oMeter.ApplyStyle();
-        DXTextObject textObject2 = oProject[StringTable.Lookup(-474367480)] as DXTextObject;
-        textObject.Text = iActual.ToString();
+        DXTextObject changeText = oProject[StringTable.Lookup(-474367480)] as DXTextObject;
+        amountText.Text = iActual.ToString();
         // A negative amount only recolours the text. The meter keeps whatever contrast, brightness
         // and hue it had from the previous update.
         if (iActual < 0)
         {
-            textObject.ColorHue = Color.OrangeRed;
+            amountText.ColorHue = Color.OrangeRed;
         }
         else if (iActual >= iMax)
         {
-            textObject.ColorHue = Color.White;
+            amountText.ColorHue = Color.White;
             oMeter.Contrast = 1f;
             oMeter.Brightness = 1f;
             oMeter.HueRotation = 0f;
         }
         else
         {
-            textObject.ColorHue = Color.White;
+            amountText.ColorHue = Color.White;
             oMeter.Contrast = 1f;
             oMeter.Brightness = 1f;
             // Hue rotation rises linearly with the fill ratio, from -60 when empty to 0 when full.
@@ -50,19 +50,19 @@ internal static class CounterDisplay
         // positive change gets a looked-up prefix, and zero clears the text.
         if (iEstimated < 0)
         {
-            textObject2.ColorHue = Color.OrangeRed;
-            textObject2.Text = iEstimated.ToString();
+            changeText.ColorHue = Color.OrangeRed;
+            changeText.Text = iEstimated.ToString();
         }
         else
         {
-            textObject2.ColorHue = Color.LightGreen;
+            changeText.ColorHue = Color.LightGreen;
             if (iEstimated > 0)
             {
-                textObject2.Text = StringTable.Lookup(-474389705) + iEstimated.ToString();
+                changeText.Text = StringTable.Lookup(-474389705) + iEstimated.ToString();
             }
             else
             {
-                textObject2.Text = null;
+                changeText.Text = null;
             }
         }
     }
