@@ -398,26 +398,26 @@ internal sealed class MainMenuSystem : GameComponentBase
             Menu[StringTable.Lookup(-474423466)].Visible = false;
             CounterFounds.Visible = false;
             CounterFounds.TopCenter = Menu[StringTable.Lookup(-474445768)].BottomCenter.Add(0, DXScene.Unit * 10);
-            bool FirstDigitShowed = true;
+            bool inLeadingZeros = true;
             // i is the power of ten. The sprite index is mirrored, so sprite 0 shows the highest
             // digit (10^14).
             for (int i = ListCounterSprites.Count - 1; i >= 0; i--)
             {
                 var item = ListCounterSprites[ListCounterSprites.Count - i - 1];
-                var texto = (FoundsCounterCurrent / DXMath.PowLong(10, (short)i)) % 10;
-                item.ChangeObjectText(StringTable.Lookup(-474422251), texto.ToString());
+                var digit = (FoundsCounterCurrent / DXMath.PowLong(10, (short)i)) % 10;
+                item.ChangeObjectText(StringTable.Lookup(-474422251), digit.ToString());
                 item[StringTable.Lookup(-474366570)].Brightness = 1.1f;
                 // Leading zeros are hidden, and each hidden zero shifts the counter 6 units left
                 // to keep the visible digits centred. A value of 0 hides all fifteen sprites.
-                if (texto != 0)
+                if (digit != 0)
                 {
-                    FirstDigitShowed = false;
+                    inLeadingZeros = false;
                     item.Visible = true;
                 }
                 else
                 {
-                    item.Visible = !FirstDigitShowed;
-                    if (FirstDigitShowed)
+                    item.Visible = !inLeadingZeros;
+                    if (inLeadingZeros)
                     {
                         CounterFounds.X -= DXScene.Unit * 6;
                     }
@@ -1165,18 +1165,18 @@ internal sealed class MainMenuSystem : GameComponentBase
     /// </summary>
     void ShowNewVersion()
     {
-        var obj = Menu[StringTable.Lookup(-474423714)];
+        var versionLink = Menu[StringTable.Lookup(-474423714)];
         if (ZXGameConfiguration.GetInstance().NewVersionChangesPendingToShow)
         {
-            obj.Animation.Clear();
-            var cs = obj.Animation.NewClip(true, false);
-            cs.NewTransition(100).RangeOpacity = new DXRange<float?>(0.5f, 1f);
-            cs.Transitions.Add(cs[0].GetInverse());
+            versionLink.Animation.Clear();
+            var pulseClip = versionLink.Animation.NewClip(true, false);
+            pulseClip.NewTransition(100).RangeOpacity = new DXRange<float?>(0.5f, 1f);
+            pulseClip.Transitions.Add(pulseClip[0].GetInverse());
         }
         else
         {
-            obj.Animation.Clear();
-            obj.Opacity = 1f;
+            versionLink.Animation.Clear();
+            versionLink.Opacity = 1f;
         }
     }
 
