@@ -548,18 +548,18 @@ public static class TextHelper
 		area.Image = null;
 	}
 	
-	internal static string PadBetween(int hoWideFileMax, string nameFinal, string name, char charFilling)
+	internal static string PadBetween(int width, string left, string right, char fill)
 	{
-		StringBuilder sb = new StringBuilder(hoWideFileMax);
+		StringBuilder sb = new StringBuilder(width);
 
-		sb.Append(nameFinal);
+		sb.Append(left);
 		// The fill count is the total width minus both texts, so the result is exactly
-		// hoWideFileMax characters wide when the texts fit. When they are already wider, the loop
+		// width characters wide when the texts fit. When they are already wider, the loop
 		// runs zero times and the two texts are joined directly.
-		for (int i = 0; i < hoWideFileMax - name.Length - nameFinal.Length; i++) {
-			sb.Append(charFilling);
+		for (int i = 0; i < width - right.Length - left.Length; i++) {
+			sb.Append(fill);
 		}
-		sb.Append(name);
+		sb.Append(right);
 		return sb.ToString();
 	}
 }
