@@ -780,11 +780,11 @@ GameComponentBase
 		public int Index;
 		public DXVision.GUI.DXListView ListView;
 		public System.Collections.Generic.List<ZX.ZXNews> NewsItems;
-		public bool Flag;
-		public float Speed;
+		public bool BackCardOutgoing;
+		public float Scale;
 		public System.Drawing.RectangleF Bounds;
 		public DXVision.DXTextRenderer TextRenderer;
-		public System.Drawing.RectangleF Bounds2;
+		public System.Drawing.RectangleF TextBounds;
 		public System.Action<ZX.ZXNews> NewsCallback;
 		public ZX.GUI.ZXWindow ParentWindow;
 	}

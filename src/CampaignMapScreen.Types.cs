@@ -73,10 +73,10 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             // with no flip.
             if (Index >= 0)
             {
-                // Flag alternates which card goes out. On odd flips the back card leaves and Clip
-                // comes in.
-                Flag = !Flag;
-                if (Flag)
+                // BackCardOutgoing alternates which card goes out. On odd flips the back card leaves
+                // and Clip comes in.
+                BackCardOutgoing = !BackCardOutgoing;
+                if (BackCardOutgoing)
                 {
                     outgoing = BackCard;
                     incoming = Clip;
@@ -90,7 +90,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                 millis = 250;
                 // First clip squashes the outgoing card to zero width over 250 ms. Second clip
                 // slides it left by half its width.
-                dXClip.NewTransition(millis).RangeScaling = new DXRange<SizeF?>(new SizeF?(new SizeF(0f, Speed)));
+                dXClip.NewTransition(millis).RangeScaling = new DXRange<SizeF?>(new SizeF?(new SizeF(0f, Scale)));
                 outgoing.Animation.NewClip().NewTransition(millis).DeltaCenter = new PointF?(new PointF(0f - outgoing.Width / 2f, 0f));
                 // When the flip ends the cards swap depth, and the outgoing card gets its area and
                 // scale back so it can be reused as the next incoming card.
@@ -99,17 +99,17 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
                     outgoing.Z = 0;
                     incoming.Z = 1;
                     outgoing.Area = Bounds;
-                    outgoing.ScalingXY = Speed;
+                    outgoing.ScalingXY = Scale;
                 });
                 incoming.Area = Bounds;
-                incoming.ScalingXY = Speed;
+                incoming.ScalingXY = Scale;
             }
             else
             {
                 incoming = BackCard;
                 incoming.Z = 1;
                 Clip.Z = 0;
-                Flag = !Flag;
+                BackCardOutgoing = !BackCardOutgoing;
             }
             incoming.ChangeObjectText("NewsSubject", item.Title);
             incoming.ChangeObjectText("NewsText", item.Text);
@@ -121,7 +121,7 @@ internal sealed partial class CampaignMapScreen : GameComponentBase
             item.Image?.SetImageFor(incoming["NewsPicture"]);
             DXTextObject dXTextObject = (DXTextObject)incoming["NewsText"];
             dXTextObject.TextRenderer = TextRenderer;
-            dXTextObject.Area = Bounds2;
+            dXTextObject.Area = TextBounds;
             // Shrinks the text until it fits, for at most 7 tries. Try i widens the box by 5 units
             // and scales a fresh clone of the base renderer to 1 − 0.05·i, for example 0.65 on the
             // seventh. Cloning each time keeps the shrink from compounding.
