@@ -115,7 +115,7 @@ namespace ZX.Editor
 			this.scriptEditor = new ControlScript();
 			this.eventDetailsHelpLabel = new global::System.Windows.Forms.Label();
 			this.eventListHelpLabel = new global::System.Windows.Forms.Label();
-			this.entityList = new global::System.Windows.Forms.ListBox();
+			this.levelEventList = new global::System.Windows.Forms.ListBox();
 			this.removeEntityButton = new global::System.Windows.Forms.Button();
 			this.eventsTitleLabel = new global::System.Windows.Forms.Label();
 			this.moveEntityButton = new global::System.Windows.Forms.Button();
@@ -927,7 +927,7 @@ namespace ZX.Editor
 			this.eventsTab.Controls.Add(this.eventTabs);
 			this.eventsTab.Controls.Add(this.eventDetailsHelpLabel);
 			this.eventsTab.Controls.Add(this.eventListHelpLabel);
-			this.eventsTab.Controls.Add(this.entityList);
+			this.eventsTab.Controls.Add(this.levelEventList);
 			this.eventsTab.Controls.Add(this.removeEntityButton);
 			this.eventsTab.Controls.Add(this.eventsTitleLabel);
 			this.eventsTab.Controls.Add(this.moveEntityButton);
@@ -1032,22 +1032,22 @@ namespace ZX.Editor
 			this.eventListHelpLabel.Text = global::StringTable.Lookup(-474389958);
 			this.eventListHelpLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleCenter;
 			this.toolTip.AttachTooltip(this.eventListHelpLabel, resources.GetString(global::StringTable.Lookup(-474389693)));
-			this.entityList.Anchor = (((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Bottom) | global::System.Windows.Forms.AnchorStyles.Left));
-			this.entityList.DrawMode = global::System.Windows.Forms.DrawMode.OwnerDrawVariable;
-			this.entityList.FormattingEnabled = true;
-			this.entityList.ItemHeight = 31;
-			this.entityList.Items.AddRange(new object[]
+			this.levelEventList.Anchor = (((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Bottom) | global::System.Windows.Forms.AnchorStyles.Left));
+			this.levelEventList.DrawMode = global::System.Windows.Forms.DrawMode.OwnerDrawVariable;
+			this.levelEventList.FormattingEnabled = true;
+			this.levelEventList.ItemHeight = 31;
+			this.levelEventList.Items.AddRange(new object[]
 			{
 				global::StringTable.Lookup(-474397767)
 			});
-			this.entityList.Location = new global::System.Drawing.Point(32, 83);
-			this.entityList.Name = global::StringTable.Lookup(-474397783);
-			this.entityList.Size = new global::System.Drawing.Size(634, 925);
-			this.entityList.TabIndex = 0;
-			this.entityList.DrawItem += new global::System.Windows.Forms.DrawItemEventHandler(this.OnDrawLevelEventItem);
-			this.entityList.MeasureItem += new global::System.Windows.Forms.MeasureItemEventHandler(this.OnMeasureLevelEventItem);
-			this.entityList.SelectedIndexChanged += new global::System.EventHandler(this.OnLevelEventSelected);
-			this.entityList.KeyUp += new global::System.Windows.Forms.KeyEventHandler(this.OnLevelEventListKeyDown);
+			this.levelEventList.Location = new global::System.Drawing.Point(32, 83);
+			this.levelEventList.Name = global::StringTable.Lookup(-474397783);
+			this.levelEventList.Size = new global::System.Drawing.Size(634, 925);
+			this.levelEventList.TabIndex = 0;
+			this.levelEventList.DrawItem += new global::System.Windows.Forms.DrawItemEventHandler(this.OnDrawLevelEventItem);
+			this.levelEventList.MeasureItem += new global::System.Windows.Forms.MeasureItemEventHandler(this.OnMeasureLevelEventItem);
+			this.levelEventList.SelectedIndexChanged += new global::System.EventHandler(this.OnLevelEventSelected);
+			this.levelEventList.KeyUp += new global::System.Windows.Forms.KeyEventHandler(this.OnLevelEventListKeyDown);
 			this.removeEntityButton.BackColor = global::System.Drawing.Color.White;
 			this.removeEntityButton.FlatAppearance.BorderColor = global::System.Drawing.Color.Maroon;
 			this.removeEntityButton.FlatAppearance.BorderSize = 2;

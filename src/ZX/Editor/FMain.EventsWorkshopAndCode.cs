@@ -116,18 +116,18 @@ namespace ZX.Editor
 
         private ZXLevelEvent SelectedLevelEvent
         {
-            get => entityList.SelectedItem as ZXLevelEvent;
-            set => entityList.SelectedItem = value;
+            get => levelEventList.SelectedItem as ZXLevelEvent;
+            set => levelEventList.SelectedItem = value;
         }
 
         private void ClearEditors()
         {
-            EnableDoubleBuffer(entityList);
+            EnableDoubleBuffer(levelEventList);
             EnableDoubleBuffer(EntityList);
             EnableDoubleBuffer(PainterList);
             EnableDoubleBuffer(eventPropertyGrid);
 
-            Control control = entityList;
+            Control control = levelEventList;
             while (control != null)
             {
                 EnableDoubleBuffer(control);
@@ -141,7 +141,7 @@ namespace ZX.Editor
         {
             if (CustomLevel == null)
             {
-                entityList.Items.Clear();
+                levelEventList.Items.Clear();
                 eventPropertyGrid.SelectedObject = null;
                 eventTabs.Visible = false;
                 return;
@@ -160,14 +160,14 @@ namespace ZX.Editor
             isUpdatingLevelEvents = true;
             // The DataSource is reset to null before rebinding so the list picks up the new sort
             // order of the same list instance.
-            entityList.DataSource = null;
-            entityList.SelectedItem = null;
-            entityList.SelectedIndex = -1;
+            levelEventList.DataSource = null;
+            levelEventList.SelectedItem = null;
+            levelEventList.SelectedIndex = -1;
 
-            entityList.DataSource = LevelExtension.LevelEvents;
+            levelEventList.DataSource = LevelExtension.LevelEvents;
 
             //...RIPRISTINO IL SELECTEDINDEX;
-            entityList.SelectedItem = sltLevelEvent;
+            levelEventList.SelectedItem = sltLevelEvent;
             isUpdatingLevelEvents = false;
 
             //...SE NON STO MODIFICANDO LA LEVELEVENT, LA PASSO AL PROPERTIES.
@@ -206,7 +206,7 @@ namespace ZX.Editor
             */
             if (SelectedLevelEvent == null)
             {
-                if (entityList.Items.Count == 0)
+                if (levelEventList.Items.Count == 0)
                 {
                     eventTabs.Visible = false;
                     eventPropertyGrid.SelectedObject = null;
@@ -238,7 +238,7 @@ namespace ZX.Editor
             if (SelectedLevelEvent == null)
                 return;
 
-            var liSelectedIndex = entityList.SelectedIndex;
+            var liSelectedIndex = levelEventList.SelectedIndex;
 
             LevelExtension.LevelEvents.Remove(SelectedLevelEvent);
 
@@ -247,8 +247,8 @@ namespace ZX.Editor
             RefreshLevelEvents();
 
             //...RIPIAZZO SU IL SELECTED INDEX IN MODO CHE PASSA DI CONSEGUENZA ALLA VOCE SUPERIORE
-            if (entityList.Items.Count > 0)
-                entityList.SelectedIndex = Math.Max(0, liSelectedIndex - 1);
+            if (levelEventList.Items.Count > 0)
+                levelEventList.SelectedIndex = Math.Max(0, liSelectedIndex - 1);
         }
 
         private void OnMeasureLevelEventItem(object sender, MeasureItemEventArgs e)
@@ -311,7 +311,7 @@ namespace ZX.Editor
                 {
                     // The index comes from the level event list and is clamped to the range 0 to
                     // its item count.
-                    var index = DXMath.Limit(0, entityList.SelectedIndex, LevelExtension.LevelEvents.Count);
+                    var index = DXMath.Limit(0, levelEventList.SelectedIndex, LevelExtension.LevelEvents.Count);
                     // Pastes a serialized clone, so editing the pasted event does not change the
                     // copied one.
                     var pastedEvent = (ZXLevelEvent)SharpSerializer.Clone(copiedLevelEvent);

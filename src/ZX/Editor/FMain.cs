@@ -110,7 +110,7 @@ namespace ZX.Editor
         private SWF::ToolStripSeparator entityMenuSeparator2;
         private SWF::ToolStripMenuItem pasteMenuItem;
         private SWF::Button addEntityButton;
-        private SWF::ListBox entityList;
+        private SWF::ListBox levelEventList;
         private SWF::Label entitiesLabel;
         private SWF::Label entitiesHintLabel;
         private SWF::Button removeEntityButton;
