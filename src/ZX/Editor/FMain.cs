@@ -113,8 +113,8 @@ namespace ZX.Editor
         private SWF::ListBox levelEventList;
         private SWF::Label entitiesLabel;
         private SWF::Label entitiesHintLabel;
-        private SWF::Button removeEntityButton;
-        private SWF::Button moveEntityButton;
+        private SWF::Button removeLevelEventButton;
+        private SWF::Button addLevelEventButton;
         private SWF::GroupBox projectGroup;
         private SWF::Label descriptionLabel;
         private SWF::TextBox projectDescriptionBox;
