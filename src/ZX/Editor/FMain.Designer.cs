@@ -11,7 +11,7 @@ namespace ZX.Editor
 	public sealed partial class FMain : Form
 	{
 		private Label authorNameLabel, brushShapeLabel, brushSizeTitleLabel, codeHelpLabel, codeHintLabel, codeTitleLabel, commandsHelpLabel, commandsHintLabel, commandsTitleLabel, descriptionHintLabel, difficultyHelpLabel, entitiesGroupHelpLabel, entitiesHelpLabel, entitiesTitleLabel, eventDetailsHelpLabel, eventDetailsTitleLabel, eventListHelpLabel, eventPropertiesHelpLabel, eventPropertiesHintLabel, eventsTitleLabel, fileNameHintLabel, infectedHelpLabel, keywordsHelpLabel, keywordsTitleLabel, mapModeHelpLabel, paintHelpLabel, paintTitleLabel, painterLabel, previewHintLabel, projectPathHelpLabel, projectPathTitleLabel, publishHintLabel, scriptsHelpLabel, scriptsTitleLabel, symbolsHelpLabel, symbolsTitleLabel, themeHelpLabel, toolbarHelpLabel, toolbarTitleLabel, variablesHelpLabel, variablesTitleLabel, workshopHintLabel;
-		private TabPage codeTab, commandsTab, eventScriptTab, lostScriptTab, projectTab, scriptsTab, startScriptTab, thirdScriptTab;
+		private TabPage codeTab, commandsTab, eventScriptTab, wonScriptTab, projectTab, scriptsTab, startScriptTab, lostScriptTab;
 		private ToolStripMenuItem centerMenuItem, deleteEntityMenuItem, helpTopicsMenuItem, quitMenuItem, websiteMenuItem;
 		private GroupBox entitiesGroup, layoutGroup, projectInfoGroup, workshopGroup;
 		private ToolStripSeparator fileMenuSeparator1, fileMenuSeparator2, fileMenuSeparator3;
@@ -19,7 +19,7 @@ namespace ZX.Editor
 		private Button resetLevelButton, unlinkSteamButton;
 		private RadioButton showCategoryRadio, squareRadio;
 		private TabControl scriptTabs;
-		private ControlScript thirdScriptControl;
+		private ControlScript lostScriptControl;
 		/// <summary>
 		/// Builds every control; layout stays suspended until all children are added.
 		/// </summary>
@@ -125,10 +125,10 @@ namespace ZX.Editor
 			this.scriptTabs = new global::System.Windows.Forms.TabControl();
 			this.startScriptTab = new global::System.Windows.Forms.TabPage();
 			this.startScriptControl = new ControlScript();
+			this.wonScriptTab = new global::System.Windows.Forms.TabPage();
+			this.wonScriptControl = new ControlScript();
 			this.lostScriptTab = new global::System.Windows.Forms.TabPage();
 			this.lostScriptControl = new ControlScript();
-			this.thirdScriptTab = new global::System.Windows.Forms.TabPage();
-			this.thirdScriptControl = new ControlScript();
 			this.scriptsTitleLabel = new global::System.Windows.Forms.Label();
 			this.commandsTab = new global::System.Windows.Forms.TabPage();
 			this.commandsPanel = new global::System.Windows.Forms.Panel();
@@ -213,8 +213,8 @@ namespace ZX.Editor
 			this.scriptsTab.SuspendLayout();
 			this.scriptTabs.SuspendLayout();
 			this.startScriptTab.SuspendLayout();
+			this.wonScriptTab.SuspendLayout();
 			this.lostScriptTab.SuspendLayout();
-			this.thirdScriptTab.SuspendLayout();
 			this.commandsTab.SuspendLayout();
 			this.commandsPanel.SuspendLayout();
 			((global::System.ComponentModel.ISupportInitialize)this.commandPropertyGrid).BeginInit();
@@ -1113,8 +1113,8 @@ namespace ZX.Editor
 			this.toolTip.AttachTooltip(this.scriptsHelpLabel, resources.GetString(global::StringTable.Lookup(-474398487)));
 			this.scriptTabs.Anchor = (((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Bottom) | global::System.Windows.Forms.AnchorStyles.Left));
 			this.scriptTabs.Controls.Add(this.startScriptTab);
+			this.scriptTabs.Controls.Add(this.wonScriptTab);
 			this.scriptTabs.Controls.Add(this.lostScriptTab);
-			this.scriptTabs.Controls.Add(this.thirdScriptTab);
 			this.scriptTabs.Location = new global::System.Drawing.Point(51, 110);
 			this.scriptTabs.Multiline = true;
 			this.scriptTabs.Name = global::StringTable.Lookup(-474398587);
@@ -1135,32 +1135,32 @@ namespace ZX.Editor
 			this.startScriptControl.Name = global::StringTable.Lookup(-474398651);
 			this.startScriptControl.Size = new global::System.Drawing.Size(1892, 762);
 			this.startScriptControl.TabIndex = 0;
+			this.wonScriptTab.Controls.Add(this.wonScriptControl);
+			this.wonScriptTab.Location = new global::System.Drawing.Point(10, 50);
+			this.wonScriptTab.Name = global::StringTable.Lookup(-474398594);
+			this.wonScriptTab.Padding = new global::System.Windows.Forms.Padding(3);
+			this.wonScriptTab.Size = new global::System.Drawing.Size(1902, 821);
+			this.wonScriptTab.TabIndex = 1;
+			this.wonScriptTab.Text = global::StringTable.Lookup(-474398698);
+			this.wonScriptTab.UseVisualStyleBackColor = true;
+			this.wonScriptControl.Anchor = ((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Bottom) | global::System.Windows.Forms.AnchorStyles.Left);
+			this.wonScriptControl.Location = new global::System.Drawing.Point(20, 20);
+			this.wonScriptControl.Name = global::StringTable.Lookup(-474398716);
+			this.wonScriptControl.Size = new global::System.Drawing.Size(1871, 762);
+			this.wonScriptControl.TabIndex = 1;
 			this.lostScriptTab.Controls.Add(this.lostScriptControl);
 			this.lostScriptTab.Location = new global::System.Drawing.Point(10, 50);
-			this.lostScriptTab.Name = global::StringTable.Lookup(-474398594);
+			this.lostScriptTab.Name = global::StringTable.Lookup(-474398661);
 			this.lostScriptTab.Padding = new global::System.Windows.Forms.Padding(3);
 			this.lostScriptTab.Size = new global::System.Drawing.Size(1902, 821);
-			this.lostScriptTab.TabIndex = 1;
-			this.lostScriptTab.Text = global::StringTable.Lookup(-474398698);
+			this.lostScriptTab.TabIndex = 2;
+			this.lostScriptTab.Text = global::StringTable.Lookup(-474398256);
 			this.lostScriptTab.UseVisualStyleBackColor = true;
 			this.lostScriptControl.Anchor = ((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Bottom) | global::System.Windows.Forms.AnchorStyles.Left);
 			this.lostScriptControl.Location = new global::System.Drawing.Point(20, 20);
-			this.lostScriptControl.Name = global::StringTable.Lookup(-474398716);
-			this.lostScriptControl.Size = new global::System.Drawing.Size(1871, 762);
-			this.lostScriptControl.TabIndex = 1;
-			this.thirdScriptTab.Controls.Add(this.thirdScriptControl);
-			this.thirdScriptTab.Location = new global::System.Drawing.Point(10, 50);
-			this.thirdScriptTab.Name = global::StringTable.Lookup(-474398661);
-			this.thirdScriptTab.Padding = new global::System.Windows.Forms.Padding(3);
-			this.thirdScriptTab.Size = new global::System.Drawing.Size(1902, 821);
-			this.thirdScriptTab.TabIndex = 2;
-			this.thirdScriptTab.Text = global::StringTable.Lookup(-474398256);
-			this.thirdScriptTab.UseVisualStyleBackColor = true;
-			this.thirdScriptControl.Anchor = ((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Bottom) | global::System.Windows.Forms.AnchorStyles.Left);
-			this.thirdScriptControl.Location = new global::System.Drawing.Point(20, 20);
-			this.thirdScriptControl.Name = global::StringTable.Lookup(-474398265);
-			this.thirdScriptControl.Size = new global::System.Drawing.Size(1863, 762);
-			this.thirdScriptControl.TabIndex = 2;
+			this.lostScriptControl.Name = global::StringTable.Lookup(-474398265);
+			this.lostScriptControl.Size = new global::System.Drawing.Size(1863, 762);
+			this.lostScriptControl.TabIndex = 2;
 			this.scriptsTitleLabel.BackColor = global::System.Drawing.Color.Transparent;
 			this.scriptsTitleLabel.Font = new global::System.Drawing.Font(global::StringTable.Lookup(-474389916), 8.1f, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, 0);
 			this.scriptsTitleLabel.Location = new global::System.Drawing.Point(111, 40);
@@ -1724,8 +1724,8 @@ namespace ZX.Editor
 			this.scriptsTab.ResumeLayout(false);
 			this.scriptTabs.ResumeLayout(false);
 			this.startScriptTab.ResumeLayout(false);
+			this.wonScriptTab.ResumeLayout(false);
 			this.lostScriptTab.ResumeLayout(false);
-			this.thirdScriptTab.ResumeLayout(false);
 			this.commandsTab.ResumeLayout(false);
 			this.commandsPanel.ResumeLayout(false);
 			((global::System.ComponentModel.ISupportInitialize)this.commandPropertyGrid).EndInit();

@@ -170,7 +170,7 @@ namespace ZX.Editor
         private SWF::Label lostScriptLabel;
         private SWF::TabPage eventsTab;
         private ControlScript scriptEditor;
-        private ControlScript lostScriptControl;
+        private ControlScript wonScriptControl;
         private ControlScript endScriptControl;
         private SWF::Label mapModeCaption;
         private SWF::RadioButton CompactModeRadio;
@@ -655,8 +655,8 @@ namespace ZX.Editor
 
                 // Load the lua script inside the interface
                 startScriptControl.LoadScript(LevelExtension.ScriptOnGameStart);
-                lostScriptControl.LoadScript(LevelExtension.ScriptOnGameWon);
-                thirdScriptControl.LoadScript(LevelExtension.ScriptOnGameLost);
+                wonScriptControl.LoadScript(LevelExtension.ScriptOnGameWon);
+                lostScriptControl.LoadScript(LevelExtension.ScriptOnGameLost);
 
                 // Update the window title
                 Text = "ZX The Editor - " + (projectPath == null ? "Untitled" : IO.Path.GetFileNameWithoutExtension(projectPath));
