@@ -165,7 +165,7 @@ namespace ZX.Editor
         private SWF::ToolStripMenuItem helpMenuItem;
         private SWF::ToolStripMenuItem aboutMenuItem;
         private SWF::TabControl eventTabs;
-        private SWF::TabPage scriptTab;
+        private SWF::TabPage eventPropertiesTab;
         private SWF::Label wonScriptLabel;
         private SWF::Label lostScriptLabel;
         private SWF::TabPage eventsTab;
