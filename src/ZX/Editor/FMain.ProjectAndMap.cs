@@ -193,7 +193,7 @@ namespace ZX.Editor
             SaveMenuItem.Enabled = (CustomLevel != null);
             RevertMenuItem.Enabled = (CustomLevel != null && projectPath != null);
             SaveAsMenuItem.Enabled = (CustomLevel != null);
-            SaveButton.Enabled = (CustomLevel != null && projectPath != null);
+            publishButton.Enabled = (CustomLevel != null && projectPath != null);
 
             // The list is rebuilt on every call, so old click handlers go with the old items.
             RecentFilesMenuItem.DropDownItems.Clear();

@@ -144,14 +144,14 @@ namespace ZX.Editor
         private SWF::Label brushHelpLabel10;
         private SWF::Label brushHelpLabel11;
         private SWF::Label brushHelpLabel12;
-        private SWF::TabPage customTab;
+        private SWF::TabPage workshopTab;
         private SWF::GroupBox steamGroup;
         private SWF::Label steamStatusLabel;
         private SWF::Label visibilityLabel;
         private SWF::ComboBox visibilityBox;
-        private SWF::Button SaveButton;
+        private SWF::Button publishButton;
         private SWF::Label steamHintLabel;
-        private SWF::Button clearButton;
+        private SWF::Button workshopPageButton;
         private SWF::GroupBox previewGroup;
         private SWF::Label previewLabel;
         private SWF::PictureBox previewPictureBox;
