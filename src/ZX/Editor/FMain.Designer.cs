@@ -176,12 +176,12 @@ namespace ZX.Editor
 			this.fileMenuSeparator1 = new global::System.Windows.Forms.ToolStripSeparator();
 			this.RecentFilesMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.fileMenuSeparator2 = new global::System.Windows.Forms.ToolStripSeparator();
-			this.RevertMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.saveMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.SaveAsMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
-			this.SaveMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.closeProjectMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.quitMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.editMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
-			this.ShowInExplorerMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.exportMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.helpMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.websiteMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.helpTopicsMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -1594,9 +1594,9 @@ namespace ZX.Editor
 				this.fileMenuSeparator1,
 				this.RecentFilesMenuItem,
 				this.fileMenuSeparator2,
-				this.RevertMenuItem,
+				this.saveMenuItem,
 				this.SaveAsMenuItem,
-				this.SaveMenuItem,
+				this.closeProjectMenuItem,
 				this.fileMenuSeparator3,
 				this.quitMenuItem
 			});
@@ -1621,21 +1621,21 @@ namespace ZX.Editor
 			this.RecentFilesMenuItem.Text = global::StringTable.Lookup(-474392174);
 			this.fileMenuSeparator2.Name = global::StringTable.Lookup(-474392191);
 			this.fileMenuSeparator2.Size = new global::System.Drawing.Size(411, 6);
-			this.RevertMenuItem.Name = global::StringTable.Lookup(-474392129);
-			this.RevertMenuItem.ShortcutKeys = (global::System.Windows.Forms.Keys.S | global::System.Windows.Forms.Keys.Control);
-			this.RevertMenuItem.Size = new global::System.Drawing.Size(414, 46);
-			this.RevertMenuItem.Text = global::StringTable.Lookup(-474392237);
-			this.RevertMenuItem.Click += new global::System.EventHandler(this.OnSaveClick);
+			this.saveMenuItem.Name = global::StringTable.Lookup(-474392129);
+			this.saveMenuItem.ShortcutKeys = (global::System.Windows.Forms.Keys.S | global::System.Windows.Forms.Keys.Control);
+			this.saveMenuItem.Size = new global::System.Drawing.Size(414, 46);
+			this.saveMenuItem.Text = global::StringTable.Lookup(-474392237);
+			this.saveMenuItem.Click += new global::System.EventHandler(this.OnSaveClick);
 			this.SaveAsMenuItem.Name = global::StringTable.Lookup(-474392226);
 			this.SaveAsMenuItem.ShortcutKeys = ((global::System.Windows.Forms.Keys.S | global::System.Windows.Forms.Keys.Shift) | global::System.Windows.Forms.Keys.Control);
 			this.SaveAsMenuItem.Size = new global::System.Drawing.Size(414, 46);
 			this.SaveAsMenuItem.Text = global::StringTable.Lookup(-474392208);
 			this.SaveAsMenuItem.Click += new global::System.EventHandler(this.OnSaveAsClick);
-			this.SaveMenuItem.Name = global::StringTable.Lookup(-474392222);
-			this.SaveMenuItem.ShortcutKeys = (global::System.Windows.Forms.Keys.W | global::System.Windows.Forms.Keys.Control);
-			this.SaveMenuItem.Size = new global::System.Drawing.Size(414, 46);
-			this.SaveMenuItem.Text = global::StringTable.Lookup(-474392297);
-			this.SaveMenuItem.Click += new global::System.EventHandler(this.OnCloseProjectClick);
+			this.closeProjectMenuItem.Name = global::StringTable.Lookup(-474392222);
+			this.closeProjectMenuItem.ShortcutKeys = (global::System.Windows.Forms.Keys.W | global::System.Windows.Forms.Keys.Control);
+			this.closeProjectMenuItem.Size = new global::System.Drawing.Size(414, 46);
+			this.closeProjectMenuItem.Text = global::StringTable.Lookup(-474392297);
+			this.closeProjectMenuItem.Click += new global::System.EventHandler(this.OnCloseProjectClick);
 			this.quitMenuItem.Name = global::StringTable.Lookup(-474392317);
 			this.quitMenuItem.ShortcutKeys = (global::System.Windows.Forms.Keys.Q | global::System.Windows.Forms.Keys.Control);
 			this.quitMenuItem.Size = new global::System.Drawing.Size(414, 46);
@@ -1646,16 +1646,16 @@ namespace ZX.Editor
 			};
 			this.editMenuItem.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
 			{
-				this.ShowInExplorerMenuItem
+				this.exportMenuItem
 			});
 			this.editMenuItem.Name = global::StringTable.Lookup(-474392286);
 			this.editMenuItem.Size = new global::System.Drawing.Size(124, 65);
 			this.editMenuItem.Text = global::StringTable.Lookup(-474392865);
-			this.ShowInExplorerMenuItem.Name = global::StringTable.Lookup(-474392887);
-			this.ShowInExplorerMenuItem.ShortcutKeys = (global::System.Windows.Forms.Keys.G | global::System.Windows.Forms.Keys.Control);
-			this.ShowInExplorerMenuItem.Size = new global::System.Drawing.Size(532, 46);
-			this.ShowInExplorerMenuItem.Text = global::StringTable.Lookup(-474392854);
-			this.ShowInExplorerMenuItem.Click += new global::System.EventHandler(this.OnExportClick);
+			this.exportMenuItem.Name = global::StringTable.Lookup(-474392887);
+			this.exportMenuItem.ShortcutKeys = (global::System.Windows.Forms.Keys.G | global::System.Windows.Forms.Keys.Control);
+			this.exportMenuItem.Size = new global::System.Drawing.Size(532, 46);
+			this.exportMenuItem.Text = global::StringTable.Lookup(-474392854);
+			this.exportMenuItem.Click += new global::System.EventHandler(this.OnExportClick);
 			this.helpMenuItem.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
 			{
 				this.websiteMenuItem,

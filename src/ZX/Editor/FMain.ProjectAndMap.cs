@@ -189,9 +189,9 @@ namespace ZX.Editor
                 ProjectPathLabel.Text = projectPath;
             }
 
-            ShowInExplorerMenuItem.Enabled = (CustomLevel != null && projectPath != null);
-            SaveMenuItem.Enabled = (CustomLevel != null);
-            RevertMenuItem.Enabled = (CustomLevel != null && projectPath != null);
+            exportMenuItem.Enabled = (CustomLevel != null && projectPath != null);
+            closeProjectMenuItem.Enabled = (CustomLevel != null);
+            saveMenuItem.Enabled = (CustomLevel != null && projectPath != null);
             SaveAsMenuItem.Enabled = (CustomLevel != null);
             publishButton.Enabled = (CustomLevel != null && projectPath != null);
 

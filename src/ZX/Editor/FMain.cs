@@ -71,12 +71,12 @@ namespace ZX.Editor
         private SWF::MenuStrip mainMenu;
         private SWF::ToolStripMenuItem fileMenuItem;
         private SWF::ToolStripMenuItem newMenuItem;
-        private SWF::ToolStripMenuItem SaveMenuItem;
+        private SWF::ToolStripMenuItem closeProjectMenuItem;
         private SWF::ToolStripSeparator fileSeparator1;
         private SWF::ToolStripMenuItem openMenuItem;
         private SWF::ToolStripMenuItem closeMenuItem;
         private SWF::ToolStripSeparator fileSeparator2;
-        private SWF::ToolStripMenuItem RevertMenuItem;
+        private SWF::ToolStripMenuItem saveMenuItem;
         private SWF::ToolStripMenuItem SaveAsMenuItem;
         private SWF::GroupBox themeGroup;
         private SWF::Label themeLabel;
@@ -156,7 +156,7 @@ namespace ZX.Editor
         private SWF::Label previewLabel;
         private SWF::PictureBox previewPictureBox;
         private SWF::ToolStripMenuItem toolsMenuItem;
-        private SWF::ToolStripMenuItem ShowInExplorerMenuItem;
+        private SWF::ToolStripMenuItem exportMenuItem;
         private SWF::Timer refreshTimer;
         private SWF::TextBox authorNameBox;
         private SWF::Label authorLabel;
