@@ -68,7 +68,7 @@ namespace ZX.Editor
 			this.EntityList = new global::System.Windows.Forms.ListBox();
 			this.EntityMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
 			this.PropertiesMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
-			this.DeleteMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.duplicateMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.entityMenuSeparator1 = new global::System.Windows.Forms.ToolStripSeparator();
 			this.centerMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.entityMenuSeparator2 = new global::System.Windows.Forms.ToolStripSeparator();
@@ -596,7 +596,7 @@ namespace ZX.Editor
 			this.EntityMenu.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
 			{
 				this.PropertiesMenuItem,
-				this.DeleteMenuItem,
+				this.duplicateMenuItem,
 				this.entityMenuSeparator1,
 				this.centerMenuItem,
 				this.entityMenuSeparator2,
@@ -613,10 +613,10 @@ namespace ZX.Editor
 			this.PropertiesMenuItem.Size = new global::System.Drawing.Size(293, 46);
 			this.PropertiesMenuItem.Text = global::StringTable.Lookup(-474395718);
 			this.PropertiesMenuItem.Click += new global::System.EventHandler(this.EditComponentConfigurations);
-			this.DeleteMenuItem.Name = global::StringTable.Lookup(-474395743);
-			this.DeleteMenuItem.Size = new global::System.Drawing.Size(293, 46);
-			this.DeleteMenuItem.Text = global::StringTable.Lookup(-474395810);
-			this.DeleteMenuItem.Click += new global::System.EventHandler(this.OnDuplicateClick);
+			this.duplicateMenuItem.Name = global::StringTable.Lookup(-474395743);
+			this.duplicateMenuItem.Size = new global::System.Drawing.Size(293, 46);
+			this.duplicateMenuItem.Text = global::StringTable.Lookup(-474395810);
+			this.duplicateMenuItem.Click += new global::System.EventHandler(this.OnDuplicateClick);
 			this.entityMenuSeparator1.Name = global::StringTable.Lookup(-474395830);
 			this.entityMenuSeparator1.Size = new global::System.Drawing.Size(290, 6);
 			this.centerMenuItem.Name = global::StringTable.Lookup(-474395808);

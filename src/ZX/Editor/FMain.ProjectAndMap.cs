@@ -1032,7 +1032,7 @@ namespace ZX.Editor
                 return;
             }
 
-            // The command center cannot be deleted; the Delete menu item is disabled for it too.
+            // The command center cannot be deleted; the menu disables its Duplicate item, not Delete.
             if (entity is CommandCenter)
             {
                 ShowErrorMessage(StringTable.Lookup(-474384369), StringTable.Lookup(-474384352));
@@ -1104,7 +1104,7 @@ namespace ZX.Editor
                     PropertiesMenuItem.Enabled = true;
                 }
 
-                DeleteMenuItem.Enabled = !(SelectedEntity is CommandCenter);
+                duplicateMenuItem.Enabled = !(SelectedEntity is CommandCenter);
             }
         }
 

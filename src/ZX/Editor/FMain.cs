@@ -104,7 +104,7 @@ namespace ZX.Editor
         private SWF::ListBox EntityList;
         private SWF::ContextMenuStrip EntityMenu;
         private SWF::ToolStripMenuItem PropertiesMenuItem;
-        private SWF::ToolStripMenuItem DeleteMenuItem;
+        private SWF::ToolStripMenuItem duplicateMenuItem;
         private SWF::ToolStripSeparator entityMenuSeparator1;
         private SWF::ToolStripMenuItem copyMenuItem;
         private SWF::ToolStripSeparator entityMenuSeparator2;
