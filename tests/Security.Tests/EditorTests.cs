@@ -53,7 +53,7 @@ namespace Security.Tests
             var errors = new System.IO.StringWriter();
             Console.SetError(errors);
             var editor = NewProject();
-            Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "steamTab");
+            Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "mapEditorTab");
             var map = Field<Form>(editor, "editorControl");
             var list = Field<ListBox>(editor, "EntityList");
             foreach (var name in new[] { "SoldierRegular", "Farm" })
@@ -129,7 +129,7 @@ namespace Security.Tests
         static void EditGeneratorId()
         {
             var editor = NewProject();
-            Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "steamTab");
+            Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "mapEditorTab");
             var map = Field<Form>(editor, "editorControl");
             // Placed away from the level's command centre, which would cover it.
             DXScene.Current.CameraCenter = DXWorldGrid.ScenePointFromWorldPoint(new PointF(140, 140));
@@ -173,7 +173,7 @@ namespace Security.Tests
         static void PaintGold()
         {
             var editor = NewProject();
-            Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "steamTab");
+            Field<TabControl>(editor, "mainTabs").SelectedTab = Field<TabPage>(editor, "mapEditorTab");
             var map = Field<Form>(editor, "editorControl");
             // The painters tab, the resources painter, a click on its gold pencil; a click on a cell paints it.
             var modes = Field<TabControl>(editor, "MapModeTabs");

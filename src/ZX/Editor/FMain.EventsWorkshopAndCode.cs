@@ -180,7 +180,7 @@ namespace ZX.Editor
 
         private void OnTabChanged(object sender, EventArgs e)
         {
-            if (mainTabs.SelectedTab == steamTab)
+            if (mainTabs.SelectedTab == mapEditorTab)
             {
                 UpdatePanelLayout();
                 UpdatePanelLayout();

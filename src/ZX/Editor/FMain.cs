@@ -63,7 +63,7 @@ namespace ZX.Editor
         private System.ComponentModel.IContainer components;
         private SWF::TabControl mainTabs;
         private SWF::TabPage mapTab;
-        private SWF::TabPage steamTab;
+        private SWF::TabPage mapEditorTab;
         private SWF::TabControl MapModeTabs;
         private SWF::TabPage SettingsTab;
         private SWF::TabPage PropertiesTab;
