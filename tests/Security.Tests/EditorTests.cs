@@ -177,7 +177,7 @@ namespace Security.Tests
             var map = Field<Form>(editor, "editorControl");
             // The painters tab, the resources painter, a click on its gold pencil; a click on a cell paints it.
             var modes = Field<TabControl>(editor, "MapModeTabs");
-            modes.SelectedTab = Field<TabPage>(editor, "PropertiesTab");
+            modes.SelectedTab = Field<TabPage>(editor, "paintersTab");
             Pump(10);
             var painters = Field<CheckedListBox>(editor, "PainterList");
             painters.SelectedItem = painters.Items.OfType<ZX.GameSystems.ZXPainterObjects>().Single();

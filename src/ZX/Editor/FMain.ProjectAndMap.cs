@@ -1112,52 +1112,52 @@ namespace ZX.Editor
         {
             tabSwitchCount++;
 
-            // The first three calls only clear the welcome tab's title and return before any
+            // The first three calls only clear the infected tab's title and return before any
             // layout is applied.
             if (tabSwitchCount < 4)
             {
-                WelcomeTab.Text = string.Empty;
+                infectedTab.Text = string.Empty;
                 return;
             }
 
-            WelcomeTab.Text = "Story";
+            infectedTab.Text = "Story";
 
             bool isGame = CompactModeRadio.Checked;
 
-            // Compact mode hides the settings and properties tabs and the entity and template
-            // panels, and shows the welcome tab.
+            // Compact mode hides the entities and painters tabs and the entity and template
+            // panels, and shows the infected tab.
             if (isGame)
             {
-                if (MapModeTabs.TabPages.Contains(SettingsTab))
+                if (MapModeTabs.TabPages.Contains(entitiesTab))
                 {
-                    MapModeTabs.TabPages.Remove(SettingsTab);
+                    MapModeTabs.TabPages.Remove(entitiesTab);
                 }
 
-                if (MapModeTabs.TabPages.Contains(PropertiesTab))
+                if (MapModeTabs.TabPages.Contains(paintersTab))
                 {
-                    MapModeTabs.TabPages.Remove(PropertiesTab);
+                    MapModeTabs.TabPages.Remove(paintersTab);
                 }
 
-                if (!MapModeTabs.TabPages.Contains(WelcomeTab))
+                if (!MapModeTabs.TabPages.Contains(infectedTab))
                 {
-                    MapModeTabs.TabPages.Add(WelcomeTab);
+                    MapModeTabs.TabPages.Add(infectedTab);
                 }
             }
             else
             {
-                if (!MapModeTabs.TabPages.Contains(SettingsTab))
+                if (!MapModeTabs.TabPages.Contains(entitiesTab))
                 {
-                    MapModeTabs.TabPages.Add(SettingsTab);
+                    MapModeTabs.TabPages.Add(entitiesTab);
                 }
 
-                if (!MapModeTabs.TabPages.Contains(PropertiesTab))
+                if (!MapModeTabs.TabPages.Contains(paintersTab))
                 {
-                    MapModeTabs.TabPages.Add(PropertiesTab);
+                    MapModeTabs.TabPages.Add(paintersTab);
                 }
 
-                if (MapModeTabs.TabPages.Contains(WelcomeTab))
+                if (MapModeTabs.TabPages.Contains(infectedTab))
                 {
-                    MapModeTabs.TabPages.Remove(WelcomeTab);
+                    MapModeTabs.TabPages.Remove(infectedTab);
                 }
             }
 

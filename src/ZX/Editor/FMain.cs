@@ -65,8 +65,8 @@ namespace ZX.Editor
         private SWF::TabPage mapTab;
         private SWF::TabPage mapEditorTab;
         private SWF::TabControl MapModeTabs;
-        private SWF::TabPage SettingsTab;
-        private SWF::TabPage PropertiesTab;
+        private SWF::TabPage entitiesTab;
+        private SWF::TabPage paintersTab;
         private SWF::TabPage paintTab;
         private SWF::MenuStrip mainMenu;
         private SWF::ToolStripMenuItem fileMenuItem;
@@ -186,7 +186,7 @@ namespace ZX.Editor
         private SWF::ComboBox difficultyBox;
         private SWF::Label difficultyLabel;
         private SWF::Label difficultyHintLabel;
-        private SWF::TabPage WelcomeTab;
+        private SWF::TabPage infectedTab;
         private SWF::Label welcomeLabel;
         private SWF::ComboBox infectedBox;
         private SWF::Label infectedLabel;
