@@ -1124,7 +1124,7 @@ namespace ZX.Editor
 
             bool isGame = CompactModeRadio.Checked;
 
-            // Compact mode hides the entities and painters tabs and the entity and template
+            // Compact mode hides the entities and painters tabs and the map view and toolbar
             // panels, and shows the infected tab.
             if (isGame)
             {
@@ -1161,8 +1161,8 @@ namespace ZX.Editor
                 }
             }
 
-            EntityPanel.Visible = !isGame;
-            TemplatePanel.Visible = !isGame;
+            mapViewPanel.Visible = !isGame;
+            mapToolbarPanel.Visible = !isGame;
         }
 
         private void OnLayoutChanged(object sender, EventArgs e)

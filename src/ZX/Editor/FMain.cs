@@ -81,7 +81,7 @@ namespace ZX.Editor
         private SWF::GroupBox themeGroup;
         private SWF::Label themeLabel;
         private SWF::ComboBox ThemeComboBox;
-        private SWF::Panel EntityPanel;
+        private SWF::Panel mapViewPanel;
         private SWF::Panel painterPanel;
         private SWF::Label pencilLabel;
         private SWF::DataGridView PencilGrid;
@@ -90,7 +90,7 @@ namespace ZX.Editor
         private SWF::DataGridViewImageColumn pencilImageColumn;
         private SWF::DataGridViewTextBoxColumn pencilNameColumn;
         private SWF::CheckBox gridVisibleCheck;
-        private SWF::Panel TemplatePanel;
+        private SWF::Panel mapToolbarPanel;
         private SWF::Label cellLabel;
         private SWF::ComboBox TemplateComboBox;
         private SWF::ComboBox CategoryComboBox;
@@ -271,9 +271,9 @@ namespace ZX.Editor
 
                 Editor = new MainGame();
                 // The game runs as a native window. Its handle is wrapped as a Form and hosted
-                // inside the entity panel.
+                // inside the map view panel.
                 editorControl = (Form)Form.FromHandle(Editor.RunAsControl(platform));
-                EntityPanel.Controls.Add(editorControl);
+                mapViewPanel.Controls.Add(editorControl);
                 editorControl.Dock = DockStyle.Fill;
                 editorControl.BackColor = Color.Red;
                 editorControl.BringToFront();
