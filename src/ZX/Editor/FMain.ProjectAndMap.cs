@@ -1122,11 +1122,11 @@ namespace ZX.Editor
 
             infectedTab.Text = "Story";
 
-            bool isGame = CompactModeRadio.Checked;
+            bool isRandomMap = randomMapRadio.Checked;
 
-            // Compact mode hides the entities and painters tabs and the map view and toolbar
+            // A random map hides the entities and painters tabs and the map view and toolbar
             // panels, and shows the infected tab.
-            if (isGame)
+            if (isRandomMap)
             {
                 if (MapModeTabs.TabPages.Contains(entitiesTab))
                 {
@@ -1161,8 +1161,8 @@ namespace ZX.Editor
                 }
             }
 
-            mapViewPanel.Visible = !isGame;
-            mapToolbarPanel.Visible = !isGame;
+            mapViewPanel.Visible = !isRandomMap;
+            mapToolbarPanel.Visible = !isRandomMap;
         }
 
         private void OnLayoutChanged(object sender, EventArgs e)

@@ -173,9 +173,9 @@ namespace ZX.Editor
         private ControlScript wonScriptControl;
         private ControlScript endScriptControl;
         private SWF::Label mapModeCaption;
-        private SWF::RadioButton CompactModeRadio;
+        private SWF::RadioButton randomMapRadio;
         private SWF::Label mapModeLabel;
-        private SWF::RadioButton proceduralRadio;
+        private SWF::RadioButton designedMapRadio;
         private ZXPropertyGrid eventPropertyGrid;
         private SWF::Label eventPropertiesLabel;
         private SWF::Label ProjectPathLabel;
@@ -613,7 +613,7 @@ namespace ZX.Editor
             // combo items, so the selected index maps directly to a value.
             CustomLevel.Difficulty = difficulties[difficultyBox.SelectedIndex];
             CustomLevel.InfectedPopulation = infectedPopulations[infectedBox.SelectedIndex];
-            LevelExtension.ForceRandomGeneration = CompactModeRadio.Checked;
+            LevelExtension.ForceRandomGeneration = randomMapRadio.Checked;
 
             return true;
         }
@@ -639,8 +639,8 @@ namespace ZX.Editor
                 // Read the difficulty and the population
                 difficultyBox.SelectedIndex = difficulties.IndexOf(CustomLevel.Difficulty);
                 infectedBox.SelectedIndex = infectedPopulations.IndexOf(CustomLevel.InfectedPopulation);
-                CompactModeRadio.Checked = LevelExtension.ForceRandomGeneration;
-                proceduralRadio.Checked = LevelExtension.ForceRandomGeneration == false;
+                randomMapRadio.Checked = LevelExtension.ForceRandomGeneration;
+                designedMapRadio.Checked = LevelExtension.ForceRandomGeneration == false;
 
                 UpdatePanelLayout();
 
