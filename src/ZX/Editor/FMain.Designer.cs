@@ -17,7 +17,7 @@ namespace ZX.Editor
 		private ToolStripSeparator fileMenuSeparator1, fileMenuSeparator2, fileMenuSeparator3;
 		private Panel commandsPanel, sidePanel;
 		private Button resetLevelButton, unlinkSteamButton;
-		private RadioButton showCategoryRadio, squareRadio;
+		private RadioButton showTemplateRadio, squareRadio;
 		private TabControl scriptTabs;
 		private ControlScript lostScriptControl;
 		/// <summary>
@@ -63,7 +63,7 @@ namespace ZX.Editor
 			this.entitiesHelpLabel = new global::System.Windows.Forms.Label();
 			this.entitiesGroup = new global::System.Windows.Forms.GroupBox();
 			this.entitiesGroupHelpLabel = new global::System.Windows.Forms.Label();
-			this.showCategoryRadio = new global::System.Windows.Forms.RadioButton();
+			this.showTemplateRadio = new global::System.Windows.Forms.RadioButton();
 			this.ShowAllRadio = new global::System.Windows.Forms.RadioButton();
 			this.EntityList = new global::System.Windows.Forms.ListBox();
 			this.EntityMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
@@ -542,7 +542,7 @@ namespace ZX.Editor
 			this.toolTip.AttachTooltip(this.entitiesHelpLabel, resources.GetString(global::StringTable.Lookup(-474395924)));
 			this.entitiesGroup.Anchor = (((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Bottom) | global::System.Windows.Forms.AnchorStyles.Left) | global::System.Windows.Forms.AnchorStyles.Right);
 			this.entitiesGroup.Controls.Add(this.entitiesGroupHelpLabel);
-			this.entitiesGroup.Controls.Add(this.showCategoryRadio);
+			this.entitiesGroup.Controls.Add(this.showTemplateRadio);
 			this.entitiesGroup.Controls.Add(this.ShowAllRadio);
 			this.entitiesGroup.Controls.Add(this.EntityList);
 			this.entitiesGroup.Location = new global::System.Drawing.Point(32, 233);
@@ -563,14 +563,14 @@ namespace ZX.Editor
 			this.entitiesGroupHelpLabel.Text = global::StringTable.Lookup(-474389958);
 			this.entitiesGroupHelpLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleCenter;
 			this.toolTip.AttachTooltip(this.entitiesGroupHelpLabel, resources.GetString(global::StringTable.Lookup(-474396048)));
-			this.showCategoryRadio.AutoSize = true;
-			this.showCategoryRadio.Location = new global::System.Drawing.Point(202, 58);
-			this.showCategoryRadio.Name = global::StringTable.Lookup(-474396144);
-			this.showCategoryRadio.Size = new global::System.Drawing.Size(393, 36);
-			this.showCategoryRadio.TabIndex = 18;
-			this.showCategoryRadio.Text = global::StringTable.Lookup(-474396110);
-			this.showCategoryRadio.UseVisualStyleBackColor = true;
-			this.showCategoryRadio.CheckedChanged += new global::System.EventHandler(this.OnCategoryChanged);
+			this.showTemplateRadio.AutoSize = true;
+			this.showTemplateRadio.Location = new global::System.Drawing.Point(202, 58);
+			this.showTemplateRadio.Name = global::StringTable.Lookup(-474396144);
+			this.showTemplateRadio.Size = new global::System.Drawing.Size(393, 36);
+			this.showTemplateRadio.TabIndex = 18;
+			this.showTemplateRadio.Text = global::StringTable.Lookup(-474396110);
+			this.showTemplateRadio.UseVisualStyleBackColor = true;
+			this.showTemplateRadio.CheckedChanged += new global::System.EventHandler(this.OnEntityFilterChanged);
 			this.ShowAllRadio.AutoSize = true;
 			this.ShowAllRadio.Checked = true;
 			this.ShowAllRadio.Location = new global::System.Drawing.Point(16, 58);
@@ -580,7 +580,7 @@ namespace ZX.Editor
 			this.ShowAllRadio.TabStop = true;
 			this.ShowAllRadio.Text = global::StringTable.Lookup(-474395703);
 			this.ShowAllRadio.UseVisualStyleBackColor = true;
-			this.ShowAllRadio.CheckedChanged += new global::System.EventHandler(this.OnCategoryChanged);
+			this.ShowAllRadio.CheckedChanged += new global::System.EventHandler(this.OnEntityFilterChanged);
 			this.EntityList.Anchor = (((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Bottom) | global::System.Windows.Forms.AnchorStyles.Left) | global::System.Windows.Forms.AnchorStyles.Right);
 			this.EntityList.ContextMenuStrip = this.EntityMenu;
 			this.EntityList.FormattingEnabled = true;
@@ -650,7 +650,7 @@ namespace ZX.Editor
 			this.TemplateComboBox.Name = global::StringTable.Lookup(-474396611);
 			this.TemplateComboBox.Size = new global::System.Drawing.Size(571, 39);
 			this.TemplateComboBox.TabIndex = 13;
-			this.TemplateComboBox.SelectedIndexChanged += new global::System.EventHandler(this.OnEntityFilterChanged);
+			this.TemplateComboBox.SelectedIndexChanged += new global::System.EventHandler(this.OnTemplateChanged);
 			this.CategoryComboBox.Anchor = ((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Left) | global::System.Windows.Forms.AnchorStyles.Right);
 			this.CategoryComboBox.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.CategoryComboBox.FormattingEnabled = true;

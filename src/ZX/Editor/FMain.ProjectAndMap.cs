@@ -1201,7 +1201,7 @@ namespace ZX.Editor
             TemplateComboBox.DataSource = entityTemplates;
         }
 
-        private void OnEntityFilterChanged(object sender, EventArgs e)
+        private void OnTemplateChanged(object sender, EventArgs e)
         {
             RefreshEntityList();
         }
@@ -1222,7 +1222,7 @@ namespace ZX.Editor
             CreateEntityAt(positionValid.Value);
         }
 
-        private void OnCategoryChanged(object sender, EventArgs e)
+        private void OnEntityFilterChanged(object sender, EventArgs e)
         {
             RefreshEntityList();
         }
