@@ -1678,7 +1678,7 @@ namespace ZX.Editor
 			this.aboutMenuItem.Text = global::StringTable.Lookup(-474393083);
 			this.aboutMenuItem.Click += new global::System.EventHandler(this.OnAboutClick);
 			this.refreshTimer.Enabled = true;
-			this.refreshTimer.Tick += new global::System.EventHandler(this.OnRefreshClick);
+			this.refreshTimer.Tick += new global::System.EventHandler(this.OnRefreshTimerTick);
 			this.toolTip.AutomaticDelay = 0;
 			this.toolTip.AutoPopDelay = 0;
 			this.toolTip.InitialDelay = 0;

@@ -716,7 +716,7 @@ namespace ZX.Editor
             }
         }
 
-        private void OnRefreshClick(object sender, EventArgs e)
+        private void OnRefreshTimerTick(object sender, EventArgs e)
         {
             SteamIntegration.ResetWeeklyData();
         }
