@@ -222,8 +222,8 @@ namespace Security.Tests
             // Copied and pasted in the level events' list, an entity of the map selected in its own list, it stands there twice.
             var entities = Field<ListBox>(editor, "EntityList");
             entities.SelectedIndex = entities.Items.Count - 1;
-            Invoke(editor, "OnLevelEventListKeyDown", null, new KeyEventArgs(Keys.Control | Keys.C));
-            Invoke(editor, "OnLevelEventListKeyDown", null, new KeyEventArgs(Keys.Control | Keys.V));
+            Invoke(editor, "OnLevelEventListKeyUp", null, new KeyEventArgs(Keys.Control | Keys.C));
+            Invoke(editor, "OnLevelEventListKeyUp", null, new KeyEventArgs(Keys.Control | Keys.V));
             Assert.Equal(2, editor.LevelExtension.LevelEvents.Count);
         }
 

@@ -591,7 +591,7 @@ namespace ZX.Editor
 			this.EntityList.TabIndex = 16;
 			this.EntityList.SelectedIndexChanged += new global::System.EventHandler(this.OnEntitySelected);
 			this.EntityList.DoubleClick += new global::System.EventHandler(this.OnEditEntityClick);
-			this.EntityList.KeyUp += new global::System.Windows.Forms.KeyEventHandler(this.OnEntityListKeyDown);
+			this.EntityList.KeyUp += new global::System.Windows.Forms.KeyEventHandler(this.OnEntityListKeyUp);
 			this.EntityMenu.ImageScalingSize = new global::System.Drawing.Size(40, 40);
 			this.EntityMenu.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
 			{
@@ -1047,7 +1047,7 @@ namespace ZX.Editor
 			this.levelEventList.DrawItem += new global::System.Windows.Forms.DrawItemEventHandler(this.OnDrawLevelEventItem);
 			this.levelEventList.MeasureItem += new global::System.Windows.Forms.MeasureItemEventHandler(this.OnMeasureLevelEventItem);
 			this.levelEventList.SelectedIndexChanged += new global::System.EventHandler(this.OnLevelEventSelected);
-			this.levelEventList.KeyUp += new global::System.Windows.Forms.KeyEventHandler(this.OnLevelEventListKeyDown);
+			this.levelEventList.KeyUp += new global::System.Windows.Forms.KeyEventHandler(this.OnLevelEventListKeyUp);
 			this.removeLevelEventButton.BackColor = global::System.Drawing.Color.White;
 			this.removeLevelEventButton.FlatAppearance.BorderColor = global::System.Drawing.Color.Maroon;
 			this.removeLevelEventButton.FlatAppearance.BorderSize = 2;
@@ -1292,7 +1292,7 @@ namespace ZX.Editor
 			this.keywordList.Name = global::StringTable.Lookup(-474390556);
 			this.keywordList.Size = new global::System.Drawing.Size(441, 655);
 			this.keywordList.TabIndex = 28;
-			this.keywordList.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.OnKeywordListKeyUp);
+			this.keywordList.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.OnKeywordListKeyDown);
 			this.keywordList.PreviewKeyDown += new global::System.Windows.Forms.PreviewKeyDownEventHandler(this.OnKeywordListPreviewKeyDown);
 			this.keywordsTitleLabel.Anchor = ((global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Left) | global::System.Windows.Forms.AnchorStyles.Right);
 			this.keywordsTitleLabel.BackColor = global::System.Drawing.Color.Transparent;
@@ -1362,7 +1362,7 @@ namespace ZX.Editor
 			this.symbolList.Size = new global::System.Drawing.Size(633, 345);
 			this.symbolList.TabIndex = 28;
 			this.symbolList.SelectedIndexChanged += new global::System.EventHandler(this.OnSymbolSelectionChanged);
-			this.symbolList.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.OnVariableListKeyUp);
+			this.symbolList.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.OnSymbolListKeyDown);
 			this.symbolList.PreviewKeyDown += delegate (object sender, PreviewKeyDownEventArgs e)
 			{
 				if (this.symbolList.SelectedIndex <= 0)

@@ -74,7 +74,7 @@ namespace ZX.Editor
             UpdateEntityMenu();
         }
 
-        private void OnEntityListKeyDown(object sender, KeyEventArgs e)
+        private void OnEntityListKeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)
                 DeleteEntity(SelectedEntity);
@@ -289,7 +289,7 @@ namespace ZX.Editor
             e.DrawFocusRectangle();
         }
 
-        private void OnLevelEventListKeyDown(object sender, KeyEventArgs e)
+        private void OnLevelEventListKeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)
             {
@@ -909,11 +909,11 @@ namespace ZX.Editor
             RefreshUserVariables();
         }
 
-        private void OnVariableListKeyUp(object sender, KeyEventArgs e)
+        private void OnSymbolListKeyDown(object sender, KeyEventArgs e)
         {
         }
 
-        private void OnKeywordListKeyUp(object sender, KeyEventArgs e)
+        private void OnKeywordListKeyDown(object sender, KeyEventArgs e)
         {
         }
 
