@@ -802,7 +802,7 @@ namespace ZX.Editor
 			this.CircleRadio.TabStop = true;
 			this.CircleRadio.Text = global::StringTable.Lookup(-474397139);
 			this.CircleRadio.UseVisualStyleBackColor = true;
-			this.CircleRadio.CheckedChanged += new global::System.EventHandler(this.OnPencilChanged);
+			this.CircleRadio.CheckedChanged += new global::System.EventHandler(this.OnBrushShapeChanged);
 			this.squareRadio.AutoSize = true;
 			this.squareRadio.Location = new global::System.Drawing.Point(351, 84);
 			this.squareRadio.Name = global::StringTable.Lookup(-474396706);
@@ -810,7 +810,7 @@ namespace ZX.Editor
 			this.squareRadio.TabIndex = 3;
 			this.squareRadio.Text = global::StringTable.Lookup(-474396678);
 			this.squareRadio.UseVisualStyleBackColor = true;
-			this.squareRadio.CheckedChanged += new global::System.EventHandler(this.OnPencilChanged);
+			this.squareRadio.CheckedChanged += new global::System.EventHandler(this.OnBrushShapeChanged);
 			this.brushShapeLabel.Location = new global::System.Drawing.Point(126, 82);
 			this.brushShapeLabel.Name = global::StringTable.Lookup(-474396697);
 			this.brushShapeLabel.Size = new global::System.Drawing.Size(211, 37);

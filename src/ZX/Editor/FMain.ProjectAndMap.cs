@@ -799,7 +799,7 @@ namespace ZX.Editor
             UpdateBrush();
         }
 
-        private void OnPencilChanged(object sender, EventArgs e)
+        private void OnBrushShapeChanged(object sender, EventArgs e)
         {
             UpdateBrush();
         }
