@@ -15,10 +15,10 @@ namespace ZX.Editor
     public sealed partial class FMain : Form
     {
 
-        private void UpdateMouseHover()
+        private void CreateEntityAtMouse()
         {
             CreateEntityAt(MouseWorldPosition);
-        } // UpdateMouseHover
+        } // CreateEntityAtMouse
 
         bool HasBrowsableConfiguration(ZXComponent component)
         {

@@ -755,7 +755,7 @@ namespace ZX.Editor
                 DeleteEntity(EntityUnderMouse);
 
             if (b.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Control))
-                DXHelper_Task.ExecuteOnlyAfterTime(() => UpdateMouseHover(), 200);
+                DXHelper_Task.ExecuteOnlyAfterTime(() => CreateEntityAtMouse(), 200);
         }
         private void OnEditorMouseDown(object a, MouseEventArgs b)
         {
