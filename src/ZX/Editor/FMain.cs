@@ -41,7 +41,7 @@ namespace ZX.Editor
         private List<ZXModFileCustomLevel.TDifficulty> difficulties;
         private List<ZXModFileCustomLevel.TInfectedPopulation> infectedPopulations;
         private DXObject BrushObject = new DXObject("EntityUnderCursor");
-        private DXObject brushObject = new DXObject("Mouse Position Preview", new DXImage(DXHelper_Image.RectBitmap(new Size(10, 10), Color.FromArgb(32, Color.Blue), Color.Blue)));
+        private DXObject cellPreviewObject = new DXObject("Mouse Position Preview", new DXImage(DXHelper_Image.RectBitmap(new Size(10, 10), Color.FromArgb(32, Color.Blue), Color.Blue)));
         private DXEntity copiedEntity;
         private List<DXLevelEditorPainter> Painters;
         private Point lastPaintCell;
@@ -723,7 +723,7 @@ namespace ZX.Editor
             cellLabel.Text = string.Format("Cell {0}, {1}", MouseCell.X, MouseCell.Y);
             // The preview square follows the cell under the mouse and is hidden while in painter
             // mode.
-            brushObject.Location = MouseCell;
+            cellPreviewObject.Location = MouseCell;
 
             // Important : This allow the Focus() of the viewer
             editorControl.Focus();
@@ -734,20 +734,20 @@ namespace ZX.Editor
                 // Holding the left button while moving paints continuously.
                 if (b.Button == SWF::MouseButtons.Left) PaintAtMouse();
 
-                brushObject.Visible = false;
+                cellPreviewObject.Visible = false;
                 return;
             }
-            brushObject.Visible = true;
+            cellPreviewObject.Visible = true;
 
             // Add the helper to the map
-            if (brushObject.Scene == null)
+            if (cellPreviewObject.Scene == null)
             {
-                brushObject.RemoveFromParent();
-                brushObject.RemoveFromScene();
-                Level.CurrentSceneObject.IsometricMiddle.AddObject(brushObject);
-                brushObject.Size = new SD::SizeF(1, 1);
+                cellPreviewObject.RemoveFromParent();
+                cellPreviewObject.RemoveFromScene();
+                Level.CurrentSceneObject.IsometricMiddle.AddObject(cellPreviewObject);
+                cellPreviewObject.Size = new SD::SizeF(1, 1);
                 // A Z value near Int32.MaxValue draws the preview above almost every other object.
-                brushObject.Z = Int32.MaxValue - 100;
+                cellPreviewObject.Z = Int32.MaxValue - 100;
             }
 
             // Delete the object under the mouse
