@@ -1256,7 +1256,7 @@ namespace ZX.Editor
                 return;
             }
 
-            DXEntity clone = (DXEntity)SelectedEntity.Clone();
+            DXEntity clone = SelectedEntity.Clone();
             // The copy is moved one cell right and down so it does not sit exactly on the
             // original.
             clone.Cell = clone.Cell.Add(1, 1);

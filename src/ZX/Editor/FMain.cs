@@ -804,7 +804,7 @@ namespace ZX.Editor
                 // Paste a clone of the copied entity under the mouse
                 if (b.KeyCode == SWF::Keys.V && b.Control && copiedEntity != null && !(copiedEntity is CommandCenter))
                 {
-                    var tt = (DXEntity)copiedEntity.Clone();
+                    var tt = copiedEntity.Clone();
                     tt.Position = MouseWorldPosition;
                     AddEntity(tt);
                 }
