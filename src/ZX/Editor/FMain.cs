@@ -246,13 +246,13 @@ namespace ZX.Editor
 
         // Events -
 
-        protected override void OnShown(EventArgs a)
+        protected override void OnShown(EventArgs e)
         {
             if (GameMain.IsCheatAllowed() == false) return;
 
             try
             {
-                base.OnShown(a);
+                base.OnShown(e);
                 // The wait cursor stays on through the whole setup. The finally block turns it off
                 // even if loading throws.
                 UseWaitCursor = true;
@@ -289,7 +289,7 @@ namespace ZX.Editor
                 editorControl.MouseMove += OnEditorMouseMove;
                 Editor.EditObjectChanged += OnEditObjectChanged;
                 editorControl.MouseDown += OnEditorMouseDown;
-                editorControl.MouseUp += (e, b) => { var ISDRAG = Editor.IsMouseDragging; };
+                editorControl.MouseUp += (sender, args) => { var ISDRAG = Editor.IsMouseDragging; };
                 editorControl.KeyUp += OnEditorKeyUp;
                 editorControl.DoubleClick += OnEditorDoubleClick;
                 
@@ -344,18 +344,18 @@ namespace ZX.Editor
             }
         }
 
-        protected override void OnClosing(System.ComponentModel.CancelEventArgs a)
+        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
             if (GameMain.IsCheatAllowed() == false) return;
 
             // Closing is cancelled when the user keeps unsaved changes.
             if (ConfirmDiscardChanges() == false)
             {
-                a.Cancel = true;
+                e.Cancel = true;
                 return;
             }
 
-            base.OnClosing(a);
+            base.OnClosing(e);
             // Errors while disposing the game are swallowed, so the window still closes.
             try { Editor.Dispose(); }
             catch { }
@@ -365,25 +365,25 @@ namespace ZX.Editor
         /// <summary>
         /// Hook the change events of every control to flag the project as modified.
         /// </summary>
-        internal static void HookEditorEvents(SWF::Control a)
+        internal static void HookEditorEvents(SWF::Control control)
         {
             // Recurses through the whole control tree. The script editor button and the menus are
             // skipped, so opening them does not flag the project as modified.
-            if (a == null || a.Name == "btnScriptEditor" || a is MenuStrip || a is ToolStripDropDownMenu) return;
+            if (control == null || control.Name == "btnScriptEditor" || control is MenuStrip || control is ToolStripDropDownMenu) return;
 
-            EnableDoubleBuffer(a);
+            EnableDoubleBuffer(control);
             // Every text edit, button click, checkbox toggle, combo selection and group box click
             // marks the project as modified, even when the value does not really change.
-            if (a is TextBox) (a as TextBox).TextChanged += OnEditorValueChanged;
-            if (a is Button) (a as Button).Click += OnEditorValueChanged;
-            if (a is CheckBox) (a as CheckBox).CheckedChanged += OnEditorValueChanged;
-            if (a is ComboBox) (a as ComboBox).SelectedIndexChanged += OnEditorValueChanged;
-            if (a is GroupBox) (a as GroupBox).Click += OnEditorValueChanged;
+            if (control is TextBox) (control as TextBox).TextChanged += OnEditorValueChanged;
+            if (control is Button) (control as Button).Click += OnEditorValueChanged;
+            if (control is CheckBox) (control as CheckBox).CheckedChanged += OnEditorValueChanged;
+            if (control is ComboBox) (control as ComboBox).SelectedIndexChanged += OnEditorValueChanged;
+            if (control is GroupBox) (control as GroupBox).Click += OnEditorValueChanged;
 
-            foreach (var c in a.Controls) HookEditorEvents(c as SWF::Control);
+            foreach (var c in control.Controls) HookEditorEvents(c as SWF::Control);
         }
 
-        private static void OnEditorValueChanged(object a, EventArgs b)
+        private static void OnEditorValueChanged(object sender, EventArgs e)
         {
             // Change events that fire before Instance is assigned in the constructor do not reach
             // ProjectModified.
@@ -393,25 +393,25 @@ namespace ZX.Editor
 
         // Methods -
 
-        public static void EnableDoubleBuffer(SWF::Control a)
+        public static void EnableDoubleBuffer(SWF::Control control)
         {
             // DoubleBuffered is a protected property of Control, so it can only be set through
             // reflection. Double buffering cuts flicker while the render and the panels repaint.
-            typeof(SWF::Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(a, true, null);
+            typeof(SWF::Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, true, null);
         }
 
-        private void RunOnStaThread(Action a)
+        private void RunOnStaThread(Action action)
         {
             // Windows Forms work needs a single-threaded apartment, so the thread is set to STA
             // before it starts.
-            Thread b = new Thread(new ThreadStart(() =>
+            Thread thread = new Thread(new ThreadStart(() =>
             {
                 waitDialog.Visible = false;
                 Show();
 
                 // Do the method
                 SWF::Application.DoEvents();
-                a();
+                action();
 
                 defaultPreviewImage.Dispose();
                 defaultPreviewImage = new Bitmap(1, 1);
@@ -430,11 +430,11 @@ namespace ZX.Editor
                     Close();
                 }));
             }));
-            b.SetApartmentState(ApartmentState.STA);
-            b.Start();
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
         }
 
-        private void OnNewProjectClicked(object a, EventArgs b)
+        private void OnNewProjectClicked(object sender, EventArgs e)
         {
             if (ConfirmDiscardChanges() == false) return;
 
@@ -443,65 +443,65 @@ namespace ZX.Editor
             ProjectModified = true;
 
             // Initialize the project
-            var qp = new ZXModFileProject();
-            var qe = new ZXModFileCustomLevel();
-            qp.ModFile = qe;
+            var project = new ZXModFileProject();
+            var customLevel = new ZXModFileCustomLevel();
+            project.ModFile = customLevel;
             // A new project starts with the default preview until the user picks another one.
-            qp.ModFile.PreviewImage = defaultPreviewImage;
+            project.ModFile.PreviewImage = defaultPreviewImage;
 
             // Add the map border generators to the level
-            qe.Level.Entities.AddRange(LevelGenerator.CreateMapBorderGenerators(qe.Level));
-            LoadProject(qp);
+            customLevel.Level.Entities.AddRange(LevelGenerator.CreateMapBorderGenerators(customLevel.Level));
+            LoadProject(project);
         }
 
-        private void OnOpenProjectClicked(object a, EventArgs b)
+        private void OnOpenProjectClicked(object sender, EventArgs e)
         {
             if (ConfirmDiscardChanges() == false) return;
 
-            var tt = new SWF::OpenFileDialog();
-            tt.CheckFileExists = true;
-            tt.CheckPathExists = true;
-            tt.RestoreDirectory = true;
-            tt.Title = "Select a map to open";
-            tt.InitialDirectory = GameMain.GetCacheFolder();
+            var dialog = new SWF::OpenFileDialog();
+            dialog.CheckFileExists = true;
+            dialog.CheckPathExists = true;
+            dialog.RestoreDirectory = true;
+            dialog.Title = "Select a map to open";
+            dialog.InitialDirectory = GameMain.GetCacheFolder();
             // The filter takes the form "description|*extension", built from the project
             // extension.
-            tt.Filter = "The eD Camapign Editor Modified File v9" + EditorEvents.ProjectExtension + "|*" + EditorEvents.ProjectExtension;
-            if (tt.ShowDialog() == SWF::DialogResult.OK) OpenProject(tt.FileName);
+            dialog.Filter = "The eD Camapign Editor Modified File v9" + EditorEvents.ProjectExtension + "|*" + EditorEvents.ProjectExtension;
+            if (dialog.ShowDialog() == SWF::DialogResult.OK) OpenProject(dialog.FileName);
         }
 
-        private string SanitizeFileName(string a)
+        private string SanitizeFileName(string fileName)
         {
             // Every character that is invalid in a file name is removed. A name made only of such
             // characters becomes empty.
             foreach (var val in IO.Path.GetInvalidFileNameChars())
-                a = a.Replace(val.ToString(), string.Empty);
-            return a;
+                fileName = fileName.Replace(val.ToString(), string.Empty);
+            return fileName;
         }
-        private void ShowErrorMessage(string a, string b)
+        private void ShowErrorMessage(string title, string message)
         {
-            MessageBox.Show(this, b, a, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(this, message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
-        private void ShowErrorMessage(string a, string b, Exception c)
+        private void ShowErrorMessage(string title, string message, Exception exception)
         {
-            MessageBox.Show(this, b + " : " + c.Message, a, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(this, message + " : " + exception.Message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
-        private void ShowInfoMessage(string a, string b)
+        private void ShowInfoMessage(string title, string message)
         {
-            MessageBox.Show(this, b, a, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(this, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
-        private bool ConfirmYesNo(string a, string b)
+        private bool ConfirmYesNo(string title, string message)
         {
-            return MessageBox.Show(this, b, a, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == SWF::DialogResult.Yes;
+            return MessageBox.Show(this, message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == SWF::DialogResult.Yes;
         }
         /// <summary>
         /// Yes returns true, No returns false, and Cancel or closing the box returns null.
         /// </summary>
-        private bool? ConfirmYesNoCancel(string a, string b)
+        private bool? ConfirmYesNoCancel(string title, string message)
         {
-            var tt = MessageBox.Show(this, b, a, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-            if (tt == SWF::DialogResult.Yes) return true;
-            if (tt == SWF::DialogResult.No) return false;
+            var result = MessageBox.Show(this, message, title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (result == SWF::DialogResult.Yes) return true;
+            if (result == SWF::DialogResult.No) return false;
             return null;
         }
         
@@ -518,14 +518,14 @@ namespace ZX.Editor
         {
             get
             {
-                var tam = DXHelper_Mouse.ViewerPosition;
+                var viewerPosition = DXHelper_Mouse.ViewerPosition;
                 // With no scene object, the raw viewer position in pixels is returned instead of a
                 // world point.
-                if (Level?.CurrentSceneObject == null) return tam;
-                var taa = Level.CurrentSceneObject.IsometricBottom.PixelPointToObjectPoint(tam);
+                if (Level?.CurrentSceneObject == null) return viewerPosition;
+                var position = Level.CurrentSceneObject.IsometricBottom.PixelPointToObjectPoint(viewerPosition);
                 // While G is held, the position snaps to the center of the cell under the mouse.
-                if (DXInputState.Current.IsKeyPressed(DXKeys.G)) taa = DXWorldGrid.PointFromCell_Center(DXWorldGrid.CellFromPoint(taa));
-                return taa;
+                if (DXInputState.Current.IsKeyPressed(DXKeys.G)) position = DXWorldGrid.PointFromCell_Center(DXWorldGrid.CellFromPoint(position));
+                return position;
             }
         }
         Point MouseCell => DXWorldGrid.CellFromPoint(MouseWorldPosition);
@@ -545,22 +545,22 @@ namespace ZX.Editor
         {
             get
             {
-                string tt = IO.Path.Combine(GameMain.GetSaveRootFolder(), "Configuration.dd");
+                string path = IO.Path.Combine(GameMain.GetSaveRootFolder(), "Configuration.dd");
                 // The configuration is read once and cached. An unreadable file falls back to
                 // defaults, and a missing file is created. Write failures are ignored, so the
                 // editor still runs without a writable save folder.
                 if (editorConfiguration == null)
                 {
                     // Create a new configuration file
-                    if (IO.File.Exists(tt) == false)
+                    if (IO.File.Exists(path) == false)
                     {
                         editorConfiguration = new ZXEditorConfiguration();
-                        try { SharpSerializer.SerializeToFileXML(editorConfiguration, tt); } catch { }
+                        try { SharpSerializer.SerializeToFileXML(editorConfiguration, path); } catch { }
                     }
                     else
                     {
                         // Load the existing one
-                        try { editorConfiguration = (ZXEditorConfiguration)SharpSerializer.DeserializeFromFileXML(tt); }
+                        try { editorConfiguration = (ZXEditorConfiguration)SharpSerializer.DeserializeFromFileXML(path); }
                         catch { editorConfiguration = new ZXEditorConfiguration(); }
                     }
                 }
@@ -571,11 +571,11 @@ namespace ZX.Editor
         {
             try
             {
-                string tt = IO.Path.Combine(GameMain.GetSaveRootFolder(), "Configuration.dd");
+                string path = IO.Path.Combine(GameMain.GetSaveRootFolder(), "Configuration.dd");
                 // If nothing has been loaded yet, default values are written, so this never saves
                 // a null.
                 if (editorConfiguration == null) editorConfiguration = new ZXEditorConfiguration();
-                SharpSerializer.SerializeToFileXML(editorConfiguration, tt);
+                SharpSerializer.SerializeToFileXML(editorConfiguration, path);
             }
             catch { }
         }
@@ -587,11 +587,11 @@ namespace ZX.Editor
                 // first call.
                 if (pixelsPerInch == 0)
                 {
-                    var tt = CreateGraphics();
+                    var graphics = CreateGraphics();
                     // The value is a ratio to 72 points per inch. For example, a 96 DPI screen
                     // gives 96 / 72 ≈ 1.333.
-                    pixelsPerInch = tt.DpiX / 72f;
-                    tt.Dispose();
+                    pixelsPerInch = graphics.DpiX / 72f;
+                    graphics.Dispose();
                 }
                 return pixelsPerInch;
             }
@@ -617,12 +617,12 @@ namespace ZX.Editor
 
             return true;
         }
-        void LoadProject(ZXModFileProject a)
+        void LoadProject(ZXModFileProject project)
         {
             try
             {
                 if (GameMain.IsCheatAllowed() == false) return;
-                ProjectFile = a;
+                ProjectFile = project;
                 DXLevel.Current = Level;
                 mainTabs.Visible = true;
 
@@ -645,9 +645,9 @@ namespace ZX.Editor
                 UpdatePanelLayout();
 
                 // Keep only the first command center
-                var tt = Level.Entities.OfType<CommandCenter>().ToList();
+                var commandCenters = Level.Entities.OfType<CommandCenter>().ToList();
                 int i = -1;
-                foreach (var te in tt) { i++; if (i != 0) CustomLevel.Level.Entities.Remove(te); }
+                foreach (var commandCenter in commandCenters) { i++; if (i != 0) CustomLevel.Level.Entities.Remove(commandCenter); }
 
                 // Load the author box
                 authorNameBox.Enabled = false;
@@ -663,17 +663,17 @@ namespace ZX.Editor
                 UpdateSteamStatus();
 
                 // Load the scene
-                Level.Entities.RemoveAll(x => x is CommandCenter && !ReferenceEquals(x, tt.FirstOrDefault()));
+                Level.Entities.RemoveAll(x => x is CommandCenter && !ReferenceEquals(x, commandCenters.FirstOrDefault()));
                 Scene.Clear(false);
                 DXSystem.Get<TerrainResourceMap>().Initialize(Level);
                 // The old scene is cleared first, so the level's scene object is the only map
                 // shown. The camera then centers on it.
-                var tw = CustomLevel.Level.CreateSceneObject();
-                tw.AddToScene();
+                var sceneObject = CustomLevel.Level.CreateSceneObject();
+                sceneObject.AddToScene();
                 DXSystem.Get<FogOfWarSystem>().Initialize();
                 // Editing is turned on only after the scene object has been added.
                 Editor.Editable = true;
-                Scene.CameraCenter = tw.Center;
+                Scene.CameraCenter = sceneObject.Center;
                 MapModeTabs.SelectedIndex = 0;
 
                 // Load the other controls
@@ -701,7 +701,7 @@ namespace ZX.Editor
             }
         }
 
-        private void OnEditorDoubleClick(object a, EventArgs b)
+        private void OnEditorDoubleClick(object sender, EventArgs e)
         {
             if (MapModeEntities && EntityUnderMouse != null)
             {
@@ -714,11 +714,11 @@ namespace ZX.Editor
         }
         private void UpdateEditorVisibility()
         {
-            var tt = DXScene.Current.ObjectByID("ParallaxBackground_Image");
-            if (tt != null && tt is DXObject) (tt as DXObject).Visible = entitiesVisibleCheck.Checked && MapModeEntities;
+            var background = DXScene.Current.ObjectByID("ParallaxBackground_Image");
+            if (background != null && background is DXObject) (background as DXObject).Visible = entitiesVisibleCheck.Checked && MapModeEntities;
             if (DXIsometricGridObject.Current != null) DXIsometricGridObject.Current.GridVisible = gridVisibleCheck.Checked;
         }
-        private void OnEditorMouseMove(object a, MouseEventArgs b)
+        private void OnEditorMouseMove(object sender, MouseEventArgs e)
         {
             cellLabel.Text = string.Format("Cell {0}, {1}", MouseCell.X, MouseCell.Y);
             // The preview square follows the cell under the mouse and is hidden while in painter
@@ -732,7 +732,7 @@ namespace ZX.Editor
             {
                 PositionBrush();
                 // Holding the left button while moving paints continuously.
-                if (b.Button == SWF::MouseButtons.Left) PaintAtMouse();
+                if (e.Button == SWF::MouseButtons.Left) PaintAtMouse();
 
                 cellPreviewObject.Visible = false;
                 return;
@@ -751,31 +751,31 @@ namespace ZX.Editor
             }
 
             // Delete the object under the mouse
-            if (b.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Menu))
+            if (e.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Menu))
                 DeleteEntity(EntityUnderMouse);
 
-            if (b.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Control))
+            if (e.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Control))
                 DXHelper_Task.ExecuteOnlyAfterTime(() => CreateEntityAtMouse(), 200);
         }
-        private void OnEditorMouseDown(object a, MouseEventArgs b)
+        private void OnEditorMouseDown(object sender, MouseEventArgs e)
         {
             // Any left click flags the project as modified, even when nothing changes.
-            if (b.Button == SWF::MouseButtons.Left)
+            if (e.Button == SWF::MouseButtons.Left)
                 ProjectModified = true;
 
             if (MapModeEntities)
             {
                 // Create a new entity under the mouse
-                if (b.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Control))
+                if (e.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Control))
                     CreateEntityAt(MouseWorldPosition);
 
                 // Delete the object under the mouse
-                if (b.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Menu))
+                if (e.Button == SWF::MouseButtons.Left && DXInputState.Current.IsKeyPressed(DXKeys.Menu))
                     DeleteEntity(EntityUnderMouse);
             }
-            else OnEditorMouseMove(a, b);
+            else OnEditorMouseMove(sender, e);
 
-            if (MapModeEntities && b.Button == SWF::MouseButtons.Right)
+            if (MapModeEntities && e.Button == SWF::MouseButtons.Right)
             {
                     // A second right click closes the open menu instead of reopening it.
                     if (EntityMenu.Visible)
@@ -783,41 +783,41 @@ namespace ZX.Editor
                         EntityMenu.Close();
                         return;
                     }
-                    var tt = EntityUnderMouse;
-                    if (tt != null)
+                    var entity = EntityUnderMouse;
+                    if (entity != null)
                     {
                         // The entity is selected first, so the menu commands act on the entity
                         // that was clicked.
-                        SelectedEntity = tt;
-                        EntityMenu.Show(editorControl, b.Location);
+                        SelectedEntity = entity;
+                        EntityMenu.Show(editorControl, e.Location);
                     }
             }
         }
-        private void OnEditorKeyUp(object a, KeyEventArgs b)
+        private void OnEditorKeyUp(object sender, KeyEventArgs e)
         {
             if (MapModeEntities)
             {
                 // Copy the selected entity
-                if (b.KeyCode == SWF::Keys.C && b.Control && SelectedEntity != null)
+                if (e.KeyCode == SWF::Keys.C && e.Control && SelectedEntity != null)
                     copiedEntity = SelectedEntity;
 
                 // Paste a clone of the copied entity under the mouse
-                if (b.KeyCode == SWF::Keys.V && b.Control && copiedEntity != null && !(copiedEntity is CommandCenter))
+                if (e.KeyCode == SWF::Keys.V && e.Control && copiedEntity != null && !(copiedEntity is CommandCenter))
                 {
-                    var tt = copiedEntity.Clone();
-                    tt.Position = MouseWorldPosition;
-                    AddEntity(tt);
+                    var clone = copiedEntity.Clone();
+                    clone.Position = MouseWorldPosition;
+                    AddEntity(clone);
                 }
 
                 // Delete the selected entity
-                if (b.KeyCode == SWF::Keys.Delete || b.KeyCode == SWF::Keys.Back)
+                if (e.KeyCode == SWF::Keys.Delete || e.KeyCode == SWF::Keys.Back)
                     DeleteEntity(SelectedEntity);
 
                 // Rotate the selected structure
-                if (b.KeyCode == SWF::Keys.Tab && SelectedEntity is Structure)
+                if (e.KeyCode == SWF::Keys.Tab && SelectedEntity is Structure)
                 {
-                    var td = SelectedEntity as Structure;
-                    td.IsRotated = !td.IsRotated;
+                    var structure = SelectedEntity as Structure;
+                    structure.IsRotated = !structure.IsRotated;
                 }
             }
         }
