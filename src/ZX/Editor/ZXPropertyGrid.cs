@@ -93,14 +93,14 @@ namespace ZX.Editor
 
       Property     property = e.PropertyEnum.Property;
 
-      // OnCreate text is run as a statement and OnDestroy text as an expression. Dark blue marks
+      // OnCreate text is checked as an expression and OnDestroy text as statements. Dark blue marks
       // success, and dark red plus a tooltip marks an exception.
       if (property.Value.PropertyDescriptor.Name.Contains("OnCreate"))
       {
         try
         {
           // If the value is null, ToString throws here; the catch then shows it as an error.
-          ZXCompiler.ExecuteStatementWithDefaults(property.Value.GetValue().ToString());
+          ZXCompiler.EvaluateWithDefaults(property.Value.GetValue().ToString());
           property.Value.ForeColor = Color.DarkBlue;
         }
         catch (Exception ex)

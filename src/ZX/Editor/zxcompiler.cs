@@ -55,7 +55,7 @@ namespace ZX.Editor
 			finally { checkOnly = false; }
 		}
 		
-		public static void ExecuteStatementWithDefaults(string code) {
+		public static void EvaluateWithDefaults(string code) {
 			checkOnly = true;
 			try { Evaluate(code); }
 			finally { checkOnly = false; }
