@@ -61,7 +61,7 @@ namespace ZX.Editor
 
     [DXVision.Serialization.ExcludeFromSerialization]
     [Browsable(false)]
-    public bool IsExectuting
+    public bool IsExecuting
     {
       get { return (_ScriptExecuting); }
     }
