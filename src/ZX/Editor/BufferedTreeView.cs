@@ -7,7 +7,7 @@ namespace ZX.Editor
     internal sealed class BufferedTreeView : TreeView
     {
         [DllImport("user32.dll", EntryPoint="SendMessage")]
-        private static extern IntPtr SendMessage(IntPtr p, int msg, IntPtr wParam, IntPtr lParam);
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
         public BufferedTreeView()
         {
@@ -17,10 +17,10 @@ namespace ZX.Editor
         /// Sets the native style once the window handle exists, before base handlers run. It is
         /// meant to keep the tree from flickering.
         /// </summary>
-        protected override void OnHandleCreated(EventArgs a)
+        protected override void OnHandleCreated(EventArgs e)
         {
             SendMessage(this.Handle, 0x112c, (IntPtr) 4, (IntPtr) 4);
-            base.OnHandleCreated(a);
+            base.OnHandleCreated(e);
         }
     }
 }

@@ -37,11 +37,11 @@ namespace ZX.Editor
         /// <summary>
         /// Process the action by the display window dialog.
         /// </summary>
-        protected override void ExecuteCore(System.Action a)
+        protected override void ExecuteCore(System.Action onFinished)
         {
             // The continuation is handed to the window rather than invoked here, so the action
             // chain resumes only after the player presses OK.
-            MessageBoxes.CreateMessageWindowWithOk(this.WindowMessage, a);
+            MessageBoxes.CreateMessageWindowWithOk(this.WindowMessage, onFinished);
         }
 
         /// <summary>

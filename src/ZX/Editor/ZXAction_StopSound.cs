@@ -40,7 +40,7 @@ namespace ZX.Editor
         /// <summary>
         /// Process the action by stopping the custom sound.
         /// </summary>
-        protected override void ExecuteCore(System.Action a)
+        protected override void ExecuteCore(System.Action onFinished)
         {
             // Stopping the sound is best effort. A failure while resolving the path or stopping
             // the sound must not block the continuation below.
@@ -64,7 +64,7 @@ namespace ZX.Editor
 
             // This runs on every path, including an ignored exception, so the action chain always
             // continues.
-            a?.Invoke();
+            onFinished?.Invoke();
         }
 
         /// <summary>

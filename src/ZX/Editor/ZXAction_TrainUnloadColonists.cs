@@ -32,7 +32,7 @@ namespace ZX.Editor
         /// <summary>
         /// Process the action by unloading the colonists of the train.
         /// </summary>
-        protected override void ExecuteCore(System.Action a)
+        protected override void ExecuteCore(System.Action onFinished)
         {
             // Get the locomotive.
             var locomotive = Locomotive.FindFirstOnLine();
@@ -41,7 +41,7 @@ namespace ZX.Editor
             // continues.
             if (locomotive == null)
             {
-                a?.Invoke();
+                onFinished?.Invoke();
 
                 return;
             }
@@ -125,7 +125,7 @@ namespace ZX.Editor
                     r.GrantTrainBonus();
             }
 
-            a?.Invoke();
+            onFinished?.Invoke();
         }
     }
 }
