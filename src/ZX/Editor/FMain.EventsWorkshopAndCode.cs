@@ -23,16 +23,16 @@ namespace ZX.Editor
 
         private void EditComponentConfigurations(object sender, EventArgs e)
         {
-            var listComponents = SelectedPublicConfigurationComponents.ToList();
-            if (listComponents?.Count < 1)
+            var configurableComponents = SelectedPublicConfigurationComponents.ToList();
+            if (configurableComponents?.Count < 1)
                 return;
 
-            DXDesignerClass f_class = new DXDesignerClass();
+            DXDesignerClass configurations = new DXDesignerClass();
             DXPublicConfiguration item;
 
-            foreach (var XComponent in listComponents)
+            foreach (var component in configurableComponents)
             {
-                item = XComponent.NewPublicConfiguration;
+                item = component.NewPublicConfiguration;
                 item.Entity = SelectedEntity;
 
                 // Configurations with no browsable property are left out of the grid, since they
@@ -40,23 +40,23 @@ namespace ZX.Editor
                 if (TypeDescriptor.GetProperties(item).Cast<PropertyDescriptor>().Where((a => a.IsBrowsable)).Count() <= 0)
                     continue;
 
-                f_class.Add(new CustomProperty(item.ComponentName, item.ComponentDescription, item, false, true));
+                configurations.Add(new CustomProperty(item.ComponentName, item.ComponentDescription, item, false, true));
             }
 
-            var editForm = new FEditObject { propertyGrid = { SelectedObject = f_class }, Text = SelectedEntity.ToString() };
+            var editForm = new FEditObject { propertyGrid = { SelectedObject = configurations }, Text = SelectedEntity.ToString() };
             editForm.propertyGrid.PropertyChanged += (s, args) => ProjectModified = true;
             editForm.ShowDialog();
 
-            // The dialog may leave items in f_class that came from components skipped for having
-            // no browsable properties, so the loop reads the last listComponents.Count entries
+            // The dialog may leave items in configurations that came from components skipped for having
+            // no browsable properties, so the loop reads the last configurableComponents.Count entries
             // starting from this offset; for 5 components of which 3 were added, index starts at
             // -2.
-            var index = f_class.Count - listComponents.Count;
-            foreach (var XComponent in listComponents)
+            var index = configurations.Count - configurableComponents.Count;
+            foreach (var component in configurableComponents)
             {
                 // Each component receives the configuration object held by the grid, matched by
                 // position from the computed offset rather than by component.
-                XComponent.OnPublicConfigurationChanged((DXPublicConfiguration)f_class[index].Value);
+                component.OnPublicConfigurationChanged((DXPublicConfiguration)configurations[index].Value);
                 index += 1;
             }
 
@@ -148,7 +148,7 @@ namespace ZX.Editor
             }
 
             //...RICORDO IL SELECTEDINDEX;
-            var sltLevelEvent = SelectedLevelEvent;
+            var selectedLevelEvent = SelectedLevelEvent;
             //...ORDINO LA LISTA IN BASE AL DESCRIPTION DELLE LEVEL EVENT
             LevelExtension.LevelEvents.Sort((a, b) =>
             {
@@ -167,7 +167,7 @@ namespace ZX.Editor
             levelEventList.DataSource = LevelExtension.LevelEvents;
 
             //...RIPRISTINO IL SELECTEDINDEX;
-            levelEventList.SelectedItem = sltLevelEvent;
+            levelEventList.SelectedItem = selectedLevelEvent;
             isUpdatingLevelEvents = false;
 
             //...SE NON STO MODIFICANDO LA LEVELEVENT, LA PASSO AL PROPERTIES.
@@ -238,7 +238,7 @@ namespace ZX.Editor
             if (SelectedLevelEvent == null)
                 return;
 
-            var liSelectedIndex = levelEventList.SelectedIndex;
+            var selectedIndex = levelEventList.SelectedIndex;
 
             LevelExtension.LevelEvents.Remove(SelectedLevelEvent);
 
@@ -248,7 +248,7 @@ namespace ZX.Editor
 
             //...RIPIAZZO SU IL SELECTED INDEX IN MODO CHE PASSA DI CONSEGUENZA ALLA VOCE SUPERIORE
             if (levelEventList.Items.Count > 0)
-                levelEventList.SelectedIndex = Math.Max(0, liSelectedIndex - 1);
+                levelEventList.SelectedIndex = Math.Max(0, selectedIndex - 1);
         }
 
         private void OnMeasureLevelEventItem(object sender, MeasureItemEventArgs e)
@@ -388,8 +388,8 @@ namespace ZX.Editor
                         if (strLang != "-")
                             if (Enum.TryParse(strLang, out DXLanguageType lang) == true)
                             {
-                                var strLang2 = SteamIntegration.GetLocalizedName(lang);
-                                if (strLang2 != null)
+                                var steamLanguage = SteamIntegration.GetLocalizedName(lang);
+                                if (steamLanguage != null)
                                 {
                                     // Rows are looked up by the untranslated project name and
                                     // description, so the table keys must match those texts
@@ -414,7 +414,7 @@ namespace ZX.Editor
                                     }
 
                                     var updateLang = SteamUGC.StartItemUpdate(new AppId_t(SteamAppId), new PublishedFileId_t(ProjectFile.SteamIDItem));
-                                    SteamUGC.SetItemUpdateLanguage(updateLang, strLang2);
+                                    SteamUGC.SetItemUpdateLanguage(updateLang, steamLanguage);
                                     SteamUGC.SetItemTitle(updateLang, strName);
                                     SteamUGC.SetItemDescription(updateLang, strDescription);
                                     SteamUGC.SubmitItemUpdate(updateLang, changeNote);
@@ -447,27 +447,27 @@ namespace ZX.Editor
 
             // Content is staged in a temp folder named after the workshop item id; the folder is
             // deleted only after a successful submit.
-            lastFileName = Path.Combine(
+            workshopContentFolder = Path.Combine(
                 Path.GetTempPath(),
                 ProjectFile.SteamIDItem.ToString());
 
-            Directory.CreateDirectory(lastFileName);
+            Directory.CreateDirectory(workshopContentFolder);
 
-            ExportProject(lastFileName, Path.Combine(lastFileName, "Items.zxp"));
+            ExportProject(workshopContentFolder, Path.Combine(workshopContentFolder, "Items.zxp"));
 
-            SteamUGC.SetItemContent(info, lastFileName);
+            SteamUGC.SetItemContent(info, workshopContentFolder);
             SteamUGC.SetItemTags(info, new List<string> { "Any" });
 
-            string filenamePv;
+            string previewFileName;
 
             // A preview is uploaded only when the image has changed, so publishing again without a
             // new preview does not send one.
             if (ProjectFile.ModFile.PreviewImageChanged)
             {
-                filenamePv = Path.GetTempFileName();
+                previewFileName = Path.GetTempFileName();
                 // ChangeExtension only changes the name; the .tmp file made by GetTempFileName
                 // stays on disk, and the JPEG goes to a separate path.
-                filenamePv = Path.ChangeExtension(filenamePv, ".jpg");
+                previewFileName = Path.ChangeExtension(previewFileName, ".jpg");
 
                 var jpgEncoder = GetImageCodec(ImageFormat.Jpeg);
 
@@ -478,9 +478,9 @@ namespace ZX.Editor
 
                 encoderParams.Param[0] = encoderParam;
 
-                ProjectFile.ModFile.PreviewImage.Save(filenamePv, jpgEncoder, encoderParams);
+                ProjectFile.ModFile.PreviewImage.Save(previewFileName, jpgEncoder, encoderParams);
 
-                SteamUGC.SetItemPreview(info, filenamePv);
+                SteamUGC.SetItemPreview(info, previewFileName);
             }
 
             SteamAPICall_t handle = SteamUGC.SubmitItemUpdate(info, changeNote);
@@ -580,8 +580,8 @@ namespace ZX.Editor
                 // handler calls this right after a successful submit.
                 ProjectFile.ModFile.PreviewImageChanged = false;
 
-                if (Directory.Exists(lastFileName))
-                    Directory.Delete(lastFileName, true);
+                if (Directory.Exists(workshopContentFolder))
+                    Directory.Delete(workshopContentFolder, true);
 
                 ShowInfoMessage("Info", "Item Created on the Steam WorkShop!");
             }
@@ -675,7 +675,7 @@ namespace ZX.Editor
                 {
                     UseWaitCursor = true;
 
-                    var bitmapA = new Bitmap(fileDialog.FileName);
+                    var sourceBitmap = new Bitmap(fileDialog.FileName);
 
                     // The preview is always 512x512; the chosen image is scaled to fit without
                     // distortion, and black fills the space that is left.
@@ -689,16 +689,16 @@ namespace ZX.Editor
 
                     g.Clear(Color.Black);
 
-                    g.DrawImage(bitmapA,
+                    g.DrawImage(sourceBitmap,
                         DXHelper_Rectangle.FitInsideWithoutDeformation(
-                            new Rectangle(0, 0, bitmapA.Width, bitmapA.Height),
+                            new Rectangle(0, 0, sourceBitmap.Width, sourceBitmap.Height),
                             new RectangleF(0f, 0f, bitmap.Width, bitmap.Height)
                         )
                     );
 
                     g.Dispose();
 
-                    bitmapA.Dispose();
+                    sourceBitmap.Dispose();
 
                     previewPictureBox.BackgroundImage = bitmap;
 
@@ -822,15 +822,15 @@ namespace ZX.Editor
                 regularFont = new Font(this.Font, FontStyle.Regular);
             }
 
-            var indiceSelezionato = symbolList.SelectedIndex;
+            var selectedIndex = symbolList.SelectedIndex;
 
             helpTextBox.Clear();
 
             // Indexes below the property count map to properties; higher indexes map to methods,
             // offset by that count.
-            if (indiceSelezionato < scriptProperties.Length)
+            if (selectedIndex < scriptProperties.Length)
             {
-                var currentProp = scriptProperties[indiceSelezionato];
+                var currentProp = scriptProperties[selectedIndex];
 
                 helpTextBox.SelectionFont = boldFont;
                 helpTextBox.SelectionColor = Color.DarkRed;
@@ -840,18 +840,18 @@ namespace ZX.Editor
                 helpTextBox.SelectionColor = Color.FromArgb(64, 64, 64);
                 helpTextBox.AppendText("> [PROPERTY] ");
 
-                var descriptionAttribute2 = currentProp.GetCustomAttribute<DescriptionAttribute>();
+                var descriptionAttribute = currentProp.GetCustomAttribute<DescriptionAttribute>();
 
-                if (descriptionAttribute2 != null)
+                if (descriptionAttribute != null)
                 {
                     helpTextBox.SelectionFont = regularFont;
                     helpTextBox.SelectionColor = Color.Black;
-                    helpTextBox.AppendText(descriptionAttribute2.Description + "\n");
+                    helpTextBox.AppendText(descriptionAttribute.Description + "\n");
                 }
             }
             else
             {
-                var currentMethod = scriptMethods[indiceSelezionato - scriptProperties.Length];
+                var currentMethod = scriptMethods[selectedIndex - scriptProperties.Length];
 
                 helpTextBox.SelectionFont = boldFont;
                 helpTextBox.SelectionColor = Color.DarkRed;
@@ -861,13 +861,13 @@ namespace ZX.Editor
                 helpTextBox.SelectionColor = Color.FromArgb(64, 64, 64);
                 helpTextBox.AppendText("> [METHOD] ");
 
-                var descriptionAttribute2 = currentMethod.GetCustomAttribute<DescriptionAttribute>();
+                var descriptionAttribute = currentMethod.GetCustomAttribute<DescriptionAttribute>();
 
-                if (descriptionAttribute2 != null)
+                if (descriptionAttribute != null)
                 {
                     helpTextBox.SelectionFont = regularFont;
                     helpTextBox.SelectionColor = Color.Black;
-                    helpTextBox.AppendText(descriptionAttribute2.Description + "\n");
+                    helpTextBox.AppendText(descriptionAttribute.Description + "\n");
                 }
             }
         }

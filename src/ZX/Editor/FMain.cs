@@ -51,7 +51,7 @@ namespace ZX.Editor
         private int tabSwitchCount;
         private bool isUpdatingLevelEvents;
         private ZXLevelEvent copiedLevelEvent;
-        private string lastFileName;
+        private string workshopContentFolder;
         private PropertyInfo[] scriptProperties;
         private MethodInfo[] scriptMethods;
         private Font boldFont;
