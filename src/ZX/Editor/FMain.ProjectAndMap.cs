@@ -586,7 +586,7 @@ namespace ZX.Editor
         private void UpdateBrush()
         {
             // An alpha of 175 lets the painted cells show through the brush preview.
-            Color whiteColor = Color.FromArgb(175, SelectedPencil.Color);
+            Color brushColor = Color.FromArgb(175, SelectedPencil.Color);
 
             // Only a bitmap image is disposed here; an image from DXImage.FromColor is replaced
             // without being disposed.
@@ -608,7 +608,7 @@ namespace ZX.Editor
             {
                 // Square
 
-                BrushObject.Image = DXImage.FromColor(whiteColor);
+                BrushObject.Image = DXImage.FromColor(brushColor);
                 BrushObject.Border = DXShaderEffect_Border.NewFrame(Color.Red, 4);
                 return;
             }
@@ -634,7 +634,7 @@ namespace ZX.Editor
                     1000,
                     (x, y) =>
                     {
-                        lockBmp.SetPixel(x, y, whiteColor);
+                        lockBmp.SetPixel(x, y, brushColor);
                     });
                 lockBmp.UnlockBits();
 
@@ -762,10 +762,10 @@ namespace ZX.Editor
             PencilGrid.Rows.Clear();
             foreach (var item in SelectedPainter.PencilsPublic)
             {
-                var clrPencil = item.Color;
-                if(clrPencil.A == 0)
+                var pencilColor = item.Color;
+                if(pencilColor.A == 0)
                 {
-                    clrPencil = Color.White;
+                    pencilColor = Color.White;
                 }
 
                 var pencilName = item.Name;
@@ -775,13 +775,13 @@ namespace ZX.Editor
                 }
 
                 int idx = PencilGrid.Rows.Add(new object[] {
-                    DXImage.FromColor(clrPencil).GetBitmap(),
+                    DXImage.FromColor(pencilColor).GetBitmap(),
                     pencilName
                         });
 
                 PencilGrid.Rows[idx].Tag = item;
-                PencilGrid.Rows[idx].Cells[0].Style.BackColor = clrPencil;
-                PencilGrid.Rows[idx].Cells[0].Style.SelectionBackColor = clrPencil;
+                PencilGrid.Rows[idx].Cells[0].Style.BackColor = pencilColor;
+                PencilGrid.Rows[idx].Cells[0].Style.SelectionBackColor = pencilColor;
             }
 
             if (PencilGrid.RowCount > 0)
@@ -922,20 +922,20 @@ namespace ZX.Editor
         private void LoadCategories()
         {
             /* Setup names */
-            foreach (DXEntityTemplate tm in Project.EntityTemplates.Values)
+            foreach (DXEntityTemplate template in Project.EntityTemplates.Values)
             {
                 // Templates with no public name get the entity's default name, or else the
                 // template name, so every template has a display name for sorting.
-                if (string.IsNullOrWhiteSpace(tm.PublicName))
+                if (string.IsNullOrWhiteSpace(template.PublicName))
                 {
-                    string tName = (tm.Entity as ZXEntity)?.GetDefaultParams()?.Name;
-                    if (tName != null)
+                    string defaultName = (template.Entity as ZXEntity)?.GetDefaultParams()?.Name;
+                    if (defaultName != null)
                     {
-                        tm.PublicName = tName;
+                        template.PublicName = defaultName;
                     }
                     else
                     {
-                        tm.PublicName = tm.Name;
+                        template.PublicName = template.Name;
                     }
                 }
             }
@@ -950,7 +950,7 @@ namespace ZX.Editor
 
         private void RefreshEntityList()
         {
-            DXEntity tEntityOld = SelectedEntity;
+            DXEntity previousSelection = SelectedEntity;
 
             if (DXLevel.Current == null)
             {
@@ -973,13 +973,13 @@ namespace ZX.Editor
 
             // The first entity is picked only when nothing was selected before; otherwise the old
             // selection is put back, even if it is now filtered out.
-            if (entities.Count > 0 && tEntityOld == null)
+            if (entities.Count > 0 && previousSelection == null)
             {
                 SelectedEntity = entities[0];
             }
             else
             {
-                SelectedEntity = tEntityOld;
+                SelectedEntity = previousSelection;
             }
         }
 
@@ -998,18 +998,18 @@ namespace ZX.Editor
                 return null;
             }
 
-            DXEntity tEntity = SelectedTemplate.CreateInstance(cell);
+            DXEntity entity = SelectedTemplate.CreateInstance(cell);
 
             // Templates that are not forced to the grid keep the exact fractional position; others
             // stay on the truncated cell.
             if (!SelectedTemplate.ForceAlignToGrid)
             {
-                tEntity.Position = position;
+                entity.Position = position;
             }
 
-            AddEntity(tEntity);
+            AddEntity(entity);
 
-            return tEntity;
+            return entity;
         }
 
         private void AddEntity(DXEntity entity)
@@ -1039,22 +1039,22 @@ namespace ZX.Editor
                 return;
             }
 
-            int tOldIndex = entities.IndexOf(entity);
+            int oldIndex = entities.IndexOf(entity);
 
             DXLevel.Current.DeleteEntity(entity);
             RefreshEntityList();
 
             // After a delete the entity just before the old index is selected, or the first one
             // when the deleted entity was first; with an empty list nothing is selected.
-            if (tOldIndex >= 0 && entities.Count > 0)
+            if (oldIndex >= 0 && entities.Count > 0)
             {
-                if (tOldIndex == 0)
+                if (oldIndex == 0)
                 {
                     SelectedEntity = entities[0];
                 }
-                else if ((tOldIndex - 1) < entities.Count)
+                else if ((oldIndex - 1) < entities.Count)
                 {
-                    SelectedEntity = entities[tOldIndex - 1];
+                    SelectedEntity = entities[oldIndex - 1];
                 }
                 else
                 {
