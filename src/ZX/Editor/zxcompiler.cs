@@ -152,22 +152,22 @@ namespace ZX.Editor
 		}
 		
 		private static string EscapeSeparators(string text) {
-			StringBuilder post = new StringBuilder();
+			StringBuilder result = new StringBuilder();
 			
 			foreach (var c in text) {
-				if (escapeMap.TryGetValue(c, out char replacement)) post.Append(replacement);
-				else post.Append(c);
+				if (escapeMap.TryGetValue(c, out char replacement)) result.Append(replacement);
+				else result.Append(c);
 			}
-			return post.ToString();
+			return result.ToString();
 		}
 		
 		private static string UnescapeSeparators(string text) {
-			StringBuilder post = new StringBuilder();
+			StringBuilder result = new StringBuilder();
 			foreach (var c in text) {
-				if (unescapeMap.TryGetValue(c, out char replacement)) post.Append(replacement);
-				else post.Append(c);
+				if (unescapeMap.TryGetValue(c, out char replacement)) result.Append(replacement);
+				else result.Append(c);
 			}
-			return post.ToString();
+			return result.ToString();
 		}
 
 		private static object InvokeFunction(string code) {
@@ -176,7 +176,7 @@ namespace ZX.Editor
 			//Handle strings			
 			if (code.Contains('"')) {
 				bool inString = false;
-				var post = new StringBuilder();
+				var result = new StringBuilder();
 				var literal = new StringBuilder();
 				foreach (var c in code) {
 					if (c == '"') {
@@ -190,18 +190,18 @@ namespace ZX.Editor
 							var evaluated = EvaluateEmbeddedExpressions(literal.ToString());
 							literal.Clear();
 							
-							post.Append('"');
-							post.Append(EscapeSeparators(evaluated));
-							post.Append('"');
+							result.Append('"');
+							result.Append(EscapeSeparators(evaluated));
+							result.Append('"');
 						}
 					}
 					else {
 						if (inString) literal.Append(c);
-						else post.Append(c);
+						else result.Append(c);
 					}
 				}			
 								
-				code = post.ToString();
+				code = result.ToString();
 			}
 			
 			string[] parts = code.Split(true, '(', ')', ',');
@@ -209,9 +209,9 @@ namespace ZX.Editor
 			// parts[0] is the function name, and the remaining parts are its arguments. Overloads
 			// are matched by argument count only.
 			int length = parts.Length - 1;
-			var elist = methods.Where(r => r.Name.ToUpper() == parts[0].ToUpper()).ToList();
-			if (elist.Count == 0) throw new Exception(StringTable.Lookup(-474371095) + code);
-			var method = elist.FirstOrDefault(s => s.GetParameters().Length == length);
+			var candidates = methods.Where(r => r.Name.ToUpper() == parts[0].ToUpper()).ToList();
+			if (candidates.Count == 0) throw new Exception(StringTable.Lookup(-474371095) + code);
+			var method = candidates.FirstOrDefault(s => s.GetParameters().Length == length);
 			if (method == null) throw new Exception(StringTable.Lookup(-474371196) + code + StringTable.Lookup(-474403713));
 			
 			var parameters = method.GetParameters();
@@ -242,21 +242,21 @@ namespace ZX.Editor
 		}
 		
 		private static object EvaluateNumber(string code) {
-			var post = Evaluate(code);
-			if (!IsInt(post)) throw new Exception(StringTable.Lookup(-474371201) + code);
-			return post;
+			var value = Evaluate(code);
+			if (!IsInt(value)) throw new Exception(StringTable.Lookup(-474371201) + code);
+			return value;
 		}
 		
 		public static int EvaluateInt(string code) {
-			var post = Evaluate(code);
-			if (!IsInt(post)) throw new Exception(StringTable.Lookup(-474371201) + code);
-			return (int)post;
+			var value = Evaluate(code);
+			if (!IsInt(value)) throw new Exception(StringTable.Lookup(-474371201) + code);
+			return (int)value;
 		}
 		
 		private static bool EvaluateBool(string code) {
-			var post = Evaluate(code);
-			if (!IsBool(post)) throw new Exception(StringTable.Lookup(-474371327) + code);
-			return (bool)post;
+			var value = Evaluate(code);
+			if (!IsBool(value)) throw new Exception(StringTable.Lookup(-474371327) + code);
+			return (bool)value;
 		}
 
 		private static void EnsureBool(object value) {
