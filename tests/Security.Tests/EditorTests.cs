@@ -111,7 +111,7 @@ namespace Security.Tests
             {
                 Assert.NotNull(entity.SceneObject?.Scene);
                 list.SelectedItem = entity;
-                Invoke(editor, "OnEditEntityClick", list, EventArgs.Empty);
+                Invoke(editor, "OnEntityListDoubleClick", list, EventArgs.Empty);
                 var centre = DXWorldGrid.ScenePointFromWorldPoint(entity.Position);
                 Assert.True(Math.Abs(DXScene.Current.CameraCenter.X - centre.X) < 1 && Math.Abs(DXScene.Current.CameraCenter.Y - centre.Y) < 1, entity + " at " + DXScene.Current.CameraCenter);
             }

@@ -590,7 +590,7 @@ namespace ZX.Editor
 			this.EntityList.Size = new global::System.Drawing.Size(711, 252);
 			this.EntityList.TabIndex = 16;
 			this.EntityList.SelectedIndexChanged += new global::System.EventHandler(this.OnEntitySelected);
-			this.EntityList.DoubleClick += new global::System.EventHandler(this.OnEditEntityClick);
+			this.EntityList.DoubleClick += new global::System.EventHandler(this.OnEntityListDoubleClick);
 			this.EntityList.KeyUp += new global::System.Windows.Forms.KeyEventHandler(this.OnEntityListKeyUp);
 			this.EntityMenu.ImageScalingSize = new global::System.Drawing.Size(40, 40);
 			this.EntityMenu.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]

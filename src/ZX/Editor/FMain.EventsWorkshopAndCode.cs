@@ -80,7 +80,7 @@ namespace ZX.Editor
                 DeleteEntity(SelectedEntity);
         }
 
-        private void OnEditEntityClick(object sender, EventArgs e)
+        private void OnEntityListDoubleClick(object sender, EventArgs e)
         {
             CenterOnEntity(SelectedEntity);
         }
