@@ -1110,11 +1110,11 @@ namespace ZX.Editor
 
         private void UpdatePanelLayout()
         {
-            tabSwitchCount++;
+            panelLayoutUpdateCount++;
 
             // The first three calls only clear the infected tab's title and return before any
             // layout is applied.
-            if (tabSwitchCount < 4)
+            if (panelLayoutUpdateCount < 4)
             {
                 infectedTab.Text = string.Empty;
                 return;

@@ -48,7 +48,7 @@ namespace ZX.Editor
         private List<DXProjectCategory> categories;
         private List<DXEntityTemplate> entityTemplates;
         private List<DXEntity> entities;
-        private int tabSwitchCount;
+        private int panelLayoutUpdateCount;
         private bool isUpdatingLevelEvents;
         private ZXLevelEvent copiedLevelEvent;
         private string workshopContentFolder;
