@@ -192,9 +192,9 @@ namespace ZX.Editor
         {
             foreach (var action in actions)
             {
-                var nd = BuildTreeNode(action);
-                nodes.Add(nd);
-                BuildTreeView(action.Actions, nd.Nodes);
+                var node = BuildTreeNode(action);
+                nodes.Add(node);
+                BuildTreeView(action.Actions, node.Nodes);
             }
         }
 
@@ -202,15 +202,15 @@ namespace ZX.Editor
         /// Yields the node first, then all of its descendants depth first, which is the same order
         /// the tree shows them in.
         /// </summary>
-        private IEnumerable<TreeNode> GetNodesOf(TreeNode nd)
+        private IEnumerable<TreeNode> GetNodesOf(TreeNode node)
         {
-            yield return nd;
+            yield return node;
 
-            foreach ( TreeNode n in nd.Nodes)
+            foreach ( TreeNode child in node.Nodes)
             {
-                foreach ( TreeNode nn in GetNodesOf(n))
+                foreach ( TreeNode descendant in GetNodesOf(child))
                 {
-                    yield return nn;
+                    yield return descendant;
                 }
             }
         }
@@ -219,11 +219,11 @@ namespace ZX.Editor
         {
             get
             {
-                foreach ( TreeNode nd in treeView.Nodes)
+                foreach ( TreeNode root in treeView.Nodes)
                 {
-                    foreach ( TreeNode nn in GetNodesOf(nd))
+                    foreach ( TreeNode node in GetNodesOf(root))
                     {
-                        yield return nn;
+                        yield return node;
                     }
                 }
             }
@@ -240,13 +240,13 @@ namespace ZX.Editor
         {
             base.OnLoad(e);
 
-            var g = this.CreateGraphics();
+            var graphics = this.CreateGraphics();
             // DpiX / 72 gives points per pixel scale; at 96 DPI this is about 1.33, so the indent
             // becomes 24 pixels.
-            float f = g.DpiX / 72;
-            g.Dispose();
+            float scale = graphics.DpiX / 72;
+            graphics.Dispose();
 
-            treeView.Indent = (int) (f * 18);
+            treeView.Indent = (int) (scale * 18);
 
 
             // Grid and tree are clipped so their bottoms fit inside the panel's client area.
@@ -344,26 +344,26 @@ namespace ZX.Editor
         {
             if (SelectedAction == null) return;
             var node = treeView.SelectedNode;
-            var pnode = node.Parent;
-            var idx = node.Index;
+            var parentNode = node.Parent;
+            var index = node.Index;
             var action = SelectedAction;
-            var paction = action.ParentAction;
+            var parentAction = action.ParentAction;
 
             // Index 0 under the root cannot go higher; under any other parent, PreviousAction
             // decides whether a swap happens.
-            if (idx == 0 && paction == Script.RootAction) return;
+            if (index == 0 && parentAction == Script.RootAction) return;
 
             if (action.PreviousAction != null)
             {
-                var cc = pnode == null ? treeView.Nodes : pnode.Nodes;
+                var siblingNodes = parentNode == null ? treeView.Nodes : parentNode.Nodes;
 
-                cc.Remove(node);
-                cc.Insert(idx - 1, node);
+                siblingNodes.Remove(node);
+                siblingNodes.Insert(index - 1, node);
 
                 // The action is removed and reinserted at the same index as its node, so tree
                 // order and action order stay in step.
-                paction.RemoveChild(action);
-                paction.InsertChild(idx - 1, action);
+                parentAction.RemoveChild(action);
+                parentAction.InsertChild(index - 1, action);
             }
 
 
@@ -375,21 +375,21 @@ namespace ZX.Editor
         {
             if (SelectedAction == null) return;
             var node = treeView.SelectedNode;
-            var pnode = node.Parent;
-            var idx = node.Index;
+            var parentNode = node.Parent;
+            var index = node.Index;
             var action = SelectedAction;
-            var paction = action.ParentAction;
+            var parentAction = action.ParentAction;
 
-            if (action.IsTheLastAction && paction == Script.RootAction) return;
+            if (action.IsTheLastAction && parentAction == Script.RootAction) return;
 
             if (action.NextAction != null)
             {
-                var cc = pnode == null ? treeView.Nodes : pnode.Nodes;
-                cc.Remove(node);
-                cc.Insert(idx + 1, node);
+                var siblingNodes = parentNode == null ? treeView.Nodes : parentNode.Nodes;
+                siblingNodes.Remove(node);
+                siblingNodes.Insert(index + 1, node);
 
-                paction.RemoveChild(action);
-                paction.InsertChild(idx + 1, action);
+                parentAction.RemoveChild(action);
+                parentAction.InsertChild(index + 1, action);
             }
 
             SelectedAction = action;
@@ -409,21 +409,21 @@ namespace ZX.Editor
             {
                 // Both nodes are taken before the action is detached, because removing it changes
                 // which actions count as previous and next.
-                var pp = node.PrevNode;
+                var previousNode = node.PrevNode;
                 node.Remove();
-                pp.Nodes.Add(node);
-                var pt = action.PreviousAction;
+                previousNode.Nodes.Add(node);
+                var previousAction = action.PreviousAction;
                 action.ParentAction.RemoveChild(action);
-                pt.AddChild(action);
+                previousAction.AddChild(action);
             }
             else if(action.NextAction?.HasChildrenActions() ?? false)
             {
-                var np = node.NextNode;
+                var nextNode = node.NextNode;
                 node.Remove();
-                np.Nodes.Insert(0,node);
-                var e3 = action.NextAction;
+                nextNode.Nodes.Insert(0,node);
+                var nextAction = action.NextAction;
                 action.ParentAction.RemoveChild(action);
-                e3.InsertChild(0,action);
+                nextAction.InsertChild(0,action);
             }
 
             SelectedAction = action;
@@ -435,30 +435,30 @@ namespace ZX.Editor
         {
             if (SelectedAction == null) return;
             var node = treeView.SelectedNode;
-            var pnode = node.Parent;
-            var idx = node.Index;
+            var parentNode = node.Parent;
+            var index = node.Index;
             var action = SelectedAction;
-            var paction = action.ParentAction;
+            var parentAction = action.ParentAction;
 
             // Lifting out needs a parent that passes IsMouseHITest and that itself has a parent,
             // the same rule that enables the out button.
-            if (paction?.HasChildrenActions()==false)return;
-            if (paction?.ParentAction == null) return;
+            if (parentAction?.HasChildrenActions()==false)return;
+            if (parentAction?.ParentAction == null) return;
 
             // The container's own parent is known to exist here, so the container node has a
             // parent node or sits at the top level of the tree.
-            var pidx = pnode.Index;
+            var insertIndex = parentNode.Index;
             // Lifting out lands the action before its old container when it sat in the first half
             // of the container's children, after it otherwise; with 4 children, index 2 or 3 puts
             // it at the container's index plus one.
-            if (idx>= paction.Actions.Count()/2)
-                pidx++;
+            if (index>= parentAction.Actions.Count()/2)
+                insertIndex++;
 
             node.Remove();
-            (pnode.Parent?.Nodes ?? treeView.Nodes).Insert(pidx, node);
+            (parentNode.Parent?.Nodes ?? treeView.Nodes).Insert(insertIndex, node);
 
-            paction.RemoveChild(action);
-            paction.ParentAction.InsertChild(pidx, action);
+            parentAction.RemoveChild(action);
+            parentAction.ParentAction.InsertChild(insertIndex, action);
 
             SelectedAction = action;
 
@@ -526,11 +526,11 @@ namespace ZX.Editor
                     // Node and action are cloned apart, so UpdateTag rewires every cloned node to
                     // the matching cloned action, pairing nth child with nth child; a paste added
                     // after the copied node keeps the clipboard pointing at the original.
-                    var clonen = (TreeNode)clipNode.Clone();
-                    var cloana = (ZXAction)SharpSerializer.Clone(clipAction);
+                    var clonedNode = (TreeNode)clipNode.Clone();
+                    var clonedAction = (ZXAction)SharpSerializer.Clone(clipAction);
 
 
-                    UpdateTag(clonen, cloana);
+                    UpdateTag(clonedNode, clonedAction);
                     
 
                     // The paste goes right after the selected node in its own parent collection,
@@ -538,19 +538,19 @@ namespace ZX.Editor
                     // With nothing selected, the paste goes at the end of the top level.
                     if (treeView.SelectedNode == null)
                     {
-                        treeView.Nodes.Add(clonen);
-                        Script.RootAction.AddChild(cloana);
+                        treeView.Nodes.Add(clonedNode);
+                        Script.RootAction.AddChild(clonedAction);
                     }
                     else
                     {
-                        var c = treeView.SelectedNode.Parent == null ? treeView.Nodes : treeView.SelectedNode.Parent.Nodes;
-                        var idx = treeView.SelectedNode.Index+1;
-                        c.Insert(idx,clonen);
-                        SelectedAction.ParentAction.InsertChild(idx,cloana);
+                        var siblingNodes = treeView.SelectedNode.Parent == null ? treeView.Nodes : treeView.SelectedNode.Parent.Nodes;
+                        var index = treeView.SelectedNode.Index+1;
+                        siblingNodes.Insert(index,clonedNode);
+                        SelectedAction.ParentAction.InsertChild(index,clonedAction);
                     }
 
                     UpdateTreeView();
-                    SelectedAction = cloana;
+                    SelectedAction = clonedAction;
                 }
             }
         }
@@ -559,13 +559,13 @@ namespace ZX.Editor
         /// Walks the node tree and the action tree in parallel, relying on both having the same
         /// children in the same order.
         /// </summary>
-        private void UpdateTag(TreeNode nd, ZXAction ac)
+        private void UpdateTag(TreeNode node, ZXAction action)
         {
-            nd.Tag = ac;
+            node.Tag = action;
             var i = 0;
-            foreach ( TreeNode n in nd.Nodes)
+            foreach ( TreeNode child in node.Nodes)
             {
-                UpdateTag(n, ac.Actions.ToList()[i]);
+                UpdateTag(child, action.Actions.ToList()[i]);
                 i++;
             }
         }
