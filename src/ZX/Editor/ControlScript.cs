@@ -231,8 +231,7 @@ namespace ZX.Editor
 
         private TreeNode GetNodeByTag(ZXAction action)
         {
-            var a = action;
-            return AllNodes.FirstOrDefault(x => x.Tag == a);
+            return AllNodes.FirstOrDefault(x => x.Tag == action);
         }
 
 
