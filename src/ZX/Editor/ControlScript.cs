@@ -127,7 +127,7 @@ namespace ZX.Editor
 
             buttonUp.Enabled = SelectedAction != null && !SelectedAction.IsTheFirstAction;
             buttonDown.Enabled = SelectedAction != null && !SelectedAction.IsTheLastAction;
-            // Into is enabled only next to a sibling that passes IsMouseHITest, overriding the
+            // Into is enabled only next to a sibling that passes HasChildrenActions, overriding the
             // plain non-null check made above.
             buttonInto.Enabled = (SelectedAction?.PreviousAction?.HasChildrenActions()??false) || (SelectedAction?.NextAction?.HasChildrenActions()??false);
             buttonOut.Enabled = SelectedAction != null && ((SelectedAction.ParentAction?.HasChildrenActions()??false) && SelectedAction.ParentAction.ParentAction != null);
@@ -275,7 +275,7 @@ namespace ZX.Editor
             }
             else
             {
-                // A selected action that passes IsMouseHITest takes the new action as its last
+                // A selected action that passes HasChildrenActions takes the new action as its last
                 // child; any other selection gets it as the next sibling in the same parent.
                 if (SelectedAction.HasChildrenActions())
                 {
@@ -439,7 +439,7 @@ namespace ZX.Editor
             var action = SelectedAction;
             var parentAction = action.ParentAction;
 
-            // Lifting out needs a parent that passes IsMouseHITest and that itself has a parent,
+            // Lifting out needs a parent that passes HasChildrenActions and that itself has a parent,
             // the same rule that enables the out button.
             if (parentAction?.HasChildrenActions()==false)return;
             if (parentAction?.ParentAction == null) return;
