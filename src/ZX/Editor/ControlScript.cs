@@ -266,9 +266,9 @@ namespace ZX.Editor
             var action = (ZXAction)Activator.CreateInstance(types[comboActions.SelectedIndex]);
 
             var node = BuildTreeNode(action);
-            var cursel = treeView.SelectedNode;
+            var selectedNode = treeView.SelectedNode;
 
-            if (cursel == null)
+            if (selectedNode == null)
             {
                 Script.RootAction.AddChild(action);
                 treeView.Nodes.Add(node);
@@ -280,23 +280,23 @@ namespace ZX.Editor
                 if (SelectedAction.HasChildrenActions())
                 {
                     SelectedAction.AddChild(action);
-                    cursel.Nodes.Add(node);
+                    selectedNode.Nodes.Add(node);
                 }
                 else
                 {
-                    if (cursel.Parent != null)
+                    if (selectedNode.Parent != null)
                     {
-                        cursel.Parent.Nodes.Insert(cursel.Index + 1, node);
+                        selectedNode.Parent.Nodes.Insert(selectedNode.Index + 1, node);
                     }
                     else
                     {
-                        treeView.Nodes.Insert(cursel.Index + 1, node);
+                        treeView.Nodes.Insert(selectedNode.Index + 1, node);
                     }
 
                     // The insert index is the selected node's position plus one, so sibling nodes
                     // and sibling actions must share one order for this to land in the right
                     // place.
-                    SelectedAction.ParentAction.InsertChild(cursel.Index + 1, action);
+                    SelectedAction.ParentAction.InsertChild(selectedNode.Index + 1, action);
                 }
             }
 

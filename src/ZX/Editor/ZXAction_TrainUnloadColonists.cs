@@ -72,7 +72,7 @@ namespace ZX.Editor
             {
                 // Each granted bonus appends a line that starts with a newline. The leading break
                 // is removed by Trim before display.
-                string m = string.Empty;
+                string message = string.Empty;
 
                 // Each total sums one field over every unlocked research. For example, two
                 // researches giving 50 and 25 gold make 75.
@@ -87,38 +87,38 @@ namespace ZX.Editor
                 if (GoldBonus > 0)
                 {
                     ZXLevelState.GetCurrent().AddGold(GoldBonus);
-                    m += Environment.NewLine + GameMain.Localize("Added Gold") + ": " + GoldBonus;
+                    message += Environment.NewLine + GameMain.Localize("Added Gold") + ": " + GoldBonus;
                 }
 
                 if (WoodBonus > 0)
                 {
                     ZXLevelState.GetCurrent().AddWood(WoodBonus);
-                    m += Environment.NewLine + GameMain.Localize("Added Wood") + ": " + WoodBonus;
+                    message += Environment.NewLine + GameMain.Localize("Added Wood") + ": " + WoodBonus;
                 }
 
                 if (StoneBonus > 0)
                 {
                     ZXLevelState.GetCurrent().AddStone(StoneBonus);
-                    m += Environment.NewLine + GameMain.Localize("Added Stone") + ": " + StoneBonus;
+                    message += Environment.NewLine + GameMain.Localize("Added Stone") + ": " + StoneBonus;
                 }
 
                 if (IronBonus > 0)
                 {
                     ZXLevelState.GetCurrent().AddIron(IronBonus);
-                    m += Environment.NewLine + GameMain.Localize("Added Iron") + ": " + IronBonus;
+                    message += Environment.NewLine + GameMain.Localize("Added Iron") + ": " + IronBonus;
                 }
 
                 if (OilBonus > 0)
                 {
                     ZXLevelState.GetCurrent().AddOil(OilBonus);
-                    m += Environment.NewLine + GameMain.Localize("Added Oil") + ": " + OilBonus;
+                    message += Environment.NewLine + GameMain.Localize("Added Oil") + ": " + OilBonus;
                 }
 
                 // The message is shown only when at least one bonus was granted, so a campaign
                 // without train bonuses shows no text. A new message component is added to the
                 // locomotive on each arrival.
-                if (!string.IsNullOrWhiteSpace(m))
-                    locomotive.AddComponent<ZXComponentMessage>().ShowMultilineMessage(m.Trim(), 1f);
+                if (!string.IsNullOrWhiteSpace(message))
+                    locomotive.AddComponent<ZXComponentMessage>().ShowMultilineMessage(message.Trim(), 1f);
 
                 // Grant the train bonus of each research unlocked in the campaign.
                 foreach (var r in ZXCampaignState.CurrentCampaignState().ResearchsUnlocked)

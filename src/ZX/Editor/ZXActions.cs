@@ -229,8 +229,8 @@ namespace ZX.Editor
         {
             var pDescs = TypeDescriptor.GetProperties(this, true);
 
-            var t = ParentAction?.ExtraDataForChildActionsType;
-            if (t == null) return pDescs;
+            var extraDataType = ParentAction?.ExtraDataForChildActionsType;
+            if (extraDataType == null) return pDescs;
 
             // Adds the parent's extra-data properties to this child's editor view; with no parent
             // or no extra-data type the plain properties are returned.
@@ -241,8 +241,8 @@ namespace ZX.Editor
         {
             var pDescs = TypeDescriptor.GetProperties(this, attributes, true);
 
-            var t = ParentAction?.ExtraDataForChildActionsType;
-            if (t == null) return pDescs;
+            var extraDataType = ParentAction?.ExtraDataForChildActionsType;
+            if (extraDataType == null) return pDescs;
 
             // Create a new collection and copy
             // the PropertyDescriptors from the
@@ -255,7 +255,7 @@ namespace ZX.Editor
 
             // The extra-data type must carry a DisplayNameAttribute; FirstOrDefault returns null
             // otherwise and reading DisplayName throws.
-            var prop = new CustomProperty(t.GetCustomAttributes(false).OfType<DisplayNameAttribute>().FirstOrDefault().DisplayName, t, string.Empty, extraData, false, true);
+            var prop = new CustomProperty(extraDataType.GetCustomAttributes(false).OfType<DisplayNameAttribute>().FirstOrDefault().DisplayName, extraDataType, string.Empty, extraData, false, true);
             descrs.Add(new CustomPropertyDescriptor(ref prop, attributes));
 
             descrs.AddRange(pDescs.Cast<PropertyDescriptor>());
