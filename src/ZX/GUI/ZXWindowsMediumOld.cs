@@ -32,31 +32,31 @@ namespace ZX.GUI
 			{
 				this.clip = ClipCatalog.ClipGroup10.GetClip42().GetDXObject(DXScene.ScreenVirtualRatio);
 			}
-			((DXObject)this.clip).State.SetCurrentAreaForAnchorChilds();
-			((DXObject)this.clip).State.Anchors = (DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom);
-			((DXGUIObject)this).State.AreaStyle = DXObjectState.TAreaStyle.ContentSize;
-			((DXObject)this).AddObject((DXObject)(object)this.clip);
-			((DXGUIObject)this).Size = ((DXObject)this.clip).Size;
+			this.clip.State.SetCurrentAreaForAnchorChilds();
+			this.clip.State.Anchors = (DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom);
+			this.State.AreaStyle = DXObjectState.TAreaStyle.ContentSize;
+			this.AddObject(this.clip);
+			this.Size = this.clip.Size;
 			DXSmartFrame dXSmartFrame = new DXSmartFrame(ImageCatalog.ImageGroupTwo2.GetImage5947445704165372801());
-			((DXObject)dXSmartFrame).State.Anchors = (DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom);
-			((DXObject)(object)dXSmartFrame).SetSizeReScalingChildren(default(SizeF).Set(DXScene.Unit * 30f));
-			((DXObject)(object)dXSmartFrame).State.SetCurrentAreaForAnchorChilds();
-			((DXObject)(object)dXSmartFrame).Opacity = 0.7f;
+			dXSmartFrame.State.Anchors = (DXObjectState.TAnchor.Left | DXObjectState.TAnchor.Top | DXObjectState.TAnchor.Right | DXObjectState.TAnchor.Bottom);
+			dXSmartFrame.SetSizeReScalingChildren(default(SizeF).Set(DXScene.Unit * 30f));
+			dXSmartFrame.State.SetCurrentAreaForAnchorChilds();
+			dXSmartFrame.Opacity = 0.7f;
 			// ChangeObjectBy replaces a named child of the clip, so each placeholder must exist in
 			// both clips.
-			this.clip.ChangeObjectBy(StringTable.Lookup(-474369669), (DXObject)(object)dXSmartFrame);
+			this.clip.ChangeObjectBy(StringTable.Lookup(-474369669), dXSmartFrame);
 			// Read before the replacement below, because its area and width size the scrollable
 			// panel and grid.
-			DXObject contentPlaceholder = ((DXObject)this.clip)[StringTable.Lookup(-474369604)];
-			this.titleText = ((DXObject)this.clip)[StringTable.Lookup(-474366588)] as DXTextObject;
+			DXObject contentPlaceholder = this.clip[StringTable.Lookup(-474369604)];
+			this.titleText = this.clip[StringTable.Lookup(-474366588)] as DXTextObject;
 			this.contentGrid = DXGridLayout.NewVerticalFlowLayout(contentPlaceholder.Width, 0, keepWidthConstant: true);
-			((DXObject)this.contentGrid).Border = null;
+			this.contentGrid.Border = null;
 			this.contentGrid.DefaultCellSpacing = new SizeF(0f, DXScene.ScreenVirtualUnit * 10f);
 			this.contentGrid.DefaultAlign = DXGridLayout.TAlignment.HC_Left;
-			this.contentPanel = (DXScrollablePanel)this.clip.ChangeObjectBy(StringTable.Lookup(-474369604), (DXObject)new DXScrollablePanel(contentPlaceholder.Area, (DXObject)this.contentGrid));
-			((DXObject)this.contentPanel).Border = null;
+			this.contentPanel = (DXScrollablePanel)this.clip.ChangeObjectBy(StringTable.Lookup(-474369604), new DXScrollablePanel(contentPlaceholder.Area, this.contentGrid));
+			this.contentPanel.Border = null;
 			UiResources.ApplyScrollbarStyle(this.contentPanel.Scrollbar);
-			this.buttonsPlaceholder = ((DXObject)this.clip)[StringTable.Lookup(-474369773)];
+			this.buttonsPlaceholder = this.clip[StringTable.Lookup(-474369773)];
 			this.buttonsPlaceholder.Image = null;
 			this.buttonsPlaceholder.Border = null;
 			// Kept because the placeholder is replaced later in this constructor.
@@ -65,14 +65,14 @@ namespace ZX.GUI
 			this.buttonsGrid.DefaultCellSpacing = new SizeF(DXScene.ScreenVirtualUnit * 0f, DXScene.ScreenVirtualUnit * 5f);
 			// Tall default rows give each button a row that is 500 virtual units high.
 			this.buttonsGrid.DefaultRowHeight = DXScene.ScreenVirtualUnit * 500f;
-			((DXObject)this.buttonsGrid).Location = this.buttonsPlaceholder.Location;
-			((DXObject)this.buttonsGrid).Border = null;
-			this.clip.ChangeObjectBy(StringTable.Lookup(-474369773), (DXObject)this.buttonsGrid);
+			this.buttonsGrid.Location = this.buttonsPlaceholder.Location;
+			this.buttonsGrid.Border = null;
+			this.clip.ChangeObjectBy(StringTable.Lookup(-474369773), this.buttonsGrid);
 			// Set only after titleText is found. Setting it earlier would dereference a null
 			// field.
 			this.Title = title;
-			((DXObject)this).State.SetCurrentAreaForAnchorChilds();
-			((DXObject)this.clip).State.SetCurrentAreaForAnchorChilds();
+			this.State.SetCurrentAreaForAnchorChilds();
+			this.clip.State.SetCurrentAreaForAnchorChilds();
 		}
 
 		public enum WindowSizeType
@@ -111,7 +111,7 @@ namespace ZX.GUI
 			{
 				// Panel size minus two cell spacings and both grid margins on each axis. For
 				// example, a panel 400 wide with spacing 0 and margin 10 gives 380.
-				return new SizeF(((DXObject)this.contentPanel).Width - 2f * this.contentGrid.DefaultCellSpacing.Width - this.contentGrid.GridMargin.Width - this.contentGrid.GridMargin.Width, ((DXObject)this.contentPanel).Height - 2f * this.contentGrid.DefaultCellSpacing.Height - this.contentGrid.GridMargin.Height - this.contentGrid.GridMargin.Height);
+				return new SizeF(this.contentPanel.Width - 2f * this.contentGrid.DefaultCellSpacing.Width - this.contentGrid.GridMargin.Width - this.contentGrid.GridMargin.Width, this.contentPanel.Height - 2f * this.contentGrid.DefaultCellSpacing.Height - this.contentGrid.GridMargin.Height - this.contentGrid.GridMargin.Height);
 			}
 		}
 
@@ -161,7 +161,7 @@ namespace ZX.GUI
 			this.buttonsGrid.Update();
 			this.contentGrid.Update();
 			this.contentPanel.Update();
-			((DXGUIObject)this).Height -= ((DXObject)this.contentPanel).Height - this.contentPanel.Content.Height;
+			this.Height -= this.contentPanel.Height - this.contentPanel.Content.Height;
 		}
 
 		protected override void OnRender()
@@ -172,7 +172,7 @@ namespace ZX.GUI
 		public void CloseAnimated(Action onClosed)
 		{
 			// Does nothing when the dialog is not in a scene, and onClosed is then never called.
-			if (((DXObject)this).Scene != null)
+			if (this.Scene != null)
 			{
 				base.Animation.NewClip().NewTransition(150).RangeOpacity = new DXRange<float?>(1f, 0f);
 				DXAnimation animation = base.Animation;
@@ -181,16 +181,16 @@ namespace ZX.GUI
 				DXAnimation.Delegate_OnAnimationFinished closedHandler = null;
 				closedHandler = new DXAnimation.Delegate_OnAnimationFinished(delegate
 				{
-					animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Remove((Delegate)(object)animation.OnFinished, (Delegate)(object)closedHandler);
+					animation.OnFinished -= closedHandler;
 					// The dialog is removed from the modal stack only after the 150 ms fade ends,
 					// so it stays modal while fading.
-					DXModalScreen.RemoveModal((DXObject)this);
+					DXModalScreen.RemoveModal(this);
 					if (onClosed != null)
 					{
 						onClosed();
 					}
 				});
-				animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Combine((Delegate)(object)animation.OnFinished, (Delegate)(object)closedHandler);
+				animation.OnFinished += closedHandler;
 			}
 		}
 
@@ -200,18 +200,18 @@ namespace ZX.GUI
 			// it again.
 			if (this.buttonsGrid.NRows == 0)
 			{
-				((DXObject)this.contentGrid).X += DXScene.Unit * 50f;
+				this.contentGrid.X += DXScene.Unit * 50f;
 			}
 			// Added before centring and fading, so the dialog is in the scene when its position
 			// and opacity are set.
-			DXModalScreen.AddModal((DXObject)this);
-			((DXGUIObject)this).Center = DXScene.ScreenArea.GetCenter();
+			DXModalScreen.AddModal(this);
+			this.Center = DXScene.ScreenArea.GetCenter();
 			base.Animation.NewClip().NewTransition(300).RangeOpacity = new DXRange<float?>(0f, 1f);
 			DXAnimation animation = base.Animation;
 			DXAnimation.Delegate_OnAnimationFinished shownHandler = null;
 			shownHandler = new DXAnimation.Delegate_OnAnimationFinished(delegate
 			{
-				animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Remove((Delegate)(object)animation.OnFinished, (Delegate)(object)shownHandler);
+				animation.OnFinished -= shownHandler;
 				// The callback is deferred to the start of the next frame rather than run inside
 				// the animation's finish handler.
 				DXGame.Current.InvokeOnStartFrame(delegate
@@ -222,7 +222,7 @@ namespace ZX.GUI
 					}
 				});
 			});
-			animation.OnFinished = (DXAnimation.Delegate_OnAnimationFinished)(object)Delegate.Combine((Delegate)(object)animation.OnFinished, (Delegate)(object)shownHandler);
+			animation.OnFinished += shownHandler;
 		}
 
 		protected override void OnSceneAdded()
