@@ -229,26 +229,26 @@ namespace ZX.Commands
       {
         if (GetDefaultParams().SoundsOnExecute != null)
           SoundManager.Instance.PlayEntitySoundList(ZXSoundCategory.Effects, entExecuter, GetDefaultParams().SoundsOnExecute, false);
-        CCommandable componentToEntity = entExecuter.GetCommandable();
+        CCommandable commandable = entExecuter.GetCommandable();
         if (ProgressType != ZXCommandProgessType.Inmediate)
         {
           // When the executer can queue and is already busy, the order is queued and paid for at
           // once. It does not become current.
-          if (entExecuter.GetDefaultParams().CanQueueCommands && componentToEntity.GetCurrentCommand() != null)
+          if (entExecuter.GetDefaultParams().CanQueueCommands && commandable.GetCurrentCommand() != null)
           {
-            componentToEntity.QueueOrder(this, target);
+            commandable.QueueOrder(this, target);
             ZXResourcesCost? resourcesCostOfCommand = GetResourcesCostOfCommand(entExecuter);
             if (resourcesCostOfCommand.HasValue)
               ZXLevelState.GetCurrent().ConsumeResources(resourcesCostOfCommand.Value);
             OnExecuteForProgressiveCommands(entExecuter);
             return;
           }
-          componentToEntity.Target = target;
-          componentToEntity.SetCurrentCommand(this);
+          commandable.Target = target;
+          commandable.SetCurrentCommand(this);
         }
         // The cost is charged here unless orders are queued. A progressive command that was just
         // made current still pays here, because the queue is empty.
-        if (!entExecuter.GetDefaultParams().CanQueueCommands || componentToEntity.OrdersQueued.Count <= 0)
+        if (!entExecuter.GetDefaultParams().CanQueueCommands || commandable.OrdersQueued.Count <= 0)
         {
           ZXResourcesCost? resourcesCostOfCommand = GetResourcesCostOfCommand(entExecuter);
           if (resourcesCostOfCommand.HasValue)
@@ -309,13 +309,13 @@ namespace ZX.Commands
       ZXResourcesCost? resourcesCostOfCommand = GetResourcesCostOfCommand(entExecuter);
       if (resourcesCostOfCommand.HasValue)
       {
-        ZXResourcesCost val = resourcesCostOfCommand.Value;
+        ZXResourcesCost refund = resourcesCostOfCommand.Value;
         CBuilder component = entExecuter.GetComponent<CBuilder>();
         // Once building has started, the refund is scaled by FactorResourcesReturn. Cancelling
         // before any progress returns the full cost.
         if (component != null && component.BuildingFactor > 0f)
-          val.ScaleBy(entExecuter.GetDefaultParams().FactorResourcesReturn);
-        ZXLevelState.GetCurrent().ReturnResources(val);
+          refund.ScaleBy(entExecuter.GetDefaultParams().FactorResourcesReturn);
+        ZXLevelState.GetCurrent().ReturnResources(refund);
       }
       // Commands without a building time never had a CBuilder, so there is nothing to remove.
       if (GetBuildingTime(entExecuter) <= 0)
@@ -398,26 +398,26 @@ namespace ZX.Commands
           return;
         if (GetDefaultParams().Activity > 0)
           ZXLevelState.GetCurrent().AddActivity(entExecuter.Cell, GetDefaultParams().Activity);
-        ZXEntity entity1 = target.TargetEntity.Entity;
+        ZXEntity targetEntity = target.TargetEntity.Entity;
         // With no target entity and an empty cell there is nothing to aim at. Activity has already
         // been added by this point.
-        if (entity1 == null && target.GetCell().IsEmpty)
+        if (targetEntity == null && target.GetCell().IsEmpty)
           return;
         if (GetDefaultParams().Damage <= 0)
           return;
-        Point cell = entity1 == null ? target.GetCell() : entity1.Cell;
+        Point cell = targetEntity == null ? target.GetCell() : targetEntity.Cell;
         // Hit effects spawn only for an entity target in a visible, existing cell. Their size
         // depends on the kind of shooter.
-        if (DXWorldGrid.ExistCell(cell) && DXWorldGrid.VisibleCells[cell.X, cell.Y] && entity1 != null)
+        if (DXWorldGrid.ExistCell(cell) && DXWorldGrid.VisibleCells[cell.X, cell.Y] && targetEntity != null)
         {
           if (entExecuter is Titan)
-            EntityEffects.SpawnEntityWithRandomAngle(DXRandom.Global.ChooseValue(TemplateCatalog.TemplateGroup06.GetTemplate06011(), TemplateCatalog.TemplateGroup06.GetTemplate06012()), entity1.Area.GetRandomPoint(0f, null), new SizeF(1f, 1f), DXRandom.Global.NextFloat() * entity1.GetDefaultParams().HeightDiv2, true, 180);
+            EntityEffects.SpawnEntityWithRandomAngle(DXRandom.Global.ChooseValue(TemplateCatalog.TemplateGroup06.GetTemplate06011(), TemplateCatalog.TemplateGroup06.GetTemplate06012()), targetEntity.Area.GetRandomPoint(0f, null), new SizeF(1f, 1f), DXRandom.Global.NextFloat() * targetEntity.GetDefaultParams().HeightDiv2, true, 180);
           else if (entExecuter is Executor)
-            EntityEffects.SpawnEntityWithRandomAngle(DXRandom.Global.ChooseValue(TemplateCatalog.TemplateGroup06.GetTemplate06011(), TemplateCatalog.TemplateGroup06.GetTemplate06012()), entity1.Area.GetRandomPoint(0f, null), new SizeF(2f, 2f), DXRandom.Global.NextFloat() * entity1.GetDefaultParams().HeightDiv2, true, 180);
+            EntityEffects.SpawnEntityWithRandomAngle(DXRandom.Global.ChooseValue(TemplateCatalog.TemplateGroup06.GetTemplate06011(), TemplateCatalog.TemplateGroup06.GetTemplate06012()), targetEntity.Area.GetRandomPoint(0f, null), new SizeF(2f, 2f), DXRandom.Global.NextFloat() * targetEntity.GetDefaultParams().HeightDiv2, true, 180);
           else if (entExecuter is SoldierRegular || entExecuter is MachineWeaponPortable || entExecuter is FemaleHero)
-            EntityEffects.SpawnEntityWithRandomAngle(DXRandom.Global.ChooseValue(TemplateCatalog.TemplateGroup06.GetTemplate06011(), TemplateCatalog.TemplateGroup06.GetTemplate06012()), entity1.Area.GetRandomPoint(0f, null), new SizeF(0.5f, 0.5f), DXRandom.Global.NextFloat() * entity1.GetDefaultParams().HeightDiv2, true, 180);
+            EntityEffects.SpawnEntityWithRandomAngle(DXRandom.Global.ChooseValue(TemplateCatalog.TemplateGroup06.GetTemplate06011(), TemplateCatalog.TemplateGroup06.GetTemplate06012()), targetEntity.Area.GetRandomPoint(0f, null), new SizeF(0.5f, 0.5f), DXRandom.Global.NextFloat() * targetEntity.GetDefaultParams().HeightDiv2, true, 180);
           else if (entExecuter is MaleHero)
-            EntityEffects.SpawnEntityWithRandomAngle(DXRandom.Global.ChooseValue(TemplateCatalog.TemplateGroup06.GetTemplate06011(), TemplateCatalog.TemplateGroup06.GetTemplate06012()), entity1.Area.GetRandomPoint(0f, null), new SizeF(0.67f, 0.6f).Add(Hero.FindHero().CurrentAttackCommand.GetDefaultParams().EffectRadius * 2.4f), DXRandom.Global.NextFloat() * entity1.GetDefaultParams().HeightDiv2, true, 180);
+            EntityEffects.SpawnEntityWithRandomAngle(DXRandom.Global.ChooseValue(TemplateCatalog.TemplateGroup06.GetTemplate06011(), TemplateCatalog.TemplateGroup06.GetTemplate06012()), targetEntity.Area.GetRandomPoint(0f, null), new SizeF(0.67f, 0.6f).Add(Hero.FindHero().CurrentAttackCommand.GetDefaultParams().EffectRadius * 2.4f), DXRandom.Global.NextFloat() * targetEntity.GetDefaultParams().HeightDiv2, true, 180);
         }
         if (GetDefaultParams().HasShotEffect)
         {
@@ -428,7 +428,7 @@ namespace ZX.Commands
         if (GetDefaultParams().ProyectileType != ZXProyectileType.None)
         {
           PointF position = entExecuter.Position;
-          PointF pointF = entity1 == null ? target.TargetPosition : entity1.Position;
+          PointF pointF = targetEntity == null ? target.TargetPosition : targetEntity.Position;
           // The projectile is only spawned when the aim point is set and lies within ActionRange
           // plus a margin of 5. Otherwise the shot is dropped without damage.
           if (pointF.IsEmpty || !position.InRange(pointF, GetDefaultParams().ActionRange + 5f))
@@ -444,13 +444,13 @@ namespace ZX.Commands
           projectile.FactorPush = GetDefaultParams().FactorPush;
           projectile.H = entExecuter.H + 0.5f;
           projectile.Sender = entExecuter;
-          projectile.TargetEntity = entity1;
+          projectile.TargetEntity = targetEntity;
           projectile.FactorBurn = GetDefaultParams().BurnFactor;
           projectile.SetCommandParameters(this);
-          projectile.HDestiny = entity1 == null ? 0.0f : entity1.H + 0.5f;
-          if (entity1 != null)
+          projectile.HDestiny = targetEntity == null ? 0.0f : targetEntity.H + 0.5f;
+          if (targetEntity != null)
           {
-            PointF? velocity = entity1.Body?.Velocity;
+            PointF? velocity = targetEntity.Body?.Velocity;
             if (velocity.HasValue)
             {
               try
@@ -466,8 +466,8 @@ namespace ZX.Commands
                   // This leads a moving target. The flight time is the distance divided by speed,
                   // and the target's velocity is projected over that time. With a distance of 10,
                   // a speed of 20 and a velocity of (2,0), the aim moves 1 unit along x.
-                  float num = pointF.Minus(position).Length() / projectile.Speed;
-                  projectile.Destiny = pointF.Add(velocity.Value.Multiply(num));
+                  float flightTime = pointF.Minus(position).Length() / projectile.Speed;
+                  projectile.Destiny = pointF.Add(velocity.Value.Multiply(flightTime));
                   // The led point is dropped, and the target's current position used instead, when
                   // it leaves ActionRange from the shooter or lies more than 2 units from the
                   // target.
@@ -490,10 +490,10 @@ namespace ZX.Commands
           // the direction becomes NaN.
           if (GetDefaultParams().MinTargetDistance > 0f)
           {
-            float num = projectile.Origin.DistanceTo(projectile.Destiny);
-            if (num < GetDefaultParams().MinTargetDistance)
+            float distance = projectile.Origin.DistanceTo(projectile.Destiny);
+            if (distance < GetDefaultParams().MinTargetDistance)
             {
-              PointF direction = projectile.Destiny.Minus(projectile.Origin).Divide(num);
+              PointF direction = projectile.Destiny.Minus(projectile.Origin).Divide(distance);
               projectile.Destiny = projectile.Origin.Add(direction.Multiply(GetDefaultParams().MinTargetDistance));
             }
           }
@@ -501,7 +501,7 @@ namespace ZX.Commands
           DXGame.Current.InvokeOnStartFrame(() => projectile.AddToScene(null));
         }
         else
-          ApplyDamage(entExecuter, entity1, entity1 == null ? target.TargetPosition : entity1.Position);
+          ApplyDamage(entExecuter, targetEntity, targetEntity == null ? target.TargetPosition : targetEntity.Position);
       }
       catch when (!DXGame.IsDebuggerAttached)
       {
@@ -523,30 +523,30 @@ namespace ZX.Commands
       }
       else
       {
-        List<ZXEntity> entitiesAffectedusingEntityated = _getListOfEntitiesAffectedUsingEntityated(entDestroyer, centralDestiny, centralTarget);
+        List<ZXEntity> affectedEntities = GetAffectedEntities(entDestroyer, centralDestiny, centralTarget);
         // A MinFactorDamageInArea of 1 or more turns off the distance scaling. Every affected
         // entity then takes the full Damage.
         if (GetDefaultParams().MinFactorDamageInArea < 1f)
         {
-          float num1 = 0.25f;
-          for (int index = 0; index < entitiesAffectedusingEntityated.Count; ++index)
+          float fullDamageFalloff = 0.25f;
+          for (int index = 0; index < affectedEntities.Count; ++index)
           {
-            ZXEntity zxEntity = entitiesAffectedusingEntityated[index];
+            ZXEntity zxEntity = affectedEntities[index];
             // The falloff is linear, 1 - distance / EffectRadius. It is 1 at the centre and 0 at
             // the edge of the radius. If EffectRadius is zero the division gives infinity or NaN.
-            float num3 = 1f - zxEntity.Position.DistanceTo(centralDestiny) / GetDefaultParams().EffectRadius;
+            float falloff = 1f - zxEntity.Position.DistanceTo(centralDestiny) / GetDefaultParams().EffectRadius;
             // Targets whose falloff is below 0.25 take full Damage here. The outer ring is
             // therefore not reduced by this branch.
-            if (num3 < num1)
+            if (falloff < fullDamageFalloff)
               _do_ZXEntityDamage(entDestroyer, zxEntity, GetDefaultParams().Damage);
             else
-              _do_ZXEntityDamage(entDestroyer, zxEntity, (int) Math.Floor(GetDefaultParams().Damage * Math.Max(GetDefaultParams().MinFactorDamageInArea, num3 / (1f - num1))));
+              _do_ZXEntityDamage(entDestroyer, zxEntity, (int) Math.Floor(GetDefaultParams().Damage * Math.Max(GetDefaultParams().MinFactorDamageInArea, falloff / (1f - fullDamageFalloff))));
           }
         }
         else
         {
-          for (int index = 0; index < entitiesAffectedusingEntityated.Count; ++index)
-            _do_ZXEntityDamage(entDestroyer, entitiesAffectedusingEntityated[index], GetDefaultParams().Damage);
+          for (int index = 0; index < affectedEntities.Count; ++index)
+            _do_ZXEntityDamage(entDestroyer, affectedEntities[index], GetDefaultParams().Damage);
         }
       }
     }
@@ -562,20 +562,20 @@ namespace ZX.Commands
       if (target != null && damageToMake > 0)
         MapAlertService.GetInstance().NotifyUnitOrStructureAttacked(target);
       target.OnAttacked(executer);
-      CLife componentToEntity = target.GetLife();
-      if (componentToEntity != null && componentToEntity.IsAlive)
+      CLife life = target.GetLife();
+      if (life != null && life.IsAlive)
       {
         // Splatter and experience apply only to units that actually took damage. Experience is
         // given only when the hit killed the target.
-        if (componentToEntity.TryApplyDamage(damageToMake, true, GetDefaultParams().DamageType) && target is Unit)
+        if (life.TryApplyDamage(damageToMake, true, GetDefaultParams().DamageType) && target is Unit)
         {
           EntityEffects.SpawnRandomSplatter(target, GetDefaultParams().DamageType);
-          if (executer is Human && !componentToEntity.IsAlive)
+          if (executer is Human && !life.IsAlive)
             (executer as Human).AddExperience(target.GetDefaultParams().Power);
         }
         // The push is applied only to dead, free bodies that can be pulled. The physics force is
         // reset first, so the push replaces any pending force.
-        if (GetDefaultParams().FactorPush != 0f && target.PhysicalType == DXBodyType.Free && target.GetDefaultParams().CanBePulled && !componentToEntity.IsAlive)
+        if (GetDefaultParams().FactorPush != 0f && target.PhysicalType == DXBodyType.Free && target.GetDefaultParams().CanBePulled && !life.IsAlive)
           DXPhysicWorld.Invoke(() =>
           {
             PointF pointF = target.Position.Minus(executer.Position);
@@ -590,7 +590,7 @@ namespace ZX.Commands
           SoundManager.Instance.PlayEntitySoundList(ZXSoundCategory.Effects, target, GetDefaultParams().SoundsOnTargetEffect, false);
         // Infection is scheduled once accumulated damage reaches DeffensesLife. It is checked
         // again on that frame so that two hits do not add CInfected twice.
-        if (target is Building && GetDefaultParams().Infected && target.GetDefaultParams().Infectable && !(target as Building).Infected && componentToEntity.Damage >= target.GetDefaultParams().DeffensesLife)
+        if (target is Building && GetDefaultParams().Infected && target.GetDefaultParams().Infectable && !(target as Building).Infected && life.Damage >= target.GetDefaultParams().DeffensesLife)
           DXGame.Current.InvokeOnStartFrame(() =>
           {
             if ((target as Building).Infected)
@@ -600,7 +600,7 @@ namespace ZX.Commands
           });
         // Ignition is a roll: BurnFactor is the probability, from 0 to 1, for living targets that
         // can take fire damage.
-        if (target.GetInflamable() != null && GetDefaultParams().BurnFactor > 0f && componentToEntity.IsAlive && DXRandom.Global.NextFloat() <= GetDefaultParams().BurnFactor && target.GetDefaultParams().FireDamageFactor > 0f)
+        if (target.GetInflamable() != null && GetDefaultParams().BurnFactor > 0f && life.IsAlive && DXRandom.Global.NextFloat() <= GetDefaultParams().BurnFactor && target.GetDefaultParams().FireDamageFactor > 0f)
           target.GetInflamable().Ignite();
       }
       if (!GetDefaultParams().IsFireShot)
@@ -608,7 +608,7 @@ namespace ZX.Commands
       target.OnStateReset();
     }
 
-    private List<ZXEntity> _getListOfEntitiesAffectedUsingEntityated(
+    private List<ZXEntity> GetAffectedEntities(
       ZXEntity entExecuter,
       PointF destiny,
       ZXEntity target)
@@ -651,38 +651,38 @@ namespace ZX.Commands
           ScratchTargets.AddIfNotPresent(target);
         return ScratchTargets;
       }
-      int num1 = 0;
+      int areaAngle = 0;
       if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Cone20)
-        num1 = 20;
+        areaAngle = 20;
       else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Cone30)
-        num1 = 30;
+        areaAngle = 30;
       else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Cone45)
-        num1 = 45;
+        areaAngle = 45;
       else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Cone60)
-        num1 = 60;
+        areaAngle = 60;
       else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Cone90)
-        num1 = 90;
+        areaAngle = 90;
       else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Cone120)
-        num1 = 120;
+        areaAngle = 120;
       else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Cone150)
-        num1 = 150;
+        areaAngle = 150;
       else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Cone180)
-        num1 = 180;
-      if (num1 > 0)
+        areaAngle = 180;
+      if (areaAngle > 0)
       {
         // A cone is a triangle from the shooter out to two points at plus and minus half the
         // angle, reaching ActionRange. Anything within 1 unit of the point 1 unit ahead is also
         // included.
         int angle = (int) Math.Round(entExecuter.Angle);
         PointF direction = new PointF(DXMath.Cos(angle), DXMath.Sin(angle));
-        PointF pointF1 = entExecuter.Position.Add(direction.Multiply(1f));
-        float num2 = GetDefaultParams().ActionRange + 0.5f;
+        PointF pointAhead = entExecuter.Position.Add(direction.Multiply(1f));
+        float rangeWithMargin = GetDefaultParams().ActionRange + 0.5f;
         PointF position = entExecuter.Position;
-        int num3 = num1 >> 1;
-        int num4 = (int) entExecuter.Angle - num3;
-        PointF pointF2 = entExecuter.Position.Add(DXMath.Cos(num4) * GetDefaultParams().ActionRange, DXMath.Sin(num4) * num2);
-        int num5 = num4 + num1;
-        PointF pointF3 = entExecuter.Position.Add(DXMath.Cos(num5) * GetDefaultParams().ActionRange, DXMath.Sin(num5) * num2);
+        int halfAngle = areaAngle >> 1;
+        int firstSideAngle = (int) entExecuter.Angle - halfAngle;
+        PointF firstCorner = entExecuter.Position.Add(DXMath.Cos(firstSideAngle) * GetDefaultParams().ActionRange, DXMath.Sin(firstSideAngle) * rangeWithMargin);
+        int secondSideAngle = firstSideAngle + areaAngle;
+        PointF secondCorner = entExecuter.Position.Add(DXMath.Cos(secondSideAngle) * GetDefaultParams().ActionRange, DXMath.Sin(secondSideAngle) * rangeWithMargin);
         // Candidates are gathered in EffectRadius around the shooter, so a cone reaches only as
         // far as both the radius and the range allow.
         List<DXEntity> entitiesInCircle = DXWorldGrid.GetEntitiesInCircle(entExecuter.Position, GetDefaultParams().EffectRadius, (uint) damageableEntitiesMask, null);
@@ -694,8 +694,8 @@ namespace ZX.Commands
             PointF point = zxEntity.Position;
             // The test point is pulled back by the entity's radius along the facing, so large
             // bodies that touch the cone still count.
-            PointF pointF4 = point.Minus(direction.Multiply(zxEntity.Radius));
-            if (pointF4.InRange(pointF1, 1f) || DXHelper_Triangle.Contains(pointF4, position, pointF2, pointF3))
+            PointF testPoint = point.Minus(direction.Multiply(zxEntity.Radius));
+            if (testPoint.InRange(pointAhead, 1f) || DXHelper_Triangle.Contains(testPoint, position, firstCorner, secondCorner))
               ScratchTargets.Add(zxEntity);
           }
         }
@@ -703,25 +703,25 @@ namespace ZX.Commands
       else
       {
         if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Arc120)
-          num1 = 120;
+          areaAngle = 120;
         else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Arc180)
-          num1 = 180;
+          areaAngle = 180;
         else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Arc270)
-          num1 = 270;
+          areaAngle = 270;
         else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Arc90)
-          num1 = 90;
+          areaAngle = 90;
         else if (GetDefaultParams().AttackAreaType == ZXTargetAttackAreaType.Arc150)
-          num1 = 150;
-        if (num1 != 0)
+          areaAngle = 150;
+        if (areaAngle != 0)
         {
-          int num2 = num1 >> 1;
+          int halfAngle = areaAngle >> 1;
           List<DXEntity> entitiesInCircle = DXWorldGrid.GetEntitiesInCircle(entExecuter.Position, GetDefaultParams().EffectRadius, (uint) damageableEntitiesMask, null);
           for (int index = 0; index < entitiesInCircle.Count; ++index)
           {
             ZXEntity zxEntity = entitiesInCircle[index] as ZXEntity;
             // An arc includes entities whose bearing differs from the facing by at most half the
             // arc angle, inside EffectRadius.
-            if (zxEntity != null && zxEntity != entExecuter && Math.Abs(DXHelper_Angle.Distance(DXHelper_Point.AngleToLookAt(entExecuter.Position, zxEntity.Position, 0f), entExecuter.Angle)) <= num2)
+            if (zxEntity != null && zxEntity != entExecuter && Math.Abs(DXHelper_Angle.Distance(DXHelper_Point.AngleToLookAt(entExecuter.Position, zxEntity.Position, 0f), entExecuter.Angle)) <= halfAngle)
               ScratchTargets.Add(zxEntity);
           }
         }
