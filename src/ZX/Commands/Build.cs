@@ -82,17 +82,17 @@ namespace ZX.Commands
 			}
 		}
 
-		public static ZXEntity PlaceBuilding(ZXEntity assigned, ZXCommandTarget cmdTargetGiven, Type types, bool isBonus, bool isPreview, DXEntityTemplate customTemplate)
+		public static ZXEntity PlaceBuilding(ZXEntity assigned, ZXCommandTarget cmdTargetGiven, Type entityType, bool isBonus, bool isPreview, DXEntityTemplate customTemplate)
 		{
 			// The telescope is not placed as a new entity: it marks the command centre and
 			// restarts that centre's build progress from zero.
-			if (types == typeof(TheGreatTelescope))
+			if (entityType == typeof(TheGreatTelescope))
 			{
 				(assigned as Entities.CommandCenter).TelescopeEnabled = true;
 				assigned.RemoveComponent<CBuildable>();
-				CBuildable buildable2 = assigned.AddComponent<CBuildable>();
-				buildable2.BuildMode = ZXBuildMode.Building;
-				buildable2.BuildingFactor = 0.0f;
+				CBuildable buildable = assigned.AddComponent<CBuildable>();
+				buildable.BuildMode = ZXBuildMode.Building;
+				buildable.BuildingFactor = 0.0f;
 				return null;
 			}
 
@@ -112,7 +112,7 @@ namespace ZX.Commands
 								FindFirstCommand<Destroy>().Execute(e as ZXEntity, default(ZXCommandTarget));
 								e.RemoveFromScene();
 							}
-							PlaceBuilding(assigned, cmdTargetGiven, types, isBonus, isPreview, customTemplate);
+							PlaceBuilding(assigned, cmdTargetGiven, entityType, isBonus, isPreview, customTemplate);
 						});
 						return null;
 					}
@@ -120,45 +120,45 @@ namespace ZX.Commands
 				}
 			}
 
-			DXEntityTemplate template2 = GameMain.GetInstance().GetTemplateFromEntityType(types);
+			DXEntityTemplate template = GameMain.GetInstance().GetTemplateFromEntityType(entityType);
 			if (customTemplate != null)
-				template2 = customTemplate;
+				template = customTemplate;
 
-			ZXEntity zXUnit2 = (ZXEntity)template2.CreateInstance();
-			zXUnit2.Relation = ZXRelationshipType.Friend;
-			zXUnit2.Team = ZXTeamType.Player;
-			zXUnit2.RemoveComponent<CBuildable>();
+			ZXEntity building = (ZXEntity)template.CreateInstance();
+			building.Relation = ZXRelationshipType.Friend;
+			building.Team = ZXTeamType.Player;
+			building.RemoveComponent<CBuildable>();
 
 			// A preview gets no CBuildable, so it never enters the building state.
 			bool canBuild = !isPreview;
 
 			if (canBuild)
 			{
-				CBuildable cBuildable2 = zXUnit2.AddComponent<CBuildable>();
-				cBuildable2.BuildMode = ZXBuildMode.Building;
-				cBuildable2.BuildingFactor = 0.0f;
-				cBuildable2.IsBonus = isBonus;
-				if (zXUnit2 is Entities.Structure)
-					(zXUnit2 as Entities.Structure).IsBeingBuilt = true;
+				CBuildable buildable = building.AddComponent<CBuildable>();
+				buildable.BuildMode = ZXBuildMode.Building;
+				buildable.BuildingFactor = 0.0f;
+				buildable.IsBonus = isBonus;
+				if (building is Entities.Structure)
+					(building as Entities.Structure).IsBeingBuilt = true;
 			}
 
 			// When the sizes differ, only the target's corner is used and the building keeps its
 			// own width and height.
-			if (zXUnit2.CellArea.Size.GetSurfaceArea() != cmdTargetGiven.GetRoundedBounds().Size.GetSurfaceArea())
-				zXUnit2.CellArea = new Rectangle(cmdTargetGiven.GetRoundedBounds().X, cmdTargetGiven.GetRoundedBounds().Y, zXUnit2.CellArea.Width, zXUnit2.CellArea.Height);
+			if (building.CellArea.Size.GetSurfaceArea() != cmdTargetGiven.GetRoundedBounds().Size.GetSurfaceArea())
+				building.CellArea = new Rectangle(cmdTargetGiven.GetRoundedBounds().X, cmdTargetGiven.GetRoundedBounds().Y, building.CellArea.Width, building.CellArea.Height);
 			else
-				zXUnit2.CellArea = cmdTargetGiven.GetRoundedBounds();
+				building.CellArea = cmdTargetGiven.GetRoundedBounds();
 
 			// Check cells are NOT occupied for the building:
-			zXUnit2.EnsureDefaultParams();
-			var area = zXUnit2.CellArea;
+			building.EnsureDefaultParams();
+			var area = building.CellArea;
 			// Every covered cell must accept the building; one rejected cell plays a click and
 			// places nothing.
 			for (int x = area.Left; x < area.Right; x++)
 			{
 				for (int y = area.Top; y < area.Bottom; y++)
 				{
-					if (!zXUnit2.CanBePlacedAt(x, y))
+					if (!building.CanBePlacedAt(x, y))
 					{
 						SoundManager.Instance.PlayInterfaceClick();
 						return null;
@@ -166,61 +166,61 @@ namespace ZX.Commands
 				}
 			}
 
-			assigned.GetCommandable().commandTarget.TargetEntity = (DXEntityRef<ZXEntity>)zXUnit2;
+			assigned.GetCommandable().commandTarget.TargetEntity = (DXEntityRef<ZXEntity>)building;
 
-			(zXUnit2 as Entities.Structure).RefreshEnabledState();
-			zXUnit2.CreateSceneObject();
-			SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Effects, zXUnit2.GetDefaultParams().SoundsOnCreation);
-			SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Effects, zXUnit2.GetDefaultParams().SoundsOnSelected);
+			(building as Entities.Structure).RefreshEnabledState();
+			building.CreateSceneObject();
+			SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Effects, building.GetDefaultParams().SoundsOnCreation);
+			SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Effects, building.GetDefaultParams().SoundsOnSelected);
 			if (!isBonus)
 			{
 				// Bonus buildings are free; all others pay their cost here, before they are added
 				// to the scene.
-				ZXLevelState.GetCurrent().RemoveResourcesDueConstruction(zXUnit2);
+				ZXLevelState.GetCurrent().RemoveResourcesDueConstruction(building);
 			}
 
 			// Adding to the scene waits until the next frame starts.
 			DXGame.Current.InvokeOnStartFrame(() =>
 			{
-				zXUnit2.AddToScene();
+				building.AddToScene();
 
 				if (!isPreview)
 				{
 					// Real placements start at zero life.
-					if (zXUnit2.GetLife() != null)
-						zXUnit2.GetLife().Life = 0;
+					if (building.GetLife() != null)
+						building.GetLife().Life = 0;
 				}
 
-				DXClip clip = zXUnit2.SceneObject.Animation.NewClip(false);
+				DXClip clip = building.SceneObject.Animation.NewClip(false);
 				DXTransition trans = clip.NewTransition(200, -1);
 				// The building drops one unit from above while fading in over 200, using its scene
 				// object's current opacity as the end value.
-				trans.RangeCenter = new DXRange<PointF?>(zXUnit2.SceneObject.Center.Add(0, -1), zXUnit2.SceneObject.Center);
-				trans.RangeOpacity = new DXRange<float?>(0, zXUnit2.SceneObject.Opacity);
+				trans.RangeCenter = new DXRange<PointF?>(building.SceneObject.Center.Add(0, -1), building.SceneObject.Center);
+				trans.RangeOpacity = new DXRange<float?>(0, building.SceneObject.Opacity);
 				// Shadows and extra parts follow every animation step so they stay aligned while
 				// the building moves.
 				clip.OnAdvance += (x, y, z) =>
 				{
 					DXGame.Current.InvokeOnStartFrame(() =>
 					{
-						zXUnit2.GetComponent<CShadow>()?.UpdateShadow();
-						zXUnit2.GetComponent<CShadowOnClip>()?.UpdateShadowTransforms();
+						building.GetComponent<CShadow>()?.UpdateShadow();
+						building.GetComponent<CShadowOnClip>()?.UpdateShadowTransforms();
 
-						(zXUnit2 as Entities.Tower)?.UpdateSlotObjectArea();
-						(zXUnit2 as Entities.Gate)?.RefreshStatus();
+						(building as Entities.Tower)?.UpdateSlotObjectArea();
+						(building as Entities.Gate)?.RefreshStatus();
 					});
 				};
 				clip.OnFinished += (x) =>
 				{
 					DXGame.Current.InvokeOnStartFrame(() =>
 					{
-						zXUnit2.GetComponent<CShadow>()?.UpdateShadow();
-						zXUnit2.GetComponent<CShadowOnClip>()?.UpdateShadowTransforms();
+						building.GetComponent<CShadow>()?.UpdateShadow();
+						building.GetComponent<CShadowOnClip>()?.UpdateShadowTransforms();
 
-						zXUnit2.GetComponent<CWall>()?.RefreshPieces();
+						building.GetComponent<CWall>()?.RefreshPieces();
 
-						(zXUnit2 as Entities.Tower)?.UpdateSlotObjectArea();
-						(zXUnit2 as Entities.Gate)?.RefreshStatus();
+						(building as Entities.Tower)?.UpdateSlotObjectArea();
+						(building as Entities.Gate)?.RefreshStatus();
 
 						// The clip is cleared after the final refresh, once the walls have rebuilt
 						// their pieces.
@@ -229,7 +229,7 @@ namespace ZX.Commands
 				};
 			});
 
-			return zXUnit2;
+			return building;
 		}
 		protected override void OnExecute(ZXEntity e, ZXCommandTarget cmdTargetGiven)
 		{

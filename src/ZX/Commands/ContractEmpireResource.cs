@@ -217,9 +217,9 @@ namespace ZX.Commands
                     unit.CellX = unit.CellX;
                 // The spawn moves to the nearest free cell within 1000. If none is found, the unit
                 // keeps the clicked cell.
-                Point? nullable = DXWorldGrid.GetNearestAvailableCell(unit.Cell, true, 1000);
-                if (nullable.HasValue)
-                    unit.Cell = nullable.Value;
+                Point? freeCell = DXWorldGrid.GetNearestAvailableCell(unit.Cell, true, 1000);
+                if (freeCell.HasValue)
+                    unit.Cell = freeCell.Value;
                 SoundManager.Instance.PlayUniqueSoundFromList(ZXSoundCategory.UnitVoices, ZXUniqueSoundType.EntityVoice, unit.GetDefaultParams().SoundsOnCreation);
                 if (ZXLevelState.GetCurrent().AllUnitsVeteran)
                 {

@@ -171,11 +171,11 @@ namespace ZX.Commands
             // is found, the unit stays on the blocked cell.
             if(!DXWorldGrid.IsCellAvailable(unit.Cell))
             {
-                var nullable = DXWorldGrid.GetNearestAvailableCell(a.Cell, true, 1000);
-                if (!nullable.HasValue)
-                    nullable = a.Cell;
+                var freeCell = DXWorldGrid.GetNearestAvailableCell(a.Cell, true, 1000);
+                if (!freeCell.HasValue)
+                    freeCell = a.Cell;
                 else
-                    unit.Cell = nullable.Value;
+                    unit.Cell = freeCell.Value;
             }
             SoundManager.Instance.PlayUniqueSoundFromList(ZXSoundCategory.UnitVoices, ZXUniqueSoundType.EntityVoice, unit.GetDefaultParams().SoundsOnCreation);
             unit.InvokeAddToScene();

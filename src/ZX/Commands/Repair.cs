@@ -88,28 +88,28 @@ namespace ZX.Commands
         {
             base.OnExecute(entity, target);
                 
-            CBuilder mine = entity.AddComponent<CBuilder>();
+            CBuilder builder = entity.AddComponent<CBuilder>();
             CLife life = entity.GetComponent<CLife>();
 
             // Progress starts at the current life fraction, so the bar begins partly filled rather
             // than at zero.
-            mine.BuildingFactor = life.GetLifeFraction();
+            builder.BuildingFactor = life.GetLifeFraction();
 
             Building building = entity as Building;
 			// An infected building is allowed a full default life of healing; otherwise only the
 			// missing amount.
 			if (building != null && building.Infected)
             {
-                mine.MaxLifeToRepair = entity.GetDefaultParams().Life;
+                builder.MaxLifeToRepair = entity.GetDefaultParams().Life;
             }
             else
             {
-                mine.MaxLifeToRepair = entity.GetDefaultParams().Life - life.Life;
+                builder.MaxLifeToRepair = entity.GetDefaultParams().Life - life.Life;
             }
            
            
-            mine.LifeRepaired = 0;
-            mine.MeterStyle = UiResources.VioletMeterStyle;
+            builder.LifeRepaired = 0;
+            builder.MeterStyle = UiResources.VioletMeterStyle;
 
 			if(entity is Structure)
                 (entity as Structure).IsBeingRepaired = true;
@@ -122,8 +122,8 @@ namespace ZX.Commands
             CLife life = entity.GetComponent<CLife>();
             if (life == null)
                 return;
-            CBuilder mine = entity.GetComponent<CBuilder>();
-            if (mine == null)
+            CBuilder builder = entity.GetComponent<CBuilder>();
+            if (builder == null)
                 return;
 
             // Heals only once every 60 AI iterations, not every tick.
@@ -137,10 +137,10 @@ namespace ZX.Commands
                 // steps heals 10 each time.
                 int repairedLife = Math.Max(1,entity.GetDefaultParams().Life / entity.GetDefaultParams().BuildingTime);
                 life.AddHealing(repairedLife);
-                mine.LifeRepaired += repairedLife;
+                builder.LifeRepaired += repairedLife;
                 // Each step adds 1/BuildingTime, so the bar reaches 1 after BuildingTime steps
                 // from an empty start.
-                mine.BuildingFactor += 1f/entity.GetDefaultParams().BuildingTime;
+                builder.BuildingFactor += 1f/entity.GetDefaultParams().BuildingTime;
             }
         }
 

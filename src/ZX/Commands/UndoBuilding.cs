@@ -35,9 +35,9 @@ namespace ZX.Commands
             // removed.
             if (structure != null && structure.IsBeingBuilt)
             {
-                var ciBuilt = structure.GetComponent<CBuildable>();
-                if (ciBuilt != null)
-                    return ciBuilt.BuildingFactor == 0;
+                var buildable = structure.GetComponent<CBuildable>();
+                if (buildable != null)
+                    return buildable.BuildingFactor == 0;
             }
             return false;
         }

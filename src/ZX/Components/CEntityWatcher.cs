@@ -405,10 +405,10 @@ namespace ZX.Components
                     {
                         var moveComponent = (Entity as ZXEntity).GetMovable();
 
-                        var tragetPosition = moveComponent.TargetPosition;
-                        if (tragetPosition.HasValue)
+                        var targetPosition = moveComponent.TargetPosition;
+                        if (targetPosition.HasValue)
                         {
-                            var vec = tragetPosition.Value;
+                            var vec = targetPosition.Value;
                             var cell = moveComponent.GetFirstPathCell();
                             if (cell.HasValue)
                             {

@@ -210,10 +210,10 @@ namespace ZX.Components
             {
                 // This runs on every update while the flag is set. The spawn cooldown and the cap
                 // in CreateInfectedZombies are what limit its rate.
-                var zombiesAC = CreateInfectedZombies(0.8f);
-                if (zombiesAC.Count > 0)
+                var zombies = CreateInfectedZombies(0.8f);
+                if (zombies.Count > 0)
                 {
-                    ActivateZombies(zombiesAC, true, null);
+                    ActivateZombies(zombies, true, null);
                 }
             }
         }
@@ -245,8 +245,8 @@ namespace ZX.Components
                     {
                         if (addRange.IntersectsWith(nest.Entity.CellArea))
                         {
-                            var zn = nest.CreateInfectedZombies();
-                            nest.ActivateZombies(zn, false, nearestHumanCellPosition);
+                            var zombies = nest.CreateInfectedZombies();
+                            nest.ActivateZombies(zombies, false, nearestHumanCellPosition);
                         }
                     }
                 }
@@ -358,11 +358,11 @@ namespace ZX.Components
             base.OnSceneAdded();
             // The smoke is a separate pooled entity owned by this nest and freed in
             // OnSceneRemoved.
-            DXEntity es = DXEntityPool.New(TemplateCatalog.TemplateGroup06.GetTemplate06029());
-            es.Position = Entity.Position;
-            es.Size = Entity.Size;
-            es.AddToScene();
-            InfectionSmokeRef = es;
+            DXEntity infectionSmoke = DXEntityPool.New(TemplateCatalog.TemplateGroup06.GetTemplate06029());
+            infectionSmoke.Position = Entity.Position;
+            infectionSmoke.Size = Entity.Size;
+            infectionSmoke.AddToScene();
+            InfectionSmokeRef = infectionSmoke;
             // Darkens the nest slightly. It is not restored on removal, so it applies again on
             // each add.
             Entity.SceneObject.Brightness -= 0.1f;

@@ -106,11 +106,11 @@ namespace ZX.Components
 			
 			// The glow ramps from 1/period up to 1 across each cycle and then resets; squaring the
 			// value makes it brighten late.
-			var xx = (DXGame.Current.GameTime /1000f - offset + t.TimePeriod) % t.TimePeriod + 1;
-			xx = xx / t.TimePeriod;
-			xx = xx.Limit(0, 1);
+			var glow = (DXGame.Current.GameTime /1000f - offset + t.TimePeriod) % t.TimePeriod + 1;
+			glow = glow / t.TimePeriod;
+			glow = glow.Limit(0, 1);
 
-			this.foxSO.Opacity = xx * xx;
+			this.foxSO.Opacity = glow * glow;
 		}
 
 		public PointF RayPosition => DXWorldGrid.WorldPointFromScenePoint(DXScene.Current.RootObject.ObjectPointToObjectPoint(base.Entity.SceneObject, base.Entity.SceneObject["FOX"].Center).Add(0, this.GetPillarTemplate().H));
@@ -127,20 +127,20 @@ namespace ZX.Components
 			
 			// Every entity within 2.5 of the pillar takes 60 shock damage. Each one is cast to
 			// Unit, so a non-Unit entity in range makes the cast null and the call fails.
-			foreach(var item2 in DXWorldGrid.GetEntitiesInCircle(Entity.Position, 2.5f, 1024))
+			foreach(var entity in DXWorldGrid.GetEntitiesInCircle(Entity.Position, 2.5f, 1024))
 			{
-				var bPP = item2.Position;
+				var positionBeforeDamage = entity.Position;
 				foundTarget = true;
-				(item2 as Unit).GetLife().TryApplyDamage(60, true, ZXDamageType.Shock);
+				(entity as Unit).GetLife().TryApplyDamage(60, true, ZXDamageType.Shock);
 
 				// A beam is drawn only for a target still within 1.5 of its position after the
 				// damage and not within 0.3 of a target already hit, so targets that overlap share
 				// one beam.
-				if (item2.Position.InRange(bPP, 1.5f) && !were.Any(a => a.InRange(bPP, 0.3f)))
+				if (entity.Position.InRange(positionBeforeDamage, 1.5f) && !were.Any(a => a.InRange(positionBeforeDamage, 0.3f)))
 				{
-					var to = bPP.Add(h - 1, h - 1);
+					var to = positionBeforeDamage.Add(h - 1, h - 1);
 					EntityEffects.CreateBeam(TemplateCatalog.TemplateGroup06.GetTemplate06038(), this.RayPosition, to, h, 1f, 1.3f);
-					were.Add(item2.Position);
+					were.Add(entity.Position);
                 }
 			}
 
@@ -163,9 +163,9 @@ namespace ZX.Components
 				}
 				else
 				{
-					var asd = this.OtherList.RandomElement();
+					var otherPillar = this.OtherList.RandomElement();
 
-					EntityEffects.CreateBeam(TemplateCatalog.TemplateGroup06.GetTemplate06038(), this.RayPosition, asd.RayPosition, h, 1f, 1.3f);
+					EntityEffects.CreateBeam(TemplateCatalog.TemplateGroup06.GetTemplate06038(), this.RayPosition, otherPillar.RayPosition, h, 1f, 1.3f);
 				}
 			}
 

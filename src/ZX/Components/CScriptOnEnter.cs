@@ -81,11 +81,11 @@ namespace ZX.Components
 
             // Takes the first player-team unit standing in the entity's cell area. The cast gives
             // null for a non-Unit entity, so any entity on this layer is assumed to be a Unit.
-            var entityOnTileFurure = DXWorldGrid
+            var playerUnit = DXWorldGrid
                 .EntitiesAtCellArea(Entity.CellArea, (uint)ZXBodyMask.Unit)
                 .FirstOrDefault(entity => (entity as Unit).Team == ZXTeamType.Player);
 
-            if (entityOnTileFurure != null)
+            if (playerUnit != null)
             {
                 // The count is raised at once, before the deferred work runs, so a later check in
                 // the same frame cannot fire the trigger a second time.
@@ -97,7 +97,7 @@ namespace ZX.Components
                 {
                     if (Configuration.CenterCamera)
                     {
-                        SelectionController.GetInstance().CenterCameraOn(entityOnTileFurure.Cell, 20);
+                        SelectionController.GetInstance().CenterCameraOn(playerUnit.Cell, 20);
                     }
 
                     Configuration.Script.Execute(null);
@@ -106,7 +106,7 @@ namespace ZX.Components
                     // position, and only when the value is positive.
                     if (Configuration.ActivityNoyse > 0)
                     {
-                        ZXLevelState.GetCurrent().AddActivity(entityOnTileFurure.Cell, Configuration.ActivityNoyse);
+                        ZXLevelState.GetCurrent().AddActivity(playerUnit.Cell, Configuration.ActivityNoyse);
                     }
 
 

@@ -231,14 +231,14 @@ namespace ZX.Components
             // rather than jumping to it.
             if (this.m_iCurrentAngle == a_iDirection)
                 return;
-            var distans = DXHelper_Angle.Distance(this.m_iCurrentAngle, a_iDirection);
+            var distance = DXHelper_Angle.Distance(this.m_iCurrentAngle, a_iDirection);
             // Closeness is checked on the raw difference, so 355 to 5 does not snap and instead
             // steps by 12 using the signed distance.
             if (Math.Abs(a_iDirection - this.m_iCurrentAngle) <= 12)
                 this.m_iCurrentAngle = a_iDirection;
             else
             {
-                if (distans > 0)
+                if (distance > 0)
                     this.m_iCurrentAngle += 12;
                 else
                     this.m_iCurrentAngle -= 12;

@@ -33,15 +33,15 @@ namespace ZX.Components
 
         private DXTextObject delCreateTextObject()
         {
-            DXTextObject iTO = new DXTextObject();
-            iTO.TextRenderer = GameProjects.TextRenderers.GetTextRenderer33();
-            iTO.ColorHue = Color.LightGreen;
-            iTO.Size = new SizeF(DXScene.ScreenVirtualUnit * 100, DXScene.ScreenVirtualUnit * 100);
-            iTO.AdjustMode = DXTextAdjustMode.AsNeeded;
-            iTO.State.AreaStyle = DXObjectState.TAreaStyle.NoFill | DXObjectState.TAreaStyle.BorderS;
+            DXTextObject textObject = new DXTextObject();
+            textObject.TextRenderer = GameProjects.TextRenderers.GetTextRenderer33();
+            textObject.ColorHue = Color.LightGreen;
+            textObject.Size = new SizeF(DXScene.ScreenVirtualUnit * 100, DXScene.ScreenVirtualUnit * 100);
+            textObject.AdjustMode = DXTextAdjustMode.AsNeeded;
+            textObject.State.AreaStyle = DXObjectState.TAreaStyle.NoFill | DXObjectState.TAreaStyle.BorderS;
             // Created objects are kept for reuse by ShowMultilineMessage, one per line index.
-            mtextObjects.AddIfNotPresent(iTO);
-            return iTO;
+            mtextObjects.AddIfNotPresent(textObject);
+            return textObject;
         }
 
         protected override void OnCreateSceneObject(DXObjectState pObject)

@@ -15,41 +15,41 @@ namespace ZX.Entities
 				DXComponentClip vCompClip = GetComponent<DXComponentClip>();
 				if (vCompClip != null)
 				{
-					var zP = TerrainResourceMap.GetCurrent();
+					var terrainResources = TerrainResourceMap.GetCurrent();
 					
-					bool one = zP[CellX, CellY - 1] == ZXTerrainResourceType.Sea;
-					bool two = zP[CellX + 1, CellY - 1] == ZXTerrainResourceType.Sea;
-					bool three = zP[CellX - 1, CellY - 1] == ZXTerrainResourceType.Sea;
+					bool top = terrainResources[CellX, CellY - 1] == ZXTerrainResourceType.Sea;
+					bool topLeft = terrainResources[CellX + 1, CellY - 1] == ZXTerrainResourceType.Sea;
+					bool topRight = terrainResources[CellX - 1, CellY - 1] == ZXTerrainResourceType.Sea;
 
-					bool for1 = zP[CellX, CellY + 1] == ZXTerrainResourceType.Sea;
-					bool for2 = zP[CellX + 1, CellY + 1] == ZXTerrainResourceType.Sea;
-					bool for3 = zP[CellX - 1, CellY + 1] == ZXTerrainResourceType.Sea;
+					bool bottom = terrainResources[CellX, CellY + 1] == ZXTerrainResourceType.Sea;
+					bool bottomLeft = terrainResources[CellX + 1, CellY + 1] == ZXTerrainResourceType.Sea;
+					bool bottomRight = terrainResources[CellX - 1, CellY + 1] == ZXTerrainResourceType.Sea;
 
-					bool left = zP[CellX + 1, CellY] == ZXTerrainResourceType.Sea;
-					bool right = zP[CellX - 1, CellY] == ZXTerrainResourceType.Sea;
+					bool left = terrainResources[CellX + 1, CellY] == ZXTerrainResourceType.Sea;
+					bool right = terrainResources[CellX - 1, CellY] == ZXTerrainResourceType.Sea;
 
-					if (one && two && three)
+					if (top && topLeft && topRight)
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip21().ID;
-					else if (right && for3 && three)
+					else if (right && bottomRight && topRight)
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip22().ID;
-					else if (for1 && for2 && for3)
+					else if (bottom && bottomLeft && bottomRight)
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip23().ID;
-					else if (left && for2 && two)
+					else if (left && bottomLeft && topLeft)
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip24().ID;
-					else if (one && (two || three))
+					else if (top && (topLeft || topRight))
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip21().ID;
-					else if (right && (for3 || three))
+					else if (right && (bottomRight || topRight))
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip22().ID;
-					else if (for1 && (for2 || for3))
+					else if (bottom && (bottomLeft || bottomRight))
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip23().ID;
-					else if (left && (for2 || two))
+					else if (left && (bottomLeft || topLeft))
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip24().ID;
 					
-					else if (one)
+					else if (top)
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip21().ID;
 					else if (right)
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip22().ID;
-					else if (for1)
+					else if (bottom)
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip23().ID;
 					else if (left)
 						vCompClip.IDSpecificClip = ClipCatalog.Buildings.GetClip24().ID;

@@ -187,55 +187,55 @@ namespace ZX.Entities
                 // Quantity 5, an item having both WoodGen and StoneGen grants 5 wood and 5 stone.
                 if (GetDefaultParams().WoodGen > 0)
                 {
-                    int gross = Quantity.HasValue ? Quantity.Value : GetDefaultParams().WoodGen;
-                    ZXLevelState.GetCurrent().AddWood(gross);
-                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387207)) + StringTable.Lookup(-474373430) + gross.ToString();
+                    int amount = Quantity.HasValue ? Quantity.Value : GetDefaultParams().WoodGen;
+                    ZXLevelState.GetCurrent().AddWood(amount);
+                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387207)) + StringTable.Lookup(-474373430) + amount.ToString();
                 }
                 if (GetDefaultParams().StoneGen > 0)
                 {
-                    int gross = Quantity.HasValue ? Quantity.Value : GetDefaultParams().StoneGen;
-                    ZXLevelState.GetCurrent().AddStone(gross);
-                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387220)) + StringTable.Lookup(-474373430) + gross.ToString();
+                    int amount = Quantity.HasValue ? Quantity.Value : GetDefaultParams().StoneGen;
+                    ZXLevelState.GetCurrent().AddStone(amount);
+                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387220)) + StringTable.Lookup(-474373430) + amount.ToString();
                 }
                 if (GetDefaultParams().IronGen > 0)
                 {
-                    int gross = Quantity.HasValue ? Quantity.Value : GetDefaultParams().IronGen;
-                    ZXLevelState.GetCurrent().AddIron(gross);
-                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387304)) + StringTable.Lookup(-474373430) + gross.ToString();
+                    int amount = Quantity.HasValue ? Quantity.Value : GetDefaultParams().IronGen;
+                    ZXLevelState.GetCurrent().AddIron(amount);
+                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387304)) + StringTable.Lookup(-474373430) + amount.ToString();
                 }
                 if (GetDefaultParams().OilGen > 0)
                 {
-                    int gross = Quantity.HasValue ? Quantity.Value : GetDefaultParams().OilGen;
-                    ZXLevelState.GetCurrent().AddOil(gross);
-                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387321)) + StringTable.Lookup(-474373430) + gross.ToString();
+                    int amount = Quantity.HasValue ? Quantity.Value : GetDefaultParams().OilGen;
+                    ZXLevelState.GetCurrent().AddOil(amount);
+                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387321)) + StringTable.Lookup(-474373430) + amount.ToString();
                 }
                 if (GetDefaultParams().GoldGen > 0)
                 {
-                    int gross = Quantity.HasValue ? Quantity.Value : GetDefaultParams().GoldGen;
-                    ZXLevelState.GetCurrent().AddGold(gross);
-                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387315)) + StringTable.Lookup(-474373430) + gross.ToString();
+                    int amount = Quantity.HasValue ? Quantity.Value : GetDefaultParams().GoldGen;
+                    ZXLevelState.GetCurrent().AddGold(amount);
+                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474387315)) + StringTable.Lookup(-474373430) + amount.ToString();
                 }
                 if (GetDefaultParams().EnergySupply > 0)
                 {
-                    int gross = Quantity.HasValue ? Quantity.Value : GetDefaultParams().EnergySupply;
+                    int amount = Quantity.HasValue ? Quantity.Value : GetDefaultParams().EnergySupply;
                     // Supply bonuses raise the command center extras and then refresh its
                     // resources, if there is a current command center.
-                    ZXLevelState.GetCurrent().CommandCenterExtraEnergy += gross;
-                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474389935)) + StringTable.Lookup(-474373430) + gross.ToString();
+                    ZXLevelState.GetCurrent().CommandCenterExtraEnergy += amount;
+                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474389935)) + StringTable.Lookup(-474373430) + amount.ToString();
                     ZXLevelState.GetCurrent().CurrentCommandCenter?.RefreshResources();
                 }
                 if (GetDefaultParams().FoodSupply > 0)
                 {
-                    int gross = Quantity.HasValue ? Quantity.Value : GetDefaultParams().FoodSupply;
-                    ZXLevelState.GetCurrent().CommandCenterExtraFood += gross;
-                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474389846)) + StringTable.Lookup(-474373430) + gross.ToString();
+                    int amount = Quantity.HasValue ? Quantity.Value : GetDefaultParams().FoodSupply;
+                    ZXLevelState.GetCurrent().CommandCenterExtraFood += amount;
+                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474389846)) + StringTable.Lookup(-474373430) + amount.ToString();
                     ZXLevelState.GetCurrent().CurrentCommandCenter?.RefreshResources();
                 }
                 if (GetDefaultParams().WorkersSupply > 0)
                 {
-                    int gross = Quantity.HasValue ? Quantity.Value : GetDefaultParams().WorkersSupply;
-                    ZXLevelState.GetCurrent().CommandCenterExtraWorkers += gross;
-                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474371749)) + StringTable.Lookup(-474373430) + gross.ToString();
+                    int amount = Quantity.HasValue ? Quantity.Value : GetDefaultParams().WorkersSupply;
+                    ZXLevelState.GetCurrent().CommandCenterExtraWorkers += amount;
+                    message += StringTable.Lookup(-474387215) + Translate(StringTable.Lookup(-474371749)) + StringTable.Lookup(-474373430) + amount.ToString();
                     ZXLevelState.GetCurrent().CurrentCommandCenter?.RefreshResources();
                 }
                 // No message is shown when nothing was granted.
