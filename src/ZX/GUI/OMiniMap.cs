@@ -30,8 +30,8 @@ namespace ZX.GUI
 					var location = PixelPointToObjectPoint(DXMouseState.Current.WindowPosition, false); //location relative to the mini map
 					location = DXHelper_Point.ChangeCoordinates(location, InnerArea, LevelArea);
 					location = DXWorldGrid.WorldPointFromScenePoint(location);
-					var currentPlayerState = SelectionController.GetInstance();
-					currentPlayerState.IssueCommandToSelected(ZXCommand.FindFirstCommand<Travel>(), location);
+					var controller = SelectionController.GetInstance();
+					controller.IssueCommandToSelected(ZXCommand.FindFirstCommand<Travel>(), location);
 					var travelProxy = ZXCommand.FindFirstCommand<Travel>();
 					// ToList copies the selection first, so executing Travel cannot change the
 					// collection being walked.
@@ -53,9 +53,9 @@ namespace ZX.GUI
 
         public DXImage ImageLayerEnergy => imagelayer_Energy;
 
-        public DXImage ImageLayerShadow => radarFow;
+        public DXImage ImageLayerShadow => shadowImage;
 
-        public DXImage ImageLayerFog => radarBack;
+        public DXImage ImageLayerFog => fogImage;
         static int miniMapIndicatorFadingOutTime = 400;
         /// <summary>
         /// Causes the minimap beacon to blink. The delay means how much time to wait between two blinks.
@@ -101,50 +101,50 @@ namespace ZX.GUI
 
         #region Creation and Destruction
 
-        DXImage radarBack, radarFore, radarFow, radarLimit, imagelayer_Energy;
+        DXImage fogImage, entitiesImage, shadowImage, radarLimit, imagelayer_Energy;
         Rectangle LevelArea;
-        DXObject mmap_back, mcelln, mmap_shadow, objShaderVis, shader_fow, radarRectangle;
-        FogOfWarSystem ZXMapSystem;
-        SelectionController cordex;
+        DXObject shadowLayer, entitiesLayer, mapLayers, cameraFrame, fogLayer, radarRectangle;
+        FogOfWarSystem fogOfWarSystem;
+        SelectionController selectionController;
         bool Capture;
-        List<DXObject> glist = new List<DXObject>();
+        List<DXObject> indicatorObjects = new List<DXObject>();
         #endregion
 
         public OMiniMap()
         {
             PixelAligned = true;
-            mmap_shadow = new DXObject(StringTable.Lookup(-474366869));
+            mapLayers = new DXObject(StringTable.Lookup(-474366869));
             // Y is divided by sqrt 2 and X multiplied by 1.4142135623731 / sqrt 2, which is about
             // 1; both are then scaled by 1.71.
-            mmap_shadow.ScalingY = mmap_shadow.ScalingY / (float)Math.Sqrt(2);
-            mmap_shadow.ScalingX = mmap_shadow.ScalingX * (1.4142135623731f/ (float)Math.Sqrt(2)) ;
-            mmap_shadow.ScalingX *= 1.71f;
-            mmap_shadow.ScalingY *= 1.71f;
-            mmap_shadow.PixelAligned = true;
+            mapLayers.ScalingY = mapLayers.ScalingY / (float)Math.Sqrt(2);
+            mapLayers.ScalingX = mapLayers.ScalingX * (1.4142135623731f/ (float)Math.Sqrt(2)) ;
+            mapLayers.ScalingX *= 1.71f;
+            mapLayers.ScalingY *= 1.71f;
+            mapLayers.PixelAligned = true;
 
-            AddObject(mmap_shadow);
-            mmap_back = new DXObject();
+            AddObject(mapLayers);
+            shadowLayer = new DXObject();
 
-            mmap_shadow.AddObject(mmap_back);
-            mmap_back.Z = 5;
-            mmap_back.PixelAligned = true;
+            mapLayers.AddObject(shadowLayer);
+            shadowLayer.Z = 5;
+            shadowLayer.PixelAligned = true;
 
-            shader_fow = new DXObject(StringTable.Lookup(-474366947));
-            mmap_shadow.AddObject(shader_fow);
-            shader_fow.Z = 6;
-            shader_fow.PixelAligned = true;
+            fogLayer = new DXObject(StringTable.Lookup(-474366947));
+            mapLayers.AddObject(fogLayer);
+            fogLayer.Z = 6;
+            fogLayer.PixelAligned = true;
 
-            mcelln = new DXObject();
-            mmap_shadow.AddObject(mcelln);
-            mcelln.Z = 10;
-            mcelln.PixelAligned = true;
+            entitiesLayer = new DXObject();
+            mapLayers.AddObject(entitiesLayer);
+            entitiesLayer.Z = 10;
+            entitiesLayer.PixelAligned = true;
 
-            objShaderVis = new DXObject(StringTable.Lookup(-474366926));
-            objShaderVis.Z = 20;
-            objShaderVis.ImageFilter = DXObject.TImageFilter.None;
-            objShaderVis.PixelAligned = true;
+            cameraFrame = new DXObject(StringTable.Lookup(-474366926));
+            cameraFrame.Z = 20;
+            cameraFrame.ImageFilter = DXObject.TImageFilter.None;
+            cameraFrame.PixelAligned = true;
 
-            AddObject(objShaderVis);
+            AddObject(cameraFrame);
 
             MouseClickInteractionEnabled = true;
 
@@ -168,7 +168,7 @@ namespace ZX.GUI
 		{
             radarLimit = mapForeLimit;
             Image = radarLimit;
-            ZXMapSystem = DXGame.Current.GetSystem<FogOfWarSystem>();
+            fogOfWarSystem = DXGame.Current.GetSystem<FogOfWarSystem>();
             Level = level;
             // Minimap size equals the truncated playable area, so map and level points convert
             // with the same rectangles.
@@ -178,40 +178,40 @@ namespace ZX.GUI
 
             // A previous level's bitmap is disposed before replacement; SetLevel can run more than
             // once.
-            if (radarFore != null)
+            if (entitiesImage != null)
             {
-                radarFore.Dispose();
+                entitiesImage.Dispose();
             }
-            radarFore = (DXImage)new Bitmap(DXWorldGrid.NCells, DXWorldGrid.NCells);
-            mcelln.ImageFilter = DXObject.TImageFilter.Bilinear;
-            mcelln.Border = new DXShaderEffect_Border(Color.Black, 1, DXShaderEffect_Border.TBorderUnit.Pixels, DXShaderEffect_Border.TBorderType.Outside);
-            mcelln.Area = base.InnerArea;
-            mcelln.Image = radarFore;
-            // All layer images share this scale, so a change here must be copied to mmap_back and
-            // shader_fow.
-            mcelln.ScalingXY = 1f / Level.FactorPlayableArea;
-            mcelln.InheritImageAttributes = false;
+            entitiesImage = (DXImage)new Bitmap(DXWorldGrid.NCells, DXWorldGrid.NCells);
+            entitiesLayer.ImageFilter = DXObject.TImageFilter.Bilinear;
+            entitiesLayer.Border = new DXShaderEffect_Border(Color.Black, 1, DXShaderEffect_Border.TBorderUnit.Pixels, DXShaderEffect_Border.TBorderType.Outside);
+            entitiesLayer.Area = base.InnerArea;
+            entitiesLayer.Image = entitiesImage;
+            // All layer images share this scale, so a change here must be copied to shadowLayer and
+            // fogLayer.
+            entitiesLayer.ScalingXY = 1f / Level.FactorPlayableArea;
+            entitiesLayer.InheritImageAttributes = false;
             ReCreateMinimapLayerEntities();
 
-            if (radarFow != null)
+            if (shadowImage != null)
             {
-                radarFow.Dispose();
+                shadowImage.Dispose();
             }
-            radarFow = (DXImage)new Bitmap(DXWorldGrid.NCells, DXWorldGrid.NCells);
-            mmap_back.ImageFilter = DXObject.TImageFilter.Bilinear;
-            mmap_back.Area = base.InnerArea;
-            mmap_back.Image = radarFow;
-            mmap_back.ScalingXY = mcelln.ScalingXY;
-            mmap_back.InheritImageAttributes = false;
+            shadowImage = (DXImage)new Bitmap(DXWorldGrid.NCells, DXWorldGrid.NCells);
+            shadowLayer.ImageFilter = DXObject.TImageFilter.Bilinear;
+            shadowLayer.Area = base.InnerArea;
+            shadowLayer.Image = shadowImage;
+            shadowLayer.ScalingXY = entitiesLayer.ScalingXY;
+            shadowLayer.InheritImageAttributes = false;
             ReCreateShadowLayer();
 
             imagelayer_Energy = (DXImage)new Bitmap(DXIsometricGridObject.Current.NCells, DXIsometricGridObject.Current.NCells);
-            radarBack = (DXImage)new Bitmap(DXWorldGrid.NCells, DXWorldGrid.NCells);
-            shader_fow.ImageFilter = DXObject.TImageFilter.Bilinear;
-            shader_fow.Area = base.InnerArea;
-            shader_fow.Image = radarBack;
-            shader_fow.ScalingXY = mcelln.ScalingXY;
-            shader_fow.InheritImageAttributes = false;
+            fogImage = (DXImage)new Bitmap(DXWorldGrid.NCells, DXWorldGrid.NCells);
+            fogLayer.ImageFilter = DXObject.TImageFilter.Bilinear;
+            fogLayer.Area = base.InnerArea;
+            fogLayer.Image = fogImage;
+            fogLayer.ScalingXY = entitiesLayer.ScalingXY;
+            fogLayer.InheritImageAttributes = false;
             ReCreateFogLayer();
 
             radarRectangle = new DXObject(StringTable.Lookup(-474366943), DXImage.FromColor(Color.Transparent));
@@ -221,48 +221,48 @@ namespace ZX.GUI
 			radarRectangle.PixelAligned = true;
             radarRectangle.InheritImageAttributes = false;
 
-            objShaderVis.Image = DXImage.FromColor(Color.Transparent);
-            objShaderVis.Border = new DXShaderEffect_Border(Color.White, 1, DXShaderEffect_Border.TBorderUnit.Pixels, DXShaderEffect_Border.TBorderType.Inside);
-            objShaderVis.InheritImageAttributes = false;
+            cameraFrame.Image = DXImage.FromColor(Color.Transparent);
+            cameraFrame.Border = new DXShaderEffect_Border(Color.White, 1, DXShaderEffect_Border.TBorderUnit.Pixels, DXShaderEffect_Border.TBorderType.Inside);
+            cameraFrame.InheritImageAttributes = false;
 
             AddObject(radarRectangle);
 
-			cordex = GameMain.GetInstance().CurrentGameSystem as SelectionController;
+			selectionController = GameMain.GetInstance().CurrentGameSystem as SelectionController;
 
             {
-                objShaderVis.PixelAligned = true;
-                mmap_shadow.PixelAligned = true;
-                mcelln.PixelAligned = true;
-                mmap_back.PixelAligned = true;
-                shader_fow.PixelAligned = true;
+                cameraFrame.PixelAligned = true;
+                mapLayers.PixelAligned = true;
+                entitiesLayer.PixelAligned = true;
+                shadowLayer.PixelAligned = true;
+                fogLayer.PixelAligned = true;
                 radarRectangle.PixelAligned = true;
             }
 
             //creates shadow and foreground images (drawn from the fog system's maps at the first render)
-            ZXMapSystem.LayerEntitiesUpdated = ZXMapSystem.LayerShadowUpdated = true;
+            fogOfWarSystem.LayerEntitiesUpdated = fogOfWarSystem.LayerShadowUpdated = true;
            
         }
         private void ReCreateMinimapLayerEntities()
         {
 
-            lock (radarFore)
+            lock (entitiesImage)
             {
                 // Without entity colors the layer stays blank until LayerEntitiesUpdated triggers
                 // a redraw.
-                if (ZXMapSystem.EntityColors == null) return;
-                var bitmap = radarFore.GetBitmap();
+                if (fogOfWarSystem.EntityColors == null) return;
+                var bitmap = entitiesImage.GetBitmap();
                 try
                 {
                     bitmap_data = bitmap.LockBits(new Rectangle(0, 0, DXWorldGrid.NCells, DXWorldGrid.NCells), System.Drawing.Imaging.ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
                 }
                 catch { return; }
-                int[] ImageData = ZXMapSystem.EntityColors;
+                int[] ImageData = fogOfWarSystem.EntityColors;
                 // The source array must hold at least NCells * NCells ints, one ARGB value per
                 // cell, or Marshal.Copy throws.
                 int ImageLength = DXWorldGrid.NCells * DXWorldGrid.NCells;
                 System.Runtime.InteropServices.Marshal.Copy(ImageData, 0, bitmap_data.Scan0, ImageLength);
                 bitmap.UnlockBits(bitmap_data);
-                radarFore.ReLoadInGPU();
+                entitiesImage.ReLoadInGPU();
             }
 
         }
@@ -270,21 +270,21 @@ namespace ZX.GUI
         private void ReCreateShadowLayer()
         {
             if (!FogOfWarSystem.Current.ShadowEnabled) return;
-            if (ZXMapSystem.shadowMap == null) return;
-            var bitmap = radarFow.GetBitmap();
+            if (fogOfWarSystem.shadowMap == null) return;
+            var bitmap = shadowImage.GetBitmap();
             bitmap_data = bitmap.LockBits(new Rectangle(0, 0, DXWorldGrid.NCells, DXWorldGrid.NCells), System.Drawing.Imaging.ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-            int[] ImageData = ZXMapSystem.shadowMap;
+            int[] ImageData = fogOfWarSystem.shadowMap;
             int ImageLength = DXWorldGrid.NCells * DXWorldGrid.NCells;
             System.Runtime.InteropServices.Marshal.Copy(ImageData, 0, bitmap_data.Scan0, ImageLength);
             bitmap.UnlockBits(bitmap_data);
-            radarFow.ReLoadInGPU();
+            shadowImage.ReLoadInGPU();
         }
 
         private unsafe void ReCreateEnergyLayer()
         {
             var bitmap = imagelayer_Energy.GetBitmap();
             bitmap_data = bitmap.LockBits(new Rectangle(0, 0, DXIsometricGridObject.Current.NCells, DXIsometricGridObject.Current.NCells), System.Drawing.Imaging.ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-            uint[,] imageData = ZXMapSystem.energyMap;
+            uint[,] imageData = fogOfWarSystem.energyMap;
             int length = DXIsometricGridObject.Current.NCells * DXIsometricGridObject.Current.NCells;
             int whiteColor = Color.White.ToArgb();
             int blackColor = Color.Black.ToArgb();
@@ -310,14 +310,14 @@ namespace ZX.GUI
 
         private void ReCreateFogLayer()
         {
-            if (ZXMapSystem.fogMap == null) return;
-            var bitmap = radarBack.GetBitmap();
+            if (fogOfWarSystem.fogMap == null) return;
+            var bitmap = fogImage.GetBitmap();
             bitmap_data = bitmap.LockBits(new Rectangle(0, 0, DXIsometricGridObject.Current.NCells, DXIsometricGridObject.Current.NCells), System.Drawing.Imaging.ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-            int[] ImageData = ZXMapSystem.fogMap;
+            int[] ImageData = fogOfWarSystem.fogMap;
             int ImageLength = DXIsometricGridObject.Current.NCells * DXIsometricGridObject.Current.NCells;
             System.Runtime.InteropServices.Marshal.Copy(ImageData, 0, bitmap_data.Scan0, ImageLength);
             bitmap.UnlockBits(bitmap_data);
-            radarBack.ReLoadInGPU();
+            fogImage.ReLoadInGPU();
         }
         protected override void OnSceneAdded()
         {
@@ -331,9 +331,9 @@ namespace ZX.GUI
         }
         private void UpdateMiniMapIndicators()
         {
-            var indices = ZXLevelState.GetCurrent().MiniMapIndicators;
+            var indicators = ZXLevelState.GetCurrent().MiniMapIndicators;
             #region exists
-            foreach (var indicator in indices)
+            foreach (var indicator in indicators)
             {
 
                 var sceneObj = this.objectOfIndicatorFor(indicator);
@@ -341,7 +341,7 @@ namespace ZX.GUI
                 {
                     sceneObj = DXPool.New<DXObject>();
                     sceneObj.InheritImageAttributes = false;
-                    glist.Add(sceneObj);
+                    indicatorObjects.Add(sceneObj);
                     sceneObj.Tag = indicator;
                     indicator.ProjectImage.SetImageFor(sceneObj);
                     AddObject(sceneObj);
@@ -391,14 +391,14 @@ namespace ZX.GUI
                 }
             }
             // The reverse walk lets RemoveAt drop freed indicators without skipping entries.
-            for (var i = glist.Count - 1; i >= 0; i--)
+            for (var i = indicatorObjects.Count - 1; i >= 0; i--)
             {
-                var go = glist[i];
+                var go = indicatorObjects[i];
                 if (!ZXLevelState.GetCurrent().MiniMapIndicators.Contains(go.Tag as ZXMiniMapIndicator))
                 {
                     go.RemoveFromScene();
 					DXPool.Free(go);
-					glist.RemoveAt(i);
+					indicatorObjects.RemoveAt(i);
                 }
                 // This also touches objects already freed to the pool in this iteration.
                 go.Visible = true;
@@ -408,7 +408,7 @@ namespace ZX.GUI
 
         private DXObject objectOfIndicatorFor(ZXMiniMapIndicator indicator)
         {
-            return glist.FirstOrDefault(x => x.Tag == indicator);
+            return indicatorObjects.FirstOrDefault(x => x.Tag == indicator);
         }
 
         protected override void OnRender()
@@ -421,50 +421,50 @@ namespace ZX.GUI
 
         private void UpdateMiniMap()
         {
-            shader_fow.Visible = FogOfWarSystem.Current.FogEnabled;
-            mmap_back.Visible = FogOfWarSystem.Current.ShadowEnabled;
-            mmap_shadow.Area = base.InnerArea;
+            fogLayer.Visible = FogOfWarSystem.Current.FogEnabled;
+            shadowLayer.Visible = FogOfWarSystem.Current.ShadowEnabled;
+            mapLayers.Area = base.InnerArea;
             base.Clip = true;
 
             // Each Updated flag is cleared when its layer is rebuilt, so a layer is redrawn only
             // after the fog system sets the flag again.
-            if (ZXMapSystem.LayerEntitiesUpdated)
+            if (fogOfWarSystem.LayerEntitiesUpdated)
             {
                 ReCreateMinimapLayerEntities();
-                ZXMapSystem.LayerEntitiesUpdated = false;
-                mcelln.Opacity = 1;
-                mcelln.ImageFilter = DXObject.TImageFilter.Bilinear;
-                mcelln.Angle = 45;
-                mcelln.Area = mcelln.Parent.InnerArea;
+                fogOfWarSystem.LayerEntitiesUpdated = false;
+                entitiesLayer.Opacity = 1;
+                entitiesLayer.ImageFilter = DXObject.TImageFilter.Bilinear;
+                entitiesLayer.Angle = 45;
+                entitiesLayer.Area = entitiesLayer.Parent.InnerArea;
             }
-            if (ZXMapSystem.LayerFogUpdated)
+            if (fogOfWarSystem.LayerFogUpdated)
             {
-                ZXMapSystem.LayerFogUpdated = false;
+                fogOfWarSystem.LayerFogUpdated = false;
                 ReCreateFogLayer();
-                shader_fow.Angle = 45;
-                shader_fow.Blur = 0.002f;
-                shader_fow.Blur = 0f;
-                shader_fow.ImageFilter = DXObject.TImageFilter.None;
+                fogLayer.Angle = 45;
+                fogLayer.Blur = 0.002f;
+                fogLayer.Blur = 0f;
+                fogLayer.ImageFilter = DXObject.TImageFilter.None;
             }
-            if (ZXMapSystem.LayerShadowUpdated)
+            if (fogOfWarSystem.LayerShadowUpdated)
             {
-                ZXMapSystem.LayerShadowUpdated = false;
+                fogOfWarSystem.LayerShadowUpdated = false;
                 ReCreateShadowLayer();
-                mmap_back.Angle = 45;
-                mmap_back.Blur = 0.002f;
+                shadowLayer.Angle = 45;
+                shadowLayer.Blur = 0.002f;
             }
-            if (ZXMapSystem.LayerEnergyUpdated)
+            if (fogOfWarSystem.LayerEnergyUpdated)
             {
-                ZXMapSystem.LayerEnergyUpdated = false;
+                fogOfWarSystem.LayerEnergyUpdated = false;
                 ReCreateEnergyLayer();
             }
             radarRectangle.Area = base.InnerArea;
-            mcelln.Area = base.InnerArea;
-            mmap_back.Area = base.InnerArea;
-            shader_fow.Area = base.InnerArea;
+            entitiesLayer.Area = base.InnerArea;
+            shadowLayer.Area = base.InnerArea;
+            fogLayer.Area = base.InnerArea;
             // The camera frame is the scene camera area mapped from the playable area into minimap
             // space.
-            objShaderVis.Area = Rectangle.Truncate(DXHelper_Rectangle.ChangeCoordinates(DXScene.Current.CameraArea, Level.PlayableArea, base.InnerArea));
+            cameraFrame.Area = Rectangle.Truncate(DXHelper_Rectangle.ChangeCoordinates(DXScene.Current.CameraArea, Level.PlayableArea, base.InnerArea));
             // While the GUI is hidden, capture and drag state are reset so no click leaks through.
             if (!SelectionController.GetInstance().ISGUIVisible)
             {
@@ -490,7 +490,7 @@ namespace ZX.GUI
 					// Down keeps a drag going even after the cursor leaves the minimap.
 					if (Down || PixelArea.Contains(DXMouseState.Current.WindowPosition))
 					{
-						if (cordex.SelectingTargetForCommand)
+						if (selectionController.SelectingTargetForCommand)
 						{
 							// A target click is consumed once; clearing both flags stops repeat
 							// execution while the button stays held.
@@ -498,37 +498,37 @@ namespace ZX.GUI
 							Capture = false;
 
                             //targeting during command prepare
-                            if (cordex.activeCommand.CanTargetOnMiniMap)
+                            if (selectionController.activeCommand.CanTargetOnMiniMap)
                             {
                                 var scenePoint = PixelPointToObjectPoint(DXMouseState.Current.WindowPosition, false); //location relative to the mini map
                                 scenePoint = DXHelper_Point.ChangeCoordinates(scenePoint, InnerArea, LevelArea);
                                 scenePoint = DXWorldGrid.WorldPointFromScenePoint(scenePoint);
 
-                                cordex.commandTarget.Reset();
-                                cordex.commandTarget.TargetPosition = scenePoint;
+                                selectionController.commandTarget.Reset();
+                                selectionController.commandTarget.TargetPosition = scenePoint;
 
                                 // The command runs at the next frame start, not inside rendering.
                                 DXGame.Current.InvokeOnStartFrame(() =>
                                 {
-									cordex.ExecuteSelectedCommand(true);
+									selectionController.ExecuteSelectedCommand(true);
                                 });
                             }
                             else
                             {
-                                cordex.ShowMessage(StringTable.Lookup(-474366510), Color.Red, 2000);
+                                selectionController.ShowMessage(StringTable.Lookup(-474366510), Color.Red, 2000);
                             }
                             return;
 						}
 						else
 						{
 							Down = true;
-							objShaderVis.Center = PixelPointToObjectPoint(DXMouseState.Current.WindowPosition, false);
+							cameraFrame.Center = PixelPointToObjectPoint(DXMouseState.Current.WindowPosition, false);
 							// The frame is centred on the cursor, clamped inside the map, and its
 							// centre becomes the new camera centre.
-							objShaderVis.Area = DXHelper_Rectangle.RectConstrainedTo(objShaderVis.Area, base.InnerArea);
-							cordex.NewCameraCenter = LevelPointFromMapPoint(objShaderVis.Center);
+							cameraFrame.Area = DXHelper_Rectangle.RectConstrainedTo(cameraFrame.Area, base.InnerArea);
+							selectionController.NewCameraCenter = LevelPointFromMapPoint(cameraFrame.Center);
 							// The frame is then redrawn from the actual camera area.
-							objShaderVis.Area = Rectangle.Truncate(DXHelper_Rectangle.ChangeCoordinates(DXScene.Current.CameraArea, Level.PlayableArea, base.InnerArea));
+							cameraFrame.Area = Rectangle.Truncate(DXHelper_Rectangle.ChangeCoordinates(DXScene.Current.CameraArea, Level.PlayableArea, base.InnerArea));
 							return;
 						}
 					}
