@@ -31,13 +31,13 @@ namespace ZX.GUI
 
 			// Labels are reused; all are hidden first so rows from a longer earlier text do not
 			// stay visible.
-			foreach (var label1 in textsLabels)
+			foreach (var label in textsLabels)
 			{
-				label1.Visible = false;
+				label.Visible = false;
 			}
 
 			var height = DXScene.Unit * 24;
-			foreach (var moo in text.Split(true, '\n'))
+			foreach (var line in text.Split(true, '\n'))
 			{
 				DXTextObject label = null;
 				if (n + 1 > textsLabels.Count)
@@ -52,16 +52,16 @@ namespace ZX.GUI
 
 				DXProjectImage imgLook = null;
 				// When a line contains more than one name, the last matching check sets the icon.
-				if (moo.Contains(GameMain.Localize(StringTable.Lookup(-474389846)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage6168374861891654690();
-				if (moo.Contains(GameMain.Localize(StringTable.Lookup(-474389935)))) imgLook = ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage35();
-				if (moo.Contains(GameMain.Localize(StringTable.Lookup(-474387315)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage9186897308380152537();
-				if (moo.Contains(GameMain.Localize(StringTable.Lookup(-474387207)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage2610047494485088934();
-				if (moo.Contains(GameMain.Localize(StringTable.Lookup(-474387220)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage2605110460013755061();
-				if (moo.Contains(GameMain.Localize(StringTable.Lookup(-474387304)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage1601083956943152388();
-				if (moo.Contains(GameMain.Localize(StringTable.Lookup(-474387321)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage1219200380291644176();
+				if (line.Contains(GameMain.Localize(StringTable.Lookup(-474389846)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage6168374861891654690();
+				if (line.Contains(GameMain.Localize(StringTable.Lookup(-474389935)))) imgLook = ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage35();
+				if (line.Contains(GameMain.Localize(StringTable.Lookup(-474387315)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage9186897308380152537();
+				if (line.Contains(GameMain.Localize(StringTable.Lookup(-474387207)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage2610047494485088934();
+				if (line.Contains(GameMain.Localize(StringTable.Lookup(-474387220)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage2605110460013755061();
+				if (line.Contains(GameMain.Localize(StringTable.Lookup(-474387304)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage1601083956943152388();
+				if (line.Contains(GameMain.Localize(StringTable.Lookup(-474387321)))) imgLook = ImageCatalog.ImageCatalogPartA.GetGalleryImage1219200380291644176();
 
 				label.Text = 
-				moo.Replace(GameMain.Localize(StringTable.Lookup(-474389846)), string.Empty)
+				line.Replace(GameMain.Localize(StringTable.Lookup(-474389846)), string.Empty)
 					.Replace(GameMain.Localize(StringTable.Lookup(-474389935)), string.Empty)
 					.Replace(GameMain.Localize(StringTable.Lookup(-474387321)), string.Empty)
 					.Replace(GameMain.Localize(StringTable.Lookup(-474387315)), string.Empty)
@@ -69,10 +69,10 @@ namespace ZX.GUI
 					.Replace(GameMain.Localize(StringTable.Lookup(-474387220)), string.Empty)
 					.Replace(GameMain.Localize(StringTable.Lookup(-474387304)), string.Empty)
 					.RemoveCharacters(':', ' ');
-				var income = new Size(80, 28).Scale(DXScene.Unit);
-				label.Size = income;
+				var labelSize = new Size(80, 28).Scale(DXScene.Unit);
+				label.Size = labelSize;
 				label.MaxDimension = 2;
-				label.Create(income);
+				label.Create(labelSize);
 				label.MiddleRight = this.InnerCenter;
 				label.State.AreaStyle = DXObjectState.TAreaStyle.SizeIndependent;
 
@@ -95,7 +95,7 @@ namespace ZX.GUI
 
 				// A minus sign anywhere in the line, or ForceRed, renders the row in red with a
 				// tomato-tinted icon.
-				if (moo.Contains('-') || ForceRed)
+				if (line.Contains('-') || ForceRed)
 				{
 					label.TextRenderer = GameProjects.TextRenderers.GetTextRenderer35();
 					ico.ColorHue = Color.Tomato;

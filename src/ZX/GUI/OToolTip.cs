@@ -93,7 +93,7 @@ namespace ZX.GUI
         /// ExtraWidth is always added on top. For example, at ratio 1.5 with an ExtraWidth of 20
         /// the width is 320.
         /// </summary>
-        private static void ShowToolTip(ZXHelp pp, float width)
+        private static void ShowToolTip(ZXHelp help, float width)
         {
             // Locks on the type because Instance is static and shared by every caller.
             lock(typeof(OToolTip))
@@ -102,12 +102,12 @@ namespace ZX.GUI
                     Instance = new OToolTip();
                 if (width == 0)
                     width = 200 * DXScene.ScreenVirtualRatio;
-                width += pp.ExtraWidth;
+                width += help.ExtraWidth;
 
                 Instance.Width = width;
 
                 // Layout depends on Width, so the width must be set before this call.
-                Instance.SetMetrics(pp);
+                Instance.SetMetrics(help);
                 // Detaching first keeps the instance from being parented twice when it is re-added
                 // to the current scene.
                 if(Instance.Parent != null)
@@ -133,14 +133,14 @@ namespace ZX.GUI
         /// sits above it. A fixed Place on the help takes precedence and is handled by the point
         /// overload.
         /// </summary>
-        public static void Show(ZXHelp pp, DXObject FromObject, ZXAlignment where, float width)
+        public static void Show(ZXHelp help, DXObject FromObject, ZXAlignment where, float width)
         {
             // Nothing is shown in demo mode or while input is disabled.
             if (GameMain.isDemoOverride || !DXGame.Current.InputEnabled)
                 return;
-            if (pp.Place!=null)
+            if (help.Place!=null)
             {
-                Show(pp, pp.Place.Position, pp.Place.Alignment, pp.Place.Width);
+                Show(help, help.Place.Position, help.Place.Alignment, help.Place.Width);
                 return;
             }
 
@@ -149,18 +149,18 @@ namespace ZX.GUI
             // When the same help is already loaded, layout is skipped and the instance is only
             // re-attached to the current scene. This reads ptp_ToolTip, which is set only by
             // SetMetrics.
-            if (Instance != null && Instance.ptp_ToolTip.IsSameAs(pp))
+            if (Instance != null && Instance.ptp_ToolTip.IsSameAs(help))
             {
                 // Revier a Scene Courante
                 if (Instance.Scene != DXScene.Current)
                     DXScene.Current.AddObject(Instance);
             }
             else
-                ShowToolTip(pp, width);
+                ShowToolTip(help, width);
 
             // An alignment set on the help overrides the caller's choice.
-            if (pp.Alignment.HasValue)
-                where = pp.Alignment.Value;
+            if (help.Alignment.HasValue)
+                where = help.Alignment.Value;
 
             switch (where)
             {
@@ -204,13 +204,13 @@ namespace ZX.GUI
         /// Anchors the tooltip's own corner or edge at a screen point. Unlike the other overload,
         /// it always re-runs the layout and does not clamp to the render area.
         /// </summary>
-        public static void Show(ZXHelp pp, PointF where, ZXAlignment ali, float width)
+        public static void Show(ZXHelp help, PointF where, ZXAlignment alignment, float width)
         {
             if (GameMain.isDemoOverride || !DXGame.Current.InputEnabled)
                 return;
-            ShowToolTip(pp, width);
+            ShowToolTip(help, width);
 
-            switch (ali)
+            switch (alignment)
             {
                 case ZXAlignment.TopLeft:
                     Instance.TopLeft = where;
@@ -252,9 +252,9 @@ namespace ZX.GUI
         /// to the final cursor plus Spacing. Margin and Spacing are static, so recomputing them
         /// here changes them for every user of the class.
         /// </summary>
-        private void SetMetrics(ZXHelp pp)
+        private void SetMetrics(ZXHelp help)
         {
-            ptp_ToolTip = pp;
+            ptp_ToolTip = help;
             Margin = 5 * DXScene.ScreenVirtualRatio;
             Spacing = 5 * DXScene.ScreenVirtualRatio;
 
@@ -291,31 +291,31 @@ namespace ZX.GUI
 
             // Detaches every cached cost line, so lines for zero or absent resources stay hidden.
             // Lines that are used get re-added below.
-            foreach(DXTextObject sdt in Dxt_RessourceCostTexts)
+            foreach(DXTextObject costText in Dxt_RessourceCostTexts)
             {
-                sdt.RemoveFromParent();
+                costText.RemoveFromParent();
             }
 
             Dxt_ResourcesCosts.Width = Width - (2 * Margin);
             Dxt_ResourcesCosts.Visible = false;
             if (ptp_ToolTip.ResourcesCost.HasValue) // Objet avec ressources
             {
-                // curv is the resource index and advances even for skipped zero costs, so both the
-                // cache slot and the xlg lookup stay indexed by resource rather than by visible
+                // resourceIndex is the resource index and advances even for skipped zero costs, so both the
+                // cache slot and the GetAvailableByIndex lookup stay indexed by resource rather than by visible
                 // line.
-                int curv = -1;
+                int resourceIndex = -1;
                 foreach (StringValueInt sv in ptp_ToolTip.ResourcesCost.Value.AllResources)
                 {
-                    curv++;
+                    resourceIndex++;
                     if (sv.Value==0)
                         continue;
                     string TxtToAdd = null;
                     DXTextObject Dt = null;
                     // A cached line is reused for this resource slot. Otherwise the template is
                     // cloned once and kept for later calls.
-                    if(Dxt_RessourceCostTexts.Count>curv)
+                    if(Dxt_RessourceCostTexts.Count>resourceIndex)
                     {
-                        Dt = Dxt_RessourceCostTexts[curv];
+                        Dt = Dxt_RessourceCostTexts[resourceIndex];
                         Dt.RemoveFromParent();
                         AddObject(Dt);
                     }
@@ -329,9 +329,9 @@ namespace ZX.GUI
                     }
                     Dt.Y = curY;
                     Dt.Visible = true;
-                    // A cost greater than what xlg returns for this resource is shown in red, and
+                    // A cost greater than what GetAvailableByIndex returns for this resource is shown in red, and
                     // one less than or equal to it in green.
-                    if (sv.Value > ZXLevelState.GetCurrent().GetAvailableByIndex(curv))
+                    if (sv.Value > ZXLevelState.GetCurrent().GetAvailableByIndex(resourceIndex))
                     {
                         TxtToAdd = string.Format(zcDynamicTranslationLoDTOOLTIP.zcDynamicTranslationLoDTOOLTIP_JustNeededRessourceWithoutEnoughAvailable, sv.Text, sv.Value);
                         Dt.ColorHue = Color.Salmon; // Manquant
