@@ -28,10 +28,10 @@ namespace ZX.GUI
 
         public DXObject CreateItemObject(TreeItem item)
         {
-            var scn = GameProjects.TextRenderers.GetTextRenderer02().CreateObject(item.ID, null, null);
-            scn.TextRenderer.ColorBackground = Color.DarkGreen;
-            scn.Size = Tree.NodeSize;
-            return scn;
+            var itemObject = GameProjects.TextRenderers.GetTextRenderer02().CreateObject(item.ID, null, null);
+            itemObject.TextRenderer.ColorBackground = Color.DarkGreen;
+            itemObject.Size = Tree.NodeSize;
+            return itemObject;
         }
 
         public void ResetLayout()
@@ -58,10 +58,10 @@ namespace ZX.GUI
             // Links are drawn only after all items are placed, because each curve reads both
             // endpoints' positions.
             foreach (var item in Tree.Items)
-                foreach (var youritem in Tree.GetChildren(item))
+                foreach (var child in Tree.GetChildren(item))
                 {
                     var a = item.ScnObject.Center.Add((item.ScnObject.Width) * 0f, 0);
-                    var c = youritem.ScnObject.MiddleLeft.Add(-youritem.ScnObject.Width * 0.22f, 0);
+                    var c = child.ScnObject.MiddleLeft.Add(-child.ScnObject.Width * 0.22f, 0);
 
                     // Control points at 25%/10% and 75%/80% of the span make the curve leave flat
                     // and bend toward the child.
@@ -74,7 +74,7 @@ namespace ZX.GUI
                     this.AddObject(curve);
                     // Each child stores the curve to its parent; an item with several parents
                     // keeps only the last.
-                    youritem.LineObject = curve;
+                    child.LineObject = curve;
                 }
         }
 

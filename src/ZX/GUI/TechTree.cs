@@ -122,15 +122,15 @@ namespace ZX.GUI
         /// </summary>
         public IEnumerable<TreeItem> GetAncestors(TreeItem item, bool includeMe)
         {
-            List<TreeItem> children = new List<TreeItem>(10);
+            List<TreeItem> ancestors = new List<TreeItem>(10);
             if(includeMe)
-                children.Add(item);
+                ancestors.Add(item);
             while(item.Parent!=null)
             {
-                children.Add(item.Parent);
+                ancestors.Add(item.Parent);
                 item = item.Parent;
             }
-            return children;
+            return ancestors;
         }
 
         /// <summary>
@@ -171,11 +171,11 @@ namespace ZX.GUI
 
         public TreeItem AddItem(string ID, TreeItem parent, int order)
         {
-            TreeItem ni = new TreeItem(ID);
-            ni.Parent = parent;
-            ni.Order = order;
-            Items.Add(ni);
-            return ni;
+            TreeItem newItem = new TreeItem(ID);
+            newItem.Parent = parent;
+            newItem.Order = order;
+            Items.Add(newItem);
+            return newItem;
         }
 
         /// <summary>
@@ -308,10 +308,10 @@ namespace ZX.GUI
         /// Returns the bounds of the grid cells used by the item and all its descendants. The width
         /// and height are increased by one so that each cell is counted inclusively.
         /// </summary>
-        public Rectangle GetSubtreeBounds(TreeItem pi)
+        public Rectangle GetSubtreeBounds(TreeItem item)
         {
-            TreeItem curti = pi;
-            var pts = Items.Where((a) => pi == a || GetAncestors(a, false).Contains(curti)).Select((disch)=>disch.Position).ToArray();
+            TreeItem curti = item;
+            var pts = Items.Where((a) => item == a || GetAncestors(a, false).Contains(curti)).Select((descendant)=>descendant.Position).ToArray();
             var res= DXHelper_Rectangle.RectContaining(pts);
             res.Width++;
             res.Height++;

@@ -37,31 +37,31 @@ namespace ZX.GUI
             m_ScnObject = ClipCatalog.ClipGroup10.GetClip22().GetDXObject(size, 0);
             m_ScnObject.Tag = this;
 
-            DXObject but_del = m_ScnObject[StringTable.Lookup(-474367386)];
-            but_del.MouseClickInteractionEnabled = true;
-            but_del.PixelVisibilityMode = DXObject.TPixelVisibilityMode.Touch;
-            but_del.MouseLeftDown += new Action<DXObject>(OnDeleteMouseDown);
-            but_del.MouseEnter += new Action<DXObject>(OnButtonMouseEnter);
-            but_del.MouseLeave += new Action<DXObject>(OnButtonMouseLeave);
+            DXObject deleteButton = m_ScnObject[StringTable.Lookup(-474367386)];
+            deleteButton.MouseClickInteractionEnabled = true;
+            deleteButton.PixelVisibilityMode = DXObject.TPixelVisibilityMode.Touch;
+            deleteButton.MouseLeftDown += new Action<DXObject>(OnDeleteMouseDown);
+            deleteButton.MouseEnter += new Action<DXObject>(OnButtonMouseEnter);
+            deleteButton.MouseLeave += new Action<DXObject>(OnButtonMouseLeave);
 
-            DXObject btn_min = m_ScnObject[StringTable.Lookup(-474367312)];
-            btn_min.MouseClickInteractionEnabled = true;
-            btn_min.PixelVisibilityMode = DXObject.TPixelVisibilityMode.Touch;
-            btn_min.MouseLeftDown += new Action<DXObject>(OnSoloMouseDown);
-            btn_min.MouseEnter += new Action<DXObject>(OnButtonMouseEnter);
-            btn_min.MouseLeave += new Action<DXObject>(OnButtonMouseLeave);
+            DXObject soloButton = m_ScnObject[StringTable.Lookup(-474367312)];
+            soloButton.MouseClickInteractionEnabled = true;
+            soloButton.PixelVisibilityMode = DXObject.TPixelVisibilityMode.Touch;
+            soloButton.MouseLeftDown += new Action<DXObject>(OnSoloMouseDown);
+            soloButton.MouseEnter += new Action<DXObject>(OnButtonMouseEnter);
+            soloButton.MouseLeave += new Action<DXObject>(OnButtonMouseLeave);
 
-            DXObject btn_corpoart = m_ScnObject[StringTable.Lookup(-474367462)];
-            btn_corpoart.MouseClickInteractionEnabled = true;
-            btn_corpoart.PixelVisibilityMode = DXObject.TPixelVisibilityMode.Touch;
-            btn_corpoart.MouseEnter += new Action<DXObject>(OnButtonMouseEnter);
-            btn_corpoart.MouseLeave += new Action<DXObject>(OnButtonMouseLeave);
+            DXObject removeOneButton = m_ScnObject[StringTable.Lookup(-474367462)];
+            removeOneButton.MouseClickInteractionEnabled = true;
+            removeOneButton.PixelVisibilityMode = DXObject.TPixelVisibilityMode.Touch;
+            removeOneButton.MouseEnter += new Action<DXObject>(OnButtonMouseEnter);
+            removeOneButton.MouseLeave += new Action<DXObject>(OnButtonMouseLeave);
 
             // Pressing moves the button down 2 virtual units as visual feedback, and the release
             // handler moves it back; a press without a matching release leaves it shifted.
-            btn_corpoart.MouseLeftDown += (a) =>
+            removeOneButton.MouseLeftDown += (a) =>
             {
-                btn_corpoart.Y += DXScene.ScreenVirtualUnit * 2f;
+                removeOneButton.Y += DXScene.ScreenVirtualUnit * 2f;
                 //start auto repeat
                 m_DelayModifier = 0;
                 // A non-zero press time turns auto repeat on, and release sets it back to 0.
@@ -71,14 +71,14 @@ namespace ZX.GUI
                     RemoveOneRequested.Invoke(this);
             };
 
-            btn_corpoart.MouseLeftUp += (a) =>
+            removeOneButton.MouseLeftUp += (a) =>
              {
                  m_CounterPressed = 0;//stop auto repeat
                  m_DelayModifier = 0;
-                 btn_corpoart.Y -= DXScene.ScreenVirtualUnit * 2f;
+                 removeOneButton.Y -= DXScene.ScreenVirtualUnit * 2f;
              };
             //while the button is held down keep removing units
-            btn_corpoart.Rendered += (a) =>
+            removeOneButton.Rendered += (a) =>
              {
                  // After 300 ms the first repeat fires, and each later one waits 100 ms more than
                  // the one before, so 300, 400, 500 ms and so on.
