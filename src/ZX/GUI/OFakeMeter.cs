@@ -11,13 +11,13 @@ namespace ZX.GUI
     public sealed class OFakeMeter : OMeter
     {
         private Action action;
-        private int lastTick;
+        private int startTick;
         private int atTick;
         private bool isAction;
         private float atValue;
 
         private int durationMs = 5000;
-        private int lastTick2;
+        private int lastRenderTick;
         private bool isEnd;
 
         public OFakeMeter(int durationSeconds, int cellOffsetY, Style style) : base(cellOffsetY, style)
@@ -38,12 +38,12 @@ namespace ZX.GUI
 
         public void Restart()
         {
-            this.lastTick = (int)DXHelper_Environment.Ticks;
+            this.startTick = (int)DXHelper_Environment.Ticks;
             this.atTick = 0;
             this.isAction = false;
             this.atValue = 0;
             this.FactorValue = 0;
-            this.lastTick2 = lastTick;
+            this.lastRenderTick = startTick;
             this.isEnd = false;
         }
 
@@ -81,12 +81,12 @@ namespace ZX.GUI
             {
                 const float secondPart = 0.5f;
 
-                // In spite of its name, this is 50% of the duration. Up to that point the value is
-                // linear, so it reaches 0.5.
-                var durationTenPercent = this.durationMs * secondPart;
-                if ((int)DXHelper_Environment.Ticks - this.lastTick <= durationTenPercent)
+                // This is 50% of the duration. Up to that point the value is linear, so it reaches
+                // 0.5.
+                var linearPartMs = this.durationMs * secondPart;
+                if ((int)DXHelper_Environment.Ticks - this.startTick <= linearPartMs)
                 {
-                    this.FactorValue = ((currentTicks - this.lastTick) / (float)this.durationMs);
+                    this.FactorValue = ((currentTicks - this.startTick) / (float)this.durationMs);
                 }
                 else
                 {
@@ -97,11 +97,11 @@ namespace ZX.GUI
                         float factor = 1f / (secondPart + this.FactorValue);
                         factor = factor * factor;
                         factor = factor * factor;
-                        this.FactorValue += factor * (currentTicks - this.lastTick2) / this.durationMs;
+                        this.FactorValue += factor * (currentTicks - this.lastRenderTick) / this.durationMs;
                     }
                 }
             }
-            this.lastTick2 = currentTicks;
+            this.lastRenderTick = currentTicks;
         }
     }
 }

@@ -66,54 +66,54 @@ namespace ZX.GUI
 			}
 			if (DXVision.DXGame.Current.GameTimeInt - this.lastMessageTime > 1000 && this.pendingMessages.Count > 0)
 			{
-				DXVision.DXObject dxtemp;
-				if (!this.pendingMessages.TryDequeue(out dxtemp))
+				DXVision.DXObject message;
+				if (!this.pendingMessages.TryDequeue(out message))
 				{
 					return;
 				}
-				if (dxtemp == null)
+				if (message == null)
 				{
 					return;
 				}
 				// The new notice starts one row above the top, at -(height + margin), and slides
 				// down into place.
-				this.messages.Insert(0, dxtemp);
-				dxtemp.Y = -(dxtemp.Height + this.MessageMargin);
+				this.messages.Insert(0, message);
+				message.Y = -(message.Height + this.MessageMargin);
 				// The sound and attaching to the scene are deferred to the start of the next
 				// frame, while the animation is set up now.
 				DXVision.DXGame.Current.InvokeOnStartFrame(delegate
 				{
 					SoundManager.Instance.PlaySoundFile(ZXSoundCategory.Interface, Strings2.LogMessages.MessageSound(), false);
-					this.AddObject(dxtemp);
+					this.AddObject(message);
 				});
-				dxtemp.Animation = new DXVision.DXAnimation();
-				dxtemp.Opacity = 0f;
-				DXVision.DXClip clip = dxtemp.Animation.NewClip(false, true);
+				message.Animation = new DXVision.DXAnimation();
+				message.Opacity = 0f;
+				DXVision.DXClip clip = message.Animation.NewClip(false, true);
 				
 				// 50 ms fade in, MessageDuration ms hold, then 200 ms fade out; when it finishes
 				// the notice is removed from messages.
 				clip.NewTransition(50).RangeOpacity = new DXVision.DXRange<float?> (0f, 1);
 				clip.NewTransition(this.MessageDuration);
 				clip.NewTransition(200).RangeOpacity = new DXVision.DXRange<float?>(1, 0f);
-				DXVision.DXAnimation animation = dxtemp.Animation;
+				DXVision.DXAnimation animation = message.Animation;
 				animation.OnFinished = (DXVision.DXAnimation.Delegate_OnAnimationFinished)Delegate.Combine(animation.OnFinished, new DXVision.DXAnimation.Delegate_OnAnimationFinished(delegate (DXVision.DXAnimation a)
 				{
-					this.messages.Remove(dxtemp);
+					this.messages.Remove(message);
 				}));
 				this.lastMessageTime = DXVision.DXGame.Current.GameTimeInt;
 			}
-			// num is the target y for each row: the total of the heights and margins above it. A
+			// targetY is the target y for each row: the total of the heights and margins above it. A
 			// row above its target moves down 2 units per 60 fps frame, scaled by the frame factor
 			// and ScreenVirtualUnit.
-			float num = 0f;
-			DXVision.DXObject text;
+			float targetY = 0f;
+			DXVision.DXObject row;
 			for (int i = 0; i < this.messages.Count; i = i + 1)
 			{
-				text = null;
+				row = null;
 				try
 				{
-					text = this.messages[i];
-					if (text == null)
+					row = this.messages[i];
+					if (row == null)
 					{
 						continue;
 					}
@@ -122,11 +122,11 @@ namespace ZX.GUI
 				{
 					continue;
 				}
-				if (text.Y < num)
+				if (row.Y < targetY)
 				{
-					text.Y += 2f * (float)(DXVision.DXScene.Current.Factor60FPS * DXVision.DXScene.ScreenVirtualUnit);
+					row.Y += 2f * (float)(DXVision.DXScene.Current.Factor60FPS * DXVision.DXScene.ScreenVirtualUnit);
 				}
-				num += text.Height + this.MessageMargin;
+				targetY += row.Height + this.MessageMargin;
 			}
 		}
 

@@ -7,7 +7,7 @@ namespace ZX.GUI {
     /// half-transparent copy of the image is drawn behind it as a drop shadow.
     /// </summary>
     internal sealed class ZXButtonImage : DXVision.GUI.DXButton {
-        private DXObject OButtonImage;
+        private DXObject OShadowImage;
         /// <summary>
         /// Records whether the one-unit press offset has been applied, so repeated style updates
         /// while held down do not keep moving the button.
@@ -76,20 +76,20 @@ namespace ZX.GUI {
 
             KeyboardInteractionEnabled = true;
 
-            OButtonImage = new DXObject();
-            OButtonImage.Image = Image;
-            OButtonImage.ImageArea = ImageArea;
-            OButtonImage.ImageAreaFactor = ImageAreaFactor;
+            OShadowImage = new DXObject();
+            OShadowImage.Image = Image;
+            OShadowImage.ImageArea = ImageArea;
+            OShadowImage.ImageAreaFactor = ImageAreaFactor;
             // The shadow keeps its own flat, dimmed look instead of following the button's hover
             // and disabled styling.
-            OButtonImage.InheritImageAttributes = false;
-            OButtonImage.Saturation = 0f;
-            OButtonImage.Brightness = 0f;
-            OButtonImage.Opacity = 0.5f;
-            OButtonImage.Contrast = 0f;
-            OButtonImage.DrawBeforeParent = true;
+            OShadowImage.InheritImageAttributes = false;
+            OShadowImage.Saturation = 0f;
+            OShadowImage.Brightness = 0f;
+            OShadowImage.Opacity = 0.5f;
+            OShadowImage.Contrast = 0f;
+            OShadowImage.DrawBeforeParent = true;
 
-            AddObject(OButtonImage);
+            AddObject(OShadowImage);
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace ZX.GUI {
         /// see it as idle.
         /// </summary>
         protected override void OnSetStyle() {
-            OButtonImage.Size = Size;
+            OShadowImage.Size = Size;
 
             if (Enabled) {
                 Saturation = 1f;
@@ -118,7 +118,7 @@ namespace ZX.GUI {
                     // When pressed, the button shifts by one unit and the shadow moves under it,
                     // so the button appears to sink onto its shadow.
                     this.Location = this.Location.Add(DXScene.Unit);
-                    OButtonImage.Location = new System.Drawing.PointF(0, 0);
+                    OShadowImage.Location = new System.Drawing.PointF(0, 0);
                     _WasPressed = true;
                 }
             } else {
@@ -129,7 +129,7 @@ namespace ZX.GUI {
                 }
                 // At rest, the shadow is offset one unit to the side the image faces. It goes to
                 // the negative side when the image is flipped on X.
-                OButtonImage.Location = new System.Drawing.PointF(0, 0).Add((FlipX ? -1f : 1f) * DXScene.Unit);
+                OShadowImage.Location = new System.Drawing.PointF(0, 0).Add((FlipX ? -1f : 1f) * DXScene.Unit);
             }
         }
 

@@ -30,14 +30,14 @@ namespace ZX.GUI
             SizeF cSize = new SizeF(commandsSize.Width, commandsSize.Height);
             // Six horizontal and four vertical gaps surround and separate the cells, e.g. width
             // 340 with margin 4 gives cells of (340 - 24) / 5 = 63.2.
-            float margin_ = DXScene.ScreenVirtualUnit * 4;
-            SizeF size = new SizeF((cSize.Width - margin_ * 6) / 5, (cSize.Height - margin_ * 4) / 3);
+            float margin = DXScene.ScreenVirtualUnit * 4;
+            SizeF size = new SizeF((cSize.Width - margin * 6) / 5, (cSize.Height - margin * 4) / 3);
             for (int i = 0; i < 5; i++)
                 for (int j = 0; j < 3; j++)
                 {
                     ZXControlCommand cmd = new ZXControlCommand(size);
-                    cmd.ScnObject.X = margin_ * (1 + i) + size.Width * i;
-                    cmd.ScnObject.Y = margin_ * (1 + j) + size.Height * j;
+                    cmd.ScnObject.X = margin * (1 + i) + size.Width * i;
+                    cmd.ScnObject.Y = margin * (1 + j) + size.Height * j;
                     cmd.ScnObject.ID = StringTable.Lookup(-474367412) + i + StringTable.Lookup(-474403722) + j;
 
                     m_Commands[i, j] = cmd;
@@ -59,14 +59,13 @@ namespace ZX.GUI
         }
 
         /// <summary>
-        /// The first index is the column (0 to 4) and the second the row (0 to 2), despite the
-        /// parameter names.
+        /// The first index is the column (0 to 4) and the second the row (0 to 2).
         /// </summary>
-        public ZXControlCommand this[int line, int col]
+        public ZXControlCommand this[int column, int row]
         {
             get
             {
-                return m_Commands[line, col];
+                return m_Commands[column, row];
             }
         }
 
