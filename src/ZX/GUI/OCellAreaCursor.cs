@@ -19,14 +19,14 @@ namespace ZX.GUI
         private ZXEntity entityForUpdate;
         private DXTextObject textObject;
         private DXObject resourceArea;
-        DXObject visionInCells = CVisualAttackRange.CreateAttackRangeObject();
-        DXObject visionBlackHole;
+        DXObject attackRange = CVisualAttackRange.CreateAttackRangeObject();
+        DXObject enhancerArea;
         #endregion
         #region Methods
         #region Constructors
         public OCellAreaCursor()
         {
-            this.visionBlackHole = Building.CreateEnhancerArea();
+            this.enhancerArea = Building.CreateEnhancerArea();
 
             this.Size = new Size(1, 1);
             this.visionCircle = null;
@@ -43,7 +43,7 @@ namespace ZX.GUI
                     cellObject.Size = new Size(1, 1);
                     cellObject.InheritImageAttributes = false;
                     cellObject.Opacity = 0.7f;
-                    this.field[xx, yy] = cellObject;
+                    this.tiles[xx, yy] = cellObject;
                     this.AddObject(cellObject);
                 }
             }
@@ -75,13 +75,13 @@ namespace ZX.GUI
             if (this.visionCircle != null)
                 DXIsometricGridObject.Current.AddObject(this.visionCircle);
 
-            DXIsometricGridObject.Current.IsometricMiddle.AddObject(this.visionBlackHole);
-            DXIsometricGridObject.Current.IsometricMiddle.AddObject(this.visionInCells);            
+            DXIsometricGridObject.Current.IsometricMiddle.AddObject(this.enhancerArea);
+            DXIsometricGridObject.Current.IsometricMiddle.AddObject(this.attackRange);            
         } protected override void OnSceneRemoved()
         {
             this.visionCircle?.RemoveFromScene();
-            this.visionBlackHole?.RemoveFromScene();
-            this.visionInCells?.RemoveFromScene();
+            this.enhancerArea?.RemoveFromScene();
+            this.attackRange?.RemoveFromScene();
         }
 
 
@@ -130,7 +130,7 @@ namespace ZX.GUI
         #endregion
         #region Private Methods
         OResourcesLabel label = new OResourcesLabel();
-        DXObject[,] field = new DXObject[10, 10];
+        DXObject[,] tiles = new DXObject[10, 10];
 
         /// <summary>
         /// Recomputes validity and every visual for the current cell. It does nothing while the
@@ -179,46 +179,46 @@ namespace ZX.GUI
                 {
                     for (int yy = 0; yy < 10; yy++)
                     {
-                        field[xx, yy].Visible = xx < this.Size.Width && yy < this.Size.Height;
-                        if (field[xx, yy].Visible)
+                        tiles[xx, yy].Visible = xx < this.Size.Width && yy < this.Size.Height;
+                        if (tiles[xx, yy].Visible)
                         {
-                            field[xx, yy].HueRotation = -80;
+                            tiles[xx, yy].HueRotation = -80;
                         }
                     }
                 }
             }
             else
             {
-                string text2 = null;
+                string placementError = null;
 
                 for (int xx = 0; xx < 10; xx++)
                 {
                     for (int yy = 0; yy < 10; yy++)
                     {
-                        field[xx, yy].Visible = xx < this.Size.Width && yy < this.Size.Height;
-                        if (field[xx, yy].Visible)
+                        tiles[xx, yy].Visible = xx < this.Size.Width && yy < this.Size.Height;
+                        if (tiles[xx, yy].Visible)
                         {
                             // Tiles are tested one cell at a time from the top-left cell of the
                             // cursor, so only the blocking cells turn red.
                             if (entityForUpdate.CanBePlacedAt((int)this.X + xx, (int)this.Y + yy))
                             {
-                                field[xx, yy].HueRotation = 0;
+                                tiles[xx, yy].HueRotation = 0;
                             }
                             else
                             {
-                                text2 = ZXEntity.PlacementError;
-                                field[xx, yy].HueRotation = -80;
+                                placementError = ZXEntity.PlacementError;
+                                tiles[xx, yy].HueRotation = -80;
                                 this.IsValid = false;
                             }
-                            field[xx, yy].BlendMode = DXObject.TBlendMode.Default;
-                            field[xx, yy].Saturation = 2.0f;
+                            tiles[xx, yy].BlendMode = DXObject.TBlendMode.Default;
+                            tiles[xx, yy].Saturation = 2.0f;
                         }
                     }
                 }
 
                 // The shared PlacementError is always overwritten: it becomes null when every cell
                 // fits.
-                ZXEntity.PlacementError = text2;
+                ZXEntity.PlacementError = placementError;
             }
 
             if (this.IsValid)
@@ -278,22 +278,22 @@ namespace ZX.GUI
             {
                 // This cast assumes that any entity with these parameters is a Building; anything
                 // else would give null here.
-                this.visionBlackHole.Area = (this.entityForUpdate as Building).EnhancerCellArea;
-                this.visionBlackHole.Visible = true;
+                this.enhancerArea.Area = (this.entityForUpdate as Building).EnhancerCellArea;
+                this.enhancerArea.Visible = true;
             }
             else
             {
-                this.visionBlackHole.Visible = false;
+                this.enhancerArea.Visible = false;
             }
 
             if (this.entityForUpdate.HasComponent<CVisualAttackRange>())
             {
-                CVisualAttackRange.PositionAttackRange(this.visionInCells, this.entityForUpdate);
-                this.visionInCells.Visible = true;
+                CVisualAttackRange.PositionAttackRange(this.attackRange, this.entityForUpdate);
+                this.attackRange.Visible = true;
             }
             else
             {
-                this.visionInCells.Visible = false;
+                this.attackRange.Visible = false;
             }
         }
 

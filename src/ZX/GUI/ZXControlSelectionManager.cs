@@ -29,26 +29,26 @@ namespace ZX.GUI
             m_Panel.Size = size;
             //update size
 
-            float margin = size.Height * 0.6f;
+            float cellHeight = size.Height * 0.6f;
             // Cells are 60 percent of the panel height tall and three quarters of that wide, e.g.
             // height 100 gives cells 45 wide and 60 tall.
-            float sizeC = margin * 3f / 4f;
-            float _tmp2_ = DXScene.ScreenVirtualUnit * 2;
+            float cellWidth = cellHeight * 3f / 4f;
+            float spacing = DXScene.ScreenVirtualUnit * 2;
 
-            m_Panel.GridMargin = new RectangleF(_tmp2_ * 2, _tmp2_ * 2, _tmp2_ * 2, _tmp2_ * 2);
-            m_Panel.DefaultCellSpacing = new SizeF(_tmp2_, _tmp2_);
+            m_Panel.GridMargin = new RectangleF(spacing * 2, spacing * 2, spacing * 2, spacing * 2);
+            m_Panel.DefaultCellSpacing = new SizeF(spacing, spacing);
 
             m_Panel.WidthAutoSize = DXGridLayout.TSize.Fill;
             m_Panel.HeightAutoSize = DXGridLayout.TSize.Fill;
 
-            m_CellSize = new SizeF(sizeC, margin);
-            m_Panel.GetRow(0).Height = margin;
+            m_CellSize = new SizeF(cellWidth, cellHeight);
+            m_Panel.GetRow(0).Height = cellHeight;
 
             m_Panel.DefaultAlign = DXGridLayout.TAlignment.HorizontalCenter | DXGridLayout.TAlignment.VerticalCenter;
 
 
             for (int i = 0; i < 8; i++)
-                m_Panel.GetCol(i).Width = sizeC;
+                m_Panel.GetCol(i).Width = cellWidth;
 
             for (int i = 0; i < 8; i++)
                 m_PortraitsUsedByTypeTmp[i] = new ZXControlPortrait(m_CellSize);
@@ -93,33 +93,33 @@ namespace ZX.GUI
                 Type t = (s.Entity as ZXEntity).GetType();
 
                 //get a portrait that has this type, othwerwise get one portraits no used yet.
-                ZXControlPortrait uc = m_PortraitsTmp.FirstOrDefault(a => a.EntityType == t);
-                if (uc == null)
+                ZXControlPortrait portrait = m_PortraitsTmp.FirstOrDefault(a => a.EntityType == t);
+                if (portrait == null)
                 {
                     // The next free pool entry is taken by position, so types fill the cells left
                     // to right in the order of the selection.
                     if (m_PortraitsTmp.Count >= m_PortraitsUsedByTypeTmp.Length)
                         continue;
-                    uc = m_PortraitsUsedByTypeTmp[m_PortraitsTmp.Count];
-                    uc.Count = 1;
-                    (s.Entity as ZXEntity).GetPortraitImage()?.SetImageFor(uc.ScnObject[StringTable.Lookup(-474367312)]);
-                    uc.EntityType = t;
+                    portrait = m_PortraitsUsedByTypeTmp[m_PortraitsTmp.Count];
+                    portrait.Count = 1;
+                    (s.Entity as ZXEntity).GetPortraitImage()?.SetImageFor(portrait.ScnObject[StringTable.Lookup(-474367312)]);
+                    portrait.EntityType = t;
 
                     //render UI
-                    m_Panel[m_PortraitsTmp.Count, 0].Object = uc.ScnObject;
-                    m_PortraitsTmp.Add(uc);
+                    m_Panel[m_PortraitsTmp.Count, 0].Object = portrait.ScnObject;
+                    m_PortraitsTmp.Add(portrait);
 
-                    uc.RemoveAllRequested = OnRemoveAll;//remove all of the portrait's units
-                    uc.SoloRequested = OnSolo;//keep only the units of this type
+                    portrait.RemoveAllRequested = OnRemoveAll;//remove all of the portrait's units
+                    portrait.SoloRequested = OnSolo;//keep only the units of this type
                     // The handler is reassigned each time a portrait is set up, so reusing a pool
                     // entry never stacks handlers.
-                    uc.RemoveOneRequested = (a) =>
+                    portrait.RemoveOneRequested = (a) =>
                     {
                         //firts find the first entities assigned to this control portrait
-                        CSelectable cs = CSelectable.SelectedObjects.ToList().Where(c => c.Entity.GetType() == a.EntityType).FirstOrDefault();
-                        if (cs == null)
+                        CSelectable selectable = CSelectable.SelectedObjects.ToList().Where(c => c.Entity.GetType() == a.EntityType).FirstOrDefault();
+                        if (selectable == null)
                             return;//this can happen because whatever a unit is killed meanwhile on this interface is opened
-                        cs.Selected = false;
+                        selectable.Selected = false;
 
                         a.Count--;
                         // When the last unit goes, the cell is emptied and the portraits to its
@@ -132,12 +132,12 @@ namespace ZX.GUI
                         else
                             a.Refresh();
                     };
-                    uc.ShowButtonDelete = true;
-                    uc.ShowButtonDown = true;
-                    uc.ShowCount = true;
+                    portrait.ShowButtonDelete = true;
+                    portrait.ShowButtonDown = true;
+                    portrait.ShowCount = true;
                 }
                 else
-                    uc.Count++;
+                    portrait.Count++;
             }
 
             // Pool entries not used this time are taken off the grid, so earlier types don't
@@ -180,17 +180,17 @@ namespace ZX.GUI
         private bool MoveNextPortraitTo(int col, int row)
         {
             // The search starts just right of the empty cell and wraps to column 0 on later rows.
-            int co_ = col + 1;
+            int firstColumn = col + 1;
             for (int ii = 0; ii < m_Panel.NRows; ii++)
             {
-                for (int jj = co_; jj < m_Panel.NCols; jj++)
+                for (int jj = firstColumn; jj < m_Panel.NCols; jj++)
                     if (m_Panel[jj, ii].Object != null)
                     {
                         m_Panel[col, row].Object = m_Panel[jj, ii].Object;
                         m_Panel[jj, ii].Object = null;
                         return true;
                     }
-                co_ = 0;
+                firstColumn = 0;
             }
 
             return false;
@@ -199,11 +199,11 @@ namespace ZX.GUI
         /// <summary>
         /// Find the grid cell which has this portrait. Returns null if none.
         /// </summary>
-        private DXGridLayout.Cell FindCell(ZXControlPortrait pB)
+        private DXGridLayout.Cell FindCell(ZXControlPortrait portrait)
         {
             for (int y = 0; y < m_Panel.NRows; y++)
                 for (int i = 0; i < m_Panel.NCols; i++)
-                    if (m_Panel[i, y].Object == pB.ScnObject)
+                    if (m_Panel[i, y].Object == portrait.ScnObject)
                         return m_Panel[i, y];
 
             return null;
