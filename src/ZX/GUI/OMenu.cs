@@ -19,7 +19,7 @@ namespace ZX.GUI
 			this.OTexts = new List<OHelpTextObject>();
 			base.PixelAligned = true;
 		}
-		public void AddSelectHandler(Action<OMenu.Option> a)
+		public void AddSelectHandler(Action<OMenu.Option> handler)
 		{
 			// Lock-free add: retry the compare-exchange until no other thread swapped the delegate
 			// between the read and the write, so no handler is lost.
@@ -28,7 +28,7 @@ namespace ZX.GUI
 			do
 			{
 				action2 = action;
-				Action<OMenu.Option> value = (Action<OMenu.Option>)Delegate.Combine(action2, a);
+				Action<OMenu.Option> value = (Action<OMenu.Option>)Delegate.Combine(action2, handler);
 				action = Interlocked.CompareExchange<Action<OMenu.Option>>(ref this.selectHandler, value, action2);
 			}
 			while (action != action2);
@@ -37,14 +37,14 @@ namespace ZX.GUI
 		/// <summary>
 		/// Same lock-free retry loop as AddSelectHandler, removing instead of combining.
 		/// </summary>
-		public void RemoveSelectHandler(Action<OMenu.Option> a)
+		public void RemoveSelectHandler(Action<OMenu.Option> handler)
 		{
 			Action<OMenu.Option> action = this.selectHandler;
 			Action<OMenu.Option> action2;
 			do
 			{
 				action2 = action;
-				Action<OMenu.Option> value = (Action<OMenu.Option>)Delegate.Remove(action2, a);
+				Action<OMenu.Option> value = (Action<OMenu.Option>)Delegate.Remove(action2, handler);
 				action = Interlocked.CompareExchange<Action<OMenu.Option>>(ref this.selectHandler, value, action2);
 			}
 			while (action != action2);
@@ -74,22 +74,22 @@ namespace ZX.GUI
 		}
 		
 		/// <summary>
-		/// Returns the first option whose Value equals the argument; a null argument matches only
-		/// an option with a null Value. Returns null when nothing matches.
+		/// Returns the first option whose Value equals the argument; value null argument matches only
+		/// an option with value null Value. Returns null when nothing matches.
 		/// </summary>
-		public OMenu.Option FindOptionByValue(object a)
+		public OMenu.Option FindOptionByValue(object value)
 		{
 			for (int i = 0; i < this.Options.Count; i++)
 			{
 				OMenu.Option option = this.Options[i];
 				if (option.Value == null)
 				{
-					if (a == null)
+					if (value == null)
 					{
 						return option;
 					}
 				}
-				else if (option.Value.Equals(a))
+				else if (option.Value.Equals(value))
 				{
 					return option;
 				}
@@ -113,64 +113,64 @@ namespace ZX.GUI
 		/// </summary>
 		private void UpdateOptionTexts()
 		{
-			float num = 0f;
+			float offset = 0f;
 			using (List<OMenu.Option>.Enumerator enumerator = this.Options.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					OMenu.Option oMenuOption = enumerator.Current;
+					OMenu.Option option = enumerator.Current;
 					// Texts are found by Tag, so an option that RebuildHelpTexts has not yet
 					// placed in a text is skipped.
-					DXVision.DXObject objTemp = base.Children.FirstOrDefault((DXVision.DXObject a) => a.Tag == oMenuOption);
-					if (objTemp != null)
+					DXVision.DXObject textObject = base.Children.FirstOrDefault((DXVision.DXObject a) => a.Tag == option);
+					if (textObject != null)
 					{
-						(objTemp as OHelpTextObject).Text = oMenuOption.Text;
+						(textObject as OHelpTextObject).Text = option.Text;
 						// Example: hiding a 30-high option sets the offset to -30, and each
 						// following visible text moves up by 30.
-						if (num != 0f)
+						if (offset != 0f)
 						{
-							objTemp.Y += num;
+							textObject.Y += offset;
 						}
-						if (!oMenuOption.Visible && objTemp.Visible == true)
+						if (!option.Visible && textObject.Visible == true)
 						{
-							objTemp.Visible = false;
-							num -= objTemp.Height;
+							textObject.Visible = false;
+							offset -= textObject.Height;
 						}
-						if (oMenuOption.Visible && objTemp.Visible == false)
+						if (option.Visible && textObject.Visible == false)
 						{
-							objTemp.Visible = true;
-							num += objTemp.Height;
+							textObject.Visible = true;
+							offset += textObject.Height;
 						}
 						// Hover gold or plain white is chosen first; a selected option then
 						// overrides it with lime, or dark green when disabled.
-						if (oMenuOption.Enabled)
+						if (option.Enabled)
 						{
 
-							if (objTemp.IsMouseOverOwnArea == true)
+							if (textObject.IsMouseOverOwnArea == true)
 							{
-								objTemp.ColorHue = Color.Gold;
+								textObject.ColorHue = Color.Gold;
 							}
 							else
 							{
-								objTemp.ColorHue = Color.White;
+								textObject.ColorHue = Color.White;
 							}
 							
-							objTemp.MouseClickInteractionEnabled = true;
+							textObject.MouseClickInteractionEnabled = true;
 						}
 						else
 						{
-							objTemp.ColorHue = Color.Gray;
-							objTemp.MouseClickInteractionEnabled = false;
+							textObject.ColorHue = Color.Gray;
+							textObject.MouseClickInteractionEnabled = false;
 						}
-						if (oMenuOption.Selected)
+						if (option.Selected)
 						{
-							if (oMenuOption.Enabled)
+							if (option.Enabled)
 							{
-								objTemp.ColorHue = Color.Lime;
+								textObject.ColorHue = Color.Lime;
 							}
 							else
 							{
-								objTemp.ColorHue = Color.DarkGreen;
+								textObject.ColorHue = Color.DarkGreen;
 							}
 						}
 					}
@@ -200,56 +200,56 @@ namespace ZX.GUI
 		/// </summary>
 		public void RebuildHelpTexts()
 		{
-			OHelpTextObject objTemp;
-			int num = -1;
+			OHelpTextObject textObject;
+			int index = -1;
 			float y = 10f;
 			DXVision.DXTextRenderer textRendererRef = GameProjects.TextRenderers.GetTextRenderer16();
 			using (List<OMenu.Option>.Enumerator enumerator = this.Options.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					OMenu.Option oMenuOption = enumerator.Current;
-					num++;
-					objTemp = null;
-					if (this.OTexts.Count <= num)
+					OMenu.Option option = enumerator.Current;
+					index++;
+					textObject = null;
+					if (this.OTexts.Count <= index)
 					{
-						objTemp = new OHelpTextObject();
-						objTemp.PixelVisibilityMode = DXVision.DXObject.TPixelVisibilityMode.PreferPixel;
-						objTemp.TextRenderer = textRendererRef.Clone() as DXVision.DXTextRenderer;
-						this.AddObject(objTemp);
-						objTemp.MouseClickInteractionEnabled = true;
-						objTemp.MouseLeftDown += new Action<DXVision.DXObject>(this.OnOptionMouseLeftDown);
-						objTemp.MouseEnter += new Action<DXVision.DXObject>(this.OnOptionMouseEnter);
-						objTemp.MouseLeave += new Action<DXVision.DXObject>(this.OnOptionMouseLeave);
-						objTemp.Width = base.Width;
+						textObject = new OHelpTextObject();
+						textObject.PixelVisibilityMode = DXVision.DXObject.TPixelVisibilityMode.PreferPixel;
+						textObject.TextRenderer = textRendererRef.Clone() as DXVision.DXTextRenderer;
+						this.AddObject(textObject);
+						textObject.MouseClickInteractionEnabled = true;
+						textObject.MouseLeftDown += new Action<DXVision.DXObject>(this.OnOptionMouseLeftDown);
+						textObject.MouseEnter += new Action<DXVision.DXObject>(this.OnOptionMouseEnter);
+						textObject.MouseLeave += new Action<DXVision.DXObject>(this.OnOptionMouseLeave);
+						textObject.Width = base.Width;
 						// Example: with a ScreenVirtualUnit of 2 each row is 60 high, so rows sit
 						// at y = 10, 70, 130.
-						objTemp.Height = DXVision.DXScene.ScreenVirtualUnit * 30f;
-						this.OTexts.Add(objTemp);
+						textObject.Height = DXVision.DXScene.ScreenVirtualUnit * 30f;
+						this.OTexts.Add(textObject);
 					}
 					else
 					{
-						objTemp = this.OTexts[num];
+						textObject = this.OTexts[index];
 					}
-					objTemp.Visible = true;
-					if (oMenuOption.DynamicHelp != null)
+					textObject.Visible = true;
+					if (option.DynamicHelp != null)
 					{
-						objTemp.DynamicHelp = oMenuOption.DynamicHelp;
+						textObject.DynamicHelp = option.DynamicHelp;
 					}
 					else
 					{
-						objTemp.DynamicHelp = null;
+						textObject.DynamicHelp = null;
 					}
-					objTemp.Tag = oMenuOption;
+					textObject.Tag = option;
 					// Throws if an option's Text is null.
-					objTemp.Text = oMenuOption.Text.ToString();
-					objTemp.Y = y;
-					y += objTemp.Height;
+					textObject.Text = option.Text.ToString();
+					textObject.Y = y;
+					y += textObject.Height;
 				}
 			}
-			for (int i = num + 1; i < this.OTexts.Count; i++)
+			for (int i = index + 1; i < this.OTexts.Count; i++)
 			{
-				// With no options num stays -1, so every text is hidden.
+				// With no options index stays -1, so every text is hidden.
 				this.OTexts[i].Visible = false;
 			}
 		}
@@ -288,14 +288,14 @@ namespace ZX.GUI
 
 		public sealed class Option
 		{
-			public Option(object a, string b, ZXDynamicHelp c = null)
+			public Option(object value, string text, ZXDynamicHelp dynamicHelp = null)
 			{
-				this.Value = a;
-				this.Text = b;
+				this.Value = value;
+				this.Text = text;
 				this.Selected = false;
 				this.Enabled = true;
 				this.Visible = true;
-				this.DynamicHelp = c;
+				this.DynamicHelp = dynamicHelp;
 			}
 			public object Value
 			{
