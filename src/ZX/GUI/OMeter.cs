@@ -317,8 +317,8 @@ namespace ZX.GUI
 				FactorValue = DXVision.DXMath.Limit(0f, FactorValue, 1f);
 				if (this.WidthTile > 0)
 				{
-					int num = (int)Math.Round((double)(((float)(Width - (float)(2 * this.Margin)) / (float)this.WidthTile) * FactorValue));
-					return new Rectangle(Margin, Margin, num * this.WidthTile, Height - 2 * Margin);
+					int tileCount = (int)Math.Round((double)(((float)(Width - (float)(2 * this.Margin)) / (float)this.WidthTile) * FactorValue));
+					return new Rectangle(Margin, Margin, tileCount * this.WidthTile, Height - 2 * Margin);
 				}
 				return new Rectangle(Margin, Margin, (int)Math.Round((double)((Width - 2 * Margin) * FactorValue)), Height - 2 * Margin);
 			}
@@ -330,14 +330,14 @@ namespace ZX.GUI
 			public Rectangle GetEndRectangle(float Width, float FactorValue, float FactorEndColor)
 			{
 				FactorValue = DXVision.DXMath.Limit(0f, FactorValue, 1f);
-				float w = FactorValue - (1f - FactorEndColor);
-				if (w < 0)
+				float endWidthFactor = FactorValue - (1f - FactorEndColor);
+				if (endWidthFactor < 0)
 				{
 					return new Rectangle();
 				}
-				float num = (float)(Width - 2 * Margin);
-				float num2 = (1f - FactorEndColor) * num;
-				return new Rectangle((int)Math.Round((double)(Margin + num2)), Margin, (int)Math.Round((double)(num * w)), Height - 2 * Margin);
+				float innerWidth = (float)(Width - 2 * Margin);
+				float endStart = (1f - FactorEndColor) * innerWidth;
+				return new Rectangle((int)Math.Round((double)(Margin + endStart)), Margin, (int)Math.Round((double)(innerWidth * endWidthFactor)), Height - 2 * Margin);
 			}
 
 			/// <summary>
@@ -352,10 +352,10 @@ namespace ZX.GUI
 				}
 				if (this.FrontImage == null)
 				{
-					var imageEn = new Size(this.WidthTile, this.Height - 2 * this.Margin);
+					var tileSize = new Size(this.WidthTile, this.Height - 2 * this.Margin);
 					if (this.WidthTile > 0)
 					{
-						var imageBmp = DXVision.DXHelper_Image.RectBitmap(imageEn, DXVision.DXHelper_Image.TypeOfFill.Horizontal, this.FrontColor1, this.FrontColor2, DXVision.DXHelper_Image.TypeOfBorder.None, Color.Transparent, Color.Transparent, 0);
+						var imageBmp = DXVision.DXHelper_Image.RectBitmap(tileSize, DXVision.DXHelper_Image.TypeOfFill.Horizontal, this.FrontColor1, this.FrontColor2, DXVision.DXHelper_Image.TypeOfBorder.None, Color.Transparent, Color.Transparent, 0);
 						if (widthTileSeparation > 0)
 						{
 							var gfx = Graphics.FromImage(imageBmp);
@@ -364,7 +364,7 @@ namespace ZX.GUI
 							// SourceCopy writes real transparency over the last pixels of each
 							// tile, leaving a gap between tiles; a normal blend with a transparent
 							// brush would change nothing.
-							gfx.FillRectangle(Brushes.Transparent, new Rectangle(imageEn.Width - widthTileSeparation, 0, widthTileSeparation, imageEn.Height));
+							gfx.FillRectangle(Brushes.Transparent, new Rectangle(tileSize.Width - widthTileSeparation, 0, widthTileSeparation, tileSize.Height));
 							gfx.Dispose();
 						}
 						this.FrontImage = (DXVision.DXImage)imageBmp;
@@ -379,7 +379,7 @@ namespace ZX.GUI
 						{
 							// A 10-px-wide gradient. It is expected to be stretched across the
 							// bar, since no tiling is set for it.
-							this.FrontImage = (DXVision.DXImage)DXVision.DXHelper_Image.RectBitmap(new Size(10, imageEn.Height), DXVision.DXHelper_Image.TypeOfFill.Horizontal, this.FrontColor1, this.FrontColor2, DXVision.DXHelper_Image.TypeOfBorder.None, Color.Transparent, Color.Transparent, 0);
+							this.FrontImage = (DXVision.DXImage)DXVision.DXHelper_Image.RectBitmap(new Size(10, tileSize.Height), DXVision.DXHelper_Image.TypeOfFill.Horizontal, this.FrontColor1, this.FrontColor2, DXVision.DXHelper_Image.TypeOfBorder.None, Color.Transparent, Color.Transparent, 0);
 						}
 					}
 				}

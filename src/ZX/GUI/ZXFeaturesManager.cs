@@ -198,7 +198,7 @@ namespace ZX.GUI
             ZXCommandDefaultParams lCommand;
             int lResources;
             Boolean lIsCommandCenter;
-            ZXFeatureControl C4;
+            ZXFeatureControl control;
 
             // With several objects selected, only the first entity is described, and the per-unit
             // experience icon is skipped.
@@ -210,10 +210,10 @@ namespace ZX.GUI
             // UpdateFeatures assumes at least one selected entity; lEntity is dereferenced here
             // without a null check.
             lEntParams = lEntity.GetDefaultParams();
-            C4 = null;
+            control = null;
 
-            Building lEntity2;
-            lEntity2 = lEntity as Building;
+            Building lBuilding;
+            lBuilding = lEntity as Building;
 
 
             // Bonificador de armadura
@@ -259,7 +259,7 @@ namespace ZX.GUI
             }
 
             // Total de vida
-            if (lEntity2 != null && lEntParams.DeffensesLife > 0)
+            if (lBuilding != null && lEntParams.DeffensesLife > 0)
                 AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage4059193500750042072(), lEntParams.DeffensesLife.ToString(), deffensesLifeHelp);
 
             // Colonos
@@ -267,12 +267,12 @@ namespace ZX.GUI
                 AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage985513713645294486(), "AMOUNT\n" + lEntParams.Colonists.ToString(), colonistsHelp);
 
             // Suministros
-            if (lEntity2 != null & lIsCommandCenter)
+            if (lBuilding != null & lIsCommandCenter)
             {
                 // Building gold is its total supply plus the per-colonist rate times the current
                 // colony count, rounded to the nearest integer. With 10 supply, a rate of 1.5 and
                 // 3 colonies, this is 10 + 5 (4.5 rounded to even) = 15.
-                lValue = lEntity2.TotalGoldSupply + (int)Math.Round((double)((Single)lEntParams.GoldGenPerColonist * ZXLevelState.GetCurrent().GetColonists()));
+                lValue = lBuilding.TotalGoldSupply + (int)Math.Round((double)((Single)lEntParams.GoldGenPerColonist * ZXLevelState.GetCurrent().GetColonists()));
                 // Subtracting a negative GoldGen adds its absolute value back. With GoldGen -4, a
                 // total of 15 is shown as 19, and the consumption of 4 appears separately as a red
                 // icon.
@@ -282,31 +282,31 @@ namespace ZX.GUI
                     AddFeature(ZXFeatureControl.TMode.Green, ImageCatalog.ImageCatalogPartA.GetGalleryImage1613887104865846177(), "GOLD\n" + lValue.ToString(), goldSupplyHelp);
                 if (lEntParams.GoldGen < 0)
                     AddFeature(ZXFeatureControl.TMode.Red, ImageCatalog.ImageCatalogPartA.GetGalleryImage1613887104865846177(), lEntParams.GoldGen.ToString(), goldGenHelp);
-                if (lEntity2.TotalWorkersSupply != 0)
-                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage5911213547410296761(), "WORKERS\n" + lEntity2.TotalWorkersSupply.ToString(), workersSupplyHelp);
-                if (lEntity2.TotalFoodSupply != 0)
-                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage4265618076626740814(), "FOOD\n" + lEntity2.TotalFoodSupply.ToString(), foodSupplyHelp);
-                if (lEntity2.TotalEnergySupply != 0)
-                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage464484029086208897(), "ENERGY\n" + lEntity2.TotalEnergySupply.ToString(), energySupplyHelp);
-                if (lEntity2.TotalWoodSupply > 0)
-                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage6517873298862466997(), "WOOD\n" + lEntity2.TotalWoodSupply.ToString(), woodSupplyHelp);
-                if (lEntity2.TotalStoneSupply > 0)
-                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage4910522190905486829(), "STONE\n" + lEntity2.TotalStoneSupply.ToString(), stoneSupplyHelp);
-                if (lEntity2.TotalIronSupply > 0)
-                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage5971517487790781807(), "IRON\n" + lEntity2.TotalIronSupply.ToString(), ironSupplyHelp);
-                if (lEntity2.TotalOilSupply > 0)
-                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage359640785128562877(), "OIL\n" + lEntity2.TotalOilSupply.ToString(), oilSupplyHelp);
+                if (lBuilding.TotalWorkersSupply != 0)
+                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage5911213547410296761(), "WORKERS\n" + lBuilding.TotalWorkersSupply.ToString(), workersSupplyHelp);
+                if (lBuilding.TotalFoodSupply != 0)
+                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage4265618076626740814(), "FOOD\n" + lBuilding.TotalFoodSupply.ToString(), foodSupplyHelp);
+                if (lBuilding.TotalEnergySupply != 0)
+                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage464484029086208897(), "ENERGY\n" + lBuilding.TotalEnergySupply.ToString(), energySupplyHelp);
+                if (lBuilding.TotalWoodSupply > 0)
+                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage6517873298862466997(), "WOOD\n" + lBuilding.TotalWoodSupply.ToString(), woodSupplyHelp);
+                if (lBuilding.TotalStoneSupply > 0)
+                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage4910522190905486829(), "STONE\n" + lBuilding.TotalStoneSupply.ToString(), stoneSupplyHelp);
+                if (lBuilding.TotalIronSupply > 0)
+                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage5971517487790781807(), "IRON\n" + lBuilding.TotalIronSupply.ToString(), ironSupplyHelp);
+                if (lBuilding.TotalOilSupply > 0)
+                    AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage359640785128562877(), "OIL\n" + lBuilding.TotalOilSupply.ToString(), oilSupplyHelp);
 
                 // Negative totals show the base WoodGen, StoneGen, IronGen or OilGen parameter
                 // rather than the building's total, so the red number can differ from the total
                 // that triggered it.
-                if (lEntity2.TotalWoodSupply < 0)
+                if (lBuilding.TotalWoodSupply < 0)
                     AddFeature(ZXFeatureControl.TMode.Red, ImageCatalog.ImageCatalogPartA.GetGalleryImage6517873298862466997(), lEntParams.WoodGen.ToString(), woodGenHelp);
-                if (lEntity2.TotalStoneSupply < 0)
+                if (lBuilding.TotalStoneSupply < 0)
                     AddFeature(ZXFeatureControl.TMode.Red, ImageCatalog.ImageCatalogPartA.GetGalleryImage4910522190905486829(), lEntParams.StoneGen.ToString(), stoneGenHelp);
-                if (lEntity2.TotalIronSupply < 0)
+                if (lBuilding.TotalIronSupply < 0)
                     AddFeature(ZXFeatureControl.TMode.Red, ImageCatalog.ImageCatalogPartA.GetGalleryImage5971517487790781807(), lEntParams.IronGen.ToString(), ironGenHelp);
-                if (lEntity2.TotalOilSupply < 0)
+                if (lBuilding.TotalOilSupply < 0)
                     AddFeature(ZXFeatureControl.TMode.Red, ImageCatalog.ImageCatalogPartA.GetGalleryImage359640785128562877(), lEntParams.OilGen.ToString(), oilGenHelp);
             }
 
@@ -335,15 +335,15 @@ namespace ZX.GUI
                 // Buildings use their computed total food need; other entities fall back to the
                 // default FoodNeeded parameter.
                 lResources = lEntParams.FoodNeeded;
-                if (lEntity2 != null)
-                    lResources = lEntity2.TotalFoodNeeded;
+                if (lBuilding != null)
+                    lResources = lBuilding.TotalFoodNeeded;
                 if (lResources != 0)
                     AddFeature(ZXFeatureControl.TMode.Red, ImageCatalog.ImageCatalogPartA.GetGalleryImage4265618076626740814(), lResources.ToString(), foodNeededHelp);
                 if (lEntParams.EnergyNeeded != 0)
                     AddFeature(ZXFeatureControl.TMode.Red, ImageCatalog.ImageCatalogPartA.GetGalleryImage464484029086208897(), lEntParams.EnergyNeeded.ToString(), energyNeededHelp);
 
                 // Suministros si no estoy en un edificio
-                if (lEntity2 == null)
+                if (lBuilding == null)
                 {
                     if (lEntParams.WorkersSupply != 0)
                         AddFeature(ZXFeatureControl.TMode.Grey, ImageCatalog.ImageCatalogPartA.GetGalleryImage5911213547410296761(), "WORKERS\n" + lEntParams.WorkersSupply.ToString(), workersSupplyHelp);
@@ -449,8 +449,8 @@ namespace ZX.GUI
             // Hides every slot not claimed above. GetNextControl keeps returning controls until
             // the counter reaches 10, so this ends after the unused tail of the grid has been
             // hidden.
-            while ((C4 = GetNextControl()) != null)
-                C4.ScnObject.Visible = false;
+            while ((control = GetNextControl()) != null)
+                control.ScnObject.Visible = false;
         }
 
         #endregion
