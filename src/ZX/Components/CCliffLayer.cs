@@ -93,12 +93,12 @@ namespace ZX.Components
 						// is not accessible; a 3x3 grid checks only the 2x2 cells at its top left.
 						if(!area[j, i + 1] || !area[j + 1, i])
 						{
-							DXEntity entity2;
-							entity2 = TemplateCatalog.TemplateGroup12.GetTemplate12002().CreateInstance(null);
+							DXEntity edge;
+							edge = TemplateCatalog.TemplateGroup12.GetTemplate12002().CreateInstance(null);
 							// Placed at the cell centre, so cell (2, 5) gets an edge at (2.5,
 							// 5.5).
-							entity2.Position = new PointF(j + 0.5f, i + 0.5f);
-							entities.Add(entity2);
+							edge.Position = new PointF(j + 0.5f, i + 0.5f);
+							entities.Add(edge);
 						}
 					}
 				}

@@ -180,7 +180,7 @@ namespace ZX.Components
                 return;
             }
 
-            var ej = DXGame.Current.ComponentsOfType<CEnergyTransferer>().Where(a => (a.Entity as ZXEntity).Enabled).ToList();
+            var notConnected = DXGame.Current.ComponentsOfType<CEnergyTransferer>().Where(a => (a.Entity as ZXEntity).Enabled).ToList();
 
             HashSet<CEnergyTransferer> hasTransferer = new HashSet<CEnergyTransferer>();
             hasTransferer.Add(commandCenter.GetComponent<CEnergyTransferer>());
@@ -192,23 +192,23 @@ namespace ZX.Components
             while (change)
             {
                 change = false;
-                for (int j = ej.Count - 1; j >= 0; j--)
+                for (int j = notConnected.Count - 1; j >= 0; j--)
                 {
-                    var energyTransferer = ej[j];
+                    var energyTransferer = notConnected[j];
                     var cell = energyTransferer.Entity.Cell;
                     if (hasTransferer.Any(a => cell.InRange(a.Entity.Cell, a.Params.EnergyTransferRadius + 1)))
                     {
                         change = true;
                         hasTransferer.Add(energyTransferer);
-                        ej.RemoveAt(j);
+                        notConnected.RemoveAt(j);
                     }
                 }
             }
 
-            for (int i = 0; i < ej.Count; i++)
+            for (int i = 0; i < notConnected.Count; i++)
             {
-                (ej[i].Entity as Building).EnergyConnected = false;
-                ej[i].UpdateEnergyLink();
+                (notConnected[i].Entity as Building).EnergyConnected = false;
+                notConnected[i].UpdateEnergyLink();
             }
         }
 

@@ -1585,8 +1585,8 @@ namespace ZX.Components
                             return;
                         }
 
-                        Point? dfc = this.GetDestinyCell();
-                        if (dfc.HasValue)
+                        Point? destinationCell = this.GetDestinyCell();
+                        if (destinationCell.HasValue)
                         {
                             // Se ha rehecho el camino
 
@@ -1596,7 +1596,7 @@ namespace ZX.Components
                             // A single-cell result that is not the destination, when the unit is
                             // already standing on it, means the target is unreachable, so the
                             // target is dropped.
-                            if (this.Path.Count == 1 && this.Path[0] != dfc.Value && cellI == this.Path[0])
+                            if (this.Path.Count == 1 && this.Path[0] != destinationCell.Value && cellI == this.Path[0])
                             {
                                 // Es un solo nodo, no es el destino y ya estaba en él: el camino es imposible.
                                 // Hay que descartar el destino.

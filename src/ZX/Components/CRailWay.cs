@@ -677,14 +677,14 @@ namespace ZX.Components
                 // a multiple of 0.5, e.g. 3.5.
                 var stepper = direct ? -0.5f : +0.5f;
 
-                var vr = 0f;
+                var offset = 0f;
                 for (; ; )
                 {
                     // Passes false because any inversion for direct has already been applied
                     // above.
-                    var rail = GetRailwayByDistance(valueInUnits + vr, false);
-                    if (rail.GetTemplateConfiguration().IsTerminator) return Math.Abs(vr);
-                    vr += stepper;
+                    var rail = GetRailwayByDistance(valueInUnits + offset, false);
+                    if (rail.GetTemplateConfiguration().IsTerminator) return Math.Abs(offset);
+                    offset += stepper;
                 }
             }
 

@@ -61,9 +61,9 @@ namespace ZX.Components
 
                 // With two or more selected, the one with the highest Params.Level wins, so a
                 // mixed selection reports its highest-level entity.
-                ZXEntity result2 = DXLinq.MaxBy(selectedItems, item => item.Params.Level)?.Entity as ZXEntity;
+                ZXEntity highestLevelEntity = DXLinq.MaxBy(selectedItems, item => item.Params.Level)?.Entity as ZXEntity;
                 SelectedObjects.ReleaseObjectLocked();
-                return result2;
+                return highestLevelEntity;
             }
             catch when (!DXGame.IsDebuggerAttached)
             {

@@ -51,29 +51,29 @@ namespace ZX.Components
         {
             // The sway repeats every 240 logic iterations: it rises over the first 120 and falls
             // over the last 120.
-            int num = DXGame.Current.IAIterationInt % anim_fps;
+            int phase = DXGame.Current.IAIterationInt % anim_fps;
             
             Entity.SceneObject.Opacity = 1f;
 
-            if (num <= anim_fps / 2)
+            if (phase <= anim_fps / 2)
             {
-                // The square gives an ease-in curve. At num 60 the factor is 0.25, so the shear is
+                // The square gives an ease-in curve. At phase 60 the factor is 0.25, so the shear is
                 // 0.0375; at 120 the full 0.15 applies.
-                float num2 = (float)num / (float)(anim_fps / 2);
-                num2 *= num2;
+                float factor = (float)phase / (float)(anim_fps / 2);
+                factor *= factor;
 
                 Entity.SceneObject.X = origin;
-                Entity.SceneObject.ApplyShearXFromBottom(num2 * anim_angle);
+                Entity.SceneObject.ApplyShearXFromBottom(factor * anim_angle);
             }
             else
             {
-                // On the falling half the factor mirrors the rising half, so num 180 also gives
+                // On the falling half the factor mirrors the rising half, so phase 180 also gives
                 // 0.25 and the sway is symmetric.
-                float num2 = (float)(anim_fps - num) / (float)(anim_fps / 2);
-                num2 *= num2;
+                float factor = (float)(anim_fps - phase) / (float)(anim_fps / 2);
+                factor *= factor;
 
                 Entity.SceneObject.X = origin;
-                Entity.SceneObject.ApplyShearXFromBottom(num2 * anim_angle);
+                Entity.SceneObject.ApplyShearXFromBottom(factor * anim_angle);
             }
         }
 

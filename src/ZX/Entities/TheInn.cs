@@ -432,9 +432,9 @@ namespace ZX.Entities
 				int maxPop = ((IEnumerable<Dwelling>)DXGame.Current.EntitiesOfType<Dwelling>()).Where<Dwelling>((Func<Dwelling, bool>)(a => a.Enabled && area.Contains(a.CellArea))).SumFast<Dwelling>((Func<Dwelling, int>)(a => a.GetDefaultParams().Colonists));
 				// A capacity of 2200 times FactorPrestige maps to 100. For example, 1100 colonists
 				// with factor 1.0 gives 50.
-				int num1 = (int)Math.Round((double)(100f * (float)maxPop * this.GetDefaultParams().FactorPrestige / 2200f));
+				int prestige = (int)Math.Round((double)(100f * (float)maxPop * this.GetDefaultParams().FactorPrestige / 2200f));
 				// Clamped so large housing clusters cannot push the value past 100.
-				return DXMath.Limit(0, num1, 100);
+				return DXMath.Limit(0, prestige, 100);
 			}
 		}
 
@@ -455,18 +455,18 @@ namespace ZX.Entities
 			if ((int)this.NDaysSinceLastMercenaries >= this.GetDefaultParams().NDaysNewMercenariesInterval)
 			{
 				this.TimeActive = 0;
-				int num1 = this.PrestigeValue100;
+				int prestige = this.PrestigeValue100;
 				// Maps prestige 0..100 onto a table index. With 40 entries and prestige 50, the
 				// index is 40 * 50 / 100 = 20. Prestige 100 would give 40, so the next line clamps
 				// it to 39.
-				int lenIndex = TheInn.GetListMercenaries().Count * num1 / 100;
+				int lenIndex = TheInn.GetListMercenaries().Count * prestige / 100;
 				lenIndex = DXMath.Limit(0, lenIndex, TheInn.GetListMercenaries().Count - 1);
 				// Random jitter around the index that widens by 1 every 10 entries. At index 20
 				// the spread is 4, and Next(-4, min(20, 4)) yields -4..3 because the upper bound
 				// is exclusive. The Min keeps the upper bound from running past the table end.
-				int num2 = ZXGameState.GetCurrent().Random.Next(-(2 + lenIndex / 10), Math.Min(TheInn.GetListMercenaries().Count - lenIndex, 2 + lenIndex / 10));
+				int jitter = ZXGameState.GetCurrent().Random.Next(-(2 + lenIndex / 10), Math.Min(TheInn.GetListMercenaries().Count - lenIndex, 2 + lenIndex / 10));
 				// The jitter can go below 0 or past the end, so the index is clamped again.
-				lenIndex = DXMath.Limit(0, lenIndex + num2, TheInn.GetListMercenaries().Count - 1);
+				lenIndex = DXMath.Limit(0, lenIndex + jitter, TheInn.GetListMercenaries().Count - 1);
 				// The previous batch is discarded even if none of it was hired.
 				this.GetMercenaryTemplates().Clear();
 				// Sorted by unit Power so the hire buttons list the weakest first. Each template's

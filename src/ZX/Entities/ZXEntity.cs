@@ -998,11 +998,11 @@ namespace ZX.Entities
                 {
                     if (DXWorldGrid.ExistCell(i, j) && ZXLevelState.GetCurrent().GetActivityAt(i, j) != 0)
                     {
-                        int rk = DXExtensions_Point.DistanceFast(this.Cell, i, j);
+                        int distance = DXExtensions_Point.DistanceFast(this.Cell, i, j);
 
-                        if (rk < minValue)
+                        if (distance < minValue)
                         {
-                            minValue = rk;
+                            minValue = distance;
                             best.X = i;
                             best.Y = j;
                         }
@@ -1622,9 +1622,9 @@ namespace ZX.Entities
                     {
                         Unit unit = null;
 
-                        var rt = DXLinq.RandomElement(availableUnits);
+                        var template = DXLinq.RandomElement(availableUnits);
 
-                        unit = (Unit)rt.CreateInstance(null);
+                        unit = (Unit)template.CreateInstance(null);
 
                         unit.Position = position;
                         unit.AttackCommandCenter = true;
@@ -1641,9 +1641,9 @@ namespace ZX.Entities
                     {
                         Unit unit = null;
 
-                        var rt = DXLinq.RandomElement(availableUnits);
+                        var template = DXLinq.RandomElement(availableUnits);
 
-                        unit = (Unit)rt.CreateInstance(null);
+                        unit = (Unit)template.CreateInstance(null);
 
                         // A single unit spawns exactly at the position; several are scattered
                         // within the radius.
