@@ -244,14 +244,14 @@ namespace ZX.Commands
 
         public override ZXHelp GetHelp(ZXEntity a)
         {
-            ZXHelp q = base.GetHelp(a);
+            ZXHelp help = base.GetHelp(a);
             if (ZXLevelState.GetCurrent().GetWorkersAvailable() < 0)
-                q.Error = Translate(StringTable.Lookup(-474414518));
+                help.Error = Translate(StringTable.Lookup(-474414518));
             if (Entity.GetDefaultParams().OilGen < 0)
-                q.ExtraDescription += Translate(StringTable.Lookup(-474414491))
+                help.ExtraDescription += Translate(StringTable.Lookup(-474414491))
                         + StringTable.Lookup(-474414566) + (-Entity.GetDefaultParams().OilGen);
 
-            return q;
+            return help;
         }
 
         public override int GetBuildingTime(ZXEntity a)

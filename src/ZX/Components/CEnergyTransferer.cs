@@ -171,8 +171,8 @@ namespace ZX.Components
         /// </summary>
         private void DisconnectUnreachable()
         {
-            var ps = SelectionController.GetInstance();
-            CommandCenter commandCenter = ps?.CurrentCommandCenter;
+            var selectionController = SelectionController.GetInstance();
+            CommandCenter commandCenter = selectionController?.CurrentCommandCenter;
 
             // With no command center selected, nothing is disconnected this update.
             if (commandCenter == null)

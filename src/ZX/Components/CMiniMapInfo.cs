@@ -78,34 +78,34 @@ namespace ZX.Components
             {
                 if (!DXGame.IsInDesigner)
                 {
-                    ZXMiniMapIndicatorInfo ff = new ZXMiniMapIndicatorInfo(Entity);
-                    ZXLevelState.GetCurrent().AddMiniMapIndicator(ff);
+                    ZXMiniMapIndicatorInfo indicator = new ZXMiniMapIndicatorInfo(Entity);
+                    ZXLevelState.GetCurrent().AddMiniMapIndicator(indicator);
                     // This image is the default icon when no type below matches.
                     DXProjectImage image = ImageCatalog.ImageCatalogPartA.GetGalleryImage528829249000669640();
                     if (Entity.HasComponent<CNameID>())
                     {
-                        ff.Title = GameMain.GetRandomLine(Entity.GetComponent<CNameID>().CustomName);
-                        ff.Text = GameMain.GetRandomLine(Entity.GetComponent<CNameID>().CustomDescription);
+                        indicator.Title = GameMain.GetRandomLine(Entity.GetComponent<CNameID>().CustomName);
+                        indicator.Text = GameMain.GetRandomLine(Entity.GetComponent<CNameID>().CustomDescription);
                     }
                     else if (Entity is Hero)
                     {
-                        ff.Title = ((ZXEntity)Entity).GetDefaultParams().Name;
-                        ff.Text = ZXComponent.Translate("NameComponent_Desc_Hero");
+                        indicator.Title = ((ZXEntity)Entity).GetDefaultParams().Name;
+                        indicator.Text = ZXComponent.Translate("NameComponent_Desc_Hero");
                     }
                     else if (Entity is Zombie)
                     {
-                        ff.Title = ((ZXEntity)Entity).GetDefaultParams().Name;
-                        ff.Text = ZXComponent.Translate("NameComponent_Desc_Zombie");
+                        indicator.Title = ((ZXEntity)Entity).GetDefaultParams().Name;
+                        indicator.Text = ZXComponent.Translate("NameComponent_Desc_Zombie");
                     }
                     else if (Entity is ZXEntity)
                     {
-                        ff.Title = ((ZXEntity)Entity).GetDefaultParams().Name;
-                        ff.Text = ZXComponent.Translate("NameComponent_Desc_Zombie");
+                        indicator.Title = ((ZXEntity)Entity).GetDefaultParams().Name;
+                        indicator.Text = ZXComponent.Translate("NameComponent_Desc_Zombie");
                     }
                     else
                     {
-                        ff.Title = null;
-                        ff.Text = null;
+                        indicator.Title = null;
+                        indicator.Text = null;
                     }
 
 
@@ -129,7 +129,7 @@ namespace ZX.Components
                     {
                         if (((Hero)Entity).Male) image = ImageCatalog.ImageCatalogPartA.GetGalleryImage3522078379460664662();
                         else image = ImageCatalog.ImageCatalogPartA.GetGalleryImage7114451050462527205();
-                        ff.HueRotation = 30;
+                        indicator.HueRotation = 30;
                     }
                     else if (Entity is Human) image = ImageCatalog.ImageCatalogPartA.GetGalleryImage336338623901412131();
                     else if (Entity is MapEntrance)
@@ -137,25 +137,25 @@ namespace ZX.Components
                         // Map entrances, doom buildings and signs overwrite the title and text
                         // chosen above.
                         image = ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage36();
-                        ff.Title = Translate("NameComponent_Desc_MapEntrance");
-                        ff.Text = Translate("MapEntrance_Desc");
+                        indicator.Title = Translate("NameComponent_Desc_MapEntrance");
+                        indicator.Text = Translate("MapEntrance_Desc");
 
                     }
                     else if (Entity is DoomBuilding)
                     {
                         image = ImageCatalog.ImageCatalogPartA.GetGalleryImage8456179900383657724();
-                        ff.HueRotation = -30;
-                        ff.Title = Translate("DoomBuilding_Desc");
+                        indicator.HueRotation = -30;
+                        indicator.Title = Translate("DoomBuilding_Desc");
 
                     }
                     else if (Entity is Structure) image = ImageCatalog.ImageCatalogPartA.GetGalleryImage7200871397300454103();
                     else if (Entity is MapSign)
                     {
                         image = ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage22();
-                        ff.Title = GameMain.FindLocalizedText(((MapSign)Entity).Message.Title, true);
-                        ff.Text = GameMain.FindLocalizedText(((MapSign)Entity).Message.Text, true);
+                        indicator.Title = GameMain.FindLocalizedText(((MapSign)Entity).Message.Title, true);
+                        indicator.Text = GameMain.FindLocalizedText(((MapSign)Entity).Message.Text, true);
                     }
-                    ff.IDProjectImage = image.ID;
+                    indicator.IDProjectImage = image.ID;
                 }
             }
         }

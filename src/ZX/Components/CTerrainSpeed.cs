@@ -137,9 +137,9 @@ namespace ZX.Components
                     }
                 }
 
-                foreach (var d in DXGame.Current.EntitiesOfType<Building>())
+                foreach (var building in DXGame.Current.EntitiesOfType<Building>())
                 {
-                    var rect = d.CellArea.Enlarge(1 + ((Int32)d.Width / 2));
+                    var rect = building.CellArea.Enlarge(1 + ((Int32)building.Width / 2));
 
                     for (Int32 i = rect.Left; i < rect.Right; i++)
                     {
