@@ -24,18 +24,18 @@ namespace ZX.Behaviours
         /// failure or exception TargetPosition becomes null, so the roam sequence has no target to
         /// walk to.
         /// </summary>
-        private static DXNode<BData> GetRandomAvailableRoamingPosition = New(StringTable.Lookup(-474406842), null, mu =>
+        private static DXNode<BData> GetRandomAvailableRoamingPosition = New(StringTable.Lookup(-474406842), null, data =>
         {
             try
             {
                 // An entity standing on an unusable cell gets no random roam. It is first sent to
                 // the nearest usable cell, searched up to 10000 cells out.
-                if (!DXWorldGrid.IsCellAvailableAndPlayable(mu.GetEntity().Cell))
+                if (!DXWorldGrid.IsCellAvailableAndPlayable(data.GetEntity().Cell))
                 {
-                    mu.TargetPosition = DXWorldGrid.GetNearestAvailableAndPlayableCell(mu.GetEntity().Cell, true, 10000);
+                    data.TargetPosition = DXWorldGrid.GetNearestAvailableAndPlayableCell(data.GetEntity().Cell, true, 10000);
                     // The grid returns a cell index. Adding 0.5 on both axes puts the target at
                     // the cell's centre instead of its corner.
-                    if (mu.TargetPosition != null) mu.TargetPosition = DXExtensions_Point.Add(mu.TargetPosition.Value, 0.5f, 0.5f);
+                    if (data.TargetPosition != null) data.TargetPosition = DXExtensions_Point.Add(data.TargetPosition.Value, 0.5f, 0.5f);
                     return;
                 }
 
@@ -46,16 +46,16 @@ namespace ZX.Behaviours
                     // Each axis gets a random sign times a distance between MinRoamingDistance and
                     // MaxRoamingDistance + 1. For example, with min 2 and max 4 the offset on each
                     // axis is about ±2 to ±5 units.
-                    var newX = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(mu.GetEntity().GetDefaultParams().MinRoamingDistance, mu.GetEntity().GetDefaultParams().MaxRoamingDistance + 1f);
-                    var newY = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(mu.GetEntity().GetDefaultParams().MinRoamingDistance, mu.GetEntity().GetDefaultParams().MaxRoamingDistance + 1f);
+                    var newX = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(data.GetEntity().GetDefaultParams().MinRoamingDistance, data.GetEntity().GetDefaultParams().MaxRoamingDistance + 1f);
+                    var newY = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(data.GetEntity().GetDefaultParams().MinRoamingDistance, data.GetEntity().GetDefaultParams().MaxRoamingDistance + 1f);
 
-                    var target = DXExtensions_Point.Add(mu.GetEntity().Position, newX, newY);
+                    var target = DXExtensions_Point.Add(data.GetEntity().Position, newX, newY);
 
                     var npoint = Point.Truncate(target);
                     // Railway cells are playable but never chosen as roam targets.
                     if (DXWorldGrid.IsCellAvailableAndPlayable(npoint) && TerrainResourceMap.GetCurrent()[npoint.X, npoint.Y] != ZXTerrainResourceType.Railway)
                     {
-                        Unit unit = mu.GetEntity() as Unit;
+                        Unit unit = data.GetEntity() as Unit;
                         // For units with a command-center ring, a candidate is rejected when the
                         // unit is outside the ring and the candidate lies inside it. Such units
                         // never roam into that radius from outside, but they may roam while
@@ -64,61 +64,61 @@ namespace ZX.Behaviours
                         {
                             var CommandCenter = ZXLevelState.GetCurrent().CurrentCommandCenterCell;
                             if (CommandCenter != null)
-                                if (!DXExtensions_Point.InRange(mu.GetEntity().Cell, CommandCenter.Value, unit.CellsAwayCommandCenterWhenRoaming) &&
+                                if (!DXExtensions_Point.InRange(data.GetEntity().Cell, CommandCenter.Value, unit.CellsAwayCommandCenterWhenRoaming) &&
                                     DXExtensions_Point.InRange(npoint, CommandCenter.Value, unit.CellsAwayCommandCenterWhenRoaming))
                                     continue;
                         }
-                        mu.TargetPosition = target;
+                        data.TargetPosition = target;
                         return;
                     }
                 }
 
-                mu.TargetPosition = null;
+                data.TargetPosition = null;
             }
             catch
             {
-                mu.TargetPosition = null;
+                data.TargetPosition = null;
             }
         }, null);
 
-        private static DXNode<BData> CheckIsEnabled = New(StringTable.Lookup(-474406815), (mu) => mu.GetEntity().Enabled ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsEnabled = New(StringTable.Lookup(-474406815), (data) => data.GetEntity().Enabled ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> CheckTargetBuildingEnabled = New(StringTable.Lookup(-474406895), (mu) =>
+        private static DXNode<BData> CheckTargetBuildingEnabled = New(StringTable.Lookup(-474406895), (data) =>
         {
-            Building building = mu.TargetEntity.Entity as Building;
+            Building building = data.TargetEntity.Entity as Building;
             return (building == null || !building.Enabled) ? IARes.Failed : IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckTargetBuildingInfected = New(StringTable.Lookup(-474406903), (mu) =>
+        private static DXNode<BData> CheckTargetBuildingInfected = New(StringTable.Lookup(-474406903), (data) =>
         {
-            Building building = mu.TargetEntity.Entity as Building;
+            Building building = data.TargetEntity.Entity as Building;
             return (building == null || !building.Infected) ? IARes.Failed : IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckIsDead = New(StringTable.Lookup(-474406874), (mu) => mu.GetEntity().GetLife().IsAlive ? IARes.Failed : IARes.Succeeded);
+        private static DXNode<BData> CheckIsDead = New(StringTable.Lookup(-474406874), (data) => data.GetEntity().GetLife().IsAlive ? IARes.Failed : IARes.Succeeded);
         /// <summary>
         /// Counts as working whenever the human carries something. Entities that are not Human
         /// always fail here.
         /// </summary>
-        private static DXNode<BData> CheckIsWorking = New(StringTable.Lookup(-474406874), (mu) => (mu.GetEntity() as Human)?.GetCarriedEntity() == null ? IARes.Failed : IARes.Succeeded);
-        private static DXNode<BData> CheckIndependentTeam = New(StringTable.Lookup(-474406445), (mu) => mu.GetEntity().Team != ZXTeamType.Independent ? IARes.Failed : IARes.Succeeded);
+        private static DXNode<BData> CheckIsWorking = New(StringTable.Lookup(-474406874), (data) => (data.GetEntity() as Human)?.GetCarriedEntity() == null ? IARes.Failed : IARes.Succeeded);
+        private static DXNode<BData> CheckIndependentTeam = New(StringTable.Lookup(-474406445), (data) => data.GetEntity().Team != ZXTeamType.Independent ? IARes.Failed : IARes.Succeeded);
 
-        private static DXNode<BData> CheckHasCommands = New(StringTable.Lookup(-474406457), (mu) =>
+        private static DXNode<BData> CheckHasCommands = New(StringTable.Lookup(-474406457), (data) =>
         {
-            return mu.GetEntity().GetCommandable() == null ? IARes.Failed : IARes.Succeeded;
+            return data.GetEntity().GetCommandable() == null ? IARes.Failed : IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckIsStopped = New(StringTable.Lookup(-474406405), (mu) =>
+        private static DXNode<BData> CheckIsStopped = New(StringTable.Lookup(-474406405), (data) =>
         {
             // A missing commandable counts as not stopped, so this node never throws for entities
             // without commands.
-            if (mu.GetEntity().GetCommandable() == null || !(mu.GetEntity().GetCommandable().GetCurrentCommand() is Stop)) return IARes.Failed;
+            if (data.GetEntity().GetCommandable() == null || !(data.GetEntity().GetCommandable().GetCurrentCommand() is Stop)) return IARes.Failed;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> UpdateCommandsState = New(StringTable.Lookup(-474406509), (mu) =>
+        private static DXNode<BData> UpdateCommandsState = New(StringTable.Lookup(-474406509), (data) =>
         {
-            if (mu.GetEntity().GetCommandable() != null) mu.GetEntity().GetCommandable().IssueNextOrder();
+            if (data.GetEntity().GetCommandable() != null) data.GetEntity().GetCommandable().IssueNextOrder();
             return IARes.Succeeded;
         });
 
@@ -126,65 +126,65 @@ namespace ZX.Behaviours
         /// The Check*ing command-type nodes below assume a commandable exists. They are only safe
         /// after CheckHasCommands has succeeded, as in CommandSequence.
         /// </summary>
-        private static DXNode<BData> CheckIsThrowing = New(StringTable.Lookup(-474406517), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Throw ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsInteracting = New(StringTable.Lookup(-474406467), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Interact ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsThrowing = New(StringTable.Lookup(-474406517), (data) => data.GetEntity().GetCommandable().GetCurrentCommand() is Throw ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsInteracting = New(StringTable.Lookup(-474406467), (data) => data.GetEntity().GetCommandable().GetCurrentCommand() is Interact ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> CheckIsTraveling = New(StringTable.Lookup(-474406566), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Travel ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsPatrolling = New(StringTable.Lookup(-474406579), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Patrol ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsAttacking = New(StringTable.Lookup(-474406556), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Attack ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsHolding = New(StringTable.Lookup(-474406625), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Hold ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsChasing = New(StringTable.Lookup(-474406608), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is Chase ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckIsPlacingCarried = New(StringTable.Lookup(-474406614), (mu) => mu.GetEntity().GetCommandable().GetCurrentCommand() is ZX.Commands.PlaceCarriedObject ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsTraveling = New(StringTable.Lookup(-474406566), (data) => data.GetEntity().GetCommandable().GetCurrentCommand() is Travel ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsPatrolling = New(StringTable.Lookup(-474406579), (data) => data.GetEntity().GetCommandable().GetCurrentCommand() is Patrol ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsAttacking = New(StringTable.Lookup(-474406556), (data) => data.GetEntity().GetCommandable().GetCurrentCommand() is Attack ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsHolding = New(StringTable.Lookup(-474406625), (data) => data.GetEntity().GetCommandable().GetCurrentCommand() is Hold ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsChasing = New(StringTable.Lookup(-474406608), (data) => data.GetEntity().GetCommandable().GetCurrentCommand() is Chase ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckIsPlacingCarried = New(StringTable.Lookup(-474406614), (data) => data.GetEntity().GetCommandable().GetCurrentCommand() is ZX.Commands.PlaceCarriedObject ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> CheckAttacksCommandCenter = New(StringTable.Lookup(-474399031), (mu) =>
+        private static DXNode<BData> CheckAttacksCommandCenter = New(StringTable.Lookup(-474399031), (data) =>
         {
-            if (!(mu.GetEntity() is Unit) || !(mu.GetEntity() as Unit).AttackCommandCenter) return IARes.Failed;
+            if (!(data.GetEntity() is Unit) || !(data.GetEntity() as Unit).AttackCommandCenter) return IARes.Failed;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckNearUnitsHolder = New(StringTable.Lookup(-474398995), (mu) =>
+        private static DXNode<BData> CheckNearUnitsHolder = New(StringTable.Lookup(-474398995), (data) =>
         {
             // Succeeds only when the target holds units and the command's target position lies
             // within 3 units of it. TargetPosition must already be set, or Value throws.
-            if (mu.TargetEntity.Entity?.HasComponent<CUnitsHolder>() == true &&
-                DXExtensions_Point.InRange(mu.TargetPosition.Value, mu.TargetEntity.Entity.Position, 3f))
+            if (data.TargetEntity.Entity?.HasComponent<CUnitsHolder>() == true &&
+                DXExtensions_Point.InRange(data.TargetPosition.Value, data.TargetEntity.Entity.Position, 3f))
                 return IARes.Succeeded;
             return IARes.Failed;
         });
 
-        private static DXNode<BData> CheckHolderHasFreeSlots = New(StringTable.Lookup(-474399092), (mu) => mu.TargetEntity.Entity.GetComponent<CUnitsHolder>().HasFreeSlots ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckHolderHasFreeSlots = New(StringTable.Lookup(-474399092), (data) => data.TargetEntity.Entity.GetComponent<CUnitsHolder>().HasFreeSlots ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> CheckWaitUntilAnimation = New(StringTable.Lookup(-474399150), (mu) => mu.GetEntity().GetDefaultParams().TimeAniRun > 0 ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckWaitUntilAnimation = New(StringTable.Lookup(-474399150), (data) => data.GetEntity().GetDefaultParams().TimeAniRun > 0 ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> CheckHasEnemy = New(StringTable.Lookup(-474399137), (mu) =>
+        private static DXNode<BData> CheckHasEnemy = New(StringTable.Lookup(-474399137), (data) =>
         {
             // Overwrites TargetEntity with the command's target. It fails when that target entity
             // is null, which lets callers fall back to a position target.
-            mu.TargetEntity = mu.GetEntity().GetCommandable().Target.TargetEntity;
-            return mu.TargetEntity.Entity != null ? IARes.Succeeded : IARes.Failed;
+            data.TargetEntity = data.GetEntity().GetCommandable().Target.TargetEntity;
+            return data.TargetEntity.Entity != null ? IARes.Succeeded : IARes.Failed;
         });
 
-        private static DXNode<BData> GetTargetPosition = New(StringTable.Lookup(-474399114), (mu) =>
+        private static DXNode<BData> GetTargetPosition = New(StringTable.Lookup(-474399114), (data) =>
         {
-            mu.TargetPosition = mu.GetEntity().GetCommandable().Target.TargetPosition;
+            data.TargetPosition = data.GetEntity().GetCommandable().Target.TargetPosition;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckTargetPosition = New(StringTable.Lookup(-474399121), (mu) =>
+        private static DXNode<BData> CheckTargetPosition = New(StringTable.Lookup(-474399121), (data) =>
         {
             try
             {
                 // The movable is re-targeted only when the command's position has changed. This
                 // avoids resetting the path every tick.
-                if (mu.TargetPosition == null || mu.TargetPosition != mu.GetEntity().GetCommandable().Target.TargetPosition)
+                if (data.TargetPosition == null || data.TargetPosition != data.GetEntity().GetCommandable().Target.TargetPosition)
                 {
-                    mu.TargetPosition = mu.GetEntity().GetCommandable().Target.TargetPosition;
-                    mu.GetEntity().GetMovable().TargetPosition = mu.TargetPosition;
+                    data.TargetPosition = data.GetEntity().GetCommandable().Target.TargetPosition;
+                    data.GetEntity().GetMovable().TargetPosition = data.TargetPosition;
                     return IARes.Succeeded;
                 }
                 return IARes.Succeeded;
             }
-            catch { mu.TargetPosition = null; return IARes.Failed; }
+            catch { data.TargetPosition = null; return IARes.Failed; }
 
         });
 
@@ -192,73 +192,73 @@ namespace ZX.Behaviours
         /// Clears both the local patrol index and the rally point's stored path. After this,
         /// NextPatrolPoint and the GetPatrolPoint nodes fail until an index is set again.
         /// </summary>
-        private static DXNode<BData> ResetNPatrolPoints = New(StringTable.Lookup(-474399218), (mu) => { mu.NPathPoint = null; mu.GetEntity().GetComponent<CRallyPoint>().ClearPath(); return IARes.Succeeded; });
+        private static DXNode<BData> ResetNPatrolPoints = New(StringTable.Lookup(-474399218), (data) => { data.NPathPoint = null; data.GetEntity().GetComponent<CRallyPoint>().ClearPath(); return IARes.Succeeded; });
         /// <summary>
         /// Forward patrols start at index 1. AttackCommandSequence and TravelSequence start at
         /// index 0 and step with AdvanceIndex instead.
         /// </summary>
-        private static DXNode<BData> FirstPatrolPoint = New(StringTable.Lookup(-474399192), (mu) => { mu.NPathPoint = 1; return IARes.Succeeded; });
-        private static DXNode<BData> LastPatrolPoint = New(StringTable.Lookup(-474398779), (mu) => { mu.NPathPoint = 0; return IARes.Succeeded; });
+        private static DXNode<BData> FirstPatrolPoint = New(StringTable.Lookup(-474399192), (data) => { data.NPathPoint = 1; return IARes.Succeeded; });
+        private static DXNode<BData> LastPatrolPoint = New(StringTable.Lookup(-474398779), (data) => { data.NPathPoint = 0; return IARes.Succeeded; });
 
         /// <summary>
         /// A null result from the rally point, or a missing rally point, ends the walk by failing.
         /// UntilFail loops rely on this to stop.
         /// </summary>
-        private static DXNode<BData> NextPatrolPoint = New(StringTable.Lookup(-474398746), (mu) => { if (mu.NPathPoint == null) return IARes.Failed; mu.NPathPoint = mu.GetEntity().GetComponent<CRallyPoint>()?.GetNextIndex(mu.NPathPoint.Value); return mu.NPathPoint != null ? IARes.Succeeded : IARes.Failed; });
-        private static DXNode<BData> PreviousPatrolPoint = New(StringTable.Lookup(-474398847), (mu) => { if (mu.NPathPoint == null) return IARes.Failed; mu.NPathPoint = mu.GetEntity().GetComponent<CRallyPoint>()?.AdvanceIndex(mu.NPathPoint.Value); return mu.NPathPoint != null ? IARes.Succeeded : IARes.Failed; });
+        private static DXNode<BData> NextPatrolPoint = New(StringTable.Lookup(-474398746), (data) => { if (data.NPathPoint == null) return IARes.Failed; data.NPathPoint = data.GetEntity().GetComponent<CRallyPoint>()?.GetNextIndex(data.NPathPoint.Value); return data.NPathPoint != null ? IARes.Succeeded : IARes.Failed; });
+        private static DXNode<BData> PreviousPatrolPoint = New(StringTable.Lookup(-474398847), (data) => { if (data.NPathPoint == null) return IARes.Failed; data.NPathPoint = data.GetEntity().GetComponent<CRallyPoint>()?.AdvanceIndex(data.NPathPoint.Value); return data.NPathPoint != null ? IARes.Succeeded : IARes.Failed; });
 
-        private static DXNode<BData> GetPatrolPointAt = New(StringTable.Lookup(-474398816), (mu) =>
+        private static DXNode<BData> GetPatrolPointAt = New(StringTable.Lookup(-474398816), (data) =>
         {
-            if (mu.NPathPoint == null) return IARes.Failed;
-            mu.TargetPosition = mu.GetEntity().GetComponent<CRallyPoint>()?.GetPointAt(mu.NPathPoint.Value);
-            return mu.TargetPosition != null ? IARes.Succeeded : IARes.Failed;
+            if (data.NPathPoint == null) return IARes.Failed;
+            data.TargetPosition = data.GetEntity().GetComponent<CRallyPoint>()?.GetPointAt(data.NPathPoint.Value);
+            return data.TargetPosition != null ? IARes.Succeeded : IARes.Failed;
         });
 
-        private static DXNode<BData> GetPatrolPoint = New(StringTable.Lookup(-474398884), (mu) =>
+        private static DXNode<BData> GetPatrolPoint = New(StringTable.Lookup(-474398884), (data) =>
         {
-            if (mu.NPathPoint == null) return IARes.Failed;
-            mu.TargetPosition = mu.GetEntity().GetComponent<CRallyPoint>()?.GetPointFromEntity(mu.NPathPoint.Value);
-            return mu.TargetPosition != null ? IARes.Succeeded : IARes.Failed;
+            if (data.NPathPoint == null) return IARes.Failed;
+            data.TargetPosition = data.GetEntity().GetComponent<CRallyPoint>()?.GetPointFromEntity(data.NPathPoint.Value);
+            return data.TargetPosition != null ? IARes.Succeeded : IARes.Failed;
         });
 
-        private static DXNode<BData> GetLastChaseTargetPosition = New(StringTable.Lookup(-474398856), (mu) => { mu.TargetPosition = mu.GetEntity().GetCommandable().Target.TargetOrigin; return IARes.Succeeded; });
+        private static DXNode<BData> GetLastChaseTargetPosition = New(StringTable.Lookup(-474398856), (data) => { data.TargetPosition = data.GetEntity().GetCommandable().Target.TargetOrigin; return IARes.Succeeded; });
 
-        private static DXNode<BData> AnimationNone = New(StringTable.Lookup(-474398957), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.None, 1000, true, false, false), true); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationRun = New(StringTable.Lookup(-474398966), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Run, mu.GetEntity().GetDefaultParams().TimeAniRun, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationFly = New(StringTable.Lookup(-474398916), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Fly, mu.GetEntity().GetDefaultParams().TimeAniFly, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationPrepareFly = New(StringTable.Lookup(-474399530), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareFly, mu.GetEntity().GetDefaultParams().TimeAniPrepareFly, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareFly; return IARes.Succeeded; });
-        private static DXNode<BData> AnimationLand = New(StringTable.Lookup(-474399501), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareFly, mu.GetEntity().GetDefaultParams().TimeAniPrepareFly, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareFly; return IARes.Succeeded; });
-        private static DXNode<BData> AnimationWalk = New(StringTable.Lookup(-474399598), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Walk; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Walk, mu.GetEntity().GetDefaultParams().TimeAniWalk, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationNone = New(StringTable.Lookup(-474398957), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.None, 1000, true, false, false), true); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationRun = New(StringTable.Lookup(-474398966), (data) => { data.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Run, data.GetEntity().GetDefaultParams().TimeAniRun, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationFly = New(StringTable.Lookup(-474398916), (data) => { data.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Fly, data.GetEntity().GetDefaultParams().TimeAniFly, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationPrepareFly = New(StringTable.Lookup(-474399530), (data) => { data.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareFly, data.GetEntity().GetDefaultParams().TimeAniPrepareFly, false, false, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniPrepareFly; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationLand = New(StringTable.Lookup(-474399501), (data) => { data.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Run; data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareFly, data.GetEntity().GetDefaultParams().TimeAniPrepareFly, false, true, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniPrepareFly; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationWalk = New(StringTable.Lookup(-474399598), (data) => { data.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Walk; data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Walk, data.GetEntity().GetDefaultParams().TimeAniWalk, true, false, false), false); return IARes.Succeeded; });
         /// <summary>
         /// Fast walking plays the walk animation in half the walk time, so the legs match the
         /// higher speed.
         /// </summary>
-        private static DXNode<BData> AnimationRunFast = New(StringTable.Lookup(-474399611), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.WalkFast; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.WalkFast, mu.GetEntity().GetDefaultParams().TimeAniWalk / 2, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationWalkCarry = New(StringTable.Lookup(-474399584), (mu) => { mu.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Walk; mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.WalkCarry, mu.GetEntity().GetDefaultParams().TimeAniWalk, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationThrow = New(StringTable.Lookup(-474399652), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Throw, mu.GetEntity().GetDefaultParams().TimeAniThrow, false, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationInteract = New(StringTable.Lookup(-474399628), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Interact, mu.GetEntity().GetDefaultParams().TimeAniInteract, false, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationRunFast = New(StringTable.Lookup(-474399611), (data) => { data.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.WalkFast; data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.WalkFast, data.GetEntity().GetDefaultParams().TimeAniWalk / 2, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationWalkCarry = New(StringTable.Lookup(-474399584), (data) => { data.GetEntity().GetMovable().MovementMode = CMovable.TMovementMode.Walk; data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.WalkCarry, data.GetEntity().GetDefaultParams().TimeAniWalk, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationThrow = New(StringTable.Lookup(-474399652), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Throw, data.GetEntity().GetDefaultParams().TimeAniThrow, false, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationInteract = New(StringTable.Lookup(-474399628), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Interact, data.GetEntity().GetDefaultParams().TimeAniInteract, false, false, false), false); return IARes.Succeeded; });
         /// <summary>
         /// The throw is split at 30% and 70% of TimeAniThrow, and the projectile is performed
         /// between the two waits. For example, with a 1000 ms throw it is released after 300 ms and
         /// the rest waits 700 ms.
         /// </summary>
-        private static DXNode<BData> AnimationThrow0 = New(StringTable.Lookup(-474399725), (mu) => { mu.WaitDuration = (int)(mu.GetEntity().GetDefaultParams().TimeAniThrow * 0.3f); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationThrow1 = New(StringTable.Lookup(-474399733), (mu) => { mu.WaitDuration = (int)(mu.GetEntity().GetDefaultParams().TimeAniThrow * 0.7f); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationThrow0 = New(StringTable.Lookup(-474399725), (data) => { data.WaitDuration = (int)(data.GetEntity().GetDefaultParams().TimeAniThrow * 0.3f); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationThrow1 = New(StringTable.Lookup(-474399733), (data) => { data.WaitDuration = (int)(data.GetEntity().GetDefaultParams().TimeAniThrow * 0.7f); return IARes.Succeeded; });
         /// <summary>
         /// Both halves of the interaction wait 50%, and the interaction is scheduled at the
         /// midpoint.
         /// </summary>
-        private static DXNode<BData> AnimationInteract0 = New(StringTable.Lookup(-474399712), (mu) => { mu.WaitDuration = (int)(mu.GetEntity().GetDefaultParams().TimeAniInteract * 0.5f); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationInteract1 = New(StringTable.Lookup(-474399265), (mu) => { mu.WaitDuration = (int)(mu.GetEntity().GetDefaultParams().TimeAniInteract * 0.5f); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationInteract0 = New(StringTable.Lookup(-474399712), (data) => { data.WaitDuration = (int)(data.GetEntity().GetDefaultParams().TimeAniInteract * 0.5f); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationInteract1 = New(StringTable.Lookup(-474399265), (data) => { data.WaitDuration = (int)(data.GetEntity().GetDefaultParams().TimeAniInteract * 0.5f); return IARes.Succeeded; });
 
-        private static DXNode<BData> AnimationIdle = New(StringTable.Lookup(-474399237), (mu) =>
+        private static DXNode<BData> AnimationIdle = New(StringTable.Lookup(-474399237), (data) =>
         {
             // The idle animation is not restarted while it is already playing. In that case
             // WaitDuration keeps whatever value it had before.
-            if (mu.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Normal)
+            if (data.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Normal)
             {
-                mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Normal, mu.GetEntity().GetDefaultParams().TimeAniNormal, true, false, mu.GetEntity().GetDefaultParams().ReverseAniNormal), false);
-                mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniNormal;
+                data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Normal, data.GetEntity().GetDefaultParams().TimeAniNormal, true, false, data.GetEntity().GetDefaultParams().ReverseAniNormal), false);
+                data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniNormal;
             }
             return IARes.Succeeded;
         });
@@ -267,62 +267,62 @@ namespace ZX.Behaviours
         /// The huge duration keeps the normal pose effectively frozen while a carrying human stands
         /// still.
         /// </summary>
-        private static DXNode<BData> AnimationNormal = New(StringTable.Lookup(-474399344), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Normal, 100000000, true, false, false), false); return IARes.Succeeded; });
-        private static DXNode<BData> AnimationSpecial = New(StringTable.Lookup(-474399355), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Special, mu.GetEntity().GetDefaultParams().TimeAniSpecial, false, false, mu.GetEntity().GetDefaultParams().ReverseAniSpecial), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniSpecial; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationNormal = New(StringTable.Lookup(-474399344), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Normal, 100000000, true, false, false), false); return IARes.Succeeded; });
+        private static DXNode<BData> AnimationSpecial = New(StringTable.Lookup(-474399355), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Special, data.GetEntity().GetDefaultParams().TimeAniSpecial, false, false, data.GetEntity().GetDefaultParams().ReverseAniSpecial), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniSpecial; return IARes.Succeeded; });
 
-        private static DXNode<BData> AnimationJump = New(StringTable.Lookup(-474399325), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Jump, mu.GetEntity().GetDefaultParams().TimeAniJump, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniJump; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationJump = New(StringTable.Lookup(-474399325), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Jump, data.GetEntity().GetDefaultParams().TimeAniJump, false, false, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniJump; return IARes.Succeeded; });
 
         /// <summary>
         /// The die animation starts only once, so re-entering DeathSequence each tick does not
         /// restart it. The wait is still set every time.
         /// </summary>
-        private static DXNode<BData> AnimationDie = New(StringTable.Lookup(-474399398), (mu) => { if (mu.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Die) mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Die, mu.GetEntity().GetDefaultParams().TimeAniDie, false, false, false), false); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniDie; return IARes.Succeeded; });
+        private static DXNode<BData> AnimationDie = New(StringTable.Lookup(-474399398), (data) => { if (data.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Die) data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Die, data.GetEntity().GetDefaultParams().TimeAniDie, false, false, false), false); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniDie; return IARes.Succeeded; });
 
-        private static DXNode<BData> ActionCut = New(StringTable.Lookup(-474399412), (mu) =>
+        private static DXNode<BData> ActionCut = New(StringTable.Lookup(-474399412), (data) =>
         {
-            mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Cut, mu.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true);
-            mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork;
-            CActivitySound.StartOn(mu.GetEntity(), ZXAnimationType.Cut, StringTable.Lookup(-474406755), mu.GetEntity().GetDefaultParams().TimeAniWork);
+            data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Cut, data.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true);
+            data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniWork;
+            CActivitySound.StartOn(data.GetEntity(), ZXAnimationType.Cut, StringTable.Lookup(-474406755), data.GetEntity().GetDefaultParams().TimeAniWork);
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> PrepareAnimationCut = New(StringTable.Lookup(-474399386), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareCut, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
+        private static DXNode<BData> PrepareAnimationCut = New(StringTable.Lookup(-474399386), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareCut, data.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
         /// <summary>
         /// The finishing animation runs for the prepare time, but the wait uses the work time. The
         /// same pattern appears in ActionHarvest and ActionPreparePick.
         /// </summary>
-        private static DXNode<BData> FinishAnimationCut = New(StringTable.Lookup(-474399485), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareCut, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> FinishAnimationCut = New(StringTable.Lookup(-474399485), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareCut, data.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
 
-        private static DXNode<BData> Action2Harvest = New(StringTable.Lookup(-474399454), (mu) => { CActivitySound.StartOn(mu.GetEntity(), ZXAnimationType.Harvest, StringTable.Lookup(-474406734), mu.GetEntity().GetDefaultParams().TimeAniWork); mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Harvest, mu.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
-        private static DXNode<BData> PrepareAnimationHarvest = New(StringTable.Lookup(-474400040), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareHarvest, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
-        private static DXNode<BData> ActionHarvest = New(StringTable.Lookup(-474400007), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareHarvest, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> Action2Harvest = New(StringTable.Lookup(-474399454), (data) => { CActivitySound.StartOn(data.GetEntity(), ZXAnimationType.Harvest, StringTable.Lookup(-474406734), data.GetEntity().GetDefaultParams().TimeAniWork); data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Harvest, data.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> PrepareAnimationHarvest = New(StringTable.Lookup(-474400040), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareHarvest, data.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
+        private static DXNode<BData> ActionHarvest = New(StringTable.Lookup(-474400007), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PrepareHarvest, data.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
 
-        private static DXNode<BData> PrepareAnimationPick = New(StringTable.Lookup(-474400100), (mu) => { CActivitySound.StartOn(mu.GetEntity(), ZXAnimationType.Pick, StringTable.Lookup(-474406745), mu.GetEntity().GetDefaultParams().TimeAniWork); mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Pick, mu.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
-        private static DXNode<BData> StartAnimationPick = New(StringTable.Lookup(-474400073), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PreparePick, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
-        private static DXNode<BData> ActionPreparePick = New(StringTable.Lookup(-474400175), (mu) => { mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PreparePick, mu.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); mu.WaitDuration = mu.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> PrepareAnimationPick = New(StringTable.Lookup(-474400100), (data) => { CActivitySound.StartOn(data.GetEntity(), ZXAnimationType.Pick, StringTable.Lookup(-474406745), data.GetEntity().GetDefaultParams().TimeAniWork); data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.Pick, data.GetEntity().GetDefaultParams().TimeAniWork, true, false, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
+        private static DXNode<BData> StartAnimationPick = New(StringTable.Lookup(-474400073), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PreparePick, data.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, false, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniPrepareWork; return IARes.Succeeded; });
+        private static DXNode<BData> ActionPreparePick = New(StringTable.Lookup(-474400175), (data) => { data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(ZXAnimationType.PreparePick, data.GetEntity().GetDefaultParams().TimeAniPrepareWork, false, true, false), true); data.WaitDuration = data.GetEntity().GetDefaultParams().TimeAniWork; return IARes.Succeeded; });
 
-        private static DXNode<BData> DropCarriedObject = New(StringTable.Lookup(-474400143), (mu) =>
+        private static DXNode<BData> DropCarriedObject = New(StringTable.Lookup(-474400143), (data) =>
         {
-            Human human = mu.GetEntity() as Human;
+            Human human = data.GetEntity() as Human;
             if (human == null) return IARes.Failed;
 
             if (human.GetCarriedEntity() == null) return IARes.Failed;
 
             Point targetcell;
 
-            if (mu.TargetPosition == null) targetcell = mu.GetEntity().Cell;
-            else targetcell = DXWorldGrid.CellFromPoint(mu.TargetPosition.Value);
+            if (data.TargetPosition == null) targetcell = data.GetEntity().Cell;
+            else targetcell = DXWorldGrid.CellFromPoint(data.TargetPosition.Value);
 
             // The drop runs at the start of the next frame instead of inside the behaviour tick.
             // It uses the cell captured now, which is the target position's cell or the human's
             // own cell when there is no target.
             DXGame.Current.InvokeOnStartFrame(() => human.CCarriedObject?.DropCarriedObject(targetcell));
 
-            mu.TargetEntity.Entity = null;
+            data.TargetEntity.Entity = null;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetNearestStorageBuilding = New(StringTable.Lookup(-474400229), (mu) =>
+        private static DXNode<BData> GetNearestStorageBuilding = New(StringTable.Lookup(-474400229), (data) =>
         {
             List<Building> buildings = new List<Building>();
             buildings.AddRange(GameMain.GetInstance().EntitiesOfType<CommandCenter>());
@@ -333,26 +333,26 @@ namespace ZX.Behaviours
             // node fails.
             if (buildings.Count == 0)
             {
-                mu.TargetEntity = (ZXEntity)null;
+                data.TargetEntity = (ZXEntity)null;
                 return IARes.Failed;
             }
 
             // Picks the closest storage building by cell distance. Ties go to whichever building
             // MinBy meets first.
-            mu.TargetEntity = (ZXEntity)DXLinq.MinBy(buildings, b => DXExtensions_Point.DistanceFast(b.Cell, mu.GetEntity().Cell));
+            data.TargetEntity = (ZXEntity)DXLinq.MinBy(buildings, b => DXExtensions_Point.DistanceFast(b.Cell, data.GetEntity().Cell));
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> ResetUnit = New(StringTable.Lookup(-474400243), (mu) =>
+        private static DXNode<BData> ResetUnit = New(StringTable.Lookup(-474400243), (data) =>
         {
-            mu.GetEntity().SpawnDeathUnits();
+            data.GetEntity().SpawnDeathUnits();
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckZombieGroup = New(StringTable.Lookup(-474400224), (mu) =>
+        private static DXNode<BData> CheckZombieGroup = New(StringTable.Lookup(-474400224), (data) =>
         {
-            List<DXEntity> lstZ = DXWorldGrid.EntitiesAtCell(mu.GetEntity().Cell, 2097152u);
-            int actual = mu.GetEntity().GetDefaultParams().Level;
+            List<DXEntity> lstZ = DXWorldGrid.EntitiesAtCell(data.GetEntity().Cell, 2097152u);
+            int actual = data.GetEntity().GetDefaultParams().Level;
             int ZInGroup = 0;
 
             for (int i = 0; i < lstZ.Count; i++)
@@ -368,8 +368,8 @@ namespace ZX.Behaviours
             // The flag is set here and never cleared.
             if (ZInGroup >= 3)
             {
-                if ((mu.GetEntity() as ZX.Entities.Zombie).AttackCommandCenter == false)
-                    (mu.GetEntity() as ZX.Entities.Zombie).AttackCommandCenter = true;
+                if ((data.GetEntity() as ZX.Entities.Zombie).AttackCommandCenter == false)
+                    (data.GetEntity() as ZX.Entities.Zombie).AttackCommandCenter = true;
                 return IARes.Succeeded;
             }
 
@@ -381,13 +381,13 @@ namespace ZX.Behaviours
         /// TimeFactorAction share of TimeAction. For example, 1000 ms with factor 0.4 waits 400 ms
         /// before PrepareCommandDestroy.
         /// </summary>
-        private static DXNode<BData> PrepareCommandAttack = New(StringTable.Lookup(-474399796), mu =>
+        private static DXNode<BData> PrepareCommandAttack = New(StringTable.Lookup(-474399796), data =>
         {
-            mu.GetCommand().Execute(mu.GetEntity(), mu.ActionTarget);
-            ZXCommandDefaultParams stat = mu.GetCommand().GetDefaultParams();
+            data.GetCommand().Execute(data.GetEntity(), data.ActionTarget);
+            ZXCommandDefaultParams stat = data.GetCommand().GetDefaultParams();
 
             int actionT = stat.TimeAction;
-            mu.WaitDuration = (int)Math.Round(actionT * stat.TimeFactorAction);
+            data.WaitDuration = (int)Math.Round(actionT * stat.TimeFactorAction);
 
             if (stat.AniAction == ZXAnimationType.None)
                 return IARes.Succeeded;
@@ -396,46 +396,46 @@ namespace ZX.Behaviours
             // repeated attacks keep one continuous loop.
             if (stat.TimeLoopAction > 0)
             {
-                if (mu.GetEntity().GetSprite().CurrentAnimationType != stat.AniAction)
-                    mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(stat.AniAction, stat.TimeLoopAction, true, false, stat.AniActionReverse), true);
+                if (data.GetEntity().GetSprite().CurrentAnimationType != stat.AniAction)
+                    data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(stat.AniAction, stat.TimeLoopAction, true, false, stat.AniActionReverse), true);
             }
             else
             {
-                mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(stat.AniAction, actionT, false, false, stat.AniActionReverse), true);
+                data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(stat.AniAction, actionT, false, false, stat.AniActionReverse), true);
             }
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> WaitPreAction = New(StringTable.Lookup(-474399771), mu =>
+        private static DXNode<BData> WaitPreAction = New(StringTable.Lookup(-474399771), data =>
         {
-            mu.WaitDuration = mu.GetCommand().GetDefaultParams().TimePreAction;
+            data.WaitDuration = data.GetCommand().GetDefaultParams().TimePreAction;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> PrepareCommandLoad = New(StringTable.Lookup(-474399844), mu =>
+        private static DXNode<BData> PrepareCommandLoad = New(StringTable.Lookup(-474399844), data =>
         {
-            ZXCommandDefaultParams stat = mu.GetCommand().GetDefaultParams();
+            ZXCommandDefaultParams stat = data.GetCommand().GetDefaultParams();
 
-            mu.WaitDuration = stat.TimeLoad;
-            mu.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(stat.AniLoad, stat.TimeLoad, false, false, false), true);
+            data.WaitDuration = stat.TimeLoad;
+            data.GetEntity().GetSprite().PlayAnimation(new SpriteAnimation(stat.AniLoad, stat.TimeLoad, false, false, false), true);
 
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> PrepareCommandUnload = New(StringTable.Lookup(-474399812), mu =>
+        private static DXNode<BData> PrepareCommandUnload = New(StringTable.Lookup(-474399812), data =>
         {
-            ZXCommandDefaultParams stat = mu.GetCommand().GetDefaultParams();
+            ZXCommandDefaultParams stat = data.GetCommand().GetDefaultParams();
 
-            mu.WaitDuration = stat.TimeUnload;
+            data.WaitDuration = stat.TimeUnload;
             // Unloading plays the load animation again, reversed when UnLoadReverse is set.
-            mu.GetEntity().GetSprite()?.PlayAnimation(new SpriteAnimation(stat.AniLoad, stat.TimeUnload, false, stat.UnLoadReverse, false), true);
+            data.GetEntity().GetSprite()?.PlayAnimation(new SpriteAnimation(stat.AniLoad, stat.TimeUnload, false, stat.UnLoadReverse, false), true);
 
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckCommandHasLoad = New(StringTable.Lookup(-474399934), mu =>
+        private static DXNode<BData> CheckCommandHasLoad = New(StringTable.Lookup(-474399934), data =>
         {
-            ZXCommand com = mu.GetCommand();
+            ZXCommand com = data.GetCommand();
 
             if (com == null || com.GetDefaultParams().AniLoad == ZXAnimationType.None)
                 return IARes.Failed;
@@ -443,15 +443,15 @@ namespace ZX.Behaviours
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> PrepareCommandDestroy = New(StringTable.Lookup(-474399880), mu =>
+        private static DXNode<BData> PrepareCommandDestroy = New(StringTable.Lookup(-474399880), data =>
         {
-            ZXCommandDefaultParams stat = mu.GetCommand().GetDefaultParams();
+            ZXCommandDefaultParams stat = data.GetCommand().GetDefaultParams();
 
             // Second half of an attack. It waits for the remaining share of TimeAction plus
             // TimePostAction, then performs the command. For example, 1000 ms with factor 0.4 and
             // a post time of 200 ms gives 600 + 200 = 800 ms.
-            mu.WaitDuration = (int)Math.Round(stat.TimeAction * (1f - stat.TimeFactorAction) + stat.TimePostAction);
-            mu.GetCommand().Perform(mu.GetEntity(), mu.ActionTarget);
+            data.WaitDuration = (int)Math.Round(stat.TimeAction * (1f - stat.TimeFactorAction) + stat.TimePostAction);
+            data.GetCommand().Perform(data.GetEntity(), data.ActionTarget);
 
             return IARes.Succeeded;
         });
@@ -460,30 +460,30 @@ namespace ZX.Behaviours
         /// Stays Running while the entity is still in a scene. Once it leaves the scene the node
         /// succeeds, and the finish action below runs.
         /// </summary>
-        private static DXNode<BData> CheckAnimationInCourse = New(StringTable.Lookup(-474399978), mu =>
+        private static DXNode<BData> CheckAnimationInCourse = New(StringTable.Lookup(-474399978), data =>
         {
-            if (mu.GetEntity().SceneObject == null || mu.GetEntity().SceneObject.Scene == null)
+            if (data.GetEntity().SceneObject == null || data.GetEntity().SceneObject.Scene == null)
                 return IARes.Succeeded;
 
             return IARes.Running;
-        }, mu =>
+        }, data =>
         {
             // Units get a visual death fade and are disposed when the animation ends. Other
             // entities are disposed immediately.
-            if (mu.GetEntity() is Unit)
+            if (data.GetEntity() is Unit)
             {
                 DXGame.Current.InvokeOnStartFrame(() =>
                 {
                     // The entity may already have left the scene by the next frame. In that case
                     // it is disposed without a fade.
-                    if (mu.GetEntity()?.SceneObject == null)
+                    if (data.GetEntity()?.SceneObject == null)
                     {
-                        mu.GetEntity()?.Dispose();
+                        data.GetEntity()?.Dispose();
                         return;
                     }
 
-                    if (mu.GetEntity().GetSelectable() != null)
-                        mu.GetEntity().GetSelectable().Enabled = false;
+                    if (data.GetEntity().GetSelectable() != null)
+                        data.GetEntity().GetSelectable().Enabled = false;
 
                     DXAnimation animation = DXPool.New<DXAnimation>();
                     DXClip fadeClip = animation.NewClip(false, true);
@@ -491,11 +491,11 @@ namespace ZX.Behaviours
                     // 2000 ms, so they fade out over 4000 ms instead of 8000 ms.
                     int delay = 4000;
 
-                    if (mu.GetEntity() is Zombie)
+                    if (data.GetEntity() is Zombie)
                     {
                         // Zombies must stay visible while fading even when no one is watching
                         // them.
-                        CInvisibleWhenNotWatched invisible = mu.GetEntity().GetComponent<CInvisibleWhenNotWatched>();
+                        CInvisibleWhenNotWatched invisible = data.GetEntity().GetComponent<CInvisibleWhenNotWatched>();
                         if (invisible != null)
                             invisible.Enabled = false;
                         delay = 2000;
@@ -504,13 +504,13 @@ namespace ZX.Behaviours
                     fadeClip.Delay = delay;
                     fadeClip.NewTransition(delay * 2).RangeOpacity = new DXRange<float?>(0f);
                     // The corpse is lowered in the Z order so living entities draw above it.
-                    mu.GetEntity().Z_Offset -= 20;
+                    data.GetEntity().Z_Offset -= 20;
 
                     DXTransition colorTransition = animation.NewClip(false, false).NewTransition(2000);
                     colorTransition.RangeSaturation = new DXRange<float?>(0.5f);
                     colorTransition.RangeContrast = new DXRange<float?>(0.5f);
 
-                    CInflamable inflamable = mu.GetEntity().GetComponent<CInflamable>();
+                    CInflamable inflamable = data.GetEntity().GetComponent<CInflamable>();
                     // Burning corpses also get a short darkening and desaturating transition.
                     if (inflamable != null && inflamable.IsBurning)
                     {
@@ -521,34 +521,34 @@ namespace ZX.Behaviours
 
                     // Any earlier animation component is removed first, so only the death fade
                     // drives the entity.
-                    mu.GetEntity().RemoveComponent<DXComponentAnimation>();
-                    mu.GetEntity().AddComponent(new DXComponentAnimation(animation, (DXComponentAnimation.ActionOnFinishType)2));
+                    data.GetEntity().RemoveComponent<DXComponentAnimation>();
+                    data.GetEntity().AddComponent(new DXComponentAnimation(animation, (DXComponentAnimation.ActionOnFinishType)2));
                 });
                 return;
             }
-            mu.GetEntity()?.Dispose();
+            data.GetEntity()?.Dispose();
         }, null);
 
-        private static DXNode<BData> CheckCanJump = New(StringTable.Lookup(-474399990), mu => mu.GetEntity().GetDefaultParams().CanJump ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckCanJump = New(StringTable.Lookup(-474399990), data => data.GetEntity().GetDefaultParams().CanJump ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> CheckIsJumping = New(StringTable.Lookup(-474399948), mu =>
+        private static DXNode<BData> CheckIsJumping = New(StringTable.Lookup(-474399948), data =>
         {
             // Jumping counts only for entities that can jump and are currently playing the jump
             // animation.
-            if (!mu.GetEntity().GetDefaultParams().CanJump || mu.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Jump)
+            if (!data.GetEntity().GetDefaultParams().CanJump || data.GetEntity().GetSprite().CurrentAnimation.Action != ZXAnimationType.Jump)
                 return IARes.Failed;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckCellAvailable = New(StringTable.Lookup(-474399964), mu => DXWorldGrid.IsCellAvailable(mu.GetEntity().Cell) ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckCellAvailable = New(StringTable.Lookup(-474399964), data => DXWorldGrid.IsCellAvailable(data.GetEntity().Cell) ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> DisposeTarget = New(StringTable.Lookup(-474400575), (mu) => { mu.TargetEntity.Entity.Dispose(); return IARes.Succeeded; });
+        private static DXNode<BData> DisposeTarget = New(StringTable.Lookup(-474400575), (data) => { data.TargetEntity.Entity.Dispose(); return IARes.Succeeded; });
 
-        private static DXNode<BData> SetLife0 = New(StringTable.Lookup(-474400513), (mu) => { mu.TargetEntity.Entity.GetComponent<CLife>().Life = 0; return IARes.Succeeded; });
+        private static DXNode<BData> SetLife0 = New(StringTable.Lookup(-474400513), (data) => { data.TargetEntity.Entity.GetComponent<CLife>().Life = 0; return IARes.Succeeded; });
 
-        private static DXNode<BData> CheckTargetGone = New(StringTable.Lookup(-474400618), (mu) =>
+        private static DXNode<BData> CheckTargetGone = New(StringTable.Lookup(-474400618), (data) =>
         {
-            ZXEntity target = mu.TargetEntity.Entity;
+            ZXEntity target = data.TargetEntity.Entity;
             if (target == null)
                 return IARes.Succeeded;
 
@@ -556,7 +556,7 @@ namespace ZX.Behaviours
                 return IARes.Succeeded;
 
             // For zombies, an infected building counts as gone, so they stop attacking it.
-            if (mu.GetEntity() is Zombie && target is Building && (target as Building).Infected)
+            if (data.GetEntity() is Zombie && target is Building && (target as Building).Infected)
                 return IARes.Succeeded;
 
             // A target with life is gone when dead. A target without life but able to burn is gone
@@ -570,68 +570,68 @@ namespace ZX.Behaviours
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> SetPreparedAttackDamage = New(StringTable.Lookup(-474400618), (mu) => {
+        private static DXNode<BData> SetPreparedAttackDamage = New(StringTable.Lookup(-474400618), (data) => {
 
-            int damage = mu.GetCommand().GetDefaultParams().Damage;
+            int damage = data.GetCommand().GetDefaultParams().Damage;
 
             // Damage is reserved on the target before the attack lands, and only when it is
             // positive.
             if (damage > 0)
-                mu.TargetEntity.Entity?.GetLife()?.TryAccumulateDamage(damage, true);
+                data.TargetEntity.Entity?.GetLife()?.TryAccumulateDamage(damage, true);
 
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckTargetIsWall = New(StringTable.Lookup(-474400636), (mu) => {
+        private static DXNode<BData> CheckTargetIsWall = New(StringTable.Lookup(-474400636), (data) => {
 
-            if (!(mu.TargetEntity.Entity is Wall))
+            if (!(data.TargetEntity.Entity is Wall))
                 return IARes.Failed;
 
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> ClearCommandTarget = New(StringTable.Lookup(-474400584), (mu) =>
+        private static DXNode<BData> ClearCommandTarget = New(StringTable.Lookup(-474400584), (data) =>
         {
-            mu.TargetPosition = null;
-            mu.LastEnemyPosition = null;
-            mu.GetEntity().GetMovable()?.ClearTarget();
+            data.TargetPosition = null;
+            data.LastEnemyPosition = null;
+            data.GetEntity().GetMovable()?.ClearTarget();
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> StopMovement = New(StringTable.Lookup(-474400593), (mu) => { mu.GetEntity().GetMovable()?.DisableMovement(); return IARes.Succeeded; });
-        private static DXNode<BData> ResumeMovement = New(StringTable.Lookup(-474400701), (mu) => { mu.GetEntity().GetMovable()?.EnableMovement(); return IARes.Succeeded; });
+        private static DXNode<BData> StopMovement = New(StringTable.Lookup(-474400593), (data) => { data.GetEntity().GetMovable()?.DisableMovement(); return IARes.Succeeded; });
+        private static DXNode<BData> ResumeMovement = New(StringTable.Lookup(-474400701), (data) => { data.GetEntity().GetMovable()?.EnableMovement(); return IARes.Succeeded; });
 
-        private static DXNode<BData> ClearReUseTarget = New(StringTable.Lookup(-474400652), (mu) => { mu.GetEntity().GetEntityWatcher().RefreshTarget(false); return IARes.Succeeded; });
-        private static DXNode<BData> SetReUseTarget = New(StringTable.Lookup(-474400749), (mu) => { mu.GetEntity().GetEntityWatcher().RefreshTarget(true); return IARes.Succeeded; });
+        private static DXNode<BData> ClearReUseTarget = New(StringTable.Lookup(-474400652), (data) => { data.GetEntity().GetEntityWatcher().RefreshTarget(false); return IARes.Succeeded; });
+        private static DXNode<BData> SetReUseTarget = New(StringTable.Lookup(-474400749), (data) => { data.GetEntity().GetEntityWatcher().RefreshTarget(true); return IARes.Succeeded; });
 
-        private static DXNode<BData> CheckReUseTargetEntity = New(StringTable.Lookup(-474400715), (mu) =>
+        private static DXNode<BData> CheckReUseTargetEntity = New(StringTable.Lookup(-474400715), (data) =>
         {
             try
             {
                 // Takes the watcher's found target when there is one. Otherwise it remembers where
                 // the current enemy was last seen, alive or without life, so GetLastEnemyPosition
                 // can chase there.
-                var target = mu.GetEntity().GetEntityWatcher().ResolveTarget();
+                var target = data.GetEntity().GetEntityWatcher().ResolveTarget();
 
                 if (target != null)
                 {
-                    mu.TargetEntity = target;
+                    data.TargetEntity = target;
                 }
                 else
                 {
-                    var En = mu.TargetEntity.Entity;
+                    var En = data.TargetEntity.Entity;
                     if (En != null)
                     {
                         if (En.GetLife() == null || En.GetLife().IsAlive == true)
                         {
-                            mu.LastEnemyPosition = En.Position;
+                            data.LastEnemyPosition = En.Position;
                         }
                     }
 
                     // Only units drop their current target when nothing new is found. Other
                     // entities keep it.
-                    if (mu.GetEntity() is Unit)
-                        mu.TargetEntity.Entity = null;
+                    if (data.GetEntity() is Unit)
+                        data.TargetEntity.Entity = null;
                 }
 
                 return target != null ? IARes.Succeeded : IARes.Failed;
@@ -642,87 +642,87 @@ namespace ZX.Behaviours
             }
         });
 
-        private static DXNode<BData> PlaceReUseTarget = New(StringTable.Lookup(-474400721), (mu) => { mu.GetEntity().GetEntityWatcher().ClearTarget(); mu.TargetEntity = (ZXEntity)null; return IARes.Succeeded; });
+        private static DXNode<BData> PlaceReUseTarget = New(StringTable.Lookup(-474400721), (data) => { data.GetEntity().GetEntityWatcher().ClearTarget(); data.TargetEntity = (ZXEntity)null; return IARes.Succeeded; });
 
         /// <summary>
         /// Succeeds when the entity's own cell is not available for the given mask, meaning it
         /// stands on a blocked cell.
         /// </summary>
-        private static DXNode<BData> CheckBlockCell = New(StringTable.Lookup(-474400313), (mu) => { return (DXWorldGrid.IsCellAvailable(mu.GetEntity().Cell, 8192u)) ? IARes.Failed : IARes.Succeeded; });
-        private static DXNode<BData> CheckBlockCellTarget = New(StringTable.Lookup(-474400313), (mu) => { return !mu.GetEntity().CanSeeEntity(mu.TargetEntity.Entity) ? IARes.Failed : IARes.Succeeded; });
-        private static DXNode<BData> GetTargetEntitiePosition = New(StringTable.Lookup(-474400286), (mu) => { if (mu.TargetEntity.Entity == null) return IARes.Failed; mu.TargetPosition = mu.TargetEntity.Entity.Position; return IARes.Succeeded; });
+        private static DXNode<BData> CheckBlockCell = New(StringTable.Lookup(-474400313), (data) => { return (DXWorldGrid.IsCellAvailable(data.GetEntity().Cell, 8192u)) ? IARes.Failed : IARes.Succeeded; });
+        private static DXNode<BData> CheckBlockCellTarget = New(StringTable.Lookup(-474400313), (data) => { return !data.GetEntity().CanSeeEntity(data.TargetEntity.Entity) ? IARes.Failed : IARes.Succeeded; });
+        private static DXNode<BData> GetTargetEntitiePosition = New(StringTable.Lookup(-474400286), (data) => { if (data.TargetEntity.Entity == null) return IARes.Failed; data.TargetPosition = data.TargetEntity.Entity.Position; return IARes.Succeeded; });
         /// <summary>
         /// Falls back to an already set TargetPosition when there is no entity, so throws and
         /// interactions can aim at ground positions.
         /// </summary>
-        private static DXNode<BData> GetTargetEntitiePositionExternal = New(StringTable.Lookup(-474400358), (mu) => { if (mu.TargetEntity.Entity != null) { mu.TargetPosition = mu.TargetEntity.Entity.Position; return IARes.Succeeded; } else if (mu.TargetPosition != null) return IARes.Succeeded; return IARes.Failed; });
+        private static DXNode<BData> GetTargetEntitiePositionExternal = New(StringTable.Lookup(-474400358), (data) => { if (data.TargetEntity.Entity != null) { data.TargetPosition = data.TargetEntity.Entity.Position; return IARes.Succeeded; } else if (data.TargetPosition != null) return IARes.Succeeded; return IARes.Failed; });
 
-        private static DXNode<BData> GetNearestTargetPosition = New(StringTable.Lookup(-474400334), (mu) =>
+        private static DXNode<BData> GetNearestTargetPosition = New(StringTable.Lookup(-474400334), (data) =>
         {
-            var e = mu.TargetEntity.Entity;
+            var e = data.TargetEntity.Entity;
             if (e == null || e.Disposed || e.Position.IsEmpty)
                 return IARes.Failed;
 
             // Static bodies are approached at their nearest edge point. Moving ones are approached
             // at their centre.
             if (e.PhysicalType == DXBodyType.Static)
-                mu.TargetPosition = mu.GetEntity().GetNearestPositionTo(e);
+                data.TargetPosition = data.GetEntity().GetNearestPositionTo(e);
             else
-                mu.TargetPosition = e.Position;
+                data.TargetPosition = e.Position;
 
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckAttackRangeOrGetNearest = New(StringTable.Lookup(-474400422), (mu) =>
+        private static DXNode<BData> CheckAttackRangeOrGetNearest = New(StringTable.Lookup(-474400422), (data) =>
         {
-            float R = mu.GetEntity().CurrentAttackCommand.GetDefaultParams().ActionRange;
+            float R = data.GetEntity().CurrentAttackCommand.GetDefaultParams().ActionRange;
 
-            var e = mu.TargetEntity.Entity;
+            var e = data.TargetEntity.Entity;
             if (e == null || e.Disposed)
-            { mu.TargetPosition = null; return IARes.Failed; }
+            { data.TargetPosition = null; return IARes.Failed; }
 
-            var TargetPosition = mu.TargetEntity.Entity.Position;
+            var TargetPosition = data.TargetEntity.Entity.Position;
 
             // Ranged attackers of width 1 or less look for a free position within range that can
             // still see the target. If there is none, or it has no line of sight, they walk
             // straight at the target.
-            if (mu.GetEntity().CurrentAttackCommand.GetDefaultParams().ActionRange > 1f && mu.GetEntity().Width <= 1f)
+            if (data.GetEntity().CurrentAttackCommand.GetDefaultParams().ActionRange > 1f && data.GetEntity().Width <= 1f)
             {
-                var position = DXWorldGrid.GetAvailablePositionInRange(mu.GetEntity().GetMovable().GetRadiusCells(), mu.GetEntity().Position, TargetPosition, R);
+                var position = DXWorldGrid.GetAvailablePositionInRange(data.GetEntity().GetMovable().GetRadiusCells(), data.GetEntity().Position, TargetPosition, R);
 
                 if (position != null && DXWorldGrid.IsPointVisibleFrom(position.Value, TargetPosition, 2u, 1f))
                 {
-                    mu.TargetPosition = position;
+                    data.TargetPosition = position;
                 }
                 else
                 {
-                    mu.TargetPosition = TargetPosition;
+                    data.TargetPosition = TargetPosition;
                 }
             }
-            else if (mu.TargetEntity.Entity.PhysicalType == DXBodyType.Static)
+            else if (data.TargetEntity.Entity.PhysicalType == DXBodyType.Static)
             {
                 // For static targets the nearest edge point is used only when its cell is free.
                 // Otherwise the target's centre is used.
-                if (DXWorldGrid.IsCellAvailable(Point.Truncate(mu.GetEntity().GetNearestPositionTo(mu.TargetEntity.Entity))))
-                    mu.TargetPosition = mu.GetEntity().GetNearestPositionTo(mu.TargetEntity.Entity);
+                if (DXWorldGrid.IsCellAvailable(Point.Truncate(data.GetEntity().GetNearestPositionTo(data.TargetEntity.Entity))))
+                    data.TargetPosition = data.GetEntity().GetNearestPositionTo(data.TargetEntity.Entity);
                 else
-                    mu.TargetPosition = TargetPosition;
+                    data.TargetPosition = TargetPosition;
             }
             else
             {
-                mu.TargetPosition = TargetPosition;
+                data.TargetPosition = TargetPosition;
             }
 
-            return mu.TargetPosition != null ? IARes.Succeeded : IARes.Failed;
+            return data.TargetPosition != null ? IARes.Succeeded : IARes.Failed;
         });
 
-        private static DXNode<BData> GetRandomTargetPosition = New(StringTable.Lookup(-474400385), mu =>
+        private static DXNode<BData> GetRandomTargetPosition = New(StringTable.Lookup(-474400385), data =>
         {
-            mu.TargetPosition = null;
+            data.TargetPosition = null;
 
             // Scans outward from the entity and stops at the first unrevealed cell in the playable
             // area. Returning false from the callback ends the scan.
-            DXExtensions_Rectangle.ProcessNearPointsInArea(mu.GetEntity().Cell, DXWorldGrid.NCells, false, (x, y) =>
+            DXExtensions_Rectangle.ProcessNearPointsInArea(data.GetEntity().Cell, DXWorldGrid.NCells, false, (x, y) =>
             {
                 bool r = FogOfWarSystem.Current.IsRevealed(x, y);
 
@@ -730,28 +730,28 @@ namespace ZX.Behaviours
                 {
                     if (DXWorldGrid.IsCellOnPlayableArea(x, y))
                     {
-                        mu.TargetPosition = DXWorldGrid.PointFromCell_Center(x, y);
+                        data.TargetPosition = DXWorldGrid.PointFromCell_Center(x, y);
                         return false;
                     }
                 }
                 return true;
             });
 
-            return mu.TargetPosition != null ? IARes.Succeeded : IARes.Failed;
+            return data.TargetPosition != null ? IARes.Succeeded : IARes.Failed;
         });
 
-        private static DXNode<BData> GetChaseTargetPosition = New(StringTable.Lookup(-474400510), mu =>
+        private static DXNode<BData> GetChaseTargetPosition = New(StringTable.Lookup(-474400510), data =>
         {
-            ZXBodyMask mask = (ZXBodyMask)mu.GetEntity().GetEntityWatcher().HostileMask;
-            Point cell = mu.GetEntity().Cell;
+            ZXBodyMask mask = (ZXBodyMask)data.GetEntity().GetEntityWatcher().HostileMask;
+            Point cell = data.GetEntity().Cell;
 
             try
             {
                 // Team 0 entities in a group follow the cell of the first group member that is
                 // chasing. Any error falls back to the entity's own cell.
-                if (mu.GetEntity().Team == 0)
+                if (data.GetEntity().Team == 0)
                 {
-                    List<ZXEntity> group = ZXLevelState.GetCurrent().GetPlayerSelectionGroups().FirstOrDefault(g => g.Contains(mu.GetEntity()));
+                    List<ZXEntity> group = ZXLevelState.GetCurrent().GetPlayerSelectionGroups().FirstOrDefault(g => g.Contains(data.GetEntity()));
                     if (group != null)
                     {
                         foreach (ZXEntity member in group)
@@ -767,13 +767,13 @@ namespace ZX.Behaviours
             }
             catch
             {
-                cell = mu.GetEntity().Cell;
+                cell = data.GetEntity().Cell;
             }
 
-            Point? picked = SelectionController.GetInstance().PickCellNearPoint(cell, (ZXBodyMask)mu.GetEntity().GetEntityWatcher().HostileMask);
+            Point? picked = SelectionController.GetInstance().PickCellNearPoint(cell, (ZXBodyMask)data.GetEntity().GetEntityWatcher().HostileMask);
             if (picked == null)
             {
-                mu.TargetPosition = null;
+                data.TargetPosition = null;
                 return IARes.Failed;
             }
 
@@ -783,178 +783,178 @@ namespace ZX.Behaviours
             DXEntity nearest = DXWorldGrid.GetNearestEntityAtCell(picked.Value, 12, (uint)mask, null);
             if (nearest == null)
             {
-                mu.TargetPosition = null;
+                data.TargetPosition = null;
                 return IARes.Failed;
             }
 
-            mu.TargetPosition = DXWorldGrid.WorldPointFromScenePoint(DXHelper_Rectangle.GetNearestPointTo(playableArea, Point.Truncate(DXWorldGrid.ScenePointFromWorldCell(nearest.Cell))));
+            data.TargetPosition = DXWorldGrid.WorldPointFromScenePoint(DXHelper_Rectangle.GetNearestPointTo(playableArea, Point.Truncate(DXWorldGrid.ScenePointFromWorldCell(nearest.Cell))));
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetNearestCellToDestiny = New(StringTable.Lookup(-474400478), (mu) => {
-            var initialp = mu.GetEntity().Cell;
+        private static DXNode<BData> GetNearestCellToDestiny = New(StringTable.Lookup(-474400478), (data) => {
+            var searchStart = data.GetEntity().Cell;
             Point? cell;
-            if (mu.TargetEntity.Entity != null)
+            if (data.TargetEntity.Entity != null)
             {
-                initialp = mu.TargetEntity.Entity.Cell;
+                searchStart = data.TargetEntity.Entity.Cell;
             }
-            else if (mu.TargetPosition != null)
+            else if (data.TargetPosition != null)
             {
-                initialp = DXWorldGrid.CellFromPoint(mu.TargetPosition.Value);
+                searchStart = DXWorldGrid.CellFromPoint(data.TargetPosition.Value);
             }
 
             // Searches within 100 cells for a free cell that fits the mover's radius. The search
             // starts from the target entity, or else the target position, or else the entity's own
             // cell.
-            cell = DXWorldGrid.GetNearestAvailableCellNearToDestiny(mu.GetEntity().GetMovable().GetRadiusCells(), initialp, mu.GetEntity().Cell, 100, true);
+            cell = DXWorldGrid.GetNearestAvailableCellNearToDestiny(data.GetEntity().GetMovable().GetRadiusCells(), searchStart, data.GetEntity().Cell, 100, true);
 
             if (cell == null)
-            { mu.TargetPosition = null; return IARes.Failed; }
+            { data.TargetPosition = null; return IARes.Failed; }
 
-            mu.TargetPosition = DXWorldGrid.PointFromCell_Center(cell.Value);
+            data.TargetPosition = DXWorldGrid.PointFromCell_Center(cell.Value);
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetNearestPositionToDestiny = New(StringTable.Lookup(-474401060), (mu) =>
+        private static DXNode<BData> GetNearestPositionToDestiny = New(StringTable.Lookup(-474401060), (data) =>
         {
-            var e = mu.TargetEntity.Entity;
+            var e = data.TargetEntity.Entity;
             if (e == null || e.Disposed)
-            { mu.TargetPosition = null; return IARes.Failed; }
+            { data.TargetPosition = null; return IARes.Failed; }
 
             if (e.PhysicalType == DXBodyType.Static)
             {
-                var cell = DXWorldGrid.GetNearestAvailableCellNearToDestiny(mu.GetEntity().GetMovable().GetRadiusCells(), mu.GetEntity().Cell, e.Cell, 100, true);
+                var cell = DXWorldGrid.GetNearestAvailableCellNearToDestiny(data.GetEntity().GetMovable().GetRadiusCells(), data.GetEntity().Cell, e.Cell, 100, true);
 
                 if (cell == null)
-                { mu.TargetPosition = null; return IARes.Failed; }
+                { data.TargetPosition = null; return IARes.Failed; }
 
-                mu.TargetPosition = DXWorldGrid.PointFromCell_Center(cell.Value);
+                data.TargetPosition = DXWorldGrid.PointFromCell_Center(cell.Value);
             }
             else
             {
-                mu.TargetPosition = e.Position;
+                data.TargetPosition = e.Position;
             }
 
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetTargetAngle = New(StringTable.Lookup(-474401050), (mu) =>
+        private static DXNode<BData> GetTargetAngle = New(StringTable.Lookup(-474401050), (data) =>
         {
-            if (mu.TargetEntity.Entity == null)
+            if (data.TargetEntity.Entity == null)
                 return IARes.Failed;
 
-            mu.TargetAngle = mu.GetEntity().AngleToLookAt(mu.TargetEntity.Entity);
+            data.TargetAngle = data.GetEntity().AngleToLookAt(data.TargetEntity.Entity);
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetTargetAngleExternal = New(StringTable.Lookup(-474401123), (mu) =>
+        private static DXNode<BData> GetTargetAngleExternal = New(StringTable.Lookup(-474401123), (data) =>
         {
-            if (mu.TargetEntity.Entity != null)
+            if (data.TargetEntity.Entity != null)
             {
-                mu.TargetAngle = mu.GetEntity().AngleToLookAt(mu.TargetEntity.Entity);
+                data.TargetAngle = data.GetEntity().AngleToLookAt(data.TargetEntity.Entity);
                 return IARes.Succeeded;
             }
-            else if (mu.TargetPosition.HasValue)
+            else if (data.TargetPosition.HasValue)
             {
-                mu.TargetAngle = mu.GetEntity().AngleToLookAt(mu.TargetPosition.Value);
+                data.TargetAngle = data.GetEntity().AngleToLookAt(data.TargetPosition.Value);
                 return IARes.Succeeded;
             }
             return IARes.Failed;
         });
 
-        private static DXNode<BData> CheckActionPrepared = New(StringTable.Lookup(-474401098), (mu) => mu.ActionPrepared ? IARes.Succeeded : IARes.Failed);
-        private static DXNode<BData> CheckWatchInterval = New(StringTable.Lookup(-474401111), (mu) => mu.GetEntity().IsIAFrameModule(mu.GetEntity().GetDefaultParams().EntityWatchInterval) ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckActionPrepared = New(StringTable.Lookup(-474401098), (data) => data.ActionPrepared ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckWatchInterval = New(StringTable.Lookup(-474401111), (data) => data.GetEntity().IsIAFrameModule(data.GetEntity().GetDefaultParams().EntityWatchInterval) ? IARes.Succeeded : IARes.Failed);
         /// <summary>
         /// An exact angle match is required. RotateToTarget instead accepts 4.5 degrees.
         /// </summary>
-        private static DXNode<BData> CheckAngleReached = New(StringTable.Lookup(-474401204), (mu) => mu.GetEntity().Angle != mu.TargetAngle.Value ? IARes.Failed : IARes.Succeeded);
+        private static DXNode<BData> CheckAngleReached = New(StringTable.Lookup(-474401204), (data) => data.GetEntity().Angle != data.TargetAngle.Value ? IARes.Failed : IARes.Succeeded);
 
-        private static DXNode<BData> EnableExtraAttack = New(StringTable.Lookup(-474401177), (mu) =>
+        private static DXNode<BData> EnableExtraAttack = New(StringTable.Lookup(-474401177), (data) =>
         {
-            if (mu.GetEntity().GetDefaultParams().ExtraAttackCommand == null)
+            if (data.GetEntity().GetDefaultParams().ExtraAttackCommand == null)
                 return IARes.Failed;
-            mu.GetEntity().UseExtraAttack = true;
+            data.GetEntity().UseExtraAttack = true;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> DisableExtraAttack = New(StringTable.Lookup(-474401249), (mu) => { mu.GetEntity().UseExtraAttack = false; return IARes.Succeeded; });
+        private static DXNode<BData> DisableExtraAttack = New(StringTable.Lookup(-474401249), (data) => { data.GetEntity().UseExtraAttack = false; return IARes.Succeeded; });
 
-        private static DXNode<BData> GetCommandTargetToAttack = New(StringTable.Lookup(-474401228), (mu) => { mu.ActionTarget.TargetEntity = mu.TargetEntity; mu.SetCommand(mu.GetEntity().CurrentAttackCommand); if (mu.GetCommand() == null) return IARes.Failed; return IARes.Succeeded; });
+        private static DXNode<BData> GetCommandTargetToAttack = New(StringTable.Lookup(-474401228), (data) => { data.ActionTarget.TargetEntity = data.TargetEntity; data.SetCommand(data.GetEntity().CurrentAttackCommand); if (data.GetCommand() == null) return IARes.Failed; return IARes.Succeeded; });
 
-        private static DXNode<BData> UpdateCellActivity = New(StringTable.Lookup(-474401234), (mu) =>
+        private static DXNode<BData> UpdateCellActivity = New(StringTable.Lookup(-474401234), (data) =>
         {
-            Point? cell = mu.GetEntity().FindWeightedActivityCell();
+            Point? cell = data.GetEntity().FindWeightedActivityCell();
             // When no weighted activity cell is found, the previous cell is kept as long as its
             // activity count is still above 0.
-            if (!cell.HasValue && mu.CellActivity.HasValue && ZXLevelState.GetCurrent().GetActivityAt(mu.CellActivity.Value.X, mu.CellActivity.Value.Y) > 0)
+            if (!cell.HasValue && data.CellActivity.HasValue && ZXLevelState.GetCurrent().GetActivityAt(data.CellActivity.Value.X, data.CellActivity.Value.Y) > 0)
                 return IARes.Succeeded;
 
-            mu.CellActivity = cell;
+            data.CellActivity = cell;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> SetInfectedDestiny = New(StringTable.Lookup(-474400825), (mu) => { mu.TargetPosition = (PointF)ZXLevelState.GetCurrent().DefaultCellInfectedDestiny; return IARes.Succeeded; });
+        private static DXNode<BData> SetInfectedDestiny = New(StringTable.Lookup(-474400825), (data) => { data.TargetPosition = (PointF)ZXLevelState.GetCurrent().DefaultCellInfectedDestiny; return IARes.Succeeded; });
 
-        private static DXNode<BData> GetCellActivityPosition = New(StringTable.Lookup(-474400791), (mu) =>
+        private static DXNode<BData> GetCellActivityPosition = New(StringTable.Lookup(-474400791), (data) =>
         {
             // Fails when there is no activity cell or when it is already within 2 cells, so the
             // entity does not walk to a spot it is standing on.
-            if (!mu.CellActivity.HasValue || DXExtensions_Point.InRange(mu.CellActivity.Value, mu.GetEntity().Cell, 2))
+            if (!data.CellActivity.HasValue || DXExtensions_Point.InRange(data.CellActivity.Value, data.GetEntity().Cell, 2))
                 return IARes.Failed;
 
-            mu.TargetPosition = (PointF)mu.CellActivity.Value;
+            data.TargetPosition = (PointF)data.CellActivity.Value;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> SetDefaultInfectedDestiny = New(StringTable.Lookup(-474400885), (mu) => { mu.TargetPosition = (PointF)ZXLevelState.GetCurrent().DefaultCellInfectedDestiny; return IARes.Succeeded; });
+        private static DXNode<BData> SetDefaultInfectedDestiny = New(StringTable.Lookup(-474400885), (data) => { data.TargetPosition = (PointF)ZXLevelState.GetCurrent().DefaultCellInfectedDestiny; return IARes.Succeeded; });
 
-        private static DXNode<BData> GetEnemyCommandCenter = New(StringTable.Lookup(-474400854), (mu) => {
-            mu.TargetEntity.Entity = SelectionController.GetInstance().CurrentCommandCenter;
-            if (mu.TargetEntity.Entity == null)
+        private static DXNode<BData> GetEnemyCommandCenter = New(StringTable.Lookup(-474400854), (data) => {
+            data.TargetEntity.Entity = SelectionController.GetInstance().CurrentCommandCenter;
+            if (data.TargetEntity.Entity == null)
                 return IARes.Failed;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetBuildingOwner = New(StringTable.Lookup(-474400955), (mu) =>
+        private static DXNode<BData> GetBuildingOwner = New(StringTable.Lookup(-474400955), (data) =>
         {
-            mu.TargetEntity.Entity = (mu.GetEntity() as Colonist).RefBuildingOwner.Entity;
-            if (mu.TargetEntity.Entity == null)
+            data.TargetEntity.Entity = (data.GetEntity() as Colonist).RefBuildingOwner.Entity;
+            if (data.TargetEntity.Entity == null)
                 return IARes.Failed;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetBuildingOwnerPosition = New(StringTable.Lookup(-474400924), (mu) =>
+        private static DXNode<BData> GetBuildingOwnerPosition = New(StringTable.Lookup(-474400924), (data) =>
         {
-            mu.TargetPosition = (mu.GetEntity() as Colonist).RefBuildingOwner.Entity.Position;
+            data.TargetPosition = (data.GetEntity() as Colonist).RefBuildingOwner.Entity.Position;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetRandomColonyBuilding = New(StringTable.Lookup(-474401017), (mu) =>
+        private static DXNode<BData> GetRandomColonyBuilding = New(StringTable.Lookup(-474401017), (data) =>
         {
             // 30% of picks go to the command center, and the rest go to the next colony building.
             if (DXRandom.Global.Next(100) < 30)
-                mu.TargetEntity = (ZXEntity)SelectionController.GetInstance().CurrentCommandCenter;
+                data.TargetEntity = (ZXEntity)SelectionController.GetInstance().CurrentCommandCenter;
             else
-                mu.TargetEntity = (ZXEntity)SysColonists.GetInstance().NextColonyBuilding();
+                data.TargetEntity = (ZXEntity)SysColonists.GetInstance().NextColonyBuilding();
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetNearestEntityPosition = New(StringTable.Lookup(-474400978), mu =>
+        private static DXNode<BData> GetNearestEntityPosition = New(StringTable.Lookup(-474400978), data =>
         {
-            DXEntity entity = DXWorldGrid.GetNearestEntityAtCell(mu.GetEntity().Cell, 10, 4096u, null);
+            DXEntity entity = DXWorldGrid.GetNearestEntityAtCell(data.GetEntity().Cell, 10, 4096u, null);
             if (entity == null)
             {
-                mu.TargetPosition = null;
+                data.TargetPosition = null;
                 return IARes.Failed;
             }
-            mu.TargetPosition = entity.Position;
+            data.TargetPosition = entity.Position;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> GetPositionOutOfHouse = New(StringTable.Lookup(-474401585), mu => {
-            var humanBody = mu.GetEntity().Body;
+        private static DXNode<BData> GetPositionOutOfHouse = New(StringTable.Lookup(-474401585), data => {
+            var humanBody = data.GetEntity().Body;
 
-            var Building = (mu.GetEntity() as Colonist)?.RefBuildingOwner.Entity;
+            var Building = (data.GetEntity() as Colonist)?.RefBuildingOwner.Entity;
             if (Building == null)
                 return IARes.Failed;
 
@@ -978,21 +978,21 @@ namespace ZX.Behaviours
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckFinishOutOfHouse = New(StringTable.Lookup(-474401644), mu => {
-            var Building = (mu.GetEntity() as Colonist)?.RefBuildingOwner.Entity;
+        private static DXNode<BData> CheckFinishOutOfHouse = New(StringTable.Lookup(-474401644), data => {
+            var Building = (data.GetEntity() as Colonist)?.RefBuildingOwner.Entity;
             if (Building == null)
                 return IARes.Failed;
 
             // A colonist counts as out of the house only while within 0.3 units of the building's
             // position.
-            if (DXExtensions_Point.InRange(Building.Position, mu.GetEntity().Position, 0.3f) == false)
+            if (DXExtensions_Point.InRange(Building.Position, data.GetEntity().Position, 0.3f) == false)
                 return IARes.Failed;
 
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckIsBuildingInside = New(StringTable.Lookup(-474401652), mu => {
-            var Building = (mu.GetEntity() as Colonist)?.RefBuildingOwner.Entity;
+        private static DXNode<BData> CheckIsBuildingInside = New(StringTable.Lookup(-474401652), data => {
+            var Building = (data.GetEntity() as Colonist)?.RefBuildingOwner.Entity;
             if (Building == null)
                 return IARes.Failed;
             if (Building.Enabled == false)
@@ -1001,9 +1001,9 @@ namespace ZX.Behaviours
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckTargetCollectsResources = New(StringTable.Lookup(-474401623), mu =>
+        private static DXNode<BData> CheckTargetCollectsResources = New(StringTable.Lookup(-474401623), data =>
         {
-            ZXEntity target = mu.TargetEntity.Entity;
+            ZXEntity target = data.TargetEntity.Entity;
             if (target == null)
                 return IARes.Failed;
             if (target.GetDefaultParams().ResourceCollectionType == 0)
@@ -1011,68 +1011,68 @@ namespace ZX.Behaviours
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> MoveToTarget = New(StringTable.Lookup(-474401714), mu =>
+        private static DXNode<BData> MoveToTarget = New(StringTable.Lookup(-474401714), data =>
         {
             // With no target there is nothing to do, and the node succeeds at once.
-            if (!mu.TargetPosition.HasValue)
+            if (!data.TargetPosition.HasValue)
                 return IARes.Succeeded;
 
             // During patrols, getting within 0.5 units of the point counts as arrival.
-            if (mu.NPathPoint.HasValue && DXExtensions_Point.InRange(mu.GetEntity().Position, mu.TargetPosition.Value, 0.5f))
+            if (data.NPathPoint.HasValue && DXExtensions_Point.InRange(data.GetEntity().Position, data.TargetPosition.Value, 0.5f))
             {
-                mu.TargetPosition = null;
-                mu.LastEnemyPosition = null;
+                data.TargetPosition = null;
+                data.LastEnemyPosition = null;
                 return IARes.Succeeded;
             }
 
             // The movable having no target means it has arrived or was stopped. Success then
             // depends on whether it was set to stop on arrival.
-            if (!mu.GetEntity().GetMovable().TargetPosition.HasValue)
+            if (!data.GetEntity().GetMovable().TargetPosition.HasValue)
             {
-                mu.TargetPosition = null;
-                mu.LastEnemyPosition = null;
-                return mu.GetEntity().GetMovable().GetStopOnArrival() ? IARes.Succeeded : IARes.Failed;
+                data.TargetPosition = null;
+                data.LastEnemyPosition = null;
+                return data.GetEntity().GetMovable().GetStopOnArrival() ? IARes.Succeeded : IARes.Failed;
             }
 
-            mu.GetEntity().GetMovable().TargetPosition = mu.TargetPosition;
+            data.GetEntity().GetMovable().TargetPosition = data.TargetPosition;
             return IARes.Running;
-        }, mu =>
+        }, data =>
         {
             // The second lambda hands the target to the movable when the node starts, before the
             // first tick.
-            mu.GetEntity().GetMovable().TargetPosition = mu.TargetPosition;
-        }, mu => { });
+            data.GetEntity().GetMovable().TargetPosition = data.TargetPosition;
+        }, data => { });
 
-        private static DXNode<BData> CheckHasTargetPosition = New(StringTable.Lookup(-474401667), (mu) => mu.TargetPosition.HasValue ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckHasTargetPosition = New(StringTable.Lookup(-474401667), (data) => data.TargetPosition.HasValue ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> GetLastEnemyPosition = New(StringTable.Lookup(-474401771), (mu) =>
+        private static DXNode<BData> GetLastEnemyPosition = New(StringTable.Lookup(-474401771), (data) =>
         {
-            if (mu.LastEnemyPosition.HasValue)
+            if (data.LastEnemyPosition.HasValue)
             {
-                mu.TargetPosition = mu.LastEnemyPosition;
+                data.TargetPosition = data.LastEnemyPosition;
                 return IARes.Succeeded;
             }
             return IARes.Failed;
         });
 
-        private static DXNode<BData> CheckHasLastEnemyPosition = New(StringTable.Lookup(-474401744), (mu) => mu.LastEnemyPosition.HasValue ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckHasLastEnemyPosition = New(StringTable.Lookup(-474401744), (data) => data.LastEnemyPosition.HasValue ? IARes.Succeeded : IARes.Failed);
 
-        private static DXNode<BData> RotateToTarget = New(StringTable.Lookup(-474401745), (mu) =>
+        private static DXNode<BData> RotateToTarget = New(StringTable.Lookup(-474401745), (data) =>
         {
-            if (mu.GetEntity().GetMovable() != null)
+            if (data.GetEntity().GetMovable() != null)
             {
-                mu.GetEntity().GetMovable().TargetAngle = mu.TargetAngle.Value;
+                data.GetEntity().GetMovable().TargetAngle = data.TargetAngle.Value;
                 // Rotation counts as reached within 4.5 degrees. Rotating buildings report
                 // reaching the angle themselves. Entities with neither rotate nothing and succeed.
-                if (Math.Abs(mu.GetEntity().Angle - mu.TargetAngle.Value) <= 4.5f)
+                if (Math.Abs(data.GetEntity().Angle - data.TargetAngle.Value) <= 4.5f)
                     return IARes.Succeeded;
                 return IARes.Running;
             }
 
-            CRotatingBuilding rotating = mu.GetEntity().GetComponent<CRotatingBuilding>();
+            CRotatingBuilding rotating = data.GetEntity().GetComponent<CRotatingBuilding>();
             if (rotating != null)
             {
-                rotating.TargetAngle = mu.TargetAngle.Value;
+                rotating.TargetAngle = data.TargetAngle.Value;
                 if (!rotating.TargetAngleReached)
                     return IARes.Running;
                 return IARes.Succeeded;
@@ -1081,48 +1081,48 @@ namespace ZX.Behaviours
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> FindUnitsHolderAtTarget = New(StringTable.Lookup(-474401315), (mu) =>
+        private static DXNode<BData> FindUnitsHolderAtTarget = New(StringTable.Lookup(-474401315), (data) =>
         {
-            if (!mu.TargetPosition.HasValue)
+            if (!data.TargetPosition.HasValue)
             {
-                mu.TargetEntity = (ZXEntity)null;
+                data.TargetEntity = (ZXEntity)null;
                 return IARes.Failed;
             }
 
-            if (mu.TargetEntity.Entity == null)
+            if (data.TargetEntity.Entity == null)
                 return IARes.Failed;
 
             // Takes the first units holder whose area contains the target point.
-            CUnitsHolder holder = DXGame.Current.ComponentsOfType<CUnitsHolder>().FirstOrDefault(h => h.Entity.Area.Contains(mu.TargetPosition.Value));
+            CUnitsHolder holder = DXGame.Current.ComponentsOfType<CUnitsHolder>().FirstOrDefault(h => h.Entity.Area.Contains(data.TargetPosition.Value));
             if (holder == null)
             {
-                mu.TargetEntity = (ZXEntity)null;
+                data.TargetEntity = (ZXEntity)null;
                 return IARes.Failed;
             }
 
-            mu.TargetEntity = holder.Entity as ZXEntity;
+            data.TargetEntity = holder.Entity as ZXEntity;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> EnterUnitsHolder = New(StringTable.Lookup(-474401288), (mu) =>
+        private static DXNode<BData> EnterUnitsHolder = New(StringTable.Lookup(-474401288), (data) =>
         {
-            ZXEntity target = mu.TargetEntity.Entity;
+            ZXEntity target = data.TargetEntity.Entity;
             if (target == null)
                 return IARes.Failed;
             // Holders that are still being built cannot be entered.
             if (target.HasComponent<CBuildable>())
                 return IARes.Failed;
-            if (!target.GetComponent<CUnitsHolder>().TryEnterBuilding(mu.GetEntity()))
+            if (!target.GetComponent<CUnitsHolder>().TryEnterBuilding(data.GetEntity()))
                 return IARes.Failed;
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckEntityNearby = New(StringTable.Lookup(-474401392), (mu) => DXWorldGrid.AnyEntityInCellArea(DXExtensions_Rectangle.Enlarge(mu.GetEntity().CellArea, 1), 8192u) ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckEntityNearby = New(StringTable.Lookup(-474401392), (data) => DXWorldGrid.AnyEntityInCellArea(DXExtensions_Rectangle.Enlarge(data.GetEntity().CellArea, 1), 8192u) ? IARes.Succeeded : IARes.Failed);
         /// <summary>
         /// An attack range above 3 counts as long range, which lets AttackSequence switch to a
         /// newly watched target.
         /// </summary>
-        private static DXNode<BData> CheckHasLongRange = New(StringTable.Lookup(-474401399), (mu) => mu.GetEntity().CurrentAttackCommand.GetDefaultParams().ActionRange > 3f ? IARes.Succeeded : IARes.Failed);
+        private static DXNode<BData> CheckHasLongRange = New(StringTable.Lookup(-474401399), (data) => data.GetEntity().CurrentAttackCommand.GetDefaultParams().ActionRange > 3f ? IARes.Succeeded : IARes.Failed);
 
         #endregion
 
@@ -1150,21 +1150,21 @@ namespace ZX.Behaviours
         private static DXNode<BData> RunToTarget = New(StringTable.Lookup(-474401495), UnloadIfNeeded & (CheckIsJumping | (CheckWaitUntilAnimation & AnimationRun | AnimationWalk)) & MoveToTarget);
         private static DXNode<BData> ApproachAttackTarget = New(StringTable.Lookup(-474402083), FullSelector(CheckBlockCellTarget, FullSequence(CheckAttackRangeOrGetNearest, RunToTarget)));
 
-        private static DXNode<BData> CheckCanThrowGrenade = New(StringTable.Lookup(-474402052), (mu) =>
+        private static DXNode<BData> CheckCanThrowGrenade = New(StringTable.Lookup(-474402052), (data) =>
         {
             float range = ZXCommand.FindFirstCommand<ThrowGrenade>().GetDefaultParams().ActionRange;
             PointF? target = null;
-            if (mu.TargetEntity.HasValue)
-                target = mu.TargetEntity.Entity.Position;
+            if (data.TargetEntity.HasValue)
+                target = data.TargetEntity.Entity.Position;
             else
-                target = mu.TargetPosition;
+                target = data.TargetPosition;
 
             if (!target.HasValue)
                 return IARes.Failed;
 
-            if (DXExtensions_Point.InRange(target.Value, mu.GetEntity().Position, range) && DXWorldGrid.IsPointVisibleFrom(target.Value, mu.GetEntity().Position, 2u, 1f))
+            if (DXExtensions_Point.InRange(target.Value, data.GetEntity().Position, range) && DXWorldGrid.IsPointVisibleFrom(target.Value, data.GetEntity().Position, 2u, 1f))
             {
-                mu.GetEntity().GetMovable().TargetPosition = null;
+                data.GetEntity().GetMovable().TargetPosition = null;
                 return IARes.Succeeded;
             }
             return IARes.Failed;
@@ -1243,15 +1243,15 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> ChaseCommandSequence = New(StringTable.Lookup(-474402021), ResetNPatrolPoints & ChaseSequence);
 
-        private static DXNode<BData> ResetLoopAttack = New(StringTable.Lookup(-474401999), (mu) =>
+        private static DXNode<BData> ResetLoopAttack = New(StringTable.Lookup(-474401999), (data) =>
         {
             // A looping attack animation that is still playing marks the weapon as unprepared, so
             // HoldSequence reloads it.
-            if (mu.GetEntity().CurrentAttackCommand.GetDefaultParams().TimeLoopAction == 0)
+            if (data.GetEntity().CurrentAttackCommand.GetDefaultParams().TimeLoopAction == 0)
                 return IARes.Succeeded;
-            if (mu.GetEntity().GetSprite().CurrentAnimationType != ZXAnimationType.Attack)
+            if (data.GetEntity().GetSprite().CurrentAnimationType != ZXAnimationType.Attack)
                 return IARes.Succeeded;
-            mu.ActionPrepared = false;
+            data.ActionPrepared = false;
             return IARes.Succeeded;
         });
 
@@ -1263,33 +1263,33 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> PlaceCarriedSequence = New(StringTable.Lookup(-474402590), FullSelector(FullSequence(ResetNPatrolPoints, GetTargetPosition, RunToTarget, ResetToIdle, DropCarriedObject)));
 
-        private static DXNode<BData> ExecuteCurrentCommand = New(StringTable.Lookup(-474402686), (mu) =>
+        private static DXNode<BData> ExecuteCurrentCommand = New(StringTable.Lookup(-474402686), (data) =>
         {
-            mu.GetEntity().GetCommandable().GetCurrentCommand().Execute(mu.GetEntity(), mu.GetEntity().GetCommandable().Target);
+            data.GetEntity().GetCommandable().GetCurrentCommand().Execute(data.GetEntity(), data.GetEntity().GetCommandable().Target);
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> PerformCurrentCommand = New(StringTable.Lookup(-474402635), (mu) =>
+        private static DXNode<BData> PerformCurrentCommand = New(StringTable.Lookup(-474402635), (data) =>
         {
-            mu.GetEntity().GetCommandable().GetCurrentCommand().Perform(mu.GetEntity(), mu.GetEntity().GetCommandable().Target);
+            data.GetEntity().GetCommandable().GetCurrentCommand().Perform(data.GetEntity(), data.GetEntity().GetCommandable().Target);
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> UseInteractive = New(StringTable.Lookup(-474402641), (mu) =>
+        private static DXNode<BData> UseInteractive = New(StringTable.Lookup(-474402641), (data) =>
         {
-            CInteractiveObject interactive = mu.TargetEntity.Entity?.GetComponent<CInteractiveObject>();
+            CInteractiveObject interactive = data.TargetEntity.Entity?.GetComponent<CInteractiveObject>();
             if (interactive == null)
                 return IARes.Failed;
-            interactive.ScheduleInteraction(mu.GetEntity() as Unit);
+            interactive.ScheduleInteraction(data.GetEntity() as Unit);
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> CheckInteractiveInRange = New(StringTable.Lookup(-474402748), (mu) =>
+        private static DXNode<BData> CheckInteractiveInRange = New(StringTable.Lookup(-474402748), (data) =>
         {
-            CInteractiveObject interactive = mu.TargetEntity.Entity?.GetComponent<CInteractiveObject>();
+            CInteractiveObject interactive = data.TargetEntity.Entity?.GetComponent<CInteractiveObject>();
             if (interactive == null)
                 return IARes.Failed;
-            return interactive.IsUnitInRange(mu.GetEntity() as Unit) ? IARes.Succeeded : IARes.Failed;
+            return interactive.IsUnitInRange(data.GetEntity() as Unit) ? IARes.Succeeded : IARes.Failed;
         });
 
         private static DXNode<BData> ThrowSequence = New(StringTable.Lookup(-474402715), UnloadIfNeeded & (CheckHasEnemy | GetTargetPosition) & ApproachThrowTarget & GetTargetAngleExternal & RotateToTarget &
@@ -1347,13 +1347,13 @@ namespace ZX.Behaviours
             ActivitySequence,
             IdleSequence);
 
-        private static DXNode<BData> CheckSpecialAnimationTime = New(StringTable.Lookup(-474402419), (mu) =>
+        private static DXNode<BData> CheckSpecialAnimationTime = New(StringTable.Lookup(-474402419), (data) =>
         {
             int time = DXGame.Current.GameTimeInt;
             // Allows the special animation at most once every 4000 ms of game time.
-            if (time > mu.LastSpecialAnimationTime + 4000)
+            if (time > data.LastSpecialAnimationTime + 4000)
             {
-                mu.LastSpecialAnimationTime = time;
+                data.LastSpecialAnimationTime = time;
                 return IARes.Succeeded;
             }
             return IARes.Failed;
@@ -1363,9 +1363,9 @@ namespace ZX.Behaviours
 
         public static DXNode<BData> ColonistRootBehaviour = New(StringTable.Lookup(-474402475), FullSelector(DeathSequence, CheckIndependentTeam & HoldSequence, CommandSequence, WatchAndIdle));
 
-        private static DXNode<BData> FindMineralCell = New(StringTable.Lookup(-474402485), (mu) =>
+        private static DXNode<BData> FindMineralCell = New(StringTable.Lookup(-474402485), (data) =>
         {
-            Building building = (mu.GetEntity() as Colonist).RefBuildingOwner.Entity;
+            Building building = (data.GetEntity() as Colonist).RefBuildingOwner.Entity;
             Rectangle area = DXExtensions_Rectangle.Enlarge(building.CellArea, building.GetDefaultParams().ResourceCollectionRadius);
             List<Point> cells = new List<Point>();
             DXWorldGrid.EnsureCellAreaValid(ref area);
@@ -1384,16 +1384,16 @@ namespace ZX.Behaviours
 
             if (cells.Count == 0)
             {
-                mu.TargetPosition = null;
+                data.TargetPosition = null;
                 return IARes.Failed;
             }
-            mu.TargetPosition = DXWorldGrid.PointFromCell_Center(DXLinq.RandomElement(cells));
+            data.TargetPosition = DXWorldGrid.PointFromCell_Center(DXLinq.RandomElement(cells));
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> FindFarmCell = New(StringTable.Lookup(-474402542), (mu) =>
+        private static DXNode<BData> FindFarmCell = New(StringTable.Lookup(-474402542), (data) =>
         {
-            Building building = (mu.GetEntity() as Colonist).RefBuildingOwner.Entity;
+            Building building = (data.GetEntity() as Colonist).RefBuildingOwner.Entity;
             Rectangle area = DXExtensions_Rectangle.Enlarge(building.CellArea, building.GetDefaultParams().ResourceCollectionRadius);
             List<Point> cells = new List<Point>();
 
@@ -1405,16 +1405,16 @@ namespace ZX.Behaviours
 
             if (cells.Count == 0)
             {
-                mu.TargetPosition = null;
+                data.TargetPosition = null;
                 return IARes.Failed;
             }
-            mu.TargetPosition = DXWorldGrid.PointFromCell_Center(DXLinq.RandomElement(cells));
+            data.TargetPosition = DXWorldGrid.PointFromCell_Center(DXLinq.RandomElement(cells));
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> FindWoodCell = New(StringTable.Lookup(-474402506), (mu) =>
+        private static DXNode<BData> FindWoodCell = New(StringTable.Lookup(-474402506), (data) =>
         {
-            Building building = (mu.GetEntity() as Colonist).RefBuildingOwner.Entity;
+            Building building = (data.GetEntity() as Colonist).RefBuildingOwner.Entity;
             Rectangle area = DXExtensions_Rectangle.Enlarge(building.CellArea, building.GetDefaultParams().ResourceCollectionRadius);
             List<Point> cells = new List<Point>();
 
@@ -1441,22 +1441,22 @@ namespace ZX.Behaviours
 
             if (cells.Count == 0)
             {
-                mu.TargetPosition = null;
+                data.TargetPosition = null;
                 return IARes.Failed;
             }
-            mu.TargetPosition = DXWorldGrid.PointFromCell_Center(DXLinq.RandomElement(cells));
+            data.TargetPosition = DXWorldGrid.PointFromCell_Center(DXLinq.RandomElement(cells));
             return IARes.Succeeded;
         });
 
-        private static DXNode<BData> FaceWoodNeighbour = New(StringTable.Lookup(-474411302), (mu) =>
+        private static DXNode<BData> FaceWoodNeighbour = New(StringTable.Lookup(-474411302), (data) =>
         {
-            foreach (Point point in DXExtensions_Rectangle.GetNeighbourPoints(mu.GetEntity().Cell, true))
+            foreach (Point point in DXExtensions_Rectangle.GetNeighbourPoints(data.GetEntity().Cell, true))
             {
                 // The cell must exist because neighbours at the map edge can fall outside the
                 // grid.
                 if (DXWorldGrid.ExistCell(point) && TerrainResourceMap.GetCurrent().TerrainResourceCells[point.X, point.Y] == ZXTerrainResourceType.Wood)
                 {
-                    mu.TargetAngle = DXHelper_Point.AngleToLookAt((PointF)mu.GetEntity().Cell, (PointF)point, 0f);
+                    data.TargetAngle = DXHelper_Point.AngleToLookAt((PointF)data.GetEntity().Cell, (PointF)point, 0f);
                     return IARes.Succeeded;
                 }
             }
@@ -1507,27 +1507,27 @@ namespace ZX.Behaviours
         public static DXNode<BData> TertiaryWorkSelectorNode = New(StringTable.Lookup(-474411802), FullSelector(ColonistIdleSelectorNode, IdleWoodNode));
         public static DXNode<BData> QuaternaryWorkSelectorNode = New(StringTable.Lookup(-474411877), FullSelector(ColonistIdleSelectorNode, IdleFarmNode));
 
-        public static DXNode<BData> IsBirdFlyingNode = New(StringTable.Lookup(-474411896), (mu) => { return (mu.GetEntity().GetComponent<CBird>()?.IsFlying == true) ? IARes.Succeeded : IARes.Failed; });
+        public static DXNode<BData> IsBirdFlyingNode = New(StringTable.Lookup(-474411896), (data) => { return (data.GetEntity().GetComponent<CBird>()?.IsFlying == true) ? IARes.Succeeded : IARes.Failed; });
 
-        public static DXNode<BData> BirdFlightNode = New(StringTable.Lookup(-474411841), (mu) =>
+        public static DXNode<BData> BirdFlightNode = New(StringTable.Lookup(-474411841), (data) =>
         {
-            var cBird = mu.GetEntity().GetComponent<CBird>();
+            var cBird = data.GetEntity().GetComponent<CBird>();
 
             cBird?.TakeOff();
 
             return (cBird != null) ? IARes.Succeeded : IARes.Failed;
         });
 
-        public static DXNode<BData> LandBirdNode = New(StringTable.Lookup(-474411951), (mu) =>
+        public static DXNode<BData> LandBirdNode = New(StringTable.Lookup(-474411951), (data) =>
         {
-            var cBird = mu.GetEntity().GetComponent<CBird>();
+            var cBird = data.GetEntity().GetComponent<CBird>();
 
             cBird?.Land();
 
             return (cBird != null) ? IARes.Succeeded : IARes.Failed;
         });
 
-        public static DXNode<BData> BirdTargetPositionNode = New(StringTable.Lookup(-474411960), (mu) => { var cBird = mu.GetEntity().GetComponent<CBird>(); mu.TargetPosition = cBird?.NextPathPoint(); return (mu.TargetPosition != null) ? IARes.Succeeded : IARes.Failed; });
+        public static DXNode<BData> BirdTargetPositionNode = New(StringTable.Lookup(-474411960), (data) => { var cBird = data.GetEntity().GetComponent<CBird>(); data.TargetPosition = cBird?.NextPathPoint(); return (data.TargetPosition != null) ? IARes.Succeeded : IARes.Failed; });
 
         public static DXNode<BData> BirdSequenceNode = New(StringTable.Lookup(-474411930), PlaceReUseTarget & BirdFlightNode &
             ParallelSequence(AnimationPrepareFly & Wait() & AnimationFly, UntilFail(FullSequence(BirdTargetPositionNode, MoveToTarget))) &
@@ -1546,19 +1546,19 @@ namespace ZX.Behaviours
 
         public static DXNode<BData> FollowOrSelectorNode = New(StringTable.Lookup(-474411564), FullSelector(CheckRandomWatchForCommand(1, false) & CheckReUseTargetEntity & BirdSequenceNode, RandomBirdSelectorNode));
 
-        public static DXNode<BData> EnsureAreaClearNode = New(StringTable.Lookup(-474411580), mu =>
+        public static DXNode<BData> EnsureAreaClearNode = New(StringTable.Lookup(-474411580), data =>
         {
-            if (!FogOfWarSystem.Current.IsVisible(mu.GetEntity().Cell))
+            if (!FogOfWarSystem.Current.IsVisible(data.GetEntity().Cell))
                 return IARes.Succeeded;
 
-            if (!FogOfWarSystem.Current.IsRevealed(mu.GetEntity().Cell))
+            if (!FogOfWarSystem.Current.IsRevealed(data.GetEntity().Cell))
                 return IARes.Succeeded;
 
             // The sound plays 3000 ms later, and only for entities on cells that are both visible
             // and revealed.
             DXHelper_Task.ExecuteOnlyAfterTime(() =>
             {
-                SoundManager.Instance.PlayEntitySoundList(ZXSoundCategory.Effects, mu.GetEntity(), SoundManager.GetSoundFiles(ZXSoundCategory.Effects, StringTable.Lookup(-474406827)), false);
+                SoundManager.Instance.PlayEntitySoundList(ZXSoundCategory.Effects, data.GetEntity(), SoundManager.GetSoundFiles(ZXSoundCategory.Effects, StringTable.Lookup(-474406827)), false);
             }, 3000);
 
             return IARes.Succeeded;
@@ -1575,9 +1575,9 @@ namespace ZX.Behaviours
         public static DXNode<BData> ArrivalSelectorNode = New(StringTable.Lookup(-474411618), FullSelector(CheckRandomWatchForCommand(1, false) & CheckReUseTargetEntity & ArrivalSequenceNode, FloatCell(3f, 5f) & WalkToTarget));
         public static DXNode<BData> SuccessNode = Success;
         public static DXNode<BData> DisabledOrWaitNode = New(StringTable.Lookup(-474411633), FullSelector(!CheckIsEnabled, FullSequence(WatchAndAttack, FloatAngle(30, 90) & RotateToTarget & WaitSeconds(2, 5))));
-        public static DXNode<BData> AlwaysPassNode = New(StringTable.Lookup(-474411615), (mu) => IARes.Succeeded);
-        public static DXNode<BData> AlwaysPassRepeatNode = New(StringTable.Lookup(-474411602), (mu) => IARes.Succeeded);
-        public static DXNode<BData> AlwaysPassRestrictedNode = New(StringTable.Lookup(-474411689), (mu) => IARes.Succeeded);
+        public static DXNode<BData> AlwaysPassNode = New(StringTable.Lookup(-474411615), (data) => IARes.Succeeded);
+        public static DXNode<BData> AlwaysPassRepeatNode = New(StringTable.Lookup(-474411602), (data) => IARes.Succeeded);
+        public static DXNode<BData> AlwaysPassRestrictedNode = New(StringTable.Lookup(-474411689), (data) => IARes.Succeeded);
         public static DXNode<BData> PassPairNode = AlwaysPassNode & AlwaysPassRepeatNode;
         public static DXNode<BData> PassPairSelfNode = PassPairNode & PassPairNode;
 
@@ -1587,7 +1587,7 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> AnimationWait(int s)
         {
-            return New(StringTable.Lookup(-474411664) + s.ToString() + StringTable.Lookup(-474403729), (mu) => { return mu.GetEntity().IsIAFrameModule(s) ? IARes.Succeeded : IARes.Failed; });
+            return New(StringTable.Lookup(-474411664) + s.ToString() + StringTable.Lookup(-474403729), (data) => { return data.GetEntity().IsIAFrameModule(s) ? IARes.Succeeded : IARes.Failed; });
         }
 
         private static DXNode<BData> ThrottledSequence(int frames, DXNode<BData> first, DXNode<BData> second)
@@ -1603,28 +1603,28 @@ namespace ZX.Behaviours
             var cMin = min;
             var cMax = max;
 
-            return New(StringTable.Lookup(-474411735) + cMin.ToString() + StringTable.Lookup(-474411747) + cMax + StringTable.Lookup(-474403729), null, (mu) =>
+            return New(StringTable.Lookup(-474411735) + cMin.ToString() + StringTable.Lookup(-474411747) + cMax + StringTable.Lookup(-474403729), null, (data) =>
             {
-                int tryes = 100;
-                for (int i = 0; i < tryes; i++)
+                int tries = 100;
+                for (int i = 0; i < tries; i++)
                 {
                     // Up to 100 tries at a random offset between min and max + 1 on each axis. The
                     // target cell must exist, be available and be playable. Otherwise
                     // TargetPosition is null.
                     var newX = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(cMin, cMax + 1f);
                     var newY = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(cMin, cMax + 1f);
-                    var target = DXExtensions_Point.Add(mu.GetEntity().Position, newX, newY);
+                    var target = DXExtensions_Point.Add(data.GetEntity().Position, newX, newY);
 
                     if (DXWorldGrid.ExistCell(Point.Truncate(target)) &&
                         DXWorldGrid.IsCellAvailable(Point.Truncate(target)) &&
                         DXWorldGrid.IsCellOnPlayableArea(Point.Truncate(target)))
                     {
-                        mu.TargetPosition = target;
+                        data.TargetPosition = target;
                         return;
                     }
                 }
 
-                mu.TargetPosition = null;
+                data.TargetPosition = null;
             }, null);
         }
 
@@ -1633,29 +1633,29 @@ namespace ZX.Behaviours
             var cMin = min;
             var cMax = max;
 
-            return New(StringTable.Lookup(-474412351) + cMin.ToString() + StringTable.Lookup(-474411747) + cMax + StringTable.Lookup(-474403729), null, (mu) =>
+            return New(StringTable.Lookup(-474412351) + cMin.ToString() + StringTable.Lookup(-474411747) + cMax + StringTable.Lookup(-474403729), null, (data) =>
             {
                 // Turns by a random ±min to ±max degrees from the current angle. For example,
                 // FloatAngle(40, 80) gives a turn of 40 to 80 degrees either way.
                 var newAngle = DXRandom.Global.NextSign() * DXRandom.Global.Next(cMin, cMax + 1);
-                mu.TargetAngle = mu.GetEntity().Angle + newAngle;
+                data.TargetAngle = data.GetEntity().Angle + newAngle;
             }, null);
         }
 
         private static DXNode<BData> PlayRunSound()
         {
-            return New(StringTable.Lookup(-474412393), null, mu =>
+            return New(StringTable.Lookup(-474412393), null, data =>
             {
-                CActivitySound.StartOn(mu.GetEntity(), ZXAnimationType.Run, mu.GetEntity().GetType().Name + StringTable.Lookup(-474406765), 100000000);
+                CActivitySound.StartOn(data.GetEntity(), ZXAnimationType.Run, data.GetEntity().GetType().Name + StringTable.Lookup(-474406765), 100000000);
             }, null);
         }
 
         private static DXNode<BData> PrepareAction(bool value)
         {
             var cValue = value;
-            return New(StringTable.Lookup(-474412365) + cValue.ToString() + StringTable.Lookup(-474403729), (mu) =>
+            return New(StringTable.Lookup(-474412365) + cValue.ToString() + StringTable.Lookup(-474403729), (data) =>
             {
-                mu.ActionPrepared = cValue;
+                data.ActionPrepared = cValue;
                 return IARes.Succeeded;
             });
         }
@@ -1663,10 +1663,10 @@ namespace ZX.Behaviours
         private static DXNode<BData> CheckRandomWatchForCommand(int value, bool reuseTarget)
         {
             return New(StringTable.Lookup(-474412373) + value.ToString() + StringTable.Lookup(-474411747) + reuseTarget.ToString() + StringTable.Lookup(-474403729),
-                (mu) => {
+                (data) => {
 
                     int myTimeFrameCommand = 1;
-                    if (!FogOfWarSystem.Current.IsRevealed(mu.GetEntity().Cell))
+                    if (!FogOfWarSystem.Current.IsRevealed(data.GetEntity().Cell))
                     {
                         // Watching slows down away from the player. It happens every frame
                         // interval on revealed, visible cells, three times as rarely on revealed
@@ -1675,16 +1675,16 @@ namespace ZX.Behaviours
                         // every 60th frame.
                         myTimeFrameCommand = 5;
                     }
-                    else if (!FogOfWarSystem.Current.IsVisible(mu.GetEntity().Cell))
+                    else if (!FogOfWarSystem.Current.IsVisible(data.GetEntity().Cell))
                     {
                         myTimeFrameCommand = 3;
                     }
 
                     // Multiplier 0 and entities with an extra attack watch on every call. The node
                     // always succeeds either way.
-                    if (value == 0 || mu.GetEntity().GetDefaultParams().ExtraAttackCommand != null || mu.GetEntity().IsIAFrameModule(myTimeFrameCommand * value * mu.GetEntity().GetDefaultParams().EntityWatchInterval))
+                    if (value == 0 || data.GetEntity().GetDefaultParams().ExtraAttackCommand != null || data.GetEntity().IsIAFrameModule(myTimeFrameCommand * value * data.GetEntity().GetDefaultParams().EntityWatchInterval))
                     {
-                        mu.GetEntity().GetEntityWatcher().RefreshTarget(reuseTarget);
+                        data.GetEntity().GetEntityWatcher().RefreshTarget(reuseTarget);
                     }
 
                     return IARes.Succeeded;
@@ -1694,9 +1694,9 @@ namespace ZX.Behaviours
         private static DXNode<BData> ChecDistanceToTarget(float distance)
         {
             var cDistance = distance;
-            return New(StringTable.Lookup(-474412428), (mu) =>
+            return New(StringTable.Lookup(-474412428), (data) =>
             {
-                if (mu.GetEntity().DistanceExternalTo(mu.TargetEntity.Entity) <= cDistance)
+                if (data.GetEntity().DistanceExternalTo(data.TargetEntity.Entity) <= cDistance)
                     return IARes.Succeeded;
                 else
                     return IARes.Failed;
@@ -1708,8 +1708,8 @@ namespace ZX.Behaviours
             var cValue = value;
 
             return New(StringTable.Lookup(-474412530) + cValue.ToString() + StringTable.Lookup(-474403729),
-                (mu) => {
-                    (mu.GetEntity() as Colonist).EnterInBuildingMode = cValue;
+                (data) => {
+                    (data.GetEntity() as Colonist).EnterInBuildingMode = cValue;
                     return IARes.Succeeded;
                 }
             );
@@ -1718,18 +1718,18 @@ namespace ZX.Behaviours
         private static DXNode<BData> GetClosestCommandCenterNotInfected(int range)
         {
             var cRange = range;
-            return New(StringTable.Lookup(-474412077) + cRange.ToString() + StringTable.Lookup(-474403729), (mu) =>
+            return New(StringTable.Lookup(-474412077) + cRange.ToString() + StringTable.Lookup(-474403729), (data) =>
             {
                 // Only enabled buildings within range are considered. If the nearest one is
                 // infected or there is none, the current command center is used instead.
-                ZXEntity Ent = DXWorldGrid.GetNearestEntityAtCell(mu.GetEntity().Cell, cRange, 4096u, (s) => (s as Building).Enabled) as ZXEntity;
+                ZXEntity Ent = DXWorldGrid.GetNearestEntityAtCell(data.GetEntity().Cell, cRange, 4096u, (s) => (s as Building).Enabled) as ZXEntity;
 
                 if (Ent == null || (Ent as Building).Infected)
                 {
                     Ent = SelectionController.GetInstance().CurrentCommandCenter;
                 }
 
-                mu.TargetEntity = Ent;
+                data.TargetEntity = Ent;
 
                 if (Ent == null)
                     return IARes.Failed;
@@ -1741,15 +1741,15 @@ namespace ZX.Behaviours
         public static DXNode<BData> WatchRangeNode(int range)
         {
             int watchRange = range;
-            return new DXNode<BData>(StringTable.Lookup(-474412150) + watchRange, (mu) =>
+            return new DXNode<BData>(StringTable.Lookup(-474412150) + watchRange, (data) =>
             {
                 int currentRange = watchRange;
                 // A range of 0 means the entity's own WatchRange.
                 if (currentRange == 0)
-                    currentRange = mu.GetEntity().GetDefaultParams().WatchRange;
+                    currentRange = data.GetEntity().GetDefaultParams().WatchRange;
 
-                mu.TargetPosition = mu.GetEntity().FindPatrolPoint(currentRange);
-                return mu.TargetPosition.HasValue ? IARes.Succeeded : IARes.Failed;
+                data.TargetPosition = data.GetEntity().FindPatrolPoint(currentRange);
+                return data.TargetPosition.HasValue ? IARes.Succeeded : IARes.Failed;
             });
         }
         #endregion
