@@ -266,7 +266,7 @@ namespace ZX.Commands
 		/// <summary>
 		/// A MaxInstances of zero means no limit.
 		/// </summary>
-		public bool AllInstancesAlreadyBuilt { get { return Entity.GetDefaultParams().MaxInstances > 0 && GameMain.GetInstance().EntitiesOfType(((object)Entity).GetType()).Count() >= Entity.GetDefaultParams().MaxInstances; } }
+		public bool AllInstancesAlreadyBuilt { get { return Entity.GetDefaultParams().MaxInstances > 0 && GameMain.GetInstance().EntitiesOfType(Entity.GetType()).Count() >= Entity.GetDefaultParams().MaxInstances; } }
 
 		public override bool CanExecute(ZXEntity e)
 		{
@@ -279,7 +279,7 @@ namespace ZX.Commands
 
 			// The population needed grows with the number already built: with a requisite of 5 and
 			// two existing, 5 × 3 = 15 is needed.
-			var colonistsRequisite = Entity.GetDefaultParams().MinColonistsRequisite * (1 + GameMain.GetInstance().EntitiesOfType(((object)Entity).GetType()).Count());
+			var colonistsRequisite = Entity.GetDefaultParams().MinColonistsRequisite * (1 + GameMain.GetInstance().EntitiesOfType(Entity.GetType()).Count());
 			if (colonistsRequisite > ZXLevelState.GetCurrent().PopulationMax())
 			{
 				errorMessage = string.Format(GetNoSpaceMessage(), colonistsRequisite);

@@ -464,7 +464,7 @@ namespace ZX.Components
                 {
                     // For Travel and Attack, a line with the same mode and end point but a moved
                     // start is retargeted in place, so it follows the unit without being rebuilt.
-                    if (segment.Mode != TMode.RallyPoint && segment.Mode != TMode.Patrol && !segmentObjects.Any(candidate => ((object)candidate.Tag).Equals(segment)))
+                    if (segment.Mode != TMode.RallyPoint && segment.Mode != TMode.Patrol && !segmentObjects.Any(candidate => candidate.Tag.Equals(segment)))
                     {
                         foreach (var existingObject in segmentObjects)
                         {
@@ -533,7 +533,7 @@ namespace ZX.Components
                 {
                     if (!visibleSegments.Contains(segment))
                     {
-                        segmentObject = segmentObjects.FirstOrDefault<DXObject>(candidate => ((object)candidate.Tag).Equals(segment));
+                        segmentObject = segmentObjects.FirstOrDefault<DXObject>(candidate => candidate.Tag.Equals(segment));
                         segmentObject.RemoveFromScene();
                         segmentObjects.Remove(segmentObject);
                     }

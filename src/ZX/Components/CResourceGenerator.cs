@@ -201,14 +201,14 @@ namespace ZX.Components
             {
                 if (meter.Scene == null)
                 {
-                    ((DXObject)DXIsometricGridObject.Current).AddObject((DXObject)meter);
+                    DXIsometricGridObject.Current.AddObject(meter);
                 }
                 // Fill fraction from 0 to 1 of the current interval.
                 meter.FactorValue = (float)Counter / (float)GenerationIntervalMs;
             }
             else
             {
-                if ((object)meter != null && (object)meter.Scene != null)
+                if (meter != null && meter.Scene != null)
                 {
                     meter.RemoveFromScene();
                 }

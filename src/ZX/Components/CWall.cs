@@ -334,7 +334,7 @@ namespace ZX.Components
 
                             if (northObject.Parent is null)
                             {
-                                ((DXObject)DXIsometricGridObject.Current).AddObject(northObject);
+                                DXIsometricGridObject.Current.AddObject(northObject);
                             }
                         });
                     }
@@ -381,7 +381,7 @@ namespace ZX.Components
 
                             if (eastObject.Parent is null)
                             {
-                                ((DXObject)DXIsometricGridObject.Current).AddObject(eastObject);
+                                DXIsometricGridObject.Current.AddObject(eastObject);
                             }
                         });
                     }
@@ -426,7 +426,7 @@ namespace ZX.Components
 
                             if (diagonalObject.Parent is null)
                             {
-                                ((DXObject)DXIsometricGridObject.Current).AddObject(diagonalObject);
+                                DXIsometricGridObject.Current.AddObject(diagonalObject);
                             }
                         });
                     }
@@ -471,7 +471,7 @@ namespace ZX.Components
 
                             if (cornerObject.Parent is null)
                             {
-                                ((DXObject)DXIsometricGridObject.Current).AddObject(cornerObject);
+                                DXIsometricGridObject.Current.AddObject(cornerObject);
                             }
                         });
                     }

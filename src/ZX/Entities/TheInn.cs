@@ -105,11 +105,11 @@ namespace ZX.Entities
 		{
 			get
 			{
-				return this.GetMercenaryTemplates().Select<DXEntityTemplate, ulong>((Func<DXEntityTemplate, ulong>)(a => a.ID)).ToList<ulong>();
+				return this.GetMercenaryTemplates().Select<DXEntityTemplate, ulong>(a => a.ID).ToList<ulong>();
 			}
 			set
 			{
-				this.SetMercenaryTemplates(value.Select<ulong, DXEntityTemplate>((Func<ulong, DXEntityTemplate>)(a => DXProject.Current.EntityTemplateFromID(a))).ToList<DXEntityTemplate>());
+				this.SetMercenaryTemplates(value.Select<ulong, DXEntityTemplate>(a => DXProject.Current.EntityTemplateFromID(a)).ToList<DXEntityTemplate>());
 			}
 		}
 
@@ -429,7 +429,7 @@ namespace ZX.Entities
 				Rectangle area = this.EnhancerCellArea;
 				// Counts colonist capacity only for enabled dwellings lying wholly inside the
 				// enhancer area. Partly overlapping dwellings add nothing.
-				int maxPop = ((IEnumerable<Dwelling>)DXGame.Current.EntitiesOfType<Dwelling>()).Where<Dwelling>((Func<Dwelling, bool>)(a => a.Enabled && area.Contains(a.CellArea))).SumFast<Dwelling>((Func<Dwelling, int>)(a => a.GetDefaultParams().Colonists));
+				int maxPop = DXGame.Current.EntitiesOfType<Dwelling>().Where<Dwelling>(a => a.Enabled && area.Contains(a.CellArea)).SumFast<Dwelling>(a => a.GetDefaultParams().Colonists);
 				// A capacity of 2200 times FactorPrestige maps to 100. For example, 1100 colonists
 				// with factor 1.0 gives 50.
 				int prestige = (int)Math.Round((double)(100f * (float)maxPop * this.GetDefaultParams().FactorPrestige / 2200f));
@@ -471,7 +471,7 @@ namespace ZX.Entities
 				this.GetMercenaryTemplates().Clear();
 				// Sorted by unit Power so the hire buttons list the weakest first. Each template's
 				// Entity must be a Unit, or the cast yields null.
-				this.GetMercenaryTemplates().AddRange((IEnumerable<DXEntityTemplate>)((IEnumerable<DXEntityTemplate>)TheInn.GetListMercenaries()[lenIndex]).OrderBy<DXEntityTemplate, int>((Func<DXEntityTemplate, int>)(a => (a.Entity as Unit).GetDefaultParams().Power)));
+				this.GetMercenaryTemplates().AddRange(TheInn.GetListMercenaries()[lenIndex].OrderBy<DXEntityTemplate, int>(a => (a.Entity as Unit).GetDefaultParams().Power));
 
 				SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Interface, SoundManager.GetSoundFiles(ZXSoundCategory.Interface, StringTable.Lookup(-474374047)));
 				SelectionController.GetInstance().ShowEntityNotification(this, ZXEntity.Translate(StringTable.Lookup(-474374118)), Color.YellowGreen, this.GetPreviewImage());

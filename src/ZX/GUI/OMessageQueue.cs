@@ -96,10 +96,10 @@ namespace ZX.GUI
 				clip.NewTransition(this.MessageDuration);
 				clip.NewTransition(200).RangeOpacity = new DXVision.DXRange<float?>(1, 0f);
 				DXVision.DXAnimation animation = message.Animation;
-				animation.OnFinished = (DXVision.DXAnimation.Delegate_OnAnimationFinished)Delegate.Combine(animation.OnFinished, new DXVision.DXAnimation.Delegate_OnAnimationFinished(delegate (DXVision.DXAnimation a)
+				animation.OnFinished += new DXVision.DXAnimation.Delegate_OnAnimationFinished(delegate (DXVision.DXAnimation a)
 				{
 					this.messages.Remove(message);
-				}));
+				});
 				this.lastMessageTime = DXVision.DXGame.Current.GameTimeInt;
 			}
 			// targetY is the target y for each row: the total of the heights and margins above it. A

@@ -75,7 +75,7 @@ namespace ZX.GUI
 		}
 		public ZXFeatureControl(SizeF size)
 		{
-			_clip = ClipCatalog.ClipGroup10.GetClip12().GetDXObject((SizeF?)size, 0);
+			_clip = ClipCatalog.ClipGroup10.GetClip12().GetDXObject(size, 0);
 			_textObject = (_clip[StringTable.Lookup(-474373475)] as DXTextObject);
 			_imageObject = _clip[StringTable.Lookup(-474367312)];
 		}

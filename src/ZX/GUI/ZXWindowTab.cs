@@ -27,15 +27,15 @@ namespace ZX.GUI
 			// control.
 			this.PageSize = pageArea.Size;
 			this.GridButtons = DXGridLayout.NewVerticalFlowLayout(buttonsArea.Width, 0, false);
-			((DXObject)this.GridButtons).Area = buttonsArea;
+			this.GridButtons.Area = buttonsArea;
 			this.GridButtons.DefaultRowHeight = DXScene.Unit * 50f;
 			this.GridButtons.DefaultCellSpacing = new SizeF(5f, 5f).Scale(DXScene.Unit);
 			this.GridButtons.DefaultAlign = (DXGridLayout.TAlignment)16;
-			((DXObject)this.OContent).AddObject((DXObject)this.GridButtons);
+			this.OContent.AddObject(this.GridButtons);
 			this.TabControl = new DXTabControl<ZXButtonSteam, DXScrollablePanel>();
-			((DXObject)this.TabControl).Border = null;
-			((DXObject)this.TabControl).Area = pageArea;
-			((DXObject)this.OContent).AddObject((DXObject)this.TabControl);
+			this.TabControl.Border = null;
+			this.TabControl.Area = pageArea;
+			this.OContent.AddObject(this.TabControl);
 		}
 
 		public DXGridLayout GridButtons
@@ -83,14 +83,14 @@ namespace ZX.GUI
 			// call order.
 			this.GridButtons.AddRow(new DXObject[1]
 			{
-		(DXObject) button
+		button
 			});
 			// Every page covers the whole tab control area, so pages overlap and rely on the tab
 			// control to show one at a time.
 			DXScrollablePanel scrollablePanel = new DXScrollablePanel();
 			UiResources.ApplyScrollbarStyle(scrollablePanel.Scrollbar);
-			((DXObject)scrollablePanel).Area = ((DXObject)this.TabControl).Area;
-			((DXObject)scrollablePanel).Border = null;
+			scrollablePanel.Area = this.TabControl.Area;
+			scrollablePanel.Border = null;
 			// The button and panel are paired here. The returned page is how callers reach the
 			// panel to fill it.
 			DXTabPage<ZXButtonSteam, DXScrollablePanel> page = new DXTabPage<ZXButtonSteam, DXScrollablePanel>(button, scrollablePanel);
