@@ -339,7 +339,7 @@ namespace ZX.Behaviours
 
             // Picks the closest storage building by cell distance. Ties go to whichever building
             // MinBy meets first.
-            data.TargetEntity = (ZXEntity)DXLinq.MinBy(buildings, b => DXExtensions_Point.DistanceFast(b.Cell, data.GetEntity().Cell));
+            data.TargetEntity = DXLinq.MinBy(buildings, b => DXExtensions_Point.DistanceFast(b.Cell, data.GetEntity().Cell));
             return IARes.Succeeded;
         });
 
@@ -933,9 +933,9 @@ namespace ZX.Behaviours
         {
             // 30% of picks go to the command center, and the rest go to the next colony building.
             if (DXRandom.Global.Next(100) < 30)
-                data.TargetEntity = (ZXEntity)SelectionController.GetInstance().CurrentCommandCenter;
+                data.TargetEntity = SelectionController.GetInstance().CurrentCommandCenter;
             else
-                data.TargetEntity = (ZXEntity)SysColonists.GetInstance().NextColonyBuilding();
+                data.TargetEntity = SysColonists.GetInstance().NextColonyBuilding();
             return IARes.Succeeded;
         });
 

@@ -72,7 +72,7 @@ namespace ZX.Components
 
 				if (_Meter.Scene == null)
 				{
-					(DXIsometricGridObject.Current as DXObject).AddObject(_Meter);
+					DXIsometricGridObject.Current.AddObject(_Meter);
 				}
 				_Meter.FactorValue = _BuildingFactor;
 			}

@@ -60,7 +60,7 @@ namespace ZX.Components
                             toasterToRemove.SceneObject.Animation.Clips.Clear();
 
                             toasterToRemove.SceneObject.Animation.NewClip(false, true).NewTransition(1000).RangeOpacity
-                                = new DXRange<float?>((float?)0);
+                                = new DXRange<float?>(0);
                         });
 
                         crops.Remove(pt);
@@ -117,7 +117,7 @@ namespace ZX.Components
                                                 toasterEntity.SceneObject.Animation.Clips.Clear();
 
                                                 toasterEntity.SceneObject.Animation.NewClip(false, false).NewTransition(1000).RangeOpacity
-                                                    = new DXRange<float?>((float?)0, (float?)0.7f);
+                                                    = new DXRange<float?>(0, 0.7f);
                                             });
                                         }
                                         else

@@ -152,7 +152,7 @@ namespace ZX.Components
 
             // The removal path subtracts using the truncated background.Area. This relies on Area
             // returning the same integer rectangle that is added here.
-            occupancyGrid.Add((Rectangle)area, 1);
+            occupancyGrid.Add(area, 1);
             // Deferred to the next frame so the area is not disposed while the scene is still
             // being added.
             DXGame.Current.InvokeOnStartFrame(() => { CInvisibleUnderBuilding.DisposeEntitiesInArea(area); });

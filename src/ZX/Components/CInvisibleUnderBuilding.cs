@@ -125,7 +125,7 @@ namespace ZX.Components
             {
                 // Not indexed in the designer, so DisposeEntitiesInArea sees only game-time
                 // entities.
-                SpatialIndex.Add((IDXSpatialGridElement)Entity);
+                SpatialIndex.Add(Entity);
             }
         }
 
@@ -134,7 +134,7 @@ namespace ZX.Components
             base.OnSceneRemoved();
             if (!DXGame.IsInDesigner)
             {
-                SpatialIndex.Remove((IDXSpatialGridElement)Entity);
+                SpatialIndex.Remove(Entity);
             }
         }
 

@@ -38,7 +38,7 @@ namespace ZX.Components
             base.OnSceneAdded();
             // The clone draws one half of the building and the original draws the other, each half
             // picked by a mask image. This lets each half sort at its own depth.
-            temp = (DXObject)Entity.SceneObject.Clone();
+            temp = Entity.SceneObject.Clone();
             Entity.SceneObject.Parent.AddObject(temp);
 
             Entity.SceneObject.MaskImage = ImageCatalog.ExtendedImages.ExtendedImage07();

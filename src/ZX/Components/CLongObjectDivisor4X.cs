@@ -55,17 +55,17 @@ namespace ZX.Components
             // Each clone is added to the same parent as the entity's scene object so the four
             // quarters sort against each other and the rest of the scene. Children are removed so
             // they are not drawn four times.
-            Segment1 = (DXObject)Entity.SceneObject.Clone();
+            Segment1 = Entity.SceneObject.Clone();
             Entity.SceneObject.Parent.AddObject(Segment1);
             Segment1.MaskImage = ImageCatalog.ExtendedImages.ExtendedImage44();
             Segment1.RemoveAllChildren();
             
-            Segment2 = (DXObject)Entity.SceneObject.Clone();
+            Segment2 = Entity.SceneObject.Clone();
             Entity.SceneObject.Parent.AddObject(Segment2);
             Segment2.MaskImage = ImageCatalog.ExtendedImages.ExtendedImage45();
             Segment2.RemoveAllChildren();
             
-            Segment3 = (DXObject)Entity.SceneObject.Clone();
+            Segment3 = Entity.SceneObject.Clone();
             Entity.SceneObject.Parent.AddObject(Segment3);
             Segment3.MaskImage = ImageCatalog.ExtendedImages.ExtendedImage46();
             Segment3.RemoveAllChildren();

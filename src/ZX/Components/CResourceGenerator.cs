@@ -99,12 +99,12 @@ namespace ZX.Components
                 return;
             }
 
-            if (this.Counter >= (double)this.GenerationIntervalMs)
+            if (this.Counter >= this.GenerationIntervalMs)
             {
                 building.RefreshResources();
                 // The overshoot carries into the next interval, for example 28010 against 28000
                 // leaves 10.
-                this.Counter = Math.Max(0.0, this.Counter - (double)this.GenerationIntervalMs);
+                this.Counter = Math.Max(0.0, this.Counter - this.GenerationIntervalMs);
                 string text = string.Empty;
                 int gold;
                 int totalWoodSupply = building.TotalWoodSupply;

@@ -114,7 +114,7 @@ namespace ZX.Entities
         private void UpdateIdLabel()
         {
             DXTextObject label = SceneObject[StringTable.Lookup(-474373475)] as DXTextObject;
-            label.TextRenderer = (DXTextRenderer) label.TextRenderer.Clone();
+            label.TextRenderer = label.TextRenderer.Clone();
             label.TextRenderer.Font = new Font(label.TextRenderer.Font.FontFamily, 20f, FontStyle.Bold);
             label.TextRenderer.BorderWidth = 8f;
             label.TextRenderer.ColorBorder = Color.FromArgb(128, Color.Black);

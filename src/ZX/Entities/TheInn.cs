@@ -432,7 +432,7 @@ namespace ZX.Entities
 				int maxPop = DXGame.Current.EntitiesOfType<Dwelling>().Where<Dwelling>(a => a.Enabled && area.Contains(a.CellArea)).SumFast<Dwelling>(a => a.GetDefaultParams().Colonists);
 				// A capacity of 2200 times FactorPrestige maps to 100. For example, 1100 colonists
 				// with factor 1.0 gives 50.
-				int prestige = (int)Math.Round((double)(100f * (float)maxPop * this.GetDefaultParams().FactorPrestige / 2200f));
+				int prestige = (int)Math.Round(100f * (float)maxPop * this.GetDefaultParams().FactorPrestige / 2200f);
 				// Clamped so large housing clusters cannot push the value past 100.
 				return DXMath.Limit(0, prestige, 100);
 			}

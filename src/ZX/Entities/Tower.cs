@@ -57,7 +57,7 @@ namespace ZX.Entities {
       }
       // Moves the preview out of the clip onto the grid and draws it 3 depth steps above the
       // building's base Z. Because it no longer follows the clip, its area must be synced by hand.
-      this.previewObject.ChangeParent(((DXVision.DXObject)(DXVision.DXIsometricGridObject.Current)));
+      this.previewObject.ChangeParent(DXVision.DXIsometricGridObject.Current);
       this.previewObject.Z = (DXVision.DXWorldGrid.GetZ(this.Position.Add(0f, 0f), this.GetBaseFactor()) + 3);
       // Tag points back to this tower so picks on the preview resolve to it.
       this.previewObject.Tag = this;
@@ -98,7 +98,7 @@ namespace ZX.Entities {
     }
     
     public void UpdateSlotObjectArea() {
-      this.previewObject.Area = ((DXVision.DXObject)(DXVision.DXIsometricGridObject.Current)).ObjectAreaToObjectArea(this.SceneObject, this.realChildArea, false);
+      this.previewObject.Area = DXVision.DXIsometricGridObject.Current.ObjectAreaToObjectArea(this.SceneObject, this.realChildArea, false);
     }
     
     public override ZXTypeOfCursor CursorType {

@@ -55,7 +55,7 @@ namespace ZX.GUI
             animation.NewTransition(1000).RangeOpacity =
                 new DXRange<float?>(0.8f, 1);
             this.textObject = new DXTextObject();
-            this.textObject.TextRenderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer43().Clone();
+            this.textObject.TextRenderer = GameProjects.TextRenderers.GetTextRenderer43().Clone();
             this.textObject.State.AreaStyle = DXObjectState.TAreaStyle.ClientName;
             this.textObject.Size = new SizeF(200, 50).Scale(DXScene.ScreenVirtualUnit);
             this.textObject.Z = 399_999_999;

@@ -215,7 +215,7 @@ namespace ZX.GUI
 					{
 						textObject = new OHelpTextObject();
 						textObject.PixelVisibilityMode = DXVision.DXObject.TPixelVisibilityMode.PreferPixel;
-						textObject.TextRenderer = textRendererRef.Clone() as DXVision.DXTextRenderer;
+						textObject.TextRenderer = textRendererRef.Clone();
 						this.AddObject(textObject);
 						textObject.MouseClickInteractionEnabled = true;
 						textObject.MouseLeftDown += new Action<DXVision.DXObject>(this.OnOptionMouseLeftDown);

@@ -80,7 +80,7 @@ namespace ZX.GUI {
                     if (oText == null) {
                         // The renderer is cloned so that the alignment and 0.9 scale below do not
                         // change the shared renderer.
-                        oText = (GameProjects.TextRenderers.GetTextRenderer08().Clone() as DXTextRenderer).CreateObject(value, Width);
+                        oText = GameProjects.TextRenderers.GetTextRenderer08().Clone().CreateObject(value, Width);
                         oText.TextRenderer.TextAlign = System.Drawing.ContentAlignment.BottomRight;
                         oText.TextRenderer.Scale(0.9f);
                         oText.Z = 10000;

@@ -50,7 +50,7 @@ namespace ZX.GUI {
             // differs.
             if(SteamButtonTextRendererSmall == null) {
                 SteamButtonTextRenderer = OText.TextRenderer;
-                SteamButtonTextRendererSmall = (DXTextRenderer) OText.TextRenderer.Clone();
+                SteamButtonTextRendererSmall = OText.TextRenderer.Clone();
                 SteamButtonTextRendererSmall.Scale(0.8f);
             }
         }

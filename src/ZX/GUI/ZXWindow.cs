@@ -65,7 +65,7 @@ namespace ZX.GUI
 			this.oFrame.Image = DXImage.FromColor(UiResources.DeepShadowColor);
 			this.oFrame.Border = UiResources.TintFrameBorder;
 			this.AddObject(this.oFrame);
-			DXTextRenderer titleRenderer = (DXTextRenderer)GameProjects.TextRenderers.GetTextRenderer44().Clone();
+			DXTextRenderer titleRenderer = GameProjects.TextRenderers.GetTextRenderer44().Clone();
 			titleRenderer.TextAlign = ContentAlignment.MiddleCenter;
 			this.oTitle = titleRenderer.CreateObject(title ?? string.Empty, new ContentAlignment?(), new float?(contentSize.Width));
 			this.oTitle.Visible = !string.IsNullOrEmpty(title);
