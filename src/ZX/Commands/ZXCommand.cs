@@ -900,7 +900,7 @@ namespace ZX.Commands
       get
       {
         // Reading EntitiesProvided fills entitiesProvidedDescription as a side effect.
-        List<Type> entitiesProvided = EntitiesProvided;
+        _ = EntitiesProvided;
         return entitiesProvidedDescription;
       }
     }

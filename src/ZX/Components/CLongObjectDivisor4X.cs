@@ -30,9 +30,7 @@ namespace ZX.Components
         public override DXTypeOfComponentAvailability Availability => DXTypeOfComponentAvailability.OnlyWhenIsAddedToAnEntity;
         public TTemplateConfiguration GetTemplateConfiguration()
         {
-            Object co = base.TemplateConfiguration;
-            if (co == null) return null;
-            return co as TTemplateConfiguration;
+            return base.TemplateConfiguration as TTemplateConfiguration;
         }
         protected override void OnEntityAttached()
         {

@@ -172,8 +172,7 @@ namespace ZX.Components
             get
             {
                 var a = GetComponentConfiguration().InfoType;
-                var b = ((Entity as ZXEntity)?.GetDefaultParams()?.Name);
-                return (b);
+                return (Entity as ZXEntity)?.GetDefaultParams()?.Name;
             }
         }
         public void CheckForRemoval()

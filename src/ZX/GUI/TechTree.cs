@@ -143,11 +143,10 @@ namespace ZX.GUI
 
         public IEnumerable<TreeItem> GetLevel(int nlevel)
         {
-            int ll = nlevel;
             // Sorts by the parent's place in the previous level, then by own Order, so siblings
             // stay grouped under their parent.
-            var parents = (ll > 0) ? GetLevel(ll - 1).ToList() : new List<TreeItem>();
-            return Items.Where(a => GetDepth(a) == ll).OrderBy(a => (a.Parent != null) ? parents.IndexOf(a.Parent) : -1).ThenBy(a => a.Order);
+            var parents = (nlevel > 0) ? GetLevel(nlevel - 1).ToList() : new List<TreeItem>();
+            return Items.Where(a => GetDepth(a) == nlevel).OrderBy(a => (a.Parent != null) ? parents.IndexOf(a.Parent) : -1).ThenBy(a => a.Order);
         }
 
 
@@ -310,8 +309,7 @@ namespace ZX.GUI
         /// </summary>
         public Rectangle GetSubtreeBounds(TreeItem item)
         {
-            TreeItem curti = item;
-            var pts = Items.Where((a) => item == a || GetAncestors(a, false).Contains(curti)).Select((descendant)=>descendant.Position).ToArray();
+            var pts = Items.Where((a) => item == a || GetAncestors(a, false).Contains(item)).Select((descendant)=>descendant.Position).ToArray();
             var res= DXHelper_Rectangle.RectContaining(pts);
             res.Width++;
             res.Height++;

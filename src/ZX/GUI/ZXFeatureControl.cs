@@ -87,19 +87,8 @@ namespace ZX.GUI
 		{
 			_textObject.Text = Text;
 			_imageObject.Image = ProjectImage.Image;
-			DXObject imageObject = _imageObject;
-			Rectangle? imageArea = ProjectImage.ImageArea;
-			RectangleF? value;
 			// A missing source area stays null rather than becoming an empty rectangle.
-			if (!imageArea.HasValue)
-			{
-				value = null;
-			}
-			else
-			{
-				value = new RectangleF?(imageArea.GetValueOrDefault());
-			}
-			imageObject.ImageArea = value;
+			_imageObject.ImageArea = ProjectImage.ImageArea;
 			// Help is attached as the clip's tag, so it changes only when Refresh runs.
 			_clip.Tag = Help;
 			if (Mode == TMode.Green)
