@@ -522,7 +522,7 @@ namespace ZX.Behaviours
                     // Any earlier animation component is removed first, so only the death fade
                     // drives the entity.
                     data.GetEntity().RemoveComponent<DXComponentAnimation>();
-                    data.GetEntity().AddComponent(new DXComponentAnimation(animation, (DXComponentAnimation.ActionOnFinishType)2));
+                    data.GetEntity().AddComponent(new DXComponentAnimation(animation, DXComponentAnimation.ActionOnFinishType.RemoveFromScene));
                 });
                 return;
             }

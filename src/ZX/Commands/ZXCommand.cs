@@ -758,7 +758,7 @@ namespace ZX.Commands
       }
       // With 4 or more queued orders the queue is full. If the current command is no longer
       // available, the next order is issued instead of showing an error.
-      if (entExecuter.GetDefaultParams().CanQueueCommands && entExecuter.GetCommandable().OrdersQueued.Count >= 4 && CanBeQueued)
+      if (entExecuter.GetDefaultParams().CanQueueCommands && entExecuter.GetCommandable().OrdersQueued.Count >= ZXGlobal.MaxCommandsQueue && CanBeQueued)
       {
         if (!entExecuter.GetCommandable().AvailableCommands.Contains(entExecuter.GetCommandable().GetCurrentCommand()))
           entExecuter.GetCommandable().IssueNextOrder();

@@ -78,7 +78,7 @@ namespace ZX.Components
 					var life = Entity.GetComponent<CLife>();
 					if (life != null)
 					{
-						life.Life = (int)Math.Round(0.2f * (Entity as ZXEntity).GetDefaultParams().Life);
+						life.Life = (int)Math.Round(ZXGlobal.BuildingInitialLifeFactor * (Entity as ZXEntity).GetDefaultParams().Life);
 					}
 				}
 				// Per-tick progress, assuming a tick of about 33.3 ms and BuildingTime in seconds;

@@ -191,7 +191,7 @@ namespace ZX.Components
             lock(this.OrdersQueued)
             {
                 // At most four orders wait; any further order is silently ignored.
-                if(this.OrdersQueued.Count >= 4)
+                if(this.OrdersQueued.Count >= ZXGlobal.MaxCommandsQueue)
                 {
                     return;
                 }

@@ -48,7 +48,7 @@ namespace ZX.Entities
 			{
 				// One in-game day equals 60000 ms of fast time, so 90000 fast ms reads as 1.5
 				// days.
-				return (float)((double)ZXLevelState.GetFastTimeMS(this.TimeActive) / 60000.0);
+				return (float)((double)ZXLevelState.GetFastTimeMS(this.TimeActive) / ZXLevelState.FastMSPerDay);
 			}
 		}
 
@@ -135,7 +135,7 @@ namespace ZX.Entities
 
 			// Starts the counter one day short of the interval, so the first mercenaries arrive
 			// about one day after building. With an interval of 4, this is FastTime(3 * 60000).
-			this.TimeActive = (int)ZXLevelState.FastTime((this.GetDefaultParams().NDaysNewMercenariesInterval - 1) * 1000 * 60);
+			this.TimeActive = (int)ZXLevelState.FastTime((this.GetDefaultParams().NDaysNewMercenariesInterval - 1) * ZXLevelState.FastMSPerDay);
 		}
 
 		/// <summary>

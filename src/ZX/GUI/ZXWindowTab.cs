@@ -30,7 +30,7 @@ namespace ZX.GUI
 			this.GridButtons.Area = buttonsArea;
 			this.GridButtons.DefaultRowHeight = DXScene.Unit * 50f;
 			this.GridButtons.DefaultCellSpacing = new SizeF(5f, 5f).Scale(DXScene.Unit);
-			this.GridButtons.DefaultAlign = (DXGridLayout.TAlignment)16;
+			this.GridButtons.DefaultAlign = DXGridLayout.TAlignment.VerticalCenter;
 			this.OContent.AddObject(this.GridButtons);
 			this.TabControl = new DXTabControl<ZXButtonSteam, DXScrollablePanel>();
 			this.TabControl.Border = null;
