@@ -470,7 +470,7 @@ namespace ZX.Entities
         public bool HasNearEnemies
         {
             // Radius-4 circle around Cell; the mask selects which entities count as enemies here.
-            get { return DXWorldGrid.AnyEntityInCellCircle(Cell, 4, 6291456u); }
+            get { return DXWorldGrid.AnyEntityInCellCircle(Cell, ZXGlobal.MinRadiusFreeForEnemiesToEnableBuilding, 6291456u); }
         }
 
         protected override void OnDisposedFromPool()
