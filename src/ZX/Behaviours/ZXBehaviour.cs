@@ -1227,8 +1227,8 @@ namespace ZX.Behaviours
         /// tries again within 0.6 units. A failed entry advances the command instead.
         /// </summary>
         private static DXNode<BData> EnterHolderSequence = New(StringTable.Lookup(-474401876), FullSequence(GetNearestPositionToDestiny, FullSelector(
-            ChecDistanceToTarget(1f) & (EnterUnitsHolder | UpdateCommandsState),
-            RunToTarget & ChecDistanceToTarget(0.6f) & (EnterUnitsHolder | UpdateCommandsState))));
+            CheckDistanceToTarget(1f) & (EnterUnitsHolder | UpdateCommandsState),
+            RunToTarget & CheckDistanceToTarget(0.6f) & (EnterUnitsHolder | UpdateCommandsState))));
 
         private static DXNode<BData> PatrolSequence = New(StringTable.Lookup(-474401983), AlwaysRunning(FullSequence(GetPatrolPointAt, AlwaysSuccessOrRunning(WatchThenRun), NextPatrolPoint)), FirstPatrolPoint, null);
 
@@ -1691,7 +1691,7 @@ namespace ZX.Behaviours
                 });
         }
 
-        private static DXNode<BData> ChecDistanceToTarget(float distance)
+        private static DXNode<BData> CheckDistanceToTarget(float distance)
         {
             var cDistance = distance;
             return New(StringTable.Lookup(-474412428), (data) =>
