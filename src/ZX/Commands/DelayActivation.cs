@@ -24,7 +24,7 @@ namespace ZX.Commands
         /// <summary>
         /// The value must be from 0 to 3. Anything else is outside the array.
         /// </summary>
-        public static DelayActivation ForDelay(int a)
+        public static DelayActivation ForDelay(int delay)
         {
             if(instances==null)
             {
@@ -36,7 +36,7 @@ namespace ZX.Commands
                     instances[i] = de;
                 }
             }
-            return instances[a];
+            return instances[delay];
         }
         #endregion
 

@@ -110,11 +110,11 @@ namespace ZX.Commands
         /// True only for a structure under construction whose CBuildable has a BuildingFactor of
         /// exactly zero; a missing CBuildable counts as started.
         /// </summary>
-        private bool IsConstructionNotStarted(Structure a)
+        private bool IsConstructionNotStarted(Structure structure)
         {
-            if (a != null && a.IsBeingBuilt)
+            if (structure != null && structure.IsBeingBuilt)
             {
-                CBuildable buildable = a.GetComponent<CBuildable>();
+                CBuildable buildable = structure.GetComponent<CBuildable>();
 
                 if (buildable != null)
                     return buildable.BuildingFactor == 0.0f;

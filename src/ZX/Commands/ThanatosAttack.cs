@@ -73,15 +73,15 @@ namespace ZX.Commands
     }
     sealed class Train : CreateEntityCommand
     {
-        public Train(Type a)
+        public Train(Type entityType)
         {
-            EntityType = a;
+            EntityType = entityType;
         }
 
         /// <summary>
         /// Returns the first Train command whose EntityType matches, or null when none does.
         /// </summary>
-        public static Train FindForType(Type a) => GameMain.GetInstance().Commands.OfType<Train>().FirstOrDefault(c => c.EntityType == a);
+        public static Train FindForType(Type entityType) => GameMain.GetInstance().Commands.OfType<Train>().FirstOrDefault(c => c.EntityType == entityType);
 
         string _GetCommandTextDescription;
         public override string GetTitle(ZXEntity a)

@@ -4,12 +4,12 @@ namespace ZX.Commands
 {
     sealed class Upgrade : CreateEntityCommand
     {
-        public Upgrade(Type a)
+        public Upgrade(Type entityType)
         {
-            base.EntityType = a;
+            base.EntityType = entityType;
         }
 
-        public static Upgrade FindForType(Type a) => GameMain.GetInstance().Commands.OfType<Upgrade>().FirstOrDefault(c => c.EntityType == a);
+        public static Upgrade FindForType(Type entityType) => GameMain.GetInstance().Commands.OfType<Upgrade>().FirstOrDefault(c => c.EntityType == entityType);
 
         public override ZXKeyboardCommand KeyboardCommand => ZXKeyboardCommand.CommandUpgrade;
 

@@ -53,9 +53,9 @@ namespace ZX.Components
             return target;
         }
 
-        public void SetTarget(ZXEntity a)
+        public void SetTarget(ZXEntity newTarget)
         {
-            target = a;
+            target = newTarget;
         }
 
         private bool wasAttacked;
@@ -508,18 +508,18 @@ namespace ZX.Components
             }
         }
 
-        public void OnAttacked(ZXEntity a)
+        public void OnAttacked(ZXEntity attacker)
         {
-            if (!a.IsHostileNature(base.Entity as ZXEntity))
+            if (!attacker.IsHostileNature(base.Entity as ZXEntity))
             {
                 return;
             }
 
             // Squared distance above 1 means the attacker is over one cell away. The wall found
             // here is replaced straight after by the attacker itself.
-            if (base.Entity.Position.Distance2To(a.Position) > 1)
+            if (base.Entity.Position.Distance2To(attacker.Position) > 1)
             {
-                var deffensiveStructure = FindDefensiveStructureInWay(a.Position, 1);
+                var deffensiveStructure = FindDefensiveStructureInWay(attacker.Position, 1);
                 if (deffensiveStructure != null)
                 {
                     SetTarget(deffensiveStructure);
@@ -527,7 +527,7 @@ namespace ZX.Components
             }
 
             WasAttacked = true;
-            SetTarget(a);
+            SetTarget(attacker);
         }
 
         public sealed class TTemplateConfiguration : DXTemplateConfiguration

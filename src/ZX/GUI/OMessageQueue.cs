@@ -139,13 +139,13 @@ namespace ZX.GUI
 		/// A null message is ignored. The queue is concurrent, so enqueueing from any thread is
 		/// allowed.
 		/// </summary>
-		public void EnqueueMessage(DXVision.DXObject a)
+		public void EnqueueMessage(DXVision.DXObject message)
 		{
-			if (a == null)
+			if (message == null)
 			{
 				return;
 			}
-			this.pendingMessages.Enqueue(a);
+			this.pendingMessages.Enqueue(message);
 		}
 
 		protected override void OnRender()
