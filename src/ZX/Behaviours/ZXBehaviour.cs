@@ -1600,10 +1600,7 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> FloatCell(float min, float max)
         {
-            var cMin = min;
-            var cMax = max;
-
-            return New(StringTable.Lookup(-474411735) + cMin.ToString() + StringTable.Lookup(-474411747) + cMax + StringTable.Lookup(-474403729), null, (data) =>
+            return New(StringTable.Lookup(-474411735) + min.ToString() + StringTable.Lookup(-474411747) + max + StringTable.Lookup(-474403729), null, (data) =>
             {
                 int tries = 100;
                 for (int i = 0; i < tries; i++)
@@ -1611,8 +1608,8 @@ namespace ZX.Behaviours
                     // Up to 100 tries at a random offset between min and max + 1 on each axis. The
                     // target cell must exist, be available and be playable. Otherwise
                     // TargetPosition is null.
-                    var newX = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(cMin, cMax + 1f);
-                    var newY = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(cMin, cMax + 1f);
+                    var newX = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(min, max + 1f);
+                    var newY = DXRandom.Global.NextSign() * DXRandom.Global.NextFloat(min, max + 1f);
                     var target = DXExtensions_Point.Add(data.GetEntity().Position, newX, newY);
 
                     if (DXWorldGrid.ExistCell(Point.Truncate(target)) &&
@@ -1630,14 +1627,11 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> FloatAngle(int min, int max)
         {
-            var cMin = min;
-            var cMax = max;
-
-            return New(StringTable.Lookup(-474412351) + cMin.ToString() + StringTable.Lookup(-474411747) + cMax + StringTable.Lookup(-474403729), null, (data) =>
+            return New(StringTable.Lookup(-474412351) + min.ToString() + StringTable.Lookup(-474411747) + max + StringTable.Lookup(-474403729), null, (data) =>
             {
                 // Turns by a random ±min to ±max degrees from the current angle. For example,
                 // FloatAngle(40, 80) gives a turn of 40 to 80 degrees either way.
-                var newAngle = DXRandom.Global.NextSign() * DXRandom.Global.Next(cMin, cMax + 1);
+                var newAngle = DXRandom.Global.NextSign() * DXRandom.Global.Next(min, max + 1);
                 data.TargetAngle = data.GetEntity().Angle + newAngle;
             }, null);
         }
@@ -1652,10 +1646,9 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> PrepareAction(bool value)
         {
-            var cValue = value;
-            return New(StringTable.Lookup(-474412365) + cValue.ToString() + StringTable.Lookup(-474403729), (data) =>
+            return New(StringTable.Lookup(-474412365) + value.ToString() + StringTable.Lookup(-474403729), (data) =>
             {
-                data.ActionPrepared = cValue;
+                data.ActionPrepared = value;
                 return IARes.Succeeded;
             });
         }
@@ -1693,10 +1686,9 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> CheckDistanceToTarget(float distance)
         {
-            var cDistance = distance;
             return New(StringTable.Lookup(-474412428), (data) =>
             {
-                if (data.GetEntity().DistanceExternalTo(data.TargetEntity.Entity) <= cDistance)
+                if (data.GetEntity().DistanceExternalTo(data.TargetEntity.Entity) <= distance)
                     return IARes.Succeeded;
                 else
                     return IARes.Failed;
@@ -1705,11 +1697,9 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> SetIsInBuildingMode(bool value)
         {
-            var cValue = value;
-
-            return New(StringTable.Lookup(-474412530) + cValue.ToString() + StringTable.Lookup(-474403729),
+            return New(StringTable.Lookup(-474412530) + value.ToString() + StringTable.Lookup(-474403729),
                 (data) => {
-                    (data.GetEntity() as Colonist).EnterInBuildingMode = cValue;
+                    (data.GetEntity() as Colonist).EnterInBuildingMode = value;
                     return IARes.Succeeded;
                 }
             );
@@ -1717,12 +1707,11 @@ namespace ZX.Behaviours
 
         private static DXNode<BData> GetClosestCommandCenterNotInfected(int range)
         {
-            var cRange = range;
-            return New(StringTable.Lookup(-474412077) + cRange.ToString() + StringTable.Lookup(-474403729), (data) =>
+            return New(StringTable.Lookup(-474412077) + range.ToString() + StringTable.Lookup(-474403729), (data) =>
             {
                 // Only enabled buildings within range are considered. If the nearest one is
                 // infected or there is none, the current command center is used instead.
-                ZXEntity Ent = DXWorldGrid.GetNearestEntityAtCell(data.GetEntity().Cell, cRange, 4096u, (s) => (s as Building).Enabled) as ZXEntity;
+                ZXEntity Ent = DXWorldGrid.GetNearestEntityAtCell(data.GetEntity().Cell, range, 4096u, (s) => (s as Building).Enabled) as ZXEntity;
 
                 if (Ent == null || (Ent as Building).Infected)
                 {

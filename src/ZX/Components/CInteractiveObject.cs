@@ -235,13 +235,12 @@ namespace ZX.Components
 
         public void ScheduleInteraction(Unit unit)
         {
-            Unit unitStep = unit;
-            if (unitStep == null) return;
+            if (unit == null) return;
 
             //  We have to set a delay for subsequent actions.
             DXHelper_Task.ExecuteOnlyAfterTime(() =>
             {
-                SendMessage(new MsgEntityInteracted() { Unit = unitStep });
+                SendMessage(new MsgEntityInteracted() { Unit = unit });
             }, GetTemplateConfiguration().MinTimeBetweenInteractionsMs);
         }
 
