@@ -181,21 +181,21 @@ namespace ZX.Components
                             // Dibujar Path
                             foreach (var c in this.m_Path.ToList())
                             {
-                                var c3 = new DXObject(null, DXImage.FromColor(Color.Red));
-                                c3.Size = new SizeF(0.2f, 0.2f);
-                                DXIsometricGridObject.Current.IsometricAbove.AddObject(c3);
-                                c3.Location = this.GetPointForCell(c);
-                                this.m_DEBUG_Objects.Add(c3);
+                                var pathMarker = new DXObject(null, DXImage.FromColor(Color.Red));
+                                pathMarker.Size = new SizeF(0.2f, 0.2f);
+                                DXIsometricGridObject.Current.IsometricAbove.AddObject(pathMarker);
+                                pathMarker.Location = this.GetPointForCell(c);
+                                this.m_DEBUG_Objects.Add(pathMarker);
                             }
 
                             // Dibujar destino
                             if (this.TargetPosition.HasValue)
                             {
-                                var c4 = new DXObject(null, DXImage.FromColor(Color.Green));
-                                c4.Size = new SizeF(0.2f, 0.2f);
-                                DXIsometricGridObject.Current.IsometricAbove.AddObject(c4);
-                                c4.Location = this.TargetPosition.Value;
-                                this.m_DEBUG_Objects.Add(c4);
+                                var destinationMarker = new DXObject(null, DXImage.FromColor(Color.Green));
+                                destinationMarker.Size = new SizeF(0.2f, 0.2f);
+                                DXIsometricGridObject.Current.IsometricAbove.AddObject(destinationMarker);
+                                destinationMarker.Location = this.TargetPosition.Value;
+                                this.m_DEBUG_Objects.Add(destinationMarker);
                             }
                         }
                     }
@@ -949,31 +949,31 @@ namespace ZX.Components
                 if (this.IsJumping)
                 {
                     // Está saltando. Comprobar animación.
-                    float campAni = u.GetSprite().animationProgress;
+                    float jumpProgress = u.GetSprite().animationProgress;
                     u.GetSprite().animationState.Loop = false;
 
                     // Height follows a piecewise arc over animation progress. It is 0 until 0.2,
                     // rises to 0.3 at 0.5, falls back to 0 at 0.8, and is 0 afterwards. For
-                    // example, campAni 0.35 gives 0.3 * 0.3 = 0.09.
-                    if (campAni > 0.8f)
+                    // example, jumpProgress 0.35 gives 0.3 * 0.3 = 0.09.
+                    if (jumpProgress > 0.8f)
                     {
                         u.Z_Offset = 0;
                     }
 
-                    if (campAni >= 0.2f && campAni < 0.5f)
+                    if (jumpProgress >= 0.2f && jumpProgress < 0.5f)
                     {
-                        u.H = 0.3f * ((campAni - 0.2f) * 2);
+                        u.H = 0.3f * ((jumpProgress - 0.2f) * 2);
                     }
-                    else if (campAni >= 0.5f && campAni < 0.8f)
+                    else if (jumpProgress >= 0.5f && jumpProgress < 0.8f)
                     {
-                        u.H = 0.3f * (1 - ((campAni - 0.5f) / 0.3f));
+                        u.H = 0.3f * (1 - ((jumpProgress - 0.5f) / 0.3f));
                     }
                     else
                     {
                         u.H = 0;
                     }
 
-                    if (campAni < 1)
+                    if (jumpProgress < 1)
                     {
                         return false;
                     }
@@ -1194,37 +1194,37 @@ namespace ZX.Components
             {
                 // Correct Low Angle
 
-                int c = (int)this.Entity.Angle;
-                int c1 = (int)this.m_TargetAngle;
-                int c2 = DXHelper_Angle.Distance(c, c1);
+                int angle = (int)this.Entity.Angle;
+                int targetAngle = (int)this.m_TargetAngle;
+                int angleDistance = DXHelper_Angle.Distance(angle, targetAngle);
 
-                if (Math.Abs(c2) <= 18)
+                if (Math.Abs(angleDistance) <= 18)
                 {
-                    c = c1;
+                    angle = targetAngle;
                 }
                 else
                 {
-                    if (c2 > 0)
+                    if (angleDistance > 0)
                     {
-                        c += 18;
+                        angle += 18;
                     }
                     else
                     {
-                        c -= 18;
+                        angle -= 18;
                     }
 
-                    // One wrap is enough because c was in [0, 360) and moved by at most 18.
-                    if (c < 0)
+                    // One wrap is enough because angle was in [0, 360) and moved by at most 18.
+                    if (angle < 0)
                     {
-                        c += 360;
+                        angle += 360;
                     }
-                    else if (c >= 360)
+                    else if (angle >= 360)
                     {
-                        c -= 360;
+                        angle -= 360;
                     }
                 }
 
-                this.Entity.Angle = c;
+                this.Entity.Angle = angle;
             }
         }
 
@@ -1340,20 +1340,20 @@ namespace ZX.Components
 
         public PointF GetPointForCell(Point cell)
         {
-            PointF ret = DXWorldGrid.PointFromCell_Center(cell);
+            PointF point = DXWorldGrid.PointFromCell_Center(cell);
 
-            float px = 0;
+            float offset = 0;
             // Entities with an even cell size are centred on a cell corner rather than a cell
             // centre, so the waypoint point is shifted by half a cell on both axes.
             if (this.m_OriginalSizeInCells % 2 == 0)
             {
-                px = -0.5f;
+                offset = -0.5f;
             }
 
-            ret.X += px;
-            ret.Y += px;
+            point.X += offset;
+            point.Y += offset;
 
-            return ret;
+            return point;
         }
 
         public void DisableMovement()
