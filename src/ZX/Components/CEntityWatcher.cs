@@ -408,13 +408,13 @@ namespace ZX.Components
                         var targetPosition = moveComponent.TargetPosition;
                         if (targetPosition.HasValue)
                         {
-                            var vec = targetPosition.Value;
+                            var destination = targetPosition.Value;
                             var cell = moveComponent.GetFirstPathCell();
                             if (cell.HasValue)
                             {
-                                vec = DXWorldGrid.PointFromCell_Center(cell.Value);
+                                destination = DXWorldGrid.PointFromCell_Center(cell.Value);
                             }
-                            var deffensiveStructure = FindDefensiveStructureInWay(vec, 1);
+                            var deffensiveStructure = FindDefensiveStructureInWay(destination, 1);
                             if (deffensiveStructure != null)
                             {
                                 SetTarget(deffensiveStructure);
@@ -477,18 +477,18 @@ namespace ZX.Components
                     // If we are looking arround us.
                     rectangle = new Rectangle(pt.X - range, pt.Y - range, 2 * range + 1, 2 * range + 1);
                 }
-                var enitiesAtCellArea = DXWorldGrid.EntitiesAtCellArea(rectangle, 8192u);
+                var entitiesAtCellArea = DXWorldGrid.EntitiesAtCellArea(rectangle, 8192u);
                 var minDist = 1000.0f;
                 var minIndex = -1;
                 var pos = base.Entity.Position;
-                for (int i = 0; i < enitiesAtCellArea.Count; i++)
+                for (int i = 0; i < entitiesAtCellArea.Count; i++)
                 {
                     // Uses squared distance, enough for a comparison. Only structures whose cells
                     // the segment to v crosses are kept.
-                    var dist = enitiesAtCellArea[i].Position.Distance2To(pos);
+                    var dist = entitiesAtCellArea[i].Position.Distance2To(pos);
                     if (minIndex < 0 || dist < minDist)
                     {
-                        if (DXHelper_Rectangle.IntersectWithSegment(enitiesAtCellArea[i].CellArea, base.Entity.Position, v))
+                        if (DXHelper_Rectangle.IntersectWithSegment(entitiesAtCellArea[i].CellArea, base.Entity.Position, v))
                         {
                             minDist = dist;
                             minIndex = i;
@@ -498,7 +498,7 @@ namespace ZX.Components
 
                 if (minIndex >= 0)
                 {
-                    return enitiesAtCellArea[minIndex] as DeffensiveStructure;
+                    return entitiesAtCellArea[minIndex] as DeffensiveStructure;
                 }
                 return null;
             }

@@ -273,24 +273,24 @@ namespace ZX.Components
                 // Fraction of the way from the lower to the upper direction, e.g. 40 gives (40 -
                 // 36) / 18 = 0.22.
                 var interpolation = ((m_iCurrentAngle - iMinIndexAngle) / 18.0f);
-                var sl1 = m_spe.shotLocations[iMinIndexAngle];
-                var sl2 = m_spe.shotLocations[iMaxIndexAngle];
+                var lowerLocation = m_spe.shotLocations[iMinIndexAngle];
+                var upperLocation = m_spe.shotLocations[iMaxIndexAngle];
 
 
                 var origin = DXWorldGrid.ScenePointFromWorldPoint(this.Entity.Position, this.Entity.H);
-                this.m_dxs.Size = DXHelper_Interpolator.Interpolate(sl1.entitySize, sl2.entitySize, interpolation);
-                this.m_dxs.Center = origin.Add(DXHelper_Interpolator.Interpolate(sl1.relativeStart, sl2.relativeStart, interpolation));
+                this.m_dxs.Size = DXHelper_Interpolator.Interpolate(lowerLocation.entitySize, upperLocation.entitySize, interpolation);
+                this.m_dxs.Center = origin.Add(DXHelper_Interpolator.Interpolate(lowerLocation.relativeStart, upperLocation.relativeStart, interpolation));
                 this.m_dxs.FlipX = false;
                 // Angles are blended on the circle, so a pair such as 342 and 0 does not sweep
                 // back through 180.
-                this.m_dxs.Angle = DXHelper_Interpolator.InterpolateAngle(sl1.entityAngle, sl2.entityAngle, interpolation);
+                this.m_dxs.Angle = DXHelper_Interpolator.InterpolateAngle(lowerLocation.entityAngle, upperLocation.entityAngle, interpolation);
 
                 if (m_spe.hasSecondaryShot)
                 {
-                    this.m_dxs2.Size = DXHelper_Interpolator.Interpolate(sl1.entitySize, sl2.entitySize, interpolation);
-                    this.m_dxs2.Center = origin.Add(DXHelper_Interpolator.Interpolate(sl1.relativeEnd, sl2.relativeEnd, interpolation));
+                    this.m_dxs2.Size = DXHelper_Interpolator.Interpolate(lowerLocation.entitySize, upperLocation.entitySize, interpolation);
+                    this.m_dxs2.Center = origin.Add(DXHelper_Interpolator.Interpolate(lowerLocation.relativeEnd, upperLocation.relativeEnd, interpolation));
                     this.m_dxs2.FlipX = false;
-                    this.m_dxs2.Angle = DXHelper_Interpolator.InterpolateAngle(sl1.entityAngle, sl2.entityAngle, interpolation);
+                    this.m_dxs2.Angle = DXHelper_Interpolator.InterpolateAngle(lowerLocation.entityAngle, upperLocation.entityAngle, interpolation);
                 }
                 return;
             }
@@ -311,18 +311,18 @@ namespace ZX.Components
                 }
                 // Assumes shotLocations holds an entry for every multiple of 18 from 0 to 342; a
                 // missing key throws here.
-                var sl1 = m_spe.shotLocations[nIndexCurrentAngle];
-                this.m_dxs.Size = sl1.entitySize;
+                var location = m_spe.shotLocations[nIndexCurrentAngle];
+                this.m_dxs.Size = location.entitySize;
                 var origin = DXWorldGrid.ScenePointFromWorldPoint(this.Entity.Position, this.Entity.H);
-                this.m_dxs.Center = origin.Add(sl1.relativeStart);
+                this.m_dxs.Center = origin.Add(location.relativeStart);
                 this.m_dxs.FlipX = false;
-                this.m_dxs.Angle = sl1.entityAngle;
+                this.m_dxs.Angle = location.entityAngle;
                 if (this.m_spe.hasSecondaryShot)
                 {
-                    this.m_dxs2.Size = sl1.entitySize;
-                    this.m_dxs2.Center = origin.Add(sl1.relativeEnd);
+                    this.m_dxs2.Size = location.entitySize;
+                    this.m_dxs2.Center = origin.Add(location.relativeEnd);
                     this.m_dxs2.FlipX = false;
-                    this.m_dxs2.Angle = sl1.entityAngle;
+                    this.m_dxs2.Angle = location.entityAngle;
                 }
             }
 
