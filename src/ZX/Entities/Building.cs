@@ -524,13 +524,13 @@ namespace ZX.Entities
                 float lightEnabledContrast = 1;
                 if (this.Enabled)
                 {
-                    int pc = DXGame.IsInDesigner ? DXScene.Current.Render_Iteration : DXGame.Current.IAIterationInt;
+                    int iteration = DXGame.IsInDesigner ? DXScene.Current.Render_Iteration : DXGame.Current.IAIterationInt;
                     if (this.GetLightMode() == Building.LightModeType.SoftBlink)
-                        lightEnabledContrast = 0.8f + 0.1f * DXMath.Sin(this.HashCode + pc << 4);
+                        lightEnabledContrast = 0.8f + 0.1f * DXMath.Sin(this.HashCode + iteration << 4);
                     else if (this.GetLightMode() == Building.LightModeType.MediumBlink)
-                        lightEnabledContrast = 0.6f + 0.4f * DXMath.Sin(this.HashCode + pc << 4);
+                        lightEnabledContrast = 0.6f + 0.4f * DXMath.Sin(this.HashCode + iteration << 4);
                     else if (this.GetLightMode() == Building.LightModeType.Slow)
-                        lightEnabledContrast = 0.7f + 0.3f * DXMath.Sin(this.HashCode + pc << 2);
+                        lightEnabledContrast = 0.7f + 0.3f * DXMath.Sin(this.HashCode + iteration << 2);
                 }
 
                 for (int i = 0; i < this._LightObjects.Count; i++)

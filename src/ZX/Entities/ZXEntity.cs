@@ -733,7 +733,7 @@ namespace ZX.Entities
             // The range is the bonus plus the action range of the attack currently in use, so
             // switching to the extra or veteran attack changes the result.
             float range = this.RangeBonus + this.CurrentAttackRange;
-            float minDinstance = this.CurrentAttackCommand.GetDefaultParams().MinTargetDistance;
+            float minDistance = this.CurrentAttackCommand.GetDefaultParams().MinTargetDistance;
 
             // Non-square footprints are tested cell by cell: in range if any cell centre of the
             // target's area lies within range plus this entity's radius plus 0.2. The minimum
@@ -766,48 +766,48 @@ namespace ZX.Entities
                 // radius is used instead, and no minimum distance is checked here.
                 if (dx * dy <= 0.01)
                 {
-                    float r2 = range + entity.Radius;
-                    return entity.Distance2To(this) <= r2 * r2;
+                    float reach = range + entity.Radius;
+                    return entity.Distance2To(this) <= reach * reach;
                 }
 
                 // A rectangular target reaches further along its diagonals, so its radius is
                 // scaled by a gain from 1 (straight on, dy = 0) up to 1 + 0.41421354 = about 1.414
                 // (exact diagonal, dx = dy). Example: dx = 4, dy = 2 gives gain 1.207, so range 3
-                // against radius 1 gives g = 4.207.
+                // against radius 1 gives reach = 4.207.
                 if (dx >= dy)
                 {
                     float gain = 1 + 0.41421354f * dy / dx;
 
-                    float g = range + entity.Radius * gain;
-                    float d2 = entity.Distance2To(this);
+                    float reach = range + entity.Radius * gain;
+                    float distanceSquared = entity.Distance2To(this);
 
-                    if (minDinstance > 0)
-                        return d2 <= g * g && d2 >= minDinstance * minDinstance;
+                    if (minDistance > 0)
+                        return distanceSquared <= reach * reach && distanceSquared >= minDistance * minDistance;
                     else
-                        return d2 <= g * g;
+                        return distanceSquared <= reach * reach;
                 }
                 else // dx<dy
                 {
                     float gain = 1 + 0.41421354f * dx / dy;
 
-                    float gf = range + entity.Radius * gain;
-                    float d2f = entity.Distance2To(this);
+                    float reach = range + entity.Radius * gain;
+                    float distanceSquared = entity.Distance2To(this);
 
-                    if (minDinstance > 0)
-                        return d2f <= gf * gf && d2f >= minDinstance * minDinstance;
+                    if (minDistance > 0)
+                        return distanceSquared <= reach * reach && distanceSquared >= minDistance * minDistance;
                     else
-                        return d2f <= gf * gf;
+                        return distanceSquared <= reach * reach;
                 }
             }
             else
             {
-                float g2 = range + entity.Radius;
-                float dd2 = entity.Distance2To(this);
+                float reach = range + entity.Radius;
+                float distanceSquared = entity.Distance2To(this);
 
-                if (minDinstance > 0)
-                    return dd2 <= g2 * g2 && dd2 >= minDinstance * minDinstance;
+                if (minDistance > 0)
+                    return distanceSquared <= reach * reach && distanceSquared >= minDistance * minDistance;
                 else
-                    return dd2 <= g2 * g2;
+                    return distanceSquared <= reach * reach;
             }
         }
         [Browsable(false), ExcludeFromSerialization()]
