@@ -74,8 +74,8 @@ namespace ZX.GUI
 		}
 		
 		/// <summary>
-		/// Returns the first option whose Value equals the argument; value null argument matches only
-		/// an option with value null Value. Returns null when nothing matches.
+		/// Returns the first option whose Value equals the argument; a null argument matches only
+		/// an option with a null Value. Returns null when nothing matches.
 		/// </summary>
 		public OMenu.Option FindOptionByValue(object value)
 		{
