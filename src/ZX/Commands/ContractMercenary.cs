@@ -185,20 +185,20 @@ namespace ZX.Commands
 
             // If the inn has a rally path, the new unit travels along a copy of it, starting from
             // its own position.
-            var r = a.GetComponent<CRallyPoint>();
-            if(r!=null)
+            var innRallyPoint = a.GetComponent<CRallyPoint>();
+            if(innRallyPoint!=null)
             {
-                var waypoint = r.GetNextWaypoint();
+                var waypoint = innRallyPoint.GetNextWaypoint();
                 if (waypoint.HasValue)
                 {
-                    var c = unit.GetComponent<CCommandable>();
-                    c.SetCurrentCommand(FindFirstCommand<Travel>());
-                    c.commandTarget.TargetPosition = r.GetNextWaypoint().Value;
+                    var commandable = unit.GetComponent<CCommandable>();
+                    commandable.SetCurrentCommand(FindFirstCommand<Travel>());
+                    commandable.commandTarget.TargetPosition = innRallyPoint.GetNextWaypoint().Value;
 
-                    var cr = unit.AddComponent<CRallyPoint>();
-                    cr.ClearPath();
-                    cr.AddPoint(unit.Position, -1);
-                    cr.Path.AddRange(r.Path);
+                    var unitRallyPoint = unit.AddComponent<CRallyPoint>();
+                    unitRallyPoint.ClearPath();
+                    unitRallyPoint.AddPoint(unit.Position, -1);
+                    unitRallyPoint.Path.AddRange(innRallyPoint.Path);
                 }
             }
             // The level state is told about the new unit so its hiring is recorded.

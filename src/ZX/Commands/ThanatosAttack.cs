@@ -183,9 +183,9 @@ namespace ZX.Commands
                     // inherits a copy of the path, prefixed with its own spawn position.
                     if (newPosition.HasValue)
                     {
-                        var b = newInstance.GetComponent<CCommandable>();
-                        b.SetCurrentCommand(ZXCommand.FindFirstCommand<Travel>());
-                        b.commandTarget.TargetPosition = rpCreator.GetNextWaypoint().Value;
+                        var commandable = newInstance.GetComponent<CCommandable>();
+                        commandable.SetCurrentCommand(ZXCommand.FindFirstCommand<Travel>());
+                        commandable.commandTarget.TargetPosition = rpCreator.GetNextWaypoint().Value;
                         var rpCreated = newInstance.AddComponent<CRallyPoint>();
                         rpCreated.ClearPath();
                         rpCreated.AddPoint(newInstance.Position, -1);

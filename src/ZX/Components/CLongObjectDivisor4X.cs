@@ -87,7 +87,7 @@ namespace ZX.Components
         /// </summary>
         private void Entity_EventOnUpdateSceneObjectParallel()
         {
-            int a;
+            int angle;
             var baseObject = Entity.SceneObject;
             // Every pass copies image, frame, area and angle from the entity's object into the
             // clones, so animation and rotation stay in step across all four quarters.
@@ -121,20 +121,20 @@ namespace ZX.Components
             // The angle is folded so quarter offsets are rotated into place. For example, 45
             // becomes -45, 120 becomes -60 and 200 becomes -20. Zero and angles from 270 up are
             // left unchanged.
-            a = (int)(DXMath.Mod(Entity.Angle, 360));
-            if(a != 0 && a < 270)
+            angle = (int)(DXMath.Mod(Entity.Angle, 360));
+            if(angle != 0 && angle < 270)
             {
-                if(a >= 0 && a <= 90)
+                if(angle >= 0 && angle <= 90)
                 {
-                    a = -a;
+                    angle = -angle;
                 }
-                else if (a >= 90 && a <= 180)
+                else if (angle >= 90 && angle <= 180)
                 {
-                    a = a - 180;
+                    angle = angle - 180;
                 }
                 else
                 {
-                    a = 180 - a;
+                    angle = 180 - angle;
                 }
             }
 
@@ -143,52 +143,52 @@ namespace ZX.Components
             // height of 8 gives offsets of 3, 1, -1 and -3.
             if (Entity.Height > Entity.Width)
             {
-                float v = (Entity.Height / 8.0f);
+                float eighth = (Entity.Height / 8.0f);
                 // Each depth is the world-grid depth at that quarter's rotated centre, plus the
                 // per-quarter offset from the template. GetTemplateConfiguration must not return
                 // null here.
                 z1 = DXWorldGrid.GetZ(
-                                      DXExtensions_Point.Add(Entity.Position, 0, (3.0f * v))
-                                             .RotateFastAt(a, Entity.Position), 0)
+                                      DXExtensions_Point.Add(Entity.Position, 0, (3.0f * eighth))
+                                             .RotateFastAt(angle, Entity.Position), 0)
                                               + GetTemplateConfiguration().ZOffset1;
 
                 z2 = DXWorldGrid.GetZ(
-                                      DXExtensions_Point.Add(Entity.Position, 0, (1.0f * v))
-                                             .RotateFastAt(a, Entity.Position), 0) 
+                                      DXExtensions_Point.Add(Entity.Position, 0, (1.0f * eighth))
+                                             .RotateFastAt(angle, Entity.Position), 0) 
                                               + GetTemplateConfiguration().ZOffset2;
 
                 z3 = DXWorldGrid.GetZ(
-                                     DXExtensions_Point.Add(Entity.Position, 0, (-1.0f * v))
-                                            .RotateFastAt(a, Entity.Position), 0) 
+                                     DXExtensions_Point.Add(Entity.Position, 0, (-1.0f * eighth))
+                                            .RotateFastAt(angle, Entity.Position), 0) 
                                              + GetTemplateConfiguration().ZOffset3;
 
                 z4 = DXWorldGrid.GetZ(
-                                      DXExtensions_Point.Add(Entity.Position, 0, (-3.0f * v))
-                                             .RotateFastAt(a, Entity.Position), 0) 
+                                      DXExtensions_Point.Add(Entity.Position, 0, (-3.0f * eighth))
+                                             .RotateFastAt(angle, Entity.Position), 0) 
                                               + GetTemplateConfiguration().ZOffset4;
             }
             else
             {
-                float v = (Entity.Width / 8.0f);
+                float eighth = (Entity.Width / 8.0f);
                 z1 = DXWorldGrid.GetZ(
-                                      DXExtensions_Point.Add(Entity.Position, (-3.0f * v), 0)
-                                             .RotateFastAt(a, Entity.Position), 0) 
+                                      DXExtensions_Point.Add(Entity.Position, (-3.0f * eighth), 0)
+                                             .RotateFastAt(angle, Entity.Position), 0) 
                                               + GetTemplateConfiguration().ZOffset1;
 
                 z2 = DXWorldGrid.GetZ(
-                                      DXExtensions_Point.Add(Entity.Position, (-1.0f * v), 0)
-                                             .RotateFastAt(a, Entity.Position), 0) 
+                                      DXExtensions_Point.Add(Entity.Position, (-1.0f * eighth), 0)
+                                             .RotateFastAt(angle, Entity.Position), 0) 
                                               + GetTemplateConfiguration().ZOffset2;
 
                 z3 = DXWorldGrid.GetZ(
-                                      DXExtensions_Point.Add(Entity.Position, (1.0f * v), 0)
-                                             .RotateFastAt(a, Entity.Position), 0) 
+                                      DXExtensions_Point.Add(Entity.Position, (1.0f * eighth), 0)
+                                             .RotateFastAt(angle, Entity.Position), 0) 
                                               + GetTemplateConfiguration().ZOffset3;
 
 
                 z4 = DXWorldGrid.GetZ(
-                                      DXExtensions_Point.Add(Entity.Position, (3.0f * v), 0)
-                                             .RotateFastAt(a, Entity.Position), 0) 
+                                      DXExtensions_Point.Add(Entity.Position, (3.0f * eighth), 0)
+                                             .RotateFastAt(angle, Entity.Position), 0) 
                                               + GetTemplateConfiguration().ZOffset4;
             }
             // The masks are set again on every pass so that they always match the quarter each

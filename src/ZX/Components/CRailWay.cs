@@ -213,39 +213,39 @@ namespace ZX.Components
                 // The angle is truncated to whole degrees 0..90, so points along an arc move in
                 // one-degree steps. Halfway along an arc of length 3.93 gives index 45.
                 var index = (int)(90f * (valueInUnits / distance));
-                var r = Entity.Width - 0.5f;
+                var radius = Entity.Width - 0.5f;
                 // Offsets are taken from Connector1's edge midpoint. The signs of the sine and
                 // cosine terms pick the quadrant the arc bends into.
                 return Connector1.Position.Add(
-                    DXMath.Sin(index) * r,
-                    (1f - DXMath.Cos(index)) * r);
+                    DXMath.Sin(index) * radius,
+                    (1f - DXMath.Cos(index)) * radius);
             }
 
             if (GetTemplateConfiguration().Shape == TypeOfShape.Arc90SW)
             {
                 var index = (int)(90f * (valueInUnits / distance));
-                var r = Entity.Width - 0.5f;
+                var radius = Entity.Width - 0.5f;
                 return Connector1.Position.Add(
-                    -DXMath.Sin(index) * r,
-                    (1f - DXMath.Cos(index)) * r);
+                    -DXMath.Sin(index) * radius,
+                    (1f - DXMath.Cos(index)) * radius);
             }
 
             if (GetTemplateConfiguration().Shape == TypeOfShape.Arc90NE)
             {
                 var index = (int)(90f * (valueInUnits / distance));
-                var r = Entity.Width - 0.5f;
+                var radius = Entity.Width - 0.5f;
                 return Connector1.Position.Add(
-                    DXMath.Sin(index) * r,
-                    -(1f - DXMath.Cos(index)) * r);
+                    DXMath.Sin(index) * radius,
+                    -(1f - DXMath.Cos(index)) * radius);
             }
 
             if (GetTemplateConfiguration().Shape == TypeOfShape.Arc90NW)
             {
                 var index = (int)(90f * (valueInUnits / distance));
-                var r = Entity.Width - 0.5f;
+                var radius = Entity.Width - 0.5f;
                 return Connector1.Position.Add(
-                    -DXMath.Sin(index) * r,
-                    -(1f - DXMath.Cos(index)) * r);
+                    -DXMath.Sin(index) * radius,
+                    -(1f - DXMath.Cos(index)) * radius);
             }
 
             // Terminators also end here, although their length is zero.

@@ -346,14 +346,14 @@ namespace ZX.Components
             {
                 if (aObject is DXObject_ProjectClip)
                 {
-                    var a = aObject as DXObject_ProjectClip;
+                    var clip = aObject as DXObject_ProjectClip;
                     if (PowerON)
                     {
-                        if (!a.IsScriptRunning)
-                            a.StartScript(0, false, 1f, false, 0);
+                        if (!clip.IsScriptRunning)
+                            clip.StartScript(0, false, 1f, false, 0);
                     }
                     else
-                        a.FinishScript();
+                        clip.FinishScript();
                 }
                 else
                 {
@@ -367,14 +367,14 @@ namespace ZX.Components
             {
                 if (aObject is DXObject_ProjectClip)
                 {
-                    var a = aObject as DXObject_ProjectClip;
+                    var clip = aObject as DXObject_ProjectClip;
                     if (PowerON)
                     {
-                        if (!a.IsScriptRunning)
-                            a.StartScript(0, false, 1f, false, 0);
+                        if (!clip.IsScriptRunning)
+                            clip.StartScript(0, false, 1f, false, 0);
                     }
                     else
-                        a.FinishScript();
+                        clip.FinishScript();
                 }
                 else
                 {
