@@ -25,7 +25,7 @@ namespace ZX.Commands
 		/// Nothing runs on execute; with no target and immediate progress, the command only serves
 		/// as a panel button.
 		/// </summary>
-		protected override void OnExecute(ZXEntity e, ZXCommandTarget cmdTargetGiven) { }
+		protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget cmdTargetGiven) { }
 
 		public override ZXTypeOfCommandTarget TargetType { get { return ZXTypeOfCommandTarget.None; } }
 
@@ -33,9 +33,9 @@ namespace ZX.Commands
 		/// The translated title is wrapped between two untranslated lookups, which serve as prefix
 		/// and suffix.
 		/// </summary>
-		public override string GetTitle(ZXEntity e) { return StringTable.Lookup(-474403737) + Translate(StringTable.Lookup(-474412188)) + StringTable.Lookup(-474403729); }
+		public override string GetTitle(ZXEntity entExecuter) { return StringTable.Lookup(-474403737) + Translate(StringTable.Lookup(-474412188)) + StringTable.Lookup(-474403729); }
 
-		public override bool CanExecute(ZXEntity e) { return true; }
+		public override bool CanExecute(ZXEntity entExecuter) { return true; }
 
 		public override int Order { get { return 0; } }
 
@@ -46,6 +46,6 @@ namespace ZX.Commands
 
 		public override int PanelPosition { get { return 5; } }
 
-		public override DXProjectImage GetMinimapImage(ZXEntity e) { return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage24(); }
+		public override DXProjectImage GetMinimapImage(ZXEntity entity) { return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage24(); }
 	}
 }

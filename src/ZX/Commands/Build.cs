@@ -30,11 +30,11 @@ namespace ZX.Commands
 		/// The name is cached after the first call; when there is no entity, a fixed lookup is
 		/// cached in its place.
 		/// </summary>
-		public override string GetTitle(ZXEntity e) { if (EntityType == null) return base.GetTitle(e); if (_name == null) { if (Entity == null) _name = StringTable.Lookup(-474412269); else _name = Entity.GetDefaultParams().Name; } return _name; }
-		public override string GetDescription(ZXEntity e) { return string.Format(Translate(StringTable.Lookup(-474412263)), Entity.GetDefaultParams().Name); }
-		public override ZXHelp GetHelp(ZXEntity e)
+		public override string GetTitle(ZXEntity entExecuter) { if (EntityType == null) return base.GetTitle(entExecuter); if (_name == null) { if (Entity == null) _name = StringTable.Lookup(-474412269); else _name = Entity.GetDefaultParams().Name; } return _name; }
+		public override string GetDescription(ZXEntity entExecuter) { return string.Format(Translate(StringTable.Lookup(-474412263)), Entity.GetDefaultParams().Name); }
+		public override ZXHelp GetHelp(ZXEntity executer)
 		{
-			var result = base.GetHelp(e);
+			var result = base.GetHelp(executer);
 
 			if (!string.IsNullOrEmpty(Entity.GetDefaultParams().Name))
 				result.Title = Entity.GetDefaultParams().Name;
@@ -231,9 +231,9 @@ namespace ZX.Commands
 
 			return building;
 		}
-		protected override void OnExecute(ZXEntity e, ZXCommandTarget cmdTargetGiven)
+		protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget cmdTargetGiven)
 		{
-			PlaceBuilding(e, cmdTargetGiven, EntityType, false, false, null);
+			PlaceBuilding(entExecuter, cmdTargetGiven, EntityType, false, false, null);
 		}
 		public override bool IsBuildingComplete(ZXEntity t)
 		{
@@ -252,13 +252,13 @@ namespace ZX.Commands
 				return cBuildable.BuildingFactor >= 1.0f;
 			}
 		}
-		protected override void CancelBuild(ZXEntity e)
+		protected override void CancelBuild(ZXEntity entExecuter)
 		{
-			ZXResourcesCost cost = ValueOf_ResourcesCost(e).Value;
+			ZXResourcesCost cost = ValueOf_ResourcesCost(entExecuter).Value;
 			// The refund is the full cost scaled by the entity's return factor.
-			cost.ScaleBy(e.GetDefaultParams().FactorResourcesReturn);
+			cost.ScaleBy(entExecuter.GetDefaultParams().FactorResourcesReturn);
 			ZXLevelState.GetCurrent().ReturnResources(cost);
-			e.GetCommandable().Target.TargetEntity.Entity.Dispose();
+			entExecuter.GetCommandable().Target.TargetEntity.Entity.Dispose();
 		}
 		public ZXResourcesCost? ValueOf_ResourcesCost(ZXEntity e) { return ZXResourcesCost.FromType(EntityType); }
 		public override ZXCommandProgessType ProgressType { get { return ZXCommandProgessType.Inmediate; } }
@@ -268,7 +268,7 @@ namespace ZX.Commands
 		/// </summary>
 		public bool AllInstancesAlreadyBuilt { get { return Entity.GetDefaultParams().MaxInstances > 0 && GameMain.GetInstance().EntitiesOfType(Entity.GetType()).Count() >= Entity.GetDefaultParams().MaxInstances; } }
 
-		public override bool CanExecute(ZXEntity e)
+		public override bool CanExecute(ZXEntity entExecuter)
 		{
 
 			if (AllInstancesAlreadyBuilt)
@@ -301,26 +301,26 @@ namespace ZX.Commands
 			}
 
 			// The base checks run last, after the build-specific messages have been set.
-			if (!base.CanExecute(e))
+			if (!base.CanExecute(entExecuter))
 				return false;
 
 			return true;
 		}
 		public override bool Cancelable { get { return true; } }
 
-		protected override void CompleteExecution(ZXEntity e)
+		protected override void CompleteExecution(ZXEntity entExecuter)
 		{
-			base.CompleteExecution(e);
+			base.CompleteExecution(entExecuter);
 
-			(e as Structure).IsBeingBuilt = true;
-			(e as Structure).RefreshEnabledState();
+			(entExecuter as Structure).IsBeingBuilt = true;
+			(entExecuter as Structure).RefreshEnabledState();
 
-			MapAlertService.GetInstance().NotifyConstructionCompleted(e);
+			MapAlertService.GetInstance().NotifyConstructionCompleted(entExecuter);
 		}
 
-		public override bool CanStart(ZXEntity e)
+		public override bool CanStart(ZXEntity entExecuter)
 		{
-			if (!base.CanStart(e))
+			if (!base.CanStart(entExecuter))
 				return false;
 
 			// Do not allow to build more if the entity has reached its maximum instances alive:
@@ -329,7 +329,7 @@ namespace ZX.Commands
 
 			if (Entity is TheGreatTelescope)
 			{
-				if ((e as Entities.CommandCenter)?.TelescopeEnabled == true)
+				if ((entExecuter as Entities.CommandCenter)?.TelescopeEnabled == true)
 					return false;
 			}
 
@@ -342,8 +342,8 @@ namespace ZX.Commands
 
 		public override int PanelPosition { get { return Entity.GetDefaultParams().PanelPosition; } }
 
-		public override string GetTargetHint(ZXEntity e) { return Translate(StringTable.Lookup(-474412921)); }
-		public override DXProjectImage GetMinimapImage(ZXEntity e)
+		public override string GetTargetHint(ZXEntity entExecuter) { return Translate(StringTable.Lookup(-474412921)); }
+		public override DXProjectImage GetMinimapImage(ZXEntity entity)
 		{
 			return Entity.GetPortraitImage();
 		}

@@ -15,17 +15,17 @@ namespace ZX.Commands
         {
         }
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
             return true;
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474413013));
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474412606));
         }
@@ -51,7 +51,7 @@ namespace ZX.Commands
             }
         }
 
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             // The current level turns this command on, so levels that leave the flag off never
             // offer chase.
@@ -68,7 +68,7 @@ namespace ZX.Commands
             }
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage26();
         }

@@ -14,9 +14,9 @@ namespace ZX.Commands
         }
 
         #region CanBeApplied
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
-            if (!base.CanStart(a))
+            if (!base.CanStart(entExecuter))
                 return false;
             // The deployment check runs after the base check, so an open category still hides this
             // button.

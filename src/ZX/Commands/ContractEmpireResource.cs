@@ -103,7 +103,7 @@ namespace ZX.Commands
             }
         }
 
-        public override int GetCustomCountValue(ZXEntity a)
+        public override int GetCustomCountValue(ZXEntity entDoing)
         {
             // The count shown on the button is the empire point price. It assumes Entity is not
             // null.
@@ -112,7 +112,7 @@ namespace ZX.Commands
         #endregion
 
         #region CanBeApplied
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             // Only the slots of the open category are offered.
             if (CustomCommandCategory.ActiveCategory != this.CustomCategory)
@@ -132,7 +132,7 @@ namespace ZX.Commands
             return true;
         }
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
             if (EntityTemplate == null || Entity == null)
                 return false;
@@ -143,7 +143,7 @@ namespace ZX.Commands
         #endregion
 
         #region Description, help, hotkeys and images
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             ZXEntity entity = Entity;
             if (entity == null)
@@ -155,7 +155,7 @@ namespace ZX.Commands
             return StringTable.Lookup(-474412269);
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             ZXEntity entity = Entity;
             if (entity == null)
@@ -174,12 +174,12 @@ namespace ZX.Commands
             }
         }
 
-        public override string GetTargetHint(ZXEntity a)
+        public override string GetTargetHint(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474412921));
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             if (this.EntityTemplate == null)
                 return null;
@@ -266,7 +266,7 @@ namespace ZX.Commands
         #endregion
 
         #region Cost
-        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity entExecuter)
         {
             // A null cost means no regular resources are charged. Payment is in empire points.
             return null;

@@ -103,26 +103,26 @@ namespace ZX.Commands
         #endregion
 
         #region CanBeApplied
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             if (EntityTemplate == null)
                 return false;
             return true;
         }
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
             if (EntityTemplate == null || Entity == null)
                 return false;
             // The base affordability check still has to pass on top of having a template.
-            if (!base.CanExecute(a))
+            if (!base.CanExecute(entExecuter))
                 return false;
             return true;
         }
         #endregion
 
         #region Description, help, hotkeys and images
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             var entity = Entity;
             if (entity == null)
@@ -132,14 +132,14 @@ namespace ZX.Commands
             return string.Format(Translate(StringTable.Lookup(-474412681)), entity.GetDefaultParams().Name);
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             if (Entity == null)
                 return string.Empty;
             return Translate(StringTable.Lookup(-474412795));
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             if (this.EntityTemplate == null)
                 return null;
@@ -148,7 +148,7 @@ namespace ZX.Commands
         #endregion
 
         #region Methods
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget b)
         {
             if (Entity == null)
                 return;
@@ -171,9 +171,9 @@ namespace ZX.Commands
             // is found, the unit stays on the blocked cell.
             if(!DXWorldGrid.IsCellAvailable(unit.Cell))
             {
-                var freeCell = DXWorldGrid.GetNearestAvailableCell(a.Cell, true, 1000);
+                var freeCell = DXWorldGrid.GetNearestAvailableCell(entExecuter.Cell, true, 1000);
                 if (!freeCell.HasValue)
-                    freeCell = a.Cell;
+                    freeCell = entExecuter.Cell;
                 else
                     unit.Cell = freeCell.Value;
             }
@@ -185,7 +185,7 @@ namespace ZX.Commands
 
             // If the inn has a rally path, the new unit travels along a copy of it, starting from
             // its own position.
-            var innRallyPoint = a.GetComponent<CRallyPoint>();
+            var innRallyPoint = entExecuter.GetComponent<CRallyPoint>();
             if(innRallyPoint!=null)
             {
                 var waypoint = innRallyPoint.GetNextWaypoint();
@@ -217,15 +217,15 @@ namespace ZX.Commands
         #endregion
 
         #region Cost
-        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity entExecuter)
         {
             if (Entity == null)
                 return null;
             ZXResourcesCost zXResourcesCost = ZXResourcesCost.FromType(Entity.GetType());
             if (Entity.CanBeVeteran)
-                zXResourcesCost.Gold = (int)Math.Round(zXResourcesCost.Gold * a.GetDefaultParams().FactorCostMercenaries * 1.5f);
+                zXResourcesCost.Gold = (int)Math.Round(zXResourcesCost.Gold * entExecuter.GetDefaultParams().FactorCostMercenaries * 1.5f);
             else
-                zXResourcesCost.Gold = (int)Math.Round(zXResourcesCost.Gold * a.GetDefaultParams().FactorCostMercenaries);
+                zXResourcesCost.Gold = (int)Math.Round(zXResourcesCost.Gold * entExecuter.GetDefaultParams().FactorCostMercenaries);
             // Only gold is charged, and the other resources are set to zero.
             zXResourcesCost.Iron = 0;
             zXResourcesCost.Wood = 0;

@@ -55,11 +55,11 @@ namespace ZX.Commands
         #endregion
 
         #region CanBeApplied
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
-            if (a == null)
+            if (entExecuter == null)
                 return false;
-            if (!base.CanStart(a))
+            if (!base.CanStart(entExecuter))
                 return false;
             if (Entity == null)
                 return false;
@@ -96,7 +96,7 @@ namespace ZX.Commands
         #endregion
 
         #region Displayable
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             return Entity.GetPortraitImage();
         }

@@ -27,7 +27,7 @@ namespace ZX.Commands
         #endregion
 
         #region CanBeApplied
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             // Shown only while a category is open.
             return CustomCommandCategory.ActiveCategory != null;
@@ -62,13 +62,13 @@ namespace ZX.Commands
         #endregion
 
         #region Description, help, hotkeys and images
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             // The translated word is wrapped in fixed markup strings on both sides.
             return StringTable.Lookup(-474403737) + Translate(StringTable.Lookup(-474412188)) + StringTable.Lookup(-474403729);
         }
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
             return true;
         }
@@ -105,7 +105,7 @@ namespace ZX.Commands
         #endregion
 
         #region Displayable
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage24();
         }

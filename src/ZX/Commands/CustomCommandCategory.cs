@@ -19,7 +19,7 @@ namespace ZX.Commands
         #endregion
 
         #region CanBeApplied
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             // A category button is offered only when no category is open, so categories can't be
             // nested.

@@ -55,17 +55,17 @@ namespace ZX.Commands
         #endregion
 
         #region Description, help, hotkeys and images
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             return string.Format(Translate(StringTable.Lookup(-474413354)), Delay);
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             return string.Format(Translate(StringTable.Lookup(-474413375)), Delay);
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             switch(Delay)
             {
@@ -78,7 +78,7 @@ namespace ZX.Commands
                 case 3:
                     return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage06();
                 default:
-                    return base.GetMinimapImage(a);
+                    return base.GetMinimapImage(entity);
             }
         }
         #endregion
@@ -105,12 +105,12 @@ namespace ZX.Commands
         #endregion
 
         #region Selectable
-        public override bool IsPreconditionMet(ZXEntity a)
+        public override bool IsPreconditionMet(ZXEntity entExecuter)
         {
             // A trap counts as selected for this button when its delay already matches.
-            if (a is TrapDelayable)
-                return (a as TrapDelayable).Delay == this.Delay;
-            return base.IsPreconditionMet(a);
+            if (entExecuter is TrapDelayable)
+                return (entExecuter as TrapDelayable).Delay == this.Delay;
+            return base.IsPreconditionMet(entExecuter);
         }
         #endregion
     }

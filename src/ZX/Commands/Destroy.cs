@@ -38,7 +38,7 @@ namespace ZX.Commands
         /// In a swarm mission only the deployment phase allows it, and tactic missions never allow
         /// it; a structure whose construction has not begun is rejected as well.
         /// </summary>
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             if (ZXMission.Current()?.MissionType == ZXMissionType.Swarm)
                 return ZXLevelState.GetCurrent().InCampaignSwarmMissionDeploymentMode;
@@ -46,7 +46,7 @@ namespace ZX.Commands
             if (ZXMission.Current()?.MissionType == ZXMissionType.Tactic)
                 return false;
 
-            Structure structureTarget = a as Structure;
+            Structure structureTarget = entExecuter as Structure;
 
             if (structureTarget != null && IsConstructionNotStarted(structureTarget))
                 return false;
@@ -59,9 +59,9 @@ namespace ZX.Commands
         /// except during swarm deployment; a unit with no such type is never dismissable. A
         /// structure is refused while enemies are near.
         /// </summary>
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
-            Unit unitTarget = a as Unit;
+            Unit unitTarget = entExecuter as Unit;
 
             if (unitTarget != null)
             {
@@ -73,7 +73,7 @@ namespace ZX.Commands
                 if (dismissAtEntityType == null)
                     return false;
 
-                if (!GameMain.GetInstance().EntitiesOfType(dismissAtEntityType).Any(b => b.Cell.DistanceFast(a.Cell) < 5))
+                if (!GameMain.GetInstance().EntitiesOfType(dismissAtEntityType).Any(b => b.Cell.DistanceFast(entExecuter.Cell) < 5))
                 {
                     // The message names the required entity type, taken from a template instance
                     // of that type.
@@ -83,7 +83,7 @@ namespace ZX.Commands
             }
             else
             {
-                Structure structure = a as Structure;
+                Structure structure = entExecuter as Structure;
 
                 if (structure != null)
                 {
@@ -123,52 +123,52 @@ namespace ZX.Commands
             return false;
         }
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget b)
         {
             // Pending commands are cancelled first so nothing keeps acting on the entity once it
             // is gone.
-            a.GetCommandable().CancelCommands();
+            entExecuter.GetCommandable().CancelCommands();
 
-            ZXResourcesCost costInResources = ZXResourcesCost.FromEntity(a);
+            ZXResourcesCost costInResources = ZXResourcesCost.FromEntity(entExecuter);
 
             // The refund is the full cost scaled by FactorResourcesReturn; a factor of 0.5 on a
             // cost of 100 wood returns 50 wood.
-            costInResources.ScaleBy(a.GetDefaultParams().FactorResourcesReturn);
+            costInResources.ScaleBy(entExecuter.GetDefaultParams().FactorResourcesReturn);
 
             ZXLevelState.GetCurrent().ReturnResources(costInResources);
 
             // The death message goes out before Dispose so listeners still see a live entity.
-            a.SendMessage(ZXMessage.EntityDeadMessage);
+            entExecuter.SendMessage(ZXMessage.EntityDeadMessage);
 
-            if (a is Structure)
+            if (entExecuter is Structure)
             {
-                EntityEffects.SpawnExplosionOnEntity(a.GetDefaultParams().ExplosionOnDestroy, a, false);
+                EntityEffects.SpawnExplosionOnEntity(entExecuter.GetDefaultParams().ExplosionOnDestroy, entExecuter, false);
             }
 
-            if (a is Unit)
+            if (entExecuter is Unit)
             {
                 // The selection refresh is deferred to the start of the next frame, after the unit
                 // has been disposed.
                 DXGame.Current.InvokeOnStartFrame(() => SelectionController.GetInstance().MarkSelectionChanged());
             }
 
-            a.Dispose();
+            entExecuter.Dispose();
 
-            if (!(a is Unit))
+            if (!(entExecuter is Unit))
             {
-                SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Effects, a.GetDefaultParams().SoundsOnDestroy);
+                SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.Effects, entExecuter.GetDefaultParams().SoundsOnDestroy);
             }
 
             if (ZXLevelState.GetCurrent().InCampaignSwarmMissionDeploymentMode)
-                ZXMissionState.GetCurrentMissionState().EmpirePointsUsed -= a.GetDefaultParams().EmpirePointsCost;
+                ZXMissionState.GetCurrentMissionState().EmpirePointsUsed -= entExecuter.GetDefaultParams().EmpirePointsCost;
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             if (ZXMission.Current()?.MissionType == ZXMissionType.Swarm)
                 return Translate(StringTable.Lookup(-474413414));
 
-            if (a is Unit)
+            if (entExecuter is Unit)
             {
                 return Translate(StringTable.Lookup(-474413439));
             }
@@ -178,20 +178,20 @@ namespace ZX.Commands
             }
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             if (ZXMission.Current()?.MissionType == ZXMissionType.Swarm)
                 return StringTable.Lookup(-474413406);
 
-            if (a is Unit)
+            if (entExecuter is Unit)
             {
                 // The refund factor is formatted into the text with the format string looked up
                 // from the string table.
-                return string.Format(Translate(StringTable.Lookup(-474413450)) + StringTable.Lookup(-474413467) + Translate(StringTable.Lookup(-474413550)) + StringTable.Lookup(-474413563), a.GetDefaultParams().FactorResourcesReturn.ToString(StringTable.Lookup(-474413518)));
+                return string.Format(Translate(StringTable.Lookup(-474413450)) + StringTable.Lookup(-474413467) + Translate(StringTable.Lookup(-474413550)) + StringTable.Lookup(-474413563), entExecuter.GetDefaultParams().FactorResourcesReturn.ToString(StringTable.Lookup(-474413518)));
             }
             else
             {
-                return string.Format(Translate(StringTable.Lookup(-474413509)) + StringTable.Lookup(-474413467) + Translate(StringTable.Lookup(-474413550)) + StringTable.Lookup(-474413563), a.GetDefaultParams().FactorResourcesReturn.ToString(StringTable.Lookup(-474413518)));
+                return string.Format(Translate(StringTable.Lookup(-474413509)) + StringTable.Lookup(-474413467) + Translate(StringTable.Lookup(-474413550)) + StringTable.Lookup(-474413563), entExecuter.GetDefaultParams().FactorResourcesReturn.ToString(StringTable.Lookup(-474413518)));
             }
         }
 
@@ -227,12 +227,12 @@ namespace ZX.Commands
             }
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             if (ZXMission.Current()?.MissionType == ZXMissionType.Swarm)
                 return ImageCatalog.ImageCatalogPartA.GetGalleryImage3468153089383588576();
 
-            if (a is Unit)
+            if (entity is Unit)
                 return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage30();
             else
                 return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage29();

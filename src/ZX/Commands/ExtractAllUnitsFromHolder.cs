@@ -33,9 +33,9 @@ namespace ZX.Commands
             }
         }
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget b)
         {	
-			CUnitsHolder unitHolders = a.GetComponent<CUnitsHolder>();
+			CUnitsHolder unitHolders = entExecuter.GetComponent<CUnitsHolder>();
 
             // If the list's contents change during ejection, that change affects the order loop
             // below.
@@ -45,7 +45,7 @@ namespace ZX.Commands
 				return;
 			
 			// Recolocamos los soldados dentro de los puntos de desembarco
-			for (int i = 0; i < a.GetDefaultParams().MaxUnitsInside; i++)
+			for (int i = 0; i < entExecuter.GetDefaultParams().MaxUnitsInside; i++)
 			{
 				Unit unit = unitHolders.GetSlotEntity(i) as Unit;
 
@@ -55,7 +55,7 @@ namespace ZX.Commands
 
 					var cell = DXWorldGrid.GetNearestAvailableCellAroundAreaNearToDestiny(
 						1,
-						a.CellArea,
+						entExecuter.CellArea,
 						DXWorldGrid.CellFromPoint_Center(b.TargetPosition));
 
 					if (cell != null)
@@ -88,9 +88,9 @@ namespace ZX.Commands
             }
         }
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
-            var unitsHolder = a?.GetComponent<CUnitsHolder>();
+            var unitsHolder = entExecuter?.GetComponent<CUnitsHolder>();
 
             if (unitsHolder == null)
                 return false;
@@ -105,17 +105,17 @@ namespace ZX.Commands
 			return true;
         }
 
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
 			return true;
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474413066));
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474413079));
         }
@@ -144,12 +144,12 @@ namespace ZX.Commands
             }
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             return ImageCatalog.ImageCatalogPartA.SecondaryGalleryImage38();
         }
 
-        public override string GetTargetHint(ZXEntity a)
+        public override string GetTargetHint(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474413179));
         }

@@ -82,12 +82,12 @@ namespace ZX.Commands
 
         }
 
-		protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
+		protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget b)
 		{	
-            ExtractFromSlot(a, NSlot, b);
+            ExtractFromSlot(entExecuter, NSlot, b);
 		}
 
-		public override bool CanExecute(ZXEntity a)
+		public override bool CanExecute(ZXEntity entExecuter)
         {
 			return true;
         }
@@ -95,21 +95,21 @@ namespace ZX.Commands
         /// <summary>
         /// Offered only when a single entity is selected and that slot is occupied.
         /// </summary>
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             if (CSelectable.SelectedObjects.Count > 1)
             {
                 return false;
             }
 
-            CUnitsHolder unitHolders = a.GetComponent<CUnitsHolder>();
+            CUnitsHolder unitHolders = entExecuter.GetComponent<CUnitsHolder>();
 
             return unitHolders?.GetSlotEntity(NSlot) != null;
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
-            if (a == null)
+            if (entExecuter == null)
             {
                 // Without an entity, the title is formatted with the slot number rather than a
                 // unit name.
@@ -117,7 +117,7 @@ namespace ZX.Commands
             }
             else
             {
-                ZXEntity entity = a.GetComponent<CUnitsHolder>()?.GetSlotEntity(NSlot) as ZXEntity;
+                ZXEntity entity = entExecuter.GetComponent<CUnitsHolder>()?.GetSlotEntity(NSlot) as ZXEntity;
 
                 if (entity == null)
                     return StringTable.Lookup(-474413229);
@@ -126,9 +126,9 @@ namespace ZX.Commands
             }
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
-            ZXEntity entity = a.GetComponent<CUnitsHolder>()?.GetSlotEntity(NSlot) as ZXEntity;
+            ZXEntity entity = entExecuter.GetComponent<CUnitsHolder>()?.GetSlotEntity(NSlot) as ZXEntity;
 
             if (entity == null)
                 return StringTable.Lookup(-474413229);
@@ -180,12 +180,12 @@ namespace ZX.Commands
             }
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
-            if (a == null)
+            if (entity == null)
                 return null;
 
-            CUnitsHolder unitHolders = a.GetComponent<ZX.Components.CUnitsHolder>();
+            CUnitsHolder unitHolders = entity.GetComponent<ZX.Components.CUnitsHolder>();
 
             if (unitHolders == null)
                 return null;
@@ -198,7 +198,7 @@ namespace ZX.Commands
             return unit.GetPortraitImage();
         }
 
-        public override string GetTargetHint(ZXEntity a)
+        public override string GetTargetHint(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474413179));
         }

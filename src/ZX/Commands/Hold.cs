@@ -16,17 +16,17 @@ namespace ZX.Commands
             : base()
         { }
 
-		public override bool CanExecute(ZXEntity a)
+		public override bool CanExecute(ZXEntity entExecuter)
         {
 			return true;
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474413196));
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474413202));
         }
@@ -55,7 +55,7 @@ namespace ZX.Commands
             }
         }
 
-		public override bool CanStart(ZXEntity a)
+		public override bool CanStart(ZXEntity entExecuter)
 		{
 			return true;
 		}
@@ -68,7 +68,7 @@ namespace ZX.Commands
             }
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             return ImageCatalog.ImageCatalogPartA.GetGalleryImage8828787311397564985();
         }

@@ -30,9 +30,9 @@ namespace ZX.Commands
             }
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
-            if (a == null)
+            if (entExecuter == null)
                 return Translate(StringTable.Lookup(-474413284));
             
             if (IsResumeMode())
@@ -41,9 +41,9 @@ namespace ZX.Commands
                 return Translate(StringTable.Lookup(-474413284));
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
-            if (!(a is Building))
+            if (!(entExecuter is Building))
                 return null;
 
             if (IsResumeMode())
@@ -56,9 +56,9 @@ namespace ZX.Commands
         /// Resuming shows the energy, workers and food the building needs again; pausing has no
         /// cost.
         /// </summary>
-        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity entExecuter)
         {
-            Building building = a as Building;
+            Building building = entExecuter as Building;
 
             if (building == null)
                 return null;
@@ -88,9 +88,9 @@ namespace ZX.Commands
 		/// Buildings under construction are excluded; pause is offered only when the building is
 		/// not manually disabled, and resume only when it is.
 		/// </summary>
-		public override bool CanStart(ZXEntity a)
+		public override bool CanStart(ZXEntity entExecuter)
 		{
-			Building building = a as Building;
+			Building building = entExecuter as Building;
 
 			if (building != null)
 			{
@@ -110,9 +110,9 @@ namespace ZX.Commands
 			return false;
 		}
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {		
-            Building building = a as Building;
+            Building building = entExecuter as Building;
 
             if (building == null)
                 return false;
@@ -124,7 +124,7 @@ namespace ZX.Commands
 
             if (IsResumeMode())
             {
-                if (building.DisabledManually && base.CanExecute(a))
+                if (building.DisabledManually && base.CanExecute(entExecuter))
                     return true;
                 else
                     return false;
@@ -148,9 +148,9 @@ namespace ZX.Commands
             }
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
-            if (!(a is Building))
+            if (!(entity is Building))
                 return null;
 
             if (IsResumeMode())
@@ -171,9 +171,9 @@ namespace ZX.Commands
             }
         }
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget b)
         {
-            Building building = a as Building;
+            Building building = entExecuter as Building;
             
             if (building == null)
                 return;

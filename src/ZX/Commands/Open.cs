@@ -33,14 +33,14 @@ namespace ZX.Commands
             }
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
-			if (a == null)
+			if (entExecuter == null)
             {
                 return Translate(StringTable.Lookup(-474413848));
             }
             
-			if ((a as Gate).Open)
+			if ((entExecuter as Gate).Open)
             {
                 return Translate(StringTable.Lookup(-474413928));
             }
@@ -50,10 +50,10 @@ namespace ZX.Commands
             }
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
 			// Assumes the entity is a Gate.
-			if ((a as Gate).Open)
+			if ((entExecuter as Gate).Open)
             {
                 return Translate(StringTable.Lookup(-474413943));
             }
@@ -63,11 +63,11 @@ namespace ZX.Commands
             }
         }
         
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget b)
         {	
-			if (a is Gate)
+			if (entExecuter is Gate)
 			{
-				(a as Gate).Open = !(a as Gate).Open;
+				(entExecuter as Gate).Open = !(entExecuter as Gate).Open;
 			}	
         }
 

@@ -24,12 +24,12 @@ namespace ZX.Commands
             }
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474413996));
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474414004));
         }
@@ -50,12 +50,12 @@ namespace ZX.Commands
             }
         }
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget b)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget b)
         {
             // The current position is recorded as the starting point of the patrol.
-            a.GetCommandable().commandTarget.TargetOrigin = a.Position;
+            entExecuter.GetCommandable().commandTarget.TargetOrigin = entExecuter.Position;
 
-            CRallyPoint rallyPoint = a.AddComponent<CRallyPoint>();
+            CRallyPoint rallyPoint = entExecuter.AddComponent<CRallyPoint>();
             
 			// Holding Shift on an existing patrol adds a waypoint; otherwise the path restarts as
 			// a two-point route from here to the target.
@@ -68,7 +68,7 @@ namespace ZX.Commands
 				rallyPoint.Mode = CRallyPoint.TMode.Patrol;
                 rallyPoint.Path.Clear();
 
-				rallyPoint.AddPoint(a.Position, -1);
+				rallyPoint.AddPoint(entExecuter.Position, -1);
                 rallyPoint.AddPoint(b.TargetPosition, -1);
                 
 			}
@@ -98,7 +98,7 @@ namespace ZX.Commands
             }
         }
 
-		public override bool CanExecute(ZXEntity a)
+		public override bool CanExecute(ZXEntity entExecuter)
         {
 			return true;
         }
@@ -106,16 +106,16 @@ namespace ZX.Commands
         /// <summary>
         /// Cancelling completes the execution and clears the path so the entity stops patrolling.
         /// </summary>
-        protected override void CancelBuild(ZXEntity a)
+        protected override void CancelBuild(ZXEntity entExecuter)
         {
-            base.CompleteExecution(a);
+            base.CompleteExecution(entExecuter);
 
-            var rallyPoint = a.GetComponent<CRallyPoint>();
+            var rallyPoint = entExecuter.GetComponent<CRallyPoint>();
 
             rallyPoint?.ClearPath();
         }
 
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             return true;
         }
@@ -128,12 +128,12 @@ namespace ZX.Commands
             }
         }
 
-        public override string GetTargetHint(ZXEntity a)
+        public override string GetTargetHint(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474413984));
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             return ImageCatalog.ImageCatalogPartA.GetGalleryImage585363073039490444();
         }

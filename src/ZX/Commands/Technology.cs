@@ -9,7 +9,7 @@ namespace ZX.Commands
         {
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             // The technology's title is borrowed from the first template whose CommandRequisite is
             // this command type, so a technology with no such template has a null title.
@@ -25,38 +25,38 @@ namespace ZX.Commands
                 ZXLevelState.GetCurrent().SetCommandUsed(c, true);
         }
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget target)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget target)
         {
-            base.OnExecute(a, target);
-            if (CSelectable.GetFirstSelectedEntity() == a)
+            base.OnExecute(entExecuter, target);
+            if (CSelectable.GetFirstSelectedEntity() == entExecuter)
                 SelectionController.GetInstance().PlaySelectedSound();
         }
 
-        public override int GetBuildingTime(ZXEntity a)
+        public override int GetBuildingTime(ZXEntity entExecuter)
         {
             // Time scales with BuildingTimeFactor; for example a factor of 1 gives round(1.4 * 1 *
             // 50) = 70.
             return (int)Math.Round(1.4f * GetDefaultParams().BuildingTimeFactor * 50f);
         }
 
-        protected override void CompleteExecution(ZXEntity a)
+        protected override void CompleteExecution(ZXEntity entExecuter)
         {
-            base.CompleteExecution(a);
-            MapAlertService.GetInstance().NotifyResearchCompleted(a, this);
+            base.CompleteExecution(entExecuter);
+            MapAlertService.GetInstance().NotifyResearchCompleted(entExecuter, this);
         }
 
-        protected override void CancelBuild(ZXEntity a)
+        protected override void CancelBuild(ZXEntity entExecuter)
         {
-            base.CancelBuild(a);
+            base.CancelBuild(entExecuter);
         }
 
         public override bool CanBeQueued =>
             false;
 
-        public override string GetProgressText(ZXEntity a) =>
-            string.Format(Translate(StringTable.Lookup(-474414338)), GetTitle(a));
+        public override string GetProgressText(ZXEntity entExecuter) =>
+            string.Format(Translate(StringTable.Lookup(-474414338)), GetTitle(entExecuter));
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             var template = GameMain.GetInstance().EntitiesOfTemplates.OfType<ZXEntity>().FirstOrDefault(b => b.GetDefaultParams().CommandRequisite == this.GetType());
             if (template != null)
@@ -64,14 +64,14 @@ namespace ZX.Commands
             return null;
         }
 
-        public override void OnCommandCanceled(ZXEntity a)
+        public override void OnCommandCanceled(ZXEntity entExecuter)
         {
-            base.OnCommandCanceled(a);
+            base.OnCommandCanceled(entExecuter);
         }
 
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
-            if (base.CanStart(a) == false)
+            if (base.CanStart(entExecuter) == false)
                 return false;
 
             // Blocked when every provided type has reached its instance cap; a type with no

@@ -35,12 +35,12 @@ namespace ZX.Commands
             get { return ZXKeyboardCommand.CommandThrowGrenade; }
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474414441));
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474414454));
         }
@@ -66,9 +66,9 @@ namespace ZX.Commands
 
         public override bool CanBeQueued => false;
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
-            return base.CanExecute(a);
+            return base.CanExecute(entExecuter);
         }
     }
     sealed class Train : CreateEntityCommand
@@ -84,10 +84,10 @@ namespace ZX.Commands
         public static Train FindForType(Type entityType) => GameMain.GetInstance().Commands.OfType<Train>().FirstOrDefault(c => c.EntityType == entityType);
 
         string _GetCommandTextDescription;
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             if (EntityType == null)
-                return base.GetTitle(a);
+                return base.GetTitle(entExecuter);
             if (Entity == null)
                 _GetCommandTextDescription = StringTable.Lookup(-474412269);
             else
@@ -102,40 +102,40 @@ namespace ZX.Commands
             return _GetCommandTextDescription;
         }
 
-        public override string GetDescription(ZXEntity a) =>
+        public override string GetDescription(ZXEntity entExecuter) =>
             Entity.Description;
 
         public override ZXTypeOfCommandTarget TargetType => ZXTypeOfCommandTarget.None;
 
         public override int TargetSize => 0;
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget target)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget target)
         {
             // Costs are reserved again each time a queued order completes, so when the queue is
             // empty the reservation for this order is handed back here; the lock guards the count
             // check against the queue changing meanwhile.
-            if (a.GetCommandable().OrdersQueued != null)
-                lock (a.GetCommandable().OrdersQueued)
-                    if (a.GetCommandable().OrdersQueued.Count == 0)
+            if (entExecuter.GetCommandable().OrdersQueued != null)
+                lock (entExecuter.GetCommandable().OrdersQueued)
+                    if (entExecuter.GetCommandable().OrdersQueued.Count == 0)
                         RefundCosts();
 
-            var builder = a.AddComponent<CBuilder>();
+            var builder = entExecuter.AddComponent<CBuilder>();
             // Progress restarts from zero on each execution.
             builder.BuildingFactor = 0;
             builder.MeterStyle = UiResources.YellowMeterStyle;
 
-            if (CSelectable.GetFirstSelectedEntity() == a)
+            if (CSelectable.GetFirstSelectedEntity() == entExecuter)
                 SelectionController.GetInstance().PlaySelectedSound();
         }
 
-        protected override void AdvanceProgress(ZXEntity a)
+        protected override void AdvanceProgress(ZXEntity entExecuter)
         {
-            if (a == null)
+            if (entExecuter == null)
                 return;
             var entity = Entity;
             if (entity == null)
                 return;
-            var builder = a.GetComponent<CBuilder>();
+            var builder = entExecuter.GetComponent<CBuilder>();
             if (builder == null)
                 return;
 
@@ -144,17 +144,17 @@ namespace ZX.Commands
             builder.BuildingFactor += 33.333332f / (entity.GetDefaultParams().BuildingTime * 1000f);
         }
 
-        public override void OnCommandCanceled(ZXEntity a)
+        public override void OnCommandCanceled(ZXEntity entExecuter)
         {
             RefundCosts();
         }
 
-        public override void OnExecuteForProgressiveCommands(ZXEntity a)
+        public override void OnExecuteForProgressiveCommands(ZXEntity entExecuter)
         {
             ReserveCosts();
         }
 
-        protected override void CompleteExecution(ZXEntity a)
+        protected override void CompleteExecution(ZXEntity entExecuter)
         {
             // The resources needed for the next queued unit are taken back before this unit is
             // spawned.
@@ -167,15 +167,15 @@ namespace ZX.Commands
                 // The unit appears on the nearest free cell close to two cells past the producer's
                 // corner, within a search range of 10; if no cell is found it is placed at the
                 // producer's position.
-                Point? cell = DXWorldGrid.GetNearestAvailableCellAroundAreaNearToDestiny(1, a.CellArea, new Point(a.CellX + 2, a.CellY + 2), 10);
+                Point? cell = DXWorldGrid.GetNearestAvailableCellAroundAreaNearToDestiny(1, entExecuter.CellArea, new Point(entExecuter.CellX + 2, entExecuter.CellY + 2), 10);
                 if (cell.HasValue)
                     newInstance.Cell = cell.Value;
                 else
-                    newInstance.Position = a.Position;
+                    newInstance.Position = entExecuter.Position;
                 newInstance.InvokeAddToScene(null);
                 ZXLevelState.GetCurrent().OnNewUnit(newInstance);
 
-                var rpCreator = a.GetComponent<CRallyPoint>();
+                var rpCreator = entExecuter.GetComponent<CRallyPoint>();
                 if (rpCreator != null)
                 {
                     var newPosition = rpCreator.GetNextWaypoint();
@@ -195,7 +195,7 @@ namespace ZX.Commands
 
                 // The builder is removed only after spawning, because IsBuildingComplete and
                 // GetProgressFactor read it.
-                a.RemoveComponent<CBuilder>();
+                entExecuter.RemoveComponent<CBuilder>();
                 if (ZXLevelState.GetCurrent().AllUnitsVeteran && ((newInstance as Human)?.CanBeVeteran ?? false))
                     newInstance.IsVeteran = true;
                 SoundManager.Instance.PlayRandomSoundFromList(ZXSoundCategory.UnitVoices, newInstance.GetDefaultParams().SoundsOnCreation);
@@ -204,36 +204,36 @@ namespace ZX.Commands
             }
         }
 
-        public override bool IsBuildingComplete(ZXEntity a)
+        public override bool IsBuildingComplete(ZXEntity entity)
         {
-            CBuilder b = a.GetComponent<CBuilder>();
+            CBuilder b = entity.GetComponent<CBuilder>();
             if (b == null)
                 return false;
             return b.BuildingFactor >= 1;
         }
 
-        public override float GetProgressFactor(ZXEntity a)
+        public override float GetProgressFactor(ZXEntity entity)
         {
-            CBuilder b = a.GetComponent<CBuilder>();
+            CBuilder b = entity.GetComponent<CBuilder>();
             if (b == null)
                 return 0;
             return b.BuildingFactor;
         }
 
-        public override string GetProgressText(ZXEntity a) =>
+        public override string GetProgressText(ZXEntity entExecuter) =>
             string.Format(Translate(StringTable.Lookup(-474414512)), Entity.GetDefaultParams().Name);
 
-        protected override void CancelBuild(ZXEntity a)
+        protected override void CancelBuild(ZXEntity entExecuter)
         {
             // Reserving and then freeing the full cost returns the resources that were held for
             // this order.
             ReserveCosts();
-            ZXResourcesCost cost = GetResourcesCostOfCommand(a).Value;
+            ZXResourcesCost cost = GetResourcesCostOfCommand(entExecuter).Value;
             ZXLevelState.GetCurrent().ReturnResources(cost);
-            a.RemoveComponent<CBuilder>();
+            entExecuter.RemoveComponent<CBuilder>();
         }
 
-        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity entExecuter)
         {
             return ZXResourcesCost.FromType(EntityType);
         }
@@ -242,9 +242,9 @@ namespace ZX.Commands
 
         public override bool Cancelable => true;
 
-        public override ZXHelp GetHelp(ZXEntity a)
+        public override ZXHelp GetHelp(ZXEntity executer)
         {
-            ZXHelp help = base.GetHelp(a);
+            ZXHelp help = base.GetHelp(executer);
             if (ZXLevelState.GetCurrent().GetWorkersAvailable() < 0)
                 help.Error = Translate(StringTable.Lookup(-474414518));
             if (Entity.GetDefaultParams().OilGen < 0)
@@ -254,7 +254,7 @@ namespace ZX.Commands
             return help;
         }
 
-        public override int GetBuildingTime(ZXEntity a)
+        public override int GetBuildingTime(ZXEntity entExecuter)
         {
             // For example a factor of 1 gives round(1.4 * 1 * 20) = 28.
             return (int)Math.Round(1.4f * GetDefaultParams().BuildingTimeFactor * 20f);
@@ -308,28 +308,28 @@ namespace ZX.Commands
         public override int PanelPosition =>
             Entity.GetDefaultParams().PanelPosition; 
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             {
                 return Entity.GetPortraitImage();
             }
         }
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
             // Checked before the base rules so that an unaffordable unit is rejected first.
             if (!CanAffordProduction(Entity))
                 return false;
 
-            if (base.CanExecute(a) == false)
+            if (base.CanExecute(entExecuter) == false)
                 return false;
 
             return true;
         }
 
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
-            if (base.CanStart(a) == false)
+            if (base.CanStart(entExecuter) == false)
                 return false;
 
             if (ZXCampaign.GetCurrent() != null && ZXCampaignState.CurrentCampaignState().IsEntityAvailable(EntityType) == false)

@@ -12,10 +12,10 @@ namespace ZX.Commands
         }
         public override bool KeepTargetingWhileKeyPressed => true;
 
-        public override string GetDescription(ZXEntity a) =>
+        public override string GetDescription(ZXEntity entExecuter) =>
             Translate(StringTable.Lookup(-474414589));
 
-        public override string GetTitle(ZXEntity a) => Translate(StringTable.Lookup(-474414533));
+        public override string GetTitle(ZXEntity entExecuter) => Translate(StringTable.Lookup(-474414533));
 
         public override ZXTypeOfCommandTarget TargetType => ZXTypeOfCommandTarget.DistributedPosition;
 
@@ -26,9 +26,9 @@ namespace ZX.Commands
 
         public override bool CanTargetOnMiniMap => true;
 
-        public override bool CanStart(ZXEntity a) => true;
+        public override bool CanStart(ZXEntity entExecuter) => true;
 
-        public override bool CanExecute(ZXEntity a) => true;
+        public override bool CanExecute(ZXEntity entExecuter) => true;
 
         public override int PanelPosition => 1;
 
@@ -37,12 +37,12 @@ namespace ZX.Commands
             return Translate(StringTable.Lookup(-474413179));
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a) => ImageCatalog.ImageCatalogPartA.GetGalleryImage3236387095104179104();
+        public override DXProjectImage GetMinimapImage(ZXEntity entity) => ImageCatalog.ImageCatalogPartA.GetGalleryImage3236387095104179104();
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget target)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget target)
         {
-            base.OnExecute(a, target);
-            var poModeRally = a.AddComponent<CRallyPoint>();
+            base.OnExecute(entExecuter, target);
+            var poModeRally = entExecuter.AddComponent<CRallyPoint>();
             // Shift appends to an existing travel path; otherwise, or after another rally mode,
             // the path starts over.
             if (DXInputState.Current.IsKeyPressed(DXKeys.Shift, false) == false || poModeRally.Mode != CRallyPoint.TMode.Travel)
@@ -51,22 +51,22 @@ namespace ZX.Commands
             // When exactly one point is left, the current position is added so the route begins
             // where the unit stands.
             if(poModeRally.Path.Count == 1)
-                poModeRally.AddPoint(a.Position, 0);
+                poModeRally.AddPoint(entExecuter.Position, 0);
             poModeRally.AddPoint(target.TargetPosition, -1);
         }
 
-        protected override void CompleteExecution(ZXEntity a)
+        protected override void CompleteExecution(ZXEntity entExecuter)
         {
-            base.CompleteExecution(a);
+            base.CompleteExecution(entExecuter);
             // The path is cleared on both completion and cancellation so that no old waypoints
             // carry over into the next order.
-            a.GetComponent<CRallyPoint>()?.ClearPath();
+            entExecuter.GetComponent<CRallyPoint>()?.ClearPath();
         }
 
-        protected override void CancelBuild(ZXEntity a)
+        protected override void CancelBuild(ZXEntity entExecuter)
         {
-            base.CancelBuild(a);
-            a.GetComponent<CRallyPoint>()?.ClearPath();
+            base.CancelBuild(entExecuter);
+            entExecuter.GetComponent<CRallyPoint>()?.ClearPath();
         }
     }
 }

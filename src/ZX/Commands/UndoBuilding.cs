@@ -16,16 +16,16 @@ namespace ZX.Commands
             get { return ZXCommandProgessType.Inmediate; }
         }
 
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             // The command center can never be undone through CanStart, even though
             // CanExecute still lists the command for it.
-            return CanBeUndone(a) && !(a is CommandCenter);
+            return CanBeUndone(entExecuter) && !(entExecuter is CommandCenter);
         }
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
-            return CanBeUndone(a);
+            return CanBeUndone(entExecuter);
         }
 
         private bool CanBeUndone(ZXEntity e)
@@ -42,30 +42,30 @@ namespace ZX.Commands
             return false;
         }
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget target)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget target)
         {
             {
-                var componentBuildable = a.GetComponent<CBuildable>();
+                var componentBuildable = entExecuter.GetComponent<CBuildable>();
                 // A bonus placement returns its technology bonus instead of any resources.
                 if (componentBuildable?.IsBonus ?? false)
                 {
-                    ZXLevelState.GetCurrent().AddAvailableEntity(a.Template, 1);
-                    a.Dispose();
+                    ZXLevelState.GetCurrent().AddAvailableEntity(entExecuter.Template, 1);
+                    entExecuter.Dispose();
                     return;
                 }
             }
             // An ordinary placement hands back its full cost.
-            var cost = ZXResourcesCost.FromEntity(a);
+            var cost = ZXResourcesCost.FromEntity(entExecuter);
             ZXLevelState.GetCurrent().ReturnResources(cost);
-            a.Dispose();
+            entExecuter.Dispose();
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474414545));
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474414141));
         }
@@ -83,7 +83,7 @@ namespace ZX.Commands
             return string.Format(Translate(StringTable.Lookup(-474414088)), entity.GetDefaultParams().Name);
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             {
                 return ImageCatalog.ImageCatalogPartA.GetGalleryImage3468153089383588576();

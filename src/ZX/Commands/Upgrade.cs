@@ -14,12 +14,12 @@ namespace ZX.Commands
         public override ZXKeyboardCommand KeyboardCommand => ZXKeyboardCommand.CommandUpgrade;
 
         string _GetCommandText;
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
-            if (a == null)
+            if (entExecuter == null)
                 return string.Format(Translate(StringTable.Lookup(-474414190)), string.Empty);
             if (EntityType == null)
-                return base.GetTitle(a);
+                return base.GetTitle(entExecuter);
             // The title is cached after the first call, so a later change to the entity name is
             // not shown.
             if (_GetCommandText == null)
@@ -32,7 +32,7 @@ namespace ZX.Commands
             return _GetCommandText;
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             return string.Format(string.Format(Translate(StringTable.Lookup(-474414190)), GameMain.GetInstance().GetEntityDefaultsByType(EntityType).Name));
         }
@@ -41,41 +41,41 @@ namespace ZX.Commands
 
         public override ZXCommandProgessType ProgressType => ZXCommandProgessType.Progressive;
 
-        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity a)
+        public override ZXResourcesCost? GetResourcesCostOfCommand(ZXEntity entExecuter)
         {
             // The upgrade costs only the difference between the target type and the current
             // entity.
-            return ZXResourcesCost.FromType(EntityType) - ZXResourcesCost.FromEntity(a);
+            return ZXResourcesCost.FromType(EntityType) - ZXResourcesCost.FromEntity(entExecuter);
         }
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget target)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget target)
         {
-            var newResourcesCost = GetResourcesCostOfCommand(a).Value;
+            var newResourcesCost = GetResourcesCostOfCommand(entExecuter).Value;
             // The difference is set aside at the start, then removed on completion or handed back
             // on cancel.
             AddResources(newResourcesCost);
-            a.RemoveComponent<CBuildable>();
+            entExecuter.RemoveComponent<CBuildable>();
             {
                 CBuildable newComponentBuildable = new CBuildable();
                 newComponentBuildable.BuildMode = ZXBuildMode.Upgrading;
-                a.AddComponent(newComponentBuildable);
+                entExecuter.AddComponent(newComponentBuildable);
                 // The build factor is reset after the component is added, so progress always
                 // starts from zero.
                 newComponentBuildable.BuildingFactor = 0;
             }
         }
 
-        protected override void AdvanceProgress(ZXEntity a)
+        protected override void AdvanceProgress(ZXEntity entExecuter)
         {
             ZXEntity nextBuildingTemplate = GameMain.GetInstance().GetEntityFromType(EntityType) as ZXEntity;
-            CBuildable c = a.GetComponent<CBuildable>();
+            CBuildable c = entExecuter.GetComponent<CBuildable>();
             if (c != null)
                 c.BuildingFactor += 33.333332f / (nextBuildingTemplate.GetDefaultParams().BuildingTime * 1000f);
         }
 
-        public override float GetProgressFactor(ZXEntity a)
+        public override float GetProgressFactor(ZXEntity entity)
         {
-            CBuildable c = a.GetComponent<CBuildable>();
+            CBuildable c = entity.GetComponent<CBuildable>();
             if (c == null)
                 return 0;
             return c.BuildingFactor;
@@ -84,31 +84,31 @@ namespace ZX.Commands
         public override string GetProgressText(ZXEntity entity) =>
             string.Format(Translate(StringTable.Lookup(-474414204)), Entity.GetDefaultParams().Name);
 
-        protected override void CompleteExecution(ZXEntity a)
+        protected override void CompleteExecution(ZXEntity entExecuter)
         {
-            base.CompleteExecution(a);
+            base.CompleteExecution(entExecuter);
 
-            var neededCost = GetResourcesCostOfCommand(a).Value;
+            var neededCost = GetResourcesCostOfCommand(entExecuter).Value;
             RemoveResources(neededCost);
 
             {
                 DXEntityTemplate baseTemplate = GameMain.GetInstance().GetTemplateFromEntityType(EntityType);
                 var newInstance = (ZXEntity)baseTemplate.CreateInstance(null);
-                newInstance.CellArea = a.CellArea;
+                newInstance.CellArea = entExecuter.CellArea;
                 // Old entity hand-off and selection transfer happen now, but the scene swap waits
                 // for the next frame start so the old entity is not removed from the scene in the
                 // middle of the current update.
-                a.OnKilledBy(newInstance);
-                bool selectedValue = a.GetComponent<CSelectable>().Selected;
+                entExecuter.OnKilledBy(newInstance);
+                bool selectedValue = entExecuter.GetComponent<CSelectable>().Selected;
                 newInstance.GetComponent<CSelectable>().Selected = selectedValue;
-                a.RemoveComponent<CBuildable>();
+                entExecuter.RemoveComponent<CBuildable>();
                 DXGame.Current.InvokeOnStartFrame(() =>
                 {
-                    a.RemoveFromScene();
+                    entExecuter.RemoveFromScene();
                     if (newInstance is Structure)
                         (newInstance as Structure).CreatedByUpgrading = true;
                     newInstance.AddToScene(null);
-                    a.Dispose();
+                    entExecuter.Dispose();
                     MapAlertService.GetInstance().NotifyConstructionCompleted(newInstance);
                 });
             }
@@ -116,34 +116,34 @@ namespace ZX.Commands
 
         public override bool Cancelable => true;
 
-        protected override void CancelBuild(ZXEntity a)
+        protected override void CancelBuild(ZXEntity entExecuter)
         {
-            ZXResourcesCost resourcesCost = GetResourcesCostOfCommand(a).Value;
+            ZXResourcesCost resourcesCost = GetResourcesCostOfCommand(entExecuter).Value;
             // Only the FactorResourcesReturn share of the difference is freed on cancel.
-            resourcesCost.ScaleBy(a.GetDefaultParams().FactorResourcesReturn);
+            resourcesCost.ScaleBy(entExecuter.GetDefaultParams().FactorResourcesReturn);
             ZXLevelState.GetCurrent().ReturnResources(resourcesCost);
-            a.GetComponent<CBuildable>().CompleteConstruction();
-            a.RemoveComponent<CBuildable>();
+            entExecuter.GetComponent<CBuildable>().CompleteConstruction();
+            entExecuter.RemoveComponent<CBuildable>();
             RemoveResources(resourcesCost);
         }
 
-        public override bool IsBuildingComplete(ZXEntity a)
+        public override bool IsBuildingComplete(ZXEntity entity)
         {
-            var component = a.GetComponent<CBuildable>();
+            var component = entity.GetComponent<CBuildable>();
             // A missing component counts as complete, so an entity already swapped out is not left
             // stuck.
             return component == null || component.BuildingFactor >= 1;
         }
 
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
-            if (base.CanStart(a) == false)
+            if (base.CanStart(entExecuter) == false)
                 return false;
             if (ZXGameState.GetCurrent().InCampaign)
                 if (ZXGameState.GetCurrent().CampaignState.IsEntityAvailable(EntityType) == false)
                     return false;
             // Blocks starting the same upgrade again while it is the current command.
-            if (a.GetCommandable().GetCurrentCommand() == this)
+            if (entExecuter.GetCommandable().GetCurrentCommand() == this)
                 return false;
             return true;
         }
@@ -151,12 +151,12 @@ namespace ZX.Commands
         public override int PanelPosition =>
             5;
 
-        public override bool CanExecute(ZXEntity a)
+        public override bool CanExecute(ZXEntity entExecuter)
         {
-            if (!base.CanExecute(a))
+            if (!base.CanExecute(entExecuter))
                 return false;
 
-            Structure structure = a as Structure;
+            Structure structure = entExecuter as Structure;
             if (structure != null)
             {
                 {

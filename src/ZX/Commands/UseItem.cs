@@ -17,29 +17,29 @@ namespace ZX.Commands
 
         public override ZXKeyboardCommand KeyboardCommand => ZXKeyboardCommand.CommandThrowGrenade;
 
-        public override bool CanStart(ZXEntity a)
+        public override bool CanStart(ZXEntity entExecuter)
         {
             // Only heroes may throw, and only while the mission holds at least one grenade; with
             // no mission state the count is taken as zero.
-            return (a is Hero) && ((ZXMissionState.GetCurrentMissionState()?.NGrenades ?? 0) > 0);
+            return (entExecuter is Hero) && ((ZXMissionState.GetCurrentMissionState()?.NGrenades ?? 0) > 0);
         }
         
         public override int PanelPosition => 9;
 
         public override bool UseCustomCountValue => true;
 
-        public override int GetCustomCountValue(ZXEntity a)
+        public override int GetCustomCountValue(ZXEntity entDoing)
         {
             return ZXMissionState.GetCurrentMissionState().NGrenades;
         }
 
-        protected override void OnExecute(ZXEntity a, ZXCommandTarget target)
+        protected override void OnExecute(ZXEntity entExecuter, ZXCommandTarget target)
         {
-            base.OnExecute(a, target);
+            base.OnExecute(entExecuter, target);
             // Hands off to ThrowGrenade with the same target, and that command is the one that
             // reduces the grenade stock.
-            a.GetCommandable().SetCurrentCommand(ZXCommand.FindFirstCommand<ThrowGrenade>());
-            a.GetCommandable().Target = target;
+            entExecuter.GetCommandable().SetCurrentCommand(ZXCommand.FindFirstCommand<ThrowGrenade>());
+            entExecuter.GetCommandable().Target = target;
         }
 
         protected override void PerformAction(ZXEntity a, ZXCommandTarget target)
@@ -48,17 +48,17 @@ namespace ZX.Commands
             ZXCommand.FindFirstCommand<ThrowGrenade>().Perform(a, target);
         }
 
-        public override string GetTitle(ZXEntity a)
+        public override string GetTitle(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474414150));
         }
 
-        public override string GetDescription(ZXEntity a)
+        public override string GetDescription(ZXEntity entExecuter)
         {
             return Translate(StringTable.Lookup(-474414454));
         }
 
-        public override DXProjectImage GetMinimapImage(ZXEntity a)
+        public override DXProjectImage GetMinimapImage(ZXEntity entity)
         {
             {
                 return ImageCatalog.ImageCatalogPartA.GetGalleryImage942751837545377515();
