@@ -320,7 +320,7 @@ internal sealed partial class SelectionController : GameComponentBase
     {
         if (!DXGame.Current.Visible)
             return null;
-        IsInitialized = true;
+        DrawingMiniMap = true;
         DXLevel level = this.level;
         if (level == null)
             throw new Exception(StringTable.Lookup(-474428380));
@@ -354,7 +354,7 @@ internal sealed partial class SelectionController : GameComponentBase
         level.Entities = originalLevelEntities;
         DXHelper_Environment.ShowTickCount(StringTable.Lookup(-474427987), 1.0);
         DXLog.Write(StringTable.Lookup(-474428087));
-        IsInitialized = false;
+        DrawingMiniMap = false;
         return image;
     }
 

@@ -21,7 +21,7 @@ internal sealed partial class SelectionController : GameComponentBase
     public bool AllowScrolling;
     public bool EndingLevel;
     bool isHumanControlled;
-    public static bool IsInitialized = false;
+    public static bool DrawingMiniMap = false;
 
     private static DXImage energyCellImage = DXHelper_Image.RectBitmap(new Size(20, 20), Color.Gold, Color.Transparent);
     private static DXImage mapLimitImage = DXHelper_Image.RectBitmap(new Size(100, 20), DXHelper_Image.TypeOfFill.Horizontal, Color.Black, Color.FromArgb(0, 0, 0, 0));

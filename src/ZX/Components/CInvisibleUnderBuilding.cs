@@ -98,8 +98,8 @@ namespace ZX.Components
                 return;
             }
 
-            // Reveal checks happen only before the selection controller exists.
-            if (SelectionController.IsInitialized)
+            // Reveal checks are skipped while the minimap image is drawn.
+            if (SelectionController.DrawingMiniMap)
             {
                 return;
             }

@@ -409,7 +409,7 @@ namespace ZX.Components
                 {
                     if ((Entity as ZXEntity).GetSelectable()?.Enabled ?? false)
                         if (FogOfWarSystem.Current.IsVisible(Entity.Cell) && FogOfWarSystem.Current.IsRevealed(Entity.Cell))
-                            if (!GameMain.isDemoOverride && DXGame.Current.InputEnabled && !DXModalScreen.IsInModal && !SelectionController.IsInitialized)
+                            if (!GameMain.isDemoOverride && DXGame.Current.InputEnabled && !DXModalScreen.IsInModal && !SelectionController.DrawingMiniMap)
                             {
                                 DXObject s = Entity.SceneObject;
                                 if (s.IsPixelAreaVisible && s.Opacity > 0.2f)

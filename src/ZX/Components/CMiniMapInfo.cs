@@ -72,9 +72,9 @@ namespace ZX.Components
                 this.RallyCircleObject.Z = 2147483547;
                 Entity.SceneObject.AddObject(RallyCircleObject);
             }
-            // Indicators are created only in the running game, and only before the selection
-            // controller has been initialised.
-            if (!SelectionController.IsInitialized)
+            // Indicators are created only in the running game, and not while the minimap image
+            // is drawn.
+            if (!SelectionController.DrawingMiniMap)
             {
                 if (!DXGame.IsInDesigner)
                 {

@@ -183,7 +183,7 @@ namespace ZX.Components
             this.GenerationIntervalMs = (int)Math.Round((double)(28000f * Params.ResourcesGenerationTimeFactor));
             this.selectable = base.Entity.GetComponent<CSelectable>();
             this.meter.Z = 395000000 + DXWorldGrid.GetZ(base.Entity.Position, 0f);
-            if (!SelectionController.IsInitialized)
+            if (!SelectionController.DrawingMiniMap)
             {
                 (base.Entity as Building)?.RefreshResources();
             }

@@ -127,9 +127,9 @@ namespace ZX.Entities
         {
             base.OnSceneAdded();
 
-            // The label is skipped when SelectionController is already initialized;
+            // The label is skipped while the minimap image is drawn;
             // OnUpdateSceneObject still rebuilds it.
-            if (SelectionController.IsInitialized)
+            if (SelectionController.DrawingMiniMap)
             {
                 return;
             }
