@@ -249,8 +249,7 @@ namespace ZX.Components
 
                         sprAtlas.Image.LoadInGPU();
                         // The entry is added only after the texture is in the GPU, so other
-                        // threads never see an atlas that is
-                        // half loaded.
+                        // threads never see an atlas that is half loaded.
                         AtlasCache.Add(GetTemplateConfiguration().File, sprAtlas);
                     }
                 }

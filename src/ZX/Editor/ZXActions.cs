@@ -232,8 +232,9 @@ namespace ZX.Editor
             var extraDataType = ParentAction?.ExtraDataForChildActionsType;
             if (extraDataType == null) return pDescs;
 
-            // Adds the parent's extra-data properties to this child's editor view; with no parent
-            // or no extra-data type the plain properties are returned.
+            // The parent's extra-data properties are added to this child's editor view by the
+            // filtered overload, given no filter; with no parent or no extra-data type the plain
+            // properties are returned.
             return ((ICustomTypeDescriptor)this).GetProperties(new Attribute[0]);
         }
 

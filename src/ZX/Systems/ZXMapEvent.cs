@@ -94,7 +94,8 @@ namespace ZX.Systems
         #endregion
 
         /// <summary>
-        /// ShowInMinimap is reset to its default of true, so a reused event starts visible on the minimap.
+        /// ShowInMinimap is reset to its default of true, so a reused event starts visible on the
+        /// minimap.
         /// </summary>
         public void OnPoolFree()
         {
