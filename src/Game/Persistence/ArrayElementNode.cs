@@ -53,16 +53,16 @@ namespace Game.Persistence
 
 		public override IValue CopyFrom(IValue source)
 		{
-			// The source value is written into the current target before the code check and before
-			// Target and Indices are replaced.
-			this.Element = source.Value;
 			int opcode = source.Tag;
+			// Target and Indices are replaced before the source value is written, so only the new
+			// slot is written.
 			if (opcode == 2)
 			{
 				var other = (ArrayElementNode)source;
 				Target = other.Target;
 				this.Indices = other.Indices;
 				this.Owner = other.Owner;
+				this.Element = source.Value;
 			}
 			else {
 				throw new ArgumentOutOfRangeException();

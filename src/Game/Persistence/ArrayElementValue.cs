@@ -64,18 +64,16 @@ namespace Game.Persistence
 
 		public override IValue CopyFrom ( IValue source )
 		{
-			// The source value is written into the current target before the kind check, so a
-			// wrong-kind source still changes that slot before the throw.
-			this . Element = source . Value ;
 			int tag = source . Tag ;
 			// Only another array-element holder (tag 11) may be copied; the target, index and
-			// owner are then taken from it.
+			// owner are taken from it before its value is written, so only that slot is written.
 			if ( tag == 11 )
 			{
 				ArrayElementValue other = ( ArrayElementValue ) source ;
 				this . Target = other . Target ;
 				this . Index = other . Index ;
 				base . Owner = other . Owner ;
+				this . Element = source . Value ;
 			}
 			else
 			{
