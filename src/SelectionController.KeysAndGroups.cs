@@ -341,10 +341,8 @@ internal sealed partial class SelectionController : GameComponentBase
 
 
         // Progress time grows with the image edge: a 2048 edge gives 10 + 4 = 14.
-        MessageBoxes.ShowTimedProgressWindow(10 + imageSize / 500, LookupText("TakingPictureCaption"), LookupText("TakingPictureDescription") + "\r\n\r\n" + path.ToString(), () =>
-        {
-            RenderMapToImage(path, imageSize);
-        });
+        var screenshot = new ScreenshotState { Owner = this, Key = path, Index = imageSize };
+        screenshot.Window = MessageBoxes.ShowTimedProgressWindow(10 + imageSize / 500, LookupText("TakingPictureCaption"), LookupText("TakingPictureDescription") + "\r\n\r\n" + path.ToString(), screenshot.ExecuteAndReopen);
     }
 
     private void RenderMapToImage(string path, int FSImage)

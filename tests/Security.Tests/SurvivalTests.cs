@@ -50,6 +50,15 @@ namespace Security.Tests
             double start = driver.Game.GameTime;
             driver.Frames(60);
             Assert.True(driver.Game.GameTime > start, "the level's time runs");
+
+            // F10 takes a picture of the map under a progress window, which closes once the picture is saved.
+            driver.Key(DXKeys.F10);
+            var window = MessageBoxes.ActiveWindow;
+            Assert.NotNull(window);
+            for (int i = 0; i < 1000 && window.Scene != null; i++)
+                driver.Frames(1);
+            Assert.NotEmpty(System.IO.Directory.GetFiles(driver.Game.ImagesFolder, "Survivor*"));
+            Assert.Null(window.Scene);
         }
 
         [Fact]
