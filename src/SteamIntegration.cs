@@ -308,6 +308,7 @@ internal static class SteamIntegration
                 if (bIOFailure)
                 {
                     NFirstEntryPosition = 0;
+                    pCallBack?.Invoke(this);
                     return;
                 }
 
@@ -365,7 +366,9 @@ internal static class SteamIntegration
             var mCallResult = CallResult<LeaderboardFindResult_t>.Create(delegate (LeaderboardFindResult_t param, bool bIOFailure)
             {
                 pendingLeaderboards.Remove(this);
-                AttachHandle(param.m_hSteamLeaderboard);
+                // A board that Create or CreateWithReset has already found keeps its own handle.
+                if (Handle.m_SteamLeaderboard == 0)
+                    AttachHandle(param.m_hSteamLeaderboard);
             });            
 
             if (SteamManager.Initialized)
