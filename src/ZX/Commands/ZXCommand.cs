@@ -535,9 +535,9 @@ namespace ZX.Commands
             // The falloff is linear, 1 - distance / EffectRadius. It is 1 at the centre and 0 at
             // the edge of the radius. If EffectRadius is zero the division gives infinity or NaN.
             float falloff = 1f - zxEntity.Position.DistanceTo(centralDestiny) / GetDefaultParams().EffectRadius;
-            // Targets whose falloff is below 0.25 take full Damage here. The outer ring is
-            // therefore not reduced by this branch.
-            if (falloff < fullDamageFalloff)
+            // Targets in the inner quarter of the radius (falloff 0.75 or more) take full Damage;
+            // farther ones take less, down to MinFactorDamageInArea.
+            if (falloff >= 1f - fullDamageFalloff)
               _do_ZXEntityDamage(entDestroyer, zxEntity, GetDefaultParams().Damage);
             else
               _do_ZXEntityDamage(entDestroyer, zxEntity, (int) Math.Floor(GetDefaultParams().Damage * Math.Max(GetDefaultParams().MinFactorDamageInArea, falloff / (1f - fullDamageFalloff))));
