@@ -161,10 +161,8 @@ namespace ZX.Components
 				if (e == null) return;
 				if (e is Building && _BuildingFactor >= 1)
 				{
-					// Outside the selection game system the completion alert is skipped, and the
-					// return also skips restoring the visuals and removing the component.
-					if (!(GameMain.GetInstance().CurrentGameSystem is SelectionController)) return;
-					if (BuildMode == ZXBuildMode.Building)
+					// Outside the selection game system the completion alert is skipped.
+					if (GameMain.GetInstance().CurrentGameSystem is SelectionController && BuildMode == ZXBuildMode.Building)
 					{
 						MapAlertService.GetInstance().NotifyConstructionCompleted(e as ZXEntity);
 					}
