@@ -143,7 +143,8 @@ namespace ZX.Components
                 slockBurn.Exit();
                 return;
             }
-            // Only drops the reference; the fire entity itself is not freed here.
+            // The fire fades out and frees itself once finished; the reference is dropped now.
+            Fire.Finished = true;
             Fire = null;
             slockBurn.Exit();
         }
