@@ -464,17 +464,16 @@ namespace ZX.Components
 
                     instances.Add(newUnit);
 
-                    if(indicator != null)
-                    {
-                        // The whole list gathered so far for this request is passed on each
-                        // iteration, so earlier units from the same request are passed again.
-                        indicator.AddUnits(collectionUnits);
-                    }
-
                     // Count is reduced as each unit is made, so what is left over carries into the
                     // next pass.
                     request.Count--;
                     totalGeneratedThisFrame++;
+                }
+
+                if(indicator != null)
+                {
+                    // The units gathered for this request in this pass are passed once.
+                    indicator.AddUnits(collectionUnits);
                 }
             }
 
