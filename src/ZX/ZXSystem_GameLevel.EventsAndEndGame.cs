@@ -202,8 +202,7 @@ namespace ZX
 			}
 			else
 			{
-				// A loss leaves the status at Playing.
-				ZXLevelState.Current.EndStatus = ZXLevelEndStatusType.Playing;
+				ZXLevelState.Current.EndStatus = ZXLevelEndStatusType.Lost;
 			}
 			// Only survival games get the results screen here; campaign games just set the status.
 			if (ZXCampaign.Current == null)
