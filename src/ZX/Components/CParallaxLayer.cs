@@ -41,17 +41,16 @@ namespace ZX.Components
 		{
 			base.OnSceneAdded();
 
-			// Scales the area only once, so adding the entity to a scene again does not compound
-			// the scale.
+			// Scales the area and records the contrast only once, so adding the entity to a scene
+			// again neither compounds the scale nor takes a faded contrast as the ceiling for the
+			// fade done on each update.
 			if (!this.wasScaled)
 			{
 				base.Entity.SceneObject.Area = base.Entity.SceneObject.Area.Scale(this.Scale, true);
+				this.baseContrast = base.Entity.SceneObject.Contrast;
 			}
 
 			this.wasScaled = true;
-			// Contrast is recorded after scaling and serves as the ceiling for the fade done on
-			// each update.
-			this.baseContrast = base.Entity.SceneObject.Contrast;
 			base.Entity.SceneObject.InheritImageAttributes = false;
 		}
 
