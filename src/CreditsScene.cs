@@ -143,7 +143,7 @@ internal sealed class CreditsScene : GameComponentBase
 
 		headerRenderer = GameProjects.TextRenderers.GetTextRenderer06().Clone();
 		titleRenderer = GameProjects.TextRenderers.GetTextRenderer06().Clone();
-		bodyRenderer = GameProjects.TextRenderers.GetTextRenderer05();
+		bodyRenderer = GameProjects.TextRenderers.GetTextRenderer05().Clone();
 		largeNameRenderer = GameProjects.TextRenderers.GetTextRenderer05().Clone();
 		mediumNameRenderer = GameProjects.TextRenderers.GetTextRenderer05().Clone();
 		smallNameRenderer = GameProjects.TextRenderers.GetTextRenderer05().Clone();
@@ -155,8 +155,7 @@ internal sealed class CreditsScene : GameComponentBase
 		mediumNameRenderer.Scale(0.65f);
 		smallNameRenderer.Scale(0.45f);
 
-		// Outline, glow and shadow are turned off on all renderers; every renderer except
-		// bodyRenderer is a clone, so the shared one is changed too.
+		// Outline, glow and shadow are turned off on all renderers, each a clone of a shared one.
 		foreach (DXTextRenderer
 					renderer in new DXTextRenderer[] { titleRenderer, bodyRenderer, headerRenderer, mediumNameRenderer, smallNameRenderer, largeNameRenderer })
 		{

@@ -28,12 +28,15 @@ namespace Security.Tests
         public void IntroRollsTheCreditsUntilEscapeReturnsToTheMenu()
         {
             var driver = GameDriver.AtTitleMenu();
+            float fontSize = GameProjects.TextRenderers.GetTextRenderer05().Font.Size;
             driver.Click("ClicIntro");
 
             Assert.NotNull(driver.WaitFor<CreditsScene>());
             driver.Frames(30);
             driver.Key(DXVision.DXKeys.Escape);
             Assert.NotNull(driver.WaitFor<MainMenuSystem>());
+            // The credits size their own copies of the game's text styles.
+            Assert.Equal(fontSize, GameProjects.TextRenderers.GetTextRenderer05().Font.Size);
         }
     }
 }
