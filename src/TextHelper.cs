@@ -454,13 +454,13 @@ public static class TextHelper
 	}
 
 	/// <summary>
-	/// Offset adds the rectangle's own X and Y to its position, so a slice at (10, 20) comes out at
-	/// (20, 40); only rectangles that start at zero keep their place. The rectangle is a struct, so
-	/// the caller's copy is not changed and the shifted copy is returned.
+	/// Moves a slice taken from the image's origin to the same place in the source area, so a
+	/// slice at (10, 20) of an area at (100, 0) comes out at (110, 20). The rectangle is a struct,
+	/// so the caller's copy is not changed and the shifted copy is returned.
 	/// </summary>
-	private static RectangleF Shift(this RectangleF r)
+	private static RectangleF Shift(this RectangleF r, RectangleF source)
 	{
-		r.Offset(r.X, r.Y);
+		r.Offset(source.X, source.Y);
 		return r;
 	}
 
@@ -492,55 +492,55 @@ public static class TextHelper
 		
 		o = new DXObject(area.Image) {
 			Area = new RectangleF(0, 0, x0Area, y0Area),
-			ImageArea = new RectangleF(0, 0, x0, y0).Shift()
+			ImageArea = new RectangleF(0, 0, x0, y0).Shift(image)
 		};
 		area.AddObject(o);
 
 		o = new DXObject(area.Image) {
 			Area = new RectangleF(x0Area, 0, x1Area, y0Area),
-			ImageArea = new RectangleF(x0, 0, x1, y0).Shift()
+			ImageArea = new RectangleF(x0, 0, x1, y0).Shift(image)
 		};
 		area.AddObject(o);
 		
 		o = new DXObject(area.Image) {
 			Area = new RectangleF(x0Area + x1Area, 0, x0Area, y0Area),
-			ImageArea = new RectangleF(x0 + x1, 0, x0, y0).Shift()
+			ImageArea = new RectangleF(x0 + x1, 0, x0, y0).Shift(image)
 		};
 		area.AddObject(o);
 		
 		o = new DXObject(area.Image) {
 			Area = new RectangleF(0, y0Area + y1Area, x0Area, y0Area),
-			ImageArea = new RectangleF(0, y0 + y1, x0, y0).Shift()
+			ImageArea = new RectangleF(0, y0 + y1, x0, y0).Shift(image)
 		};
 		area.AddObject(o);
 		
 		o = new DXObject(area.Image) {
 			Area = new RectangleF(x0Area, y0Area + y1Area, x1Area, y0Area),
-			ImageArea = new RectangleF(x0, y0 + y1, x1, y0).Shift()
+			ImageArea = new RectangleF(x0, y0 + y1, x1, y0).Shift(image)
 		};
 		area.AddObject(o);
 		
 		o = new DXObject(area.Image) {
 			Area = new RectangleF(x0Area + x1Area, y0Area + y1Area, x0Area, y0Area),
-			ImageArea = new RectangleF(x0 + x1, y0 + y1, x0, y0).Shift()
+			ImageArea = new RectangleF(x0 + x1, y0 + y1, x0, y0).Shift(image)
 		};
 		area.AddObject(o);
 		
 		o = new DXObject(area.Image) {
-			Area = new RectangleF(0, y0Area, x0Area, y1),
-			ImageArea = new RectangleF(0, y0 + y1, x0, y0).Shift()
+			Area = new RectangleF(0, y0Area, x0Area, y1Area),
+			ImageArea = new RectangleF(0, y0, x0, y1).Shift(image)
 		};
 		area.AddObject(o);
 		
 		o = new DXObject(area.Image) {
-			Area = new RectangleF(x0Area, y0Area + y1Area, x1Area, y0Area),
-			ImageArea = new RectangleF(x0, y0 + y1, x1, y0).Shift()
+			Area = new RectangleF(x0Area, y0Area, x1Area, y1Area),
+			ImageArea = new RectangleF(x0, y0, x1, y1).Shift(image)
 		};
 		area.AddObject(o);
 		
 		o = new DXObject(area.Image) {
-			Area = new RectangleF(x0Area + x1Area, y0Area + y1Area, x0Area, y0Area),
-			ImageArea = new RectangleF(x0 + x1, y0 + y1, x0, y0).Shift()
+			Area = new RectangleF(x0Area + x1Area, y0Area, x0Area, y1Area),
+			ImageArea = new RectangleF(x0 + x1, y0, x0, y1).Shift(image)
 		};
 		area.AddObject(o);
 
