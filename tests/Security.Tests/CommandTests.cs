@@ -148,6 +148,8 @@ namespace Security.Tests
             WaitUntil(driver, () => tent.GetLife().HasFullLife);
             Assert.True(tent.GetLife().HasFullLife, "life " + tent.GetLife().Life);
 
+            // The panel, refreshed as a frame starts, offers the upgrade from the frame after the repair's end.
+            driver.Frames(1);
             driver.Key(DXKeys.U);
             WaitUntil(driver, () => driver.Game.EntitiesOfType<CottageHouse>().Any(), 2000);
             var cottage = driver.Game.EntitiesOfType<CottageHouse>().Single();
